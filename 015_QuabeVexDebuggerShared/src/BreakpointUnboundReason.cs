@@ -1,0 +1,13 @@
+using System.Diagnostics.CodeAnalysis;
+
+namespace QuabeVex.Debugger.Shared
+{
+    /// <summary>
+    /// The values start at 1, so 0 is no defined reason.
+    /// </summary>
+    public enum BreakpointUnboundReason : byte
+    {
+        Deleted = 1,
+        Unloaded = 2,
+    }
+}

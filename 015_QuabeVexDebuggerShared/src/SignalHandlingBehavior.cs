@@ -1,0 +1,11 @@
+namespace QuabeVex.Debugger.Shared
+{
+    /// <summary>
+    /// Whether the debugger catches a signal or lets it pass.
+    /// </summary>
+    public enum SignalHandlingBehavior
+    {
+        Catch = 0,
+        Ignore = 1,
+    };
+}

@@ -1,0 +1,254 @@
+using System;
+using System.Diagnostics;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+using QuabeVex.COBOL;
+using QuabeVex.COBOL.Info;
+using QuabeVex.COBOL.Program;
+
+using QuabeVex.COBOL.FileHandler;
+
+[Settings(0, 19620, 0)]
+[Callable]
+[Charset("ASCII")]
+public partial class CEEMRCE : QuabeVex.COBOL.Program.IObjectControl
+{
+    #region Program Level data items
+
+    /// <summary>
+    /// These four fields are zeroed once on first entry. The last one holds the value returned to
+    /// the caller.
+    /// </summary>
+    private UInt16 CEE3295_MSG_NO;
+    private Byte CEE3295_MSG_SEV;
+    private Byte CEE3295_MSG_REFNO;
+    internal Int32 CEE3295_MSG_TEXT;
+
+    #endregion
+
+    #region Program
+    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    private ObjectControl _MF_control;
+    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    protected internal IObjectControl _MF_CIPTR_1;
+    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    protected internal IObjectControl _MF_CIPTR_2;
+    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    protected internal IObjectControl _MF_CIPTR_3;
+    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    private Int32 _MF_FIRST_TIME_1;
+    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    private Byte[] _MF_WSBLOCK;
+    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    private static readonly Byte[] _MF_LITBLOCK = new Byte[]       {0x00, 0x02, // 0
+      0x00, 0x02, // 2
+      0x78, 0x80, 0x00, // 4
+      0x01, // 7
+      0x00, // 8
+      0x00, 0x00, // 9
+      0xF5, // 11
+      0x40, 0x40, 0x40, 0x40, 0x40, 0x40, 0x40, 0x40, 0x40, 0x40, 0x40, 0x40
+    };
+
+
+    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    public virtual ObjectControl _MF_CONTROL
+    {
+        get
+        {
+            return _MF_control;
+        }
+        set
+        {
+            this._MF_control = value;
+        }
+    }
+
+    #region Runtime methods
+
+    [SpecialName]
+
+    private void _MF_PERFORM_169_2(ref _MF_LCTYPE_1 _MF_LCDATA)
+    {
+        Byte[] _MF_WSBLOCK = this._MF_WSBLOCK;
+        // Fill all twelve feedback bytes with 0x40 first. Bytes 8 to 11 are never written
+        // afterwards, so they keep this filler.
+        Alphanumeric.InitBlock(_MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC, 0x40, 1 * 12);
+        // The two-byte fields at feedback offsets 0 and 2 come from literal offsets 0 and 2.
+        Alphanumeric.CopyBlock(_MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC, _MF_LITBLOCK, 0, 1 * 2);
+        Alphanumeric.CopyBlock(_MF_LCDATA._MF_LINK_FC, (_MF_LCDATA._MF_LNKO_FC + 2), _MF_LITBLOCK, 2, 1 * 2);
+        // Three bytes from literal offset 4 land at feedback offsets 5 to 7. Offset 4 is set by
+        // its own statement on the next line.
+        Buffer.BlockCopy(_MF_LITBLOCK, 4, _MF_LCDATA._MF_LINK_FC, (_MF_LCDATA._MF_LNKO_FC + 5), 1 * 3);
+        _MF_LCDATA._MF_LINK_FC[(_MF_LCDATA._MF_LNKO_FC + 4)] = 0x60;
+        // Conversion runs only when the flag byte equals 1. Otherwise the feedback bytes stay
+        // exactly as written above.
+        if (this.parentisascii_0000356A())
+        {
+            // The severity byte is passed by reference and can be changed, so it is reset before
+            // the call.
+            this.CEE3295_MSG_SEV = (Byte)0;
+            // The four bytes at working storage 16 to 19 are the first argument passed to CODESET.
+            Alphanumeric.CopyBlock(_MF_WSBLOCK, 16, _MF_LITBLOCK, 7, 4);
+            IObjectControl si = this._MF_CIPTR_1;
+            // CODESET is loaded on first use and cached in this slot, so later calls reuse the
+            // same instance.
+            if (si == null)
+            {
+                this._MF_CIPTR_1 = (IObjectControl)Control.Load(typeof(CODESET).TypeHandle, ((IObjectControl)this));
+                si = this._MF_CIPTR_1;
+            }
+            // This converts feedback bytes 5 to 7 in place. Its result becomes the status that
+            // ceemrce returns.
+            this.CEE3295_MSG_TEXT = ((CODESET)si)._CODESET(ref this.CEE3295_MSG_SEV, new Reference(_MF_WSBLOCK, 16, 4, 168345603), new Reference(_MF_LCDATA._MF_LINK_FC, (_MF_LCDATA._MF_LNKO_FC + 5), 3, -1207959552));
+        }
+    }
+
+    [SpecialName]
+
+    private void _MF_PERFORM_169_1(ref _MF_LCTYPE_1 _MF_LCDATA)
+    {
+        Byte[] _MF_WSBLOCK = this._MF_WSBLOCK;
+    }
+
+    #endregion
+
+    #region Miscellaneous runtime methods
+
+    [SpecialName]
+    private Boolean bit17_bitp(Byte[] _MF_ADDR, Int32 _MF_ADDO)
+    {
+        // This is true only when the byte one past the given offset is 232.
+        return _MF_ADDR[_MF_ADDO + 1] == 232;
+    }
+
+    [SpecialName]
+    private Boolean parentisascii_0000356A()
+    {
+        return 1 == this.CEE3295_MSG_REFNO;
+    }
+
+    #endregion
+
+    #region Runtime type data
+
+    [StructLayout(LayoutKind.Auto)]
+    private struct _MF_LCTYPE_1
+    {
+        public Byte[] LE_FORMATTED_CODE_MSG;
+        public int LE_FORMATTED_CODE_MSG_PARMO;
+        public Byte[] LE_CONDITION_TOKEN_VALUE;
+        public int LE_CONDITION_TOKEN_VALUE_PARMO;
+        public Byte[] _MF_LINK_FC;
+        public int _MF_LNKO_FC;
+    };
+
+    #endregion
+
+    #region Callable methods
+
+    [Callable]
+
+    public Int32 ceemrce(Reference Platform_Fault_Id, Reference FC)
+    {
+        // This is compared with the address test below to decide whether the feedback reference
+        // pointed at working storage.
+        Boolean b2tmp = true;
+        _MF_LCTYPE_1 _MF_LCDATA = new _MF_LCTYPE_1();
+        RunUnitThread rt = null;
+        try
+        {
+            rt = QuabeVex.COBOL.Program.Control.ProgramEnter(this);
+            _MF_INITDAT_000000A9(ref _MF_LCDATA);
+            Reference RWTMP1 = Platform_Fault_Id;
+            _MF_LCDATA.LE_FORMATTED_CODE_MSG = RWTMP1.Bytes;
+            _MF_LCDATA.LE_FORMATTED_CODE_MSG_PARMO = RWTMP1.Index;
+            RWTMP1 = FC;
+            _MF_LCDATA._MF_LINK_FC = RWTMP1.Bytes;
+            _MF_LCDATA._MF_LNKO_FC = RWTMP1.Index;
+            Byte[] _MF_WSBLOCK = this._MF_WSBLOCK;
+            // An omitted feedback argument arrives with null bytes. Working storage offset 0 then
+            // receives the twelve bytes, so the writes below always have a target.
+            if (_MF_LCDATA._MF_LINK_FC == null)
+            {
+                Byte[] _lc = _MF_WSBLOCK;
+                int _loc = (int)(0);
+                _MF_LCDATA._MF_LINK_FC = _lc;
+                _MF_LCDATA._MF_LNKO_FC = _loc;
+            }
+            this._MF_PERFORM_169_0(ref _MF_LCDATA);
+            // This compares all twelve feedback bytes with the byte at literal offset 11 repeated.
+            // The branch it guards only aliases working storage, so the outcome does not change
+            // the result.
+            if (Alphanumeric.CompareAlphaToAllAlpha(_MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC, _MF_LITBLOCK, 11, 12, 1) == 0)
+            {
+                this._MF_PERFORM_169_1(ref _MF_LCDATA);
+            }
+            this._MF_PERFORM_169_2(ref _MF_LCDATA);
+            // The local reference is cleared when the feedback area was the working-storage
+            // fallback.
+            if (Reference.CompareAddressToAddress(_MF_WSBLOCK, /* Zero offset on new _MF_WSBLOCK */0, _MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC) == b2tmp)
+            {
+                _MF_LCDATA._MF_LINK_FC = null;
+            }
+        }
+        finally
+        {
+            Control.ProgramExit(rt);
+        }
+        // When no conversion ran, this returns whatever value the field already held: 0 after the
+        // first entry or a cancel, else the last result.
+        return this.CEE3295_MSG_TEXT;
+    }
+    #endregion
+
+    #region Miscellaneous runtime methods
+
+    [SpecialName]
+    private void _MF_INITDAT_000000A9(ref _MF_LCTYPE_1 _MF_LCDATA)
+    {
+        Byte[] _MF_WSBLOCK = this._MF_WSBLOCK;
+        // The data items are reset only on the first entry after construction or after _MF_CANCEL.
+        if (_MF_FIRST_TIME_1 == 0)
+        {
+            _MF_FIRST_TIME_1 = 1;
+            this.CEE3295_MSG_NO = (UInt16)(0);
+            this.CEE3295_MSG_SEV = 0;
+            this.CEE3295_MSG_REFNO = 0;
+            this.CEE3295_MSG_TEXT = (Int32)(0);
+        }
+        // The shared external area is looked up on every call, not just the first.
+        Reference RWTMP = ExternalData.GetExternalData("MF-LE-EXTERNAL", 24797, this);
+        _MF_LCDATA.LE_CONDITION_TOKEN_VALUE = RWTMP.Bytes;
+        _MF_LCDATA.LE_CONDITION_TOKEN_VALUE_PARMO = RWTMP.Index;
+    }
+    #endregion
+
+    #region _MF_CANCEL
+    /// <summary>
+    /// Only the first-time flag is cleared, so the next call reinitialises the data items.
+    /// </summary>
+    public void _MF_CANCEL()
+    {
+        if (_MF_FIRST_TIME_1 != 0)
+        {
+            _MF_FIRST_TIME_1 = 0;
+        }
+    }
+    #endregion
+
+    #region Constructor
+
+    public CEEMRCE()
+    {
+        this._MF_FIRST_TIME_1 = 0;
+        // The 24 bytes hold the fallback feedback code at offsets 0 to 11 and the CODESET argument
+        // at offsets 16 to 19.
+        this._MF_WSBLOCK = new Byte[24];
+    }
+    #endregion
+
+    #endregion
+
+}

@@ -1,0 +1,80 @@
+using System;
+using System.Collections;
+using System.Windows.Forms;
+using System.Timers;
+using System.Xml.Serialization;
+
+namespace QuabeVex.CTF.Viewer {
+    [XmlType("Relation")]
+    public class CTFRelationAnnotation {
+        private string _type;
+        private string _eventId;
+        private ArrayList _argumentRelations = new ArrayList();
+
+        public CTFRelationAnnotation() {
+            _type = "precedes";
+            _eventId = "1";
+            CTFArgumentMatchAnnotation argument = new CTFArgumentMatchAnnotation();
+            _argumentRelations.Add(argument);
+        }
+
+        [XmlAttribute]
+        public string Type {
+            get { return _type; }
+            set { _type = value; }
+        }
+
+        [XmlAttribute]
+        public string EventId {
+            get { return _eventId; }
+            set { _eventId = value; }
+        }
+
+        /// <summary>
+        /// Declaring the item type lets XmlSerializer write each ArrayList entry as an
+        /// ArgumentMatch element.
+        /// </summary>
+        [XmlElement(typeof(CTFArgumentMatchAnnotation))]
+        public ArrayList ArgumentMatch {
+            get { return _argumentRelations; }
+        }
+
+        public void AddArgumentMatch(CTFArgumentMatchAnnotation argumentMatch) {
+            _argumentRelations.Add(argumentMatch);
+        }
+
+        public void RemoveArgumentMatch(CTFArgumentMatchAnnotation argumentMatch) {
+            if (_argumentRelations.Contains(argumentMatch)) {
+                _argumentRelations.Remove(argumentMatch);
+            }
+        }
+    }
+
+    public class CTFCallbackWrapper {
+        private int _lineCount;
+        private CTFTrace _trace;
+        private CTFTrace.TraceCallback _callback;
+
+        public CTFCallbackWrapper(CTFTrace.TraceCallback callback, CTFTrace trace) {
+            // Seeding with the current count means nothing is reported until the trace changes.
+            _lineCount = trace.LineCount;
+            _trace = trace;
+            _callback = callback;
+        }
+
+        /// <summary>
+        /// Fires on any change of the line count, shrinking included, and never while the trace is
+        /// empty. The lock stops overlapping timer calls from reporting the same count twice.
+        /// </summary>
+        public void Call(Object stateInfo) {
+            lock (this) {
+                if (_callback != null && _trace != null && _trace.LineCount > 0 && _trace.LineCount != _lineCount) {
+                    // The count is stored before the callback runs, so a callback that throws does
+                    // not repeat for the same count.
+                    _lineCount = _trace.LineCount;
+                    _callback(_trace);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace QuabeVex.COBOL.Runtime
+{
+    /// <summary>
+    /// None is the default value, zero.
+    /// </summary>
+    public enum ReaderWriterLockStyle
+    {
+        None,
+        Serial,
+        CpuLock,
+        System
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Defines a Run method that takes no arguments and returns nothing.
+/// </summary>
+public interface IThreadRunnable {
+
+	void Run();
+}

@@ -1,0 +1,6 @@
+namespace com.hp.autopassn.common.cf.net
+{
+    public class CustomSSLSocketFactory
+    {
+    }
+}

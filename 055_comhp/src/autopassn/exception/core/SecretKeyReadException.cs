@@ -1,0 +1,37 @@
+using System;
+
+namespace com.hp.autopassn.exception.core
+{
+
+	/// <summary>
+	/// <para>
+	/// Autopass <code>SecretKeyReadException</code> represents an exception that has occurred while attempting to read Secret Key from secret key storage (.hpov_Autopass_masterKey.dat file).
+	/// <code>SecretKeyReadException</code> extends the base class AutopassNException.
+	/// While not a run-time exception, this object is nevertheless used as a run-time exception.
+	/// </para>
+	/// </summary>
+	/// <seealso cref="LicenseInstallException"/>
+	/// <seealso cref="AutopassNException"/>  
+	[Serializable]
+	public class SecretKeyReadException : SecretKeyException
+	{
+	   private const long serialVersionUID = 1L;
+
+
+	   /// <summary>
+	   /// Derives from SecretKeyException, so handlers for SecretKeyException also catch this. The
+	   /// arguments go unchanged to the base.
+	   /// </summary>
+	   public SecretKeyReadException(int argErrorCode, string argCustomErrorMessage) :base(argErrorCode, argCustomErrorMessage)
+	   {
+	   }
+
+		public SecretKeyReadException(string argCustomErrorMessage) : base(argCustomErrorMessage)
+		{
+		}
+
+		public SecretKeyReadException(ErrorDetails argErrorDetails) : base(argErrorDetails)
+		{
+		}
+	}
+}

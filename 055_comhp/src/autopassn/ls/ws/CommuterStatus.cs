@@ -1,0 +1,23 @@
+using System.Xml.Serialization;
+
+namespace com.hp.autopassn.ls.ws
+{
+	
+	/// <remarks></remarks>
+	[System.SerializableAttribute]
+	[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+	public enum CommuterStatus
+	{
+		
+		/// <remarks/>
+		ALLOWED,
+		
+		/// <remarks/>
+		[System.Xml.Serialization.XmlEnumAttribute("NOT ALLOWED")]
+		NOTALLOWED,
+		
+		/// <remarks/>
+		[System.Xml.Serialization.XmlEnumAttribute("ADMIN ALLOWED")]
+		ADMINALLOWED,
+	}
+}

@@ -1,0 +1,19 @@
+using System.Xml.Serialization;
+
+namespace com.hp.autopassn.ls.ws
+{
+	
+	/// <remarks></remarks>
+	[System.SerializableAttribute()]
+	[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+	public enum ReportType
+	{
+		
+		/// <remarks/>
+		CHECKOUT,
+		
+		/// <remarks/>
+		CHECKIN,
+	}
+	
+}

@@ -1,0 +1,14 @@
+using System.Xml.Serialization;
+using com.hp.autopassn.net.impl;
+
+namespace com.hp.autopassn.net.interfaces
+{
+    /// <summary>
+    /// XML type name in the interfaces namespace; the subclass uses its own namespace.
+    /// </summary>
+    [XmlInclude(typeof(HeartBeatResponse))]
+    [XmlType("HeartBeatResponse", Namespace = "com.hp.autopassn.net.interfaces")]
+    public abstract class HeartBeatResponse
+    {
+    }
+}

@@ -1,0 +1,35 @@
+using System;
+using System.Xml;
+
+namespace QuabeVex.CTF.Viewer.Engine
+{
+    /// <summary>
+    /// Matches on the app domain id that the model reports for the entry.
+    /// </summary>
+    [SourceVersion("@(#) $Id$")]
+    public class AppDomainIdFilterRule : IntFilterRule
+    {
+        public AppDomainIdFilterRule(XmlReader p_reader)
+           : base(p_reader)
+        {
+        }
+
+        public AppDomainIdFilterRule()
+        {
+        }
+
+        public override long GetEventValue(Model p_model, TraceEntry p_traceEntry)
+        {
+            long value = p_model.GetAppDomain(p_traceEntry);
+            return value;
+        }
+
+        protected override string RuleXmlTag
+        {
+            get { return "appDomainId"; }
+        }
+
+        public override string Name { get { return "AppDomain Id"; } }
+
+    }
+}

@@ -1,0 +1,64 @@
+using System;
+
+namespace QuabeVex.CTF.Viewer.Engine
+{
+    [QuabeVex.COBOL.Info.Settings(0, 4, 0)]
+    [QuabeVex.COBOL.Info.Charset("ASCII")]
+    [SourceVersion("@(#) $Id$")]
+    public class BinFilException : System.Exception
+    {
+        public static int INVALID_HEADER_RECORD = (int) 0;
+
+        public static int INVALID_COMPONENT_RECORD = (int) 1;
+
+        public static int INVALID_TRACE_RECORD = (int) 2;
+
+        public static int INVALID_THREAD_ID_SIZE = (int) 3;
+
+        public static int INVALID_PROCESS_ID_SIZE = (int) 4;
+
+        public static int INVALID_COMPONENT_ID = (int) 5;
+
+        public static int INVALID_EVENT_ID = (int) 6;
+
+        public static int INVALID_FIELD_TYPE = (int) 7;
+
+        public static int INVALID_FIELD_SIZE = (int) 8;
+
+        public static int INVALID_FILE_VERSION = (int) 9;
+
+        public static int INVALID_APPDOMAIN_ID_SIZE = (int) 10;
+
+        public static int INVALID_RUNUNIT_ID_SIZE = (int) 11;
+
+        private int _reason;
+        private readonly String[] _exceptionString;
+
+        public BinFilException(int p_reason)
+        {
+	        _reason = - 1;
+	        _exceptionString = new String[]{"Invalid header record", "Invalid component record", "Invalid trace record", "Invalid thread identifier size", "Invalid process identifier size", "Invalid component identifier", "Invalid event identifier", "Invalid field type", "Invalid field size", "Invalid file version", "Invalid AppDomain identifier size", "Invalid run-unit identifier size"};
+	        _reason = p_reason;
+        }
+        
+        public virtual int GetReason()
+        {
+            int l_toReturn = _reason;
+            return l_toReturn;
+        }
+        
+        public override String ToString()
+        {
+            String l_toReturn;
+            if (_reason >= 0 && _reason < _exceptionString.Length)
+            {
+                l_toReturn = _exceptionString[_reason];
+            }
+            else
+            {
+                l_toReturn = base.ToString();
+            }
+            return l_toReturn;
+        }
+    }
+}

@@ -1,0 +1,112 @@
+using System;
+
+using System.Collections.Generic;
+using System.Threading;
+using System.Runtime.CompilerServices;
+using QuabeVex.COBOL.Info;
+
+namespace QuabeVex.CTF.Viewer.Engine
+{
+    /// <summary>
+    /// Holds one event's description and data format, with argument annotations keyed by the
+    /// decimal text of their id.
+    /// </summary>
+    [SettingsAttribute(0, 4, 0)]
+    [CharsetAttribute("ASCII")]
+    [SourceVersion("@(#) $Id$")]
+    public class EventAnnotation : IEventAnnotation
+    {
+        private IDictionary<string, IArgumentAnnotation> _arguments;
+
+        private string _dataFormat;
+
+        private string _description;
+
+        public EventAnnotation(string p_description, string p_dataFormat)
+        {
+            _arguments = new Dictionary<string, IArgumentAnnotation>();
+
+            _description = p_description;
+            _dataFormat = p_dataFormat;
+        }
+
+        public virtual IArgumentAnnotation GetArgumentAnnotation(int p_id)
+        {
+            IArgumentAnnotation annotation1;
+            // The key is the decimal text of the id, matching the normalised keys written by
+            // SetArgumentAnnotation.
+            string i = p_id.ToString();
+
+            if (_arguments.ContainsKey(i)) {
+                annotation1 = _arguments[i];
+            } else {
+                annotation1 = null;
+            }
+
+            return annotation1;
+        }
+
+        /// <summary>
+        /// Returns null for a null, unparsable or duplicate id, so the first annotation for an id
+        /// wins.
+        /// </summary>
+        public virtual IArgumentAnnotation SetArgumentAnnotation(string p_id, string p_description, string p_descriptionFormat)
+        {
+            IArgumentAnnotation annotation1;
+            EventAnnotation eventAnnotation1;
+            bool lockTaken = false;
+            eventAnnotation1 = this;
+            try {
+                // Locks this instance so two threads cannot both pass the duplicate check and add
+                // the same id.
+                Monitor.Enter(eventAnnotation1, ref lockTaken);
+
+                if (p_id == null) {
+                    return null;
+                }
+
+                int num = 0;
+                try {
+                    num = int.Parse(p_id);
+                } catch (Exception) {
+                    return null;
+                }
+                // Ids are normalised through int, so "07" and "7" count as the same argument.
+                if (_arguments.ContainsKey(num.ToString())) {
+                    return null;
+                }
+                // A missing description is stored as empty text so readers do not need a null
+                // check.
+                if (p_description == null) {
+                    p_description = "";
+                }
+
+                IArgumentAnnotation annotation = new ArgumentAnnotation(p_description, p_descriptionFormat);
+                _arguments[num.ToString()] = annotation;
+                annotation1 = annotation;
+            } finally {
+                if (lockTaken) {
+                    Monitor.Exit(eventAnnotation1);
+                }
+            }
+            return annotation1;
+        }
+
+        public virtual string GetEventAnnotation()
+        {
+            var str = _description;
+            return str;
+        }
+
+        public virtual string GetTraceDataDescriptionFormat()
+        {
+            var str = _dataFormat;
+            return str;
+        }
+
+        static EventAnnotation()
+        {
+            QuabeVex.COBOL.Program.Control.Init(typeof(EventAnnotation).TypeHandle);
+        }
+    }
+}

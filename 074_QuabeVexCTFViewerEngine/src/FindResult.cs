@@ -1,0 +1,14 @@
+using System;
+using QuabeVex.COBOL;
+using MFArray = QuabeVex.COBOL.Array;
+using QuabeVex.COBOL.Info;
+
+/// <summary>
+/// Outcome of a find; None is the default value before any search ends.
+/// </summary>
+public enum FindResult {
+	None,
+	NotFound,
+	Cancelled,
+	Found,
+}

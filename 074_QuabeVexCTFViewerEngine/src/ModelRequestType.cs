@@ -1,0 +1,12 @@
+using System;
+using QuabeVex.COBOL;
+using MFArray = QuabeVex.COBOL.Array;
+using QuabeVex.COBOL.Info;
+
+/// <summary>
+/// Tags each model request so a handler can tell fetches from searches.
+/// </summary>
+public enum ModelRequestType {
+	GetRecord,
+	FindRecord,
+}

@@ -1,0 +1,8 @@
+namespace briteTec.Models
+{
+    public class Contact
+    {
+        public string Email { get; set; }
+        public string Name { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using briteTec.Models;
+
+namespace briteTec.Services
+{
+    public interface IGeneralService
+    {
+        AppResponse BuildEsiigoURLFile(ParametersModel parameters, AccessTokenModel accessToken);
+    }
+}

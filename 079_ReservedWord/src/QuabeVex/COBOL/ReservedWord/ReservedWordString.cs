@@ -1,0 +1,84 @@
+using global::QuabeVex.COBOL;
+using global::QuabeVex.COBOL.Info;
+using global::QuabeVex.COBOL.ReservedWord;
+
+namespace QuabeVex.COBOL.ReservedWord
+{
+    /// <summary>
+    /// A slice of a string used as a case-insensitive key, so words can be looked up without
+    /// copying text.
+    /// </summary>
+    [QuabeVex.COBOL.Info.CharsetAttribute("ASCII")]
+    [QuabeVex.COBOL.Info.SettingsAttribute(0, 4, 0)]
+    public struct ReservedWordString : global::System.IEquatable<ReservedWordString>
+    {
+        private string _buffer;
+        private int _index;
+        private int _length;
+
+        public ReservedWordString(string buffer) : this(buffer, 0, buffer.Length)
+        {
+        }
+
+        public ReservedWordString(string buffer, int index, int length)
+        {
+            if (buffer == null) throw new global::System.ArgumentNullException("buffer");
+            _buffer = buffer;
+            _index = index;
+            _length = length;
+        }
+
+        public bool Equals(ReservedWordString other)
+        {
+            // Comparing lengths first keeps the ordinal compare below from matching only a prefix.
+            if (_length != other._length)
+                return false;
+
+            return string.Compare(_buffer, _index, other._buffer, other._index, _length, true,
+                       global::System.Globalization.CultureInfo.InvariantCulture) == 0;
+        }
+
+        public override bool Equals(object s)
+        {
+            var result = false;
+
+            if (s is ReservedWordString)
+                result = Equals((ReservedWordString) s);
+
+            return result;
+        }
+
+        /// <summary>
+        /// Two interleaved hash chains over the upper-cased characters, starting at 5381.
+        /// Characters at even offsets feed num1 and odd offsets feed num2. Upper-casing matches the
+        /// case-insensitive Equals, so keys that are equal always hash equal.
+        /// </summary>
+        public override int GetHashCode()
+        {
+            var num1 = 5381;
+            var num2 = num1;
+            var index = _index;
+            // The end is computed as a long, so adding index and length cannot overflow.
+            var num3 = _index + (long) _length;
+            while (true)
+            {
+                if (index >= num3)
+                    break;
+                var upper1 = char.ToUpperInvariant(_buffer[index]);
+                num1 = (num1 << 5) + num1 ^ upper1;
+                ++index;
+                if (index >= num3)
+                    break;
+                var upper2 = char.ToUpperInvariant(_buffer[index]);
+                num2 = (num2 << 5) + num2 ^ upper2;
+                ++index;
+            }
+            return num1 + num2 * 1566083941;
+        }
+
+        public override string ToString()
+        {
+            return _buffer.Substring(_index, _length);
+        }
+    }
+}

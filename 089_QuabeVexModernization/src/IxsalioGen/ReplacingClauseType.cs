@@ -1,0 +1,52 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Schema;
+using System.Xml.Serialization;
+
+namespace QuabeVex.Modernization.IxsalioGen;
+
+[GeneratedCode("System.Xml", "4.8.4084.0")]
+[Serializable]
+[DebuggerStepThrough]
+[DesignerCategory("code")]
+[XmlType(Namespace = "http://quabevex.com/Modernization/IxsalioGen")]
+public class ReplacingClauseType : ClauseType
+{
+    private ReplacingCategoryOperandType _category;
+
+    private OperandType _value;
+
+    private bool _categorySpecified;
+
+    private bool _valueSpecified;
+
+    [XmlElement(Form = XmlSchemaForm.Unqualified, Order = 0)]
+    public ReplacingCategoryOperandType Category
+    {
+        get => _category;
+        set => _category = value;
+    }
+
+    [XmlElement(Form = XmlSchemaForm.Unqualified, Order = 1)]
+    public OperandType Value
+    {
+        get => _value;
+        set => _value = value;
+    }
+
+    [XmlIgnore]
+    public bool CategorySpecified
+    {
+        get => _categorySpecified;
+        set => _categorySpecified = value;
+    }
+
+    [XmlIgnore]
+    public bool ValueSpecified
+    {
+        get => _valueSpecified;
+        set => _valueSpecified = value;
+    }
+}

@@ -1,0 +1,19 @@
+namespace QuabeVex.Modernization.KenlyGen {
+    using System.Xml.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://quabevex.com/Modernization/KenlyGen", IncludeInSchema=false)]
+    public enum ItemsChoiceType {
+        
+        [System.Xml.Serialization.XmlEnumAttribute(":From")]
+        From,
+        
+        [System.Xml.Serialization.XmlEnumAttribute(":To")]
+        To,
+        
+        [System.Xml.Serialization.XmlEnumAttribute(":Using")]
+        Using,
+    }
+}

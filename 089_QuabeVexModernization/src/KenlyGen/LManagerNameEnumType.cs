@@ -1,0 +1,13 @@
+namespace QuabeVex.Modernization.KenlyGen {
+    using System.Xml.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://quabevex.com/Modernization/KenlyGen")]
+    public enum LManagerNameEnumType {
+        
+        [System.Xml.Serialization.XmlEnumAttribute("lm-resize")]
+        lmresize,
+    }
+}

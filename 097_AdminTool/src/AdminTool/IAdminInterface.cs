@@ -1,0 +1,14 @@
+using System;
+
+namespace AdminTool
+{
+    public interface IAdminInterface
+    {
+        void Execute(string[] args);
+    }
+
+    public interface IPCMessageListener
+    {
+        void receiveMessage(int number, String info);
+    }
+}

@@ -1,0 +1,230 @@
+using System;
+using System.Runtime.InteropServices;
+using QuabeVex.COBOL;
+using QuabeVex.COBOL.Info;
+using QuabeVex.COBOL.Program;
+
+namespace QuabeVex.COBOL.FileHandler {
+    [Callable]
+    [Charset("ASCII")]
+    [Settings(0x4003, 0x1804, 0x0000)]
+    public partial class cbldc001 : IObjectControl
+    {
+        private uint LPOS;
+        private uint LMAXLEN;
+        private uint DESTPOS;
+        private uint SRCPOS;
+        private uint TEMPCHAR;
+        private uint WORKPOS;
+        private byte NEXTCHAR;
+        private byte CHARHEX;
+        internal int RETURN_CODE = 0;
+        
+        public virtual ObjectControl _MF_CONTROL {get;set; }
+        
+        /// <summary>
+        /// LPOS holds the input length and LMAXLEN the output capacity; on return NEWLMAXLEN holds
+        /// the number of bytes produced.
+        /// </summary>
+        private bool _MF_PERFORM_423_11(int start_end, ref _MF_LCTYPE_1 _MF_LCDATA) {
+        	LPOS = _MF_LCDATA.LMAXLEN;
+        	LMAXLEN = _MF_LCDATA.NEWLMAXLEN;
+        		
+        	// Positions are 1-based, so DESTPOS ends one past the last byte written and is then
+        	// decremented to give the count.
+        	DESTPOS = 1;
+        	
+        	_MF_PERFORM_423_0(ref _MF_LCDATA);
+        		
+        	DESTPOS--;
+        	// If the data needed more room than the capacity, return code 1 is set; the count is
+        	// still returned even though bytes past the capacity were never written.
+        	if (DESTPOS > LMAXLEN || DESTPOS > _MF_LCDATA.NEWLMAXLEN)
+        		RETURN_CODE = 1;
+        	else
+        		RETURN_CODE = 0;
+        	// The count is truncated to 16 bits; this is safe because it is within capacity
+        	// whenever return code 0 is set.
+        	_MF_LCDATA.NEWLMAXLEN = (ushort)DESTPOS;
+        	
+        	return true;
+        }
+        
+        
+        private void _MF_PERFORM_423_3(ref _MF_LCTYPE_1 _MF_LCDATA) {
+        	_MF_WSBLOCK[0] = _MF_LCDATA.SRCDATA[_MF_LCDATA.SRCDATA_OFF];
+        	
+        	// The first byte has already been loaded, so the scan starts at the second position.
+        	SRCPOS = 2;
+        	do
+        	{
+        		// Bytes 32 to 127 are copied as they are; any other byte goes to the routine at 6.
+        		if (_MF_WSBLOCK[0] >= 32 && _MF_WSBLOCK[0] <= 127)
+        		{
+        			_MF_PERFORM_423_4(ref _MF_LCDATA);
+        			_MF_PERFORM_423_5(ref _MF_LCDATA);
+        		}
+        		else
+        			_MF_PERFORM_423_6(ref _MF_LCDATA);
+        	}
+        	while (!(SRCPOS > LPOS));
+        }
+        
+        
+        private void _MF_PERFORM_423_5(ref _MF_LCTYPE_1 _MF_LCDATA) {
+        	// Before the last position only the next byte is loaded; at the last position it is
+        	// also emitted so the final byte is not lost.
+        	if (SRCPOS < LPOS)
+        		_MF_WSBLOCK[0] = _MF_LCDATA.SRCDATA[_MF_LCDATA.SRCDATA_OFF + (int)SRCPOS - 1];
+        	else if (SRCPOS == LPOS)
+        	{
+        		_MF_WSBLOCK[0] = _MF_LCDATA.SRCDATA[_MF_LCDATA.SRCDATA_OFF + (int)SRCPOS - 1];
+        		SRCPOS++;
+        		if (_MF_WSBLOCK[0] >= 32 && _MF_WSBLOCK[0] <= 127)
+        			_MF_PERFORM_423_4(ref _MF_LCDATA);
+        		else if (_MF_LCDATA.DIRECTION == 0)
+        			_MF_PERFORM_423_8(ref _MF_LCDATA);
+        		else
+        			_MF_PERFORM_423_6(ref _MF_LCDATA);
+        	}
+        	// This extra step also runs after the last-position branch, so SRCPOS ends past LPOS
+        	// and the caller's loop stops.
+        	SRCPOS++;
+        }
+        
+        
+        private void _MF_PERFORM_423_4(ref _MF_LCTYPE_1 _MF_LCDATA) {
+        	// Writes past the capacity are dropped, but the position still advances so the size
+        	// that would be needed is measured.
+        	if (!(DESTPOS > LMAXLEN))
+        		_MF_LCDATA.DESTDATA[_MF_LCDATA.DESTDATA_OFF + (int)DESTPOS - 1] = _MF_WSBLOCK[0];
+        	DESTPOS++;
+        }
+        
+        
+        private void _MF_PERFORM_423_9(ref _MF_LCTYPE_1 _MF_LCDATA) {
+        	if (!(DESTPOS > LMAXLEN))
+        		_MF_LCDATA.DESTDATA[_MF_LCDATA.DESTDATA_OFF + (int)DESTPOS - 1] = (byte)TEMPCHAR;
+        	DESTPOS++;
+        }
+        
+        
+        private void _MF_PERFORM_423_2(ref _MF_LCTYPE_1 _MF_LCDATA) {
+        	_MF_WSBLOCK[0] = _MF_LCDATA.SRCDATA[_MF_LCDATA.SRCDATA_OFF];
+        	
+        	SRCPOS = 2;
+        	do
+        	{
+        		// A byte that equals the one before it starts a repeat run handled by the routine
+        		// at 7; the check on LPOS stops a 1-byte input from being compared with the byte
+        		// past its end.
+        		if (LPOS > 1 && _MF_LCDATA.SRCDATA[_MF_LCDATA.SRCDATA_OFF + (int)SRCPOS - 1] == _MF_WSBLOCK[0])
+        			_MF_PERFORM_423_7(ref _MF_LCDATA);
+        		else if (_MF_WSBLOCK[0] >= 32 && _MF_WSBLOCK[0] <= 127)
+        		{
+        			_MF_PERFORM_423_4(ref _MF_LCDATA);
+        			_MF_PERFORM_423_5(ref _MF_LCDATA);
+        		}
+        		else
+        			_MF_PERFORM_423_8(ref _MF_LCDATA);
+        	}
+        	while (!(SRCPOS > LPOS));
+        }
+        
+        
+        private void _MF_PERFORM_423_0(ref _MF_LCTYPE_1 _MF_LCDATA) {
+        	// Direction 0 takes the path that collapses repeats and direction 1 the path that only
+        	// handles non-printable bytes; any other value produces nothing, so the count is 0.
+        	switch (_MF_LCDATA.DIRECTION) {
+        	case (byte)0x00:
+        	  _MF_PERFORM_423_2(ref _MF_LCDATA);
+        	  break;
+        	case (byte)0x01:
+        	  _MF_PERFORM_423_3(ref _MF_LCDATA);
+        	  break;
+        	}
+        		
+        }
+        
+        
+        private bool _MF_PERFORM_423_10(ref _MF_LCTYPE_1 _MF_LCDATA) {
+        	_MF_PERFORM_423_11(0x00010001, ref _MF_LCDATA);
+        	return true;
+        }
+        [Callable]
+        public int ENTRY_POINT(QuabeVex.COBOL.Program.Reference SRCDATA, ref ushort LMAXLEN, QuabeVex.COBOL.Program.Reference DESTDATA, ref ushort NEWLMAXLEN, ref byte DIRECTION) {
+        	_MF_LCTYPE_1 _MF_LCDATA = new _MF_LCTYPE_1();
+        	try {
+        		_MF_INITDAT_cbldc001(ref _MF_LCDATA);
+        		Reference _MF_TEMP;
+        		_MF_TEMP = SRCDATA;
+        		_MF_LCDATA.SRCDATA = _MF_TEMP.Bytes;
+        		_MF_LCDATA.SRCDATA_OFF = _MF_TEMP.Index;
+        		_MF_TEMP = DESTDATA;
+        		_MF_LCDATA.DESTDATA = _MF_TEMP.Bytes;
+        		_MF_LCDATA.DESTDATA_OFF = _MF_TEMP.Index;
+        		_MF_LCDATA.LMAXLEN = LMAXLEN;
+        		_MF_LCDATA.NEWLMAXLEN = NEWLMAXLEN;
+        		_MF_LCDATA.DIRECTION = DIRECTION;
+        		_MF_PERFORM_423_11(0x00000000, ref _MF_LCDATA);
+        	}
+        	finally {
+        		Control.ProgramExit(_MF_LCDATA._MF_THREAD_ID);
+        	}
+        	// The values are copied back only after the exit call, so the caller sees the new
+        	// length even if the routine failed part way.
+        	LMAXLEN = _MF_LCDATA.LMAXLEN;
+        	NEWLMAXLEN = _MF_LCDATA.NEWLMAXLEN;
+        	DIRECTION = _MF_LCDATA.DIRECTION;
+        	return RETURN_CODE;
+        }
+        
+        [Callable]
+        public int CBL_DATA_COMPRESS_001(QuabeVex.COBOL.Program.Reference SRCDATA, ref ushort LMAXLEN, QuabeVex.COBOL.Program.Reference DESTDATA, ref ushort NEWLMAXLEN, ref byte DIRECTION) {
+        	_MF_LCTYPE_1 _MF_LCDATA = new _MF_LCTYPE_1();
+        	try {
+        		_MF_INITDAT_cbldc001(ref _MF_LCDATA);
+        		Reference _MF_TEMP;
+        		_MF_TEMP = SRCDATA;
+        		_MF_LCDATA.SRCDATA = _MF_TEMP.Bytes;
+        		_MF_LCDATA.SRCDATA_OFF = _MF_TEMP.Index;
+        		_MF_TEMP = DESTDATA;
+        		_MF_LCDATA.DESTDATA = _MF_TEMP.Bytes;
+        		_MF_LCDATA.DESTDATA_OFF = _MF_TEMP.Index;
+        		_MF_LCDATA.LMAXLEN = LMAXLEN;
+        		_MF_LCDATA.NEWLMAXLEN = NEWLMAXLEN;
+        		_MF_LCDATA.DIRECTION = DIRECTION;
+        		_MF_PERFORM_423_10(ref _MF_LCDATA);
+        	}
+        	finally {
+        		Control.ProgramExit(_MF_LCDATA._MF_THREAD_ID);
+        	}
+        	LMAXLEN = _MF_LCDATA.LMAXLEN;
+        	NEWLMAXLEN = _MF_LCDATA.NEWLMAXLEN;
+        	DIRECTION = _MF_LCDATA.DIRECTION;
+        	return RETURN_CODE;
+        }
+        [StructLayout(LayoutKind.Auto)]
+        private struct _MF_LCTYPE_1 {
+            public byte[] SRCDATA;
+            public int SRCDATA_OFF;
+            public byte[] DESTDATA;
+            public int DESTDATA_OFF;
+            public ushort LMAXLEN;
+            public ushort NEWLMAXLEN;
+            public byte DIRECTION;
+            public RunUnitThread _MF_THREAD_ID;
+        }
+        private int _MF_FIRST_TIME_1;
+        private byte[] _MF_WSBLOCK;
+        
+        public void _MF_CANCEL() {
+        	_MF_FIRST_TIME_1 = 0;
+        }
+        
+        public cbldc001() {
+            _MF_FIRST_TIME_1 = 0;
+            _MF_WSBLOCK = new byte[8];
+        }
+    }
+}
