@@ -518,7 +518,7 @@ namespace QuabeVex.Relativity.DbUtility
                     }
                     else
                     {
-                        tmp[charCountIndx++] = EncodeByte(picCharRepeated, 0);
+                        tmp[charCountIndx++] = EncodeByte(picCharRepeated, picCharEncoding);
                     }
                 }
             }
@@ -733,9 +733,9 @@ namespace QuabeVex.Relativity.DbUtility
                         encodedChar = "-";
                         break;
                     // AlphanumericEnd shares value 7 with NumericFixedDollar, so in numeric
-                    // decoding this case renders a fixed '$'.
+                    // decoding this case renders a fixed '$'; in alphanumeric it is the end.
                     case PicCharEncoding.AlphanumericEnd:
-                        encodedChar = "$";
+                        encodedChar = encodingType == EncodingType.AlphanumericEdited ? "" : "$";
                         break;
                     case PicCharEncoding.NumericFloatPlus:
                         encodedChar = floatChar = "+";
@@ -781,11 +781,12 @@ namespace QuabeVex.Relativity.DbUtility
                         break;
                 }
                 stringBuilder.Append(encodedChar);
-                // Numeric counts are repeats beyond the first, so count 2 prints "(3)". Decoding
-                // alphanumeric input through this same path adds one to its stored total.
-                if (picEncoding.Item2 > 0)
+                // Numeric counts are repeats beyond the first, so count 2 prints "(3)";
+                // alphanumeric counts are the total.
+                int total = encodingType == EncodingType.AlphanumericEdited ? picEncoding.Item2 : picEncoding.Item2 + 1;
+                if (total > 1)
                 {
-                    stringBuilder.Append(String.Format("({0})", picEncoding.Item2 + 1));
+                    stringBuilder.Append(String.Format("({0})", total));
                 }
             }
             return stringBuilder.ToString();
