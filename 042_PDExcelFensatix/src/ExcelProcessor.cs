@@ -68,15 +68,15 @@ namespace PDExcelFensatix
                         // sheet, which is closed later.
                         excelApp.CutCopyMode = 0;
 
-                        Marshal.ReleaseComObject(pastingRange);
+                        ReleaseComObject(pastingRange);
                     }
 
                     // Every COM object taken inside the loop is released on each pass; otherwise
                     // Excel stays alive after Quit.
-                    Marshal.ReleaseComObject(copiedRange);
-                    Marshal.ReleaseComObject(xlRange);
-                    Marshal.ReleaseComObject(wks);
-                    Marshal.ReleaseComObject(wksDatos);
+                    ReleaseComObject(copiedRange);
+                    ReleaseComObject(xlRange);
+                    ReleaseComObject(wks);
+                    ReleaseComObject(wksDatos);
                 }
 
                 var extension = Path.GetExtension(archivo);
@@ -113,18 +113,18 @@ namespace PDExcelFensatix
             {
                 if (wrkResultado != null)
                 {
-                    Marshal.ReleaseComObject(wrkResultado);
+                    ReleaseComObject(wrkResultado);
                 }
 
                 if (excelWorkbook != null)
                 {
-                    Marshal.ReleaseComObject(excelWorkbook);
+                    ReleaseComObject(excelWorkbook);
                 }
 
                 if (excelApp != null)
                 {
                     excelApp.Quit();
-                    Marshal.ReleaseComObject(excelApp);
+                    ReleaseComObject(excelApp);
                 }
 
                 // Collecting twice with a finalizer wait in between frees COM wrappers that remain
@@ -165,13 +165,13 @@ namespace PDExcelFensatix
             {
                 if (workbook != null)
                 {
-                    Marshal.ReleaseComObject(workbook);
+                    ReleaseComObject(workbook);
                 }
 
                 if (excelApp != null)
                 {
                     excelApp.Quit();
-                    Marshal.ReleaseComObject(excelApp);
+                    ReleaseComObject(excelApp);
                 }
 
                 GC.Collect();
@@ -179,6 +179,15 @@ namespace PDExcelFensatix
             }
         }
 
+
+        /// <summary>
+        /// Releases an Excel COM object. The interop stand-in's objects are plain .NET objects,
+        /// which Marshal.ReleaseComObject refuses, and need no release.
+        /// </summary>
+        private static void ReleaseComObject(object obj)
+        {
+            if (Marshal.IsComObject(obj)) Marshal.ReleaseComObject(obj);
+        }
 
         /// <summary>
         /// Moves the temporary CSV to its final name, then deletes the .xls or .xlsx with the same

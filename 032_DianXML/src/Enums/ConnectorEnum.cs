@@ -12,7 +12,7 @@ namespace DianXML.Enums
         /// <summary>
         /// GetHashCode on these members gives their ordinal, so OK exits with 0.
         /// </summary>
-        public enum ExitCodeEnum { OK, UnknownParam, MissingParam, ConnectorError, BadEventType, PluginError };
+        public enum ExitCodeEnum { OK, UnknownParam, MissingParam, ConnectorError, BadEventType, PluginError, GetPlaneNameError, LoadDocumentException };
         public enum TipoEvento { FacturaDeVentaConImpuestos, FacturasDeVentaMostrador,NotaDeVenta, OrdenDeCompra, FacturaDeCompra, NotaCredito, NotaDebito, CotizacionVenta };
     }
 }

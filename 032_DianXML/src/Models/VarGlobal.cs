@@ -22,5 +22,9 @@ namespace DianXML.Models
         public static string Cadena = "";
         public static string rutaCarpetaDMUISCA = "";
         public static string ErrorPath = "";
+        public static string FileXml = "";
+        public static string vPathTempo = "";
+        public static string DianXMLErrorPath1 = "";
+        public static string enameFilePath1 = "";
     }
 }

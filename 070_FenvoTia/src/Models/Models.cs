@@ -20,7 +20,7 @@ namespace FenvoTia.Models
         public static string FenvoTiaErrorPath1 { get; set; } = string.Empty;
         public static string enameFilePath1 { get; set; } = string.Empty;
         public static string documentName { get; set; } = string.Empty;
-        public static string resultFileName { get; set; } = string.Empty;
+        public static string resultFileName { get; set; } = "{0}Result.txt";
         public static string ErrorPath { get; set; } = string.Empty;
 
     }

@@ -19,7 +19,7 @@ namespace TorleRio.Modules
     /// Success after each call. ObjExcel.m_objSheet must already be set, by FileOpen or
     /// LoadWorkBook, before any of the sheet helpers are used.
     /// </summary>
-    internal class ModFunction
+    internal partial class ModFunction
     {
         #region Funciones
 
@@ -653,7 +653,9 @@ namespace TorleRio.Modules
                 // intOpenExc is cleared at the start and set to 1 on every failure path below.
                 // Callers can read it as the open/failed flag even without the returned model.
                 VarGlobal.intOpenExc = 0;
-                Type objExecl = Type.GetTypeFromProgID("Excel.Application");
+                // Mono has no COM activation: the ProgID "Excel.Application" is served by the interop
+                // stand-in's class of that name.
+                Type objExecl = Type.GetType("Microsoft.Office.Interop.Excel.Application, Microsoft.Office.Interop.Excel");
                 if (objExecl == null)
                 {
                     vModel.Message = "TorleRio: Excel no está instalado o no está registrado correctamente en el sistema.";

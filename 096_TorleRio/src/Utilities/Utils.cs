@@ -58,7 +58,7 @@ namespace TorleRio.Utilities
         /// <param name="filePath"></param>
         /// <param name="fileName"></param>
         /// <returns></returns>
-        public static bool DeleteFile(string filePath, string fileName)
+        public static bool DeleteFile(string filePath, string fileName = "")
         {
             try
             {

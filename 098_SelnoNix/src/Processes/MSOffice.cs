@@ -15,7 +15,9 @@ namespace SelnoNix.Processes
         {
             try
             {
-                Type type = Marshal.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046"));
+                // Mono has no COM activation: the class of CLSID 00024500-0000-0000-C000-000000000046
+                // (Excel.Application) is served by the interop stand-in.
+                Type type = Type.GetType("Microsoft.Office.Interop.Excel.Application, Microsoft.Office.Interop.Excel");
                 Microsoft.Office.Interop.Excel.Application cur = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(type);
                 cur.Visible = false;
                 return (cur.Version.ToString()) + "|" + (cur.Path.ToString());
