@@ -21,6 +21,22 @@ namespace QuabeVex.COBOL.Info
             this.attrib3 = attrib3;
         }
 
+        // The words as the compiler writes them for some programs, as unsigned literals.
+        public SettingsAttribute(UInt32 attrib1, UInt32 attrib2, UInt32 attrib3)
+            : this(unchecked((Int32)attrib1), unchecked((Int32)attrib2), unchecked((Int32)attrib3))
+        {
+        }
+
+        // The named-argument form ([Settings(CurrentCharset = ..., Symbol = ..., SourceFormat = ...)]):
+        // directive values of a class written in the source; the settings words stay 0.
+        public SettingsAttribute()
+        {
+        }
+
+        public settingsCurrentCharset CurrentCharset { get; set; }
+        public QuabeVex.COBOL.Symbol.settingsSymbol Symbol { get; set; }
+        public settingsSourceFormat SourceFormat { get; set; }
+
         //Exposed properties for the attribute variables
         public Int32 Attrib1 { get { return attrib1; } }
         public Int32 Attrib2 { get { return attrib2; } }

@@ -1470,6 +1470,12 @@ namespace QuabeVex.COBOL.Program
             return new BigDecimal(x);
         }
 
+        // The integer part (alignment 0).
+        public static UInt32 GetUInt(BigDecimal bd) { return GetUInt(bd, 0); }
+        public static Int32 GetInt(BigDecimal bd) { return GetInt(bd, 0); }
+        public static UInt64 GetULong(BigDecimal bd) { return GetULong(bd, 0); }
+        public static Int64 GetLong(BigDecimal bd) { return GetLong(bd, 0); }
+
         public static UInt32 GetUInt(BigDecimal bd, Int32 alignment)
         {
             return bd.generalizedGetUInt(alignment, 0);

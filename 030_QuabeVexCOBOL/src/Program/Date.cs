@@ -1,4 +1,5 @@
 using System;
+using Microsoft.VisualBasic;
 
 using QuabeVex.COBOL.Runtime;
 using QuabeVex.COBOL.Runtime.Common;

@@ -14,6 +14,28 @@ namespace QuabeVex.COBOL.Program
         public List<NestedProgram> NestedPrograms; // children
         public bool IsCommon;
         public bool HasCommonChild; // true if any child is COMMON
+        public int Id; // the compiler's number of the program, where it gives one
+
+        public NestedProgram()
+        {
+        }
+
+        public NestedProgram(int id)
+        {
+            Id = id;
+        }
+
+        /// <summary>The node of a program class, named after the class.</summary>
+        public NestedProgram(RuntimeTypeHandle program)
+        {
+            Name = Type.GetTypeFromHandle(program).Name;
+        }
+
+        public NestedProgram(NestedProgram parent, int id)
+            : this(null, parent, false)
+        {
+            Id = id;
+        }
 
         public NestedProgram(string name, NestedProgram parent, bool isCommon)
         {

@@ -121,7 +121,7 @@ namespace QuabeVex.COBOL.Runtime {
         internal static Assembly[] GetLoadedAssemblies() {
             // When the tuneable is set, every loaded assembly is returned, including platform
             // ones.
-            if (Common.Tuneables.Search_All_Loaded_Assemblies == true)
+            if (Common.RuntimePlatformTuneables.Search_All_Loaded_Assemblies == true)
                 return System.AppDomain.CurrentDomain.GetAssemblies();
 
             System.Collections.ArrayList aTempArray = new System.Collections.ArrayList();

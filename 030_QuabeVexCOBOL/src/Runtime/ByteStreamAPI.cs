@@ -715,7 +715,7 @@ namespace QuabeVex.COBOL.Runtime
 
 			try
 			{
-				LockStatus result = LockRecord(getCobolFileInfoFromHandle(runUnit, fhandle),
+				LockStatus result = (LockStatus)LockRecord(getCobolFileInfoFromHandle(runUnit, fhandle),
 					recordOffset, recordLength, exlockType);
 
 				// LockRecord results map to status codes as follows: Conflict gives 1, Failure
@@ -781,7 +781,7 @@ namespace QuabeVex.COBOL.Runtime
 
 			try
 			{
-				LockStatus result = UnlockRecord(getCobolFileInfoFromHandle(runUnit, fhandle),
+				LockStatus result = (LockStatus)UnlockRecord(getCobolFileInfoFromHandle(runUnit, fhandle),
 					recordOffset, recordLength, exlockType, false);
 
 				switch (result)
@@ -848,7 +848,7 @@ namespace QuabeVex.COBOL.Runtime
 
 			try
 			{
-				LockStatus result = LockRecord(getCobolFileInfoFromHandle(runUnit, fhandle),
+				LockStatus result = (LockStatus)LockRecord(getCobolFileInfoFromHandle(runUnit, fhandle),
 					recordOffset, recordLength, exlockType);
 
 				switch (result)
@@ -908,7 +908,7 @@ namespace QuabeVex.COBOL.Runtime
 
 			try
 			{
-				LockStatus result = LockRecord(getCobolFileInfoFromHandle(runUnit, fhandle),
+				LockStatus result = (LockStatus)LockRecord(getCobolFileInfoFromHandle(runUnit, fhandle),
 					recordOffset, recordLength, exlockType);
 
 				switch (result)
@@ -966,7 +966,7 @@ namespace QuabeVex.COBOL.Runtime
 
 			try
 			{
-				LockStatus result = UnlockRecord(getCobolFileInfoFromHandle(runUnit, fhandle),
+				LockStatus result = (LockStatus)UnlockRecord(getCobolFileInfoFromHandle(runUnit, fhandle),
 					recordOffset, recordLength, exlockType, false);
 
 				switch (result)
@@ -1029,7 +1029,7 @@ namespace QuabeVex.COBOL.Runtime
 
 			try
 			{
-				LockStatus result = LockRecord(getCobolFileInfoFromHandle(runUnit, fhandle),
+				LockStatus result = (LockStatus)LockRecord(getCobolFileInfoFromHandle(runUnit, fhandle),
 					recordOffset, recordLength, exlockType);
 
 				switch (result)
@@ -1093,7 +1093,7 @@ namespace QuabeVex.COBOL.Runtime
 
 			try
 			{
-				LockStatus result = UnlockRecord(getCobolFileInfoFromHandle(runUnit, fhandle),
+				LockStatus result = (LockStatus)UnlockRecord(getCobolFileInfoFromHandle(runUnit, fhandle),
 					recordOffset, recordLength, exlockType, false);
 
 				switch (result)
@@ -1157,7 +1157,7 @@ namespace QuabeVex.COBOL.Runtime
 
 			try
 			{
-				LockStatus result = LockRecord(getCobolFileInfoFromHandle(runUnit, fhandle),
+				LockStatus result = (LockStatus)LockRecord(getCobolFileInfoFromHandle(runUnit, fhandle),
 					recordOffset, recordLength, exlockType);
 
 				switch (result)
@@ -1212,7 +1212,7 @@ namespace QuabeVex.COBOL.Runtime
 			{
 				// The final argument true asks UnlockRecord to release every lock on the handle.
 				// Offset, length and type are then passed as zero.
-				LockStatus result = UnlockRecord(getCobolFileInfoFromHandle(runUnit, fhandle),
+				LockStatus result = (LockStatus)UnlockRecord(getCobolFileInfoFromHandle(runUnit, fhandle),
 					0, 0, 0, true);
 
 				switch (result)
@@ -1504,7 +1504,7 @@ namespace QuabeVex.COBOL.Runtime
 			// On a drive without 64-bit support, Lock64 is dropped. An empty file is refused with
 			// 181 unless denymode is exactly FILE_DENY_LOCKS.
 			if (finfo.Lock64 &&
-			    finfo.deviceId == DeviceType.None &&
+			    finfo.deviceId == DeviceId.NORMAL &&
 			    !RuntimePlatform.IsDrive64Enabled(Path.GetPathRoot(filename)))
 			{
 				// disallow all zero length files with lock type 16/8

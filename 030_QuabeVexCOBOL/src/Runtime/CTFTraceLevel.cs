@@ -10,6 +10,10 @@ namespace QuabeVex.COBOL.Runtime
         Warning = 2,
         Error = 3,
         Fatal = 4,
+        // Names of the levels as CBL_CTF_TRACE event records give them.
+        Verbose = Debug,
+        Information = Info,
+        CriticalError = Fatal,
         None = 0xFFFFFFFF
     }
 }

@@ -2,6 +2,9 @@ namespace QuabeVex.COBOL.Runtime
 {
 	using System;
 
+// CCSIDTYPE stands twice: the built copy is the public enum in Runtime/CCSIDTYPE.cs; this copy stays
+// out of the build.
+#if CCSIDTYPE_DUPLICATE
 /// <summary>
 /// Each member names a conversion direction; the first letters give the source form and the last
 /// the target.
@@ -18,6 +21,7 @@ enum CCSIDTYPE {
   UD,   // utf dbcs
   DU,   // dbcs utf
 };
+#endif
 
 [CLSCompliant (false)]
 public struct CCSIDTableEntry

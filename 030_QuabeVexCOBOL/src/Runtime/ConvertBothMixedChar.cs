@@ -8,6 +8,10 @@ namespace QuabeVex.COBOL.Runtime
     /// </summary>
     internal class ConvertBothMixedChar : CcsidConverter
     {
+        // EBCDIC shift-out and shift-in: the bytes around double-byte characters
+        private const byte EBCDIC_DBCHAR_SO = 0x0E;
+        private const byte EBCDIC_DBCHAR_SI = 0x0F;
+
         public ConvertBothMixedChar(uint id1, uint id2)
             : base(id1, id2)
         {

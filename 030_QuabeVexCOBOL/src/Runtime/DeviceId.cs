@@ -17,6 +17,7 @@ namespace QuabeVex.COBOL.Runtime
         LIBRARY,
         DISK_FILE,
         NULL,
+        NullDevice = NULL,
         DISK_REDIR,
         NO_MAP
     }

@@ -10,6 +10,7 @@ namespace QuabeVex.COBOL.Runtime
         /// </summary>
         None = 0x0000,
         Sequential = 0x0001,
+        SequentialScan = Sequential,
         WriteThrough = 0x0002
     }
 }

@@ -268,9 +268,9 @@ namespace QuabeVex.COBOL.Runtime
             {
                 get
                 {
-                    // Size, four-byte hdc slot of Reference.Length, then eleven four-byte fields:
+                    // Size, four-byte hdc slot of IntPtr.Size, then eleven four-byte fields:
                     // 4 + 4 + 40 = 48 plus the handle width.
-                    return 48 + Reference.Length;
+                    return 48 + IntPtr.Size;
                 }
             }
 
@@ -280,7 +280,7 @@ namespace QuabeVex.COBOL.Runtime
                 this.size = (int)pinfo.Get4Comp5(disp);
                 disp += 4;
                 this.hdc = pinfo.GetHandle(disp);
-                disp += Reference.Length;
+                disp += IntPtr.Size;
                 this.hps = (int)pinfo.Get4Comp5(disp);  // Not needed but binary align the struct converting C API struct
                 disp += 4;
                 this.orientation = pinfo.Get4Comp5(disp);
@@ -302,7 +302,7 @@ namespace QuabeVex.COBOL.Runtime
                 // Offset 4 is written as a literal; it must equal the disp value used in the
                 // constructor.
                 ptr.PutHandle(4, hdc);
-                disp += Reference.Length;
+                disp += IntPtr.Size;
                 ptr.Put4Comp5(disp, (uint)hps); // Not needed but binary align the struct by converting C API struct
                 disp += 4;
                 ptr.Put4Comp5(disp, orientation);
@@ -350,7 +350,7 @@ namespace QuabeVex.COBOL.Runtime
                 {
                     // Six pairs of a four-byte length and a pointer, plus the 8-byte block, plus
                     // the first record.
-                    return (4 + Reference.Length) * 6 + 8 + PRT_USER_INFO_1.Size;
+                    return (4 + IntPtr.Size) * 6 + 8 + PRT_USER_INFO_1.Size;
                 }
             }
 
@@ -371,23 +371,23 @@ namespace QuabeVex.COBOL.Runtime
                 this.cbsize_pname = (int)pinfo.Get4Comp5(disp);
                 disp += 4;
                 this.ppname = pinfo.GetPointer(disp, runUnit);
-                disp += Reference.Length;
+                disp += IntPtr.Size;
                 this.cbsize_ptype = (int)pinfo.Get4Comp5(disp);
                 disp += 4;
                 this.ptype = pinfo.GetPointer(disp, runUnit);
-                disp += Reference.Length;
+                disp += IntPtr.Size;
                 this.cbsize_pdevice = (int)pinfo.Get4Comp5(disp);
                 disp += 4;
                 this.pdevice = pinfo.GetPointer(disp, runUnit);
-                disp += Reference.Length;
+                disp += IntPtr.Size;
                 this.cbsize_plocation = (int)pinfo.Get4Comp5(disp);
                 disp += 4;
                 this.plocation = pinfo.GetPointer(disp, runUnit);
-                disp += Reference.Length;
+                disp += IntPtr.Size;
                 this.cbsize_pcomment = (int)pinfo.Get4Comp5(disp);
                 disp += 4;
                 this.pcomment = pinfo.GetPointer(disp, runUnit);
-                disp += Reference.Length;
+                disp += IntPtr.Size;
                 this.cbsize_ppapersize = (int)pinfo.Get4Comp5(disp);
                 disp += 4;
                 this.ppapersize = pinfo.GetPointer(disp, runUnit);
@@ -404,15 +404,15 @@ namespace QuabeVex.COBOL.Runtime
                 // Only the lengths are written back; the pointers keep the caller's own addresses.
                 disp += 8;  // Not needed but binary align the struct by converting C API struct
                 bytePtr.Put4Comp5(disp, (uint)cbsize_pname);
-                disp += 4 + Reference.Length;
+                disp += 4 + IntPtr.Size;
                 bytePtr.Put4Comp5(disp, (uint)cbsize_ptype);
-                disp += 4 + Reference.Length;
+                disp += 4 + IntPtr.Size;
                 bytePtr.Put4Comp5(disp, (uint)cbsize_pdevice);
-                disp += 4 + Reference.Length;
+                disp += 4 + IntPtr.Size;
                 bytePtr.Put4Comp5(disp, (uint)cbsize_plocation);
-                disp += 4 + Reference.Length;
+                disp += 4 + IntPtr.Size;
                 bytePtr.Put4Comp5(disp, (uint)cbsize_pcomment);
-                disp += 4 + Reference.Length;
+                disp += 4 + IntPtr.Size;
                 bytePtr.Put4Comp5(disp, (uint)cbsize_ppapersize);
             }
         }

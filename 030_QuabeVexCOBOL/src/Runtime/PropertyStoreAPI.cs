@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using QuabeVex.COBOL.Program;
 using QuabeVex.COBOL.Runtime.Common;
+using QuabeVex.COBOL.Info;
 
 namespace QuabeVex.COBOL.Runtime {
 	/// <summary>

@@ -1,4 +1,4 @@
-namespace QuabeVex.COBOL.Runtime
+namespace QuabeVex.COBOL.Runtime.Common
 {
     /// <summary>
     /// None is the default value, zero.

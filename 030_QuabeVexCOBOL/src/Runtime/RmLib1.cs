@@ -1,6 +1,7 @@
 using QuabeVex.COBOL.Program;
 using QuabeVex.COBOL.Info;
 using System;
+using Microsoft.VisualBasic;
 using System.Text;
 using System.Diagnostics;
 using QuabeVex.COBOL.Runtime.Common;

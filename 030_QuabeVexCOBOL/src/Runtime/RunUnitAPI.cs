@@ -461,7 +461,7 @@ namespace QuabeVex.COBOL.Runtime
 
                 // A handler result of 0 is reported as 1 to the list. Any other result is reported
                 // as 0.
-                if (Convert.ToInt32(ptr.call(0, new Reference(errmsgOEM, 0))) == 0)
+                if (Convert.ToInt32(ptr.call(0, new object[] { new Reference(errmsgOEM, 0) })) == 0)
                     return 1;
 
                 return 0;

@@ -64,6 +64,10 @@ namespace QuabeVex.COBOL.Runtime
             }
             return platform.LoadFromGAC(runUnit, assembly);
         }
+        public static Assembly LoadFromGAC(string assembly)
+        {
+            return LoadFromGAC(null, assembly);
+        }
         public static Assembly LoadFrom(string assemblyFile)
         {
             return platform.LoadFrom(assemblyFile);
@@ -71,6 +75,10 @@ namespace QuabeVex.COBOL.Runtime
         internal static void LoadNativeRTS()
         {
             platform.LoadNativeRTS();
+        }
+        public static IRuntimeNamedThreadAllocator GetNamedThreadAllocator(string tlsName)
+        {
+            return new NamedThreadDataAllocator(tlsName);
         }
         public static IntPtr LoadNativeLibrary(string nativeLibrary)
         {
@@ -618,7 +626,7 @@ namespace QuabeVex.COBOL.Runtime
                 string[] assemblyValues = rtsFullName.Split(',');
                 verString = assemblyValues[1].Substring(1 + assemblyValues[1].IndexOf('='));
             }
-            return ",Version=" + verString + ",Culture=neutral,PublicKeyToken=0412c5e0b2aaa8f0";
+            return ",Version=" + verString + ",Culture=neutral,PublicKeyToken=null";
         }
     }
 
@@ -652,7 +660,7 @@ namespace QuabeVex.COBOL.Runtime
 #pragma warning disable CS0618
             try
             {
-                return Assembly.Load("QuabeVex.COBOL.Runtime." + moduleName + ",Version=" + rtsVersion + ",Culture=neutral,PublicKeyToken=0412c5e0b2aaa8f0");
+                return Assembly.Load("QuabeVex.COBOL.Runtime." + moduleName + ",Version=" + rtsVersion + ",Culture=neutral,PublicKeyToken=null");
             }
             catch (BadImageFormatException)
             {
@@ -665,7 +673,7 @@ namespace QuabeVex.COBOL.Runtime
 #pragma warning disable CS0618
             try
             {
-                return Assembly.Load(moduleName + ",Version=" + rtsVersion + ",Culture=neutral,PublicKeyToken=0412c5e0b2aaa8f0");
+                return Assembly.Load(moduleName + ",Version=" + rtsVersion + ",Culture=neutral,PublicKeyToken=null");
             }
             catch (BadImageFormatException)
             {

@@ -398,6 +398,11 @@ namespace QuabeVex.COBOL.Runtime
             return (DBCSChar.DbcsEnabled) ? graphics_chars_j : graphics_chars;
         }
 
+        internal static byte[] mF_get_graphics_chars_dbcs()
+        {
+            return graphics_chars_j;
+        }
+
         [Callable]
         public static int CBL_GET_SCR_GRAPHICS(Program.Reference paramblock)
         {

@@ -52,7 +52,7 @@ namespace QuabeVex.COBOL.Runtime
             // Tracing happens only when API or Thread tracing is on and the trace level is Error
             // or lower. The same test is repeated in each entry point.
             bool trace = (rtTracer.Flags & (COBOLRuntime.RTSTraceFlags.API | COBOLRuntime.RTSTraceFlags.Thread)) != 0
-                         && !(rtTracer.Level > COBOLRuntime.TraceLevel.Error);
+                         && !(rtTracer.Level > (uint)CTFTraceLevel.Error);
             if (trace)
             {
                 rtTracer.APIEntry(COBOLRuntime.APIEvents.CBL_SEMAPHORE_OPEN_INTRA, new object[] { initialcount, flags });
@@ -119,7 +119,7 @@ namespace QuabeVex.COBOL.Runtime
             COBOLRuntime.RunUnit runUnit = COBOLRuntime.RunUnit.GetCurrentRunUnit();
             COBOLRuntime.RuntimeTracing rtTracer = runUnit.RtsTrace;
             bool trace = (rtTracer.Flags & (COBOLRuntime.RTSTraceFlags.API | COBOLRuntime.RTSTraceFlags.Thread)) != 0
-                         && !(rtTracer.Level > COBOLRuntime.TraceLevel.Error);
+                         && !(rtTracer.Level > (uint)CTFTraceLevel.Error);
             int handle = hsema.ToInt32();
             if (trace)
             {
@@ -183,7 +183,7 @@ namespace QuabeVex.COBOL.Runtime
             COBOLRuntime.RunUnit runUnit = COBOLRuntime.RunUnit.GetCurrentRunUnit();
             COBOLRuntime.RuntimeTracing rtTracer = runUnit.RtsTrace;
             bool trace = (rtTracer.Flags & (COBOLRuntime.RTSTraceFlags.API | COBOLRuntime.RTSTraceFlags.Thread)) != 0
-                         && !(rtTracer.Level > COBOLRuntime.TraceLevel.Error);
+                         && !(rtTracer.Level > (uint)CTFTraceLevel.Error);
             int handle = hsema.ToInt32();
             if (trace)
             {
@@ -243,7 +243,7 @@ namespace QuabeVex.COBOL.Runtime
             COBOLRuntime.RunUnit runUnit = COBOLRuntime.RunUnit.GetCurrentRunUnit();
             COBOLRuntime.RuntimeTracing rtTracer = runUnit.RtsTrace;
             bool trace = (rtTracer.Flags & (COBOLRuntime.RTSTraceFlags.API | COBOLRuntime.RTSTraceFlags.Thread)) != 0
-                         && !(rtTracer.Level > COBOLRuntime.TraceLevel.Error);
+                         && !(rtTracer.Level > (uint)CTFTraceLevel.Error);
             int handle = hsema.ToInt32();
             if (trace)
             {

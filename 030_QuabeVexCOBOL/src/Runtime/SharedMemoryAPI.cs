@@ -58,7 +58,7 @@ namespace QuabeVex.COBOL.Runtime
 
             bool trace = ((rtTracer.Flags & (Runtime.Common.RTSTraceFlags.Memory
                             | Runtime.Common.RTSTraceFlags.API)) != 0)
-                            && (!(rtTracer.Level > Runtime.Common.TraceLevel.Error));
+                            && (!(rtTracer.Level > (uint)CTFTraceLevel.Error));
 
             // Reads as many characters as the length byte gives, starting at byte 1. The name is
             // used exactly as read; no case conversion is done here.
@@ -131,7 +131,7 @@ namespace QuabeVex.COBOL.Runtime
 
             bool trace = ((rtTracer.Flags & (Runtime.Common.RTSTraceFlags.Memory
                             | Runtime.Common.RTSTraceFlags.API)) != 0)
-                            && (!(rtTracer.Level > Runtime.Common.TraceLevel.Error));
+                            && (!(rtTracer.Level > (uint)CTFTraceLevel.Error));
             string tempName = mem.GetString(MEM_NAME_OFFSET, mem[MEM_SIZE_OFFSET], runUnit);
 
             if (trace) rtTracer.APIEntry(Runtime.Common.APIEvents.CBL_GET_SHMEM_PTR, new object[] { tempName });
@@ -194,7 +194,7 @@ namespace QuabeVex.COBOL.Runtime
             Runtime.Common.RuntimeTracing rtTracer = runUnit.RtsTrace;
             bool trace = ((rtTracer.Flags & (Runtime.Common.RTSTraceFlags.Memory
                             | Runtime.Common.RTSTraceFlags.API)) != 0)
-                            && (!(rtTracer.Level > Runtime.Common.TraceLevel.Error));
+                            && (!(rtTracer.Level > (uint)CTFTraceLevel.Error));
 
             if (trace) rtTracer.APIEntry(Runtime.Common.APIEvents.CBL_ALLOC_SHMEM, new object[] { mem_size, flags });
             
@@ -248,7 +248,7 @@ namespace QuabeVex.COBOL.Runtime
 
             bool trace = ((rtTracer.Flags & (Runtime.Common.RTSTraceFlags.Memory
                             | Runtime.Common.RTSTraceFlags.API)) != 0)
-                            && (!(rtTracer.Level > Runtime.Common.TraceLevel.Error));
+                            && (!(rtTracer.Level > (uint)CTFTraceLevel.Error));
 
             if (trace) rtTracer.APIEntry(Runtime.Common.APIEvents.CBL_FREE_SHMEM, new object[] { cbl_ptr });
 

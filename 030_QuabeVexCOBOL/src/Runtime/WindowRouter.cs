@@ -37,7 +37,7 @@ namespace QuabeVex.COBOL.Runtime
             }
 
             String windowAssembly = "QuabeVex.COBOL.Runtime." + windowIdentifier + ",Version=" + version
-                                    + ",Culture=neutral,PublicKeyToken=0412c5e0b2aaa8f0";
+                                    + ",Culture=neutral,PublicKeyToken=null";
             Assembly routerAssembly = Assembly.Load(windowAssembly);
 
             Type router = routerAssembly.GetType("QuabeVex.COBOL.Runtime.ScreenIO.RuntimeWindow", false, false);

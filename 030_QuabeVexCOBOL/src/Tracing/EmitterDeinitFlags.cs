@@ -23,6 +23,15 @@ namespace QuabeVex.COBOL.Tracing
         /// <summary>
         /// Terminated with STOP RUN.
         /// </summary>
-        StopRun = (1 << 1)
+        StopRun = (1 << 1),
+
+        /// <summary>
+        /// The application domain is ending (not the whole process).
+        /// </summary>
+        AppDomainTermination = (1 << 2),
+
+        // the spellings the tracing parts use for the end of the runtime
+        DueToRuntimeTermination = ProcessTermination,
+        TERMINATION = ProcessTermination | AppDomainTermination
     }
 }

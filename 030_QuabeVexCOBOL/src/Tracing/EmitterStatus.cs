@@ -20,6 +20,13 @@ namespace QuabeVex.COBOL.Tracing
         /// Initialized
         /// </para>
         /// </summary>
-        Initialized = 0x1
+        Initialized = 0x1,
+
+        // the spellings the emitter parts use
+        INITIALISED = Initialized,
+        EmitterInitialised = Initialized,
+        NOT_INITIALISED = None,
+        NotInitialised = None,
+        STATUS_DEINIT = None
     }
 }

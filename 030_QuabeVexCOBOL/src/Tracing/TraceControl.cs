@@ -34,6 +34,31 @@ namespace QuabeVex.COBOL.Tracing
         /// Specifies that the contents of the binary file corresponding to the
         /// technical document has been processed.
         /// </summary>
-        BinaryFileProcessed = 4
+        BinaryFileProcessed = 4,
+
+        /// <summary>
+        /// The level was set for the component itself (not inherited).
+        /// </summary>
+        ComponentLevelSet = 8,
+
+        /// <summary>
+        /// The tracer's level is not looked up from its ancestors.
+        /// </summary>
+        DontSearchUp = 0x10,
+
+        /// <summary>
+        /// No emitter is chosen for the tracer from the configuration.
+        /// </summary>
+        DontChooseEmitter = 0x20,
+
+        /// <summary>
+        /// The tracer's component id record was written to the binary trace.
+        /// </summary>
+        IDWRITTEN = 0x40,
+
+        /// <summary>
+        /// An emitter outside the runtime (storage emitter) has recorded the component.
+        /// </summary>
+        ExternalUse = 0x80
     }
 }

@@ -15,6 +15,11 @@ namespace QuabeVex.COBOL.Tracing
         /// <summary>
         /// Specifies UTC time.
         /// </summary>
-        UTC = 0x1
+        UTC = 0x1,
+
+        // the spellings the tracing parts use
+        LOCAL = Local,
+        Coordinated = UTC,
+        Default = Local
     }
 }

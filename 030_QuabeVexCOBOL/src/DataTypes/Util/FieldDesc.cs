@@ -11,6 +11,10 @@ namespace QuabeVex.COBOL.DataTypes.Util
         // 	Types in XML file.
         internal const int T_GEN_NSTRING = 0x0040;
 
+        // csign: unsigned or signed
+        internal const int NO_SIGN = 0;
+        internal const int HAS_SIGN = 1;
+
         /// <summary>
         /// SOAP types are offsets from T_GEN_NSTRING, so T_SOAP_STRING is 0x40 + 64 = 0x80 and
         /// T_SOAP_ANY is 0x40 + 81 = 0x91.

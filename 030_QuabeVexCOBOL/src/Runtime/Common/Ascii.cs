@@ -1,4 +1,3 @@
-using QuabeVex.COBOL.HostInterface;
 
 namespace QuabeVex.COBOL.Runtime.Common
 {

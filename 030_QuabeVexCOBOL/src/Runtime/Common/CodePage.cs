@@ -3,7 +3,6 @@ using System.Globalization;
 using System.Text;
 using System.Threading;
 using QuabeVex.COBOL.Program;
-using QuabeVex.COBOL.HostInterface;
 using Ptr = QuabeVex.COBOL.Program.ProcedurePointer;
 using Ref = QuabeVex.COBOL.Program.Reference;
 
@@ -62,6 +61,11 @@ namespace QuabeVex.COBOL.Runtime.Common
         internal static Encoding GetCurrent()
         {
             return RunUnit.GetCurrentRunUnit().CurrentCodePage;
+        }
+
+        internal static Encoding GetCurrent(RunUnit runUnit)
+        {
+            return runUnit.CurrentCodePage;
         }
 
         // returns multi-byte character (kanji)

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Collections.Generic;
-using QuabeVex.COBOL.HostInterface;
 
 namespace QuabeVex.COBOL.Runtime.Common
 {

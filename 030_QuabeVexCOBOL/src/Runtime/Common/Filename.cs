@@ -14,6 +14,9 @@ namespace QuabeVex.COBOL.Runtime.Common
         internal Filename(Reference caddress, int index, Format flags, int length, RunUnit runUnit)
             : base(caddress, index, flags, length, runUnit) { }
 
+        internal Filename(Reference caddress, int index, Format flags, int length)
+            : base(caddress, index, flags, length, RunUnit.GetCurrentRunUnit()) { }
+
         internal Filename(Reference caddress, int index, Format flags, RunUnit runUnit)
             : base(caddress, index, flags, runUnit) { }
 
@@ -35,6 +38,19 @@ namespace QuabeVex.COBOL.Runtime.Common
             // "PAY-ROLL$1" gives "PAY_ROLL_1". Different names can end up the same, as "A-B" and
             // "A$B" both give "A_B".
             return s.Replace('$', '_').Replace('-', '_');
+        }
+
+        /// <summary>
+        /// True when the method is the entry point of the (fixed) name: its own name, or, for the
+        /// main entry of a program class, the class name after an underscore (_PROG of class PROG).
+        /// </summary>
+        internal static bool IsEntryPointOf(System.Reflection.MethodInfo m, string fixedName)
+        {
+            string methodName = GetFixedName(m);
+            if (string.Compare(methodName, fixedName, true) == 0)
+                return true;
+            return string.Compare(m.DeclaringType.Name, fixedName, true) == 0
+                && string.Compare(methodName, "_" + fixedName, true) == 0;
         }
 
         // Intercepts unsupported characters of a managed entry point represented

@@ -8,7 +8,7 @@ namespace QuabeVex.COBOL.Runtime.Common
     /// Interface for SVN-689.
     /// This is a list that is that can be shared across multiple run units.
     /// </summary>
-    public interface IArrayListMF : IList
+    public partial interface IArrayListMF : IList
     {
         /// <summary>
         /// Both overloads mirror the ones on ArrayList, so a shared list can be flattened to an

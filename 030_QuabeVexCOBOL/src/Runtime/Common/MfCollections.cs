@@ -7,7 +7,7 @@ namespace QuabeVex.COBOL.Runtime.Common
 	/// <remarks>
 	/// This is an interface version of the ArrayList class
 	/// </remarks>
-	public interface IArrayListMF : IList, ICollection, IEnumerable
+	public partial interface IArrayListMF : IList, ICollection, IEnumerable
 	{
 	}
 

@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using QuabeVex.COBOL.HostInterface;
 
 using Ptr = QuabeVex.COBOL.Program.ProcedurePointer;
 using Ref = QuabeVex.COBOL.Program.Reference;

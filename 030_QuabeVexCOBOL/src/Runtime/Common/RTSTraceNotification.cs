@@ -26,7 +26,7 @@ namespace QuabeVex.COBOL.Runtime.Common
         public void LevelChange(TraceLevel level)
         {
             // Assumes TraceLevel values map directly onto CTFTraceLevel values.
-            tracer.Level = (CTFTraceLevel)level;
+            tracer.Level = (uint)level;
         }
         
         /// <summary>

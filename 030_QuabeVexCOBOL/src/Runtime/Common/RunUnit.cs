@@ -12,13 +12,9 @@ using System.Collections.Generic;
 
 namespace QuabeVex.COBOL.Runtime.Common
 {
-	using QuabeVex.COBOL.Directives;
-	using QuabeVex.COBOL.AnimatorKernel;
 	using QuabeVex.COBOL.Program;
 	using QuabeVex.COBOL.Info;
 	using QuabeVex.COBOL.Runtime;
-	using QuabeVex.COBOL.Runtime.Tunable;
-	using QuabeVex.COBOL.Debug;
 	using QuabeVex.COBOL.Runtime.SEE;
 
 
@@ -1240,7 +1236,7 @@ namespace QuabeVex.COBOL.Runtime.Common
 				{
 					foreach (MethodInfo mi in sv.classInfo.entryPoints)
 					{
-						if (string.Compare(Filename.GetFixedName(mi), progName.MethodName, true /* ignore case */) == 0)
+						if (Filename.IsEntryPointOf(mi, progName.MethodName))
 						{
 							method = mi;
 							return sv;
@@ -1353,6 +1349,11 @@ namespace QuabeVex.COBOL.Runtime.Common
 		/// Gets the current run-unit.
 		/// </summary>
 		/// <returns>RunUnit</returns>
+		internal static RunUnit CurrentRunUnit
+		{
+			get { return GetCurrentRunUnit(); }
+		}
+
 		internal static RunUnit GetCurrentRunUnit()
 		{
 			RunUnitThread ruThread = cruThread.GetActiveRunUnitThread();

@@ -14,7 +14,7 @@ namespace QuabeVex.COBOL.Runtime.Common
 
     using QuabeVex.COBOL.Info;
     using QuabeVex.COBOL.Program;
-    using QuabeVex.COBOL.Program.EsqlIO;
+    using static QuabeVex.COBOL.Program.EsqlIO;
     using System.Runtime.CompilerServices;
 
     /// <summary>
@@ -408,10 +408,10 @@ namespace QuabeVex.COBOL.Runtime.Common
                 switch (classInfo.charset.Setting)
                 {
                     case CharsetSetting.ANSI:
-                        this.codePage = QuabeVex.COBOL.Program.CodePage.ANSI;
+                        this.codePage = CodePage.ANSI;
                         break;
                     case CharsetSetting.OEM:
-                        this.codePage = QuabeVex.COBOL.Program.CodePage.OEM;
+                        this.codePage = CodePage.OEM;
                         break;
                     case CharsetSetting.UTF8:
                         this.codePage = System.Text.Encoding.UTF8;
@@ -428,7 +428,7 @@ namespace QuabeVex.COBOL.Runtime.Common
             }
             else
             {
-                this.codePage = QuabeVex.COBOL.Program.CodePage.ANSI;
+                this.codePage = CodePage.ANSI;
             }
         }
 

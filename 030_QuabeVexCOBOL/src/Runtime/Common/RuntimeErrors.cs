@@ -83,6 +83,8 @@ namespace QuabeVex.COBOL.Runtime.Common
         internal const int ExternalDataAllocation = 228;
         internal const int RefModOutOfBounds = 232;
         internal const int NoAmode24 = 251;
+        // an entry-point map alias names a program that is already loaded
+        internal const int ALIAS_CLASHED_WITH_LOADED_PROGRAM = 254;
 
         /// <summary>
         /// .NET-specific error numbers

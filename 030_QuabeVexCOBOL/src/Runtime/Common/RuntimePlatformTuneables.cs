@@ -135,6 +135,7 @@ namespace QuabeVex.COBOL.Runtime.Common
         private static readonly bool _mfpm_External_Data31;
 
         private static readonly ushort _profile_Behavior;
+        private static readonly ushort _performance_Counter_Style;
         
         private static readonly bool _native_cancel;
         private static readonly bool _linux_ro_record_lock;
@@ -186,6 +187,7 @@ namespace QuabeVex.COBOL.Runtime.Common
             new RuntimeTuneables("error_on_duplicate_entry_point", (object)false),
             new RuntimeTuneables("install_unhandled_exception_handler", (object)!System.Diagnostics.Debugger.IsAttached),
             new RuntimeTuneables("profile_behavior", (object)(ushort)0),
+            new RuntimeTuneables("performance_counter_style", (object)(ushort)0),
             new RuntimeTuneables("native_cancel", (object)true),
             new RuntimeTuneables("linux_ro_record_lock", (object)true),
             new RuntimeTuneables("current_year", (object)(short)-1),
@@ -494,6 +496,16 @@ namespace QuabeVex.COBOL.Runtime.Common
         public static ushort Profile_Behavior
         {
             get { return _profile_Behavior; }
+        }
+
+        /// <summary>
+        /// Gets which performance counters the runtime keeps: bit 0 the global instance, bit 1 one
+        /// per application domain; 0 (the default) none.
+        /// This corresponds to the performance_counter_style Runtime Tuneable.
+        /// </summary>
+        public static ushort Performance_Counter_Style
+        {
+            get { return _performance_Counter_Style; }
         }
 
         /// <summary>
@@ -852,6 +864,7 @@ namespace QuabeVex.COBOL.Runtime.Common
             _search_Path_For_Assemblies = GetBoolTuneable("search_path_for_assemblies");
             _mfpm_External_Data31 = GetBoolTuneable("mfpm_external_data31");
             _profile_Behavior = GetUShortTuneable("profile_behavior");
+            _performance_Counter_Style = GetUShortTuneable("performance_counter_style");
             _native_cancel = GetBoolTuneable("native_cancel");
             _linux_ro_record_lock = GetBoolTuneable("linux_ro_record_lock");
 

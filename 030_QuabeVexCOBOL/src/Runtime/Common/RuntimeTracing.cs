@@ -40,7 +40,7 @@ namespace QuabeVex.COBOL.Runtime.Common
         }
         public void LevelChange(TraceLevel level)
         {
-            tracer.Level = (CTFTraceLevel)level;
+            tracer.Level = (uint)level;
         }
         public void PropertyChange(string changeName, object changeValue)
         {
@@ -72,7 +72,7 @@ namespace QuabeVex.COBOL.Runtime.Common
         protected abstract string[] Properties { get;}
         protected abstract void ApplyProperty(int bit,int val);
         // Default to None, so that CTF can remain disabled.
-        internal CTFTraceLevel Level = CTFTraceLevel.None;
+        internal uint Level = (uint)CTFTraceLevel.None;
 
         internal ComponentTracer(RunUnit runUnit, string component)
             : this(runUnit, component, false)
@@ -102,7 +102,7 @@ namespace QuabeVex.COBOL.Runtime.Common
                 try
                 {
                     // Default to None, so that CTF can remain disabled.
-                    Level = CTFTraceLevel.None;
+                    Level = (uint)CTFTraceLevel.None;
 
                     compTracer = GetITracer(component);
                     if (compTracer == null)
@@ -130,7 +130,7 @@ namespace QuabeVex.COBOL.Runtime.Common
 
                     // The level is taken only after the properties are applied. The callback is
                     // registered last, so later changes arrive only once setup has finished.
-                    Level = (CTFTraceLevel)compTracer.Level;
+                    Level = (uint)compTracer.Level;
                     callback = new ComponentTraceNotification(this);
                     compTracer.AddNotification(callback);
                 }
@@ -544,7 +544,7 @@ namespace QuabeVex.COBOL.Runtime.Common
             }
             TracerEventControl control = TracerEventControl.Forced;
             TraceLevel level = TraceLevel.Error;
-            int id = (int)RTSTraceEvents.Error;
+            int id = (int)RTSTraceEvents.RTSError;
             TracerEvent te;
             TraceDescriptor[] descriptors;
             // With no message, only the error number is sent.
@@ -616,7 +616,7 @@ namespace QuabeVex.COBOL.Runtime.Common
             }
             try
             {
-                tracingAssembly = Assembly.Load("QuabeVex.COBOL.Tracing,Version=" + version + ",Culture=neutral,PublicKeyToken=0412c5e0b2aaa8f0");
+                tracingAssembly = Assembly.Load("QuabeVex.COBOL.Tracing,Version=" + version + ",Culture=neutral,PublicKeyToken=null");
             }
             catch (Exception)
             {

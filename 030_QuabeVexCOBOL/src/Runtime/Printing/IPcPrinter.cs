@@ -3,7 +3,6 @@ using System.IO;
 using QuabeVex.COBOL.Runtime.Common;
 using QuabeVex.COBOL.Runtime.Common.ByteStream;
 using QuabeVex.COBOL.Runtime.ScreenIO;
-using QuabeVex.COBOL.Runtime.SMLib;
 
 namespace QuabeVex.COBOL.Runtime.Printing
 {

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.IO;
 using QuabeVex.COBOL.Debugging;
-using QuabeVex.COBOL.Debugging.Session;
 using System.Collections.Generic;
 using System.Threading;
 

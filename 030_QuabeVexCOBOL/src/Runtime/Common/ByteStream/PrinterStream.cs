@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Text;
 using System.Resources;
 using System.Runtime.InteropServices;
-using PrinterAPI;
+using static QuabeVex.COBOL.Runtime.PrinterAPI;
 using QuabeVex.COBOL.Program;
 using QuabeVex.COBOL.Runtime.Common;
 using QuabeVex.COBOL.Runtime.Common.ByteStream;

@@ -1,0 +1,50 @@
+using System;
+using QuabeVex.COBOL.Info;
+using QuabeVex.COBOL.Program;
+using QuabeVex.COBOL.Runtime.Common;
+
+namespace QuabeVex.COBOL.Runtime
+{
+    /// <summary>
+    /// Intra-process events: an event is a CobolEvent held under a run-unit handle.
+    /// </summary>
+    [CLSCompliant(false)]
+    [Callable]
+    public class EventAPI : SyncErrors
+    {
+        /// <summary>
+        /// Opens a new intra-process event, posted when bit 0 of the flags is set and writes its handle through the caller's pointer.
+        /// Returns 0, or SystemError when it cannot be made.
+        /// </summary>
+        [Callable]
+        public static int CBL_EVENT_OPEN_INTRA(Reference handleRef, uint flags)
+        {
+            RunUnit runUnit = RunUnit.GetCurrentRunUnit();
+            RuntimeTracing rtTracer = runUnit.RtsTrace;
+            bool trace = (rtTracer.Flags & (RTSTraceFlags.API | RTSTraceFlags.Thread)) != 0
+                         && !(rtTracer.Level > (uint)CTFTraceLevel.Error);
+            if (trace)
+            {
+                rtTracer.APIEntry(APIEvents.CBL_EVENT_OPEN_INTRA, new object[] { flags });
+            }
+
+            int handle = -1;
+            int rc = NoError;
+            try
+            {
+                handle = runUnit.X4Handles.AllocateHandle(new CobolEvent((flags & 1) != 0));
+                handleRef.PutHandleAsPointer(handle, runUnit);
+            }
+            catch (Exception)
+            {
+                rc = SystemError;
+            }
+
+            if (trace)
+            {
+                rtTracer.APIExit(APIEvents.CBL_EVENT_OPEN_INTRA, new object[] { rc, handle });
+            }
+            return rc;
+        }
+    }
+}
