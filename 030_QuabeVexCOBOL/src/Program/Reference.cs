@@ -268,11 +268,6 @@ namespace QuabeVex.COBOL.Program
 
         #region Bytes and strings
 
-        public byte[] GetBytes()
-        {
-            return GetBytes(0, Length);
-        }
-
         public byte[] GetBytes(int count)
         {
             return GetBytes(0, count);
@@ -439,13 +434,26 @@ namespace QuabeVex.COBOL.Program
             return runUnit ?? RunUnit.GetCurrentRunUnit();
         }
 
+        /// <summary>
+        /// The run unit's memory map, which the run unit makes when its first program class is
+        /// added; before that no address can be mapped (error 114).
+        /// </summary>
+        private static StandardMemoryMap Map(RunUnit runUnit)
+        {
+            if (runUnit.MemoryMap == null)
+            {
+                throw new COBOLRuntimeException(runUnit, 114, "no program has entered the run unit yet");
+            }
+            return runUnit.MemoryMap;
+        }
+
         private static long AddressOf(RunUnit runUnit, byte[] bytes, int index)
         {
             if (bytes == null)
             {
                 return 0;
             }
-            return (long)runUnit.MemoryMap.GetLinearAddress64(bytes, index, Amode.None);
+            return (long)Map(runUnit).GetLinearAddress64(bytes, index, Amode.None);
         }
 
         private static Reference AtAddress(RunUnit runUnit, long address)
@@ -456,7 +464,7 @@ namespace QuabeVex.COBOL.Program
             }
             byte[] bytes;
             int index;
-            runUnit.MemoryMap.GetDataAddress64((ulong)address, out bytes, out index);
+            Map(runUnit).GetDataAddress64((ulong)address, out bytes, out index);
             if (bytes == null)
             {
                 return getNull();
@@ -527,7 +535,7 @@ namespace QuabeVex.COBOL.Program
             {
                 return 0;
             }
-            return (int)GetRunUnit(pgInstance).MemoryMap.GetLinearAddress32(bytes, index + offset, Amode.None);
+            return (int)Map(GetRunUnit(pgInstance)).GetLinearAddress32(bytes, index + offset, Amode.None);
         }
 
         public static long Value64(Reference item, int offset, IObjectControl pgInstance)
@@ -566,7 +574,7 @@ namespace QuabeVex.COBOL.Program
                 addrIndex = 0;
                 return;
             }
-            runUnit.MemoryMap.GetDataAddress32(address, out addrBytes, out addrIndex);
+            Map(runUnit).GetDataAddress32(address, out addrBytes, out addrIndex);
         }
 
         /// <summary>SET pointer UP BY amount (DOWN when down is not 0).</summary>
@@ -595,7 +603,7 @@ namespace QuabeVex.COBOL.Program
             {
                 return pointer == 0;
             }
-            return pointer == (long)GetRunUnit(pgInstance).MemoryMap.LookUp(bytes, index + offset);
+            return pointer == (long)Map(GetRunUnit(pgInstance)).LookUp(bytes, index + offset);
         }
 
         /// <summary>The address of this item.</summary>
@@ -606,7 +614,7 @@ namespace QuabeVex.COBOL.Program
 
         public int Value32(RunUnit runUnit)
         {
-            return IsNull ? 0 : (int)CheckRunUnit(runUnit).MemoryMap.GetLinearAddress32(Bytes, Index, Amode.None);
+            return IsNull ? 0 : (int)Map(CheckRunUnit(runUnit)).GetLinearAddress32(Bytes, Index, Amode.None);
         }
 
         /// <summary>The pointer value held in this item.</summary>

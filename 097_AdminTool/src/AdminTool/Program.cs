@@ -27,7 +27,7 @@ namespace AdminTool {
             string enableStackTrace = Environment.GetEnvironmentVariable("CES_STACK_TRACE");
             try {
                 UIFactory uif = new UIFactory();
-                GUI gui = uif.GetUserInterface(args);
+                IAdminInterface gui = uif.GetUserInterface(args);
                 gui.Execute(args);
             } catch (DuplicateApplicationExpcetion) {
                 return;

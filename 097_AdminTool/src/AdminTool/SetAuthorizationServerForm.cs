@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Resources;
 using Microsoft.Win32;
-using AutopassNCrypto;
 using QuabeVex.CES.CommonResources;
 using System.Windows.Forms.VisualStyles; 
 

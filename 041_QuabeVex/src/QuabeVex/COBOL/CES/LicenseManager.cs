@@ -88,6 +88,15 @@ namespace QuabeVex.COBOL.CES
         }
 
         /// <summary>
+        /// The interface key of the real manager. The product's key is not part of these sources and
+        /// none is made here, so the real manager reports an empty key.
+        /// </summary>
+        public string InterfaceKey
+        {
+            get { return string.Empty; }
+        }
+
+        /// <summary>
         /// Initialize the license manager.
         /// </summary>
         ///

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace QuabeVex.COBOL.CES
+namespace AdminTool
 {
 	public class TransparentLabel : System.Windows.Forms.Label
 	{

@@ -69,9 +69,9 @@ namespace com.hp.autopassn.common.util
         #region Populate Properties
 
         // private properties
-        private Properties properties;
-        private Properties contextCustomProperties;
-        private Properties.Property m_hostName;
+        private interfaces.Properties properties;
+        private interfaces.Properties contextCustomProperties;
+        private interfaces.Properties.Property m_hostName;
 
         private string argProperty;
         private string argContext;
@@ -129,7 +129,7 @@ namespace com.hp.autopassn.common.util
             getContextCustomProperties(null, null, null);
         }
 
-        public Properties getDefaultClientProperties()
+        public interfaces.Properties getDefaultClientProperties()
         {
             return getProperties(null);
         }
@@ -151,9 +151,9 @@ namespace com.hp.autopassn.common.util
             getContextCustomProperties(argProperty, argContext, argClientId);
         }
 
-        public Properties getProperties(Dictionary<int, List<string>> argProperties)
+        public interfaces.Properties getProperties(Dictionary<int, List<string>> argProperties)
         {
-            Properties properties1 = null;
+            interfaces.Properties properties1 = null;
             try
             {
                 var ipv6 = false;
@@ -163,8 +163,8 @@ namespace com.hp.autopassn.common.util
                 {
                     ipv6 = true;
                 }
-                Properties.Property[] properties = new Properties.Property[6];
-                Properties.Property ipAdd =
+                interfaces.Properties.Property[] properties = new interfaces.Properties.Property[6];
+                interfaces.Properties.Property ipAdd =
                     getIPAddress(ipv6);
 
                 // When no address is found, the slots stay null. In that case an overrides
@@ -242,7 +242,7 @@ namespace com.hp.autopassn.common.util
         }
 
         // go get properties
-        private Properties getProperties(string argDeviceId, Dictionary<int, List<string>> argProperties, string ip6Version)
+        private interfaces.Properties getProperties(string argDeviceId, Dictionary<int, List<string>> argProperties, string ip6Version)
         {
             bool ipv6 = false;
             if (("YES".Equals(ip6Version)))
@@ -251,9 +251,9 @@ namespace com.hp.autopassn.common.util
             }
             // There are six slots, ordered by the PROPERTY_*_INDEX constants 0 to 5. Callers read
             // them by position.
-            Properties.Property[] properties = new Properties.Property[6];
+            interfaces.Properties.Property[] properties = new interfaces.Properties.Property[6];
 
-            Properties.Property ipAdd = getIPAddress(ipv6);
+            interfaces.Properties.Property ipAdd = getIPAddress(ipv6);
             if (!"".Equals(ipAdd.Value[0]))
             {
                 properties[PROPERTY_HOSTNAME_INDEX] = getHostName();
@@ -320,7 +320,7 @@ namespace com.hp.autopassn.common.util
         }
 
         // custom properties and client ids
-        private Properties getContextCustomProperties(string argProperty, string argContext, string clientId)
+        private interfaces.Properties getContextCustomProperties(string argProperty, string argContext, string clientId)
         {
 
             if ((argContext == null) || (argContext.Length == 0))
@@ -330,7 +330,7 @@ namespace com.hp.autopassn.common.util
             string[] contextValue = {argContext};
             // argProperty may be null here, in which case the property key is null; only the
             // context value is defaulted to "".
-            Properties.Property contextProperty = new PropertyImpl(argProperty, contextValue);
+            interfaces.Properties.Property contextProperty = new PropertyImpl(argProperty, contextValue);
             string[] clientIdVal = {clientId};
             if ((clientId == null) || (clientId.Length == 0))
             {
@@ -338,8 +338,8 @@ namespace com.hp.autopassn.common.util
                 // client id falls back to the cached host name.
                 clientIdVal[PROPERTY_HOSTNAME_INDEX] = getHostName().Value[PROPERTY_HOSTNAME_INDEX];
             }
-            Properties.Property clientIdProperty = new PropertyImpl("client.unique.id", clientIdVal);
-            Properties.Property[] customProperties = {contextProperty, clientIdProperty};
+            interfaces.Properties.Property clientIdProperty = new PropertyImpl("client.unique.id", clientIdVal);
+            interfaces.Properties.Property[] customProperties = {contextProperty, clientIdProperty};
             var properties = new PropertiesImpl(customProperties);
             setContextCustomProperties(properties);
             return properties;
@@ -353,22 +353,22 @@ namespace com.hp.autopassn.common.util
         /// <param name="clientId">This should be hostname of the client system on which the test automation tool
         /// is running</param>
         /// <returns></returns>
-        public Properties getContextProperties(string argProperty, string argContext, string clientId)
+        public interfaces.Properties getContextProperties(string argProperty, string argContext, string clientId)
         {
             if ((argContext == null) || (argContext.Length == 0))
             {
                 argContext = "";
             }
             string[] contextValue = {argContext};
-            Properties.Property contextProperty = new PropertyImpl(argProperty, contextValue);
+            interfaces.Properties.Property contextProperty = new PropertyImpl(argProperty, contextValue);
             string[] clientIdVal = {clientId};
             if ((clientId == null) || (clientId.Length == 0))
             {
                 clientIdVal[PROPERTY_HOSTNAME_INDEX] = getHostName().Value[PROPERTY_HOSTNAME_INDEX];
             }
-            Properties.Property clientIdProperty = new PropertyImpl("client.unique.id", clientIdVal);
-            Properties.Property[] customProperties = {contextProperty, clientIdProperty};
-            Properties properties = new PropertiesImpl(customProperties);
+            interfaces.Properties.Property clientIdProperty = new PropertyImpl("client.unique.id", clientIdVal);
+            interfaces.Properties.Property[] customProperties = {contextProperty, clientIdProperty};
+            interfaces.Properties properties = new PropertiesImpl(customProperties);
             return properties;
         }
 
@@ -381,7 +381,7 @@ namespace com.hp.autopassn.common.util
      * shared across tools through a setter method would be too messy.
      */
 
-        public Properties getContextCustomPropertiesWithClientId()
+        public interfaces.Properties getContextCustomPropertiesWithClientId()
         {
             string argContext = ArgContext;
             if ((argContext == null) || (argContext.Length == 0))
@@ -399,29 +399,29 @@ namespace com.hp.autopassn.common.util
             {
                 argProperty = "autopassn.user.context";
             }
-            Properties.Property contextProperty = new PropertyImpl(argProperty, contextValue);
+            interfaces.Properties.Property contextProperty = new PropertyImpl(argProperty, contextValue);
             // ArgClientId never returns null, but it can return "", and unlike
             // getContextProperties it does not fall back to the host name.
             string[] clientIdVal = {ArgClientId};
-            Properties.Property clientIdProperty = new PropertyImpl("client.unique.id", clientIdVal);
-            Properties.Property[] customProperties = {contextProperty, clientIdProperty};
-            Properties properties = new PropertiesImpl(customProperties);
+            interfaces.Properties.Property clientIdProperty = new PropertyImpl("client.unique.id", clientIdVal);
+            interfaces.Properties.Property[] customProperties = {contextProperty, clientIdProperty};
+            interfaces.Properties properties = new PropertiesImpl(customProperties);
             return properties;
         }
 
         // read system environment properties ..
-        public Properties.Property getHostName()
+        public interfaces.Properties.Property getHostName()
         {
             return m_hostName;
         }
 
-        public static Properties.Property ip4;
-        public static Properties.Property ip6;
+        public static interfaces.Properties.Property ip4;
+        public static interfaces.Properties.Property ip6;
         /// <summary>
         /// Each address family is cached in a static field and shared by all instances. It is read
         /// once per process unless performIPInitializers refreshes it.
         /// </summary>
-        public Properties.Property getIPAddress(bool ipV6)
+        public interfaces.Properties.Property getIPAddress(bool ipV6)
         {
             if (ipV6)
             {
@@ -443,26 +443,26 @@ namespace com.hp.autopassn.common.util
             }
         }
 
-        public Properties.Property getOS()
+        public interfaces.Properties.Property getOS()
         {
             string[] os = {PlatformUtils.OSVersion};
             return new PropertyImpl("client.os", os);
         }
 
-        public Properties.Property getProperty(string key, string value)
+        public interfaces.Properties.Property getProperty(string key, string value)
         {
             string[] stringValue = {value};
             return new PropertyImpl(key, stringValue);
         }
 
-        private static Properties.Property getMacAddress()
+        private static interfaces.Properties.Property getMacAddress()
         {
             // The MAC address is always reported as an empty string.
             string[] macAddress = {""};
             return new PropertyImpl("client.mac.address", macAddress);
         }
 
-        Properties.Property getDeviceId(string argDeviceId, Dictionary<int, List<string>> argProperties, bool ipV6 )
+        interfaces.Properties.Property getDeviceId(string argDeviceId, Dictionary<int, List<string>> argProperties, bool ipV6 )
         {
             List<string> hosts = null;
             // An explicit device id is used unchanged. Otherwise the id is "user|host", for
@@ -505,7 +505,7 @@ namespace com.hp.autopassn.common.util
             return new PropertyImpl("client.device.id", deviceId);
         }
 
-        private Properties.Property getUserName()
+        private interfaces.Properties.Property getUserName()
         {
             String userName = PlatformUtils.UserName;
             if (PlatformUtils.Windows)
@@ -586,22 +586,22 @@ namespace com.hp.autopassn.common.util
             return false;
         }
 
-        public Properties getProperties()
+        public interfaces.Properties getProperties()
         {
             return properties;
         }
 
-        public void setProperties(Properties argProperties)
+        public void setProperties(interfaces.Properties argProperties)
         {
             properties = argProperties;
         }
 
-        public void setContextCustomProperties(Properties contextCustomProperties)
+        public void setContextCustomProperties(interfaces.Properties contextCustomProperties)
         {
             this.contextCustomProperties = contextCustomProperties;
         }
 
-        public Properties getContextCustomProperties()
+        public interfaces.Properties getContextCustomProperties()
         {
             return contextCustomProperties;
         }
@@ -621,11 +621,11 @@ namespace com.hp.autopassn.common.util
             set { m_clientServerTimeDifference = value; }
         }
 
-        public static Properties.Property[] getEmptyProperties()
+        public static interfaces.Properties.Property[] getEmptyProperties()
         {
             // The slots are laid out in the same order as getProperties, so the two can be swapped
             // position for position.
-            Properties.Property[] emptyProperties = new Properties.Property[6];
+            interfaces.Properties.Property[] emptyProperties = new interfaces.Properties.Property[6];
             emptyProperties[PROPERTY_HOSTNAME_INDEX] = new PropertyImpl("client.hostname", new[] {""});
             emptyProperties[PROPERTY_IPADDRESS_INDEX] = new PropertyImpl("client.ipaddress",
                 new[] {""});

@@ -783,7 +783,7 @@ namespace com.hp.autopassn.common.util
                 String allUsersPath = null;
 
                 OperatingSystem os = Environment.OSVersion;
-                Version version = os.Version;
+                System.Version version = os.Version;
 
                 // Parsed with the invariant culture so "." is the decimal point in any locale. For
                 // example, Major 6 and MajorRevision 0 give 6.0, which takes the ProgramData

@@ -1,7 +1,7 @@
 namespace QuabeVex.COBOL.CES.Interfaces
 {
     /// <summary>
-    /// The numbering has gaps (19, 20, 25, 34–36). A raw code cast to this enum can therefore be an
+    /// The numbering has gaps (19, 20, 25). A raw code cast to this enum can therefore be an
     /// unnamed value, so a switch over it needs a default branch.
     /// </summary>
     public enum LicenseResult
@@ -37,6 +37,9 @@ namespace QuabeVex.COBOL.CES.Interfaces
         MFCES_ERROR_IPC_FAIL = 31,
         MFCES_ERROR_TERM_DISALLOWED = 32,
         MFCES_ERROR_EVENT_CREATE = 33,
+        MFCES_ERROR_FULFILL_AUTHORIZATION_ON_SERVER = 34,
+        MFCES_ERROR_FULFILL_AUTH_FAIL = 35,
+        MFCES_WARN_LICENSESERVER_NO_PORT = 36,
         MFCES_ERROR_LICENSE_IN_GRACE = 37,
         /// <summary>
         /// Codes 997–999 sit apart from the small sequential codes above. Code that treats "below

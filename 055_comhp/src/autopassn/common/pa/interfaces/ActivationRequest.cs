@@ -1,4 +1,3 @@
-using com.hp.autopassn.common.security.encryption;
 using com.hp.autopassn.common.xml;
 using com.hp.autopassn.exception;
 

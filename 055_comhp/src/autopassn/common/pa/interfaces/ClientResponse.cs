@@ -1,5 +1,4 @@
 using com.hp.autopassn.exception;
-using com.hp.autopassn.common.pa.util;
 using com.hp.autopassn.common.message;
 using com.hp.autopassn.common.xml;
 
