@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using QuabeVex.Modernization.KenlyGen;
+using QuabeVex.Modernization.IxsalioGen;
 
 namespace QuabeVex.Relativity.Import
 {
@@ -21,16 +22,16 @@ namespace QuabeVex.Relativity.Import
                 // Invalid instead of throwing.
                 switch (_fileDeclaration.Organization)
                 {
-                    case FileOrganizationEnumType.Line:
-                        return FileOrg.Sequential;
-                    case FileOrganizationEnumType.Record:
-                        return FileOrg.Sequential;
-                    case FileOrganizationEnumType.Indexed:
-                        return FileOrg.Indexed;
-                    case FileOrganizationEnumType.Relative:
-                        return FileOrg.Relative;
+                    case FileOrganizationEnumType.LINESEQUENTIAL:
+                        return FileOrg.SequentialFile;
+                    case FileOrganizationEnumType.SEQUENTIAL:
+                        return FileOrg.SequentialFile;
+                    case FileOrganizationEnumType.INDEXED:
+                        return FileOrg.IndexedFile;
+                    case FileOrganizationEnumType.RELATIVE:
+                        return FileOrg.RelativeFile;
                     default:
-                        return FileOrg.Invalid;
+                        return FileOrg.Other;
                 }
             }
         }
@@ -65,17 +66,17 @@ namespace QuabeVex.Relativity.Import
         {
             switch (_fileDeclaration.Organization)
             {
-                case FileOrganizationEnumType.Line:
-                    return RecDelim.CRLF;
-                case FileOrganizationEnumType.Record:
+                case FileOrganizationEnumType.LINESEQUENTIAL:
+                    return RecDelim.LineSequential;
+                case FileOrganizationEnumType.SEQUENTIAL:
                     // Record organization gives binary records only for a record-sequential
                     // declaration; any other declaration type with that organization is treated as
                     // CRLF-delimited.
                     if (_fileDeclaration is RecordSequentialFileType)
-                        return RecDelim.Binary;
-                    return RecDelim.CRLF;
+                        return RecDelim.BinarySequential;
+                    return RecDelim.LineSequential;
                 default:
-                    return RecDelim.Unknown;
+                    return RecDelim.NotSpecified;
             }
         }
 
@@ -101,51 +102,51 @@ namespace QuabeVex.Relativity.Import
 
         protected override DeviceType DeviceType()
         {
-            DeviceType isPrintFile = DeviceType.Unknown;
+            DeviceType isPrintFile = Import.DeviceType.Unspecified;
             if (_fileDeclaration.AssignSpecified
                 && _fileDeclaration.Assign.AssignTypeSpecified)
             {
                 switch (_fileDeclaration.Assign.AssignType)
                 {
                     case CobolSelectTypeEnumType.Disk:
-                        isPrintFile = DeviceType.Disk;
+                        isPrintFile = Import.DeviceType.MassStorage;
                         break;
                     case CobolSelectTypeEnumType.Printer:
-                        isPrintFile = DeviceType.Output;
+                        isPrintFile = Import.DeviceType.SequentialOutput;
                         break;
                     case CobolSelectTypeEnumType.LabeledPrinter:
-                        isPrintFile = DeviceType.Output;
+                        isPrintFile = Import.DeviceType.SequentialOutput;
                         break;
                     case CobolSelectTypeEnumType.Report:
-                        isPrintFile = DeviceType.Output;
+                        isPrintFile = Import.DeviceType.SequentialOutput;
                         break;
                     // Tape is reported as an Input device.
                     case CobolSelectTypeEnumType.Tape:
-                        isPrintFile = DeviceType.Input;
+                        isPrintFile = Import.DeviceType.SequentialInput;
                         break;
                     case CobolSelectTypeEnumType.Terminal:
-                        isPrintFile = DeviceType.Output;
+                        isPrintFile = Import.DeviceType.SequentialOutput;
                         break;
                     case CobolSelectTypeEnumType.DynamicTerminal:
-                        isPrintFile = DeviceType.Terminal;
+                        isPrintFile = Import.DeviceType.SequentialIo;
                         break;
                     case CobolSelectTypeEnumType.Pipe:
-                        isPrintFile = DeviceType.Terminal;
+                        isPrintFile = Import.DeviceType.SequentialIo;
                         break;
                     default:
-                        isPrintFile = DeviceType.Unknown;
+                        isPrintFile = Import.DeviceType.Unspecified;
                         break;
                 }
             }
             else if (_fileDeclaration is RelativeFileType
                 || _fileDeclaration is IndexedFileType)
             {
-                isPrintFile = DeviceType.Disk;
+                isPrintFile = Import.DeviceType.MassStorage;
             }
             else if (_fileDeclaration is LineSequentialFileType
                 || _fileDeclaration is RecordSequentialFileType)
             {
-                isPrintFile = DeviceType.Disk;
+                isPrintFile = Import.DeviceType.MassStorage;
             }
             return isPrintFile;
         }

@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using QuabeVex.Modernization.KenlyGen;
+using QuabeVex.Modernization.IxsalioGen;
 
 namespace QuabeVex.Relativity.Import
 {
@@ -36,7 +37,7 @@ namespace QuabeVex.Relativity.Import
             // Loading failures surface as the loader's exception, and the out handle is reset to
             // zero before throwing.
             RelCblAst astRep = new RelCblAst(strCblAstFileName, refCblAstFile);
-            if (astRep.KenlyGenReturnCode == Loader.ReturnCode.Successful)
+            if (astRep.KenlyGenReturnCode == Loader.ReturnCode.KenlyGenReady)
             {
                 AddSyntaxProvider(refCblAstFile, CurrentAstRep);
                 returnCode = 0;
@@ -120,7 +121,7 @@ namespace QuabeVex.Relativity.Import
                     }
                 }
                 //Put file declaration
-                if (ErrorCode == ImportErrorCode.Successful)
+                if (ErrorCode == ImportErrorCode.Success)
                 {
                     FileOperandType fileOp = fd.File;
                     var fileDeclaration =
@@ -129,10 +130,10 @@ namespace QuabeVex.Relativity.Import
                 }
                 // Any error removes the partly added file and reports ImportErrors; id ranges are
                 // cleared both before and after so they never leak between files.
-                if (ErrorCode != ImportErrorCode.Successful)
+                if (ErrorCode != ImportErrorCode.Success)
                 {
                     DeleteIncompleteFileAdd();
-                    ErrorCode = ImportErrorCode.ImportErrors;
+                    ErrorCode = ImportErrorCode.Failed;
                 }
                 ClearIdRanges();
             }
@@ -154,16 +155,16 @@ namespace QuabeVex.Relativity.Import
                 // fall back to the native charset.
                 switch (alphabet.Value)
                 {
-                    case AlphabetValueEnumType.ASCII:
-                        type = AlphaType.CblalphaAscii;
+                    case AlphabetValueEnumType.STANDARD1:
+                        type = AlphaType.AlphaStandard1;
                         charsetId = CharsetId437;
                         break;
                     case AlphabetValueEnumType.EBCDIC:
-                        type = AlphaType.CblalphaEbcdic;
+                        type = AlphaType.AlphaEbcdic;
                         charsetId = CharsetIdEbcdic;
                         break;
                     case AlphabetValueEnumType.Native:
-                        type = AlphaType.CblalphaNative;
+                        type = AlphaType.AlphaNative;
                         charsetId = CharsetIdNative;
                         //If native and custom collation sequence, export it
                         if (alphabet.CollatingSequenceSpecified)
@@ -174,13 +175,13 @@ namespace QuabeVex.Relativity.Import
                             if (isNewlyCreated)
                             {
                                 retval += SetParamsValue((long)alternateSequence, 
-                                    (int)CatDataType.CBLTYPE_PIC_ALPHANUMERIC,
+                                    (int)CatDataType.TYPE_ANS,
                                     false, s, null, null, CharsetId437);
                             }
                         }
                         break;
                     default:
-                         type = AlphaType.CblalphaUnknown;
+                         type = AlphaType.AlphaNative;
                         charsetId = CharsetIdNative;
                         break;
                 }
@@ -379,7 +380,7 @@ namespace QuabeVex.Relativity.Import
                 {
                     // The return code of PutValue is not added to retval here; only the file
                     // instance insert counts.
-                    PutValue(staticValueOp, CatDataType.CBLTYPE_PIC_ALPHANUMERIC, 0, null, null, out long id);
+                    PutValue(staticValueOp, CatDataType.TYPE_ANS, 0, null, null, out long id);
                     accessNameCatId = id;
                     // A file instance row is written only when the assignment is a static value.
                     retval = SetParamsFileInst(fileDeclaration, parentFileDefCatId, accessNameCatId);
@@ -506,8 +507,8 @@ namespace QuabeVex.Relativity.Import
             var itemRow = new ItemRow(importName, dataItemCatId, parentFileDefCatId, parentDataItemCatId)
             {
                 IsImported = true,
-                PresentationSequence = PresentationSequence(dataItem.LineOfParse()),
-                CatalogClass = ItemClass.ItemClassElementary
+                PresentationSequence = PresentationSequence(dataItem.LineNum()),
+                CatalogClass = ItemClass.EI
             };
             //Expand dimensions
             int dims = dimensions;
@@ -530,7 +531,7 @@ namespace QuabeVex.Relativity.Import
             var groupDataItem = dataItem as GroupDataItemType;
             if (groupDataItem != null)
             {
-                itemRow.CatalogClass = ItemClass.ItemClassGroup;
+                itemRow.CatalogClass = ItemClass.GI;
                 //Subordinate data
                 if (groupDataItem.SubItemsSpecified)
                 {
@@ -543,9 +544,9 @@ namespace QuabeVex.Relativity.Import
             // working-storage sequence in place of the one just drawn, which leaves a gap in the
             // presentation sequence.
             if (dataItem.ParentSection?.GetType() == typeof (WorkingStorageSectionType) && 
-                itemRow.CatalogClass == ItemClass.ItemClassElementary && dataItem.Level == ("0"))
+                itemRow.CatalogClass == ItemClass.EI && dataItem.Level == ("0"))
             {
-                itemRow.CatalogClass = ItemClass.ItemClassWorkingStorage;
+                itemRow.CatalogClass = ItemClass.WI;
                 itemRow.PresentationSequence = NextWsPresentationSequence;
             }
             // The item row is written after the subordinate items, so children reach the catalog
@@ -629,8 +630,8 @@ namespace QuabeVex.Relativity.Import
             var itemRow = new ItemRow(condItem.Name.ToUpperInvariant(), dataItemCatId, parentFileDefCatId, parentDataItemCatId)
             {
                 IsImported = false, //Does not expose an actual physical list of condition names
-                PresentationSequence = PresentationSequence(condItem.LineOfParse()),
-                CatalogClass = ItemClass.ItemClassConditionName
+                PresentationSequence = PresentationSequence(condItem.LineNum()),
+                CatalogClass = ItemClass.CI
             };
             //Expand dimensions
             int dims = dimensions;
@@ -656,14 +657,14 @@ namespace QuabeVex.Relativity.Import
             int retval = new ItemRow(importId, recordSizeItemId, parentFileDefCatId, 0)
             {
                 IsImported = true,
-                CatalogClass = ItemClass.ItemClassWorkingStorage,
+                CatalogClass = ItemClass.WI,
                 PresentationSequence = 2000000002
             }.SetParamsItem(OdbcConnection);
             // Defaults are a signed packed number of 9 digits; for a real depending item
             // SetParamsDataItem replaces level, length and type from its declaration.
             var recordSizeItemRow = new DataItemRow(recordSizeItemId)
             {
-                CatType = CatDataType.CBLTYPE_PIC_NPACKED_WITH_SIGN,
+                CatType = CatDataType.TYPE_NPS,
                 ItemPrecision = 9,
                 SourceLevel = levelId,
                 ItemOffset = 0
@@ -711,11 +712,11 @@ namespace QuabeVex.Relativity.Import
                     {
                         // SINGLE maps to 7 digits, DOUBLE to 15, otherwise the decimal digit
                         // count; the stored precision is capped at 9 either way.
-                        if (relativeKeyDataItem.UsageType() == UsageEnumType.SINGLE)
+                        if (relativeKeyDataItem.UsageType() == UsageEnumType.COMP_1)
                         {
                             itemPrecision = 7;
                         }
-                        else if (relativeKeyDataItem.UsageType() == UsageEnumType.DOUBLE)
+                        else if (relativeKeyDataItem.UsageType() == UsageEnumType.COMP_2)
                         {
                             itemPrecision = 15;
                         }
@@ -740,13 +741,13 @@ namespace QuabeVex.Relativity.Import
             var itemRow = new ItemRow(importId, relativeKeyItemCatId, parentFileDefCatId, 0)
             {
                 IsImported = hasDataItem,
-                CatalogClass = ItemClass.ItemClassWorkingStorage,
+                CatalogClass = ItemClass.WI,
                 PresentationSequence = 2000000003
             };
             retval += itemRow.SetParamsItem(OdbcConnection);
             var itemRow2 = new DataItemRow(relativeKeyItemCatId)
             {
-                CatType = CatDataType.CBLTYPE_PIC_NPACKED_WITH_SIGN,
+                CatType = CatDataType.TYPE_NPS,
                 ItemPrecision = Math.Min(9, itemPrecision)
             };
             retval += itemRow2.SetParamsDataItem(OdbcConnection);
@@ -763,7 +764,7 @@ namespace QuabeVex.Relativity.Import
             var subInfo = occursInfo.SubInfo.FirstOrDefault(x => x.DependingSpecified);
             if (subInfo != null)
             {
-                DataItemType dependingDecl = (DataItemType) subInfo.Depending.FindDefinition();
+                DataItemType dependingDecl = (DataItemType) ((IReferencingObjectType)subInfo.Depending).FindDefinition();
                 dependingCatId = GetCatId(dependingDecl.CID, "_" + parentFileDefCatId, CatalogTables.DataItem);
                 dependingImportId = dependingDecl.CID;
                 retval += PutItemKeyParts(occursInfo, parentDataItemCatId, parentFileDefCatId);
@@ -779,8 +780,8 @@ namespace QuabeVex.Relativity.Import
             var itemRow = new ItemRow("SubscriptItem", subscriptCatId, parentFileDefCatId, parentDataItemCatId)
             {
                 IsImported = false, //Does not expose an actual physical subscript name
-                PresentationSequence = PresentationSequence(parentDataItem.LineOfParse()),
-                CatalogClass = ItemClass.ItemClassSubscriptItem
+                PresentationSequence = PresentationSequence(parentDataItem.LineNum()),
+                CatalogClass = ItemClass.SI
             };
             retval += itemRow.SetParamsItem(OdbcConnection);
             retval += SetSubScriptHasNoConditions(subscriptCatId);
@@ -808,7 +809,7 @@ namespace QuabeVex.Relativity.Import
                     {
                         // For literals only a string literal is non-interactive; true, false and
                         // null operands always are.
-                        isNoninteractive = literal.Type == LiteralTypeEnumType.STRING;
+                        isNoninteractive = literal.Type == LiteralTypeEnumType.ALPHA;
                     }
                     CatDataType catType;
                     if (CobolImporter.IsNumeric(catDataType))
@@ -824,12 +825,12 @@ namespace QuabeVex.Relativity.Import
                         }
                         else
                         {
-                            catType = CatDataType.CBLTYPE_PIC_ALPHANUMERIC;
+                            catType = CatDataType.TYPE_ANS;
                         }
                     }
                     else
                     {
-                        catType = CatDataType.CBLTYPE_PIC_ALPHANUMERIC;
+                        catType = CatDataType.TYPE_ANS;
                     }
                     var visibleString = CobolImporter.ConvertCatValue(staticValueStr);
                     retval += SetParamsValue((long) catId, (int) catType, isNoninteractive,
@@ -895,11 +896,11 @@ namespace QuabeVex.Relativity.Import
 
         private short GetItemPrecision(NumericDataItemType numDataItem)
         {
-            if (numDataItem.UsageType() == UsageEnumType.SINGLE)
+            if (numDataItem.UsageType() == UsageEnumType.COMP_1)
             {
                 return 7;
             }
-            if (numDataItem.UsageType() == UsageEnumType.DOUBLE)
+            if (numDataItem.UsageType() == UsageEnumType.COMP_2)
             {
                 return 15;
             }
@@ -923,13 +924,13 @@ namespace QuabeVex.Relativity.Import
                 // lengths differ.
                 if (groupDataItem.VariableLengthSpecified && groupDataItem.VariableLength)
                 {
-                    type = CatDataType.CBLTYPE_GROUP_VARYING;
+                    type = CatDataType.TYPE_GRPV;
                 }
                 else
                 {
                     long minLength = groupDataItem.MinLength();
                     long maxLength = groupDataItem.MaxLength();
-                    type = minLength == maxLength ? CatDataType.CBLTYPE_GROUP_FIXED : CatDataType.CBLTYPE_GROUP_VARYING;
+                    type = minLength == maxLength ? CatDataType.TYPE_GRP : CatDataType.TYPE_GRPV;
                 }
             }
             return type;

@@ -3,6 +3,7 @@ using System.Linq;
 using System.IO;
 using System.Collections.Generic;
 using QuabeVex.Modernization.KenlyGen;
+using QuabeVex.Modernization.IxsalioGen;
 using static QuabeVex.Modernization.KenlyGen.Loader;
 using QuabeVex.Relativity.DbUtility;
 
@@ -35,7 +36,7 @@ namespace QuabeVex.Relativity.Import
             {
                 // Null rather than a default time stamp when analysis failed, so callers can tell
                 // "not compiled" from a real date.
-                if (KenlyGenReturnCode != ReturnCode.OK)
+                if (KenlyGenReturnCode != ReturnCode.KenlyGenReady)
                 {
                     return null;
                 }
@@ -47,7 +48,7 @@ namespace QuabeVex.Relativity.Import
         {
             get
             {
-                if (KenlyGenReturnCode != ReturnCode.OK)
+                if (KenlyGenReturnCode != ReturnCode.KenlyGenReady)
                 {
                     return null;
                 }
@@ -60,7 +61,7 @@ namespace QuabeVex.Relativity.Import
         {
             get
             {
-                if (KenlyGenReturnCode == ReturnCode.OK)
+                if (KenlyGenReturnCode == ReturnCode.KenlyGenReady)
                 {
                     // Programs without a name are skipped; names are upper-cased so they compare
                     // with file names cached the same way.
@@ -138,7 +139,7 @@ namespace QuabeVex.Relativity.Import
                     _fdFiles = new Dictionary<string, FDType>();
                     var _fileList = new List<string>();
 
-                    if (KenlyGenReturnCode == ReturnCode.OK && KenlyGen.ProgramsSpecified)
+                    if (KenlyGenReturnCode == ReturnCode.KenlyGenReady && KenlyGen.ProgramsSpecified)
                     {
                         if (this.CurrentProgram == null)
                         {
@@ -235,49 +236,49 @@ namespace QuabeVex.Relativity.Import
             {
                 if (groupDataItem.VariableLengthSpecified && groupDataItem.VariableLength)
                 {
-                    return CatDataType.Group_VarLength;
+                    return CatDataType.TYPE_GRPV;
                 }
-                return CatDataType.Group;
+                return CatDataType.TYPE_GRP;
             }
 
             if (dataItem is AlphanumericEditedDataItemType)
             {
-                return CatDataType.AlphaEdited;
+                return CatDataType.TYPE_ANSE;
             }
 
             if (dataItem is AlphanumericDataItemType alphanumericDataItem)
             {
                 if (alphanumericDataItem.JustifiedRightSpecified && alphanumericDataItem.JustifiedRight)
                 {
-                    return CatDataType.AlphaRightJustify;
+                    return CatDataType.TYPE_ANSR;
                 }
-                return CatDataType.Alpha;
+                return CatDataType.TYPE_ANS;
             }
 
             if (dataItem is AlphabeticDataItemType alphaDataItem)
             {
                 if (alphaDataItem.JustifiedRightSpecified && alphaDataItem.JustifiedRight)
                 {
-                    return CatDataType.AlphabeticRightJustify;
+                    return CatDataType.TYPE_ABSR;
                 }
-                return CatDataType.Alphabetic;
+                return CatDataType.TYPE_ABS;
             }
 
             if (dataItem is NumericEditedDataItemType)
             {
-                return CatDataType.NumericEdited;
+                return CatDataType.TYPE_ANSE;
             }
 
             if (dataItem is ExternalFloatingPointDataItemType)
             {
-                return CatDataType.FloatExternalDecimal;
+                return CatDataType.TYPE_NFP_DISPLAY;
             }
 
             if (dataItem is NumericDataItemType numericDataItem)
             {
                 return GetCatNumType(numericDataItem);
             }
-            return CatDataType.Undefined;
+            return CatDataType.Other;
         }
 
         private CatDataType GetCatNumType(NumericDataItemType numDataItem)
@@ -308,35 +309,35 @@ namespace QuabeVex.Relativity.Import
                                 {
                                     if (this.CharacterSetNative() == CobolCharSets.UniCode)
                                     {
-                                        return CatDataType.NumericDisplay_Uni_Inline;
+                                        return CatDataType.TYPE_NTC;
                                     }
-                                    else if (Dialect == DialectCode.Micro)
+                                    else if (Dialect == DialectCode.QuabeVex)
                                     {
-                                        return CatDataType.NumericDisplayInlineNegative;
+                                        return CatDataType.TYPE_NTC_MF;
                                     }
                                     else
                                     {
-                                        return CatDataType.NumericDisplay_Ascii;
+                                        return CatDataType.TYPE_NTC;
                                     }
                                 }
                                 else if (numDataItem.SignDigitFormat == SignDigitFormatEnumType.ebcdic)
                                 {
                                     if (this.CharacterSetNative() == CobolCharSets.UniCode)
                                     {
-                                        return CatDataType.NumericDisplay_Uni_Inline;
+                                        return CatDataType.TYPE_NTC;
                                     }
                                     else
                                     {
-                                        return CatDataType.NumericDisplay_Ascii;
+                                        return CatDataType.TYPE_NTC;
                                     }
                                 }
                                 else if (numDataItem.SignDigitFormat == SignDigitFormatEnumType.asciiMixed)
                                 {
-                                    return CatDataType.NumericDisplayInlineNegative;
+                                    return CatDataType.TYPE_NTC_MF;
                                 }
                                 else if (numDataItem.SignDigitFormat == SignDigitFormatEnumType.asciiNegativeEndDigitAsUpperAlpha)
                                 {
-                                    return CatDataType.NumericDisplay_Ascii_Inline_UpperNeg;
+                                    return CatDataType.TYPE_NTC;
                                 }
                                 else
                                 {
@@ -349,11 +350,11 @@ namespace QuabeVex.Relativity.Import
                             {
                                 if (this.CharacterSetNative() == CobolCharSets.UniCode)
                                 {
-                                    return CatDataType.NumericDisplay_Sep;
+                                    return CatDataType.TYPE_NTS;
                                 }
                                 else
                                 {
-                                    return CatDataType.NumericDisplayInlineSep;
+                                    return CatDataType.TYPE_NTS;
                                 }
                             }
 
@@ -366,35 +367,35 @@ namespace QuabeVex.Relativity.Import
                                 {
                                     if (this.CharacterSetNative() == CobolCharSets.UniCode)
                                     {
-                                        return CatDataType.NumericDisplay_Uni_Prefix;
+                                        return CatDataType.TYPE_NLC;
                                     }
-                                    else if (Dialect == DialectCode.Micro)
+                                    else if (Dialect == DialectCode.QuabeVex)
                                     {
-                                        return CatDataType.NumericDisplaySignLeadingNegative;
+                                        return CatDataType.TYPE_NLC_MF;
                                     }
                                     else
                                     {
-                                        return CatDataType.NumericDisplay_Ascii_Prefix;
+                                        return CatDataType.TYPE_NLC;
                                     }
                                 }
                                 else if (numDataItem.SignDigitFormat == SignDigitFormatEnumType.ebcdic)
                                 {
                                     if (this.CharacterSetNative() == CobolCharSets.UniCode)
                                     {
-                                        return CatDataType.NumericDisplay_Uni_Prefix;
+                                        return CatDataType.TYPE_NLC;
                                     }
                                     else
                                     {
-                                        return CatDataType.NumericDisplay_Ascii_Prefix;
+                                        return CatDataType.TYPE_NLC;
                                     }
                                 }
                                 else if (numDataItem.SignDigitFormat == SignDigitFormatEnumType.asciiMixed)
                                 {
-                                    return CatDataType.NumericDisplaySignLeadingNegative;
+                                    return CatDataType.TYPE_NLC_MF;
                                 }
                                 else if (numDataItem.SignDigitFormat == SignDigitFormatEnumType.asciiNegativeEndDigitAsUpperAlpha)
                                 {
-                                    return CatDataType.NumericDisplay_Ascii_Prefix_UpperNeg;
+                                    return CatDataType.TYPE_NLC;
                                 }
                                 else
                                 {
@@ -405,11 +406,11 @@ namespace QuabeVex.Relativity.Import
                             {
                                 if (this.CharacterSetNative() == CobolCharSets.UniCode)
                                 {
-                                    return CatDataType.NumericDisplay_Uni_PrefixSep;
+                                    return CatDataType.TYPE_NLS;
                                 }
                                 else
                                 {
-                                    return CatDataType.NumericDisplayPrefixSep;
+                                    return CatDataType.TYPE_NLS;
                                 }
                             }
                         }
@@ -419,33 +420,33 @@ namespace QuabeVex.Relativity.Import
                     {
                         if (this.CharacterSetNative() == CobolCharSets.UniCode)
                         {
-                            return CatDataType.NumericDisplay_Uni;
+                            return CatDataType.TYPE_NSU;
                         }
                         else
                         {
-                            return CatDataType.NumericDisplay;
+                            return CatDataType.TYPE_NSU;
                         }
                     }
                 case UsageEnumType.BINARY:
                     if (numDataItem.SignedSpecified && numDataItem.Signed)
                     {
-                        return CatDataType.CompSigned;
+                        return CatDataType.TYPE_NBS;
                     }
                     else
                     {
-                        return CatDataType.CompUnSigned;
+                        return CatDataType.TYPE_NBU;
                     }
                 case UsageEnumType.INDEX:
                 case UsageEnumType.POINTER:
-                    return CatDataType.PointerData;
+                    return CatDataType.TYPE_NBU_NATIVE;
                 case UsageEnumType.PACKEDDECIMAL:
                     if (numDataItem.SignedSpecified && numDataItem.Signed)
                     {
-                        return CatDataType.PackedSigned;
+                        return CatDataType.TYPE_NPS;
                     }
                     else
                     {
-                        return CatDataType.PackedUnSigned;
+                        return CatDataType.TYPE_NPU;
                     }
                 case UsageEnumType.BinaryChar: // COMP-5
                     // COMP-5 maps to native-order integers only when the engine options say its
@@ -454,35 +455,35 @@ namespace QuabeVex.Relativity.Import
                     {
                         if (numDataItem.SignedSpecified && numDataItem.Signed)
                         {
-                            return CatDataType.IntegerBinary;
+                            return CatDataType.TYPE_NBS_NATIVE;
                         }
                         else
                         {
-                            return CatDataType.IntegerBinaryUnSigned;
+                            return CatDataType.TYPE_NBU_NATIVE;
                         }
                     }
                     else
                     {
                         if (numDataItem.SignedSpecified && numDataItem.Signed)
                         {
-                            return CatDataType.CompSigned;
+                            return CatDataType.TYPE_NBS;
                         }
                         else
                         {
-                            return CatDataType.CompUnSigned;
+                            return CatDataType.TYPE_NBU;
                         }
                     }
                 case UsageEnumType.NATIONAL:
-                    return CatDataType.NumericNational;
+                    return CatDataType.TYPE_NSU;
                 case UsageEnumType.DisplayMf:
-                    if (Dialect == DialectCode.Micro)
+                    if (Dialect == DialectCode.QuabeVex)
                     {
-                        return CatDataType.NumericDisplayLsa;
+                        return CatDataType.TYPE_NBUX;
                     }
                     // Outside the Micro dialect this usage is catalogued as unsigned binary.
-                    return CatDataType.CompUnSigned;
+                    return CatDataType.TYPE_NBU;
                 default:
-                    return CatDataType.Undefined;
+                    return CatDataType.Other;
             }
         }
 
@@ -492,7 +493,7 @@ namespace QuabeVex.Relativity.Import
             char curChar;
             // Throws if no program is connected, since CurrentProgram is dereferenced without a
             // check.
-            var cur = this.CurrentProgram.Currency;
+            var cur = ((CobolModuleType)this.CurrentProgram).Currency;
             // An explicit currency sign in the program wins; only its first character is used, and
             // the engine option is the fallback.
             if (cur != null && cur.ValueSpecified && cur.Value.Any())
@@ -508,7 +509,7 @@ namespace QuabeVex.Relativity.Import
 
         internal bool DecimalPointIsComma()
         {
-            return this.CurrentProgram.DecimalPointIsComma;
+            return ((CobolModuleType)this.CurrentProgram).DecimalPointIsComma;
         }
 
         internal CobolCharSets CharacterSetNative()
@@ -520,35 +521,35 @@ namespace QuabeVex.Relativity.Import
         {
             get
             {
-                DialectCode dialect = DialectCode.Undefined;
+                DialectCode dialect = DialectCode.Unknown;
                 // Engine dialect values map one to one; undefined and any unlisted value give
-                // DialectCode.Undefined.
+                // DialectCode.Unknown.
                 switch (KenlyGen.Options.Dialect())
                 {
-                    case CobolDialects.solbenor: dialect = DialectCode.Solbenor;
+                    case CobolDialects.solbenor: dialect = DialectCode.SOLBENOR;
                         break;
-                    case CobolDialects.Ansi2002: dialect = DialectCode.Ansi2002;
+                    case CobolDialects.Ansi2002: dialect = DialectCode.Unknown;
                         break;
-                    case CobolDialects.CidVs1: dialect = DialectCode.CidVs1;
+                    case CobolDialects.CidVs1: dialect = DialectCode.Unknown;
                         break;
-                    case CobolDialects.CidVs2: dialect = DialectCode.CidVs2;
+                    case CobolDialects.CidVs2: dialect = DialectCode.Unknown;
                         break;
-                    case CobolDialects.cidVs3a: dialect = DialectCode.CidVs3a;
+                    case CobolDialects.cidVs3a: dialect = DialectCode.Unknown;
                         break;
-                    case CobolDialects.cidVs4: dialect = DialectCode.CidVs4;
+                    case CobolDialects.cidVs4: dialect = DialectCode.Unknown;
                         break;
-                    case CobolDialects.quabeVex: dialect = DialectCode.Micro;
+                    case CobolDialects.MF: dialect = DialectCode.QuabeVex;
                         break;
-                    case CobolDialects.rm: dialect = DialectCode.Rm;
+                    case CobolDialects.RM: dialect = DialectCode.RmCobol85;
                         break;
-                    case CobolDialects.unisys2200: dialect = DialectCode.Unisys2200;
+                    case CobolDialects.unisys2200: dialect = DialectCode.Unknown;
                         break;
-                    case CobolDialects.unisysMcp: dialect = DialectCode.UnisysMcp;
+                    case CobolDialects.unisysMcp: dialect = DialectCode.Unknown;
                         break;
-                    case CobolDialects.vsMvs2014: dialect = DialectCode.VsMvs2014;
+                    case CobolDialects.vsMvs2014: dialect = DialectCode.MVS;
                         break;
                     case CobolDialects.undefined:
-                    default: dialect = DialectCode.Undefined;
+                    default: dialect = DialectCode.Unknown;
                         break;
                 }
                 return dialect;
@@ -568,7 +569,7 @@ namespace QuabeVex.Relativity.Import
             // division; a missing connection throws.
             var ret = new List<string>();
 
-            if (this.KenlyGenReturnCode == ReturnCode.OK && this.KenlyGen.ProgramsSpecified)
+            if (this.KenlyGenReturnCode == ReturnCode.KenlyGenReady && this.KenlyGen.ProgramsSpecified)
             {
                 if (CurrentProgram == null)
                 {

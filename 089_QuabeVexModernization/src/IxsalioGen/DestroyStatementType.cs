@@ -12,7 +12,7 @@ namespace QuabeVex.Modernization.IxsalioGen
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.example/Modernization/IxsalioGen")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://quabevex.com/Modernization/IxsalioGen")]
     [Description("Destroy Screen Statement (SOLBENOR)")]
     public class DestroyStatementType : StatementType, IImperativeStatement
     {
@@ -38,7 +38,7 @@ namespace QuabeVex.Modernization.IxsalioGen
             {
                 foreach (DataOperandType dataOperand in Operands.OfType<DataOperandType>())
                 {
-                    if (dataOperand.Access == DataAccessEnumType.Input)
+                    if (dataOperand.Access == AccessTypeEnumType.SOURCE)
                     {
                         IDataDeclaration dataDef = dataOperand.FindDefinition();
                         if (dataDef != null && dataDef is HandleDataItemType)

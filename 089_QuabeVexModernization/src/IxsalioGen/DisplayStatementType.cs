@@ -11,7 +11,7 @@ namespace QuabeVex.Modernization.IxsalioGen
     /// Converts a Cobol display into a screen
     /// </summary>
     [DesignerCategoryAttribute("code")]
-    [XmlTypeAttribute(Namespace="http://schemas.example/Modernization/IxsalioGen")]
+    [XmlTypeAttribute(Namespace="http://quabevex.com/Modernization/IxsalioGen")]
     [Serializable()]
     [Description("Display Statement")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
@@ -531,7 +531,7 @@ namespace QuabeVex.Modernization.IxsalioGen
             foreach (OperandType sourceOperand in SourceOperands())
             {
                 IDictionary<AcceptDisplayWithEnumType, OperandReference> modifyWithProps;
-                IDictionary<ControlPropertyEnumType, object> modifyControlProps;
+                IDictionary<ItemsChoiceType2, OperandReference> modifyControlProps;
                 String winName;
                 HandleDataItemType window;
 

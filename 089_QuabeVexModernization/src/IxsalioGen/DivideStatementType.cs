@@ -7,7 +7,7 @@ namespace QuabeVex.Modernization.IxsalioGen
     using System.Xml.Serialization;
 
     [DesignerCategoryAttribute("code")]
-    [XmlTypeAttribute(Namespace = "http://schemas.example/Modernization/IxsalioGen")]
+    [XmlTypeAttribute(Namespace = "http://quabevex.com/Modernization/IxsalioGen")]
     [Serializable()]
     [Description("Divide Statement")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]

@@ -7,7 +7,7 @@ namespace QuabeVex.Modernization.IxsalioGen
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.example/Modernization/IxsalioGen")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://quabevex.com/Modernization/IxsalioGen")]
     public class EnterStatementType : StatementType, IImperativeStatement
     {
     }

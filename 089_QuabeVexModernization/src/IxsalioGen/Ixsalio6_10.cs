@@ -11,7 +11,7 @@ namespace QuabeVex.Modernization.IxsalioGen
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://modeling.example/Modernization/IxsalioGen")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://quabevex.com/Modernization/IxsalioGen")]
 	public class EntryStatementType : StatementType, IImperativeStatement {
 		private OperandType _returning;
 		private OperandType _name;
@@ -123,7 +123,7 @@ namespace QuabeVex.Modernization.IxsalioGen
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://modeling.example/Modernization/IxsalioGen")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://quabevex.com/Modernization/IxsalioGen")]
 	[System.ComponentModel.DescriptionAttribute("Evaluate Statement")]
 	public class EvaluateStatementType : StatementType {
 		
@@ -258,7 +258,7 @@ namespace QuabeVex.Modernization.IxsalioGen
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://modeling.example/Modernization/IxsalioGen")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://quabevex.com/Modernization/IxsalioGen")]
 	public class EvaluateSubjectsType : CobolObjectType {
 		
 		private OperandType[] _subjects;
@@ -290,7 +290,7 @@ namespace QuabeVex.Modernization.IxsalioGen
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://modeling.example/Modernization/IxsalioGen")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://quabevex.com/Modernization/IxsalioGen")]
 	[System.ComponentModel.DescriptionAttribute("Representation of an Evaluate Whens branch")]
 	public class EvaluateWhenGroupType : CobolObjectType, IConditionalStatement {
 		
@@ -381,7 +381,7 @@ namespace QuabeVex.Modernization.IxsalioGen
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://modeling.example/Modernization/IxsalioGen")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://quabevex.com/Modernization/IxsalioGen")]
 	[System.ComponentModel.DescriptionAttribute("Representation of an Evaluate When Other branch")]
 	public class EvaluateWhenOtherType : CobolObjectType, IConditionalStatement {
 		
@@ -448,7 +448,7 @@ namespace QuabeVex.Modernization.IxsalioGen
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://modeling.example/Modernization/IxsalioGen")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://quabevex.com/Modernization/IxsalioGen")]
 	public class EvaluateWhenType : CobolObjectType {
 		
 		private EvaluateObjectType[] _objects;
@@ -480,7 +480,7 @@ namespace QuabeVex.Modernization.IxsalioGen
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://modeling.example/Modernization/IxsalioGen")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://quabevex.com/Modernization/IxsalioGen")]
 	public class EvaluateObjectType : CobolObjectType {
 		private OperandType _object;
 		private OperandType _thruObject;
@@ -555,7 +555,7 @@ namespace QuabeVex.Modernization.IxsalioGen
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://modeling.example/Modernization/IxsalioGen")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://quabevex.com/Modernization/IxsalioGen")]
 	[System.Xml.Serialization.XmlIncludeAttribute(typeof(ExamineTallyingStatementType))]
 	[System.Xml.Serialization.XmlIncludeAttribute(typeof(ExamineReplacingStatementType))]
 	public abstract class ExamineStatementType : StatementType {
@@ -585,7 +585,7 @@ namespace QuabeVex.Modernization.IxsalioGen
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://modeling.example/Modernization/IxsalioGen")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://quabevex.com/Modernization/IxsalioGen")]
 	public class ExamineReplacingStatementType : ExamineStatementType {
 		private InspectClauseType[] _replacingClauses;
 		private bool _replacingClausesSpecified;
@@ -613,7 +613,7 @@ namespace QuabeVex.Modernization.IxsalioGen
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://modeling.example/Modernization/IxsalioGen")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://quabevex.com/Modernization/IxsalioGen")]
 	public class ExamineTallyingStatementType : ExamineStatementType {
 		private InspectClauseType[] _tallyingClauses;
 		private bool _tallyingClausesSpecified;
@@ -641,7 +641,7 @@ namespace QuabeVex.Modernization.IxsalioGen
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://modeling.example/Modernization/IxsalioGen")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://quabevex.com/Modernization/IxsalioGen")]
 	public class ExecStatementType : StatementType {
 		private EmbeddedFragmentType[] _embeddedFragment;
 		private bool _embeddedFragmentSpecified;
@@ -669,7 +669,7 @@ namespace QuabeVex.Modernization.IxsalioGen
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://modeling.example/Modernization/IxsalioGen")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://quabevex.com/Modernization/IxsalioGen")]
 	public class EmbeddedFragmentType : ASTMObjectType {
 		private SourceMappingType[] _sourceMapping;
 		private ExecFragmentEnumType _name;
@@ -739,7 +739,7 @@ namespace QuabeVex.Modernization.IxsalioGen
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://modeling.example/Modernization/IxsalioGen")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://quabevex.com/Modernization/IxsalioGen")]
 	public class SourceMappingType : CobolObjectType {
 		private string _charPosition;
 		private bool _charPositionSpecified;
@@ -767,7 +767,7 @@ namespace QuabeVex.Modernization.IxsalioGen
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://modeling.example/Modernization/IxsalioGen")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://quabevex.com/Modernization/IxsalioGen")]
 	public class ExhibitStatementType : StatementType {
 		private OperandType[] _operands;
 		private ExhibitEnumType _exhibitType;
@@ -816,7 +816,7 @@ namespace QuabeVex.Modernization.IxsalioGen
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://modeling.example/Modernization/IxsalioGen")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://quabevex.com/Modernization/IxsalioGen")]
 	[System.ComponentModel.DescriptionAttribute("Exit Statement")]
 	public class ExitStatementType : ExitStatementAbstractType, IImperativeStatement {
 	}
@@ -825,7 +825,7 @@ namespace QuabeVex.Modernization.IxsalioGen
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://modeling.example/Modernization/IxsalioGen")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://quabevex.com/Modernization/IxsalioGen")]
 	[System.ComponentModel.DescriptionAttribute("Exit Program Statement")]
 	public class ExitProgramStatementType : ExitStatementAbstractType, IImperativeStatement {
 		private OperandType _returning;
@@ -854,7 +854,7 @@ namespace QuabeVex.Modernization.IxsalioGen
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://modeling.example/Modernization/IxsalioGen")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://quabevex.com/Modernization/IxsalioGen")]
 	[System.ComponentModel.DescriptionAttribute("Exit Perform Statement")]
 	public class ExitPerformStatementType : ExitStatementAbstractType, IImperativeStatement {
 	}
@@ -863,7 +863,7 @@ namespace QuabeVex.Modernization.IxsalioGen
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://modeling.example/Modernization/IxsalioGen")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://quabevex.com/Modernization/IxsalioGen")]
 	[System.ComponentModel.DescriptionAttribute("Exit Perform Cycle Statement")]
 	public class ExitPerformCycleStatementType : ExitStatementAbstractType, IImperativeStatement {
 	}
@@ -872,7 +872,7 @@ namespace QuabeVex.Modernization.IxsalioGen
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://modeling.example/Modernization/IxsalioGen")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://quabevex.com/Modernization/IxsalioGen")]
 	[System.ComponentModel.DescriptionAttribute("Exit Method Statement")]
 	public class ExitMethodStatementType : ExitStatementAbstractType, IImperativeStatement {
 		private OperandType _returning;
@@ -901,7 +901,7 @@ namespace QuabeVex.Modernization.IxsalioGen
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://modeling.example/Modernization/IxsalioGen")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://quabevex.com/Modernization/IxsalioGen")]
 	[System.ComponentModel.DescriptionAttribute("Exit Section Statement")]
 	public class ExitSectionStatementType : ExitStatementAbstractType, IImperativeStatement {
 	}
@@ -910,7 +910,7 @@ namespace QuabeVex.Modernization.IxsalioGen
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://modeling.example/Modernization/IxsalioGen")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://quabevex.com/Modernization/IxsalioGen")]
 	[System.ComponentModel.DescriptionAttribute("Exit Paragraph Statement")]
 	public class ExitParagraphStatementType : ExitStatementAbstractType, IImperativeStatement {
 	}
@@ -919,7 +919,7 @@ namespace QuabeVex.Modernization.IxsalioGen
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://modeling.example/Modernization/IxsalioGen")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://quabevex.com/Modernization/IxsalioGen")]
 	[System.ComponentModel.DescriptionAttribute("Go to Statement")]
 	public class GoStatementType : StatementType, IImperativeStatement {
 		private ProcedureReferenceType[] _targets;

@@ -451,7 +451,7 @@ namespace QuabeVex.Modernization.IxsalioGen {
             }
             if ((BackgroundcolorSpecified && (Backgroundcolor is LiteralOperandType))) {
                 LiteralOperandType bkgdColor = ((LiteralOperandType)(Backgroundcolor));
-                if ((bkgdColor.TypeSpecified && (bkgdColor.Type == LiteralEnumType.N_numeric))) {
+                if ((bkgdColor.TypeSpecified && (bkgdColor.Type == LiteralTypeEnumType.NUMERIC))) {
                     AcceptDisplayWithClauseType withBkgdColor = new AcceptDisplayWithClauseType();
                     withBkgdColor.WithTypeSpecified = true;
                     withBkgdColor.WithType = AcceptDisplayWithEnumType.BackgroundColor;
@@ -462,7 +462,7 @@ namespace QuabeVex.Modernization.IxsalioGen {
             }
             if ((ForegroundcolorSpecified && (Foregroundcolor is LiteralOperandType))) {
                 LiteralOperandType fgColor = ((LiteralOperandType)(Foregroundcolor));
-                if ((fgColor.TypeSpecified && (fgColor.Type == LiteralEnumType.N_numeric))) {
+                if ((fgColor.TypeSpecified && (fgColor.Type == LiteralTypeEnumType.NUMERIC))) {
                     AcceptDisplayWithClauseType withFgColor = new AcceptDisplayWithClauseType();
                     withFgColor.WithTypeSpecified = true;
                     withFgColor.WithType = AcceptDisplayWithEnumType.ForegroundColor;

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Extensibility.Modernization.KenlyGen;
 using System.CodeDom;
 
 namespace QuabeVex.Modernization.KenlyGen

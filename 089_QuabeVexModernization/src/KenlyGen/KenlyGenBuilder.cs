@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using QuabeVex.Modernization.KenlyGen.Properties;
-using Loader;
+using static QuabeVex.Modernization.KenlyGen.Loader;
 
 namespace QuabeVex.Modernization.KenlyGen
 {

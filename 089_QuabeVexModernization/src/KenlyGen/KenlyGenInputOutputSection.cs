@@ -184,6 +184,11 @@ namespace QuabeVex.Modernization.KenlyGen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://quabevex.com/Modernization/KenlyGen")]
     public abstract class CobolFileType : CobolItemType, IDataDeclaration {
+
+        // A file declaration has no data description properties.
+        public override System.Collections.Generic.IEnumerable<string> DeclProperties() {
+            yield break;
+        }
         
         private CobolFileAssignType _assign;
 

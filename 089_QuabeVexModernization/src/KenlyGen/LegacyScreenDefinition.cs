@@ -4,8 +4,6 @@ using System.Linq;
 using System.Xml.XPath;
 using System.Diagnostics;
 using System.Xml.Serialization;
-using global_typenames;
-using global_funcs;
 using Size = System.Windows.Size;
 
 namespace QuabeVex.Modernization.KenlyGen
@@ -667,7 +665,7 @@ namespace QuabeVex.Modernization.KenlyGen
             return cellSize;
         }
 
-        public Size GetFontCellSize(string fontHandleName, ControlTypeEnumType? controlType, IEnumerable<global_typenames.SolbenorFontDefinition> listOfFontDefinitions)
+        public Size GetFontCellSize(string fontHandleName, ControlTypeEnumType? controlType, IEnumerable<SolbenorFontDefinition> listOfFontDefinitions)
         {
             Size cellSize = Size.Empty;
             // Find the font name specified by cellwidth/cellheight/etc fields, if any, or dialog font id if not specified

@@ -28,5 +28,9 @@ namespace QuabeVex.Modernization.KenlyGen {
         ALLUTF8,
         
         NATIONAL,
+
+        HEX,
+
+        BINARY,
     }
 }

@@ -564,7 +564,7 @@ namespace QuabeVex.Modernization.KenlyGen
                     // The first message whose code appears below decides the result. Messages with
                     // other codes do not change it, so a positive count with only unlisted codes
                     // still ends in KenlyErrReady.
-                    foreach (CompilerMessageType message in KenlyErr.Message)
+                    foreach (var message in KenlyErr.Message)
                     {
                         switch (message.ErrorCode)
                         {

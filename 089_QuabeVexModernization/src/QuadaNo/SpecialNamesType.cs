@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
-using QuabeVex.Modernization.QuadaNo.Analysis;
-using QuabeVex.Modernization.QuadaNo.Utility;
 
 namespace QuabeVex.Modernization.QuadaNo
 {

@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Odbc;
+using System.IO;
+using QuabeVex.Relativity.Import;
+using Xunit;
+
+namespace QuabeVex.Relativity.Import.Tests
+{
+    /// <summary>
+    /// Imports into the catalog database that catalog-db.sh sets up (ODBC DSN RelativityCatalog);
+    /// each test starts from a fresh catalog made from 058's RelativityCatalog.sql.
+    /// </summary>
+    public class CblAstImporterTests
+    {
+        private const string Catalog = "DSN=RelativityCatalog";
+        private static readonly string DataDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
+
+        public CblAstImporterTests()
+        {
+            Execute("DROP SCHEMA public CASCADE; CREATE SCHEMA public;");
+            Execute(File.ReadAllText(Path.Combine(DataDir, "RelativityCatalog.sql")));
+        }
+
+        private static void Execute(string sql)
+        {
+            using (var connection = new OdbcConnection(Catalog))
+            {
+                connection.Open();
+                new OdbcCommand(sql, connection).ExecuteNonQuery();
+            }
+        }
+
+        private static List<string> Rows(string sql)
+        {
+            var rows = new List<string>();
+            using (var connection = new OdbcConnection(Catalog))
+            {
+                connection.Open();
+                using (var reader = new OdbcCommand(sql, connection).ExecuteReader())
+                {
+                    while (reader.Read())
+                    {
+                        var values = new object[reader.FieldCount];
+                        reader.GetValues(values);
+                        rows.Add(string.Join("|", values));
+                    }
+                }
+            }
+            return rows;
+        }
+
+        private static CblAstImporter ConnectProgram(out IntPtr file)
+        {
+            var importer = new CblAstImporter();
+            importer.ConnectCblRepFile(Path.Combine(DataDir, "CUSTPROG.cst.xml"), out file);
+            importer.GetProgramList(file, out object[] programs, out _, out _);
+            Assert.Equal(new object[] { "CUSTPROG" }, programs);
+            Assert.Equal(0, importer.ConnectProgram(file, "CUSTPROG"));
+            return importer;
+        }
+
+        [Fact]
+        public void ImportsTheFileDefinitionOfAProgramIntoTheCatalog()
+        {
+            using (var importer = ConnectProgram(out IntPtr file))
+            {
+                importer.GetDataFileList(file, out object[] files);
+                Assert.Equal(new object[] { "CUSTFILE" }, files);
+                importer.Get01ItemSelectionList(file, "CUSTFILE", out string[] records);
+                Assert.Equal(new[] { "CUST-REC,24,FD,D1" }, records);
+
+                Assert.Equal(0, importer.ConnectCatalog(file, Catalog));
+                string[] selected = null;
+                Assert.Equal(0, importer.ImportDataFile(file, "CUSTFILE", ref selected));
+                // A file that is in the catalog already is not imported again.
+                Assert.Equal(0, importer.ImportDataFile(file, "CUSTFILE", ref selected));
+                importer.DisconnectCatalog(Catalog);
+            }
+
+            Assert.Equal(new[] { "CUSTFILE|S|24|24" },
+                Rows("SELECT COBOL_FILE_NAME, FILE_ORGANIZATION, MIN_RECORD_SIZE, MAX_RECORD_SIZE FROM \"_FILE_DEFINITION\""));
+            // Group, alphanumeric and signed packed decimal (TYPE_GRP 0, TYPE_ANS 2, TYPE_NPS 25).
+            Assert.Equal(new[] { "CUST-REC|G|0|0|24", "CUST-NAME|E|2|0|20", "CUST-BAL|E|25|20|4" },
+                Rows("SELECT i.COBOL_NAME, i.CLASS, d.TYPE, d.ITEM_OFFSET, d.LENGTH FROM \"_ITEM\" i JOIN \"_DATA_ITEM\" d ON d.ITEM_ID = i.ID ORDER BY i.ID"));
+            // The importer reserved one block of 500 ids.
+            Assert.Equal(new[] { "501" }, Rows("SELECT NEXT_ID FROM \"_CATALOG_CONTROL\""));
+        }
+
+        [Fact]
+        public void RefusesACatalogWithAnotherSignature()
+        {
+            Execute("UPDATE \"_CATALOG_CONTROL\" SET SIGNATURE = 'NOTACATALOG'");
+            using (var importer = ConnectProgram(out IntPtr file))
+            {
+                var refused = Assert.Throws<InvalidDataException>(() => importer.ConnectCatalog(file, Catalog));
+                Assert.Contains("NOTACATALOG", refused.Message);
+            }
+        }
+    }
+}

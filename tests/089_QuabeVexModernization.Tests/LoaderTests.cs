@@ -1,0 +1,62 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows;
+using QuabeVex.Modernization.IxsalioGen;
+using QuabeVex.Modernization.KenlyGen;
+using Xunit;
+
+namespace QuabeVex.Modernization.Tests
+{
+    public class LoaderTests
+    {
+        private static readonly string DataDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
+
+        [Fact]
+        public void LoadsTheFileDefinitionsOfAProgramModel()
+        {
+            Common.OutputPane = new StringWriter();
+            var loader = new Loader(DataDir, "CUSTPROG.cst.xml", "", "", SourceFormatEnumType.Free);
+
+            Assert.Equal(Loader.ReturnCode.KenlyGenReady, loader.LoadCobolComponentOfProgram(true, true));
+
+            var program = loader.KenlyGen.Programs.Single();
+            var fd = program.DataDiv.FileSection.FDs.Single();
+            var record = Assert.IsType<GroupDataItemType>(fd.DataItems.Single());
+            Assert.Same(fd, record.Parent);
+            Assert.Equal(new[] { "CUST-NAME", "CUST-BAL" }, record.SubItems.Select(x => x.Name));
+            var balance = Assert.IsType<NumericDataItemType>(record.SubItems[1]);
+            Assert.Equal(UsageEnumType.PACKEDDECIMAL, balance.UsageType());
+            Assert.Equal("S9(5)V9(2)", balance.PictureClausePicture());
+            Assert.Equal("X(20)", record.SubItems[0].PictureClausePicture());
+            var statement = ((CobolProcedureType)program).ProcedureDiv.Sections.Single().Paragraphs.Single().Sentences.Single().Statements.Single();
+            Assert.IsType<DisplayStatementType>(statement);
+        }
+
+        [Fact]
+        public void LaysOutTheControlsOfALegacyScreen()
+        {
+            Common.OutputPane = new StringWriter();
+            var loader = new Loader(DataDir, "CUSTPROG.cst.xml", "", "", SourceFormatEnumType.Free);
+            loader.LoadCobolComponentOfProgram(true, true);
+
+            var screen = loader.KenlyGen.Programs.Single().ScreenDefinitions.GetScreenByName("MAIN-SCREEN");
+            var field = screen.SolbenorScreenControls.OfType<SolbenorScreenControl>().Single();
+
+            // LINE 3 COL 10 in zero-based cells; an entry field without SIZE is 10 cells wide.
+            Assert.Equal("CUST-FIELD", field.Name);
+            Assert.Equal(new Rect(9, 2, 10, 1), field.ControlRect.ToCellRect);
+        }
+
+        [Fact]
+        public void AMissingErrorFileMakesTheModelUnreadable()
+        {
+            Common.OutputPane = new StringWriter();
+            var loader = new Loader(DataDir, "NOPROG.cst.xml", "", "", SourceFormatEnumType.Free);
+
+            Assert.Equal(Loader.ReturnCode.KenlyErrUnReadable, loader.LoadCobolComponentOfProgram(true, true));
+            Assert.Null(loader.KenlyGen);
+            Assert.StartsWith("The parse output is missing: ", loader.Exception.Message);
+        }
+    }
+}
