@@ -201,6 +201,7 @@ namespace LannoNex.Start
                     case 1:
                         token = "";
                         tokenResponse.serial = datoConsulta;
+                        tokenResponse.TipoOperacion = operationType;
                         // The token service returns the token in Message on success and the error
                         // text in Message on failure.
                         tokenResponse = TokenUtils.GetTokenSerial(tokenResponse, traceWriter);
@@ -284,8 +285,7 @@ namespace LannoNex.Start
                     case 2:
                         token = "";
                         tokenResponse.serial = datoConsulta;
-                        // Operation 2 also sends the NIT and operation type to the token service.
-                        // Operation 1 sends only the serial.
+                        // Operation 2 also sets the NIT; the operation type picks the token URL.
                         tokenResponse.Nit = nitCliente;
                         tokenResponse.TipoOperacion = operationType;
                         tokenResponse = TokenUtils.GetTokenSerial(tokenResponse, traceWriter);

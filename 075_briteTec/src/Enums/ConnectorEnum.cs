@@ -234,8 +234,8 @@ namespace briteTec.Enums
              InactivePosInactiveSend = 10014,
         }
         /// <summary>
-        /// The first three members take the implicit values 0, 1 and 2. Value 3 has no member and
-        /// SCi is fixed at 4, so a new member placed before SCi without a value would take 3.
+        /// The first three members take the implicit values 0, 1 and 2; FensatixNube is 3 and SCi
+        /// is fixed at 4.
         /// </summary>
         public enum ProductType
         {
@@ -251,6 +251,10 @@ namespace briteTec.Enums
             /// Invoice pack, unlimited resolution number, can generate invoice with retroactive dates, DIAN W.S. invoicing, real-time invoice
             /// </summary>
             FensatixCloud501,
+            /// <summary>
+            /// Cloud invoicing product
+            /// </summary>
+            FensatixNube = 3,
             /// <summary>
             /// Corporate Mainframe - Obsolete
             /// </summary>
@@ -810,6 +814,6 @@ namespace briteTec.Enums
         /// default(ProductSubTypeEnum) is 0, which matches no named member.
         /// </summary>
         public enum ProductSubTypeEnum : Byte
-        { ElectronicInvoice = 1, ElectronicPayroll = 2, SupportDocument = 3, ElectronicInvoicePos = 4 }
+        { ElectronicInvoice = 1, ElectronicPayroll = 2, SupportDocument = 3, ElectronicInvoicePos = 4, UniversalPackage = 5 }
     }
 }

@@ -61,7 +61,7 @@ namespace briteTec.Processes
             AppResponse appLicenseResponse = new AppResponse();
             _logUtils.writeInFile(fullpath, "servicio: GetBalanceAndExpirationDate con el tenantCode: " + parameters.tenantCode, ConnectorEnum.MessageType.Confirmation);
             appLicenseResponse = _voucherBalanceService.GetBalanceAndExpirationDate(parameters.tenantCode);
-            _logUtils.writeInFile(fullpath, $"servicio: GetBalanceAndExpirationDate con respuesta:{appLicenseResponse.Message} - {appLicenseResponse.Success}", appLicenseResponse.Success ? ConnectorEnum.MessageType.Information : ConnectorEnum.MessageType.Error);
+            _logUtils.writeInFile(fullpath, $"servicio: GetBalanceAndExpirationDate con respuesta:{appLicenseResponse.Message} - {appLicenseResponse.Success}", appLicenseResponse.Success ? ConnectorEnum.MessageType.Confirmation : ConnectorEnum.MessageType.Error);
             // This exception flag is checked before expiry and before Success, so it wins even
             // when the balance call reports failure.
             if (appLicenseResponse.licenseExceptionV3)
@@ -101,7 +101,7 @@ namespace briteTec.Processes
                 return new AppResponse(false, responseJsonMethod.content, ConnectorEnum.ExitCode.LoadPayrollJsonReaderError);
             }
             var response = _httpEvents.UploadDocument(responseJsonMethod.content, accessToken, ConnectorEnum.uploadTypeEnum.Events);
-            _logUtils.writeInFile(fullpath, $"servicio: UploadDocument con respuesta: {response.Message} - {response.Success}", response.Success ? ConnectorEnum.MessageType.Information : ConnectorEnum.MessageType.Error);
+            _logUtils.writeInFile(fullpath, $"servicio: UploadDocument con respuesta: {response.Message} - {response.Success}", response.Success ? ConnectorEnum.MessageType.Confirmation : ConnectorEnum.MessageType.Error);
             // The response file is written whether the upload succeeded or failed.
             WriteSendEventResponse(response, parameters.ErrorPath);
             return new AppResponse(response.Success, response.Message, response.ExitCode);
@@ -204,7 +204,7 @@ namespace briteTec.Processes
             string keysRequest = string.Join("&keys=", keys);
 
             CheckResultResponse appResponse = _httpEvents.GetEventResponse(keysRequest, accessToken);
-            _logUtils.writeInFile(fullpath, $"servicio: GetEventResponse con respuesta: {appResponse.Message} - {appResponse.Success}", appResponse.Success ? ConnectorEnum.MessageType.Information : ConnectorEnum.MessageType.Error);
+            _logUtils.writeInFile(fullpath, $"servicio: GetEventResponse con respuesta: {appResponse.Message} - {appResponse.Success}", appResponse.Success ? ConnectorEnum.MessageType.Confirmation : ConnectorEnum.MessageType.Error);
             WriteGetResponse(appResponse, fullResponsePath, keys);
             reader.Close();
             // Success is reported even when the service call fails. In that case the failure

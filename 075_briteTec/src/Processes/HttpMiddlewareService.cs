@@ -10,7 +10,6 @@ using System.Net.Http;
 using System.Web.Script.Serialization;
 using System.Web;
 using Autofac;
-using briteTec.Features;
 
 namespace briteTec.Processes
 {

@@ -5,9 +5,9 @@ namespace briteTec.Processes
     using System.IO;
     using System.Net;
     using System.Web.Script.Serialization;
-    using briteTec.Models;
-    using briteTec.Services;
-    using briteTec.Utilities;
+    using global::briteTec.Models;
+    using global::briteTec.Services;
+    using global::briteTec.Utilities;
 
     /// <summary>
     /// The license pachage validator.

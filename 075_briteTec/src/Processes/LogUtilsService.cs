@@ -4,10 +4,10 @@ namespace briteTec.Processes
     using System.IO;
     using System.Net;
     using System.Windows.Forms;
-    using briteTec.Enums;
-    using briteTec.Models;
-    using briteTec.Services;
-    using briteTec.Utilities;
+    using global::briteTec.Enums;
+    using global::briteTec.Models;
+    using global::briteTec.Services;
+    using global::briteTec.Utilities;
 
     /// <summary>
     /// The log utils.

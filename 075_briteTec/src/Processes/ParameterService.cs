@@ -1,14 +1,15 @@
 namespace briteTec.Processes
 {
     using System;
+    using System.Data;
     using System.Diagnostics;
     using System.Text;
-    using briteTec.Enums;
-    using briteTec.Models;
-    using briteTec.Services;
-    using briteTec.Utilities;
+    using global::briteTec.Enums;
+    using global::briteTec.Models;
+    using global::briteTec.Services;
+    using global::briteTec.Utilities;
 
-    using static briteTec.Enums.ConnectorEnum;
+    using static global::briteTec.Enums.ConnectorEnum;
 
     /// <summary>
     /// The parameter service.

@@ -8,6 +8,16 @@ namespace briteTec.Utilities
         /// </summary>
         public static string _textVoucherAvailable;
 
+        /// <summary>
+        /// Voucher notices, numbered as GetMessageVoucherAvailable reads them.
+        /// </summary>
+        public enum TypeNotification
+        {
+            expired = 0,
+            none = 1,
+            revision = 3
+        }
+
         public static string GetMessageVoucherAvailable(int valueVoucherBalance)
         {
             // Only 0, 1 and 3 have messages; 2 and any other value fall through without assigning

@@ -1,4 +1,4 @@
-using EnvioMail.Enums.ConnectorEnum;
+using static EnvioMail.Enums.ConnectorEnum;
 
 namespace EnvioMail.Models
 {

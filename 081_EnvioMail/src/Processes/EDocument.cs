@@ -167,17 +167,17 @@ namespace EnvioMail.Processes
                 {
                     if (strVersion == "1")
                     {
-                        url = "https://servicesqa.crossapi.example/cross/api/send/mail"; //v1
+                        url = AppConfigUtils.GetGlobalSetting("UrlCrossApiQA") + "/cross/api/send/mail"; //v1
                     }
 
                     if (strVersion == "2")
                     {
-                        url = "https://servicesqa.crossapi.example/cross/api/v2/send/mail";
+                        url = AppConfigUtils.GetGlobalSetting("UrlCrossApiQA") + "/cross/api/v2/send/mail";
                     }
 
                     if (strVersion == "3")
                     {
-                        url = "https://servicesqa.crossapi.example/cross/api/v3/send/mail";
+                        url = AppConfigUtils.GetGlobalSetting("UrlCrossApiQA") + "/cross/api/v3/send/mail";
                     }
                 }
                 #endregion
@@ -186,17 +186,17 @@ namespace EnvioMail.Processes
                 {
                     if (strVersion == "1")
                     {
-                        url = "https://services.crossapi.example/cross/api/send/mail";  // v1
+                        url = AppConfigUtils.GetGlobalSetting("UrlCrossApi") + "/cross/api/send/mail";  // v1
                     }
 
                     if (strVersion == "2")
                     {
-                        url = "https://services.crossapi.example/cross/api/v2/send/mail";
+                        url = AppConfigUtils.GetGlobalSetting("UrlCrossApi") + "/cross/api/v2/send/mail";
                     }
 
                     if (strVersion == "3")
                     {
-                        url = "https://services.crossapi.example/cross/api/v3/send/mail";
+                        url = AppConfigUtils.GetGlobalSetting("UrlCrossApi") + "/cross/api/v3/send/mail";
                     }
 
                 }

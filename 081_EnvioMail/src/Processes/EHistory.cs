@@ -120,16 +120,16 @@ namespace EnvioMail.Processes
                 switch (strDatoConsulta)
                 {
                     case "GetGroupId":
-                        KeyConsulta = "https://services.crossapi.example/cross/api/history/getGroupId/";
+                        KeyConsulta = AppConfigUtils.GetGlobalSetting("UrlCrossApi") + "/cross/api/history/getGroupId/";
                         break;
                     case "GetExternalSendId":
-                        KeyConsulta = "https://services.crossapi.example/cross/api/history/get/";
+                        KeyConsulta = AppConfigUtils.GetGlobalSetting("UrlCrossApi") + "/cross/api/history/get/";
                         break;
                     case "GetBlackList":
-                        KeyConsulta = "https://services.crossapi.example/cross/api/blacklist/";
+                        KeyConsulta = AppConfigUtils.GetGlobalSetting("UrlCrossApi") + "/cross/api/blacklist/";
                         break;
                     default:
-                        KeyConsulta = "https://balanceapi.example/api/auth/";
+                        KeyConsulta = AppConfigUtils.GetGlobalSetting("UrlBalanceApi") + "/api/auth/";
                         break;
                 }
 

@@ -35,10 +35,10 @@ namespace EnvioMail.Utilities
                 switch (response.TipoOperacion)
                 {
                     case (Int32)CtsEnums.TipoOperacion.CrearCuenta:
-                        msg = "https://token-service.example/api/auth/";
+                        msg = AppConfigUtils.GetGlobalSetting("UrlTokenService") + "/api/auth/";
                         break;
                     default:
-                        msg = "https://token-service.example/api/auth/";
+                        msg = AppConfigUtils.GetGlobalSetting("UrlTokenService") + "/api/auth/";
                         break;
                 }
                 
@@ -121,10 +121,10 @@ namespace EnvioMail.Utilities
                     switch (response.TipoOperacion)
                     {
                         case (Int32)CtsEnums.TipoOperacion.CrearCuenta:
-                            msg = "https://token-service.example/api/auth/";
+                            msg = AppConfigUtils.GetGlobalSetting("UrlTokenService") + "/api/auth/";
                             break;
                         case (Int32)CtsEnums.TipoOperacion.ActualizarCuenta:
-                            msg = "https://token-service.example/api/auth/";
+                            msg = AppConfigUtils.GetGlobalSetting("UrlTokenService") + "/api/auth/";
                             break;
                     }
 
