@@ -11,7 +11,6 @@ namespace QuabeVex.COBOL.RuntimeServices
     using System.Text;
     using QuabeVex.COBOL.Runtime.Common;
     using QuabeVex.COBOL.Runtime;
-    using Common;
     using System.Diagnostics.CodeAnalysis;
     using QuabeVex.COBOL.Program;
 

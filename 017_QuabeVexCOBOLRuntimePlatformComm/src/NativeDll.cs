@@ -84,6 +84,21 @@ public sealed class NativeDll : IDisposable, IUnmanagedLibrary
 	return (maxFilename.ToString());
     }
 
+    /// <summary>
+    /// The full file name of a module already loaded in the process, so the store key matches
+    /// GetModuleFilename; a module not yet loaded keeps the name given.
+    /// </summary>
+    internal static string CheckLoadedModuleFilename(string filename)
+    {
+	IntPtr hModule = NativeMethods.GetModuleHandle(filename);
+	if (hModule == IntPtr.Zero)
+	    return filename;
+
+	StringBuilder name = new StringBuilder(2048);
+	NativeMethods.GetModuleFileName(hModule, name, 2048);
+	return name.ToString();
+    }
+
     internal static string GetProductBaseBin()
     {
 	string rt = null;

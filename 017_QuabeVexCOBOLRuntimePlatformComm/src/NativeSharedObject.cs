@@ -58,8 +58,9 @@ namespace QuabeVex.COBOL.Runtime.Platform.Common
         private SafeLibraryHandle LoadLibrary(string fileName, bool throwException)
         {
             string unixName = fileName; 
-            // ".so" is added only when missing, so "libfoo" and "libfoo.so" both open "libfoo.so".
-            if (!unixName.EndsWith(".so"))
+            // ".so" is added only when missing, so "libfoo" and "libfoo.so" both open "libfoo.so";
+            // a versioned name such as "libc.so.6" is kept as it is.
+            if (!unixName.EndsWith(".so") && !unixName.Contains(".so."))
             {
                 unixName = unixName + ".so"; // append
             }

@@ -11,6 +11,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
+using QuabeVex.COBOL.Runtime.Common.ByteStream;
 
 
 namespace QuabeVex.COBOL.Runtime.Printing

@@ -197,9 +197,9 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
 				// The text and the length words occupy separate ranges, so writing the text before
 				// the lengths does not overwrite them.
 				Buffer.BlockCopy(utf8Bytes, 0, Bytes, Offset + 8, utf8Bytes.Length);
-				CompX.Store32bitS(utf8Bytes.Length, Bytes, Offset, 4);
+				QuabeVex.COBOL.Program.CompX.Store32bitS(utf8Bytes.Length, Bytes, Offset, 4);
 				// The same byte count is written into both words. For "abc", both hold 3.
-				CompX.Store32bitS(utf8Bytes.Length, Bytes, Offset + 4, 4);
+				QuabeVex.COBOL.Program.CompX.Store32bitS(utf8Bytes.Length, Bytes, Offset + 4, 4);
 			}
 		}
 	}
@@ -237,7 +237,7 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
 				{
 					Bytes = new byte[FieldSize];
 				}
-				CompX.Store32bitS(utf8Bytes.Length, Bytes, Offset, 4);
+				QuabeVex.COBOL.Program.CompX.Store32bitS(utf8Bytes.Length, Bytes, Offset, 4);
 				Buffer.BlockCopy(utf8Bytes, 0, Bytes, Offset + 4, utf8Bytes.Length);
 			}
 		}
@@ -276,7 +276,7 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
 				{
 					Bytes = new byte[FieldSize];
 				}
-				CompX.Store32bitS(utf8Bytes.Length, Bytes, Offset, 4);
+				QuabeVex.COBOL.Program.CompX.Store32bitS(utf8Bytes.Length, Bytes, Offset, 4);
 				Buffer.BlockCopy(utf8Bytes, 0, Bytes, Offset + 4, utf8Bytes.Length);
 			}
 		}
@@ -315,7 +315,7 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
 				{
 					Bytes = new byte[FieldSize];
 				}
-				CompX.Store32bitS(utf8Bytes.Length, Bytes, Offset, 4);
+				QuabeVex.COBOL.Program.CompX.Store32bitS(utf8Bytes.Length, Bytes, Offset, 4);
 				Buffer.BlockCopy(utf8Bytes, 0, Bytes, Offset + 4, utf8Bytes.Length);
 			}
 		}
@@ -355,7 +355,7 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
 				}
 				// The raw bytes are copied unchanged after the 64-bit length. An empty array
 				// writes only the 8-byte length, which holds 0.
-				CompX.Store64bitS(value.Length, Bytes, Offset, 8);
+				QuabeVex.COBOL.Program.CompX.Store64bitS(value.Length, Bytes, Offset, 8);
 				Buffer.BlockCopy(value, 0, Bytes, Offset + 8, value.Length);
 			}
 		}

@@ -2,6 +2,7 @@ using System.Diagnostics;
 using System.ComponentModel;
 using QuabeVex.COBOL.DataTypes;
 using QuabeVex.COBOL.Program;
+using Util = QuabeVex.COBOL.DataTypes.Util;
 
 namespace QuabeVex.COBOL.RuntimeServices.DataTypes
 {

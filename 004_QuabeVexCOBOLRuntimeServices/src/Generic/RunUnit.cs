@@ -1,5 +1,4 @@
 using System;
-using QuabeVex.COBOL.RuntimeServices.Common;
 
 namespace QuabeVex.COBOL.RuntimeServices.Generic
 {

@@ -224,6 +224,14 @@ namespace QuabeVex.COBOL.Program
         }
 
         /// <summary>
+        /// Store the low 16 bits of an int (the compiler passes a MOVE's int result unnarrowed).
+        /// </summary>
+        public static void Store16bit(int val, byte[] tgt, int toff)
+        {
+            Store16bit(unchecked((short)val), tgt, toff);
+        }
+
+        /// <summary>
         /// Store a 32-bit int to the target buffer
         /// </summary>
         public static void Store32bit(int val, byte[] tgt, int toff)
@@ -251,6 +259,14 @@ namespace QuabeVex.COBOL.Program
             {
                 System.Buffers.Binary.BinaryPrimitives.WriteInt32BigEndian(tgt.AsSpan(toff, 4), val);
             }
+        }
+
+        /// <summary>
+        /// Store a 64-bit unsigned value (the same 8 bytes as its long pattern).
+        /// </summary>
+        public static void Store64bit(ulong val, byte[] tgt, int toff)
+        {
+            Store64bit(unchecked((long)val), tgt, toff);
         }
 
         /// <summary>

@@ -30,6 +30,12 @@ namespace QuabeVex.COBOL.Program
             }
         }
 
+        /// <summary>Fills a program's literal pool: the bytes of a literal go into the pool at the offset.</summary>
+        public static void InitLiteral(byte[] literal, byte[] literalPool, int offset, int length)
+        {
+            Buffer.BlockCopy(literal, 0, literalPool, offset, length);
+        }
+
         /// <summary>
         /// Alphanumeric field overload; the newline behavior follows runtime switch 'A' with value
         /// 1 for the current run unit.
@@ -64,6 +70,17 @@ namespace QuabeVex.COBOL.Program
         public static void WriteLine(string output)
         {
             RuntimePlatform.WriteLine(output, false);
+        }
+
+        /// <summary>DISPLAY of a literal from a program running on the given run-unit thread.</summary>
+        public static void WriteLine(string output, RunUnitThread ruThread)
+        {
+            WriteLine(output);
+        }
+
+        public static void Write(string output, RunUnitThread ruThread)
+        {
+            Write(output);
         }
 
         public static void Write(string output)

@@ -33,6 +33,13 @@ namespace QuabeVex.COBOL.Program
             return ruThread;
         }
 
+        /// <summary>Enters an instance program whose class the caller also names.</summary>
+        [DebuggerNonUserCode]
+        public static RunUnitThread ProgramEnter(RuntimeTypeHandle programType, IObjectControl pgInstance)
+        {
+            return ProgramEnter(pgInstance);
+        }
+
         /// <summary>Enters a static program (a class without instances) on this thread.</summary>
         [DebuggerNonUserCode]
         public static RunUnitThread ProgramEnter(RuntimeTypeHandle programType)

@@ -9,8 +9,8 @@ namespace QuabeVex.COBOL.Runtime
     /// <summary>
     /// File-name routines: split a name into path, base name and extension, join the parts
     /// back, convert a name to this platform's form and make a temporary file name.
-    /// The split/join parameter block (all COMP-X, big-endian) is: 0 parameter length, 2 flags
-    /// (bit 0 of the first byte: fold to upper case), 4/6 path offset (1-based) and length,
+    /// The split/join parameter block (all COMP-X, big-endian) is: 0 parameter length, 2 flags,
+    /// 4/6 path offset (1-based) and length,
     /// 8/10 base name offset and length, 12/14 extension offset and length, 16 total length,
     /// 18 split buffer length, 20 join buffer length, 22 length of the first path component.
     /// A buffer length of 0 means the whole data item; a name ends at a null or at trailing spaces.
@@ -19,7 +19,6 @@ namespace QuabeVex.COBOL.Runtime
     [Callable]
     public class FileNameAPI
     {
-        private const int FlagFoldUpper = 0x01;
         private static readonly char[] separators = new char[] { '/', '\\' };
 
         [Callable]
@@ -28,11 +27,6 @@ namespace QuabeVex.COBOL.Runtime
             RunUnit runUnit = RunUnit.GetCurrentRunUnit();
             int bufferLength = splitParams.Get2CompX(18);
             string name = NameIn(splitBuffer, 0, bufferLength == 0 ? splitBuffer.Length : bufferLength, runUnit);
-            if ((splitParams[2] & FlagFoldUpper) != 0)
-            {
-                name = name.ToUpperInvariant();
-                splitBuffer.PutString(name, runUnit);
-            }
             int pathLength = name.LastIndexOfAny(separators) + 1;
             if (pathLength == 0 && name.Length >= 2 && name[1] == ':')
                 pathLength = 2;
@@ -71,8 +65,6 @@ namespace QuabeVex.COBOL.Runtime
             name += basePart;
             if (extPart.Length > 0)
                 name += "." + extPart;
-            if ((joinParams[2] & FlagFoldUpper) != 0)
-                name = name.ToUpperInvariant();
             int bufferLength = joinParams.Get2CompX(20);
             if (bufferLength == 0)
                 bufferLength = joinBuffer.Length;

@@ -6,6 +6,7 @@ namespace QuabeVex.COBOL.Runtime
         /// NO_ERROR is zero, and the other codes run up to 7.
         /// </summary>
         NO_ERROR = 0,
+        OK = NO_ERROR,
         INVALID_OR_UNRESOLVABLE_PATH = 1,
         INVALID_PARAMETER = 2,
         NOT_ENOUGH_PERMISSIONS = 3,

@@ -141,6 +141,13 @@ namespace QuabeVex.COBOL.Runtime
 			return (Int32)CBL_MF_MEM_STATUS.CBL_MF_MEM_SUCCESS;
 		}
 
+		// The form compiled programs call with the flags as a signed word.
+		public static Int32
+		CBL_MF_GET_LINEAR(int memFlags, IntPtr nativeAddress, Reference mfAddress)
+		{
+			return CBL_MF_GET_LINEAR(unchecked((uint)memFlags), nativeAddress, mfAddress);
+		}
+
 		[Callable]
 		public static Int32
 		CBL_MF_GET_LINEAR(uint   memFlags,

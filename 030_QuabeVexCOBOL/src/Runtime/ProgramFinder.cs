@@ -17,14 +17,23 @@ namespace QuabeVex.COBOL.Runtime
             new LoadAndSearchAssembly()     // ProgramFinderPriority.LoadAndSearchAssembly
         };
 
-        /// <summary>The method, or null when no finder knows the name.</summary>
+        /// <summary>
+        /// The method, or null when no finder knows the name. A found method is kept in
+        /// Global.methodInfoCache under the name as called, until a program is unloaded.
+        /// </summary>
         internal static MethodInfo FindProgram(RunUnit runUnit, ProgramName progName)
         {
+            MethodInfo method = Global.methodInfoCache[progName.OriginalName] as MethodInfo;
+            if (method != null)
+                return method;
             foreach (BaseFinder finder in finders)
             {
-                MethodInfo method = finder.FindProgram(runUnit, progName);
+                method = finder.FindProgram(runUnit, progName);
                 if (method != null)
+                {
+                    Global.methodInfoCache[progName.OriginalName] = method;
                     return method;
+                }
             }
             return null;
         }

@@ -7,6 +7,9 @@ namespace QuabeVex.COBOL.Tracing {
     /// A structure defining a trace message.
     /// </summary>
     public class TracerEvent {
+        /// <summary>The flag of an event that is output whatever the tracer's level.</summary>
+        public const TracerEventControl ForceOutput = TracerEventControl.Forced;
+
         /// <summary>
         /// Various flags to indicate status of this trace event.
         /// </summary>

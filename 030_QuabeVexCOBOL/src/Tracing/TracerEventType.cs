@@ -19,6 +19,19 @@ namespace QuabeVex.COBOL.Tracing
 
         SignedCX,
 
-        SignedC5
+        SignedC5,
+
+        // the spellings the tracing parts use
+        String = Text,
+        STRING = Text,
+        AsciiString = Text,
+        CHARACTER = Text,
+        Integer = Comp5,
+        INTEGER = Comp5,
+        NUMERIC_INT = Comp5,
+        SignedComp5 = SignedC5,
+        SigComp5 = SignedC5,
+        SignedCompX = SignedCX,
+        SigCompX = SignedCX
     }
 }

@@ -14,13 +14,10 @@ using System.Data;
 using System.Data.SqlClient;
 using Microsoft.SqlServer.Server;
 using QuabeVex.COBOL.Info;
-using QuabeVex.COBOL.Info.UI;
 using QuabeVex.COBOL.Runtime;
 using QuabeVex.COBOL.Runtime.Common;
 using QuabeVex.COBOL.Runtime.Platform;
 using QuabeVex.COBOL.Runtime.Platform.Common;
-using QuabeVex.COBOL.Runtime.ProgramCache;
-using QuabeVex.COBOL.Runtime.Exceptions;
 #pragma warning disable 1591 // ignore missing comments warnings
 namespace QuabeVex.COBOL.Runtime.MSSql {
     /// <summary>
@@ -879,18 +876,18 @@ namespace QuabeVex.COBOL.Runtime.MSSql {
         private void PipeSendOrEvent(string message)
         {
             if (defaultConsoleStyle == null)
-                defaultConsoleStyle = new SQLCLRConsoleAttribute(SQLCLRConsoleAttribute.ConsoleStyle.PIPE);
+                defaultConsoleStyle = new SQLCLRConsoleAttribute(SQLCLRConsoleAttribute.ConsoleStyle.Pipe);
 
             switch (defaultConsoleStyle.Style)
             {
-                case SQLCLRConsoleAttribute.ConsoleStyle.PIPE:
+                case SQLCLRConsoleAttribute.ConsoleStyle.Pipe:
                     try
                     {
                         SqlContext.Pipe.Send(message);
                     }
                     catch { }
                     break;
-                case SQLCLRConsoleAttribute.ConsoleStyle.EVENT:
+                case SQLCLRConsoleAttribute.ConsoleStyle.TraceEvent:
                     bool wasClosed;
                     bool wasDisposed;
                     // wasClosed and wasDisposed record what state the shared connection was in, so

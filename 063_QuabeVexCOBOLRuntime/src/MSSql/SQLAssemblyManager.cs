@@ -64,7 +64,7 @@ namespace QuabeVex.COBOL.Runtime.MSSql
             if (runUnit != null)
             {
                 object data = null;
-                if (runUnit.TryGetUserData("QuabeVex.Runtime.ActiveSqlConnection", ref data))
+                if (runUnit.TryGetUserData("QuabeVex.Runtime.ActiveSqlConnection", out data))
                 {
                     connection = data as SqlConnection;
 

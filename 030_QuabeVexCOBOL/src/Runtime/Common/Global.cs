@@ -22,6 +22,7 @@ namespace QuabeVex.COBOL.Runtime.Common
         private static readonly Dictionary<Type, ClassInfo> classInfos = new Dictionary<Type, ClassInfo>();
         private static readonly Dictionary<Assembly, LoadedAssembly> loadedAssemblies = new Dictionary<Assembly, LoadedAssembly>();
         private static readonly List<Assembly> assemblyOrder = new List<Assembly>();
+        private static readonly HashSet<Assembly> notCobol = new HashSet<Assembly>();
         private static ClassInfo lastClassInfo;
         private static RunUnit defaultRunUnit;
 
@@ -144,7 +145,7 @@ namespace QuabeVex.COBOL.Runtime.Common
             {
                 lock (sync)
                 {
-                    if (loadedAssemblies.ContainsKey(assembly))
+                    if (loadedAssemblies.ContainsKey(assembly) || notCobol.Contains(assembly))
                         continue;
                 }
                 if (assembly.IsDynamic)
@@ -163,6 +164,8 @@ namespace QuabeVex.COBOL.Runtime.Common
                 }
                 if (cobol)
                     RegisterAssembly(assembly, false);
+                else
+                    lock (sync) notCobol.Add(assembly);
             }
             lock (sync)
             {

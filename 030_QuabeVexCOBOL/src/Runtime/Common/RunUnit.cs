@@ -1345,15 +1345,16 @@ namespace QuabeVex.COBOL.Runtime.Common
 			return new AutoExitRunUnitThread(exitOnDispose ? ruThread : null);
 		}
 
-		/// <summary>
-		/// Gets the current run-unit.
-		/// </summary>
-		/// <returns>RunUnit</returns>
+		/// <summary>The current run-unit (as GetCurrentRunUnit).</summary>
 		internal static RunUnit CurrentRunUnit
 		{
 			get { return GetCurrentRunUnit(); }
 		}
 
+		/// <summary>
+		/// Gets the current run-unit.
+		/// </summary>
+		/// <returns>RunUnit</returns>
 		internal static RunUnit GetCurrentRunUnit()
 		{
 			RunUnitThread ruThread = cruThread.GetActiveRunUnitThread();

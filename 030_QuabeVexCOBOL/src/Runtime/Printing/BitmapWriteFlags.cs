@@ -13,6 +13,11 @@ namespace QuabeVex.COBOL.Runtime.Printing
         /// </summary>
         FixAspect = 0x1,
         FixAspectCenter = 0x2,
-        UseXY = 0x100
+        UseXY = 0x100,
+
+        // the names the printing module (093) uses
+        PD_KEEPASPECT = FixAspect,
+        PD_CENTERBITMAP = FixAspectCenter,
+        PD_BITMAPABSOLUTE = UseXY
     }
 }

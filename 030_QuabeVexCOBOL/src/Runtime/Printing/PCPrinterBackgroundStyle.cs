@@ -7,6 +7,10 @@ namespace QuabeVex.COBOL.Runtime.Printing
     {
         Transparent = 1,
 
-        Opaque = 2
+        Opaque = 2,
+
+        // the names the printing module (093) uses
+        TRANSPARENT = Transparent,
+        OPAQUE = Opaque
     }
 }

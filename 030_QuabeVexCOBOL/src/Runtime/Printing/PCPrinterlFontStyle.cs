@@ -14,5 +14,11 @@ namespace QuabeVex.COBOL.Runtime.Printing
         Strikeout = 4,
         Bold = 8,
         CharsetDefined = 32768, // 0x8000
+
+        // the names the printing module (093) uses
+        ITALIC = Italic,
+        UNDERLINE = Underline,
+        STRIKEOUT = Strikeout,
+        BOLD = Bold,
     }
 }

@@ -119,17 +119,18 @@ namespace QuabeVex.COBOL.Runtime.Platform.Common
             }
 
             /// <summary>
-            /// Hashtables always come wrapped in SyncSQLHashtableMF, including ones the caller
-            /// passes in.
+            /// Hashtables always come synchronized, including ones the caller passes in, with a
+            /// SyncRoot that callers lock through the platform monitor (the run unit's user data
+            /// does), as in 017's copy of this class.
             /// </summary>
             public IDictionaryMF CreateHashtable()
             {
-                return new SyncSQLHashtableMF(new HashtableMF());
+                return HashtableMF.Synchronized(new HashtableMF());
             }
 
             public IDictionaryMF CreateHashtable(IDictionaryMF table)
             {
-                return new SyncSQLHashtableMF(table);
+                return HashtableMF.Synchronized(table);
             }
 
             public SparseArrayList CreateSparseArrayList()

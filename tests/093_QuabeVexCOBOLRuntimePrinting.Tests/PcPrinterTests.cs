@@ -1,0 +1,37 @@
+using System.IO;
+using QuabeVex.COBOL.Runtime.Printing;
+using Xunit;
+
+namespace QuabeVex.COBOL.Runtime.Printing.Tests
+{
+    public class PcPrinterTests
+    {
+        [Fact]
+        public void OpenWithoutAnInstalledPrinterFails()
+        {
+            // This machine has no printer installed, so the document's printer is not valid.
+            Assert.Equal(1, new PcPrinter("K03 test").Open(0, 0, "K03 test"));
+        }
+
+        [Fact]
+        public void OpenRefusesAParentWindow()
+        {
+            Assert.Equal(22, new PcPrinter("K03 test").Open(32, 0, "K03 test"));
+        }
+
+        [Theory]
+        [InlineData(4, 22)]     // portrait
+        [InlineData(8, 22)]     // landscape
+        [InlineData(16, 22)]    // status dialog
+        public void RawFileRefusesPageFlags(int flags, int status)
+        {
+            Assert.Equal(status, new PcPrinter().WriteRawFile(flags, "K03", "any", "any.prn"));
+        }
+
+        [Fact]
+        public void RawFileThatCannotBeReadFails()
+        {
+            Assert.Equal(1, RawPrinterUtils.SendFileToPrinter("K03", "any", Path.Combine(Path.GetTempPath(), "k03-missing.prn")));
+        }
+    }
+}
