@@ -6,16 +6,9 @@ using QuabeVex.COBOL.Program;
 using QuabeVex.COBOL.Info;
 namespace QuabeVex.COBOL.FileHandler
 {
-    [Settings(16387,7172,0)]
-    [Callable]
-    [CharsetAttribute("ASCII")]
     public partial class BSIO : IObjectControl
     {
 
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private byte[] _MF_WSBLOCK;
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private static readonly byte[] _MF_LITBLOCK;
         [SpecialName]
         private void _MF_PERFORM_346_79(ref _MF_LCTYPE_1 _MF_LCDATA)
         {

@@ -16,7 +16,7 @@ namespace QuabeVex.COBOL.FileHandler
     {
         internal int returnCode;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private ObjectControl _MF_control = null;
+        private ObjectControl _MF_control;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private int _MF_FIRST_TIME_1 = 0;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]

@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using QuabeVex.COBOL.Info;
 using QuabeVex.COBOL.Program;
 using QuabeVex.COBOL.Runtime;
-using QuabeVex.COBOL.ThreadedRuntimeSupport;
 
 namespace QuabeVex.COBOL.FileHandler
 {

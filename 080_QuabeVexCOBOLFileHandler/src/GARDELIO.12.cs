@@ -251,7 +251,7 @@ namespace QuabeVex.COBOL.FileHandler
                             md = 1;
                             {_MF_BOOL332 = 0;
                             {byte[] _MF_VAR335 = _MF_LCDATA._MF_LCBLOCK;
-                            int _MF_VAR336 = Runtime.MfpmAPI.CBL_MF_REMOVE_MEM((int)((((((uint)_MF_VAR335[416] << 8) + _MF_VAR335[417] << 8) + _MF_VAR335[418] << 8) + _MF_VAR335[419])), new Reference(_MF_LCDATA._MF_LCBLOCK, 400, 4, 168345603));
+                            int _MF_VAR336 = Runtime.MfpmAPI.CBL_MF_REMOVE_MEM(((((((uint)_MF_VAR335[416] << 8) + _MF_VAR335[417] << 8) + _MF_VAR335[418] << 8) + _MF_VAR335[419])), new Reference(_MF_LCDATA._MF_LCBLOCK, 400, 4, 168345603));
                             byte[] _MF_BOLD = _MF_WS;
                             int _MF_INT = _MF_VAR336;
                             _MF_BOLD[15467] = (byte)_MF_INT;_MF_BOLD[15466] = (byte)(_MF_INT >>= 8);_MF_BOLD[15465] = (byte)(_MF_INT >>= 8);_MF_BOLD[15464] = (byte)(_MF_INT >>= 8);}
@@ -279,7 +279,7 @@ namespace QuabeVex.COBOL.FileHandler
                             md = 1;
                             {_MF_BOOL340 = 0;
                             {byte[] _MF_VAR345 = _MF_LCDATA._MF_LCBLOCK;
-                            int _MF_VAR346 = Runtime.MfpmAPI.CBL_MF_REMOVE_MEM((int)((((((uint)_MF_VAR345[416] << 8) + _MF_VAR345[417] << 8) + _MF_VAR345[418] << 8) + _MF_VAR345[419])), new Reference(_MF_LCDATA._MF_LCBLOCK, 404, 8, 169000967));
+                            int _MF_VAR346 = Runtime.MfpmAPI.CBL_MF_REMOVE_MEM(((((((uint)_MF_VAR345[416] << 8) + _MF_VAR345[417] << 8) + _MF_VAR345[418] << 8) + _MF_VAR345[419])), new Reference(_MF_LCDATA._MF_LCBLOCK, 404, 8, 169000967));
                             byte[] _MF_BOLD = _MF_WS;
                             int _MF_INT = _MF_VAR346;
                             _MF_BOLD[15467] = (byte)_MF_INT;_MF_BOLD[15466] = (byte)(_MF_INT >>= 8);_MF_BOLD[15465] = (byte)(_MF_INT >>= 8);_MF_BOLD[15464] = (byte)(_MF_INT >>= 8);}

@@ -152,7 +152,7 @@ public partial class GARDELIO : IObjectControl
                         if ((workingStorage[4024] & 16) == 16)
                         #line 841 ".\MFFH.cbl"
                         {
-                            int limitIncrement = LoadBigEndian(workingStorage, 4026, 4);
+                            int limitIncrement = (int)LoadBigEndian(workingStorage, 4026, 4);
                             // Only when the record limit itself was hit does the limit grow. It
                             // grows by the increment returned at 4026 if that field differs from
                             // the literal and the total stays within 999999000. Otherwise it grows
@@ -198,7 +198,7 @@ public partial class GARDELIO : IObjectControl
         // offset 76 as a number in 384. Later steps compare against these and restore from them.
         System.Buffer.BlockCopy((System.Array) _MF_LCDATA.ajd, FileEntryOffset(ref _MF_LCDATA) + 52, (System.Array) _MF_LCDATA._MF_LCBLOCK, 14168, 4);
         #line 860 ".\MFFH.cbl"
-        Comp5.Store32bit(LoadBigEndian(_MF_LCDATA.ajd, FileEntryOffset(ref _MF_LCDATA) + 76, 2), _MF_LCDATA._MF_LCBLOCK, 384);
+        Comp5.Store32bit((int)LoadBigEndian(_MF_LCDATA.ajd, FileEntryOffset(ref _MF_LCDATA) + 76, 2), _MF_LCDATA._MF_LCBLOCK, 384);
 
         #line 867 ".\MFFH.cbl"
         // The value of byte 4 of the FCD selects the layout. With 1, the field sits at 152; with
@@ -462,7 +462,7 @@ public partial class GARDELIO : IObjectControl
                 #line 1057 ".\MFFH.cbl"
                 // In this branch the error routine receives code 27, level 1, and the value saved
                 // at 14168.
-                Comp5.Store32bit(LoadBigEndian(_MF_LCDATA._MF_LCBLOCK, 14168, 4), _MF_LCDATA._MF_LCBLOCK, 14296);
+                Comp5.Store32bit((int)LoadBigEndian(_MF_LCDATA._MF_LCBLOCK, 14168, 4), _MF_LCDATA._MF_LCBLOCK, 14296);
                 #line 1058 ".\MFFH.cbl"
                 Comp5.Store32bit(1, _MF_LCDATA._MF_LCBLOCK, 14292);
                 #line 1059 ".\MFFH.cbl"
@@ -493,19 +493,6 @@ public partial class GARDELIO : IObjectControl
         return lcData.aje + (CurrentFileNumber(ref lcData) - 1) * 368;
     }
 
-    /// <summary>
-    /// Reads `length` bytes as an unsigned big-endian number. For example, bytes 00 01 02 03 give
-    /// 66051. With length 4 and a first byte of 128 or more, the shift makes the result negative.
-    /// </summary>
-    private static int LoadBigEndian(byte[] buffer, int offset, int length)
-    {
-        int value = buffer[offset];
-        for (int position = offset + 1; position < offset + length; position++)
-        {
-            value = (value << 8) + buffer[position];
-        }
-        return value;
-    }
 
     /// <summary>
     /// Writes the low byte last, so only the low `length` bytes of `value` are kept. For example,

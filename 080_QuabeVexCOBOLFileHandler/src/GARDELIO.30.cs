@@ -3,9 +3,6 @@ using QuabeVex.COBOL.Program;
 using QuabeVex.COBOL.Info;
 namespace QuabeVex.COBOL.FileHandler
 {
-    [Callable]
-    [CharsetAttribute("ASCII")]
-    [SettingsAttribute(16387, 7428, 0)]
     public partial class GARDELIO : IObjectControl
     {
         /// <summary>

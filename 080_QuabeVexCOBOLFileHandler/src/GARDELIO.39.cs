@@ -5,16 +5,6 @@ using QuabeVex.COBOL.Program;
 namespace QuabeVex.COBOL.FileHandler {
     public partial class GARDELIO : IObjectControl {
 
-        /// <summary>
-        /// Reads four bytes as an unsigned big-endian number: bytes 00 00 01 02 give 258.
-        /// </summary>
-        private static uint LoadBinary32(byte[] data, int offset) {
-            uint value = 0;
-            for (int i = 0; i < 4; i++) {
-                value = (value << 8) + data[offset + i];
-            }
-            return value;
-        }
 
         /// <summary>
         /// Reads eight bytes big-endian into a signed long, so a set top bit in the first byte
@@ -252,7 +242,7 @@ namespace QuabeVex.COBOL.FileHandler {
             StoreBinary(_MF_WS, 18000, LoadBinary32(_MF_WS, 18000)+LoadBinary64(_MF_WS, 17980), 4);
             // If the end passes the limit, the length is cut to what remains. With offset 100 and
             // limit 150, the length becomes 50.
-            if (LoadBinary32(_MF_WS, 18000) > (ulong)LoadBinary64(_MF_WS, 17972)) {
+            if ((uint)LoadBinary32(_MF_WS, 18000) > (ulong)LoadBinary64(_MF_WS, 17972)) {
                 StoreBinary(_MF_WS, 17996, LoadBinary64(_MF_WS, 17972)-LoadBinary64(_MF_WS, 17980), 4);
             } else if (this.oz == 3) {
                 Alphanumeric.CopyBlock(_MF_WS, 17996, _MF_LITBLOCK, 2614, 4);

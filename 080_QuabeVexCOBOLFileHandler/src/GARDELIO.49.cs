@@ -7,7 +7,7 @@ namespace QuabeVex.COBOL.FileHandler
 	public partial class @GARDELIO
 		: QuabeVex.COBOL.Program.IObjectControl
 	{
-		[global::QuabeVex.COBOL.Info.@Callable()]
+		[global::QuabeVex.COBOL.Info.Callable()]
 		public Int32 TLOGCFG(ref UInt32 @filehandler, global::QuabeVex.COBOL.Program.Reference @filename)
 		{
 			// Each call gets a fresh local block, so nothing in it carries over between calls.
@@ -110,7 +110,7 @@ namespace QuabeVex.COBOL.FileHandler
 		/// Opens a log file. Several caller buffers are passed by reference, and genparm and
 		/// filehandler are read back afterwards.
 		/// </summary>
-		[global::QuabeVex.COBOL.Info.@Callable()]
+		[global::QuabeVex.COBOL.Info.Callable()]
 		public Int32 TLOGOPEN
 			(global::QuabeVex.COBOL.Program.Reference @appname, global::QuabeVex.COBOL.Program.Reference @filename,
 			 global::QuabeVex.COBOL.Program.Reference @options, ref UInt32 @filehandler, global::QuabeVex.COBOL.Program.Reference @openmode,
@@ -209,7 +209,7 @@ namespace QuabeVex.COBOL.FileHandler
 		/// Closes a log file. The close mode is a single byte passed by ref and may be changed by
 		/// the handler.
 		/// </summary>
-		[global::QuabeVex.COBOL.Info.@Callable()]
+		[global::QuabeVex.COBOL.Info.Callable()]
 		public Int32 TLOGCLSE(global::QuabeVex.COBOL.Program.Reference @appname, ref global::System.Byte @closemode, ref UInt32 @genparm,
 		                      global::QuabeVex.COBOL.Program.Reference @linecount)
 		{
@@ -293,7 +293,7 @@ namespace QuabeVex.COBOL.FileHandler
 		/// <summary>
 		/// Deletes a log file named by the caller.
 		/// </summary>
-		[global::QuabeVex.COBOL.Info.@Callable()]
+		[global::QuabeVex.COBOL.Info.Callable()]
 		public Int32 TLOGDELF(global::QuabeVex.COBOL.Program.Reference @appname, global::QuabeVex.COBOL.Program.Reference @filename,
 		                      ref UInt32 @genparm, global::QuabeVex.COBOL.Program.Reference @linecount)
 		{
@@ -377,7 +377,7 @@ namespace QuabeVex.COBOL.FileHandler
 		/// <summary>
 		/// Starts a transaction. The line count sits in anw for this paragraph rather than in ane.
 		/// </summary>
-		[global::QuabeVex.COBOL.Info.@Callable()]
+		[global::QuabeVex.COBOL.Info.Callable()]
 		public Int32 TLOGTRAN(ref UInt32 @genparm, global::QuabeVex.COBOL.Program.Reference @linecount)
 		{
 			_MF_LCTYPE_2 _MF_LOCAL_BLOCK = default (global::QuabeVex.COBOL.FileHandler.@GARDELIO._MF_LCTYPE_2);
@@ -458,7 +458,7 @@ namespace QuabeVex.COBOL.FileHandler
 		/// Commits. The setup matches TLOGCOMB and TLOGROLB and differs only in which paragraph is
 		/// performed.
 		/// </summary>
-		[global::QuabeVex.COBOL.Info.@Callable()]
+		[global::QuabeVex.COBOL.Info.Callable()]
 		public Int32 TLOGCOMP(ref UInt32 @genparm, global::QuabeVex.COBOL.Program.Reference @linecount)
 		{
 			_MF_LCTYPE_2 _MF_LOCAL_BLOCK = default (global::QuabeVex.COBOL.FileHandler.@GARDELIO._MF_LCTYPE_2);
@@ -536,7 +536,7 @@ namespace QuabeVex.COBOL.FileHandler
 		/// <summary>
 		/// Commit variant. It performs a different paragraph with the same slot layout as TLOGCOMP.
 		/// </summary>
-		[global::QuabeVex.COBOL.Info.@Callable()]
+		[global::QuabeVex.COBOL.Info.Callable()]
 		public Int32 TLOGCOMB(ref UInt32 @genparm, global::QuabeVex.COBOL.Program.Reference @linecount)
 		{
 			_MF_LCTYPE_2 _MF_LOCAL_BLOCK = default (global::QuabeVex.COBOL.FileHandler.@GARDELIO._MF_LCTYPE_2);
@@ -615,7 +615,7 @@ namespace QuabeVex.COBOL.FileHandler
 		/// Commit variant that takes two extra parameters. name1 is a ref integer returned to the
 		/// caller, and name2 is a caller buffer.
 		/// </summary>
-		[global::QuabeVex.COBOL.Info.@Callable()]
+		[global::QuabeVex.COBOL.Info.Callable()]
 		public Int32 TLOGCOMC(ref UInt32 @genparm, global::QuabeVex.COBOL.Program.Reference @linecount, ref UInt32 @name1,
 		                      global::QuabeVex.COBOL.Program.Reference @name2)
 		{
@@ -700,7 +700,7 @@ namespace QuabeVex.COBOL.FileHandler
 		/// <summary>
 		/// Rolls back. The slot layout is identical to TLOGROLL, and only the paragraph differs.
 		/// </summary>
-		[global::QuabeVex.COBOL.Info.@Callable()]
+		[global::QuabeVex.COBOL.Info.Callable()]
 		public Int32 TLOGROLB(ref UInt32 @genparm, global::QuabeVex.COBOL.Program.Reference @linecount)
 		{
 			_MF_LCTYPE_2 _MF_LOCAL_BLOCK = default (global::QuabeVex.COBOL.FileHandler.@GARDELIO._MF_LCTYPE_2);
@@ -778,7 +778,7 @@ namespace QuabeVex.COBOL.FileHandler
 		/// <summary>
 		/// Roll-back variant that performs its own paragraph with the same inputs as TLOGROLB.
 		/// </summary>
-		[global::QuabeVex.COBOL.Info.@Callable()]
+		[global::QuabeVex.COBOL.Info.Callable()]
 		public Int32 TLOGROLL(ref UInt32 @genparm, global::QuabeVex.COBOL.Program.Reference @linecount)
 		{
 			_MF_LCTYPE_2 _MF_LOCAL_BLOCK = default (global::QuabeVex.COBOL.FileHandler.@GARDELIO._MF_LCTYPE_2);
@@ -856,7 +856,7 @@ namespace QuabeVex.COBOL.FileHandler
 		/// <summary>
 		/// Skip call. genparm is its only input, so every buffer slot is null with offset 0.
 		/// </summary>
-		[global::QuabeVex.COBOL.Info.@Callable()]
+		[global::QuabeVex.COBOL.Info.Callable()]
 		public Int32 TLOGSKIP(ref UInt32 @genparm)
 		{
 			// No Reference local is declared, because this entry passes no buffers.
@@ -933,7 +933,7 @@ namespace QuabeVex.COBOL.FileHandler
 		/// <summary>
 		/// Ends the session. Like TLOGSKIP, it takes only genparm and every buffer slot is empty.
 		/// </summary>
-		[global::QuabeVex.COBOL.Info.@Callable()]
+		[global::QuabeVex.COBOL.Info.Callable()]
 		public Int32 TLOGENDS(ref UInt32 @genparm)
 		{
 			_MF_LCTYPE_2 _MF_LOCAL_BLOCK = default (global::QuabeVex.COBOL.FileHandler.@GARDELIO._MF_LCTYPE_2);
@@ -1010,7 +1010,7 @@ namespace QuabeVex.COBOL.FileHandler
 		/// Writes a log record. logdatalen, tlsec and tltime are ref values the handler may update,
 		/// and logdata and tltimeu are caller buffers.
 		/// </summary>
-		[global::QuabeVex.COBOL.Info.@Callable()]
+		[global::QuabeVex.COBOL.Info.Callable()]
 		public Int32 TLOGWRTE
 			(ref UInt32 @genparm, global::QuabeVex.COBOL.Program.Reference @linecount, global::QuabeVex.COBOL.Program.Reference @logdata,
 			 ref UInt32 @logdatalen, ref UInt64 @tlsec, ref UInt64 @tltime, global::QuabeVex.COBOL.Program.Reference @tltimeu)

@@ -3,9 +3,6 @@ using QuabeVex.COBOL.Program;
 using QuabeVex.COBOL.Info;
 namespace QuabeVex.COBOL.FileHandler
 {
-    [Callable]
-    [Settings(16387, 7428, 0)]
-    [Charset("ASCII")]
     public partial class GARDELIO : IObjectControl
     {
         private void _MF_PERFORM_346_70(

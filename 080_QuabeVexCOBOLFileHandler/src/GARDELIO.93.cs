@@ -7,12 +7,6 @@ namespace QuabeVex.COBOL.FileHandler
 {
     public partial class GARDELIO : QuabeVex.COBOL.Program.IObjectControl
     {
-        private static uint LoadBigEndian32(Byte[] buffer, int offset)
-        {
-            // Reads four bytes as an unsigned value with the most significant byte first,
-            // independent of machine byte order; for example bytes 00 00 10 00 give 4096.
-            return (uint)(buffer[offset] << 24 | buffer[offset + 1] << 16 | buffer[offset + 2] << 8 | buffer[offset + 3]);
-        }
 
         /// <summary>
         /// Inverse of LoadBigEndian32: writes the most significant byte at offset, so a value
@@ -39,7 +33,7 @@ namespace QuabeVex.COBOL.FileHandler
                 // The two-byte status at 35296 is overwritten only when this whole condition
                 // fails, so any mismatch between the header and the held values leaves the status
                 // set from literal 735.
-                if(!((_MF_LCDATA.art[_MF_LCDATA.aru + 48] == _MF_LCWS[37438] || _MF_LCWS[64969] == (Byte)1) && (_MF_LCWS[37438] != (Byte)0 || Comp5.Load32bitU(_MF_LCWS, 37372, 4) == LoadBigEndian32(_MF_LCDATA.art, _MF_LCDATA.aru + 54)) && Comp5.Load32bitU(_MF_LCWS, 37372, 4) >= LoadBigEndian32(_MF_LCDATA.art, _MF_LCDATA.aru + 54) && (_MF_LCWS[37438] != (Byte)1 || Alphanumeric.CompareAlphaToAlpha(_MF_LCWS, 37078, _MF_LITBLOCK, 61, 2) == 0 || Comp5.Load32bitU(_MF_LCWS, 37372, 4) <= LoadBigEndian32(_MF_LCDATA.art, _MF_LCDATA.aru + 54) && (Comp5.Load32bitU(_MF_LCWS, 37368, 4) >= LoadBigEndian32(_MF_LCDATA.art, _MF_LCDATA.aru + 58) || _MF_LCWS[64583] != (Byte)0))))
+                if(!((_MF_LCDATA.art[_MF_LCDATA.aru + 48] == _MF_LCWS[37438] || _MF_LCWS[64969] == (Byte)1) && (_MF_LCWS[37438] != (Byte)0 || Comp5.Load32bitU(_MF_LCWS, 37372, 4) == (uint)LoadBigEndian32(_MF_LCDATA.art, _MF_LCDATA.aru + 54)) && Comp5.Load32bitU(_MF_LCWS, 37372, 4) >= (uint)LoadBigEndian32(_MF_LCDATA.art, _MF_LCDATA.aru + 54) && (_MF_LCWS[37438] != (Byte)1 || Alphanumeric.CompareAlphaToAlpha(_MF_LCWS, 37078, _MF_LITBLOCK, 61, 2) == 0 || Comp5.Load32bitU(_MF_LCWS, 37372, 4) <= (uint)LoadBigEndian32(_MF_LCDATA.art, _MF_LCDATA.aru + 54) && (Comp5.Load32bitU(_MF_LCWS, 37368, 4) >= (uint)LoadBigEndian32(_MF_LCDATA.art, _MF_LCDATA.aru + 58) || _MF_LCWS[64583] != (Byte)0))))
                     Alphanumeric.CopyBlock(_MF_LCWS, 35296, _MF_LITBLOCK, 735, 2);
             }
             else
@@ -51,7 +45,7 @@ namespace QuabeVex.COBOL.FileHandler
                 QuabeVex.COBOL.Program.Comp5.Store32bit((int)LoadBigEndian32(_MF_LCDATA.art, _MF_LCDATA.aru + 58), _MF_LCWS, 37368);
                 // A size above 268433408 in the header is rejected with reason 28 after it has
                 // already been copied, so the held size still reflects the header.
-                if(LoadBigEndian32(_MF_LCDATA.art, _MF_LCDATA.aru + 54) > 268433408u)
+                if((uint)LoadBigEndian32(_MF_LCDATA.art, _MF_LCDATA.aru + 54) > 268433408u)
                 {
                     _MF_LCWS[37447] = (Byte)(28);
                     Alphanumeric.CopyBlock(_MF_LCWS, 35296, _MF_LITBLOCK, 2881, 2);

@@ -123,9 +123,9 @@ namespace QuabeVex.COBOL.FileHandler
             // its start, so the record can be walked from either end.
             Buffer.BlockCopy(_MF_B0,26312,_MF_LCDATA.aom,((_MF_LCDATA.aon) + ((((_MF_B0[17988] << 8) + _MF_B0[17989] << 8) + _MF_B0[17990] << 8) + _MF_B0[17991]) - 2),2);
             Buffer.BlockCopy(_MF_B0,26312,_MF_LCDATA.aom,(_MF_LCDATA.aon),2);
-            Comp5.Store64bit((Comp5.Load64bitU(_MF_B0,18152,8)),_MF_B0,18120);
+            Comp5.Store64bit((long)(Comp5.Load64bitU(_MF_B0,18152,8)),_MF_B0,18120);
             this._MF_PERFORM_496014_45(ref _MF_LCDATA);
-            if (ProcedurePointer.Compare64((Comp5.Load64bitU(_MF_B0,17928,8)),0,this) !=
+            if (ProcedurePointer.Compare64((long)(Comp5.Load64bitU(_MF_B0,17928,8)),0,this) !=
                         _MF_V1) {
                 Buffer.BlockCopy(_MF_LCDATA.aom,((_MF_LCDATA.aon) + (2)),_MF_B0,16882,2);
                 switch ((((_MF_B0[16882] << 8) +

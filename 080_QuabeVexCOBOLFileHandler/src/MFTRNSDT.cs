@@ -85,7 +85,7 @@ namespace QuabeVex.COBOL.FileHandler
         }
 
         [QuabeVex.COBOL.Info.CallableAttribute()]
-        public int bo(ref byte function, QuabeVex.COBOL.Program.Reference lengthField, QuabeVex.COBOL.Program.Reference buffer)
+        public int MFTRNSDT_ENTRY(ref byte function, QuabeVex.COBOL.Program.Reference lengthField, QuabeVex.COBOL.Program.Reference buffer)
         {
             _MF_LCTYPE_1 MF_LCDATA = new _MF_LCTYPE_1();
             QuabeVex.COBOL.Program.RunUnitThread c = default(QuabeVex.COBOL.Program.RunUnitThread);

@@ -10,7 +10,7 @@ namespace QuabeVex.COBOL.FileHandler
     public class PTrust : IObjectControl
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private ObjectControl _MF_control = null;
+        private ObjectControl _MF_control;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public virtual ObjectControl _MF_CONTROL

@@ -9,20 +9,6 @@ namespace QuabeVex.COBOL.FileHandler
 {
     public partial class GARDELIO:QuabeVex.COBOL.Program.IObjectControl
     {
-        /// <summary>
-        /// Folds length bytes, most significant first, into one value. For example, bytes 0x01 0x02
-        /// give 258. Length must be 1 to 8. With 8 bytes and a top byte of 0x80 or more, the shift
-        /// wraps into the sign and the result is negative.
-        /// </summary>
-        private static long LoadBigEndian(byte[] data, int offset, int length)
-        {
-            long value = data[offset];
-            for (int i = 1; i < length; i++)
-            {
-                value = (value << 8) + data[offset + i];
-            }
-            return value;
-        }
 
         [SpecialName]
         private void _MF_PERFORM_802794_27(ref GARDELIO._MF_LCTYPE_3 _MF_LCDATA)

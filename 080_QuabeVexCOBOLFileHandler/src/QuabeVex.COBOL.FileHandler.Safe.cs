@@ -7,7 +7,6 @@ using System.Data.SqlTypes;
 using Microsoft.Win32.SafeHandles;
 using System.Net.Sockets;
 using System.Net.Mail;
-using QuabeVex.COBOL.Runtime.InteropServices;
 
 #pragma warning disable 162,429,1591
 namespace QuabeVex.COBOL.FileHandler

@@ -85,6 +85,22 @@ namespace QuabeVex.COBOL.FileHandler
 			this.exitFlags = (byte)((int)this.exitFlags | (int)_MF_LCDATA.flagValue);
 			return true;
 		}
+
+		/// <summary>
+		/// Body of the exit procedure EXTJSORT_EXIT. When any sort subsystem has set its flag, the
+		/// close routine whose procedure pointer was kept at offset 16 (XSM_CLOSE_EXTJSUB) is
+		/// called once, and the flags are cleared so that a second exit does nothing.
+		/// </summary>
+		private bool _MF_PERFORM_346_1(ref _MF_LCTYPE_1 _MF_LCDATA)
+		{
+			byte[] _MF_WSBLOCK = this._MF_WSBLOCK;
+			if (0 != this.exitFlags)
+			{
+				this.returnCode = Control.Call(0u, (long)Comp5.Load64bitU(_MF_WSBLOCK, 0 + (0 + 16), 8), this);
+				this.exitFlags = (byte)0;
+			}
+			return true;
+		}
 		#endregion
 
 		#region Calling Entries

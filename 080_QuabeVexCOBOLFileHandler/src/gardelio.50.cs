@@ -6,9 +6,6 @@ using QuabeVex.COBOL;
 using QuabeVex.COBOL.Info;
 using QuabeVex.COBOL.Program;
 
-[CallableAttribute]
-[SettingsAttribute(16387, 7428, 0)]
-[CharsetAttribute("ASCII")]
 public partial class GARDELIO : IObjectControl {
 
 /// <summary>

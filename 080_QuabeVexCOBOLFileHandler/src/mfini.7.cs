@@ -19,7 +19,7 @@ namespace QuabeVex.COBOL.FileHandler {
 				     (ushort)Comp5.Load32bitU(__expr_0,2122,2),
 				     Comp5.Load32bitU(__expr_0,1984,4),
 				     1024u,
-				     new Reference(_MF_LCDATA.fusection,_MF_LCDATA.fuoffset + 5120,1024,-1744830464)
+				     new Reference(_MF_LCDATA.asu,_MF_LCDATA.asv + 5120,1024,-1744830464)
 				     );
 			}
 			// The start is recorded before the end because the end is derived from it.
@@ -41,7 +41,7 @@ namespace QuabeVex.COBOL.FileHandler {
 				     (ushort)Comp5.Load32bitU(__expr_0,2122,2),
 				     Comp5.Load32bitU(__expr_0,2032,4),
 				     1024u,
-				     new Reference(_MF_LCDATA.fusection,_MF_LCDATA.fuoffset + 5120,1024,-1744830464)
+				     new Reference(_MF_LCDATA.asu,_MF_LCDATA.asv + 5120,1024,-1744830464)
 				     );
 			}
 			_MF_WSBLOCK[2160] = (byte)1;
@@ -71,7 +71,7 @@ namespace QuabeVex.COBOL.FileHandler {
 			// The buffer index is the heap offset minus the block start. The paging above keeps it
 			// within 0..1023 as long as the entry is at most 1024 bytes.
 			Comp5.Store32bit( ((int)Comp5.Load32bitU(_MF_WSBLOCK,2020,4) - (int)Comp5.Load32bitU(_MF_WSBLOCK,2032,4)), _MF_WSBLOCK,2020 );
-			Buffer.BlockCopy( _MF_WSBLOCK, 2168, _MF_LCDATA.fusection, _MF_LCDATA.fuoffset + 5120 + ((int)Comp5.Load32bitU(_MF_WSBLOCK,2020,4) + 1 - 1), (int)Comp5.Load32bitU(_MF_WSBLOCK,1988,4) );
+			Buffer.BlockCopy( _MF_WSBLOCK, 2168, _MF_LCDATA.asu, _MF_LCDATA.asv + 5120 + ((int)Comp5.Load32bitU(_MF_WSBLOCK,2020,4) + 1 - 1), (int)Comp5.Load32bitU(_MF_WSBLOCK,1988,4) );
 			// Flag 2160 is set to 2 after a copy into the buffer and to 1 after each read or write
 			// of a block.
 			_MF_WSBLOCK[2160] = (byte)2;

@@ -13,15 +13,15 @@ namespace QuabeVex.COBOL.FileHandler
 
         private const int UnsignedReferenceFlags = 168345603;
 
-        private byte flagByte1;
+        private byte cx;
 
-        private ushort wordValue;
+        private ushort cy;
 
-        private byte flagByte2;
+        private byte cz;
 
-        private byte flagByte3;
+        private byte da;
 
-        internal int sharedValue;
+        internal int db;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private ObjectControl _MF_control;
@@ -601,6 +601,15 @@ namespace QuabeVex.COBOL.FileHandler
             // 2161 = 2 means the output so far ends with a line terminator, and 1 means it does
             // not. _MF_PERFORM_346_92 and LastBlockEndsWithTerminator rely on this flag.
             COBOLWORKSTORAGE[2161] = (byte)(endsWithTerminator ? 2 : 1);
+        }
+
+        /// <summary>
+        /// True when the output written so far ends with the line terminator (flag 2161 = 2, set
+        /// by _MF_PERFORM_346_91 and _MF_PERFORM_346_92).
+        /// </summary>
+        private bool LastBlockEndsWithTerminator()
+        {
+            return _MF_WSBLOCK[2161] == 2;
         }
 
         [System.Runtime.CompilerServices.SpecialNameAttribute()]

@@ -142,7 +142,7 @@ namespace QuabeVex.COBOL.FileHandler
         {
             var _MF_LCWSBLOCK = _MF_WSBLOCK;
             Buffer.BlockCopy(_MF_LCWSBLOCK, 500, _MF_LCWSBLOCK, 12, 4);
-            BigDecimal.StoreCompXS(BigDecimal.LoadDisplayTI(_MF_LCWSBLOCK, 158, 31, 0), _MF_LCWSBLOCK, 189, 8, 0, false);
+            BigDecimal.StoreCompXS(BigDecimal.LoadDisplayTI(_MF_LCWSBLOCK, 158, 31, 0), _MF_LCWSBLOCK, 189, 8, 0, 0);
             Comp5.Store32bit(8, _MF_LCWSBLOCK, 8);
             _MF_LCWSBLOCK[145] = 1;
             if (Comp5.Load32bitU(_MF_LCWSBLOCK, 12, 4) < Comp5.Load32bitU(_MF_LCWSBLOCK, 8, 4))
@@ -745,7 +745,7 @@ namespace QuabeVex.COBOL.FileHandler
                 break;
             case 160:
             case 224:
-                BigDecimal.StoreCompXS(BigDecimal.LoadDisplayTI(_MF_LCWSBLOCK, 158, 31, 0), _MF_LCWSBLOCK, 189, 8, 0, false);
+                BigDecimal.StoreCompXS(BigDecimal.LoadDisplayTI(_MF_LCWSBLOCK, 158, 31, 0), _MF_LCWSBLOCK, 189, 8, 0, 0);
                 Comp5.Store32bit(8, _MF_LCWSBLOCK, 8);
                 _MF_LCWSBLOCK[145] = 1;
                 break;
@@ -755,7 +755,7 @@ namespace QuabeVex.COBOL.FileHandler
                 _MF_LCWSBLOCK[145] = 1;
                 break;
             case 196:
-                BigDecimal.StoreEdited(BigDecimal.LoadDisplayTI(_MF_LCWSBLOCK, 158, 31, 0), _MF_LCWSBLOCK, 189, 31, _MF_LITBLOCK, 114, 8450, _MF_LITBLOCK, 99, 30, false);
+                BigDecimal.StoreEdited(BigDecimal.LoadDisplayTI(_MF_LCWSBLOCK, 158, 31, 0), _MF_LCWSBLOCK, 189, 31, _MF_LITBLOCK, 114, 8450, _MF_LITBLOCK, 99, 30, 0);
                 Comp5.Store32bit(31, _MF_LCWSBLOCK, 8);
                 _MF_LCWSBLOCK[145] = 1;
                 break;

@@ -76,6 +76,19 @@ namespace QuabeVex.COBOL.FileHandler
         }
 
         /// <summary>
+        /// Appends the finished record to the trace file while the semaphore is held: a read
+        /// with flags 128 puts the current file size at 928, and the record is then written
+        /// there with the count at 936.
+        /// </summary>
+        [global::System.Runtime.CompilerServices.SpecialName]
+        private void _MF_PERFORM_346_10(ref _MF_LCTYPE_1 _MF_LCDATA)
+        {
+            byte[] _MF_WSBLOCK = this._MF_WSBLOCK;
+            _MF_PERFORM_346_15(ref _MF_LCDATA);
+            RETURNCODE = Runtime.ByteStreamAPI.CBL_WRITE_FILE(new Reference(_MF_WSBLOCK, 924, 4, -1744830464), new Reference(_MF_WSBLOCK, 928, 8, 169000967), new Reference(_MF_WSBLOCK, 936, 4, 168345603), ref BSFLAGS_000065BD, new Reference(_MF_LCDATA.Record, _MF_LCDATA.RecordOffset, 2, -1744830464));
+        }
+
+        /// <summary>
         /// Frees the block whose pointer is stored at working-storage offset 940. Callers must put
         /// the pointer there first.
         /// </summary>

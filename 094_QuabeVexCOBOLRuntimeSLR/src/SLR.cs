@@ -19,8 +19,12 @@ namespace QuabeVex.COBOL.Runtime.SLR {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private byte[] _MF_WSBLOCK;
         
+        /// <summary>
+        /// Literal pool: 0-3 the COMP-5 return value 0 (the file was found), 4-5 the COMP-X
+        /// length 255 of the name buffer that CBL_LOCATE_FILE fills at offset 306.
+        /// </summary>
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private static readonly byte[] _MF_LITBLOCK;
+        private static readonly byte[] _MF_LITBLOCK = { 0, 0, 0, 0, 0, 255 };
         
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public virtual ObjectControl _MF_CONTROL {
@@ -37,7 +41,7 @@ namespace QuabeVex.COBOL.Runtime.SLR {
         [global::System.Runtime.CompilerServices.SpecialName()]
         private void _MF_PERFORM_4_1(ref _MF_LCTYPE_1 _MF_LCDATA) {
             byte[] _MF_L0C = _MF_WSBLOCK;
-            Comp5.Store16bit((short)(global::QuabeVex.COBOL.FileHandler.FileAPI.CBL_CHECK_FILE_EXIST(new Reference(_MF_L0C, 306, 255, -1744830464), new Reference(_MF_L0C, 32, 16, -1744830464))), _MF_L0C, 24);
+            Comp5.Store16bit((short)(global::QuabeVex.COBOL.Runtime.FileAPI.CBL_CHECK_FILE_EXIST(new Reference(_MF_L0C, 306, 255, -1744830464), new Reference(_MF_L0C, 32, 16, -1744830464))), _MF_L0C, 24);
             if (Comp5.Load32bitU(_MF_L0C, 24, 2) != 0U) {
                 Comp5.Store32bit(1, _MF_L0C, 568);
             }
@@ -48,7 +52,7 @@ namespace QuabeVex.COBOL.Runtime.SLR {
             byte[] _MF_L0C = _MF_WSBLOCK;
             _MF_L0C[0] = 0;
             Alphanumeric.InitBlock(_MF_L0C, 306, ((byte)(32)), 255);
-            Comp5.Store16bit((short)(global::QuabeVex.COBOL.FileHandler.FileAPI.CBL_LOCATE_FILE(new Reference(_MF_L0C, 48, 255, -1744830464), ref _MF_L0C[0], new Reference(_MF_L0C, 304, 257, -1744830464), ref _MF_L0C[8], ref _MF_L0C[16])), _MF_L0C, 24);
+            Comp5.Store16bit((short)(global::QuabeVex.COBOL.Runtime.FileAPI.CBL_LOCATE_FILE(new Reference(_MF_L0C, 48, 255, -1744830464), ref _MF_L0C[0], new Reference(_MF_L0C, 304, 257, -1744830464), ref _MF_L0C[8], ref _MF_L0C[16])), _MF_L0C, 24);
             if ((Comp5.Load32bitU(_MF_L0C, 24, 2) == 0)) {
                 if ((_MF_L0C[8] == 3)) {
                     // The result at offset 568 is overwritten from the literal block only on this
@@ -66,7 +70,7 @@ namespace QuabeVex.COBOL.Runtime.SLR {
         #region MAIN-MODULE
 
         [Callable()]
-        public long c(Reference output_fileName, Reference input_fileName, Reference qualifier, Reference output_fileName_1, Reference debris, Reference fname_error) {
+        public long _mf_slr_fullname(Reference output_fileName, Reference input_fileName, Reference qualifier, Reference output_fileName_1, Reference debris, Reference fname_error) {
             _MF_LCTYPE_1 _MF_LCDATA = new _MF_LCTYPE_1();
             RunUnitThread _MF_TMP_THREAD = default(RunUnitThread);
             try {
@@ -109,7 +113,7 @@ namespace QuabeVex.COBOL.Runtime.SLR {
         
         [Callable()]
         public long FULLNAME(Reference output_fileName, Reference input_fileName, Reference qualifier, Reference output_fileName_1, Reference debris, Reference fname_error) {
-            return this.c(output_fileName, input_fileName, qualifier, output_fileName_1, debris, fname_error);
+            return this._mf_slr_fullname(output_fileName, input_fileName, qualifier, output_fileName_1, debris, fname_error);
         }
         
         /// <summary>
@@ -208,7 +212,7 @@ namespace QuabeVex.COBOL.Runtime.SLR {
         /// length is read from the third argument.
         /// </summary>
         [Callable()]
-        public long p(Reference string_in, Reference case_shift, Reference length) {
+        public long _mf_slr_justify(Reference string_in, Reference case_shift, Reference length) {
             RunUnitThread _MF_TMP_THREAD = default(RunUnitThread);
             try {
                 _MF_TMP_THREAD = Control.ProgramEnter(this);
@@ -317,7 +321,7 @@ namespace QuabeVex.COBOL.Runtime.SLR {
         
         [Callable()]
         public long JUSTIFY(Reference string_in, Reference case_shift, Reference length) {
-            return this.p(string_in, case_shift, length);
+            return this._mf_slr_justify(string_in, case_shift, length);
         }
         
         /// <summary>
