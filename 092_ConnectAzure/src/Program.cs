@@ -1,4 +1,3 @@
-using ConnectAzure.Bean;
 using System;
 using System.IO;
 using System.Net;

@@ -1,0 +1,21 @@
+namespace UtiRegistro.Utilities
+{
+    class Null
+    {
+        public static string NullString
+        {
+            get
+            {
+                return "";
+            }
+        }
+
+        public static bool NullBoolean
+        {
+            get
+            {
+                return false;
+            }
+        }
+    }
+}
