@@ -44,8 +44,8 @@ namespace QuabeVex.COBOL.BuildTasks
         /// </summary>
         static BaseTask()
         {
-            VisualCOBOLBinPath = NativeMethods.VisualCOBOLBin;
-            VisualCOBOLBin64Path = NativeMethods.VisualCOBOLBin64;
+            VisualCOBOLBinPath = IDE.Util.NativeMethods.VisualCOBOLBin;
+            VisualCOBOLBin64Path = IDE.Util.NativeMethods.VisualCOBOLBin64;
         }
 
         /// <summary>

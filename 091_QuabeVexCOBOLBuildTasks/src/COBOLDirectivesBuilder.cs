@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using Microsoft.Build.Utilities;
 using QuabeVex.IDE.Util;
+using QuabeVex.IDE.Util.BuildSettings.Helpers;
 using Microsoft.Build.Framework;
 using Microsoft.Build;
 
@@ -57,7 +58,7 @@ namespace QuabeVex.COBOL.BuildTasks
 
         public void AppendCommonCfgDirectives(bool shouldAppendProjectSQL = true) {
 
-            if (_type == BuilderType.Project)
+            if (_type == BuilderType.COBOLTask)
             {
                 // The value passed to visualstudio is 4 inside Visual Studio and 1 from the
                 // command line.
@@ -118,7 +119,7 @@ namespace QuabeVex.COBOL.BuildTasks
             }
             // noquery and osext() are only for project builds. osext() is added only when
             // extensionless source files are built.
-            if (_type == BuilderType.Project) {
+            if (_type == BuilderType.COBOLTask) {
                 _directives.AppendSwitch("noquery");
                 if (_buildExtensionlessFiles)
                 {
@@ -202,7 +203,7 @@ namespace QuabeVex.COBOL.BuildTasks
             PlatformTarget platformTarget = _buildProperties.PlatformTargetAsEnum;
             // AnyCPU is the default and is never written out; other platforms pass their enum
             // name.
-            if (platformTarget != PlatformTarget.anycpu) {
+            if (platformTarget != PlatformTarget.AnyCPU) {
                 _directives.AppendSwitch("iltarget", platformTarget.ToString());
             }
 
@@ -214,8 +215,8 @@ namespace QuabeVex.COBOL.BuildTasks
             // Debug type mapping: none gives noilpdb, plus ilasm 1 on .NET Core or Standard.
             // Portable or embedded give ilasm 1, and pdbonly or full give ilasm 0. ilpdb is then
             // given the raw DebugType text, except for full on .NET Core or Standard. An empty
-            // DebugType, an unparsable one or Undefined emits nothing.
-            if (!string.IsNullOrEmpty(_buildProperties.DebugType) && Enum.TryParse(_buildProperties.DebugType, true, out debugType) && debugType != PdbType.Undefined) {
+            // DebugType, an unparsable one or Default emits nothing.
+            if (!string.IsNullOrEmpty(_buildProperties.DebugType) && Enum.TryParse(_buildProperties.DebugType, true, out debugType) && debugType != PdbType.Default) {
                 if (debugType == PdbType.None) {
                     _directives.AppendSwitch("noilpdb");
 
@@ -453,7 +454,7 @@ namespace QuabeVex.COBOL.BuildTasks
             }
 
             PlatformTarget platformTarget = _buildProperties.PlatformTargetAsEnum;
-            if (platformTarget != PlatformTarget.anycpu) {
+            if (platformTarget != PlatformTarget.AnyCPU) {
                 _directives.AppendSwitch("iltarget", platformTarget.ToString());
             }
 
@@ -560,7 +561,7 @@ namespace QuabeVex.COBOL.BuildTasks
 
             // When the user text is not blank, noquery and osext() are appended again so they come
             // after that text in the string.
-            if (_type == BuilderType.Project
+            if (_type == BuilderType.COBOLTask
                 && !string.IsNullOrWhiteSpace(additionalDirective)) {
                 _directives.AppendSwitch("noquery");
                 if (_buildExtensionlessFiles)

@@ -18,6 +18,7 @@ using QuabeVex.IDE.Util.Preprocessors;
 using System.Collections;
 using System.Runtime;
 using System.Xml.Serialization;
+using ExecutableType = QuabeVex.COBOL.BuildTasks.FileTracker.ExecutableType;
 
 namespace QuabeVex.COBOL.BuildTasks
 {
@@ -923,7 +924,7 @@ namespace QuabeVex.COBOL.BuildTasks
         {
             if (this._rawProjectPreprocessors == null)
             {
-                var projectPreprocessors = Parameters.GetWithDefault<string>("Preprocessors", null);
+                var projectPreprocessors = Parameters.GetWithDefault("Preprocessors", null);
 
                 if (!string.IsNullOrWhiteSpace(projectPreprocessors))
                 {
@@ -947,7 +948,7 @@ namespace QuabeVex.COBOL.BuildTasks
             bgpDisable = null;
             string filePreprocessors = null;
 
-            var sourcePreprocessors = GetAttributeWithDefault<string>(source, "Preprocessors", null);
+            var sourcePreprocessors = GetAttributeWithDefault(source, "Preprocessors", null);
 
             if (!string.IsNullOrWhiteSpace(sourcePreprocessors))
             {
@@ -996,7 +997,7 @@ namespace QuabeVex.COBOL.BuildTasks
             // value rather than inheriting it.
             var itemValue = sourcePreprocessors ?? (noPreprocessors ? null : projPreprocessors);
 
-            var sqlDirectives = GetAttributeWithDefault<string>(source, "SQLDirectives", null);
+            var sqlDirectives = GetAttributeWithDefault(source, "SQLDirectives", null);
 
             var usedsql = sqlDirectives ?? this.SqlDirectives;
 
@@ -1057,9 +1058,9 @@ namespace QuabeVex.COBOL.BuildTasks
             var supportad = this.GetAttributeWithDefault(source, "SupportAdditionalPreprocessors", false);
             string preprocname = null, preprocpath = null, preprocargs = null, addlpreproc = null;
 
-            preprocpath = GetAttributeWithDefault<string>(source, "PreprocessorPath", null);
-            preprocargs = GetAttributeWithDefault<string>(source, "PreprocessorArgs", null);
-            preprocname = GetAttributeWithDefault<string>(source, "PreprocessorName", null);
+            preprocpath = GetAttributeWithDefault(source, "PreprocessorPath", null);
+            preprocargs = GetAttributeWithDefault(source, "PreprocessorArgs", null);
+            preprocname = GetAttributeWithDefault(source, "PreprocessorName", null);
             // A PreprocessorName of "None" is passed through literally, so
             // GetItemPreprocessorDirectives can see it and turn preprocessors off.
             if (!"None".Equals(preprocname, StringComparison.OrdinalIgnoreCase))
@@ -1070,7 +1071,7 @@ namespace QuabeVex.COBOL.BuildTasks
                 }
                 if (supportad)
                 {
-                    addlpreproc = GetAttributeWithDefault<string>(source, "AdditionalPreprocessors", null);
+                    addlpreproc = GetAttributeWithDefault(source, "AdditionalPreprocessors", null);
                     var spacer = preprocSB.Length == 0 ? string.Empty : " ";
                     preprocSB.AppendFormat("{0}{1}", spacer, addlpreproc);
                 }
@@ -1093,25 +1094,25 @@ namespace QuabeVex.COBOL.BuildTasks
 
         public string PreprocessorName
         {
-            get { return this.Parameters.GetWithDefault<string>("PreprocessorName", null); }
+            get { return this.Parameters.GetWithDefault("PreprocessorName", null); }
             set { this.Parameters["PreprocessorName"] = value; }
         }
 
         public string PreprocessorPath
         {
-            get { return this.Parameters.GetWithDefault<string>("PreprocessorPath", null); }
+            get { return this.Parameters.GetWithDefault("PreprocessorPath", null); }
             set { this.Parameters["PreprocessorPath"] = value; }
         }
 
         public string PreprocessorArgs
         {
-            get { return this.Parameters.GetWithDefault<string>("PreprocessorArgs", null); }
+            get { return this.Parameters.GetWithDefault("PreprocessorArgs", null); }
             set { this.Parameters["PreprocessorArgs"] = value; }
         }
 
         public string AdditionalPreprocessors
         {
-            get { return this.Parameters.GetWithDefault<string>("AdditionalPreprocessors", null); }
+            get { return this.Parameters.GetWithDefault("AdditionalPreprocessors", null); }
             set { this.Parameters["AdditionalPreprocessors"] = value; }
         }
 
@@ -1614,7 +1615,7 @@ namespace QuabeVex.COBOL.BuildTasks
             {
                 try
                 {
-                    var result = System.Enum.Parse(typeof(QuabeVex.IDE.Util.Preprocessors.Charset), value.ToUpper());
+                    var result = System.Enum.Parse(typeof(QuabeVex.COBOL.BuildTasks.Charset), value.ToUpper());
                     this.Parameters["Charset"] = result.ToString();
                 }
                 catch (System.ArgumentException) { }
@@ -2438,7 +2439,7 @@ namespace QuabeVex.COBOL.BuildTasks
         {
             if (source == null) return string.Empty;
 
-            var outputname = GetAttributeWithDefault<string>(source, "OutputName", source.GetMetadata(FILENAME));
+            var outputname = GetAttributeWithDefault(source, "OutputName", source.GetMetadata(FILENAME));
             if (string.IsNullOrEmpty(outputname))
             {
                 return string.Empty;
@@ -2655,7 +2656,7 @@ namespace QuabeVex.COBOL.BuildTasks
                 var root = Directory.GetDirectoryRoot(prDir);
                 var diskRoot = root.TrimEnd(Path.DirectorySeparatorChar).ToUpper();
 
-                if (NativeMethods.IsWindows)
+                if (IDE.Util.NativeMethods.IsWindows)
                 {
                     // the designer does not like relative pathes
                     return diskRoot + path;
@@ -3620,7 +3621,7 @@ namespace QuabeVex.COBOL.BuildTasks
                     {
                         outOfDateSources = GetOutOfDateFiles(tlogReadFiles, tlogWriteFiles,
                                                                     new [] { source },
-                                                                    PlatformTargetAsEnum);
+                                                                    PlatformTargetAsEnum, true);
                     }
                     // else all Source Files indicate up-to-datedness
                 }
@@ -4088,7 +4089,7 @@ namespace QuabeVex.COBOL.BuildTasks
 
         private static string SetItemAdditionalDirectives(ITaskItem source, COBOLDirectivesBuilder directives)
         {
-            var addlDirs = GetAttributeWithDefault<string>(source, "AdditionalDirectives", null);
+            var addlDirs = GetAttributeWithDefault(source, "AdditionalDirectives", null);
             directives.AppendItemAdditionalDirectives(addlDirs);
 
             return addlDirs;
@@ -4257,7 +4258,7 @@ namespace QuabeVex.COBOL.BuildTasks
 
         private static void SetItemCICSDirectives(ITaskItem source, COBOLDirectivesBuilder directives)
         {
-            var exePath = GetAttributeWithDefault<string>(source, "CICSECM", null);
+            var exePath = GetAttributeWithDefault(source, "CICSECM", null);
 
             if (!string.IsNullOrEmpty(exePath))
             {
@@ -4303,14 +4304,14 @@ namespace QuabeVex.COBOL.BuildTasks
 
         private static void SetItemDialect(ITaskItem source, COBOLDirectivesBuilder directives)
         {
-            var dialect = GetAttributeWithDefault<string>(source, "Dialect", null);
+            var dialect = GetAttributeWithDefault(source, "Dialect", null);
 
             directives.AppendItemDialect(dialect, null);
         }
 
         private void SetItemSQLDirectives(ITaskItem source, COBOLDirectivesBuilder directives)
         {
-            var itemSqlDirectives = GetAttributeWithDefault<string>(source, "SQLDirectives", null);
+            var itemSqlDirectives = GetAttributeWithDefault(source, "SQLDirectives", null);
 
             bool noSql;
             bool? noSqlDirectives =
@@ -4329,7 +4330,7 @@ namespace QuabeVex.COBOL.BuildTasks
 
         private bool TrySetItemSQLDirectivesForManagedMSS(ITaskItem source, COBOLDirectivesBuilder directives)
         {
-            var itemSqlDirectives = GetAttributeWithDefault<string>(source, "SQLDirectives", null);
+            var itemSqlDirectives = GetAttributeWithDefault(source, "SQLDirectives", null);
 
             bool noSql;
             var hasNoSqlDef = GetAttribute(source, "NoSqlDirectives", out noSql);
@@ -4433,7 +4434,7 @@ namespace QuabeVex.COBOL.BuildTasks
 
         private void SetItemSourceFormat(ITaskItem source, COBOLDirectivesBuilder directives)
         {
-            var format = GetAttributeWithDefault<string>(source, "SourceFormat", null);
+            var format = GetAttributeWithDefault(source, "SourceFormat", null);
             if (!string.IsNullOrEmpty(format))
             {
                 directives.AppendItemSourceFormat(format, this.SourceFormat);

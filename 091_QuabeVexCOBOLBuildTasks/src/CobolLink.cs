@@ -9,6 +9,7 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using QuabeVex.COBOL.BuildTasks.FileTracker;
+using ExecutableType = QuabeVex.COBOL.BuildTasks.FileTracker.ExecutableType;
 
 namespace QuabeVex.COBOL.BuildTasks
 {
@@ -475,7 +476,7 @@ namespace QuabeVex.COBOL.BuildTasks
                 // A lookup that returns null is retried on each access.
                 if (g_cblLink32FullName == null)
                 {
-                    g_cblLink32FullName = NativeMethods.FindModulePath(cblLinkName);
+                    g_cblLink32FullName = IDE.Util.NativeMethods.FindModulePath(cblLinkName);
                 }
 
                 return g_cblLink32FullName;
@@ -488,7 +489,7 @@ namespace QuabeVex.COBOL.BuildTasks
             {
                 if (g_cblLink64FullName == null)
                 {
-                    g_cblLink64FullName = NativeMethods.FindModulePath64(cblLinkName);
+                    g_cblLink64FullName = IDE.Util.NativeMethods.FindModulePath64(cblLinkName);
                 }
 
                 return g_cblLink64FullName;
@@ -514,7 +515,7 @@ namespace QuabeVex.COBOL.BuildTasks
         public override bool Execute()
         {
             // On platforms other than Windows the task fails without logging anything.
-            if (!NativeMethods.IsWindows)
+            if (!IDE.Util.NativeMethods.IsWindows)
             {
                 return false;
             }

@@ -72,7 +72,7 @@ namespace QuabeVex.COBOL.BuildTasks
                 if (g_ImtkMake32FullName == null)
                 {
                     bool fromPreferences;
-                    g_ImtkMake32FullName = StudioUtil.GetBinFilePath(IMTKMAKE, out fromPreferences, Bitism.b32);
+                    g_ImtkMake32FullName = StudioUtil.GetBinFilePath(IMTKMAKE, out fromPreferences, Bitism.Bit32);
                 }
                 return g_ImtkMake32FullName;
             }
@@ -85,7 +85,7 @@ namespace QuabeVex.COBOL.BuildTasks
                 if (g_ImtkMake64FullName == null)
                 {
                     bool fromPreferences;
-                    g_ImtkMake64FullName = StudioUtil.GetBinFilePath(IMTKMAKE, out fromPreferences, Bitism.b64);
+                    g_ImtkMake64FullName = StudioUtil.GetBinFilePath(IMTKMAKE, out fromPreferences, Bitism.Bit64);
                 }
                 return g_ImtkMake64FullName;
             }

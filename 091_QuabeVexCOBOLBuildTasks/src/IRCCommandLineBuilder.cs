@@ -11,7 +11,8 @@ namespace QuabeVex.COBOL.BuildTasks
 	{
 		Fixed,
 		Free,
-		Variable
+		Variable,
+		Undefined
 	}
 
 	/// <summary>

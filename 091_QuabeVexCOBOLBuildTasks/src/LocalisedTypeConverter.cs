@@ -17,7 +17,7 @@ namespace QuabeVex.COBOL.BuildTasks
       public override string GetFieldDescription( FieldInfo field )
       {
          // Resource key is the enum type name plus field name, e.g. "COBOLPlatform.Native".
-         string key = _type.Name + "." + field.Name;
+         string key = Type.Name + "." + field.Name;
          string desc = null;
          try
          {

@@ -147,7 +147,7 @@ namespace QuabeVex.COBOL.BuildTasks
       {
         if (g_Run32FullName == null)
         {
-          g_Run32FullName = NativeMethods.FindModulePath(RUN_TRIGGER);
+          g_Run32FullName = IDE.Util.NativeMethods.FindModulePath(RUN_TRIGGER);
         }
         return g_Run32FullName;
       }
@@ -159,7 +159,7 @@ namespace QuabeVex.COBOL.BuildTasks
       {
         if (g_Run64FullName == null)
         {
-          g_Run64FullName = NativeMethods.FindModulePath64(RUN_TRIGGER);
+          g_Run64FullName = IDE.Util.NativeMethods.FindModulePath64(RUN_TRIGGER);
         }
         return g_Run64FullName;
       }

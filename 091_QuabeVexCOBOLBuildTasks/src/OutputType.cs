@@ -13,6 +13,8 @@ namespace QuabeVex.COBOL.BuildTasks
         /// <summary>
         /// Any is last, with value 5; inserting before it renumbers it.
         /// </summary>
-        Any
+        Any,
+        Module,
+        ManagedLibrary
     }
 }

@@ -83,7 +83,7 @@ namespace QuabeVex.COBOL.BuildTasks
 
     private string GetCurrentWindowsSdkBinDirectoryBasedOnPlatformTarget(PlatformTarget platformTarget)
     {
-      Bitism bitism = (platformTarget == PlatformTarget.x86) ? Bitism.x86 : Bitism.x64;
+      Bitism bitism = (platformTarget == PlatformTarget.x86) ? Bitism.Bit32 : Bitism.Bit64;
       return StudioUtil.GetSDKBinDirectory(CommonRegistryKeys, EnvironmentWrapper, bitism);
     }
 

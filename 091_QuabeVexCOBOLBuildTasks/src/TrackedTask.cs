@@ -10,6 +10,7 @@ using Microsoft.Build.Utilities;
 using QuabeVex.IDE.Util;
 using System.Runtime.CompilerServices;
 using ITask = Microsoft.Build.Framework.ITask;
+using ExecutableType = QuabeVex.COBOL.BuildTasks.FileTracker.ExecutableType;
 
 namespace QuabeVex.COBOL.BuildTasks
 {
@@ -367,10 +368,10 @@ namespace QuabeVex.COBOL.BuildTasks
             }
             // With the Default target, the bitness of the current process picks the list. For
             // example, a 64-bit MSBuild host excludes the 64-bit paths.
-            IList<string> systemPaths = (target == PlatformTarget.x64 || ((target == PlatformTarget.Default) && Environment.Is64BitProcess)) ? SystemPaths64 : SystemPaths32;
+            IList<string> systemPaths = (target == PlatformTarget.x64 || ((target == PlatformTarget.AnyCPU) && Environment.Is64BitProcess)) ? SystemPaths64 : SystemPaths32;
             excludedPaths.AddRange(systemPaths);
 
-            if (NativeMethods.IsWindows)
+            if (IDE.Util.NativeMethods.IsWindows)
             {
                 excludedPaths.Add(Environment.GetFolderPath(Environment.SpecialFolder.System));
                 excludedPaths.Add(Environment.GetFolderPath(Environment.SpecialFolder.SystemX86));
@@ -713,7 +714,7 @@ namespace QuabeVex.COBOL.BuildTasks
             ExecutableType clientCommandExeType = ExecutableType.Native32Bit)
         {
 
-            var cmdAndArgs = FileTrackerProvider.GetTracker().GetTrackerCommandLine(clientCommand, clientArgs, sourcePath, TrackerLogDirectory, clientCommandExeType);
+            var cmdAndArgs = FileTrackerProvider.GetTracker().GetTrackerCommandLine(clientCommand, clientArgs, sourcePath, TrackerLogDirectory, clientCommandExeType, false);
 
             if (outputHandler == null)
             {
@@ -726,7 +727,7 @@ namespace QuabeVex.COBOL.BuildTasks
                 errorHandler = (s, e) => { };
             }
 
-            return LaunchProcess(HostObject, cmdAndArgs.Item1, cmdAndArgs.Item2, outputHandler: outputHandler, errorHandler: errorHandler);
+            return LaunchProcess(HostObject, cmdAndArgs.Item1, cmdAndArgs.Item2, true, outputHandler, errorHandler);
         }
 
         /// <summary>
@@ -757,14 +758,14 @@ namespace QuabeVex.COBOL.BuildTasks
             MessageImportance outputImportance = MessageImportance.Normal,
             ExecutableType clientCommandExeType = ExecutableType.Native32Bit)
         {
-            var cmdAndArgs = FileTrackerProvider.GetTracker().GetTrackerCommandLine(clientCommand, clientArgs, sourcePath, TrackerLogDirectory, clientCommandExeType);
+            var cmdAndArgs = FileTrackerProvider.GetTracker().GetTrackerCommandLine(clientCommand, clientArgs, sourcePath, TrackerLogDirectory, clientCommandExeType, false);
             // OutputImportance is switched only for this launch and is restored in the finally
             // block, even when the launch throws.
             var oldImportance = OutputImportance;
             try
             {
                 OutputImportance = outputImportance;
-                return LaunchProcess(HostObject, cmdAndArgs.Item1, cmdAndArgs.Item2, hideCommandline: false);
+                return LaunchProcess(HostObject, cmdAndArgs.Item1, cmdAndArgs.Item2);
             }
             finally
             { 

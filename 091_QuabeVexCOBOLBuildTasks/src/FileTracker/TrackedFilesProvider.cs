@@ -14,23 +14,23 @@ namespace QuabeVex.COBOL.BuildTasks.FileTracker
         /// </summary>
         private static bool? g_usingMSBuildFileTracker;
         
-        internal static ITrackedInputFiles CreateTrackedInputFiles(ITaskItem[] tlogFiles, ITaskItem[] sourceFiles, ITrackedOutputFiles outputs, bool useMinimalRebuildOptimization, bool maintainCompositeRootingMarkers)
+        internal static ITrackedInputFiles CreateTrackedInputFiles(ITaskItem[] tlogFiles, ITaskItem[] sourceFiles, ITrackedOutputFiles outputs, bool useMinimalRebuildOptimization = false, bool hideMissingFiles = false)
         {
-            return new NetCoreTrackedInputFiles(tlogFiles, sourceFiles, outputs, useMinimalRebuildOptimization, maintainCompositeRootingMarkers);
+            return new NetCoreTrackedInputFiles(tlogFiles, sourceFiles, outputs, useMinimalRebuildOptimization, hideMissingFiles);
         }
 
-        internal static ITrackedInputFiles CreateTrackedInputFiles(ITask ownerTask, ITaskItem[] tlogFiles, ITaskItem[] sourceFiles, ITaskItem[] excludedInputPaths, ITaskItem[] outputs, bool useMinimalRebuildOptimization, bool maintainCompositeRootingMarkers)
+        internal static ITrackedInputFiles CreateTrackedInputFiles(ITask ownerTask, ITaskItem[] tlogFiles, ITaskItem[] sourceFiles, ITaskItem[] excludedInputPaths, ITaskItem[] outputs, bool useMinimalRebuildOptimization = false, bool hideMissingFiles = false)
         {
-            return new NetCoreTrackedInputFiles(ownerTask, tlogFiles, sourceFiles, excludedInputPaths, outputs, useMinimalRebuildOptimization, maintainCompositeRootingMarkers);
+            return new NetCoreTrackedInputFiles(ownerTask, tlogFiles, sourceFiles, excludedInputPaths, outputs, useMinimalRebuildOptimization, hideMissingFiles);
         }
 
         /// <summary>
         /// Single-source overload, for tasks that track one file at a time against an already built
         /// output set.
         /// </summary>
-        internal static ITrackedInputFiles CreateTrackedInputFiles(ITask ownerTask, ITaskItem[] tlogFiles, ITaskItem sourceFile, ITaskItem[] excludedInputPaths, ITrackedOutputFiles outputs, bool useMinimalRebuildOptimization, bool maintainCompositeRootingMarkers)
+        internal static ITrackedInputFiles CreateTrackedInputFiles(ITask ownerTask, ITaskItem[] tlogFiles, ITaskItem sourceFile, ITaskItem[] excludedInputPaths, ITrackedOutputFiles outputs, bool useMinimalRebuildOptimization = false, bool hideMissingFiles = false)
         {
-            return new NetCoreTrackedInputFiles(ownerTask, tlogFiles, sourceFile, excludedInputPaths, outputs, useMinimalRebuildOptimization, maintainCompositeRootingMarkers);
+            return new NetCoreTrackedInputFiles(ownerTask, tlogFiles, sourceFile, excludedInputPaths, outputs, useMinimalRebuildOptimization, hideMissingFiles);
         }
 
         internal static ITrackedOutputFiles CreateTrackedOutputFiles(ITaskItem[] tlogFiles)
@@ -39,12 +39,11 @@ namespace QuabeVex.COBOL.BuildTasks.FileTracker
         }
 
         /// <summary>
-        /// Passing constructOutputsFromTLogs asks the output set to fill its table from the given
-        /// tlog files.
+        /// With hideMissingFiles the outputs that no longer exist are left out of the answers.
         /// </summary>
-        internal static ITrackedOutputFiles CreateTrackedOutputFiles(ITask ownerTask, ITaskItem[] tlogFiles, bool constructOutputsFromTLogs)
+        internal static ITrackedOutputFiles CreateTrackedOutputFiles(ITask ownerTask, ITaskItem[] tlogFiles, bool hideMissingFiles)
         {
-            return new NetCoreTrackedOutputFiles(ownerTask, tlogFiles, constructOutputsFromTLogs);
+            return new NetCoreTrackedOutputFiles(ownerTask, tlogFiles, hideMissingFiles);
         }
 
         /// <summary>
