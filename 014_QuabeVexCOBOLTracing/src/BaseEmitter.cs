@@ -112,7 +112,7 @@ namespace QuabeVex.COBOL.Tracing
 				// A packet holds every item in one buffer of same-typed, same-length fields
 				// described by the first descriptor. A negative length seems to start the
 				// following per-item step at the buffer's beginning.
-				if ((tracerEvent.Flags & TracerEventFlags.Packet) != 0)
+				if ((tracerEvent.Flags & TracerEventControl.Array) != 0)
 				{
 					// If the data part of the message has been packaged into a structure use that
 					// and put it in the current data reference
@@ -128,7 +128,7 @@ namespace QuabeVex.COBOL.Tracing
 				{
 					currentRecord.Append(delimChar);
 
-					if ((tracerEvent.Flags & TracerEventFlags.Packet) == 0)
+					if ((tracerEvent.Flags & TracerEventControl.Array) == 0)
 					{
 						itemLength = tracerEvent.DataItems[i].Length;
 						cbltype = tracerEvent.DataItems[i].Type;

@@ -186,10 +186,10 @@ namespace QuabeVex.COBOL.Tracing
 
                 // Packed events hold every value in the first data item's buffer. All values share
                 // that item's type and length and are laid out one after another.
-                if ((record.Flags & TracerEventFlags.PackedValues) != 0)
+                if ((record.Flags & TracerEventControl.Array) != 0)
                 {
                     int offset = 0;
-                    descriptor = record.DataItems[0];
+                    descriptor = (TraceDescriptor)record.DataItems[0];
                     type = record.DataItems[0].Type;
                     length = record.DataItems[0].Length;
 
@@ -723,7 +723,7 @@ namespace QuabeVex.COBOL.Tracing
             majorVersion = 3;
             AddCompX2(workBuffer, (ushort)majorVersion); // File type version
 
-            if ((info.Flags & TracerEventFlags.SixtyFourBitApplication) != 0)
+            if ((info.Flags & TracerEventControl.Is64Bit) != 0)
             {
                 AddCompX2(workBuffer, 8); // Pointer length in bytes
             }

@@ -89,7 +89,7 @@ namespace QuabeVex.COBOL.Tracing {
 				platformSpecificAssembly = "Net";
 			try {
 				g_platformAssembly = Assembly.Load("QuabeVex.COBOL.Tracing." + platformSpecificAssembly +
-					",Version=" + myVersion + ",Culture=neutral,PublicKeyToken=0412c5e0b2aaa8f0");
+					",Version=" + myVersion + ",Culture=neutral,PublicKeyToken=null");
 			}
 			catch (Exception) {
 			}

@@ -62,7 +62,9 @@ namespace QuabeVex.COBOL.Tracing
         Date = 0x01,
         Time = 0x02,
         Thread = 0x04,
-        Process = 0x08
+        Process = 0x08,
+        AppDomainId = 0x10,
+        RunUnitid = 0x20
     };
 
     /// <summary>

@@ -313,7 +313,7 @@ namespace QuabeVex.COBOL.Tracing
             BinaryTraceUtil.CreateHeader(info, multiProcTracing, workBuffer, currentTraceInfo, nextGeneration, includeRunUnitId);
             byte[] newRecord = workBuffer.ToArray();
 			// Output it
-			OutputRecord(newRecord, BinaryRecordType.FILE_HEADER);
+			OutputRecord(newRecord, BinaryRecordType.Header);
             output.Flush(); // avoid losing header if power failure
 			// Assigned rather than added to, because the header is always the first record of a
 			// fresh file.

@@ -4,7 +4,6 @@ using System.Text;
 using System.Threading;
 using System.IO;
 using QuabeVex.COBOL.Runtime.Common;
-using QuabeVex.Runtime.ServerMF;
 
 
 namespace QuabeVex.COBOL.Tracing

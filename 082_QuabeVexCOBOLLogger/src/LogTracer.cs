@@ -62,7 +62,7 @@ namespace QuabeVex.COBOL.Logger
                 if (rc == CTF_RET_INVALID_TRACE_HANDLE && GetTracerHandle(loggerName, componentId))
                 {
                     handle = componentId.Get4Comp5();
-                    //MUT
+                    ConsolidatedTracingFacility.CBL_CTF_TRACE(0u, componentId, traceEvent);
                 }
             }
             finally

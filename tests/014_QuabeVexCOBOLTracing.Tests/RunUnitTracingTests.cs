@@ -1,0 +1,81 @@
+using System;
+using System.IO;
+using System.Text;
+using QuabeVex.COBOL.Info;
+using QuabeVex.COBOL.Program;
+using QuabeVex.COBOL.Runtime;
+using Xunit;
+
+// The tracing configuration comes from the process's MFTRACE_CONFIG, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace QuabeVex.COBOL.Tracing.Tests
+{
+    /// <summary>
+    /// A program laid out as the compiler lays one out; its entry and exit are what the run-time
+    /// tracer (MF.RTS, property PGM) reports.
+    /// </summary>
+    [Callable]
+    [Settings(0, 7172, 0)]
+    public class TRACEPROG : IObjectControl
+    {
+        public virtual ObjectControl _MF_CONTROL { get; set; }
+
+        [Callable]
+        public int _TRACEPROG(Reference text)
+        {
+            RunUnitThread thread = default;
+            try
+            {
+                thread = Control.ProgramEnter(this);
+                Control.Call(0u, "CBL_TOUPPER", new object[] { text, (uint)text.Length }, this);
+                return 0;
+            }
+            finally
+            {
+                Control.ProgramExit(thread);
+            }
+        }
+    }
+
+    public class RunUnitTracingTests
+    {
+        [Fact]
+        public void RunUnitWithTracingConfiguredWritesLogAndCtb()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "k04trace" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string config = Path.Combine(dir, "ctf.cfg");
+            File.WriteAllLines(config, new[] {
+                "mftrace.dest = textfile binfile",
+                "mftrace.level.mf.rts = info",
+                "mftrace.comp.mf.rts#pgm = true",
+                "mftrace.emitter.textfile#location = " + dir,
+                "mftrace.emitter.binfile#location = " + dir,
+            });
+            Environment.SetEnvironmentVariable("MFTRACE_CONFIG", config);
+            Environment.SetEnvironmentVariable("MFTRACE_LOGS", dir);
+
+            RuntimeSessionManager session = new RuntimeSessionManager(false);
+            session.Execute("TRACEPROG", new object[] { new Reference(Encoding.ASCII.GetBytes("abc")) });
+            try { session.StopRun(0); } catch (Exception) { }
+
+            string[] logs = Directory.GetFiles(dir, "*.log");
+            string[] ctbs = Directory.GetFiles(dir, "*.ctb");
+            Assert.Single(logs);
+            Assert.Single(ctbs);
+            string text = ReadShared(logs[0]);
+            Assert.Contains("TRACEPROG", text);
+            Assert.Contains("MF.RTS", text);
+            byte[] bin = File.ReadAllBytes(ctbs[0]);
+            Assert.Contains("TRACEPROG", Encoding.ASCII.GetString(bin));
+        }
+
+        private static string ReadShared(string path)
+        {
+            using (var s = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (var r = new StreamReader(s))
+                return r.ReadToEnd();
+        }
+    }
+}

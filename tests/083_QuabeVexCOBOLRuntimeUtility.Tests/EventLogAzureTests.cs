@@ -1,0 +1,107 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Xml;
+using Microsoft.WindowsAzure.Storage;
+using Microsoft.WindowsAzure.Storage.Table;
+using Xunit;
+
+namespace QuabeVex.COBOL.Runtime.Utility.Tests
+{
+    public class EventLogAzureTests
+    {
+        private static CloudTable EventLogTable()
+        {
+            CloudStorageAccount account = CloudStorageAccount.DevelopmentStorageAccount;
+            CloudTable table = new CloudTableClient(account.TableEndpoint, account.Credentials).GetTableReference("WADWindowsEventLogsTable");
+            return table;
+        }
+
+        private static string PutEvent(string message)
+        {
+            CloudTable table = EventLogTable();
+            table.CreateIfNotExists();
+            string rowKey = Guid.NewGuid().ToString("N");
+            var row = new DynamicTableEntity("k04", rowKey);
+            row.Properties["RawXml"] = new EntityProperty(
+                "<Event xmlns=\"http://schemas.microsoft.com/win/2004/08/events/event\"><System><Provider Name=\"Src\" /><EventID>7</EventID></System>" +
+                "<EventData><Data>" + message + "</Data></EventData></Event>");
+            row.Properties["DeploymentId"] = new EntityProperty("dep1");
+            row.Properties["RoleInstance"] = new EntityProperty("role_IN_0");
+            table.Execute(TableOperation.Insert(row));
+            return rowKey;
+        }
+
+        private static int EventLogAzure(out string output, string args)
+        {
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "QuabeVexCOBOLRuntimeUtility.exe");
+            var psi = new ProcessStartInfo("mono", "\"" + exe + "\" " + args)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+            };
+            using (Process p = Process.Start(psi))
+            {
+                output = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                return p.ExitCode;
+            }
+        }
+
+        [Fact]
+        public void ExtractWritesTheRowsAsEventXml()
+        {
+            string marker = "k04-" + Guid.NewGuid().ToString("N");
+            PutEvent(marker);
+            string file = Path.Combine(Path.GetTempPath(), marker + ".xml");
+            string output;
+            Assert.Equal(0, EventLogAzure(out output, "extract -account: -key: -file:" + file));
+            Assert.Contains("rows extracted", output);
+
+            XmlDocument doc = new XmlDocument();
+            doc.Load(file);
+            Assert.Equal("Events", doc.DocumentElement.Name);
+            var ns = new XmlNamespaceManager(doc.NameTable);
+            ns.AddNamespace("e", "http://schemas.microsoft.com/win/2004/08/events/event");
+            XmlNode ev = doc.SelectSingleNode("/Events/e:Event[e:EventData/e:Data='" + marker + "']", ns);
+            Assert.NotNull(ev);
+            Assert.Equal("Src", ev.SelectSingleNode("e:System/e:Provider/@Name", ns).Value);
+            Assert.Equal("Deployment Id: dep1; Role Instance: role_IN_0; ", ev.FirstChild.Value);
+        }
+
+        [Fact]
+        public void ExtractWithDeleteRemovesTheRows()
+        {
+            string marker = "k04-" + Guid.NewGuid().ToString("N");
+            string rowKey = PutEvent(marker);
+            string file = Path.Combine(Path.GetTempPath(), marker + ".xml");
+            string output;
+            Assert.Equal(0, EventLogAzure(out output, "extract -account: -key: -file:" + file + " -delete"));
+            Assert.Contains(marker, File.ReadAllText(file));
+            Assert.Null(EventLogTable().Execute(TableOperation.Retrieve("k04", rowKey)).Result);
+        }
+
+        [Fact]
+        public void DeleteDropsTheTable()
+        {
+            PutEvent("to be deleted");
+            string output;
+            Assert.Equal(0, EventLogAzure(out output, "delete -account: -key:"));
+            Assert.False(EventLogTable().Exists());
+            Assert.Equal(255, EventLogAzure(out output, "delete -account: -key:"));
+            Assert.Contains("WADWindowsEventLogsTable does not exist", output);
+        }
+
+        [Theory]
+        [InlineData("-extract -account: -key: -file:x.xml")]
+        [InlineData("extract -account: -key:")]
+        [InlineData("delete -account: -key: -file:x.xml")]
+        [InlineData("extract -account: -key: -file:x.xml -delete:yes")]
+        public void BadCommandLinePrintsTheUsage(string args)
+        {
+            string output;
+            Assert.Equal(255, EventLogAzure(out output, args));
+            Assert.Contains("EventLogAzure {extract|delete}", output);
+        }
+    }
+}
