@@ -206,8 +206,8 @@ private XmlParseResult GetExceptionResult(Exception exc)
 }
 
 /// <summary>
-/// Pumps events to the callback until the reader finishes or the callback returns true, which stops
-/// parsing and is returned.
+/// Pumps events to the callback until the reader finishes or an exception event is not ignored,
+/// which stops parsing; returns false when it stopped that way.
 /// </summary>
 private bool Run() 
 {
@@ -229,23 +229,22 @@ private bool Run()
             if (!_documentStarted) {
                 _documentStarted = true;
                 go = RaiseEvent(XmlParseUtils.EventForStartDocument(_parseSettings, _document));
-                if (go) {
+                if (!go) {
                    break;
                 } 
             }
 
             XmlParseResult exceptionResult = GetExceptionResult(ex);
             go = RaiseEvent(exceptionResult);
-            if (go) {
+            if (!go) {
                break;
             }
-            // After a reader exception the loop keeps calling MoveNext; the caller must return
-            // true to end parsing.
+            // After an ignored reader exception the loop keeps calling MoveNext.
             continue;
         }
         XmlParseResult xmlResult = enumerator.Current;
         go = RaiseEvent(xmlResult);
-        if (go) {
+        if (!go) {
            break;
         } 
     }

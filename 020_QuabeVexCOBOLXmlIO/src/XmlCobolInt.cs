@@ -12,6 +12,31 @@ namespace QuabeVex.COBOL.XmlIO
 	public class XmlCobolInt
 	{
 		/// <summary>
+		/// The xd_operat codes (XmlIO_Consts.XD_OPERAT_*) as CBL_XMLIO_INTERFACE dispatches them.
+		/// </summary>
+		internal enum XMLOPENMODES : byte
+		{
+			XMLTERMIN = XmlIO_Consts.XD_OPERAT_UNDEF,
+			XMLINOPEN = XmlIO_Consts.XD_OPERAT_OPEN,
+			XMLCLOSE = XmlIO_Consts.XD_OPERAT_CLOSE,
+			XMLOUTOPEN = XmlIO_Consts.XD_OPERAT_WRITE,
+			XMLREAD = XmlIO_Consts.XD_OPERAT_READ,
+			XMLSTARTKEY = XmlIO_Consts.XD_OPERAT_STARTKEY,
+			XMLREADNEXT = XmlIO_Consts.XD_OPERAT_READNEXT,
+			XMLWRITEKEY = XmlIO_Consts.XD_OPERAT_WRITEKEY,
+			XMLWRITEKEYALL = XmlIO_Consts.XD_OPERAT_WRITEKEYALL,
+			XMLWRITEKEYPI = XmlIO_Consts.XD_OPERAT_WRITEKEYPI,
+			XMLWRITEKEYPT = XmlIO_Consts.XD_OPERAT_WRITEKEYPT,
+			XMLDELETEKEY = XmlIO_Consts.XD_OPERAT_DELETEKEY,
+			XMLREWRITEKEY = XmlIO_Consts.XD_OPERAT_REWRITEKEY,
+			XMLTERMAX = XmlIO_Consts.XD_OPERAT_MAX
+		}
+
+		internal const int XMLSTATVALID = XmlIO_Consts.XD_STATUS_OK;
+
+		internal const int XMLSTATBADOP = XmlIO_Consts.XD_STATUS_INVALID_OP;
+
+		/// <summary>
 		/// Finds where the next document starts after a parse stopped on a second document, and
 		/// returns the bytes from there on. The error's line and column are 1-based, and a line
 		/// ends at CR or CR LF. A bare LF is not treated as a line end.

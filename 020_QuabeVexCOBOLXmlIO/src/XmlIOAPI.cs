@@ -21,13 +21,13 @@ namespace QuabeVex.COBOL.XmlIO {
         internal static uint AddToHash(object value) {
             // Double-checked creation of the per-run-unit table: the second read inside the type
             // lock keeps two threads from both creating one and one of them losing its entries.
-            XmlIOStaticData staticData = (XmlIOStaticData) RunUnit.GetCurrentRunUnit().GetData(RunUnit.DataSlot.XmlIOStaticData);
+            XmlIOStaticData staticData = (XmlIOStaticData) RunUnit.GetCurrentRunUnit().GetData(RunUnit.DataSlot.XmlIO);
             if (staticData == null) {
                 lock (typeof(XmlIOStaticData)) {
-                    staticData = (XmlIOStaticData) RunUnit.GetCurrentRunUnit().GetData(RunUnit.DataSlot.XmlIOStaticData);
+                    staticData = (XmlIOStaticData) RunUnit.GetCurrentRunUnit().GetData(RunUnit.DataSlot.XmlIO);
                     if (staticData == null) {
                         staticData = new XmlIOStaticData();
-                        RunUnit.GetCurrentRunUnit().SetData(RunUnit.DataSlot.XmlIOStaticData, staticData);
+                        RunUnit.GetCurrentRunUnit().SetData(RunUnit.DataSlot.XmlIO, staticData);
                     }
                 }
             }
@@ -49,14 +49,14 @@ namespace QuabeVex.COBOL.XmlIO {
             if (key == 0) {return null;}
             // Assumes AddToHash has already run in this run unit; before that the slot holds null
             // and the lock below throws.
-            XmlIOStaticData staticData = (XmlIOStaticData) RunUnit.GetCurrentRunUnit().GetData(RunUnit.DataSlot.XmlIOStaticData);
+            XmlIOStaticData staticData = (XmlIOStaticData) RunUnit.GetCurrentRunUnit().GetData(RunUnit.DataSlot.XmlIO);
             lock (staticData) {
                 return staticData.hashtable[key.ToString()];
             }
         }
 
         internal static void RemoveFromHash(uint key) {
-            XmlIOStaticData staticData = (XmlIOStaticData) RunUnit.GetCurrentRunUnit().GetData(RunUnit.DataSlot.XmlIOStaticData);
+            XmlIOStaticData staticData = (XmlIOStaticData) RunUnit.GetCurrentRunUnit().GetData(RunUnit.DataSlot.XmlIO);
             lock (staticData) {
                 staticData.hashtable.Remove(key.ToString());
             }

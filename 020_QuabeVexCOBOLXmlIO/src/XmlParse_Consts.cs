@@ -44,6 +44,18 @@ namespace QuabeVex.COBOL.XmlIO
         }
         
         /// <summary>
+        /// The parts of an XML declaration, in the order ProcessXmlDecl expects them.
+        /// </summary>
+        internal enum XmlDecl_Token
+        {
+            XD_XML,
+            XD_VERSION_INFO,
+            XD_ENCODING_INFO,
+            XD_STANDALONE,
+            XD_END
+        }
+
+        /// <summary>
         /// Explicit numeric codes with gaps (7, 16, 105, 121 and others are unused); the values are
         /// fixed and must not be renumbered.
         /// </summary>

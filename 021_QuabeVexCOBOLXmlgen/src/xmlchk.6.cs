@@ -2,14 +2,8 @@
 #line 1 "c:\\documents and settings\\devuser\\application data\\quabevex\\visual cobol edit and continue\\pidb8db7e7.98d\\0\\xmlchk.i"
 
 namespace QuabeVex.COBOL.Xmlgen {
-    [QuabeVex.COBOL.Info.CallableAttribute]
-    [QuabeVex.COBOL.Info.SettingsAttribute(49155, 3588, 0)]
-    [QuabeVex.COBOL.Info.CharsetAttribute("ASCII")]
-    public class xmlchk: QuabeVex.COBOL.Program.IObjectControl {
-        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private byte[] _MF_WSBLOCK;
-        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private static readonly byte[] _MF_LITBLOCK;
+    // The class attributes, _MF_WSBLOCK and _MF_LITBLOCK are declared in INC2XML.CBL.cs.
+    public partial class xmlchk: QuabeVex.COBOL.Program.IObjectControl {
         #line 196 "xmlchk.cbl"
         /// <summary>
         /// Writes one field value into the national output buffer. Offset 0 of _MF_TLBLOCK is the

@@ -1,6 +1,5 @@
 namespace QuabeVex.COBOL.Xmlgen
 {
-    using QuabeVex.COBOL.Data;
     using QuabeVex.COBOL;
     using QuabeVex.COBOL.Info;
     using QuabeVex.COBOL.Program;

@@ -5,9 +5,7 @@ using System.Runtime.CompilerServices;
 
 using QuabeVex.COBOL.Info;
 namespace QuabeVex.COBOL.Xmlgen {
-    [Settings(49155, 1052164, 0)]
-    [CharsetAttribute("ASCII")]
-    [CallableAttribute]
+    // The class attributes are declared in xmlchkp.cs.
     public partial class xmlchkp : IObjectControl {
         private void _MF_PERFORM_169692_16(ref _MF_LCTYPE_1 _MF_LCDATA) {
             // When the flag at 3022 is zero, the literal at 78 is written before the field and

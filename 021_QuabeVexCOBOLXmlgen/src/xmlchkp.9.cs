@@ -8,16 +8,8 @@ namespace QuabeVex.COBOL.Xmlgen {
     using QuabeVex.COBOL.Program;
     
     
-    [Callable()]
-    [CharsetAttribute("ASCII")]
-    [SettingsAttribute(49155, 1052164, 0)]
+    // The class attributes, _MF_WSBLOCK and _MF_LITBLOCK are declared in xmlchkp.cs.
     public partial class xmlchkp : IObjectControl {
-        
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private byte[] _MF_WSBLOCK;
-        
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private static readonly byte[] _MF_LITBLOCK;
         
         /// <summary>
         /// Writes one value into the national output. The output length in TLBLOCK at offset 0
