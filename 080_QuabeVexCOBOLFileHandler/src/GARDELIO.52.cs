@@ -13,7 +13,7 @@ namespace QuabeVex.COBOL.FileHandler
             byte[] _MF_TEMP_BLOCK = _MF_WSBLOCK;
             // Without a file control block there is nothing to point at, so the parameter count at
             // 65184 is set from the literal and no parameter slots are filled.
-            if (_MF_LCDATA._MF_FCDPTR == null)
+            if (_MF_LCDATA.apf == null)
             {
                 Alphanumeric.CopyBlock(_MF_TEMP_BLOCK, 65184, _MF_LITBLOCK, 0, 4);
             }
@@ -23,55 +23,55 @@ namespace QuabeVex.COBOL.FileHandler
                 // eleven 4-byte lengths and 65764 eleven 4-byte kinds, all in the same order.
                 Comp5.Store32bit(11, _MF_TEMP_BLOCK, 65184);
                 Comp5.Store64bit(
-                            Reference.GetPointer64(_MF_LCDATA._MF_FCDPTR, _MF_LCDATA._MF_FCDOFF + 4, 0, this), _MF_TEMP_BLOCK, 65824);
+                            Reference.GetPointer64(_MF_LCDATA.apf, _MF_LCDATA.apg + 4, 0, this), _MF_TEMP_BLOCK, 65824);
                 // Byte 4 of the control block selects one of two layouts. Each field sits at a
                 // different offset in each layout, so both branches must fill the same eleven
                 // slots in the same order.
-                if (_MF_LCDATA._MF_FCDPTR[_MF_LCDATA._MF_FCDOFF + 4] == 1)
+                if (_MF_LCDATA.apf[_MF_LCDATA.apg + 4] == 1)
                 {
                     Comp5.Store64bit(
-                            Reference.GetPointer64(_MF_LCDATA._MF_FCDPTR, _MF_LCDATA._MF_FCDOFF + 152, 0, this), _MF_TEMP_BLOCK, 65824 + 8);
+                            Reference.GetPointer64(_MF_LCDATA.apf, _MF_LCDATA.apg + 152, 0, this), _MF_TEMP_BLOCK, 65824 + 8);
                     Comp5.Store64bit(
-                            Reference.GetPointer64(_MF_LCDATA._MF_FCDPTR, _MF_LCDATA._MF_FCDOFF + 100, 0, this), _MF_TEMP_BLOCK, 65824 + 16);
+                            Reference.GetPointer64(_MF_LCDATA.apf, _MF_LCDATA.apg + 100, 0, this), _MF_TEMP_BLOCK, 65824 + 16);
                     Comp5.Store64bit(
-                            Reference.GetPointer64(_MF_LCDATA._MF_FCDPTR, _MF_LCDATA._MF_FCDOFF + 92, 0, this), _MF_TEMP_BLOCK, 65824 + 24);
+                            Reference.GetPointer64(_MF_LCDATA.apf, _MF_LCDATA.apg + 92, 0, this), _MF_TEMP_BLOCK, 65824 + 24);
                     Comp5.Store64bit(
-                            Reference.GetPointer64(_MF_LCDATA._MF_FCDPTR, _MF_LCDATA._MF_FCDOFF + 96, 0, this), _MF_TEMP_BLOCK, 65824 + 32);
+                            Reference.GetPointer64(_MF_LCDATA.apf, _MF_LCDATA.apg + 96, 0, this), _MF_TEMP_BLOCK, 65824 + 32);
                     Comp5.Store64bit(
-                            Reference.GetPointer64(_MF_LCDATA._MF_FCDPTR, _MF_LCDATA._MF_FCDOFF + 88, 0, this), _MF_TEMP_BLOCK, 65824 + 40);
+                            Reference.GetPointer64(_MF_LCDATA.apf, _MF_LCDATA.apg + 88, 0, this), _MF_TEMP_BLOCK, 65824 + 40);
                     Comp5.Store64bit(
-                            Reference.GetPointer64(_MF_LCDATA._MF_FCDPTR, _MF_LCDATA._MF_FCDOFF + 6, 0, this), _MF_TEMP_BLOCK, 65824 + 48);
+                            Reference.GetPointer64(_MF_LCDATA.apf, _MF_LCDATA.apg + 6, 0, this), _MF_TEMP_BLOCK, 65824 + 48);
                     Comp5.Store64bit(
-                            Reference.GetPointer64(_MF_LCDATA._MF_FCDPTR, _MF_LCDATA._MF_FCDOFF + 7, 0, this), _MF_TEMP_BLOCK, 65824 + 56);
+                            Reference.GetPointer64(_MF_LCDATA.apf, _MF_LCDATA.apg + 7, 0, this), _MF_TEMP_BLOCK, 65824 + 56);
                     Comp5.Store64bit(
-                            Reference.GetPointer64(_MF_LCDATA._MF_FCDPTR, _MF_LCDATA._MF_FCDOFF + 22, 0, this), _MF_TEMP_BLOCK, 65824 + 64);
+                            Reference.GetPointer64(_MF_LCDATA.apf, _MF_LCDATA.apg + 22, 0, this), _MF_TEMP_BLOCK, 65824 + 64);
                     Comp5.Store64bit(
-                            Reference.GetPointer64(_MF_LCDATA._MF_FCDPTR, _MF_LCDATA._MF_FCDOFF + 28, 0, this), _MF_TEMP_BLOCK, 65824 + 72);
+                            Reference.GetPointer64(_MF_LCDATA.apf, _MF_LCDATA.apg + 28, 0, this), _MF_TEMP_BLOCK, 65824 + 72);
                     Comp5.Store64bit(
-                            Reference.GetPointer64(_MF_LCDATA._MF_FCDPTR, _MF_LCDATA._MF_FCDOFF + 20, 0, this), _MF_TEMP_BLOCK, 65824 + 80);
+                            Reference.GetPointer64(_MF_LCDATA.apf, _MF_LCDATA.apg + 20, 0, this), _MF_TEMP_BLOCK, 65824 + 80);
                 }
                 else
                 {
                     Comp5.Store64bit(
-                            Reference.GetPointer64(_MF_LCDATA._MF_FCDPTR, _MF_LCDATA._MF_FCDOFF + 31, 0, this), _MF_TEMP_BLOCK, 65824 + 8);
+                            Reference.GetPointer64(_MF_LCDATA.apf, _MF_LCDATA.apg + 31, 0, this), _MF_TEMP_BLOCK, 65824 + 8);
                     Comp5.Store64bit(
-                            Reference.GetPointer64(_MF_LCDATA._MF_FCDPTR, _MF_LCDATA._MF_FCDOFF + 106, 0, this), _MF_TEMP_BLOCK, 65824 + 16);
+                            Reference.GetPointer64(_MF_LCDATA.apf, _MF_LCDATA.apg + 106, 0, this), _MF_TEMP_BLOCK, 65824 + 16);
                     Comp5.Store64bit(
-                            Reference.GetPointer64(_MF_LCDATA._MF_FCDPTR, _MF_LCDATA._MF_FCDOFF + 57, 0, this), _MF_TEMP_BLOCK, 65824 + 24);
+                            Reference.GetPointer64(_MF_LCDATA.apf, _MF_LCDATA.apg + 57, 0, this), _MF_TEMP_BLOCK, 65824 + 24);
                     Comp5.Store64bit(
-                            Reference.GetPointer64(_MF_LCDATA._MF_FCDPTR, _MF_LCDATA._MF_FCDOFF + 45, 0, this), _MF_TEMP_BLOCK, 65824 + 32);
+                            Reference.GetPointer64(_MF_LCDATA.apf, _MF_LCDATA.apg + 45, 0, this), _MF_TEMP_BLOCK, 65824 + 32);
                     Comp5.Store64bit(
-                            Reference.GetPointer64(_MF_LCDATA._MF_FCDPTR, _MF_LCDATA._MF_FCDOFF + 55, 0, this), _MF_TEMP_BLOCK, 65824 + 40);
+                            Reference.GetPointer64(_MF_LCDATA.apf, _MF_LCDATA.apg + 55, 0, this), _MF_TEMP_BLOCK, 65824 + 40);
                     Comp5.Store64bit(
-                            Reference.GetPointer64(_MF_LCDATA._MF_FCDPTR, _MF_LCDATA._MF_FCDOFF + 6, 0, this), _MF_TEMP_BLOCK, 65824 + 48);
+                            Reference.GetPointer64(_MF_LCDATA.apf, _MF_LCDATA.apg + 6, 0, this), _MF_TEMP_BLOCK, 65824 + 48);
                     Comp5.Store64bit(
-                            Reference.GetPointer64(_MF_LCDATA._MF_FCDPTR, _MF_LCDATA._MF_FCDOFF + 7, 0, this), _MF_TEMP_BLOCK, 65824 + 56);
+                            Reference.GetPointer64(_MF_LCDATA.apf, _MF_LCDATA.apg + 7, 0, this), _MF_TEMP_BLOCK, 65824 + 56);
                     Comp5.Store64bit(
-                            Reference.GetPointer64(_MF_LCDATA._MF_FCDPTR, _MF_LCDATA._MF_FCDOFF + 25, 0, this), _MF_TEMP_BLOCK, 65824 + 64);
+                            Reference.GetPointer64(_MF_LCDATA.apf, _MF_LCDATA.apg + 25, 0, this), _MF_TEMP_BLOCK, 65824 + 64);
                     Comp5.Store64bit(
-                            Reference.GetPointer64(_MF_LCDATA._MF_FCDPTR, _MF_LCDATA._MF_FCDOFF + 27, 0, this), _MF_TEMP_BLOCK, 65824 + 72);
+                            Reference.GetPointer64(_MF_LCDATA.apf, _MF_LCDATA.apg + 27, 0, this), _MF_TEMP_BLOCK, 65824 + 72);
                     Comp5.Store64bit(
-                            Reference.GetPointer64(_MF_LCDATA._MF_FCDPTR, _MF_LCDATA._MF_FCDOFF + 40, 0, this), _MF_TEMP_BLOCK, 65824 + 80);
+                            Reference.GetPointer64(_MF_LCDATA.apf, _MF_LCDATA.apg + 40, 0, this), _MF_TEMP_BLOCK, 65824 + 80);
                 }
                 // These are the lengths for parameters 1 to 11, and they must line up with the
                 // pointer slots filled above.
@@ -156,7 +156,7 @@ namespace QuabeVex.COBOL.FileHandler
         private void _MF_PERFORM_802794_1014(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             byte[] _MF_TEMP_BLOCK = _MF_WSBLOCK;
-            if (_MF_LCDATA._MF_FCDPTR == null)
+            if (_MF_LCDATA.apf == null)
             {
                 Comp5.Store32bit(1, _MF_TEMP_BLOCK, 65184);
             }
@@ -165,22 +165,22 @@ namespace QuabeVex.COBOL.FileHandler
                 Comp5.Store32bit(3, _MF_TEMP_BLOCK, 65184);
                 // Same layout switch on byte 4 as above: offsets 152 and 100 in one layout, 31 and
                 // 106 in the other.
-                if (_MF_LCDATA._MF_FCDPTR[_MF_LCDATA._MF_FCDOFF + 4] == 1)
+                if (_MF_LCDATA.apf[_MF_LCDATA.apg + 4] == 1)
                 {
                     Comp5.Store64bit(
-                            Reference.GetPointer64(_MF_LCDATA._MF_FCDPTR, _MF_LCDATA._MF_FCDOFF + 152, 0, this), _MF_TEMP_BLOCK, 65824);
+                            Reference.GetPointer64(_MF_LCDATA.apf, _MF_LCDATA.apg + 152, 0, this), _MF_TEMP_BLOCK, 65824);
                     Comp5.Store32bit(4, _MF_TEMP_BLOCK, 65708);
                     Comp5.Store64bit(
-                            Reference.GetPointer64(_MF_LCDATA._MF_FCDPTR, _MF_LCDATA._MF_FCDOFF + 100, 0, this), _MF_TEMP_BLOCK, 65824 + 8);
+                            Reference.GetPointer64(_MF_LCDATA.apf, _MF_LCDATA.apg + 100, 0, this), _MF_TEMP_BLOCK, 65824 + 8);
                     Comp5.Store32bit(4, _MF_TEMP_BLOCK, 65708 + 4);
                 }
                 else
                 {
                     Comp5.Store64bit(
-                            Reference.GetPointer64(_MF_LCDATA._MF_FCDPTR, _MF_LCDATA._MF_FCDOFF + 31, 0, this), _MF_TEMP_BLOCK, 65824);
+                            Reference.GetPointer64(_MF_LCDATA.apf, _MF_LCDATA.apg + 31, 0, this), _MF_TEMP_BLOCK, 65824);
                     Comp5.Store32bit(4, _MF_TEMP_BLOCK, 65708);
                     Comp5.Store64bit(
-                            Reference.GetPointer64(_MF_LCDATA._MF_FCDPTR, _MF_LCDATA._MF_FCDOFF + 106, 0, this), _MF_TEMP_BLOCK, 65824 + 8);
+                            Reference.GetPointer64(_MF_LCDATA.apf, _MF_LCDATA.apg + 106, 0, this), _MF_TEMP_BLOCK, 65824 + 8);
                     Comp5.Store32bit(4, _MF_TEMP_BLOCK, 65708 + 4);
                 }
                 Comp5.Store32bit(4, _MF_TEMP_BLOCK, 65764);
@@ -312,7 +312,7 @@ namespace QuabeVex.COBOL.FileHandler
                 if (uint.MaxValue != Comp5.Load32bitU(_MF_TEMP_BLOCK, 34692, 4))
                 {
                     System.Buffer.BlockCopy(
-                        _MF_LCDATA._MF_LNPTR, _MF_LCDATA._MF_LNOFF, _MF_TEMP_BLOCK, 65326, 2);
+                        _MF_LCDATA.apf, _MF_LCDATA.apg, _MF_TEMP_BLOCK, 65326, 2);
                     // The four bytes at 37392 are read big-endian. For example, 00 00 01 2C gives
                     // 300, which is stored native at 65200 to serve as the second parameter.
                     Comp5.Store32bit((((_MF_TEMP_BLOCK[37392] << 8) + _MF_TEMP_BLOCK[37393] << 8) + _MF_TEMP_BLOCK[37394] << 8) + _MF_TEMP_BLOCK[37395], _MF_TEMP_BLOCK, 65200);
@@ -334,10 +334,10 @@ namespace QuabeVex.COBOL.FileHandler
             // Each of these loops writes a value big-endian into the caller's block, starting at
             // the last byte and dividing by 256 each step. For example, 0x0102030A lands as 01 02
             // 03 0A at offsets 96 to 99.
-            for (_MF_s_1 = _MF_LCDATA._MF_LNPTR, _MF_I_1 = _MF_LCDATA._MF_LNOFF + 96 + 3; ; _MF_I_1--)
+            for (_MF_s_1 = _MF_LCDATA.apf, _MF_I_1 = _MF_LCDATA.apg + 96 + 3; ; _MF_I_1--)
             {
                 _MF_s_1[_MF_I_1] = (byte)(_MF_t_4_7413266494441577215 & 0xFFL);
-                if (_MF_I_1 == _MF_LCDATA._MF_LNOFF + 96)
+                if (_MF_I_1 == _MF_LCDATA.apg + 96)
                 {
                     break;
                 }
@@ -347,37 +347,37 @@ namespace QuabeVex.COBOL.FileHandler
             _MF_t_4_2196966504291644607 = Comp5.Load32bitU(_MF_TEMP_BLOCK, 37368, 4);
             byte[] _MF_s_2;
             int _MF_I_2;
-            for (_MF_s_2 = _MF_LCDATA._MF_LNPTR, _MF_I_2 = _MF_LCDATA._MF_LNOFF + 92 + 3; ; _MF_I_2--)
+            for (_MF_s_2 = _MF_LCDATA.apf, _MF_I_2 = _MF_LCDATA.apg + 92 + 3; ; _MF_I_2--)
             {
                 _MF_s_2[_MF_I_2] = (byte)(_MF_t_4_2196966504291644607 & 0xFFL);
-                if (_MF_I_2 == _MF_LCDATA._MF_LNOFF + 92)
+                if (_MF_I_2 == _MF_LCDATA.apg + 92)
                 {
                     break;
                 }
                 _MF_t_4_2196966504291644607 /= 0x100;
             }
             // Single bytes and the 2-byte field are copied as they are, with no byte-order change.
-            _MF_LCDATA._MF_LNPTR[_MF_LCDATA._MF_LNOFF + 8] = _MF_TEMP_BLOCK[37438];
+            _MF_LCDATA.apf[_MF_LCDATA.apg + 8] = _MF_TEMP_BLOCK[37438];
             System.Buffer.BlockCopy(
-                _MF_TEMP_BLOCK, 37400, _MF_LCDATA._MF_LNPTR, _MF_LCDATA._MF_LNOFF + 48, 2);
-            _MF_LCDATA._MF_LNPTR[_MF_LCDATA._MF_LNOFF + 12] = _MF_TEMP_BLOCK[37443];
-            _MF_LCDATA._MF_LNPTR[_MF_LCDATA._MF_LNOFF + 9] = _MF_TEMP_BLOCK[37441];
-            _MF_LCDATA._MF_LNPTR[_MF_LCDATA._MF_LNOFF + 29] = _MF_TEMP_BLOCK[37433];
+                _MF_TEMP_BLOCK, 37400, _MF_LCDATA.apf, _MF_LCDATA.apg + 48, 2);
+            _MF_LCDATA.apf[_MF_LCDATA.apg + 12] = _MF_TEMP_BLOCK[37443];
+            _MF_LCDATA.apf[_MF_LCDATA.apg + 9] = _MF_TEMP_BLOCK[37441];
+            _MF_LCDATA.apf[_MF_LCDATA.apg + 29] = _MF_TEMP_BLOCK[37433];
         }
         private void _MF_PERFORM_802794_31(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             byte[] _MF_TEMP_BLOCK = _MF_WSBLOCK;
             // The 2-byte status goes to the start of the caller's block.
             System.Buffer.BlockCopy(
-                _MF_TEMP_BLOCK, 37422, _MF_LCDATA._MF_LNPTR, _MF_LCDATA._MF_LNOFF, 2);
+                _MF_TEMP_BLOCK, 37422, _MF_LCDATA.apf, _MF_LCDATA.apg, 2);
             uint _MF_t_4_5365681828215769195;
             _MF_t_4_5365681828215769195 = Comp5.Load32bitU(_MF_TEMP_BLOCK, 37388, 4);
             byte[] _MF_s_3;
             int _MF_I_3;
-            for (_MF_s_3 = _MF_LCDATA._MF_LNPTR, _MF_I_3 = _MF_LCDATA._MF_LNOFF + 88 + 3; ; _MF_I_3--)
+            for (_MF_s_3 = _MF_LCDATA.apf, _MF_I_3 = _MF_LCDATA.apg + 88 + 3; ; _MF_I_3--)
             {
                 _MF_s_3[_MF_I_3] = (byte)(_MF_t_4_5365681828215769195 & 0xFFL);
-                if (_MF_I_3 == _MF_LCDATA._MF_LNOFF + 88)
+                if (_MF_I_3 == _MF_LCDATA.apg + 88)
                 {
                     break;
                 }
@@ -388,10 +388,10 @@ namespace QuabeVex.COBOL.FileHandler
             byte[] _MF_s_4;
             int _MF_I_4;
             // The 8-byte values are written big-endian the same way, at offsets 144 and 128.
-            for (_MF_s_4 = _MF_LCDATA._MF_LNPTR, _MF_I_4 = _MF_LCDATA._MF_LNOFF + 144 + 7; ; _MF_I_4--)
+            for (_MF_s_4 = _MF_LCDATA.apf, _MF_I_4 = _MF_LCDATA.apg + 144 + 7; ; _MF_I_4--)
             {
                 _MF_s_4[_MF_I_4] = (byte)(_MF_t_8_3495192472298658795 & 0xFFL);
-                if (_MF_I_4 == _MF_LCDATA._MF_LNOFF + 144)
+                if (_MF_I_4 == _MF_LCDATA.apg + 144)
                 {
                     break;
                 }
@@ -401,10 +401,10 @@ namespace QuabeVex.COBOL.FileHandler
             _MF_t_8_7771467706768406697 = Comp5.Load64bitU(_MF_TEMP_BLOCK, 37296, 8);
             byte[] _MF_s_5;
             int _MF_I_5;
-            for (_MF_s_5 = _MF_LCDATA._MF_LNPTR, _MF_I_5 = _MF_LCDATA._MF_LNOFF + 128 + 7; ; _MF_I_5--)
+            for (_MF_s_5 = _MF_LCDATA.apf, _MF_I_5 = _MF_LCDATA.apg + 128 + 7; ; _MF_I_5--)
             {
                 _MF_s_5[_MF_I_5] = (byte)(_MF_t_8_7771467706768406697 & 0xFFL);
-                if (_MF_I_5 == _MF_LCDATA._MF_LNOFF + 128)
+                if (_MF_I_5 == _MF_LCDATA.apg + 128)
                 {
                     break;
                 }
@@ -414,10 +414,10 @@ namespace QuabeVex.COBOL.FileHandler
             _MF_t_4_6045394228706759343 = Comp5.Load32bitU(_MF_TEMP_BLOCK, 37396, 4);
             byte[] _MF_s_6;
             int _MF_I_6;
-            for (_MF_s_6 = _MF_LCDATA._MF_LNPTR, _MF_I_6 = _MF_LCDATA._MF_LNOFF + 100 + 3; ; _MF_I_6--)
+            for (_MF_s_6 = _MF_LCDATA.apf, _MF_I_6 = _MF_LCDATA.apg + 100 + 3; ; _MF_I_6--)
             {
                 _MF_s_6[_MF_I_6] = (byte)(_MF_t_4_6045394228706759343 & 0xFFL);
-                if (_MF_I_6 == _MF_LCDATA._MF_LNOFF + 100)
+                if (_MF_I_6 == _MF_LCDATA.apg + 100)
                 {
                     break;
                 }
@@ -431,10 +431,10 @@ namespace QuabeVex.COBOL.FileHandler
                 _MF_t_2_6314094249405037671 = Comp5.Load32bitU(_MF_TEMP_BLOCK, 37410, 2);
                 byte[] _MF_s_7;
                 int _MF_I_7;
-                for (_MF_s_7 = _MF_LCDATA._MF_LNPTR, _MF_I_7 = _MF_LCDATA._MF_LNOFF + 60 + 1; ; _MF_I_7--)
+                for (_MF_s_7 = _MF_LCDATA.apf, _MF_I_7 = _MF_LCDATA.apg + 60 + 1; ; _MF_I_7--)
                 {
                     _MF_s_7[_MF_I_7] = (byte)(_MF_t_2_6314094249405037671 & 0xFFL);
-                    if (_MF_I_7 == _MF_LCDATA._MF_LNOFF + 60)
+                    if (_MF_I_7 == _MF_LCDATA.apg + 60)
                     {
                         break;
                     }
@@ -446,32 +446,32 @@ namespace QuabeVex.COBOL.FileHandler
                     _MF_t_2_7631531791709766713 = Comp5.Load32bitU(_MF_TEMP_BLOCK, 37414, 2);
                     byte[] _MF_s_8;
                     int _MF_I_8;
-                    for (_MF_s_8 = _MF_LCDATA._MF_LNPTR, _MF_I_8 = _MF_LCDATA._MF_LNOFF + 66 + 1; ; _MF_I_8--)
+                    for (_MF_s_8 = _MF_LCDATA.apf, _MF_I_8 = _MF_LCDATA.apg + 66 + 1; ; _MF_I_8--)
                     {
                         _MF_s_8[_MF_I_8] = (byte)(_MF_t_2_7631531791709766713 & 0xFFL);
-                        if (_MF_I_8 == _MF_LCDATA._MF_LNOFF + 66)
+                        if (_MF_I_8 == _MF_LCDATA.apg + 66)
                         {
                             break;
                         }
                         _MF_t_2_7631531791709766713 /= 0x100;
                     }
                 }
-                _MF_LCDATA._MF_LNPTR[_MF_LCDATA._MF_LNOFF + 15] = _MF_TEMP_BLOCK[37457];
+                _MF_LCDATA.apf[_MF_LCDATA.apg + 15] = _MF_TEMP_BLOCK[37457];
             }
             // Codes 1 and 11 both copy the flags and the 4 bytes at 152. Only code 1 copies the
             // extra bytes and runs _MF_PERFORM_802794_33.
             if (_MF_TEMP_BLOCK[37081] == 1 || _MF_TEMP_BLOCK[37081] == 11)
             {
-                _MF_LCDATA._MF_LNPTR[_MF_LCDATA._MF_LNOFF + 7] = _MF_TEMP_BLOCK[37427];
+                _MF_LCDATA.apf[_MF_LCDATA.apg + 7] = _MF_TEMP_BLOCK[37427];
                 System.Buffer.BlockCopy(
-                    _MF_TEMP_BLOCK, 37392, _MF_LCDATA._MF_LNPTR, _MF_LCDATA._MF_LNOFF + 152, 4);
-                _MF_LCDATA._MF_LNPTR[_MF_LCDATA._MF_LNOFF + 26] = _MF_TEMP_BLOCK[37451];
+                    _MF_TEMP_BLOCK, 37392, _MF_LCDATA.apf, _MF_LCDATA.apg + 152, 4);
+                _MF_LCDATA.apf[_MF_LCDATA.apg + 26] = _MF_TEMP_BLOCK[37451];
                 if (_MF_TEMP_BLOCK[37081] == 1)
                 {
-                    _MF_LCDATA._MF_LNPTR[_MF_LCDATA._MF_LNOFF + 10] = _MF_TEMP_BLOCK[65152];
-                    _MF_LCDATA._MF_LNPTR[_MF_LCDATA._MF_LNOFF + 20] = _MF_TEMP_BLOCK[37440];
-                    _MF_LCDATA._MF_LNPTR[_MF_LCDATA._MF_LNOFF + 28] = _MF_TEMP_BLOCK[37434];
-                    _MF_LCDATA._MF_LNPTR[_MF_LCDATA._MF_LNOFF + 14] = _MF_TEMP_BLOCK[37453];
+                    _MF_LCDATA.apf[_MF_LCDATA.apg + 10] = _MF_TEMP_BLOCK[65152];
+                    _MF_LCDATA.apf[_MF_LCDATA.apg + 20] = _MF_TEMP_BLOCK[37440];
+                    _MF_LCDATA.apf[_MF_LCDATA.apg + 28] = _MF_TEMP_BLOCK[37434];
+                    _MF_LCDATA.apf[_MF_LCDATA.apg + 14] = _MF_TEMP_BLOCK[37453];
                     _MF_PERFORM_802794_33(ref _MF_LCDATA);
                 }
             }
@@ -479,21 +479,21 @@ namespace QuabeVex.COBOL.FileHandler
             // copies the same source fields to the same places.
             if (Alphanumeric.CompareAlphaToAlpha(_MF_TEMP_BLOCK, 37078, _MF_LITBLOCK, 600, 2) == 0)
             {
-                _MF_LCDATA._MF_LNPTR[_MF_LCDATA._MF_LNOFF + 5] = _MF_TEMP_BLOCK[37426];
+                _MF_LCDATA.apf[_MF_LCDATA.apg + 5] = _MF_TEMP_BLOCK[37426];
                 _MF_PERFORM_802794_33(ref _MF_LCDATA);
                 // This check must come after the copy to 152, because it tests what was just
                 // written there. A match forces byte 7 to 128.
-                if (Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA._MF_LNPTR, _MF_LCDATA._MF_LNOFF + 152, _MF_LITBLOCK, 0, 4) == 0)
+                if (Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA.apf, _MF_LCDATA.apg + 152, _MF_LITBLOCK, 0, 4) == 0)
                 {
-                    _MF_LCDATA._MF_LNPTR[_MF_LCDATA._MF_LNOFF + 7] = 128;
+                    _MF_LCDATA.apf[_MF_LCDATA.apg + 7] = 128;
                 }
             }
             // The value is shifted into bits 3 to 7 of byte 13 while bits 0 to 2 are kept. For
             // example, 5 becomes 40, so byte 0x07 becomes 0x2F. Dividing by 8 afterwards gives the
             // source back only when it is below 32, because the multiply wraps at 256.
             _MF_TEMP_BLOCK[37447] = (byte)(_MF_TEMP_BLOCK[37447] * 8);
-            _MF_LCDATA._MF_LNPTR[_MF_LCDATA._MF_LNOFF + 13] = (byte)(_MF_LCDATA._MF_LNPTR[_MF_LCDATA._MF_LNOFF + 13] & 0x7);
-            _MF_LCDATA._MF_LNPTR[_MF_LCDATA._MF_LNOFF + 13] = (byte)((uint)_MF_LCDATA._MF_LNPTR[_MF_LCDATA._MF_LNOFF + 13] | (uint)_MF_TEMP_BLOCK[37447]);
+            _MF_LCDATA.apf[_MF_LCDATA.apg + 13] = (byte)(_MF_LCDATA.apf[_MF_LCDATA.apg + 13] & 0x7);
+            _MF_LCDATA.apf[_MF_LCDATA.apg + 13] = (byte)((uint)_MF_LCDATA.apf[_MF_LCDATA.apg + 13] | (uint)_MF_TEMP_BLOCK[37447]);
             _MF_TEMP_BLOCK[37447] = (byte)(_MF_TEMP_BLOCK[37447] / 8);
         }
         private void _MF_PERFORM_802794_32(ref _MF_LCTYPE_3 _MF_LCDATA)
@@ -505,10 +505,10 @@ namespace QuabeVex.COBOL.FileHandler
             int _MF_I_9;
             // This layout has 2-byte fields at 45 and 57. Only the low two bytes of each 4-byte
             // value are written, high byte first. For example, 0x0001F00D is written as F0 0D.
-            for (_MF_s_9 = _MF_LCDATA._MF_LNPTR, _MF_I_9 = _MF_LCDATA._MF_LNOFF + 45 + 1; ; _MF_I_9--)
+            for (_MF_s_9 = _MF_LCDATA.apf, _MF_I_9 = _MF_LCDATA.apg + 45 + 1; ; _MF_I_9--)
             {
                 _MF_s_9[_MF_I_9] = (byte)(_MF_t_4_6301326274519535175 & 0xFFL);
-                if (_MF_I_9 == _MF_LCDATA._MF_LNOFF + 45)
+                if (_MF_I_9 == _MF_LCDATA.apg + 45)
                 {
                     break;
                 }
@@ -518,21 +518,21 @@ namespace QuabeVex.COBOL.FileHandler
             _MF_t_4_2888157654019132295 = Comp5.Load32bitU(_MF_TEMP_BLOCK, 37368, 4);
             byte[] _MF_s_10;
             int _MF_I_10;
-            for (_MF_s_10 = _MF_LCDATA._MF_LNPTR, _MF_I_10 = _MF_LCDATA._MF_LNOFF + 57 + 1; ; _MF_I_10--)
+            for (_MF_s_10 = _MF_LCDATA.apf, _MF_I_10 = _MF_LCDATA.apg + 57 + 1; ; _MF_I_10--)
             {
                 _MF_s_10[_MF_I_10] = (byte)(_MF_t_4_2888157654019132295 & 0xFFL);
-                if (_MF_I_10 == _MF_LCDATA._MF_LNOFF + 57)
+                if (_MF_I_10 == _MF_LCDATA.apg + 57)
                 {
                     break;
                 }
                 _MF_t_4_2888157654019132295 /= 0x100;
             }
-            _MF_LCDATA._MF_LNPTR[_MF_LCDATA._MF_LNOFF + 54] = _MF_TEMP_BLOCK[37438];
+            _MF_LCDATA.apf[_MF_LCDATA.apg + 54] = _MF_TEMP_BLOCK[37438];
             System.Buffer.BlockCopy(
-                _MF_TEMP_BLOCK, 37400, _MF_LCDATA._MF_LNPTR, _MF_LCDATA._MF_LNOFF + 103, 2);
-            _MF_LCDATA._MF_LNPTR[_MF_LCDATA._MF_LNOFF + 105] = _MF_TEMP_BLOCK[37443];
-            _MF_LCDATA._MF_LNPTR[_MF_LCDATA._MF_LNOFF + 41] = _MF_TEMP_BLOCK[37441];
-            _MF_LCDATA._MF_LNPTR[_MF_LCDATA._MF_LNOFF + 26] = _MF_TEMP_BLOCK[37433];
+                _MF_TEMP_BLOCK, 37400, _MF_LCDATA.apf, _MF_LCDATA.apg + 103, 2);
+            _MF_LCDATA.apf[_MF_LCDATA.apg + 105] = _MF_TEMP_BLOCK[37443];
+            _MF_LCDATA.apf[_MF_LCDATA.apg + 41] = _MF_TEMP_BLOCK[37441];
+            _MF_LCDATA.apf[_MF_LCDATA.apg + 26] = _MF_TEMP_BLOCK[37433];
         }
     }
 }

@@ -393,23 +393,23 @@ namespace QuabeVex.COBOL.FileHandler
         private void _MF_PERFORM_802794_386(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             byte[] _MF_LS = _MF_WSBLOCK;
-            Buffer.BlockCopy(_MF_LCDATA._MF_PARM0, (_MF_LCDATA._MF_PARM0N + 16), _MF_LS, 35392, 4);
+            Buffer.BlockCopy(_MF_LCDATA.aqt, (_MF_LCDATA.aqu + 16), _MF_LS, 35392, 4);
             // The file buffer link is pointed 20 bytes into PARM0, so that link and PARM0 share
             // the same bytes.
             ref _MF_LCTYPE_3 _MF_COBVAR6 = ref _MF_LCDATA;
-            byte[] _MF_COBVAR7 = _MF_LCDATA._MF_PARM0;
-            int _MF_COBVAR8 = (_MF_LCDATA._MF_PARM0N + 20);
+            byte[] _MF_COBVAR7 = _MF_LCDATA.aqt;
+            int _MF_COBVAR8 = (_MF_LCDATA.aqu + 20);
             _MF_COBVAR6._MF_LINK_FILEBUFFER = _MF_COBVAR7;
             _MF_LCDATA._MF_LNKO_FILEBUFFER = _MF_COBVAR8;
-            Buffer.BlockCopy(_MF_LCDATA._MF_PARM0, (_MF_LCDATA._MF_PARM0N + 8), _MF_LS, 35460, 4);
-            Buffer.BlockCopy(_MF_LCDATA._MF_PARM0, (_MF_LCDATA._MF_PARM0N + 0), _MF_LS, 35312, 8);
+            Buffer.BlockCopy(_MF_LCDATA.aqt, (_MF_LCDATA.aqu + 8), _MF_LS, 35460, 4);
+            Buffer.BlockCopy(_MF_LCDATA.aqt, (_MF_LCDATA.aqu + 0), _MF_LS, 35312, 8);
             _MF_PERFORM_802794_387(ref _MF_LCDATA);
             // The 8-byte position at PARM0+0 is advanced by the 4-byte length taken from PARM0+16.
             // For example, 500 + 120 gives 620. The old position is copied to 35312 first, so
             // _MF_PERFORM_802794_387 still sees the value from before the advance.
-            Comp5.Store64bit(((long)(Comp5.Load64bitU(_MF_LCDATA._MF_PARM0, 
-                        (_MF_LCDATA._MF_PARM0N + 0), 8) + Comp5.Load32bitU(_MF_LS, 
-                        35392, 4))), _MF_LCDATA._MF_PARM0, (_MF_LCDATA._MF_PARM0N + 0));
+            Comp5.Store64bit(((long)(Comp5.Load64bitU(_MF_LCDATA.aqt, 
+                        (_MF_LCDATA.aqu + 0), 8) + Comp5.Load32bitU(_MF_LS, 
+                        35392, 4))), _MF_LCDATA.aqt, (_MF_LCDATA.aqu + 0));
             if ((Alphanumeric.CompareAlphaToAlpha(_MF_LS, 35296, _MF_LITBLOCK, 324, 
                         2) != 0))
             {
@@ -422,10 +422,10 @@ namespace QuabeVex.COBOL.FileHandler
             byte[] _MF_LS = _MF_WSBLOCK;
             Reference _MF_COBVAR6 = Reference.GetReference(((long)(Comp5.Load64bitU(
                         _MF_LS, 35432, 8))), 0, ((IObjectControl)(this)));
-            _MF_LCDATA._MF_PARM0 = _MF_COBVAR6.Bytes;
-            _MF_LCDATA._MF_PARM0N = _MF_COBVAR6.Index;
+            _MF_LCDATA.aqt = _MF_COBVAR6.Bytes;
+            _MF_LCDATA.aqu = _MF_COBVAR6.Index;
             _MF_PERFORM_802794_386(ref _MF_LCDATA);
-            Buffer.BlockCopy(_MF_LCDATA._MF_PARM0, (_MF_LCDATA._MF_PARM0N + 8), _MF_LS, 35460, 4);
+            Buffer.BlockCopy(_MF_LCDATA.aqt, (_MF_LCDATA.aqu + 8), _MF_LS, 35460, 4);
             _MF_PERFORM_802794_388(ref _MF_LCDATA);
             _MF_PERFORM_802794_174(ref _MF_LCDATA);
         }

@@ -41,7 +41,7 @@ namespace QuabeVex.COBOL.FileHandler
 			// 068600     PERFORM XREADBLOCK
 			_MF_PERFORM_802794_172( ref _MF_LCDATA );
 			// 068700     IF PB-FSTAT-SUCCESS OR PB-FSTAT-SUCC2 THEN
-			if( (( ( int )( QuabeVex.COBOL.Program.Alphanumeric.CompareAlphaToAlpha( _MF_WSBLOCK, 37078, _MF_LITBLOCK, 293, 2 ) == 0 ) || ( QuabeVex.COBOL.Program.Alphanumeric.CompareAlphaToAlpha( _MF_WSBLOCK, 37078, _MF_LITBLOCK, 2943, 2 ) == 0 ) )) )
+			if( (( QuabeVex.COBOL.Program.Alphanumeric.CompareAlphaToAlpha( _MF_WSBLOCK, 37078, _MF_LITBLOCK, 293, 2 ) == 0 || ( QuabeVex.COBOL.Program.Alphanumeric.CompareAlphaToAlpha( _MF_WSBLOCK, 37078, _MF_LITBLOCK, 2943, 2 ) == 0 ) )) )
 			{
 				// 068800         IF PB-FH--VARIABLELEN THEN
 				if( (( ( ( ( int )( _MF_WSBLOCK[64979] ) == ( int )( 4 ) ) || ( ( int )( _MF_WSBLOCK[64979] ) == ( int )( 8 ) ) ) || ( ( int )( _MF_WSBLOCK[64979] ) == ( int )( 16 ) ) ) || ( ( int )( _MF_WSBLOCK[64979] ) == ( int )( 12 ) ) ) )

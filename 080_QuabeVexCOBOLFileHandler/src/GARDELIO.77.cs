@@ -33,11 +33,11 @@ namespace QuabeVex.COBOL.FileHandler {
 					int _MF_inst5;
 					int _MF_cobLen5;
 					// When the field at 40256 is zero, the record is copied as-is. The length at
-					// 40216 comes from FHV_BUFFER at the cursor into the work area at 44612, and
+					// 40216 comes from aqd at the cursor into the work area at 44612, and
 					// the cursor then moves by the field at 40220, not by the copied length.
 					if (Comp5.Load32bitU(_MF_WSBLOCK, 40256, 4) == 0) {
-						byte[] _MF_cobData5 = _MF_LCDATA.FHV_BUFFER;
-						int _MF_cobOff5 = _MF_LCDATA.FHV_BUFFER_OFF;
+						byte[] _MF_cobData5 = _MF_LCDATA.aqd;
+						int _MF_cobOff5 = _MF_LCDATA.aqe;
 						_MF_inst5 = (int)(Comp5.Load32bitU(_MF_WSBLOCK, 40288, 4) + 1) - 1;
 						int _MF_cobOffD = _MF_cobOff5 + _MF_inst5;
 						byte[] _MF_cobBlob = _MF_WSBLOCK;
@@ -74,8 +74,8 @@ namespace QuabeVex.COBOL.FileHandler {
 						// example, 40212 = 100, 35556 = 10 and 35552 = 20 give a 70-byte copy to
 						// offset 44632.
 						Comp5.Store32bit((int)(Comp5.Load32bitU(_MF_WSBLOCK, 35480, 4) - Comp5.Load32bitU(_MF_WSBLOCK, 35552, 4)), _MF_WSBLOCK, 35480);
-						byte[] _MF_cobData10 = _MF_LCDATA.FHV_BUFFER;
-						int _MF_cobOffD10 = _MF_LCDATA.FHV_BUFFER_OFF;
+						byte[] _MF_cobData10 = _MF_LCDATA.aqd;
+						int _MF_cobOffD10 = _MF_LCDATA.aqe;
 						_MF_inst5 = (int)(Comp5.Load32bitU(_MF_WSBLOCK, 40288, 4) + 1) - 1;
 						int _MF_cobOffD13 = _MF_cobOffD10 + _MF_inst5;
 						byte[] _MF_cobBlob5 = _MF_WSBLOCK;
@@ -149,8 +149,8 @@ namespace QuabeVex.COBOL.FileHandler {
 					// bytes.
 					Comp5.Store32bit((int)(Comp5.Load32bitU(_MF_WSBLOCK, 40288, 4) - Comp5.Load32bitU(_MF_WSBLOCK, 40220, 4)), _MF_WSBLOCK, 40288);
 					_MF_PERFORM_802794_304(ref _MF_LCDATA);
-					byte[] _MF_cobData = _MF_LCDATA.FHV_BUFFER;
-					int _MF_cobOff = _MF_LCDATA.FHV_BUFFER_OFF;
+					byte[] _MF_cobData = _MF_LCDATA.aqd;
+					int _MF_cobOff = _MF_LCDATA.aqe;
 					_MF_inst = (int)((Comp5.Load32bitU(_MF_WSBLOCK, 40288, 4) - Comp5.Load32bitU(_MF_WSBLOCK, 40220, 4)) + 1) - 1;
 					_MF_cobLen = (int)Comp5.Load32bitU(_MF_WSBLOCK, 40216, 4);
 					Alphanumeric.InitBlock(_MF_cobData, _MF_cobOff + _MF_inst, (byte)255, _MF_cobLen);
@@ -242,10 +242,10 @@ namespace QuabeVex.COBOL.FileHandler {
 			byte[] _MF_WSBLOCK = this._MF_WSBLOCK;
 			Buffer.BlockCopy(_MF_WSBLOCK, 64776, _MF_WSBLOCK, 35488, 4);
 			// The fill length is the end mark at 64776 minus the position at 65120. For example,
-			// 64776 = 4096 and 65120 = 4000 zero the last 96 bytes of FHV_BUFFER.
+			// 64776 = 4096 and 65120 = 4000 zero the last 96 bytes of aqd.
 			Comp5.Store32bit((int)(Comp5.Load32bitU(_MF_WSBLOCK, 35488, 4) - Comp5.Load32bitU(_MF_WSBLOCK, 65120, 4)), _MF_WSBLOCK, 35488);
-			byte[] _MF_cobData = _MF_LCDATA.FHV_BUFFER;
-			int _MF_cobOff = _MF_LCDATA.FHV_BUFFER_OFF;
+			byte[] _MF_cobData = _MF_LCDATA.aqd;
+			int _MF_cobOff = _MF_LCDATA.aqe;
 			int _MF_inst = (int)(Comp5.Load32bitU(_MF_WSBLOCK, 65120, 4) + 1) - 1;
 			int _MF_cobLen = (int)Comp5.Load32bitU(_MF_WSBLOCK, 35488, 4);
 			Alphanumeric.InitBlock(_MF_cobData, _MF_cobOff + _MF_inst, (byte)0, _MF_cobLen);
@@ -259,8 +259,8 @@ namespace QuabeVex.COBOL.FileHandler {
 				// its high bit. The cursor is restored afterwards, so the net move is zero.
 				Comp5.Store32bit((int)(Comp5.Load32bitU(_MF_WSBLOCK, 40288, 4) - Comp5.Load32bitU(_MF_WSBLOCK, 64912, 4)), _MF_WSBLOCK, 40288);
 				_MF_WSBLOCK[35548] = 127;
-				byte[] _MF_cobData = _MF_LCDATA.FHV_BUFFER;
-				int _MF_cobOff = _MF_LCDATA.FHV_BUFFER_OFF;
+				byte[] _MF_cobData = _MF_LCDATA.aqd;
+				int _MF_cobOff = _MF_LCDATA.aqe;
 				int _MF_inst = (int)(Comp5.Load32bitU(_MF_WSBLOCK, 40288, 4) + 1) - 1;
 				int _MF_cobOffD = _MF_cobOff + _MF_inst;
 				byte[] _MF_cobData3 = _MF_cobData;
@@ -283,8 +283,8 @@ namespace QuabeVex.COBOL.FileHandler {
 					Buffer.BlockCopy(_MF_WSBLOCK, 40288, _MF_WSBLOCK, 35520, 4);
 					bool _MF_done = false;
 					if (_MF_WSBLOCK[40269] != 0) {
-						byte[] _MF_cobData = _MF_LCDATA.FHV_BUFFER;
-						int _MF_cobOff = _MF_LCDATA.FHV_BUFFER_OFF;
+						byte[] _MF_cobData = _MF_LCDATA.aqd;
+						int _MF_cobOff = _MF_LCDATA.aqe;
 						_MF_inst = (int)((Comp5.Load32bitU(_MF_WSBLOCK, 40292, 4) - Comp5.Load32bitU(_MF_WSBLOCK, 64912, 4)) + 1) - 1;
 						// A high bit set in the byte before 40292 takes the first path. The cursor
 						// is set to 40292 minus 64912 and then minus 40248, and no other
@@ -297,8 +297,8 @@ namespace QuabeVex.COBOL.FileHandler {
 						}
 					}
 					if (!_MF_done && _MF_WSBLOCK[40269] != 0 && Comp5.Load32bitU(_MF_WSBLOCK, 40288, 4) > Comp5.Load32bitU(_MF_WSBLOCK, 64920, 4)) {
-						byte[] _MF_cobData6 = _MF_LCDATA.FHV_BUFFER;
-						int _MF_cobOff6 = _MF_LCDATA.FHV_BUFFER_OFF;
+						byte[] _MF_cobData6 = _MF_LCDATA.aqd;
+						int _MF_cobOff6 = _MF_LCDATA.aqe;
 						_MF_inst = (int)((Comp5.Load32bitU(_MF_WSBLOCK, 40288, 4) - Comp5.Load32bitU(_MF_WSBLOCK, 64912, 4)) + 1) - 1;
 						if (_MF_cobData6[_MF_cobOff6 + _MF_inst] >= 128) {
 							_MF_PERFORM_802794_490(ref _MF_LCDATA);
@@ -306,12 +306,12 @@ namespace QuabeVex.COBOL.FileHandler {
 						}
 					}
 					if (!_MF_done && _MF_WSBLOCK[40268] != 0) {
-						byte[] _MF_cobData12 = _MF_LCDATA.FHV_BUFFER;
-						int _MF_cobOff12 = _MF_LCDATA.FHV_BUFFER_OFF;
+						byte[] _MF_cobData12 = _MF_LCDATA.aqd;
+						int _MF_cobOff12 = _MF_LCDATA.aqe;
 						_MF_inst = (int)(Comp5.Load32bitU(_MF_WSBLOCK, 40288, 4) + 1) - 1;
 						Buffer.BlockCopy(_MF_cobData12, _MF_cobOff12 + _MF_inst, _MF_WSBLOCK, 35298, 2);
-						byte[] _MF_cobData14 = _MF_LCDATA.FHV_BUFFER;
-						int _MF_cobOff14 = _MF_LCDATA.FHV_BUFFER_OFF;
+						byte[] _MF_cobData14 = _MF_LCDATA.aqd;
+						int _MF_cobOff14 = _MF_LCDATA.aqe;
 						_MF_inst = (int)(Comp5.Load32bitU(_MF_WSBLOCK, 40292, 4) + 1) - 1;
 						Buffer.BlockCopy(_MF_cobData14, _MF_cobOff14 + _MF_inst, _MF_WSBLOCK, 35300, 2);
 						// When the second byte read at 40292 is larger, both positions advance by
@@ -356,8 +356,8 @@ namespace QuabeVex.COBOL.FileHandler {
 					long _MF_tmp36 = (long)Comp5.Load32bitU(_MF_WSBLOCK, 40292, 4) - (long)Comp5.Load32bitU(_MF_WSBLOCK, 40288, 4);
 					long _MF_tmp35 = Comp5.Load32bitU(_MF_WSBLOCK, 35396, 4);
 					if (_MF_tmp35 < 0 || _MF_tmp36 < _MF_tmp35) {
-						byte[] _MF_cobData20 = _MF_LCDATA.FHV_BUFFER;
-						int _MF_cobOff17 = _MF_LCDATA.FHV_BUFFER_OFF;
+						byte[] _MF_cobData20 = _MF_LCDATA.aqd;
+						int _MF_cobOff17 = _MF_LCDATA.aqe;
 						_MF_inst = (int)(Comp5.Load32bitU(_MF_WSBLOCK, 40292, 4) + 1) - 1;
 						int _MF_cobOffD = _MF_cobOff17 + _MF_inst;
 						byte[] _MF_cobData22 = _MF_LCDATA.FHV_BUFFER_SPARE;
@@ -366,8 +366,8 @@ namespace QuabeVex.COBOL.FileHandler {
 						Buffer.BlockCopy(_MF_cobData20, _MF_cobOffD, _MF_cobData22, _MF_cobOff18, _MF_cobLen3);
 						byte[] _MF_cobData23 = _MF_LCDATA.FHV_BUFFER_SPARE;
 						int _MF_cobOff19 = _MF_LCDATA.FHV_BUFFER_SPARE_OFF;
-						byte[] _MF_cobData24 = _MF_LCDATA.FHV_BUFFER;
-						int _MF_cobOff20 = _MF_LCDATA.FHV_BUFFER_OFF;
+						byte[] _MF_cobData24 = _MF_LCDATA.aqd;
+						int _MF_cobOff20 = _MF_LCDATA.aqe;
 						_MF_inst = (int)(Comp5.Load32bitU(_MF_WSBLOCK, 40288, 4) + 1) - 1;
 						int _MF_cobOffD18 = _MF_cobOff20 + _MF_inst;
 						_MF_cobLen3 = (int)Comp5.Load32bitU(_MF_WSBLOCK, 35396, 4);
@@ -376,12 +376,12 @@ namespace QuabeVex.COBOL.FileHandler {
 					}
 				}
 				if (!_MF_moved) {
-					byte[] _MF_cobData25 = _MF_LCDATA.FHV_BUFFER;
-					int _MF_cobOff23 = _MF_LCDATA.FHV_BUFFER_OFF;
+					byte[] _MF_cobData25 = _MF_LCDATA.aqd;
+					int _MF_cobOff23 = _MF_LCDATA.aqe;
 					_MF_inst = (int)(Comp5.Load32bitU(_MF_WSBLOCK, 40292, 4) + 1) - 1;
 					int _MF_cobOffD19 = _MF_cobOff23 + _MF_inst;
-					byte[] _MF_cobData26 = _MF_LCDATA.FHV_BUFFER;
-					int _MF_cobOff24 = _MF_LCDATA.FHV_BUFFER_OFF;
+					byte[] _MF_cobData26 = _MF_LCDATA.aqd;
+					int _MF_cobOff24 = _MF_LCDATA.aqe;
 					_MF_inst = (int)(Comp5.Load32bitU(_MF_WSBLOCK, 40288, 4) + 1) - 1;
 					int _MF_cobOffD20 = _MF_cobOff24 + _MF_inst;
 					_MF_cobLen3 = (int)Comp5.Load32bitU(_MF_WSBLOCK, 35396, 4);
@@ -392,21 +392,21 @@ namespace QuabeVex.COBOL.FileHandler {
 				Comp5.Store32bit((int)(Comp5.Load32bitU(_MF_WSBLOCK, 65120, 4) + Comp5.Load32bitU(_MF_WSBLOCK, 40288, 4)), _MF_WSBLOCK, 65120);
 				Comp5.Store32bit((int)(Comp5.Load32bitU(_MF_WSBLOCK, 65120, 4) - Comp5.Load32bitU(_MF_WSBLOCK, 40292, 4)), _MF_WSBLOCK, 65120);
 				if (_MF_WSBLOCK[35304] != 0) {
-					byte[] _MF_cobData27 = _MF_LCDATA.FHV_BUFFER;
-					int _MF_cobOff25 = _MF_LCDATA.FHV_BUFFER_OFF;
+					byte[] _MF_cobData27 = _MF_LCDATA.aqd;
+					int _MF_cobOff25 = _MF_LCDATA.aqe;
 					_MF_inst = (int)(Comp5.Load32bitU(_MF_WSBLOCK, 35520, 4) + 2) - 1;
 					_MF_cobData27[_MF_cobOff25 + _MF_inst] = _MF_WSBLOCK[35301];
 					if (Comp5.Load32bitU(_MF_WSBLOCK, 35524, 4) != 0) {
 						if (_MF_WSBLOCK[40266] == 32) {
-							byte[] _MF_cobData28 = _MF_LCDATA.FHV_BUFFER;
-							int _MF_cobOff26 = _MF_LCDATA.FHV_BUFFER_OFF;
+							byte[] _MF_cobData28 = _MF_LCDATA.aqd;
+							int _MF_cobOff26 = _MF_LCDATA.aqe;
 							_MF_inst = (int)(Comp5.Load32bitU(_MF_WSBLOCK, 35520, 4) + 3) - 1;
 							_MF_cobLen3 = (int)Comp5.Load32bitU(_MF_WSBLOCK, 35524, 4);
 							Alphanumeric.InitBlock(_MF_cobData28, _MF_cobOff26 + _MF_inst, (byte)32, _MF_cobLen3);
 						}
 						else {
-							byte[] _MF_cobData29 = _MF_LCDATA.FHV_BUFFER;
-							int _MF_cobOff27 = _MF_LCDATA.FHV_BUFFER_OFF;
+							byte[] _MF_cobData29 = _MF_LCDATA.aqd;
+							int _MF_cobOff27 = _MF_LCDATA.aqe;
 							_MF_inst = (int)(Comp5.Load32bitU(_MF_WSBLOCK, 35520, 4) + 3) - 1;
 							_MF_cobLen3 = (int)Comp5.Load32bitU(_MF_WSBLOCK, 35524, 4);
 							Alphanumeric.InitBlock(_MF_cobData29, _MF_cobOff27 + _MF_inst, (byte)0, _MF_cobLen3);
@@ -443,42 +443,42 @@ namespace QuabeVex.COBOL.FileHandler {
 				_MF_PERFORM_802794_235(ref _MF_LCDATA);
 				_MF_PERFORM_802794_540(ref _MF_LCDATA);
 			}
-			// The slot for ti in FHV_STATUS_TAB, 4 bytes each at index ti, is saved to 65108 and
+			// The slot for ti in aqp, 4 bytes each at index ti, is saved to 65108 and
 			// then replaced by the value in 65096.
-			Buffer.BlockCopy(_MF_LCDATA.FHV_STATUS_TAB, _MF_LCDATA.FHV_STATUS_TAB_OFF + ((int)(ti + 1) - 1) * 4, _MF_WSBLOCK, 65108, 4);
-			Buffer.BlockCopy(_MF_WSBLOCK, 65096, _MF_LCDATA.FHV_STATUS_TAB, _MF_LCDATA.FHV_STATUS_TAB_OFF + ((int)(ti + 1) - 1) * 4, 4);
+			Buffer.BlockCopy(_MF_LCDATA.aqp, _MF_LCDATA.aqq + ((int)(ti + 1) - 1) * 4, _MF_WSBLOCK, 65108, 4);
+			Buffer.BlockCopy(_MF_WSBLOCK, 65096, _MF_LCDATA.aqp, _MF_LCDATA.aqq + ((int)(ti + 1) - 1) * 4, 4);
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
 		private void _MF_PERFORM_802794_518(ref _MF_LCTYPE_3 _MF_LCDATA) {
 			byte[] _MF_WSBLOCK = this._MF_WSBLOCK;
-			// Entry 65112 is unlinked from FHV_LINK_TAB. Its +16 field takes 65116, and the +12
+			// Entry 65112 is unlinked from apx. Its +16 field takes 65116, and the +12
 			// field of 65116 takes 65112, or 65044 takes 65112 when 65116 is zero. The entry at
 			// 65040 then takes 65096 at +12, and 65112 is reset to the literal.
 			if (Comp5.Load32bitU(_MF_WSBLOCK, 65112, 4) != 0) {
-				byte[] _MF_cobData = _MF_LCDATA.FHV_LINK_TAB;
-				int _MF_cobOff = _MF_LCDATA.FHV_LINK_TAB_OFF;
-				_MF_LCDATA.FHV_LINK = _MF_cobData;
-				_MF_LCDATA.FHV_LINK_OFF = _MF_cobOff;
-				_MF_LCDATA.FHV_LINK_OFF = _MF_LCDATA.FHV_LINK_OFF + (int)Comp5.Load32bitU(_MF_WSBLOCK, 65112, 4);
-				Buffer.BlockCopy(_MF_WSBLOCK, 65116, _MF_LCDATA.FHV_LINK, _MF_LCDATA.FHV_LINK_OFF + 16, 4);
+				byte[] _MF_cobData = _MF_LCDATA.apx;
+				int _MF_cobOff = _MF_LCDATA.apy;
+				_MF_LCDATA.arn = _MF_cobData;
+				_MF_LCDATA.aro = _MF_cobOff;
+				_MF_LCDATA.aro = _MF_LCDATA.aro + (int)Comp5.Load32bitU(_MF_WSBLOCK, 65112, 4);
+				Buffer.BlockCopy(_MF_WSBLOCK, 65116, _MF_LCDATA.arn, _MF_LCDATA.aro + 16, 4);
 				if (Comp5.Load32bitU(_MF_WSBLOCK, 65116, 4) == 0) {
 					Buffer.BlockCopy(_MF_WSBLOCK, 65112, _MF_WSBLOCK, 65044, 4);
 				}
 				else {
-					byte[] _MF_cobData4 = _MF_LCDATA.FHV_LINK_TAB;
-					int _MF_cobOff3 = _MF_LCDATA.FHV_LINK_TAB_OFF;
-					_MF_LCDATA.FHV_LINK = _MF_cobData4;
-					_MF_LCDATA.FHV_LINK_OFF = _MF_cobOff3;
-					_MF_LCDATA.FHV_LINK_OFF = _MF_LCDATA.FHV_LINK_OFF + (int)Comp5.Load32bitU(_MF_WSBLOCK, 65116, 4);
-					Buffer.BlockCopy(_MF_WSBLOCK, 65112, _MF_LCDATA.FHV_LINK, _MF_LCDATA.FHV_LINK_OFF + 12, 4);
+					byte[] _MF_cobData4 = _MF_LCDATA.apx;
+					int _MF_cobOff3 = _MF_LCDATA.apy;
+					_MF_LCDATA.arn = _MF_cobData4;
+					_MF_LCDATA.aro = _MF_cobOff3;
+					_MF_LCDATA.aro = _MF_LCDATA.aro + (int)Comp5.Load32bitU(_MF_WSBLOCK, 65116, 4);
+					Buffer.BlockCopy(_MF_WSBLOCK, 65112, _MF_LCDATA.arn, _MF_LCDATA.aro + 12, 4);
 				}
-				byte[] _MF_cobData7 = _MF_LCDATA.FHV_LINK_TAB;
-				int _MF_cobOff6 = _MF_LCDATA.FHV_LINK_TAB_OFF;
-				_MF_LCDATA.FHV_LINK = _MF_cobData7;
-				_MF_LCDATA.FHV_LINK_OFF = _MF_cobOff6;
-				_MF_LCDATA.FHV_LINK_OFF = _MF_LCDATA.FHV_LINK_OFF + (int)Comp5.Load32bitU(_MF_WSBLOCK, 65040, 4);
-				Buffer.BlockCopy(_MF_WSBLOCK, 65096, _MF_LCDATA.FHV_LINK, _MF_LCDATA.FHV_LINK_OFF + 12, 4);
+				byte[] _MF_cobData7 = _MF_LCDATA.apx;
+				int _MF_cobOff6 = _MF_LCDATA.apy;
+				_MF_LCDATA.arn = _MF_cobData7;
+				_MF_LCDATA.aro = _MF_cobOff6;
+				_MF_LCDATA.aro = _MF_LCDATA.aro + (int)Comp5.Load32bitU(_MF_WSBLOCK, 65040, 4);
+				Buffer.BlockCopy(_MF_WSBLOCK, 65096, _MF_LCDATA.arn, _MF_LCDATA.aro + 12, 4);
 				Buffer.BlockCopy(_MF_WSBLOCK, 65040, _MF_WSBLOCK, 65116, 4);
 				Alphanumeric.CopyBlock(_MF_WSBLOCK, 65112, _MF_LITBLOCK, 0, 4);
 				Buffer.BlockCopy(_MF_WSBLOCK, 65096, _MF_WSBLOCK, 65040, 4);

@@ -159,16 +159,16 @@ namespace QuabeVex.COBOL.FileHandler
 		{
 			byte[] wsb = this._MF_WSBLOCK;
 			ref _MF_LCTYPE_3 lcd = ref _MF_LCDATA;
-			byte[] lik = _MF_LCDATA._MF_LINK_RECORDPTR;
-			int lio = _MF_LCDATA._MF_LNKO_RECORDPTR;
+			byte[] lik = _MF_LCDATA.apx;
+			int lio = _MF_LCDATA.apy;
 			// The "+ 1 - 1" cancels out, so the field at 65096 is used as a 0-based offset into
 			// the record area.
 			int num = (int)QuabeVex.COBOL.Program.Comp5.Load32bitU(wsb, 65096, 4) + 1 - 1;
 			int offs = lio + num;
-			lcd._MF_LINKCOMPLETE_RECORDPTR = lik;
-			_MF_LCDATA._MF_LINKOFFS_RECORDPTR = offs;
+			lcd.arn = lik;
+			_MF_LCDATA.aro = offs;
 			// This writes back the same 40-byte entry that routine 486 read into 65100.
-			System.Buffer.BlockCopy(wsb, 65100, _MF_LCDATA._MF_LINKCOMPLETE_RECORDPTR, _MF_LCDATA._MF_LINKOFFS_RECORDPTR, 40);
+			System.Buffer.BlockCopy(wsb, 65100, _MF_LCDATA.arn, _MF_LCDATA.aro, 40);
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
@@ -176,13 +176,13 @@ namespace QuabeVex.COBOL.FileHandler
 		{
 			byte[] wsb = this._MF_WSBLOCK;
 			ref _MF_LCTYPE_3 lcd = ref _MF_LCDATA;
-			byte[] lik = _MF_LCDATA._MF_LINK_RECORDPTR;
-			int lio = _MF_LCDATA._MF_LNKO_RECORDPTR;
+			byte[] lik = _MF_LCDATA.apx;
+			int lio = _MF_LCDATA.apy;
 			int num = (int)QuabeVex.COBOL.Program.Comp5.Load32bitU(wsb, 65096, 4) + 1 - 1;
 			int offs = lio + num;
-			lcd._MF_LINKCOMPLETE_RECORDPTR = lik;
-			_MF_LCDATA._MF_LINKOFFS_RECORDPTR = offs;
-			System.Buffer.BlockCopy(_MF_LCDATA._MF_LINKCOMPLETE_RECORDPTR, _MF_LCDATA._MF_LINKOFFS_RECORDPTR, wsb, 65100, 40);
+			lcd.arn = lik;
+			_MF_LCDATA.aro = offs;
+			System.Buffer.BlockCopy(_MF_LCDATA.arn, _MF_LCDATA.aro, wsb, 65100, 40);
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
@@ -190,12 +190,12 @@ namespace QuabeVex.COBOL.FileHandler
 		{
 			byte[] wsb = this._MF_WSBLOCK;
 			ref _MF_LCTYPE_3 lcd = ref _MF_LCDATA;
-			byte[] lik = _MF_LCDATA._MF_LINK_RECORDPTR;
-			int lio = _MF_LCDATA._MF_LNKO_RECORDPTR;
+			byte[] lik = _MF_LCDATA.apx;
+			int lio = _MF_LCDATA.apy;
 			int num = (int)QuabeVex.COBOL.Program.Comp5.Load32bitU(wsb, 65088, 4) + 1 - 1;
 			int offs = lio + num;
-			lcd._MF_LINK_CURRENTRECORDPTR = lik;
-			_MF_LCDATA._MF_LNKO_CURRENTRECORDPTR = offs;
+			lcd.aqp = lik;
+			_MF_LCDATA.aqq = offs;
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
@@ -279,8 +279,8 @@ namespace QuabeVex.COBOL.FileHandler
 		{
 			byte[] wsb = this._MF_WSBLOCK;
 			ref _MF_LCTYPE_3 lcd = ref _MF_LCDATA;
-			byte[] lik = _MF_LCDATA._MF_LINK_RECORDPTR;
-			int lio = _MF_LCDATA._MF_LNKO_RECORDPTR;
+			byte[] lik = _MF_LCDATA.apx;
+			int lio = _MF_LCDATA.apy;
 			// Record data begins immediately after the 40-byte entry header.
 			int num = (int)QuabeVex.COBOL.Program.Comp5.Load32bitU(wsb, 65096, 4) + 40 + 1 - 1;
 			int offs = lio + num;
@@ -341,34 +341,34 @@ namespace QuabeVex.COBOL.FileHandler
 			{
 				if (wsb[64979] >= 3)
 				{
-					System.Buffer.BlockCopy(wsb, 28928, _MF_LCDATA._MF_LINK_STATUSPTR, _MF_LCDATA._MF_LNKO_STATUSPTR + 112, 4);
+					System.Buffer.BlockCopy(wsb, 28928, _MF_LCDATA.art, _MF_LCDATA.aru + 112, 4);
 					// Both the extended layout (64979 of 3 or more) and the short layout record
 					// whether 37078 matches the same literal, at offsets 6 and 12 respectively.
 					if (QuabeVex.COBOL.Program.Alphanumeric.CompareAlphaToAlpha(wsb, 37078, _MF_LITBLOCK, 571, 2) == 0)
 					{
-						QuabeVex.COBOL.Program.Alphanumeric.CopyBlock(_MF_LCDATA._MF_LINK_STATUSPTR, _MF_LCDATA._MF_LNKO_STATUSPTR + 6, _MF_LITBLOCK, 696, 2);
+						QuabeVex.COBOL.Program.Alphanumeric.CopyBlock(_MF_LCDATA.art, _MF_LCDATA.aru + 6, _MF_LITBLOCK, 696, 2);
 					}
 					else
 					{
-						QuabeVex.COBOL.Program.Alphanumeric.CopyBlock(_MF_LCDATA._MF_LINK_STATUSPTR, _MF_LCDATA._MF_LNKO_STATUSPTR + 6, _MF_LITBLOCK, 2975, 2);
+						QuabeVex.COBOL.Program.Alphanumeric.CopyBlock(_MF_LCDATA.art, _MF_LCDATA.aru + 6, _MF_LITBLOCK, 2975, 2);
 					}
-					System.Buffer.BlockCopy(wsb, 64648, _MF_LCDATA._MF_LINK_STATUSPTR, _MF_LCDATA._MF_LNKO_STATUSPTR + 232, 8);
-					_MF_LCDATA._MF_LINK_STATUSPTR[_MF_LCDATA._MF_LNKO_STATUSPTR + 240] = wsb[65153];
+					System.Buffer.BlockCopy(wsb, 64648, _MF_LCDATA.art, _MF_LCDATA.aru + 232, 8);
+					_MF_LCDATA.art[_MF_LCDATA.aru + 240] = wsb[65153];
 				}
 				else
 				{
 					if (wsb[64979] != 1)
 					{
 						// The 4-byte field at +75 is skipped when 64979 is 1.
-						System.Buffer.BlockCopy(wsb, 28928, _MF_LCDATA._MF_LINK_STATUSPTR, _MF_LCDATA._MF_LNKO_STATUSPTR + 75, 4);
+						System.Buffer.BlockCopy(wsb, 28928, _MF_LCDATA.art, _MF_LCDATA.aru + 75, 4);
 					}
 					if (QuabeVex.COBOL.Program.Alphanumeric.CompareAlphaToAlpha(wsb, 37078, _MF_LITBLOCK, 571, 2) == 0)
 					{
-						_MF_LCDATA._MF_LINK_STATUSPTR[_MF_LCDATA._MF_LNKO_STATUSPTR + 12] = Convert.ToByte(0);
+						_MF_LCDATA.art[_MF_LCDATA.aru + 12] = Convert.ToByte(0);
 					}
 					else
 					{
-						_MF_LCDATA._MF_LINK_STATUSPTR[_MF_LCDATA._MF_LNKO_STATUSPTR + 12] = Convert.ToByte(130);
+						_MF_LCDATA.art[_MF_LCDATA.aru + 12] = Convert.ToByte(130);
 					}
 				}
 				// The pending flag is cleared so that status is reported to the caller once per
@@ -401,18 +401,18 @@ namespace QuabeVex.COBOL.FileHandler
 				_MF_PERFORM_802794_225(ref _MF_LCDATA);
 				if (wsb[64979] >= 3)
 				{
-					System.Buffer.BlockCopy(wsb, 28928, _MF_LCDATA._MF_LINK_STATUSPTR, _MF_LCDATA._MF_LNKO_STATUSPTR + 112, 4);
-					QuabeVex.COBOL.Program.Alphanumeric.CopyBlock(_MF_LCDATA._MF_LINK_STATUSPTR, _MF_LCDATA._MF_LNKO_STATUSPTR + 6, _MF_LITBLOCK, 696, 2);
-					System.Buffer.BlockCopy(wsb, 64648, _MF_LCDATA._MF_LINK_STATUSPTR, _MF_LCDATA._MF_LNKO_STATUSPTR + 232, 8);
-					_MF_LCDATA._MF_LINK_STATUSPTR[_MF_LCDATA._MF_LNKO_STATUSPTR + 240] = wsb[65153];
+					System.Buffer.BlockCopy(wsb, 28928, _MF_LCDATA.art, _MF_LCDATA.aru + 112, 4);
+					QuabeVex.COBOL.Program.Alphanumeric.CopyBlock(_MF_LCDATA.art, _MF_LCDATA.aru + 6, _MF_LITBLOCK, 696, 2);
+					System.Buffer.BlockCopy(wsb, 64648, _MF_LCDATA.art, _MF_LCDATA.aru + 232, 8);
+					_MF_LCDATA.art[_MF_LCDATA.aru + 240] = wsb[65153];
 				}
 				else
 				{
 					if (wsb[64979] != 1)
 					{
-						System.Buffer.BlockCopy(wsb, 28928, _MF_LCDATA._MF_LINK_STATUSPTR, _MF_LCDATA._MF_LNKO_STATUSPTR + 75, 4);
+						System.Buffer.BlockCopy(wsb, 28928, _MF_LCDATA.art, _MF_LCDATA.aru + 75, 4);
 					}
-					_MF_LCDATA._MF_LINK_STATUSPTR[_MF_LCDATA._MF_LNKO_STATUSPTR + 12] = Convert.ToByte(0);
+					_MF_LCDATA.art[_MF_LCDATA.aru + 12] = Convert.ToByte(0);
 				}
 				// The 226 refresh is skipped only when xf() is true and the six bytes at 39896
 				// match the literal.
@@ -490,8 +490,8 @@ namespace QuabeVex.COBOL.FileHandler
 			System.Buffer.BlockCopy(wsb, 64728, wsb, 35368, 8);
 			_MF_PERFORM_802794_221(ref _MF_LCDATA);
 			ulong lvalue1 = QuabeVex.COBOL.Program.Comp5.Load64bitU(wsb, 35368, 8);
-			byte[] lnkc1 = _MF_LCDATA._MF_LINK_STATUSPTR;
-			int idx1 = _MF_LCDATA._MF_LNKO_STATUSPTR + 25; byte[] lnkc2 = lnkc1;
+			byte[] lnkc1 = _MF_LCDATA.art;
+			int idx1 = _MF_LCDATA.aru + 25; byte[] lnkc2 = lnkc1;
 			int num1 = idx1 + 4; long num2 = (long)lvalue1;
 			do
 			{
@@ -504,8 +504,8 @@ namespace QuabeVex.COBOL.FileHandler
 			System.Buffer.BlockCopy(wsb, 64736, wsb, 35368, 8);
 			_MF_PERFORM_802794_221(ref _MF_LCDATA);
 			ulong lvalue2 = QuabeVex.COBOL.Program.Comp5.Load64bitU(wsb, 35368, 8);
-			byte[] lnkc3 = _MF_LCDATA._MF_LINK_STATUSPTR;
-			int idx2 = _MF_LCDATA._MF_LNKO_STATUSPTR + 29; lnkc2 = lnkc3;
+			byte[] lnkc3 = _MF_LCDATA.art;
+			int idx2 = _MF_LCDATA.aru + 29; lnkc2 = lnkc3;
 			num1 = idx2 + 4; num2 = (long)lvalue2;
 			do
 			{
@@ -518,8 +518,8 @@ namespace QuabeVex.COBOL.FileHandler
 			// written as FF FF FF FF.
 			QuabeVex.COBOL.Program.Comp5.Store64bit((long)QuabeVex.COBOL.Program.Comp5.Load64bitU(wsb, 35368, 8) - 1L, wsb, 35368);
 			ulong lvalue3 = QuabeVex.COBOL.Program.Comp5.Load64bitU(wsb, 35368, 8);
-			byte[] lnkc4 = _MF_LCDATA._MF_LINK_STATUSPTR;
-			int idx3 = _MF_LCDATA._MF_LNKO_STATUSPTR + 33; lnkc2 = lnkc4;
+			byte[] lnkc4 = _MF_LCDATA.art;
+			int idx3 = _MF_LCDATA.aru + 33; lnkc2 = lnkc4;
 			num1 = idx3 + 4; num2 = (long)lvalue3;
 			do
 			{
@@ -530,8 +530,8 @@ namespace QuabeVex.COBOL.FileHandler
 			_MF_PERFORM_802794_221(ref _MF_LCDATA);
 			QuabeVex.COBOL.Program.Comp5.Store64bit((long)QuabeVex.COBOL.Program.Comp5.Load64bitU(wsb, 35368, 8) - 1L, wsb, 35368);
 			ulong lvalue4 = QuabeVex.COBOL.Program.Comp5.Load64bitU(wsb, 35368, 8);
-			byte[] lnkc5 = _MF_LCDATA._MF_LINK_STATUSPTR;
-			int idx4 = _MF_LCDATA._MF_LNKO_STATUSPTR + 37; lnkc2 = lnkc5;
+			byte[] lnkc5 = _MF_LCDATA.art;
+			int idx4 = _MF_LCDATA.aru + 37; lnkc2 = lnkc5;
 			num1 = idx4 + 4; num2 = (long)lvalue4;
 			do
 			{
@@ -544,8 +544,8 @@ namespace QuabeVex.COBOL.FileHandler
 			if (wsb[64979] == (byte)1)
 			{
 				uint lvalue5 = QuabeVex.COBOL.Program.Comp5.Load32bitU(wsb, 64808, 4);
-				byte[] lnkc6 = _MF_LCDATA._MF_LINK_STATUSPTR;
-				int idx5 = _MF_LCDATA._MF_LNKO_STATUSPTR + 41; lnkc2 = lnkc6;
+				byte[] lnkc6 = _MF_LCDATA.art;
+				int idx5 = _MF_LCDATA.aru + 41; lnkc2 = lnkc6;
 				num1 = idx5 + 4; num5 = (int)lvalue5;
 				do
 				{
@@ -556,8 +556,8 @@ namespace QuabeVex.COBOL.FileHandler
 			else
 			{
 				uint lvalue5 = QuabeVex.COBOL.Program.Comp5.Load32bitU(wsb, 64808, 4);
-				byte[] lnkc6 = _MF_LCDATA._MF_LINK_STATUSPTR;
-				int idx5 = _MF_LCDATA._MF_LNKO_STATUSPTR + 67; lnkc2 = lnkc6;
+				byte[] lnkc6 = _MF_LCDATA.art;
+				int idx5 = _MF_LCDATA.aru + 67; lnkc2 = lnkc6;
 				num1 = idx5 + 4; num5 = (int)lvalue5;
 				do
 				{
@@ -566,8 +566,8 @@ namespace QuabeVex.COBOL.FileHandler
 				while (num1 != idx5);
 			}
 			uint lvalue6 = QuabeVex.COBOL.Program.Comp5.Load32bitU(wsb, 64812, 4);
-			byte[] lnkc7 = _MF_LCDATA._MF_LINK_STATUSPTR;
-			int idx6 = _MF_LCDATA._MF_LNKO_STATUSPTR + 49; lnkc2 = lnkc7;
+			byte[] lnkc7 = _MF_LCDATA.art;
+			int idx6 = _MF_LCDATA.aru + 49; lnkc2 = lnkc7;
 			num1 = idx6 + 4; num5 = (int)lvalue6;
 			do
 			{

@@ -137,8 +137,8 @@ namespace QuabeVex.COBOL.FileHandler {
         [SpecialName()]
         private void _MF_PERFORM_802794_899(ref _MF_LCTYPE_3 _MF_LCDATA) {
             byte[] _MF_Q = _MF_WSBLOCK;
-            _MF_LCDATA._MF_M = qd;
-            _MF_LCDATA._MF_L = qc;
+            _MF_LCDATA.ark = qd;
+            _MF_LCDATA.arj = qc;
             Comp5.Store16bit(unchecked((short)(rl)), _MF_Q, 35572);
             Comp5.Store32bit(((int)(rl)), _MF_Q, 35576);
             // Both the 16-bit and 32-bit lengths drop the prefix held at 64952. With rl = 100 and
@@ -149,7 +149,7 @@ namespace QuabeVex.COBOL.FileHandler {
             _MF_Q, 35576);
             Comp5.Store16bit(unchecked((short)(Comp5.Load32bitU(_MF_Q, 37376, 4))), _MF_Q, 35574);
             Buffer.BlockCopy(_MF_Q, 37376, _MF_Q, 35580, 4);
-            (_MF_LCDATA._MF_H, _MF_LCDATA._MF_I) = (_MF_LCDATA._MF_D, _MF_LCDATA._MF_O);
+            (_MF_LCDATA.arh, _MF_LCDATA.ari) = (_MF_LCDATA._MF_D, _MF_LCDATA._MF_O);
             _MF_Q[35584] = 0;
             _MF_PERFORM_802794_903(ref _MF_LCDATA);
             if (_MF_Q[35296] == 48) {

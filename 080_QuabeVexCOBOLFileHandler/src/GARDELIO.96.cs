@@ -51,7 +51,7 @@ namespace QuabeVex.COBOL.FileHandler
 				// built-in branches.
 				if (_MF_RC_1 != 0)
 				{
-					Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 35296, this._MF_LITBLOCK, 758, 2);
+					Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 35296, _MF_LITBLOCK, 758, 2);
 				}
 			}
 			else if(_MF_WSBLOCK_M[64990] == 1)
@@ -80,7 +80,7 @@ namespace QuabeVex.COBOL.FileHandler
 				Comp5.Store16bit((short)_L_LENGTH_4, _MF_WSBLOCK_M, 35572);
 				if (_MF_RC_1 != 0)
 				{
-					Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 35296, this._MF_LITBLOCK, 758, 2);
+					Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 35296, _MF_LITBLOCK, 758, 2);
 				}
 			}
 			else if(_MF_WSBLOCK_M[64990] == 101)
@@ -109,7 +109,7 @@ namespace QuabeVex.COBOL.FileHandler
 				Comp5.Store32bit((int)_L_LENGTH_6, _MF_WSBLOCK_M, 35576);
 				if (_MF_RC_1 != 0)
 				{
-					Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 35296, this._MF_LITBLOCK, 758, 2);
+					Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 35296, _MF_LITBLOCK, 758, 2);
 				}
 			}
 			else if(_MF_WSBLOCK_M[64990] == 3)
@@ -138,7 +138,7 @@ namespace QuabeVex.COBOL.FileHandler
 				Comp5.Store16bit((short)_L_LENGTH_8, _MF_WSBLOCK_M, 35572);
 				if (_MF_RC_1 != 0)
 				{
-					Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 35296, this._MF_LITBLOCK, 758, 2);
+					Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 35296, _MF_LITBLOCK, 758, 2);
 				}
 			}
 			else if(_MF_WSBLOCK_M[64990] == 103)
@@ -167,7 +167,7 @@ namespace QuabeVex.COBOL.FileHandler
 				Comp5.Store32bit((int)_L_LENGTH_10, _MF_WSBLOCK_M, 35576);
 				if (_MF_RC_1 != 0)
 				{
-					Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 35296, this._MF_LITBLOCK, 758, 2);
+					Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 35296, _MF_LITBLOCK, 758, 2);
 				}
 			}
 			else if(_MF_WSBLOCK_M[64990] == 4)
@@ -196,7 +196,7 @@ namespace QuabeVex.COBOL.FileHandler
 				Comp5.Store16bit((short)_L_LENGTH_12, _MF_WSBLOCK_M, 35572);
 				if (_MF_RC_1 != 0)
 				{
-					Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 35296, this._MF_LITBLOCK, 758, 2);
+					Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 35296, _MF_LITBLOCK, 758, 2);
 				}
 			}
 			else
@@ -208,7 +208,7 @@ namespace QuabeVex.COBOL.FileHandler
 				_MF_RC_1 = 0;
 				try
 				{
-					NestedProgram _L_FUNCTION_HANDLER_1 = (NestedProgram)this._MF_NESTED_3;
+					NestedProgram _L_FUNCTION_HANDLER_1 = (NestedProgram)_MF_NESTED_3;
 					int _L_ARG_FLAGS_1 = 0;
 					string _L_PROGRAM_ID_1 = Helper.MoveAlphaToString(_MF_WSBLOCK_M, 64720, 8, this);
 					_CALL_VERB_ARGS[0] = new Reference(_MF_LCDATA.arh, _MF_LCDATA.ari, 65536, -1744830464);
@@ -244,15 +244,15 @@ namespace QuabeVex.COBOL.FileHandler
 				}
 				else
 				{
-					Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 35296, this._MF_LITBLOCK, 758, 2);
+					Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 35296, _MF_LITBLOCK, 758, 2);
 				}
 			}
 			// When the return code area equals the literal at 758, the status bytes are
 			// overwritten with the literal at 3258, so any status the routine returned is
 			// replaced.
-			if (Alphanumeric.CompareAlphaToAlpha(_MF_WSBLOCK_M, 35296, this._MF_LITBLOCK, 758, 2) == 0)
+			if (Alphanumeric.CompareAlphaToAlpha(_MF_WSBLOCK_M, 35296, _MF_LITBLOCK, 758, 2) == 0)
 			{
-				Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 15464, this._MF_LITBLOCK, 3258, 4);
+				Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 15464, _MF_LITBLOCK, 3258, 4);
 			}
 		}
 		/// <summary>
@@ -277,7 +277,7 @@ namespace QuabeVex.COBOL.FileHandler
 				// A zero status, by comparison with the literal at 0, means success. The output
 				// length is then saved at 35412, taken from the 32-bit field for routines 101 and
 				// 103 and from the 16-bit field otherwise.
-				if (Alphanumeric.CompareAlphaToAlpha(_MF_WSBLOCK_M, 15464, this._MF_LITBLOCK, 0, 4) == 0)
+				if (Alphanumeric.CompareAlphaToAlpha(_MF_WSBLOCK_M, 15464, _MF_LITBLOCK, 0, 4) == 0)
 				{
 					if (_MF_WSBLOCK_M[64990] == 101 || _MF_WSBLOCK_M[64990] == 103)
 					{
@@ -290,7 +290,7 @@ namespace QuabeVex.COBOL.FileHandler
 				}
 				else
 				{
-					Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 35296, this._MF_LITBLOCK, 2905, 2);
+					Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 35296, _MF_LITBLOCK, 2905, 2);
 					// A non-zero status sets the error code at 35296 from the literal at 2905,
 					// with 4 as the detail code at 37447.
 					_MF_WSBLOCK_M[37447] = 4;
@@ -298,7 +298,7 @@ namespace QuabeVex.COBOL.FileHandler
 			}
 			// The return code is copied to 37096 only when 37096 still holds the value at literal
 			// 324, so an earlier error there is kept.
-			if (Alphanumeric.CompareAlphaToAlpha(_MF_WSBLOCK_M, 37096, this._MF_LITBLOCK, 324, 2) == 0)
+			if (Alphanumeric.CompareAlphaToAlpha(_MF_WSBLOCK_M, 37096, _MF_LITBLOCK, 324, 2) == 0)
 			{
 				Buffer.BlockCopy(_MF_WSBLOCK_M, 35296, _MF_WSBLOCK_M, 37096, 2);
 			}
@@ -330,10 +330,10 @@ namespace QuabeVex.COBOL.FileHandler
 			}
 			else
 			{
-				Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 35296, this._MF_LITBLOCK, 760, 2);
+				Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 35296, _MF_LITBLOCK, 760, 2);
 			}
 			// After a failure, rl is reset to zero.
-			if (Alphanumeric.CompareAlphaToAlpha(_MF_WSBLOCK_M, 35296, this._MF_LITBLOCK, 760, 2) == 0)
+			if (Alphanumeric.CompareAlphaToAlpha(_MF_WSBLOCK_M, 35296, _MF_LITBLOCK, 760, 2) == 0)
 			{
 				this.rl = 0u;
 			}
@@ -361,14 +361,14 @@ namespace QuabeVex.COBOL.FileHandler
 				{
 					Buffer.BlockCopy(_MF_WSBLOCK_M, 64792, _MF_WSBLOCK_M, 35396, 4);
 					_MF_WSBLOCK_M[37082] = 64;
-					Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 35296, this._MF_LITBLOCK, 324, 2);
+					Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 35296, _MF_LITBLOCK, 324, 2);
 				}
 			}
 			else
 			{
 				Buffer.BlockCopy(_MF_WSBLOCK_M, 64792, _MF_WSBLOCK_M, 35396, 4);
 				_MF_WSBLOCK_M[37082] = 64;
-				Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 35296, this._MF_LITBLOCK, 324, 2);
+				Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 35296, _MF_LITBLOCK, 324, 2);
 			}
 			// The position where the walk ends up is saved at 37384.
 			Buffer.BlockCopy(_MF_WSBLOCK_M, 35396, _MF_WSBLOCK_M, 37384, 4);
@@ -382,18 +382,18 @@ namespace QuabeVex.COBOL.FileHandler
 		{
 			byte[] _MF_WSBLOCK_M = this._MF_WSBLOCK;
 			this._MF_PERFORM_802794_542(ref _MF_LCDATA);
-			if (_MF_WSBLOCK_M[64969] == 3 && Alphanumeric.CompareAlphaToAlpha(_MF_WSBLOCK_M, 37078, this._MF_LITBLOCK, 3262, 2) == 0)
+			if (_MF_WSBLOCK_M[64969] == 3 && Alphanumeric.CompareAlphaToAlpha(_MF_WSBLOCK_M, 37078, _MF_LITBLOCK, 3262, 2) == 0)
 			{
 				Buffer.BlockCopy(_MF_WSBLOCK_M, 64792, _MF_WSBLOCK_M, 35396, 4);
 			}
 			// The last-position field at 35404 starts at zero, so the first header read always
 			// counts as forward progress.
-			Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 35404, this._MF_LITBLOCK, 0, 4);
+			Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 35404, _MF_LITBLOCK, 0, 4);
 			while (true)
 			{
 				if (Comp5.Load32bitU(_MF_WSBLOCK_M, 35396, 4) > this.rp)
 				{
-					Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 35296, this._MF_LITBLOCK, 2905, 2);
+					Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 35296, _MF_LITBLOCK, 2905, 2);
 					_MF_WSBLOCK_M[37447] = 2;
 					break;
 				}
@@ -441,7 +441,7 @@ namespace QuabeVex.COBOL.FileHandler
 				}
 				if (Comp5.Load32bitU(_MF_WSBLOCK_M, 35396, 4) > this.rp)
 				{
-					Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 35296, this._MF_LITBLOCK, 2905, 2);
+					Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 35296, _MF_LITBLOCK, 2905, 2);
 					_MF_WSBLOCK_M[37447] = 3;
 					break;
 				}
@@ -476,7 +476,7 @@ namespace QuabeVex.COBOL.FileHandler
 			{
 				_MF_WSBLOCK_M[37082] = (byte)((uint)_MF_LCDATA.art[_MF_LCDATA.aru] & 240u);
 				_MF_LCDATA.art[_MF_LCDATA.aru] = (byte)((uint)_MF_LCDATA.art[_MF_LCDATA.aru] - (uint)_MF_WSBLOCK_M[37082]);
-				if (_MF_WSBLOCK_M[64969] == 3 && Alphanumeric.CompareAlphaToAlpha(_MF_WSBLOCK_M, 37078, this._MF_LITBLOCK, 3262, 2) == 0 && Comp5.Load32bitU(_MF_WSBLOCK_M, 35392, 4) == Comp5.Load32bitU(_MF_WSBLOCK_M, 64800, 4))
+				if (_MF_WSBLOCK_M[64969] == 3 && Alphanumeric.CompareAlphaToAlpha(_MF_WSBLOCK_M, 37078, _MF_LITBLOCK, 3262, 2) == 0 && Comp5.Load32bitU(_MF_WSBLOCK_M, 35392, 4) == Comp5.Load32bitU(_MF_WSBLOCK_M, 64800, 4))
 				{
 					_L_START_1 = _MF_LCDATA.aru;
 					// The "+ 1 - 1" cancels out. The compared area starts at 64800 minus 64936
@@ -578,7 +578,7 @@ namespace QuabeVex.COBOL.FileHandler
 			Comp5.Store64bit((long)Comp5.Load64bitU(_MF_WSBLOCK_M, 35320, 8) + 1L, _MF_WSBLOCK_M, 35320);
 			if (_MF_WSBLOCK_M[35298] == 1)
 			{
-				Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 35396, this._MF_LITBLOCK, 0, 4);
+				Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 35396, _MF_LITBLOCK, 0, 4);
 				// When the restored offset is below the limit at 64680, the length at 35396
 				// becomes the gap to that limit. Otherwise it stays zero.
 				if (Comp5.Load64bitU(_MF_WSBLOCK_M, 35320, 8) < Comp5.Load64bitU(_MF_WSBLOCK_M, 64680, 8))
@@ -586,11 +586,11 @@ namespace QuabeVex.COBOL.FileHandler
 					Comp5.Store64bitS((long)Comp5.Load64bitU(_MF_WSBLOCK_M, 64680, 8), _MF_WSBLOCK_M, 35396, 4);
 					Comp5.Store64bitS(Comp5.Load32bitU(_MF_WSBLOCK_M, 35396, 4) - (long)Comp5.Load64bitU(_MF_WSBLOCK_M, 35320, 8), _MF_WSBLOCK_M, 35396, 4);
 				}
-				if (Alphanumeric.CompareAlphaToAlpha(_MF_WSBLOCK_M, 37096, this._MF_LITBLOCK, 324, 2) == 0)
+				if (Alphanumeric.CompareAlphaToAlpha(_MF_WSBLOCK_M, 37096, _MF_LITBLOCK, 324, 2) == 0)
 				{
 					// The error is recorded with detail 9 only when 37096 still holds the value at
 					// literal 324.
-					Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 37096, this._MF_LITBLOCK, 2905, 2);
+					Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 37096, _MF_LITBLOCK, 2905, 2);
 					_MF_WSBLOCK_M[37447] = 9;
 				}
 			}
@@ -608,9 +608,9 @@ namespace QuabeVex.COBOL.FileHandler
 				}
 				this._MF_PERFORM_802794_642(ref _MF_LCDATA);
 				// An error set by the call at 642 is undone here, so the header read continues.
-				if (Alphanumeric.CompareAlphaToAlpha(_MF_WSBLOCK_M, 37096, this._MF_LITBLOCK, 2905, 2) == 0)
+				if (Alphanumeric.CompareAlphaToAlpha(_MF_WSBLOCK_M, 37096, _MF_LITBLOCK, 2905, 2) == 0)
 				{
-					Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 37096, this._MF_LITBLOCK, 324, 2);
+					Alphanumeric.CopyBlock(_MF_WSBLOCK_M, 37096, _MF_LITBLOCK, 324, 2);
 				}
 				this._MF_PERFORM_802794_331(ref _MF_LCDATA);
 				this._MF_PERFORM_802794_541(ref _MF_LCDATA);
