@@ -15,6 +15,19 @@ namespace QuabeVex.CTF.Viewer{
             CTF_TRACE_RECORD,
             CTF_TRACE_RECORD_2,
             CTF_UNKNOWN_RECORD,
+            CTF_MAX_RECORD,
+        }
+
+        /// <summary>
+        /// The trace levels the default filters select, as the level numbers that
+        /// CTFRecordFilter compares with a record's level.
+        /// </summary>
+        public static class TraceEventType {
+            public const int Dbg = 0;
+            public const int Info = 1;
+            public const int Warning = 2;
+            public const int Critical = 3;
+            public const int Error = 4;
         }
 
         protected CTFTrace _trace;

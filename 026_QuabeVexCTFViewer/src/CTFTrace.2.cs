@@ -413,6 +413,8 @@ namespace QuabeVex.CTF.Viewer
         if (annotation != null && !_annotationFiles.Contains(annotation.Name))
         {
           _annotationFiles.Add(annotation.Name, annotation);
+          // A component looked up before this file was applied no longer counts as not found.
+          _notFoundAnnotations.Remove(annotation.Name);
         }
       }
       // Store this record as a negative response in the system.  It will allow us to avoid parsing

@@ -5,6 +5,9 @@ using System.Timers;
 using System.Xml.Serialization;
 
 namespace QuabeVex.CTF.Viewer {
+    // CTFRelationAnnotation stands twice in this part; the built copy (the one in use) is in
+    // CTFEventAnnotation.cs. This older copy stays out of the build.
+#if CTFRELATION_DUPLICATE
     [XmlType("Relation")]
     public class CTFRelationAnnotation {
         private string _type;
@@ -49,6 +52,8 @@ namespace QuabeVex.CTF.Viewer {
             }
         }
     }
+
+#endif
 
     public class CTFCallbackWrapper {
         private int _lineCount;

@@ -41,7 +41,17 @@ namespace QuabeVex.CTF.Viewer
 	{
 		public enum CTFTraceLevel
 		{
-			DEBUG, INFO, WARN, ERROR, FATAL, ALL
+			DEBUG, INFO, WARN, ERROR, FATAL, ALL,
+			// State images of the list view (CTFListView.Icons order): blank and the fatal-error image.
+			UNKNOWN = 8, TARGET = 9
+		}
+
+		/// <summary>
+		/// The bookmark column's images in the list view (CTFListView.Icons order).
+		/// </summary>
+		public enum CTFImageIndex
+		{
+			BOOKMARK = 4, NOBOOKMARK = 8
 		}
 		
 		protected int		 _lineNumber;

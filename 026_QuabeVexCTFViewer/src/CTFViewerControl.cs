@@ -419,8 +419,9 @@ namespace QuabeVex.CTF.Viewer
         {
             listViewControl.BeginUpdate();
 
-            // Clear existing items
-            listViewControl.Items.Clear();
+            // Clear existing items (a virtual list is emptied through its size)
+            if (listViewControl.VirtualMode) listViewControl.VirtualListSize = 0;
+            else listViewControl.Items.Clear();
 
             _trace = null;
 
@@ -489,7 +490,7 @@ namespace QuabeVex.CTF.Viewer
                     }
                     else
                     {
-                        record = _trace.TraceRecords2[index];
+                        record = (CTFRecord)_trace.TraceRecords2[index];
                     }
 
                     if (record == null)
@@ -633,8 +634,9 @@ namespace QuabeVex.CTF.Viewer
                 _viewCacheEndIndex = -1;
                 _viewCacheStartIndex = -1;
 
-                // Reset the item count and index
-                listViewControl.Items.Clear();
+                // Reset the item count and index. Clearing the items of a virtual list does
+                // nothing under .NET and throws under Mono, so it is done only for a plain list.
+                if (!listViewControl.VirtualMode) listViewControl.Items.Clear();
                 // The list view then requests items through RetrieveVirtualItem for positions 0 to
                 // size - 1.
                 listViewControl.VirtualListSize = size;

@@ -14,7 +14,6 @@ using System.Windows.Media;
 using Microsoft.Win32;
 
 using QuabeVex.CTF.Viewer.Engine;
-using QuabeVex.CTF.Viewer.Engine.Model;
 using QuabeVex.CTF.Viewer.UI.Resources;
 
 namespace QuabeVex.CTF.Viewer.UI
@@ -48,7 +47,7 @@ namespace QuabeVex.CTF.Viewer.UI
                 // load the bookmarks
                 string bookmarkFilePath = GetLatestExistingBookmarkPath();
                 if (!string.IsNullOrEmpty(bookmarkFilePath))
-                    BookmarkManager.LoadFromFile(bookmarkFilePath);
+                    Engine.Model.BookmarkManager.LoadFromFile(bookmarkFilePath);
                 // The bookmarks are written straight back under the latest version's path, so
                 // bookmarks found only under an older version's folder are carried forward to the
                 // newest one.
@@ -148,7 +147,7 @@ namespace QuabeVex.CTF.Viewer.UI
         {
             // The versions are walked newest first, so the first existing file wins and older
             // copies are used only when no newer one exists.
-            foreach (string version in CtfRegistry.Versions.Reverse())
+            foreach (string version in Enumerable.Reverse(CtfRegistry.Versions))
             {
                 string filePath =
                     GetCtfFilterPath(Environment.SpecialFolder.ApplicationData, version);
@@ -166,7 +165,7 @@ namespace QuabeVex.CTF.Viewer.UI
 
         public string GetLatestExistingBookmarkPath()
         {
-            foreach (string version in CtfRegistry.Versions.Reverse())
+            foreach (string version in Enumerable.Reverse(CtfRegistry.Versions))
             {
                 string filePath =
                     GetCtfBookmarkPath(Environment.SpecialFolder.ApplicationData, version);
@@ -743,7 +742,7 @@ namespace QuabeVex.CTF.Viewer.UI
         private void BookmarkPrevCommandBinding_Executed(object sender, ExecutedRoutedEventArgs e)
         {
             Bookmark current = (Bookmark)BookmarkListView.SelectedValue;
-            Bookmark bookmark = BookmarkManager.GetPrevBookmark(current);
+            Bookmark bookmark = Engine.Model.BookmarkManager.GetPrevBookmark(current);
             if (bookmark == null)
                 return;
             BookmarkListView.SelectedValue = bookmark;
@@ -759,7 +758,7 @@ namespace QuabeVex.CTF.Viewer.UI
         private void BookmarkNextCommandBinding_Executed(object sender, ExecutedRoutedEventArgs e)
         {
             Bookmark current = (Bookmark)BookmarkListView.SelectedValue;
-            Bookmark bookmark = BookmarkManager.GetNextBookmark(current);
+            Bookmark bookmark = Engine.Model.BookmarkManager.GetNextBookmark(current);
             if (bookmark == null)
                 return;
             BookmarkListView.SelectedValue = bookmark;
@@ -840,9 +839,9 @@ namespace QuabeVex.CTF.Viewer.UI
             do
             {
                 if (next)
-                    bookmark = BookmarkManager.GetNextBookmark(currentRecord, SelectedFileViewer.FullFilePath);
+                    bookmark = Engine.Model.BookmarkManager.GetNextBookmark(currentRecord, SelectedFileViewer.FullFilePath);
                 else
-                    bookmark = BookmarkManager.GetPrevBookmark(currentRecord, SelectedFileViewer.FullFilePath);
+                    bookmark = Engine.Model.BookmarkManager.GetPrevBookmark(currentRecord, SelectedFileViewer.FullFilePath);
                 if (bookmark == null)
                     return;
                 currentRecord = bookmark.RecordId;
@@ -935,7 +934,7 @@ namespace QuabeVex.CTF.Viewer.UI
         {
             string path = GetCtfBookmarkPath(Environment.SpecialFolder.ApplicationData, CtfRegistry.LatestVersion);
             Directory.CreateDirectory(Path.GetDirectoryName(path));
-            BookmarkManager.SaveToFile(path);
+            Engine.Model.BookmarkManager.SaveToFile(path);
         }
 
         private void RestoreRecentFiles()

@@ -23,7 +23,7 @@ namespace QuabeVex.CTF.Viewer.UI
             {
                 // Searches from the newest version down, so settings written by the most recent
                 // version that has them take precedence over older ones.
-                foreach (string version in Versions.Reverse())
+                foreach (string version in Enumerable.Reverse(Versions))
                 {
                     var regKeyString = string.Format(REGKEY_CTFVIEWER_SUBKEY, version, subKey);
                     regKey = Registry.CurrentUser.OpenSubKey(regKeyString);

@@ -7,7 +7,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using QuabeVex.CTF.Viewer.Engine;
-using QuabeVex.CTF.Viewer.Engine.Model;
 
 namespace QuabeVex.CTF.Viewer.UI
 {
@@ -663,7 +662,7 @@ namespace QuabeVex.CTF.Viewer.UI
         {
             if (columnName == "bookmark")
             {
-                if (BookmarkManager.GetBookmark(currentItem.TraceFileIndex, viewer.FullFilePath) != null)
+                if (Engine.Model.BookmarkManager.GetBookmark(currentItem.TraceFileIndex, viewer.FullFilePath) != null)
                 {
                     var image = GetResourceImage("bookmark.png");
                     // The icon is centered vertically within the cell.
@@ -705,7 +704,7 @@ namespace QuabeVex.CTF.Viewer.UI
             // the selected item, which was just set from the clicked row.
             if (columnIndex == 0)
             {
-                BookmarkManager.ToggleBookmark(viewer.SelectedTraceItem.TraceFileIndex, viewer.FullFilePath, "");
+                Engine.Model.BookmarkManager.ToggleBookmark(viewer.SelectedTraceItem.TraceFileIndex, viewer.FullFilePath, "");
             }
         }
 

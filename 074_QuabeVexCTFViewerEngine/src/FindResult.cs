@@ -1,6 +1,5 @@
 using System;
 using QuabeVex.COBOL;
-using MFArray = QuabeVex.COBOL.Array;
 using QuabeVex.COBOL.Info;
 
 /// <summary>

@@ -6,7 +6,6 @@ using Environment=System.Environment;
 using System.Linq;
 using System.Text;
 using System.IO;
-using QuabeVex.COBOL.SourceInfo;
 using QuabeVex.COBOL.Info;
 
 namespace QuabeVex.CTF.Viewer.Engine

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using QuabeVex.COBOL;
-using MFArray = QuabeVex.COBOL.Array;
 using QuabeVex.COBOL.Info;
 namespace QuabeVex.CTF.Viewer.Engine {
 

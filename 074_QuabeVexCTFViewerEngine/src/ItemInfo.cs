@@ -6,7 +6,6 @@ using Console=System.Console;
 using Environment=System.Environment;
 using System.IO;
 using System.Linq;
-using QuabeVex.COBOL.SourceInfo;
 using QuabeVex.COBOL.Info;
 
 namespace QuabeVex.CTF.Viewer.Engine

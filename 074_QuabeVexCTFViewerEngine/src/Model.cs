@@ -1,6 +1,4 @@
 using QuabeVex.COBOL.Program;
-using QuabeVex.CTF.Embedded;
-using QuabeVex.CTF.TraceFilterParser;
 using QuabeVex.CTF.Viewer.Engine;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using QuabeVex.COBOL;
-using MFArray = QuabeVex.COBOL.Array;
 using QuabeVex.COBOL.Info;
 namespace QuabeVex.CTF.Viewer.Engine {
 

@@ -437,6 +437,22 @@ namespace QuabeVex.CTF.Viewer.Engine
         }
 
         /// <summary>
+        /// Reads a 4-byte big-endian value at p_i.
+        /// </summary>
+        public static int GetX4COMPX(byte[] p_array, int p_i)
+        {
+            return (GetX2COMPX(p_array, p_i) << 16) | GetX2COMPX(p_array, p_i + 2);
+        }
+
+        /// <summary>
+        /// Reads an 8-byte big-endian value at p_i.
+        /// </summary>
+        public static long GetX8COMPX(byte[] p_array, int p_i)
+        {
+            return ((long)GetX4COMPX(p_array, p_i) << 32) | (uint)GetX4COMPX(p_array, p_i + 4);
+        }
+
+        /// <summary>
         /// Writes the low 16 bits of p_value big-endian at p_i and p_i+1; higher bits are dropped.
         /// </summary>
         public static void SetX2COMPX(byte[] p_array, int p_i, int p_value)

@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using QuabeVex.CTF.Viewer.Engine.Tests;
+using QuabeVex.CTF.Viewer.Executable;
+using Xunit;
+
+namespace QuabeVex.CTF.Viewer.Tests
+{
+    public class TraceTests
+    {
+        /// <summary>
+        /// Loads a trace the way CTFViewerControl.LoadFromFile does and waits for its callback.
+        /// </summary>
+        private static CTFTrace Load(string file)
+        {
+            CTFTrace loaded = null;
+            ManualResetEvent done = new ManualResetEvent(false);
+            CTFTrace.LoadTraceFromFile(file, t => { loaded = t; done.Set(); }, (t, text, percent, line) => { }, false);
+            Assert.True(done.WaitOne(20000));
+            return loaded;
+        }
+
+        /// <summary>
+        /// Runs one of the trace's threaded searches and gives back the line it reports.
+        /// </summary>
+        private static int Wait(Action<CTFTrace.ViewCallback> search)
+        {
+            int line = -2;
+            ManualResetEvent done = new ManualResetEvent(false);
+            search((t, text, percent, selected) => { if (t != null) { line = selected; done.Set(); } });
+            Assert.True(done.WaitOne(20000));
+            return line;
+        }
+
+        private static CTFTraceRecord Record(CTFTrace trace, int index)
+        {
+            CTFTraceRecord record = (CTFTraceRecord)trace.TraceRecords2[index];
+            record.DeSerializeAllItems();
+            return record;
+        }
+
+        [Fact]
+        public void LoadTraceReadsHeaderAndRecords()
+        {
+            CTFTrace trace = Load(TraceFiles.CtbWithoutRunUnitIds);
+            Assert.Equal(Environment.MachineName, trace.HeaderRecord.MachineName);
+            Assert.True(trace.TraceRecords2.Count > 0);
+            CTFTraceRecord first = Record(trace, 0);
+            Assert.Equal("MF.RTS", first.InternalComponent);
+            Assert.Equal("Information", first.TraceLevel);
+        }
+
+        [Fact]
+        public void FindGoesToTheNextMatchingRecord()
+        {
+            CTFTrace trace = Load(TraceFiles.CtbWithoutRunUnitIds);
+            string eventId = Record(trace, 1).InternalEvent;
+            CTFRecordFilter filter = new CTFRecordFilter("MF.RTS", eventId, false, -1, "Find", -1, trace);
+            int expected = Enumerable.Range(1, trace.TraceRecords2.Count - 1).First(i => Record(trace, i).InternalEvent == eventId);
+
+            Assert.Equal(expected, Wait(cb => trace.FindByFilter2(0, filter, cb)));
+            CTFRecordFilter none = new CTFRecordFilter("NO.SUCH.COMPONENT", null, false, -1, "Find", -1, trace);
+            Assert.Equal(-1, Wait(cb => trace.FindByFilter2(0, none, cb)));
+        }
+
+        [Theory]
+        [InlineData(CTFRecord.TraceEventType.Info, true)]
+        [InlineData(CTFRecord.TraceEventType.Error, false)]
+        public void LevelFilterViewKeepsMatchingRecords(int level, bool keepsAll)
+        {
+            CTFTrace trace = Load(TraceFiles.CtbWithoutRunUnitIds);
+            int all = trace.TraceRecords2.Count;
+            List<CTFRecordFilter> filters = new List<CTFRecordFilter> { new CTFRecordFilter(level, "level", trace) };
+            Wait(cb => trace.ViewByFilter2(null, filters, cb));
+            Assert.Equal(keepsAll ? all : 0, trace.TraceRecords2.Count);
+        }
+
+        [Fact]
+        public void BookmarkByFilterMarksMatchesAndClearRemovesThem()
+        {
+            CTFTrace trace = Load(TraceFiles.CtbWithoutRunUnitIds);
+            string eventId = Record(trace, 0).InternalEvent;
+            CTFRecordFilter filter = new CTFRecordFilter(null, eventId, false, -1, "mark", -1, trace);
+            Wait(cb => trace.BookmarkByFilter2(filter, cb));
+            Assert.NotEmpty(trace.Bookmarks2);
+            Assert.All(trace.Bookmarks2, r => Assert.Equal(eventId, r.InternalEvent));
+            CTFTrace.ClearBookmarks2(trace);
+            Assert.Empty(trace.Bookmarks2);
+        }
+
+        [Fact]
+        public void AnnotationFileNamesTheComponent()
+        {
+            CTFTrace trace = Load(TraceFiles.CtbWithoutRunUnitIds);
+            CTFTraceRecord record = Record(trace, 0);
+            string file = Path.Combine(Path.GetTempPath(), "k17ann" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(file,
+                "<CTFComponentAnnotation><Component Name=\"MF.RTS\" Description=\"Run-time system\">" +
+                "<Events><Event Id=\"" + record.InternalEvent + "\" Description=\"First event\" /></Events>" +
+                "</Component></CTFComponentAnnotation>");
+
+            Assert.NotNull(trace.FindAnnotation(file));
+
+            Assert.Equal("Run-time system (MF.RTS)", record.Component);
+        }
+
+        [Fact]
+        public void ViewerRefusesAFileThatIsNotATrace()
+        {
+            string text = Path.GetTempFileName();
+            File.WriteAllText(text, "just some text, not a trace");
+            Assert.True(CTFViewerFrame.IsTraceFile(TraceFiles.CtbWithoutRunUnitIds));
+            Assert.False(CTFViewerFrame.IsTraceFile(text));
+        }
+    }
+}
