@@ -4,6 +4,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Text;
+using QuabeVex.COBOL.Logger;
 
 internal static class NativeHelpers
 {

@@ -2,7 +2,6 @@ using QuabeVex.COBOL;
 using QuabeVex.COBOL.Info;
 using QuabeVex.COBOL.Program;
 using QuabeVex.COBOL.Runtime;
-using QuabeVex.COBOL.StreamLayer;
 
 [Settings(49155u, 6148u, 0)]
 [Charset("ASCII")]

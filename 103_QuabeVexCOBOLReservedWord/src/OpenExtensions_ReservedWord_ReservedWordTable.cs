@@ -111,6 +111,7 @@ namespace QuabeVex.COBOL.ReservedWord
     /// Each single variant owns one bit, running from 0x40000000 downward. Bit 31 belongs to no
     /// single variant.
     /// </summary>
+#if EDITOR_RSV_DIALECT // CobolDialect: the built copy is 079_ReservedWord/src/QuabeVex/COBOL/ReservedWord/CobolDialect.cs (the fuller enum).
     [Flags]
     public enum CobolDialect
     {
@@ -186,4 +187,5 @@ namespace QuabeVex.COBOL.ReservedWord
       RSV_ALL = unchecked(((int)(0xFFFFFFFF)))
       // End Enumeration
     }
+#endif
 }

@@ -1,5 +1,4 @@
 using System;
-using QuabeVex.COBOL.Common;
 using QuabeVex.COBOL.Logger;
 
 namespace QuabeVex.COBOL.CompilerUtil

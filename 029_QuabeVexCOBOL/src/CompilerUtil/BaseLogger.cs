@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 /// Base for loggers where subclasses supply only the sink (Log with an event id) and the level test
 /// (IsLogging); every other overload funnels into those two.
 /// </summary>
-public abstract class BaseLogger : ILogger
+internal abstract class BaseLogger : ILogger
 {
     public abstract void Log(LogLevel level, int eventid, string logMessage);
     [return: MarshalAs(UnmanagedType.U1)]

@@ -93,5 +93,102 @@ namespace QuabeVex.COBOL.CompilerUtil
         ATTR_OCCURS_JAGGED = 40,
         [TagName("property")]
         ATTR_PROPERTY = 41,
+
+        // The tags and attributes of the checker's source-model output that the CodeDOM parser (040) reads.
+        // Their text is their name.
+        [TagName("ARRAYMAX")]
+        ARRAYMAX = 100,
+        [TagName("ARRAYMIN")]
+        ARRAYMIN = 101,
+        [TagName("ATTRIBUTES")]
+        ATTRIBUTES = 102,
+        [TagName("BASETYPE")]
+        BASETYPE = 103,
+        [TagName("BOOLEAN_VALUE")]
+        BOOLEAN_VALUE = 104,
+        [TagName("Boolean")]
+        Boolean = 105,
+        [TagName("CLASSCOMPLETENESS")]
+        CLASSCOMPLETENESS = 106,
+        [TagName("DOUBLE_VALUE")]
+        DOUBLE_VALUE = 107,
+        [TagName("Data")]
+        Data = 108,
+        [TagName("END")]
+        END = 109,
+        [TagName("ERROR_CODE")]
+        ERROR_CODE = 110,
+        [TagName("ERROR_TEXT")]
+        ERROR_TEXT = 111,
+        [TagName("EXTERNALNAME")]
+        EXTERNALNAME = 112,
+        [TagName("EXT_OPTIONS")]
+        EXT_OPTIONS = 113,
+        [TagName("ID")]
+        ID = 114,
+        [TagName("INTEGER_VALUE")]
+        INTEGER_VALUE = 115,
+        [TagName("INTERNALNAME")]
+        INTERNALNAME = 116,
+        [TagName("Int")]
+        Int = 117,
+        [TagName("LINE_BEGIN")]
+        LINE_BEGIN = 118,
+        [TagName("LINE_END")]
+        LINE_END = 119,
+        [TagName("LocationValue")]
+        LocationValue = 120,
+        [TagName("METATYPE")]
+        METATYPE = 121,
+        [TagName("NAME")]
+        NAME = 122,
+        [TagName("NOTHING_VALUE")]
+        NOTHING_VALUE = 123,
+        [TagName("Name")]
+        Name = 124,
+        [TagName("NameType")]
+        NameType = 125,
+        [TagName("PICTURE")]
+        PICTURE = 126,
+        [TagName("START")]
+        START = 127,
+        [TagName("STRING_VALUE")]
+        STRING_VALUE = 128,
+        [TagName("Suffix")]
+        Suffix = 129,
+        [TagName("TYPEDEF_ID")]
+        TYPEDEF_ID = 130,
+        [TagName("TYPE_ID")]
+        TYPE_ID = 131,
+        [TagName("TYPE_NAME")]
+        TYPE_NAME = 132,
+        [TagName("Tag")]
+        Tag = 133,
+        [TagName("Text")]
+        Text = 134,
+        [TagName("bvalue")]
+        bvalue = 135,
+        [TagName("character")]
+        character = 136,
+        [TagName("checkermajor")]
+        checkermajor = 137,
+        [TagName("checkerminor")]
+        checkerminor = 138,
+        [TagName("checkerrevision")]
+        checkerrevision = 139,
+        [TagName("enumname")]
+        enumname = 140,
+        [TagName("filename")]
+        filename = 141,
+        [TagName("firstline")]
+        firstline = 142,
+        [TagName("integer")]
+        integer = 143,
+        [TagName("lastline")]
+        lastline = 144,
+        [TagName("name")]
+        name = 145,
+        [TagName("value")]
+        value = 146,
     }
 }

@@ -11,7 +11,7 @@ namespace QuabeVex.COBOL.CompilerUtil
     /// Routes checker events such as break checks, messages, program completion, dialect changes
     /// and source-line events to the managed handler registered under each handle.
     /// </summary>
-    public class CheckerEventHandler : IDisposable
+    public partial class CheckerEventHandler : IDisposable
     {
         private static ILogger g_logger;
         private Dictionary<UInt64, ICheckerEventHandler> _handlers = null;

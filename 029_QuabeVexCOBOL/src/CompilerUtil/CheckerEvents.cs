@@ -1,10 +1,10 @@
 using System;
 using System.Runtime.InteropServices;
-using QuabeVex.COBOL.Common;
 using QuabeVex.COBOL.Logger;
 
 namespace QuabeVex.COBOL.CompilerUtil
 {
+#if CHECKER_EVENTS_STUBS // Tag: the built copy is CompilerUtil/Tag.cs (the full class).
     /// <summary>
     /// Represents source Tag
     /// </summary>
@@ -13,6 +13,7 @@ namespace QuabeVex.COBOL.CompilerUtil
         public int lineNum;
         public string text;
     }
+#endif
 
     /// <summary>
     /// Syntax listener that ignores all syntax events.
@@ -36,6 +37,7 @@ namespace QuabeVex.COBOL.CompilerUtil
         }
     }
 
+#if CHECKER_EVENTS_STUBS // CheckerMessageSeverity: the built copy is CompilerUtil/CheckerMessageSeverity.cs (the full enum).
     /// <summary>
     /// Defines the severity of a checker message.
     /// </summary>
@@ -47,6 +49,7 @@ namespace QuabeVex.COBOL.CompilerUtil
         Error       = 0x00000003,
         Fatal       = 0x00000004
     };
+#endif
 
     internal class DummyCheckerEventHandler : ICheckerEventHandler
     {

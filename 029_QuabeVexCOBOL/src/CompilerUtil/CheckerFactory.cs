@@ -247,7 +247,9 @@ namespace QuabeVex.COBOL.CompilerUtil
         static private ModelCallBackHandler g_modelCallBackHandler;
 
         static private AutosBuilder g_autosBuilder;
+#if GARBELIO_READER // AutosCallBackHandler reads source lines through the dictionary reader, which is left out of the build.
         static private AutosCallBackHandler g_autosCallBackHandler;
+#endif
 
         static private string g_LastCobolError = null;
 

@@ -10,7 +10,7 @@ namespace QuabeVex.COBOL.CompilerUtil
     /// Routes file lookups from the native checker to the managed resolver registered under each
     /// handle, and owns the unmanaged blocks and delegate pins tied to those handles.
     /// </summary>
-    public class CheckerFileResolver : IDisposable
+    public partial class CheckerFileResolver : IDisposable
     {
         private static ILogger                  g_logger;
         /// <summary>

@@ -9,7 +9,7 @@ namespace QuabeVex.COBOL.CompilerUtil
     /// Routes reserved-word callbacks from the checker to the managed processor registered under
     /// each handle.
     /// </summary>
-    public class CheckerRsvProcessor : IDisposable
+    public partial class CheckerRsvProcessor : IDisposable
     {
         private static ILogger g_logger;
         private Dictionary<UInt64, IRsvProcessor> _processors = null;

@@ -3,7 +3,7 @@ using System;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 
-internal class DefaultLogger : BaseLogger
+internal partial class DefaultLogger : BaseLogger
 {
     private string _name;
 

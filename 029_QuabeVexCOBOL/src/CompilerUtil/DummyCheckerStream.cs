@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using QuabeVex.COBOL.Common;
 using QuabeVex.COBOL.Logger;
 
 namespace QuabeVex.COBOL.CompilerUtil

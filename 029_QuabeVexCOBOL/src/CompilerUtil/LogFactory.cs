@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 
 namespace QuabeVex.COBOL.CompilerUtil
 {
-    public partial class LogFactory
+    internal partial class LogFactory
     {
         static ILogger _NullLogger = null;
         static ILogger _DefaultLogger = null;

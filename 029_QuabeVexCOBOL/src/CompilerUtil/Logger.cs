@@ -1,7 +1,7 @@
 namespace QuabeVex.COBOL.CompilerUtil;
 using System.Runtime.InteropServices;
 
-internal class Logger : BaseLogger
+internal partial class Logger : BaseLogger
 {
     private LogLevel _traceLevel;
     private uint _traceHandle;

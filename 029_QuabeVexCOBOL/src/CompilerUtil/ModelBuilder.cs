@@ -1,4 +1,3 @@
-using QuabeVex.COBOL.Common;
 using QuabeVex.COBOL.Logger;
 
 namespace QuabeVex.COBOL.CompilerUtil

@@ -99,7 +99,7 @@ namespace QuabeVex.COBOL.CompilerUtil {
         ICheckerStream Open(string filename, ref CheckerStreamEncodings pEncoding);
     }
 
-    public interface ILogger {
+    internal interface ILogger {
 
         void Log(LogLevel level, Exception e, string logMessage, params object[] args);
         void Log(LogLevel level, Exception e, string logMessage);
@@ -218,7 +218,7 @@ namespace QuabeVex.COBOL.CompilerUtil {
     /// <summary>
     /// NONE is -1, below LogLeveL_DEBUG at 0; the other levels follow in order from 1 to 4.
     /// </summary>
-    public enum LogLevel {LogLeveL_DEBUG, INFO, WARN, ERR, FATAL, NONE = -1 }
+    internal enum LogLevel {LogLeveL_DEBUG, INFO, WARN, ERR, FATAL, NONE = -1 }
 
     /// <summary>
     /// Severity arrives as a plain int here, while the managed handler receives it as

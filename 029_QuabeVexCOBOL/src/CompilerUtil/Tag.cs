@@ -4,6 +4,7 @@ using System.Text;
 using System.Collections;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using QuabeVex.COBOL.Logger;
 
 namespace QuabeVex.COBOL.CompilerUtil
 {
@@ -233,7 +234,7 @@ namespace QuabeVex.COBOL.CompilerUtil
     /// ISyntaxListener registered for each handle. Each tag is buffered in m_nextTag until the next
     /// Push or Pop, so its attributes are collected before the listener sees it.
     /// </summary>
-    public class CCheckerConsumer : IDisposable
+    public partial class CCheckerConsumer : IDisposable
     {
         unsafe ICheckerConsumer* m_icConsumer = null;
         Tag m_nextTag;
@@ -604,7 +605,7 @@ namespace QuabeVex.COBOL.CompilerUtil
         const uint COMPC_ERROR = 1;
     }
 
-    public class CheckerStream : IDisposable
+    public partial class CheckerStream : IDisposable
     {
         static QuabeVex.COBOL.Logger.ILogger g_logger = null;
         Dictionary<ICheckerStream, IntPtr> _buffers = null;

@@ -5,7 +5,7 @@ namespace QuabeVex.COBOL.Info
     //*******************************************
     //Public Classes
     //The Settings attribute class
-    [AttributeUsage(AttributeTargets.Class, Inherited = true)]
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct, Inherited = true)]
     public sealed class SettingsAttribute : Attribute
     {
         //private flag values
@@ -183,7 +183,7 @@ namespace QuabeVex.COBOL.Info
     }
 
     //The charset attribute
-    [AttributeUsage(AttributeTargets.Class)]
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct)]
     public class CharsetAttribute : System.Attribute
     {
         private CharsetSetting charset;

@@ -2,6 +2,7 @@ using System;
 using System.CodeDom;
 using System.Collections;
 using QuabeVex.COBOL.CompilerUtil;
+using QuabeVex.COBOL.Logger;
 
 namespace QuabeVex.COBOL.CodeDom.Compiler
 {

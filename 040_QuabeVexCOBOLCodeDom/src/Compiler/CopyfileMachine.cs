@@ -2,6 +2,7 @@ using System;
 using System.CodeDom;
 using System.Collections;
 using System.Globalization;
+using QuabeVex.COBOL.Logger;
 
 namespace QuabeVex.COBOL.CodeDom.Compiler
 {

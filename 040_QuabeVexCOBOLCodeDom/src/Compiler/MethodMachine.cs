@@ -1,6 +1,7 @@
 using System;
 using System.CodeDom;
 using QuabeVex.COBOL.CompilerUtil;
+using QuabeVex.COBOL.Logger;
 
 namespace QuabeVex.COBOL.CodeDom.Compiler
 {

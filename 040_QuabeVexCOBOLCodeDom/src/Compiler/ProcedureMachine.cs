@@ -1,5 +1,5 @@
 using System.CodeDom;
-using QuabeVex.COBOL.CompilerUtils;
+using QuabeVex.COBOL.CompilerUtil;
 
 namespace QuabeVex.COBOL.CodeDom.Compiler
 {

@@ -5,6 +5,7 @@ using System.Globalization;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using QuabeVex.COBOL.CompilerUtil;
+using QuabeVex.COBOL.Logger;
 using QuabeVex.COBOL.ReservedWord;
 using System.Collections;
 
@@ -1065,7 +1066,7 @@ namespace QuabeVex.COBOL.CodeDom.Compiler
                     VarRef vr = assignment.Lvalue.Children[0] as VarRef;
                     if (vr != null)
                     {
-                        DataItem data = _builder.DataDictionary[vr.Id];
+                        DataItem sizeData = _builder.DataDictionary[vr.Id];
                         // Only the first size target clears the pending list. Later size targets
                         // inside the same run stack onto it, and TopArrayInitializer is the latest
                         // one.
@@ -1074,7 +1075,7 @@ namespace QuabeVex.COBOL.CodeDom.Compiler
                             InitializeArrayCreate();
 
                         }
-                        ArrayInitializer ai = new ArrayInitializer(data, assignment.Rvalue);
+                        ArrayInitializer ai = new ArrayInitializer(sizeData, assignment.Rvalue);
                         PendingArrayStatements.Add(ai);
                     }
                 }

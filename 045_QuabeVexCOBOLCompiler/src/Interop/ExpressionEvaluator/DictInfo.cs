@@ -1,4 +1,5 @@
 using System;
+using QuabeVex.COBOL.Garbelio.Types;
 
 namespace QuabeVex.COBOL.Compiler.Interop.ExpressionEvaluator
 {

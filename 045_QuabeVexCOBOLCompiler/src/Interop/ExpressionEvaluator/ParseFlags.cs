@@ -17,6 +17,16 @@ namespace QuabeVex.COBOL.Compiler.Interop.ExpressionEvaluator
         InAnonMethod = 0x00000020,
         InMemoryIL = 0x00000040,
         ResultAsString = 0x00000080,
-        NumericHexQuery = 0x00000100
+        NumericHexQuery = 0x00000100,
+        // The names 037's evaluation contexts set these flags under.
+        None = 0,
+        InstancePerform = InPerformMethod,
+        StaticQuery = InStaticMethod,
+        NumericHexRadix = Hex,
+        ArgumentsOnly = LocalsArgsOnly,
+        GetMemberCounts = MemberCountOnly,
+        AnonMethod = InAnonMethod,
+        RTEdition = 0x00000200,
+        AcceptWs = 0x00000400
     }
 }

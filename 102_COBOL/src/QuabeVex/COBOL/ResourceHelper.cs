@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Runtime.InteropServices;
 using System.IO;
+using QuabeVex.COBOL.Compiler.Interop;
 
 namespace QuabeVex.COBOL
 {
@@ -241,9 +242,7 @@ namespace QuabeVex.COBOL
             }
 
             _iconFilename = iconFilename;
-            WriteIconResource(_outputBuffer.BaseStream);
-
-            return 0;
+            return WriteIconResource(_outputBuffer.BaseStream);
         }
 
         /// <summary>
@@ -261,6 +260,34 @@ namespace QuabeVex.COBOL
             {
                 _versionEntries["ProductVersion"] = value;
             }
+            return 0;
+        }
+
+        /// <summary>
+        /// Write the application manifest file as the RT_MANIFEST resource (type 24, id 1)
+        /// </summary>
+        /// <param name="name">Name of the manifest file</param>
+        /// <returns>int - non-zero on error</returns>
+        public int UseApplicationManifestFile(string name)
+        {
+            if (_outputBuffer == null)
+            {
+                return -2;
+            }
+            if (!File.Exists(name))
+            {
+                return -1;
+            }
+
+            byte[] manifest = File.ReadAllBytes(name);
+            RESOURCEHEADER header = _groupHeader;
+            header.Type = 24;
+            header.Name = 1;
+            header.DataSize = (uint)manifest.Length;
+            Stream ob = _outputBuffer.BaseStream;
+            PadBytes(ob, (4 - ob.Position % 4) % 4);
+            WriteRESOURCEHEADER(header, ob);
+            ob.Write(manifest, 0, manifest.Length);
             return 0;
         }
 

@@ -1,0 +1,62 @@
+using System;
+using System.IO;
+using System.Text;
+using QuabeVex.COBOL;
+using Xunit;
+
+public class ResourceHelperTests
+{
+    private static int IndexOf(byte[] data, string text)
+    {
+        byte[] find = Encoding.Unicode.GetBytes(text);
+        for (int i = 0; i + find.Length <= data.Length; i++)
+        {
+            int n = 0;
+            while (n < find.Length && data[i + n] == find[n]) n++;
+            if (n == find.Length) return i;
+        }
+        return -1;
+    }
+
+    [Fact]
+    public void VersionBlockHoldsTheAddedStrings()
+    {
+        string res = Path.GetTempFileName();
+        try
+        {
+            var helper = new ResourceHelper();
+            Assert.Equal(0, helper.Initialize(res));
+            helper.AddVersionEntry("CompanyName", "Acme Widgets");
+            helper.AddVersionEntry("FileVersion", "2.3.4.5");
+            Assert.Equal(0, helper.GenerateVersionInfo(1));
+            helper.Close();
+
+            byte[] data = File.ReadAllBytes(res);
+            // The file opens with the empty 32-byte resource entry; the version resource follows.
+            Assert.Equal(0x20, BitConverter.ToInt32(data, 4));
+            Assert.Equal(16, BitConverter.ToUInt16(data, 32 + 10)); // RT_VERSION
+            Assert.True(IndexOf(data, "VS_VERSION_INFO") > 0);
+            Assert.True(IndexOf(data, "CompanyName") < IndexOf(data, "Acme Widgets"));
+            Assert.True(IndexOf(data, "2.3.4.5") > 0);
+        }
+        finally { File.Delete(res); }
+    }
+
+    [Fact]
+    public void IconAndManifestNeedAnOpenFileAndAValidSource()
+    {
+        var helper = new ResourceHelper();
+        Assert.Equal(-2, helper.GenerateIconResource("x.ico"));
+        Assert.Equal(-2, helper.UseApplicationManifestFile("x.manifest"));
+        string res = Path.GetTempFileName(), ico = Path.GetTempFileName();
+        try
+        {
+            helper.Initialize(res);
+            Assert.Equal(-1, helper.GenerateIconResource(ico + ".missing"));
+            File.WriteAllBytes(ico, new byte[] { 0, 0, 2, 0, 1, 0 }); // type 2 is a cursor, not an icon
+            Assert.Equal(-1, helper.GenerateIconResource(ico));
+            helper.Close();
+        }
+        finally { File.Delete(res); File.Delete(ico); }
+    }
+}
