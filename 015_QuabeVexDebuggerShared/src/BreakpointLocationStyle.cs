@@ -36,5 +36,10 @@ namespace QuabeVex.Debugger.Shared
         /// The actual code for an expression style breakpoint is moved from the first line number of the module containing the expression.
         ///</remarks>
         Expression = 0x80,
+        // Names under which the debug adapter (084) reads these values.
+        NameWithLine = Name | Source,
+        ProgramName = Name | Program,
+        COBOLWatchpoint = Expression,
+        PL1Watchpoint = Expression,
     }
 }

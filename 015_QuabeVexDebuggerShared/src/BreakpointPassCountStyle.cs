@@ -23,10 +23,23 @@ namespace QuabeVex.Debugger.Shared
         /// be set to the Boolean cENCexpression.
         ///</remarks>
         BpStyleCondition = 0x40000000,
+        /// <summary>
+        /// A pass count taken from the breakpoint's own count; engines refuse it at set time.
+        /// </summary>
+        BpStyleFromPassCount = 0x50000000,
 
         /// <summary>
         /// 0x80000000 fits only because the underlying type is uint.
         /// </summary>
         BpStyleDo = 0x80000000,
+        // Names under which the debug adapter (084) reads these values.
+        None = BpStyleAlways,
+        ClearAll = BpStyleAlways,
+        EqualTo = BpStyleEquals,
+        MultipleOf = BpStyleMultiple,
+        GreaterThanOrEqualTo = BpStyleGreater,
+        Signal = PliSignal,
+        StopOnException = PliCondition,
+        DataBreakpoint = PliHardwareBreakpoint,
     }
 }

@@ -9,5 +9,7 @@ namespace QuabeVex.Debugger.Shared
     {
         Deleted = 1,
         Unloaded = 2,
+        // Names under which the debug adapter (084) reads these values.
+        SymbolInformationUnloaded = Unloaded,
     }
 }

@@ -12,5 +12,8 @@ namespace QuabeVex.Debugger.Shared
         PARSE_EXPRESSION = 0x01,
         PARSE_FUNCTION_AS_ADDRESS = 0x02,
         PARSE_DESIGN_TIME_EXPR_EVAL = 0x1000,
+        // Names under which the debug adapter (084) reads these values.
+        Expression = PARSE_EXPRESSION,
+        Language = PARSE_EXPRESSION,
     }
 }

@@ -538,7 +538,7 @@ namespace QuabeVex.Debugger.Shared
                         //use the default
                         break;
 
-                    case BreakpointPassCountStyle.BpStySleFromPassCount:
+                    case BreakpointPassCountStyle.BpStyleFromPassCount:
                         // The pass-count style is refused here with -1, without calling the
                         // engine.
                         return -1;
@@ -631,8 +631,8 @@ namespace QuabeVex.Debugger.Shared
         }
 
         /// <summary>
-        /// A null string becomes one zero byte, which the native side sees as an empty string.
-        /// Other strings get no terminator added here.
+        /// The engine reads each of these as a zero-terminated string, so the terminator is added
+        /// here; a null string becomes one zero byte, an empty string.
         /// </summary>
         public byte[] ConvertToUTF8(String string2Convert)
         {
@@ -645,7 +645,7 @@ namespace QuabeVex.Debugger.Shared
             }
             else
             {
-                result = _utf8.GetBytes(string2Convert);
+                result = _utf8.GetBytes(string2Convert + "\0");
             }
             return result;
         }

@@ -20,6 +20,8 @@ namespace QuabeVex.Debugger.Shared
         /// is no static variable visualiser 
         /// expression, it uses plain text string formatting.  
         /// </summary>
-        StringWithVisualiser = 4,        
+        StringWithVisualiser = 4,
+        // The name under which the debug adapter (084) reads the default.
+        DefaultFormat = None,        
     }
 }

@@ -17,5 +17,8 @@ namespace QuabeVex.Debugger.Shared
         /// The process exit reason is not known (e.g. enterprise server).
         /// </summary>
         Unknown = byte.MaxValue, // 0xFF
+        // Names under which the debug adapter (084) reads these values.
+        NormalTermination = Terminated,
+        FreeRunStop = ReturnToWaitForAttach,
     }
 }

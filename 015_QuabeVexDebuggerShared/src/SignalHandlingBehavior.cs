@@ -7,5 +7,7 @@ namespace QuabeVex.Debugger.Shared
     {
         Catch = 0,
         Ignore = 1,
+        // Names under which the debug adapter (084) reads these values.
+        Break = Catch,
     };
 }

@@ -9,6 +9,10 @@ namespace QuabeVex.Debugger.Shared
         STEP_OVER = 1,
         STEP_OUT = 2,
         STEP_BACKWARDS = 3,
+        // Names under which the debug adapter (084) reads these values.
+        Into = STEP_INTO,
+        Over = STEP_OVER,
+        Out = STEP_OUT,
     }
 
     public enum StepUnit
@@ -16,5 +20,9 @@ namespace QuabeVex.Debugger.Shared
         STEP_STATEMENT = 0,
         STEP_LINE = 1,
         STEP_INSTRUCTION = 2,
+        // Names under which the debug adapter (084) reads these values.
+        Statement = STEP_STATEMENT,
+        Line = STEP_LINE,
+        Instruction = STEP_INSTRUCTION,
     }
 }

@@ -5,16 +5,12 @@ using System.IO;
 using System.Linq;
 using QuabeVex.COBOL.Logger;
 using QuabeVex.Debugger.Shared;
-using QuabeVex.Shared.Interfaces;
 using QuabeVex.VsCodeDebugProtocol.PLI;
 using QuabeVex.VsCodeDebugProtocol.Shared.Messages;
-using QuabeVex.VsCodeDebugProtocol.Shared.Model;
 using QuabeVex.VSCodeJIT.Shared;
 using Microsoft.VisualStudio.Shared.VSCodeDebugProtocol.Messages;
 using Newtonsoft.Json.Linq;
-using ExceptionBreakpoint = QuabeVex.VsCodeDebugProtocol.Shared.Model.ExceptionBreakpoint;
-using static QuabeVex.VsCodeDebugProtocol.Extensions.DataBreakpointExtensions;
-using QuabeVex.VsCodeDebugProtocol.CodeGeneration;
+using static QuabeVex.VsCodeDebugProtocol.DataBreakpointExtensions;
 
 namespace QuabeVex.VsCodeDebugProtocol
 {

@@ -240,7 +240,7 @@ namespace QuabeVex.VsCodeDebugProtocol
             // All settings are rebuilt from the filters on every request. A filter that is absent
             // or blank clears what was set before, since empty lists are still sent.
             var plCategory = new ExceptionBreakpointCategory("PLI Conditions");
-            var plSignalBreakpoints = new List<SignalBreakpoint>();
+            var plSignalBreakpoints = new List<Shared.Messages.SignalBreakpoint>();
             if (arguments.FilterOptions != null)
             {
                 foreach (var filterOption in arguments.FilterOptions)
@@ -288,7 +288,7 @@ namespace QuabeVex.VsCodeDebugProtocol
                                     }
                                     else
                                     {
-                                        var bp = new SignalBreakpoint() { Id = signalId, Behaviour = ignoreSignalBehavior };
+                                        var bp = new Shared.Messages.SignalBreakpoint() { Id = signalId, Behaviour = ignoreSignalBehavior };
                                         plSignalBreakpoints.Add(bp);
                                     }
                                 }

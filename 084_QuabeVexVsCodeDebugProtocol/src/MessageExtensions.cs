@@ -28,7 +28,7 @@ namespace QuabeVex.VsCodeDebugProtocol
             }
             if (expression.IsError || expression.IsInvalid)
             {
-                attributes |= AttributesValue.Invalid;
+                attributes |= AttributesValue.FailedEvaluation;
             }
             return attributes;
         }
