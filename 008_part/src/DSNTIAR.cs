@@ -5,7 +5,6 @@ using QuabeVex.COBOL.Program;
 using QuabeVex.COBOL.Info;
 using QuabeVex.COBOL.Runtime;
 using System.Runtime.CompilerServices;
-using QuabeVex.COBOL.FileHandler;
 
 [QuabeVex.COBOL.Info.CharsetAttribute("ASCII")]
 [QuabeVex.COBOL.Info.Callable]

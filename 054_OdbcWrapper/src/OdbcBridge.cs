@@ -1554,6 +1554,15 @@ namespace OdbcWrapper
 		/// the descriptor flag at 4024 are zeroed. The slot counter at 4008 and the saved slot at
 		/// 4016 are set before use by odbcstrt or odbcpnda.
 		/// </summary>
+		/// <summary>
+		/// Literal pool: 0 a halfword zero (no slot), 2 the 4-byte id 0 of no program instance,
+		/// 6 and 7 the ALL literals (LOW-VALUES, SPACES) of a pointer field that holds no address.
+		/// </summary>
+		static OdbcBridge()
+		{
+			_MF_LITBLOCK = new byte[] { 0, 0, 0, 0, 0, 0, 0, 32 };
+		}
+
 		public OdbcBridge()
 		{
 			_MF_OSBLOCK = new byte[69552];

@@ -8,7 +8,7 @@ namespace QuabeVex.COBOL.ExpressionEvaluator
   /// </summary>
   public enum RuntimeEncoding : byte
   {
-    ASCII, OEM, ANSI, UTF8
+    ASCII, OEM, ANSI, UTF8, Unknown
   }
 
   /// <summary>

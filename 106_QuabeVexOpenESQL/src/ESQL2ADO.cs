@@ -21,6 +21,14 @@ namespace QuabeVex.OpenESQL {
     private static byte[] _MF_WSBLOCK;
     private static readonly byte[] _MF_LITBLOCK;
     public virtual ObjectControl _MF_CONTROL { get { return _MF_control; } set { _MF_control = value; } }
+    static ESQL2ADO() {
+      _MF_WSBLOCK = new byte[1];
+      // Literal pool: 0-3 and 0-5 the statement-cache and prefetch bounds that adoastrt compares
+      // with, 1-3 and 4-9 the values it takes instead; 10 SQLSTATE "00000", 15 SQLSTATE "02000";
+      // 20-22 the date, time and fraction separators and 0 the date-time separator of text
+      // timestamps; 23 the NUL that ends a message.
+      _MF_LITBLOCK = System.Text.Encoding.ASCII.GetBytes(" 100  00010000002000-:.\0");
+    }
 
     /// <summary>
     /// Reads a little-endian 16-bit value and sign-extends it. Bytes 0xFE 0xFF give -2. Indicators
@@ -434,7 +442,8 @@ namespace QuabeVex.OpenESQL {
       byte[] workBlock = null;
       RunUnitThread unit = null;
       try {
-        unit = Control.ProgramEnter(typeof(ESQL2ADO).TypeHandle, 8, ref workBlock);
+        unit = Control.ProgramEnter(typeof(ESQL2ADO).TypeHandle);
+        workBlock = Control.AllocateLocalStorage(unit, 8);
         setResult = 0;
         Reference.SetAddressToPointer(SQLDA, ref sqlda, ref sqldaOffset);
         result = 0;
@@ -504,7 +513,8 @@ namespace QuabeVex.OpenESQL {
       byte[] workBlock = null;
       RunUnitThread unit = null;
       try {
-        unit = Control.ProgramEnter(typeof(ESQL2ADO).TypeHandle, 8, ref workBlock);
+        unit = Control.ProgramEnter(typeof(ESQL2ADO).TypeHandle);
+        workBlock = Control.AllocateLocalStorage(unit, 8);
         getResult = 0;
         Reference.SetAddressToPointer(SQLDA, ref sqlda, ref sqldaOffset);
         result = 0;
@@ -1451,7 +1461,8 @@ namespace QuabeVex.OpenESQL {
       byte[] work = null;
       RunUnitThread unit = null;
       try {
-        unit = Control.ProgramEnter(typeof(ESQL2ADO).TypeHandle, 72, ref work);
+        unit = Control.ProgramEnter(typeof(ESQL2ADO).TypeHandle);
+        work = Control.AllocateLocalStorage(unit, 72);
         Reference.SetAddressToPointer(SQLDATA, ref data, ref dataOffset);
         Reference.SetAddressToPointer(SQLINDX, ref ind, ref indOffset);
         result = 0;

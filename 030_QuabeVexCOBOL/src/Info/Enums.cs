@@ -70,7 +70,13 @@ namespace QuabeVex.COBOL.Info
         /// <summary>
         /// Vax
         /// </summary>
-        VAX = 6
+        VAX = 6,
+
+        // The names 023's expression evaluator switches on.
+        LHcsNSScs = MF,
+        LH = IBM,
+        LIMbp = MBP,
+        LHX = REALIA
     }
   
 

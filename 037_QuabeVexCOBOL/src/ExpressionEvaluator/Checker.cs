@@ -5,6 +5,7 @@ using Microsoft.VisualStudio.Debugger.Evaluation;
 using System.Collections.Generic;
 using System.Diagnostics;
 using EvaluationContext = QuabeVex.COBOL.ExpressionEvaluator.ExpressionCompiler.EvaluationContext;
+using ExpressionTypeFlags = QuabeVex.COBOL.Garbelio.Types.ExpressionTypeFlags;
 
 namespace QuabeVex.COBOL.ExpressionEvaluator
 {

@@ -1168,6 +1168,15 @@ int _MF_LINK_descriptor_index = _MF_LINK_descriptor_Temp.Index;
         }
         #endregion Declaratives|Methods
         #region Constructors
+        /// <summary>
+        /// Literal pool: 0 a halfword zero (no slot), 2 the 4-byte id 0 of no program instance,
+        /// 6 and 7 the ALL literals (LOW-VALUES, SPACES) of a pointer field that holds no address.
+        /// </summary>
+        static OdbcBridge()
+        {
+            _MF_LITBLOCK = new byte[] { 0, 0, 0, 0, 0, 0, 0, 32 };
+        }
+
         public OdbcBridge()
         {
             // _MF_OSBLOCK layout: 0-3999 holds instance numbers, 4000 the 2-byte instance count,

@@ -13,6 +13,14 @@ namespace QuabeVex.COBOL.ExpressionEvaluator.ExpressionCompiler
     ExamineElements,
     ExamineGetMembers,
     ExamineGetMembersCount,
-    NextChild
+    NextChild,
+
+    // The compiler component's names for the same codes.
+    ParseChildren = NextChildren,
+    ParseBrothers = NextBrothers,
+    ParseOccursRange = ExamineElements,
+    ParseTopLevelItems = ExamineGetMembers,
+    ParseMemberCount = ExamineGetMembersCount,
+    ParseNextChild = NextChild
   }
 }

@@ -1,7 +1,6 @@
 using QuabeVex.COBOL.Garbelio.Types;
 using QuabeVex.COBOL.ExpressionEvaluator.Formatter;
-using QuabeVex.COBOL.ExpressionEvaluator.Formatter.DataItems.CrossGeneration;
-using QuabeVex.COBOL.ExpressionEvaluator.LanguageService;
+using Microsoft.VisualStudio.Debugger.Clr;
 using Microsoft.VisualStudio.Debugger;
 using Microsoft.VisualStudio.Debugger.ComponentInterfaces;
 using Microsoft.VisualStudio.Debugger.Evaluation;
@@ -168,7 +167,7 @@ namespace QuabeVex.COBOL.ExpressionEvaluator.Formatter
                         // finally block makes sure the completion routine still runs.
                         if (dkmDictInfo != null)
                         {
-                            DataItems.EvaluationResultDataItem evaluationResultDataItem = new DataItems.CrossGeneration.COBOLObjectResultDataItem(inspectionContext, dkmDictInfo, clrValue, result.Result, formatSpecifiers);                               
+                            EvaluationResultDataItem evaluationResultDataItem = new COBOLObjectResultDataItem(inspectionContext, dkmDictInfo, clrValue, result.Result, formatSpecifiers);                               
                             string valueStr = clrValue.GetValueString(inspectionContext, formatSpecifiers);
                             evalResult = DkmSuccessEvaluationResult.Create(inspectionContext, clrValue.StackFrame, resultName, resultFullName, clrValue.EvalFlags | DkmEvaluationResultFlags.ReadOnly | DkmEvaluationResultFlags.Expandable, valueStr, null,
                                     inspectionContext.GetTypeName(clrValue.Type, customTypeInfo, formatSpecifiers), clrValue.Category, clrValue.Access, clrValue.StorageType, clrValue.TypeModifierFlags, clrValue.Address, null, null, evaluationResultDataItem);
@@ -282,7 +281,7 @@ namespace QuabeVex.COBOL.ExpressionEvaluator.Formatter
                 // and the editable value below both depend on it being present.
                 if (!isExpandable)
                 {
-                    evaluationResultDataItem = new DataItems.CrossGeneration.COBOLEvaluationResultDataItem(inspectionContext, clrValue, dkmDictInfo, formatSpecifiers);
+                    evaluationResultDataItem = new COBOLEvaluationResultDataItem(inspectionContext, clrValue, dkmDictInfo, formatSpecifiers);
                     clrValue.SetDataItem(DkmDataCreationDisposition.CreateAlways, evaluationResultDataItem);
                 }
 
@@ -435,7 +434,7 @@ namespace QuabeVex.COBOL.ExpressionEvaluator.Formatter
         }
 
         //Remove the " of" & " in" and everything following from variable names
-        private static readonly Regex QUALIFICATION_REGEX = new Regex("\\s(of|in)\\s[a-zA-Z0-9]*", RegexOptions.Compiled | RegexOptions.IgnoreCase);
+        private static readonly Regex QUALIFICATION_REGEX = new Regex("\\s(of|in)\\s[a-zA-Z0-9_-]*", RegexOptions.Compiled | RegexOptions.IgnoreCase);
 
         /// <summary>
         /// Returns true only when the name ends in "_" followed by exactly 8 characters that parse
@@ -500,7 +499,7 @@ namespace QuabeVex.COBOL.ExpressionEvaluator.Formatter
             // of the default underlying string.
             if (result is DkmSuccessEvaluationResult evaluationResult)
             {
-                DataItems.EvaluationResultDataItem evaluationResultDataItem = evaluationResult.GetDataItem<COBOLEvaluationResultDataItem>();
+                EvaluationResultDataItem evaluationResultDataItem = evaluationResult.GetDataItem<COBOLEvaluationResultDataItem>();
                 if (evaluationResultDataItem != null)
                 {
                     return evaluationResult.Value;

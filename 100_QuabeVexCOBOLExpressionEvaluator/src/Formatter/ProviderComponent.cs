@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.InteropServices;
 using QuabeVex.COBOL.ExpressionEvaluator.ExpressionCompiler;
-using QuabeVex.COBOL.ExpressionEvaluator.LanguageService;
 
 namespace QuabeVex.COBOL.ExpressionEvaluator.Formatter
 {

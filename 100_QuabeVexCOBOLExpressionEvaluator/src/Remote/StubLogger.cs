@@ -1,4 +1,4 @@
-namespace QuabeVex.COBOL.ExpressionEvaluator.Remote
+namespace QuabeVex.COBOL.ExpressionEvaluator
 {
     /// <summary>
     /// Logging calls are accepted and dropped.
@@ -8,6 +8,14 @@ namespace QuabeVex.COBOL.ExpressionEvaluator.Remote
         internal void LogDebug(string message)
         {
           
+        }
+
+        internal void LogWarn(string message, params object[] args)
+        {
+        }
+
+        internal void LogError(string message, params object[] args)
+        {
         }
     }
 }

@@ -1,3 +1,4 @@
+extern alias CheckerUtil;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -21,6 +22,8 @@ using QuabeVex.COBOL.Compiler.Interop.ExpressionEvaluator;
 using QuabeVex.COBOL.ExpressionEvaluator.GARBELIO;
 using Microsoft.VisualStudio.Debugger.Breakpoints;
 using QuabeVex.COBOL.ExpressionEvaluator.Formatter;
+using CCheckerSynchronization = CheckerUtil::QuabeVex.COBOL.CompilerUtil.CCheckerSynchronization;
+using ExpressionTypeFlags = QuabeVex.COBOL.Garbelio.Types.ExpressionTypeFlags;
 
 namespace QuabeVex.COBOL.ExpressionEvaluator.ExpressionCompiler
 {
@@ -219,8 +222,8 @@ namespace QuabeVex.COBOL.ExpressionEvaluator.ExpressionCompiler
                                                 }
 
                                                 DictSubType localDictSubType = dictInfo.SubType;
-                                                int localMemoryAddress = dictInfo.Address;
-                                                int localSize = dictInfo.Size;
+                                                int localMemoryAddress = (int)dictInfo.Address;
+                                                int localSize = (int)dictInfo.Size;
 
                                                 DkmDictInfo localDDI = dictInfo.AsDkmDictInfo(localsCtx.ActiveDictionary, localsCtx.ShowQualifiedNames);
                                                 localDDI.Settings = CompilerSettings.Default;
@@ -391,7 +394,7 @@ namespace QuabeVex.COBOL.ExpressionEvaluator.ExpressionCompiler
 
                             // Data items get the always-calculate specifier so their value is
                             // recomputed on each view; procedure entries do not get it.
-                            if (dictInfo.SubType != DictSubType.Procedure)
+                            if (dictInfo.DictClassType != DictClassType.procedure)
                             {
                                 formatSpecifierSet.Add(COBOLFormatter.FormatAlwaysCalculate);
                             }

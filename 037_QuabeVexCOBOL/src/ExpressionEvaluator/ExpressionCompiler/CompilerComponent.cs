@@ -1,3 +1,4 @@
+extern alias CheckerUtil;
 using System;
 using System.Collections.Generic;
 using Microsoft.VisualStudio.Debugger;
@@ -7,6 +8,7 @@ using QuabeVex.COBOL.ExpressionEvaluator.ExpressionCompiler;
 using QuabeVex.COBOL.Compiler.Interop;
 using QuabeVex.COBOL.Compiler.Interop.ExpressionEvaluator;
 using Microsoft.VisualStudio.Debugger.DefaultPort;
+using CCheckerSynchronization = CheckerUtil::QuabeVex.COBOL.CompilerUtil.CCheckerSynchronization;
 
 namespace QuabeVex.COBOL.ExpressionEvaluator.ExpressionCompiler
 {

@@ -1,3 +1,4 @@
+extern alias CheckerUtil;
 using System;
 using System.Collections.Generic;
 using System.Collections.Immutable;
@@ -11,6 +12,7 @@ using QuabeVex.COBOL.ExpressionEvaluator;
 using Microsoft.DiaSymReader;
 using Microsoft.VisualStudio.Debugger.Clr;
 using Microsoft.VisualStudio.Debugger.ComponentInterface;
+using CCheckerSynchronization = CheckerUtil::QuabeVex.COBOL.CompilerUtil.CCheckerSynchronization;
 
 namespace QuabeVex.COBOL.ExpressionEvaluator.ExpressionCompiler
 {
@@ -235,7 +237,7 @@ namespace QuabeVex.COBOL.ExpressionEvaluator.ExpressionCompiler
             // Only assignments have a target name here. For queries this stays an empty string.
             string originalifdefs = (!_evaluationContext.IsAssignment) ? string.Empty : _evaluationContext.EvaluationResult.FullName;
 
-            CompilerSettings csetting = _evaluationContext.Settings.Settings1;
+            CompilerSettings csetting = _evaluationContext.Settings;
             ParseOperandResult po = null;
 
             bool assigning = _evaluationContext.IsAssignment;
@@ -264,7 +266,7 @@ namespace QuabeVex.COBOL.ExpressionEvaluator.ExpressionCompiler
                         result = Checker.Query(_evaluationContext, out queryResult, out assemblyBytes, out error);
                         if (queryResult != null)
                         {
-                            po = new ParseOperandResult(queryResult.Item, _evaluationContext.ExpressionText, queryResult.ExpressionTypeFlags);
+                            po = new ParseOperandResult(queryResult.Item, _evaluationContext.ExpressionText, (QuabeVex.COBOL.Garbelio.Types.ExpressionTypeFlags)queryResult.ExpressionTypeFlags);
                             _evaluationContext.ParseResult = po;
                         }
                     }

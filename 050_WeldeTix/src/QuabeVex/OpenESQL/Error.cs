@@ -4,7 +4,7 @@ using System.Resources;
 using System.Collections;
 using System.Data.OleDb;
 
-using tag = QuabeVex.OpenESQL.Tag;
+
 using System.Runtime.InteropServices;
 
 namespace QuabeVex.OpenESQL

@@ -6,8 +6,6 @@ using System.Diagnostics;
 using System.Runtime.InteropServices;
 using System.Data.SqlClient;
 using System.Reflection;
-using QuabeVex.Internal;
-using Util;
 
 namespace QuabeVex.OpenESQL
 {
@@ -269,7 +267,7 @@ namespace QuabeVex.OpenESQL
 			int len = SQLText.Length;
 			// Only the first word is examined. DELETE also sets isDelete, which Execute uses to
 			// mark the cursor row deleted.
-			string firstWord = Util.Util.parse(SQLText, ref parsePos, true).ToUpper();
+			string firstWord = Util.parse(SQLText, ref parsePos, true).ToUpper();
 			switch(firstWord)
 			{
 				case "INSERT":
@@ -285,7 +283,7 @@ namespace QuabeVex.OpenESQL
 		/// <summary>
 		/// Parses a host variable parameter of a call and records its mode
 		/// </summary>
-		private bool parseParam(Util.Util parser, ref int count, StringBuilder stat, StringBuilder opts, bool isResult)
+		private bool parseParam(Util parser, ref int count, StringBuilder stat, StringBuilder opts, bool isResult)
 		{
 			bool notIgnore = true;
 			string token = "?";
@@ -362,7 +360,7 @@ namespace QuabeVex.OpenESQL
 		}
 		private string reformatDynamicCall(string str, bool namedParams, string paramPrefix)
 		{
-			Util.Util parser = Util.Util.InitParser(str);
+			Util parser = Util.InitParser(str);
 			StringBuilder stat = new StringBuilder();
 			StringBuilder opts = new StringBuilder("/*");
 
@@ -641,11 +639,11 @@ namespace QuabeVex.OpenESQL
 
 			while (SQLText[i] == ' ') i++;
 			// Is it a comment?
-			if (Util.Util.matches(SQLText, i, "/*"))
+			if (Util.matches(SQLText, i, "/*"))
 			{
 				i += 2;
                 pstart = i;
-				while (!Util.Util.matches(SQLText, i, "*/")) i++; // Find end of comment
+				while (!Util.matches(SQLText, i, "*/")) i++; // Find end of comment
 				paramModes = SQLText.Substring(pstart,i-pstart);
 				// parse out the parameter modes
 				StringBuilder sb = new StringBuilder();
@@ -740,7 +738,7 @@ namespace QuabeVex.OpenESQL
 			while (true)
 			{
 				if (!haveToken)
-					token = Util.Util.parse(SQLText, ref parsePos, false);
+					token = Util.parse(SQLText, ref parsePos, false);
 				haveToken = false;
 				if (token == "")
 					break;
@@ -763,7 +761,7 @@ namespace QuabeVex.OpenESQL
 						execText.Append("=");
 					}
 					execText.Append(token);
-					token = Util.Util.parse(SQLText, ref parsePos, true);
+					token = Util.parse(SQLText, ref parsePos, true);
 					// A marker followed by "=" is the return-value target and must not get OUTPUT.
 					// The token read ahead is kept for the next round through haveToken.
 					if (token != "=")
@@ -792,11 +790,11 @@ namespace QuabeVex.OpenESQL
 			int parsePos = 0;
 			do
 			{
-				token = Util.Util.parse(SQLText, ref parsePos, false);
+				token = Util.parse(SQLText, ref parsePos, false);
 				if (token == "")
 					return "";
 			} while (token.ToUpper() != "CALL");
-			token = Util.Util.parse(SQLText, ref parsePos, true);
+			token = Util.parse(SQLText, ref parsePos, true);
 			// The command type changes here, although the caller receives only the name. "" is
 			// returned when there is no CALL.
 			cmd.CommandType = CommandType.StoredProcedure;
@@ -818,7 +816,7 @@ namespace QuabeVex.OpenESQL
 			bool isFunction = false;
 			while (true)
 			{
-				token = Util.Util.parse(SQLText, ref parsePos, true);
+				token = Util.parse(SQLText, ref parsePos, true);
 				if (token == "")
 					break;
 				callText.Append(" ");
@@ -854,7 +852,7 @@ namespace QuabeVex.OpenESQL
 							isFunction = true;
 						}
 						// The token after ":" is the marker number, kept only after CALL.
-						token = Util.Util.parse(SQLText, ref parsePos, true);
+						token = Util.parse(SQLText, ref parsePos, true);
 						if (afterCall)
 							callText.Append(token);
 						continue;
@@ -878,17 +876,17 @@ namespace QuabeVex.OpenESQL
 			int pos = 0;
 			int len = SQLText.Length;
 			while (SQLText[pos] == ' ') pos++;
-			if (Util.Util.matches(SQLText, pos, "/*"))
+			if (Util.matches(SQLText, pos, "/*"))
 			{
 				string token;
-				if (Util.Util.matches(SQLText, pos, "/*WHERE_CURRENT_OF "))
+				if (Util.matches(SQLText, pos, "/*WHERE_CURRENT_OF "))
 				{
 					// positioned update or delete
 					statType = StatementType.positionedUpdate;
 					pos += 19;
-					token = Util.Util.parse(SQLText, ref pos, true);
+					token = Util.parse(SQLText, ref pos, true);
 					cursorName = token;
-					token = Util.Util.parse(SQLText, ref pos, true);
+					token = Util.parse(SQLText, ref pos, true);
 					int relatedSection = int.Parse(token);
 					relatedStatement = connection.FindStatement(progID, objectID, relatedSection);
 					if (relatedStatement == null || !relatedStatement.HasData())
@@ -910,7 +908,7 @@ namespace QuabeVex.OpenESQL
 						errorHandler.setSQLError(-19514, "24000", "IDS_SQL_MSG_E514");
 						return "";
 					}
-					while (pos < SQLText.Length && !Util.Util.matches(SQLText, pos, "*/")) pos++;
+					while (pos < SQLText.Length && !Util.matches(SQLText, pos, "*/")) pos++;
 
 					// Under Use_Pessimistic the statement becomes an sp_cursor call on the open
 					// server cursor handle rather than a WHERE clause. The UPDATE and DELETE forms
@@ -921,24 +919,24 @@ namespace QuabeVex.OpenESQL
 						int cursorHandle = connection.GetCursor(cursorName, progID);
 						string command;
 						pos += 2;
-						token = Util.Util.parse(SQLText, ref pos, true);
+						token = Util.parse(SQLText, ref pos, true);
 						if (token == "UPDATE")
 						{
-							token = Util.Util.parse(SQLText, ref pos, true);
+							token = Util.parse(SQLText, ref pos, true);
 							string tableName = token;
-							token = Util.Util.parse(SQLText, ref pos, true);   // SET
-							token = Util.Util.parse(SQLText, ref pos, true);
+							token = Util.parse(SQLText, ref pos, true);   // SET
+							token = Util.parse(SQLText, ref pos, true);
 							// Each "column = value" in the SET list becomes "@column=value".
 							// Scanning stops at WHERE.
 							string paramName = "@" + token;
-							token = Util.Util.parse(SQLText, ref pos, true);   // =
-							token = Util.Util.parse(SQLText, ref pos, false);
+							token = Util.parse(SQLText, ref pos, true);   // =
+							token = Util.parse(SQLText, ref pos, false);
 							command = "EXEC sp_cursor " + cursorHandle + ", 33, " + IXLETEC.FetchCount + ", N'" + tableName + "'";
 							command = command + " ," + paramName + "=" + token;
 							bool isName = true;
 							while (pos < SQLText.Length)
 							{
-								token = Util.Util.parse(SQLText, ref pos, true);
+								token = Util.parse(SQLText, ref pos, true);
 								switch (token)
 								{
 									case "WHERE":
@@ -968,9 +966,9 @@ namespace QuabeVex.OpenESQL
 						else
 						{
 							// DELETE FROM table
-							token = Util.Util.parse(SQLText, ref pos, true);
+							token = Util.parse(SQLText, ref pos, true);
 							// The first parse consumes FROM, this one the table name.
-							token = Util.Util.parse(SQLText, ref pos, true);
+							token = Util.parse(SQLText, ref pos, true);
 							string tableName = token;
 							command = "EXEC sp_cursor " + cursorHandle + ", 34, " + IXLETEC.FetchCount + ", N'" + tableName + "'";
 						}
@@ -991,14 +989,14 @@ namespace QuabeVex.OpenESQL
 						searchPos = upperText.IndexOf("WHERE", searchPos);
 						wherePos = searchPos;
 						searchPos += 6;
-						token = Util.Util.parse(upperText, ref searchPos, true);
+						token = Util.parse(upperText, ref searchPos, true);
 						if (token != "CURRENT")
 						{
 							searchPos = wherePos + 1;
 						}
 						else
 						{
-							token = Util.Util.parse(upperText, ref searchPos, true);
+							token = Util.parse(upperText, ref searchPos, true);
 							if (token == "OF")
 								found = true;
 							else
@@ -1105,11 +1103,11 @@ namespace QuabeVex.OpenESQL
 
 				// cursor name and options
 				pos += 3;
-				cursorName = Util.Util.extractString(SQLText, ref pos);
+				cursorName = Util.extractString(SQLText, ref pos);
 				while (SQLText[pos] == ' ') pos++;
-				while (pos < len && !Util.Util.matches(SQLText, pos, "*/"))
+				while (pos < len && !Util.matches(SQLText, pos, "*/"))
 				{
-					token = Util.Util.parse(SQLText, ref pos, true);
+					token = Util.parse(SQLText, ref pos, true);
 					switch (token.ToUpper())
 					{
 						case "METHOD":
@@ -2547,14 +2545,14 @@ namespace QuabeVex.OpenESQL
 			int forPos = SQLText.Length;
 			while (parsePos < SQLText.Length)
 			{
-				string token = Util.Util.parse(SQLText, ref parsePos, false);
+				string token = Util.parse(SQLText, ref parsePos, false);
 				if (token.ToUpper() == "FOR")
 				{
 					// The text is cut 3 characters before the parse position after FOR, and
 					// everything after it goes, including an OF list. "SELECT a FROM t FOR UPDATE
 					// OF a" keeps "SELECT a FROM t ".
 					forPos = parsePos - 3;
-					token = Util.Util.parse(SQLText, ref parsePos, false);
+					token = Util.parse(SQLText, ref parsePos, false);
 					if (token.ToUpper() == "UPDATE")
 					{
 						SQLText = SQLText.Substring(0, forPos);

@@ -644,7 +644,7 @@ namespace QuabeVex.OpenESQL
 		/// Used to check that a string is in a list of strings
 		/// </remarks>
 		/// <returns>The index, -1 if not found</returns>
-		public int option(string[] sa)
+		public int option(params string[] sa)
 		{
 			// For each string in the array
 			int i = 0;

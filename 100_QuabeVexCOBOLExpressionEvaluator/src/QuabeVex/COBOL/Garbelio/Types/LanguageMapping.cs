@@ -170,8 +170,12 @@ namespace QuabeVex.COBOL.Garbelio.Types
     /// </summary>
     public enum ExpressionTypeFlags
     {
+        NA = 0,
+        None = NA,
         MODIFIABLE = 0x00000001,
+        Lvalue = MODIFIABLE,
         BOOL = 0x00000002,
+        Address = BOOL,
         SIDEEFFECTS = 0x00000004
     }
 
