@@ -27,7 +27,12 @@ public partial class CEE3ABD : IObjectControl
 	private byte[] _MF_WSBLOCK;
 
 	[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-	private static readonly byte[] _MF_LITBLOCK;
+	private static readonly byte[] _MF_LITBLOCK = new byte[] {
+		0x00, 0x00, // 0 the code used when none is passed
+		// 2 'USER ABEND CODE (' in EBCDIC, before the four digits and ')'
+		0xE4, 0xE2, 0xC5, 0xD9, 0x40, 0xC1, 0xC2, 0xC5, 0xD5, 0xC4, 0x40, 0xC3, 0xD6, 0xC4, 0xC5, 0x40, 0x4D,
+		0x00 // 19 the all-zero feedback code
+	};
 
 	/// <summary>Gets and sets the control object for this Cobol CEE3ABD instance.</summary>
 	/// <value>
@@ -44,6 +49,16 @@ public partial class CEE3ABD : IObjectControl
 		{
 			_MF_control = value;
 		}
+	}
+
+	/// <summary>
+	/// Clears the program's own 12-byte feedback code at working storage 0, so the abend step
+	/// runs.
+	/// </summary>
+	[System.Runtime.CompilerServices.SpecialName]
+	private void _MF_PERFORM_169_0(ref _MF_LCTYPE_1 _MF_LCDATA)
+	{
+		Alphanumeric.InitBlock(_MF_WSBLOCK, 0, (byte)0, 12);
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
@@ -117,7 +132,7 @@ public partial class CEE3ABD : IObjectControl
 	}
 
 	[CallableAttribute]
-	public int Abend(Reference AbCode, Reference _MF_WS_161X1)
+	public int _CEE3ABD(Reference AbCode, Reference _MF_WS_161X1)
 	{
 		_MF_LCTYPE_1 _MF_LCDATA = new _MF_LCTYPE_1();
 		RunUnitThread _MF_RETRDR = null;

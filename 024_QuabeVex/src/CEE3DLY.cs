@@ -35,7 +35,7 @@ public partial class CEE3DLY : QuabeVex.COBOL.Program.IObjectControl {
 	}
 
 	[DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
-	private QuabeVex.COBOL.Program.ObjectControl _MF_control = null;
+	private QuabeVex.COBOL.Program.ObjectControl _MF_control;
 	[DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
 	protected internal QuabeVex.COBOL.Program.IObjectControl _MF_CIPTR_1 = null;
 	[DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]

@@ -634,7 +634,7 @@ public partial class CEEDATE : IObjectControl {
         }
     }
     [Callable]
-    public int xy(Reference IZIN, Reference BULAN, Reference ZOUT, Reference FC) {
+    public int _CEEDATE(Reference IZIN, Reference BULAN, Reference ZOUT, Reference FC) {
         _MF_LCTYPE_1 _MF_LCDATA = default(_MF_LCTYPE_1);
         RunUnitThread runUnitThread = default(RunUnitThread);
         try {

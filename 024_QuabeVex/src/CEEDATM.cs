@@ -1078,7 +1078,7 @@ public partial class CEEDATM : QuabeVex.COBOL.Program.IObjectControl {
     }
 
     [QuabeVex.COBOL.Info.CallableAttribute]
-    public int aab(QuabeVex.COBOL.Program.Reference inputSeconds, QuabeVex.COBOL.Program.Reference pictureString, QuabeVex.COBOL.Program.Reference outputTimestamp, QuabeVex.COBOL.Program.Reference FC) {
+    public int _CEEDATM(QuabeVex.COBOL.Program.Reference inputSeconds, QuabeVex.COBOL.Program.Reference pictureString, QuabeVex.COBOL.Program.Reference outputTimestamp, QuabeVex.COBOL.Program.Reference FC) {
         QuabeVex.COBOL.Program.RunUnitThread _MF_RUN_UNIT = default(QuabeVex.COBOL.Program.RunUnitThread);
         _MF_LCTYPE_1 _MF_LCDATA = default(_MF_LCTYPE_1);
         try {

@@ -7,7 +7,6 @@ using QuabeVex.COBOL.FileHandler;
 using QuabeVex.COBOL.Info;
 using QuabeVex.COBOL.Program;
 using QuabeVex.COBOL.Runtime;
-[assembly: AssemblyVersion("4.0.0.0")]
 [Settings(0, 19620, 0)]
 [Callable]
 [Charset("ASCII")]

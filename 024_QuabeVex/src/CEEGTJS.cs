@@ -2,12 +2,9 @@ using global::System;
 using global::System.Diagnostics;
 using global::System.Runtime.InteropServices;
 using global::System.Runtime.CompilerServices;
-using global::QuabeVex.COBOL.Abstract;
 using global::QuabeVex.COBOL.Program;
 using global::QuabeVex.COBOL.Runtime;
-using StackItem=global::QuabeVex.COBOL.Abstract.StackItem;
 using global::QuabeVex.COBOL.FileHandler;
-using global::QuabeVex.COBOL.ScreenIO;
 #pragma warning disable 108,162
 [global::QuabeVex.COBOL.Info.Callable]
 [global::QuabeVex.COBOL.Info.Settings(0, 19620, 0)]
@@ -20,7 +17,7 @@ public partial class CEEGTJS : IObjectControl
 	uint upperCaseLength;
 	internal int returnCode;
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-	private ObjectControl _MF_control = null;
+	private ObjectControl _MF_control;
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 	protected internal IObjectControl _MF_CIPTR_1 = null;
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]

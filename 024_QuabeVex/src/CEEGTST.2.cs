@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using QuabeVex.COBOL.Program;
 using QuabeVex.COBOL.Info;
-using QuabeVex.COBOL.FileHandler.Safe;
 public partial class CEEGTST: IObjectControl
 {
 	[SpecialName]

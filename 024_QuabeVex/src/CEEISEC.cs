@@ -188,7 +188,7 @@ public partial class CEEISEC : IObjectControl
     /// OutputSeconds is passed in, then reset and written back.
     /// </summary>
     [Callable]
-    public int ajy(Reference Years, Reference Months, Reference Days, Reference Hours, Reference Minutes, Reference Seconds, Reference Milliseconds, ref double OutputSeconds, Reference FC)
+    public int _CEEISEC(Reference Years, Reference Months, Reference Days, Reference Hours, Reference Minutes, Reference Seconds, Reference Milliseconds, ref double OutputSeconds, Reference FC)
     {
         _MF_LCTYPE_1 _MF_LCDATA = default(_MF_LCTYPE_1);
         RunUnitThread _MF_RUN = default(RunUnitThread);

@@ -96,7 +96,7 @@ public partial class CEELOCT: IObjectControl
         return true;
     }
     [Callable]
-    public int Run(Reference @_MF_ADDR, ref double wait_time, Reference _default_RTD_, Reference FC)
+    public int _CEELOCT(Reference @_MF_ADDR, ref double wait_time, Reference _default_RTD_, Reference FC)
     {
         _MF_LCTYPE_1 _MF_LCDATA = default(_MF_LCTYPE_1);
         RunUnitThread _MF_UNITTHREAD = null;

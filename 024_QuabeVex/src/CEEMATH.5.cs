@@ -37,9 +37,9 @@ public partial class CEEMATH : QuabeVex.COBOL.Program.IObjectControl
          // This must be the same handle that ProgramEnter returned at the top of this method.
          Control.ProgramExit(regTh0002);
       }
-      // The method returns ResultCode, which is read after ProgramExit. The feedback code travels
+      // The method returns alq, which is read after ProgramExit. The feedback code travels
       // separately in FC and is not the value returned here.
-      return ResultCode;
+      return alq;
    }
 
    /// Process 'CEESSMOD' entry-point
@@ -85,7 +85,7 @@ public partial class CEEMATH : QuabeVex.COBOL.Program.IObjectControl
       {
          Control.ProgramExit(regTh0003);
       }
-      return ResultCode;
+      return alq;
    }
 
    /// Process 'CEESDMOD' entry-point
@@ -119,7 +119,7 @@ public partial class CEEMATH : QuabeVex.COBOL.Program.IObjectControl
       {
          Control.ProgramExit(regTh0003);
       }
-      return ResultCode;
+      return alq;
    }
 
    /// Process 'CEESSNIN' entry-point
@@ -151,7 +151,7 @@ public partial class CEEMATH : QuabeVex.COBOL.Program.IObjectControl
       {
          Control.ProgramExit(regTh0003);
       }
-      return ResultCode;
+      return alq;
    }
 
    /// Process 'CEESDNIN' entry-point
@@ -181,7 +181,7 @@ public partial class CEEMATH : QuabeVex.COBOL.Program.IObjectControl
       {
          Control.ProgramExit(regTh0003);
       }
-      return ResultCode;
+      return alq;
    }
 
    /// Process 'CEESSNWN' entry-point
@@ -213,7 +213,7 @@ public partial class CEEMATH : QuabeVex.COBOL.Program.IObjectControl
       {
          Control.ProgramExit(regTh0003);
       }
-      return ResultCode;
+      return alq;
    }
 
    /// Process 'CEESDNWN' entry-point
@@ -243,7 +243,7 @@ public partial class CEEMATH : QuabeVex.COBOL.Program.IObjectControl
       {
          Control.ProgramExit(regTh0003);
       }
-      return ResultCode;
+      return alq;
    }
 
    /// Process 'CEESISGN' entry-point
@@ -271,7 +271,7 @@ public partial class CEEMATH : QuabeVex.COBOL.Program.IObjectControl
       {
          Control.ProgramExit(regTh0002);
       }
-      return ResultCode;
+      return alq;
    }
 
    /// Process 'CEESSSGN' entry-point
@@ -303,7 +303,7 @@ public partial class CEEMATH : QuabeVex.COBOL.Program.IObjectControl
       {
          Control.ProgramExit(regTh0003);
       }
-      return ResultCode;
+      return alq;
    }
 
    /// Process 'CEESDSGN' entry-point
@@ -335,7 +335,7 @@ public partial class CEEMATH : QuabeVex.COBOL.Program.IObjectControl
       {
          Control.ProgramExit(regTh0003);
       }
-      return ResultCode;
+      return alq;
    }
 
    /// Process 'CEESSSIN' entry-point
@@ -365,7 +365,7 @@ public partial class CEEMATH : QuabeVex.COBOL.Program.IObjectControl
       {
          Control.ProgramExit(regTh0003);
       }
-      return ResultCode;
+      return alq;
    }
 
    /// Process 'CEESDSIN' entry-point
@@ -395,7 +395,7 @@ public partial class CEEMATH : QuabeVex.COBOL.Program.IObjectControl
       {
          Control.ProgramExit(regTh0003);
       }
-      return ResultCode;
+      return alq;
    }
 
    /// Process 'CEESSSNH' entry-point
@@ -425,7 +425,7 @@ public partial class CEEMATH : QuabeVex.COBOL.Program.IObjectControl
       {
          Control.ProgramExit(regTh0003);
       }
-      return ResultCode;
+      return alq;
    }
 
    /// Process 'CEESDSNH' entry-point
@@ -455,7 +455,7 @@ public partial class CEEMATH : QuabeVex.COBOL.Program.IObjectControl
       {
          Control.ProgramExit(regTh0003);
       }
-      return ResultCode;
+      return alq;
    }
 
    /// Process 'CEESSSQT' entry-point
@@ -485,7 +485,7 @@ public partial class CEEMATH : QuabeVex.COBOL.Program.IObjectControl
       {
          Control.ProgramExit(regTh0003);
       }
-      return ResultCode;
+      return alq;
    }
 
    /// Process 'CEESDSQT' entry-point
@@ -515,7 +515,7 @@ public partial class CEEMATH : QuabeVex.COBOL.Program.IObjectControl
       {
          Control.ProgramExit(regTh0003);
       }
-      return ResultCode;
+      return alq;
    }
 
    /// Process 'CEESSTAN' entry-point
@@ -545,7 +545,7 @@ public partial class CEEMATH : QuabeVex.COBOL.Program.IObjectControl
       {
          Control.ProgramExit(regTh0003);
       }
-      return ResultCode;
+      return alq;
    }
 
    /// Process 'CEESDTAN' entry-point
@@ -575,7 +575,7 @@ public partial class CEEMATH : QuabeVex.COBOL.Program.IObjectControl
       {
          Control.ProgramExit(regTh0003);
       }
-      return ResultCode;
+      return alq;
    }
 
    /// Process 'CEESSTNH' entry-point
@@ -605,7 +605,7 @@ public partial class CEEMATH : QuabeVex.COBOL.Program.IObjectControl
       {
          Control.ProgramExit(regTh0003);
       }
-      return ResultCode;
+      return alq;
    }
 
    /// Process 'CEESDTNH' entry-point
@@ -635,7 +635,7 @@ public partial class CEEMATH : QuabeVex.COBOL.Program.IObjectControl
       {
          Control.ProgramExit(regTh0003);
       }
-      return ResultCode;
+      return alq;
    }
 
    /// Process 'CEESIXPI' entry-point
@@ -663,7 +663,7 @@ public partial class CEEMATH : QuabeVex.COBOL.Program.IObjectControl
       {
          Control.ProgramExit(regTh0002);
       }
-      return ResultCode;
+      return alq;
    }
 
    /// Process 'CEESSXPI' entry-point
@@ -695,7 +695,7 @@ public partial class CEEMATH : QuabeVex.COBOL.Program.IObjectControl
       {
          Control.ProgramExit(regTh0003);
       }
-      return ResultCode;
+      return alq;
    }
 
    /// Process 'CEESDXPI' entry-point
@@ -727,7 +727,7 @@ public partial class CEEMATH : QuabeVex.COBOL.Program.IObjectControl
       {
          Control.ProgramExit(regTh0003);
       }
-      return ResultCode;
+      return alq;
    }
 
    /// Process 'CEESSXPS' entry-point
@@ -761,6 +761,6 @@ public partial class CEEMATH : QuabeVex.COBOL.Program.IObjectControl
       {
          Control.ProgramExit(regTh0003);
       }
-      return ResultCode;
+      return alq;
    }
 }

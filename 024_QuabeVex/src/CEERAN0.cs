@@ -28,7 +28,15 @@ public class CEERAN0 : QuabeVex.COBOL.Program.IObjectControl
     private byte[] _MF_WSBLOCK;
 
     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-    private static readonly byte[] _MF_LITBLOCK;
+    private static readonly byte[] _MF_LITBLOCK = new byte[] {
+        0x00, 0x00, 0x00, 0x03, // 0 CODESET length of the facility ID
+        0x10, 0x40, 0xE0, 0x4F, // 4 the picture -9.9(16) of the out-of-range message
+        0x4B, 0x6B, 0x40,       // 8 decimal point and comma (EBCDIC)
+        0x00, 0x03,             // 11 severity 3
+        0x09, 0xDB,             // 13 2523 CEE2ER, seed not in 0 to 2147483646
+        0xC3, 0xC5, 0xC5,       // 15 facility 'CEE' in EBCDIC
+        0x00                    // 18 the all-zero feedback code
+    };
 
     /// <summary>
     /// Returns the runtime return code. RandomNo comes back through ref; Seed is rewritten in place
@@ -36,7 +44,7 @@ public class CEERAN0 : QuabeVex.COBOL.Program.IObjectControl
     /// to working storage so the steps below always have somewhere to write.
     /// </summary>
     [QuabeVex.COBOL.Info.CallableAttribute]
-    public int GenerateRandomNumber(QuabeVex.COBOL.Program.Reference Seed, ref double RandomNo, QuabeVex.COBOL.Program.Reference FC)
+    public int _CEERAN0(QuabeVex.COBOL.Program.Reference Seed, ref double RandomNo, QuabeVex.COBOL.Program.Reference FC)
     {
         CEERAN0._MF_LCTYPE_1 data = default(CEERAN0._MF_LCTYPE_1);
         QuabeVex.COBOL.Program.RunUnitThread thread = default(QuabeVex.COBOL.Program.RunUnitThread);

@@ -32,7 +32,7 @@ public partial class CEESCEN : QuabeVex.COBOL.Program.IObjectControl
     private static readonly byte[] _MF_LITBLOCK;
 
     [QuabeVex.COBOL.Info.CallableAttribute]
-    public int SetCenturyWindow(QuabeVex.COBOL.Program.Reference CenturyStart, QuabeVex.COBOL.Program.Reference FC)
+    public int _CEESCEN(QuabeVex.COBOL.Program.Reference CenturyStart, QuabeVex.COBOL.Program.Reference FC)
     {
         CEESCEN._MF_LCTYPE_1 data = default(CEESCEN._MF_LCTYPE_1);
         QuabeVex.COBOL.Program.RunUnitThread thread = default(QuabeVex.COBOL.Program.RunUnitThread);

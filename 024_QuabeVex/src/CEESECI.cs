@@ -140,7 +140,7 @@ public partial class CEESECI: IObjectControl // PROGRAM-ID: CEESECI
 		return;
 	}
 	[CallableAttribute()]
-	public int abn(ref double inputSeconds, Reference year, Reference month, Reference day, Reference hours, Reference minutes, Reference seconds, Reference milliseconds, Reference feedbackCode)
+	public int _CEESECI(ref double inputSeconds, Reference year, Reference month, Reference day, Reference hours, Reference minutes, Reference seconds, Reference milliseconds, Reference feedbackCode)
 	{
 	    _MF_LCTYPE_1 _MF_LOCAL = default(_MF_LCTYPE_1);
 	    RunUnitThread _MF_RUN_UNIT_EXIT = null;

@@ -96,7 +96,7 @@ protected internal IObjectControl _MF_CIPTR_3;
     }
 
     [QuabeVex.COBOL.Info.Callable()]
-    public int CEEITSET(QuabeVex.COBOL.Program.Reference parm1, 
+    public int _CEESISET(QuabeVex.COBOL.Program.Reference parm1, 
                         QuabeVex.COBOL.Program.Reference parm2, 
                         QuabeVex.COBOL.Program.Reference FC, 
                         QuabeVex.COBOL.Program.Reference result)

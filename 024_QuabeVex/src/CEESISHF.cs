@@ -106,7 +106,7 @@ public partial class CEESISHF : IObjectControl {
     }
 
     [Callable]
-    public int atj(Reference parm1, Reference parm2, Reference FC, Reference result) {
+    public int _CEESISHF(Reference parm1, Reference parm2, Reference FC, Reference result) {
         _MF_LCTYPE_1 _MF_LCDATA = new _MF_LCTYPE_1();
         RunUnitThread _MF_Trace_Save_Objects = default(RunUnitThread);
         try {

@@ -57,7 +57,7 @@ public partial class CEESITST : IObjectControl {
     }
 
     [Callable]
-    public int atr(Reference parm1, Reference parm2, Reference FC, Reference result) {
+    public int _CEESITST(Reference parm1, Reference parm2, Reference FC, Reference result) {
         _MF_LCTYPE_1 _MF_LCDATA = new _MF_LCTYPE_1();
         RunUnitThread _MF_Trace_Save_Objects = default(RunUnitThread);
         try {

@@ -8,7 +8,7 @@ using QuabeVex.COBOL.Runtime;
 public partial class MFLETRCE
 {
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-	private ObjectControl _MF_control = null;
+	private ObjectControl _MF_control;
 
 	/// <summary>
 	/// Runtime object control slot for this program instance.

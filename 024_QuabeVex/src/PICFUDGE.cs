@@ -1,11 +1,7 @@
 using System;
 using QuabeVex.COBOL;
-using QuabeVex.COBOL.Callback;
-using QuabeVex.COBOL.Descriptor;
-using QuabeVex.COBOL.ExceptionHandling;
 using QuabeVex.COBOL.FileHandler;
 using QuabeVex.COBOL.Program;
-using SecurityCS = QuabeVex.COBOL.Security;
 [global::QuabeVex.COBOL.Info.SettingsAttribute(00000000, 00019620, 00000000)]
 [global::QuabeVex.COBOL.Info.CharsetAttribute(@"ASCII")]
 [global::QuabeVex.COBOL.Info.CallableAttribute]

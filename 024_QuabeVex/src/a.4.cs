@@ -1,7 +1,6 @@
 using QuabeVex.COBOL.Program;
 using QuabeVex.COBOL.Info;
 using QuabeVex.COBOL.Runtime;
-using QuabeVex.COBOL.FileHandler.Safe;
 using System;
 using System.Runtime.CompilerServices;
 

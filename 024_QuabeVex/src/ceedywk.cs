@@ -28,7 +28,15 @@ private QuabeVex.COBOL.Program.ObjectControl _MF_control;
 [field:System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
 	byte[]_MF_WSBLOCK;
 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-private static readonly byte[] _MF_LITBLOCK;
+private static readonly byte[] _MF_LITBLOCK = new byte[] {
+  0x00, 0x00, 0x00, 0x03,  // 0 CODESET length of the facility ID
+  0x00, 0x00, 0x00, 0x07,  // 4 Saturday
+  0x00, 0x03,              // 8 severity 3
+  0x09, 0xD0,              // 10 message 2512 (CEE2EG, Lilian day out of range)
+  0xC3, 0xC5, 0xC5,        // 12 facility 'CEE' in EBCDIC
+  0x00, 0x00, 0x00, 0x00,  // 15 day 0 for a rejected day number
+  0x00                     // 19 the all-zero feedback code
+};
 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
 public virtual QuabeVex.COBOL.Program.ObjectControl _MF_CONTROL {
   get {
@@ -155,7 +163,7 @@ struct _MF_LCTYPE_1 {
 #region Business Logic
 
     [Callable()]
-    public int CalculateDayOfWeek(Reference _ADDR_LILIAN_1, Reference _ADDR_DAY_1, Reference _ADDR_FC_1)
+    public int _CEEDYWK(Reference _ADDR_LILIAN_1, Reference _ADDR_DAY_1, Reference _ADDR_FC_1)
     {
         _MF_LCTYPE_1 _MF_LCDATA;
 

@@ -112,7 +112,7 @@ struct _MF_LCTYPE_1 {
 #region Business Logic
 
     [Callable()]
-    public int GetCurrentGmt(Reference _ADDR_LILIAN_6, ref double seconds, Reference _ADDR_FC_6)
+    public int _CEEGMT(Reference _ADDR_LILIAN_6, ref double seconds, Reference _ADDR_FC_6)
     {
         _MF_LCTYPE_1 _MF_LCDATA;
 

@@ -1,4 +1,4 @@
-namespace QuabeVex.COBOL;
+namespace QuabeVex.COBOL.AcceptDisplay;
 
 using QuabeVex.COBOL.Program;
 

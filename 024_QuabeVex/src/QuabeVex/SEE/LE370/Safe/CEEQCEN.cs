@@ -111,7 +111,7 @@ namespace QuabeVex.SEE.LE370.Safe
         }
         
         [global::QuabeVex.COBOL.Info.CallableAttribute()]
-        public int Execute(Reference centuryStart, Reference FC)
+        public int _CEEQCEN(Reference centuryStart, Reference FC)
         {
             _MF_LCTYPE_1 _MF_LCDATA = new _MF_LCTYPE_1();
             RunUnitThread _MF_THREAD = default(RunUnitThread);

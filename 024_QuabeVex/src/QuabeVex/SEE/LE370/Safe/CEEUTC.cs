@@ -102,7 +102,7 @@ namespace QuabeVex.SEE.LE370.Safe
         };
 
         [Callable()]
-        public int Run(
+        public int _CEEUTC(
             Reference CUI,
             ref double TDO,
             Reference FC
