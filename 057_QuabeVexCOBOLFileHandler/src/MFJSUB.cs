@@ -1,7 +1,7 @@
 namespace QuabeVex.COBOL.FileHandler {
     using System;
     using System.Diagnostics;
-    using global::QuabeVex.COBOL.FileHandler.QuabeVex.Compiler;
+    using global::QuabeVex.Compiler;
     using global::QuabeVex.COBOL.Program;
     using global::QuabeVex.COBOL.Runtime;
     using global::QuabeVex.COBOL.Info;
@@ -196,7 +196,7 @@ namespace QuabeVex.COBOL.FileHandler {
 
         private uint counter18;
         
-        private global::QuabeVex.COBOL.FileHandler.QuabeVex.Compiler.GeneralException lastException;
+        private global::QuabeVex.Compiler.GeneralException lastException;
         
         private byte flag40;
         
@@ -1676,7 +1676,7 @@ namespace QuabeVex.COBOL.FileHandler {
         [global::System.Runtime.CompilerServices.SpecialName]
         private void _MF_PERFORM_278_289(ref _MF_LCTYPE_1 _MF_LCDATA) {
             byte[] ws = this._MF_WSBLOCK;
-            throw new global::QuabeVex.COBOL.FileHandler.QuabeVex.Compiler.GeneralException();
+            throw new global::QuabeVex.Compiler.GeneralException();
         }
         
         /// <summary>

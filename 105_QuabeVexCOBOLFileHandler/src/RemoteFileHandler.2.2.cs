@@ -2,6 +2,7 @@
 using System.Threading;
 using QuabeVex.COBOL.Info;
 using QuabeVex.COBOL.Program;
+namespace QuabeVex.COBOL.FileHandler;
 
 partial class RemoteFileHandler : IObjectControl {
 	/// <summary>

@@ -1,6 +1,7 @@
 using System;
 using QuabeVex.COBOL.Program;
 using QuabeVex.COBOL.Info;
+namespace QuabeVex.COBOL.FileHandler;
 
 public partial class RemoteFileHandler : IObjectControl 
 {

@@ -5,6 +5,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Threading;
 using Program = QuabeVex.COBOL.Program;
+namespace QuabeVex.COBOL.FileHandler;
 
 public partial class RemoteFileHandler : Program.IObjectControl {
 

@@ -1,6 +1,7 @@
 using System.Threading;
 using QuabeVex.COBOL.Info;
 using QuabeVex.COBOL.Program;
+namespace QuabeVex.COBOL.FileHandler;
 
 public partial class RemoteFileHandler : IObjectControl
 {

@@ -1,5 +1,6 @@
 using System;
 using QuabeVex.COBOL.Program;
+namespace QuabeVex.COBOL.FileHandler;
 
 public partial class RemoteFileHandler : QuabeVex.COBOL.Program.IObjectControl
 {

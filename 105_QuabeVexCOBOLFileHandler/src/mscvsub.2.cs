@@ -1,7 +1,6 @@
 namespace QuabeVex.COBOL.FileHandler {
     using QuabeVex.COBOL.Runtime;
     using QuabeVex.COBOL.Program;
-    using QuabeVex.COBOL.Runtime.InteropServices;
     using QuabeVex.COBOL.Info;
     using System.Runtime.InteropServices;
 

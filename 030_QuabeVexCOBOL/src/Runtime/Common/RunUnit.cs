@@ -1091,7 +1091,8 @@ namespace QuabeVex.COBOL.Runtime.Common
 				}
 			}
 
-			SaveArea sv = this.GetSaveArea(currentClass);
+			// A CALL straight from the host has no current program class, so no nested program.
+			SaveArea sv = currentClass == null ? null : this.GetSaveArea(currentClass);
 			if (sv == null)
 			{
 				method = null;

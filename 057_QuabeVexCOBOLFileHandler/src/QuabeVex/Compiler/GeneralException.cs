@@ -3,7 +3,7 @@ using QuabeVex.COBOL.Program;
 using QuabeVex.COBOL.Runtime;
 using System;
 
-namespace QuabeVex.COBOL.FileHandler.QuabeVex.Compiler
+namespace QuabeVex.Compiler
 {
 	[global::QuabeVex.COBOL.Info.Settings(16384, 4100, 0)]
 	[global::QuabeVex.COBOL.Info.Charset("ASCII")]
