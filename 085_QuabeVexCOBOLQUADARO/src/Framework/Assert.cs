@@ -3,7 +3,6 @@
 namespace QuabeVex.COBOL.QUADARO.Framework
 {
     using System;
-    using QuabeVex.COBOL.BaseClasses;
     using QuabeVex.COBOL.Program;
     
     /// <summary>

@@ -4,7 +4,6 @@ namespace QuabeVex.COBOL.QUADARO.Ide
 {
     using System;
     using System.Diagnostics;
-    using global::QuabeVex.COBOL.BaseClasses;
     using global::QuabeVex.COBOL.Program;
     using IO = global::QuabeVex.COBOL.FileHandler;
     using global::QuabeVex.COBOL.QUADARO.@internal;

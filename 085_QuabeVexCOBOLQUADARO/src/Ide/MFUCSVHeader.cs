@@ -75,6 +75,45 @@ namespace QuabeVex.COBOL.QUADARO.Ide
         }
 
         /// <summary>
+        /// Reads the column names from the first line of the CSV file named by csvFile (a
+        /// "csv:" or "dsv:" prefix is dropped), split at csvSep. A missing file raises
+        /// QuadaRoCSVFileNotFoundException.
+        /// </summary>
+        public MFUCSVHeader(string csvFile, char csvSep)
+        {
+            global::QuabeVex.COBOL.Program.RunUnitThread _MF_RUTHREAD = default;
+
+            try
+            {
+                _MF_RUTHREAD  =  Control.ProgramEnter(this);
+                fileName  =  getFilenameFromDSN(csvFile);
+                headers  =  new List<string>();
+                if (!global::System.IO.File.Exists(fileName))
+                {
+                    throw new QuadaRoCSVFileNotFoundException(fileName, "CSV file not found: " + fileName);
+                }
+                string line;
+                using (global::System.IO.StreamReader reader = new global::System.IO.StreamReader(fileName))
+                {
+                    line  =  reader.ReadLine();
+                }
+                if (line != null)
+                {
+                    foreach (string header in line.Split(csvSep))
+                    {
+                        headers.Add(header.Trim());
+                    }
+                }
+                count  =  headers.Count;
+                length  =  (line == null) ? 0 : line.Length;
+            }
+            finally
+            {
+                Control.ProgramExit(_MF_RUTHREAD);
+            }
+        }
+
+        /// <summary>
         /// Removes the first listed prefix plus colon from the start of the name; for example,
         /// "X:data.csv" becomes "data.csv" when X is a valid prefix. Each matching prefix is
         /// applied to the original dsn, so when several match, the last one in the list wins.

@@ -2,7 +2,6 @@
 
 namespace QuabeVex.COBOL.QUADARO.Ide
 {
-    using QuabeVex.COBOL.BaseClasses;
     using QuabeVex.COBOL.Program;
     using IO = QuabeVex.COBOL.FileHandler;
     using QuabeVex.COBOL.QUADARO.@internal;

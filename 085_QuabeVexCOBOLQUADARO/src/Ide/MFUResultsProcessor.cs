@@ -4,7 +4,6 @@ namespace QuabeVex.COBOL.QUADARO.Ide
 {
     using System.Collections;
     using System.Collections.Generic;
-    using QuabeVex.COBOL.BaseClasses;
     using QuabeVex.COBOL.Program;
     using IO = QuabeVex.COBOL.FileHandler;
     using QuabeVex.COBOL.QUADARO.@internal;

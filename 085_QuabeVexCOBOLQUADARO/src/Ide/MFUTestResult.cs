@@ -2,16 +2,15 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Diagnostics;
 using QuabeVex.COBOL.RuntimeServices;
+using CallableAttribute = QuabeVex.COBOL.Info.CallableAttribute;
+using CharsetAttribute = QuabeVex.COBOL.Info.CharsetAttribute;
 using QuabeVex.COBOL.Xmlgen;
-using QuabeVex.COBOL.FileHandler.Safe;
 using System.Data.SqlTypes;
-using QuabeVex.COBOL.Util;
 using System.CodeDom.Compiler;
 using QuabeVex.COBOL.FileHandler;
 using QuabeVex.COBOL.Info;
 using QuabeVex.COBOL;
 using QuabeVex.IMRT;
-using QuabeVex.COBOL.GARBELIO;
 using IMF=QuabeVex.COBOL;
 
 

@@ -3,11 +3,8 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
 using QuabeVex.COBOL.Info;
-using QuabeVex.COBOL.FileHandler.Safe;
-using QuabeVex.COBOL.Common;
 using QuabeVex.COBOL.Program;
 using CBLRTS = QuabeVex.COBOL.Program.Control;
-using SCSW = QuabeVex.COBOL.Program.Switch;
 
 namespace QuabeVex.COBOL.QUADARO.@internal
 {

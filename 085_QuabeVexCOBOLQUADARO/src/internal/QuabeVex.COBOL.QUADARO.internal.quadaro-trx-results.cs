@@ -2,6 +2,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal;
 
 using QuabeVex.COBOL.Program;
 using QuabeVex.COBOL.Runtime;
+using QuabeVex.COBOL.Info;
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;

@@ -551,5 +551,15 @@ namespace QuabeVex.COBOL.QUADARO.@internal
 
         #endregion Implicit INIT (compiler generated) section
 
+        /// <summary>
+        /// The literal pool holds one 8-byte binary zero: the file offset of the whole-file read and
+        /// write, and the seed of the file-details size before CBL_CHECK_FILE_EXIST fills it.
+        /// </summary>
+        static quadaro_api_file()
+        {
+            _MF_LITBLOCK = new byte[] { 0, 0, 0, 0, 0, 0, 0, 0 };
+            global::QuabeVex.COBOL.Program.Control.Init(typeof(quadaro_api_file).TypeHandle);
+        }
+
     }
 }

@@ -9,6 +9,8 @@ using QuabeVex.COBOL.Program;
 using QuabeVex.COBOL.Info;
 
 using QuabeVex.COBOL.RuntimeServices;
+using CallableAttribute = QuabeVex.COBOL.Info.CallableAttribute;
+using CharsetAttribute = QuabeVex.COBOL.Info.CharsetAttribute;
 
 
 

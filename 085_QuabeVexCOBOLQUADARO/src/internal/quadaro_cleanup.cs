@@ -4,9 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using QuabeVex.COBOL.Program;
 using QuabeVex.COBOL.Info;
-using QuabeVex.COBOL.BinarySupport;
-using QuabeVex.COBOL.NumericSupport;
-using QuabeVex.COBOL.StringSupport;
 using QuabeVex.COBOL.Runtime;
 
 namespace QuabeVex.COBOL.QUADARO.@internal

@@ -8,6 +8,8 @@ namespace QuabeVex.COBOL.QUADARO.@internal
     using System;
     using System.Diagnostics;
     using QuabeVex.COBOL.RuntimeServices;
+    using CallableAttribute = QuabeVex.COBOL.Info.CallableAttribute;
+    using CharsetAttribute = QuabeVex.COBOL.Info.CharsetAttribute;
     using QuabeVex.COBOL.Info;
 
     [Charset("ASCII")]

@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using QuabeVex.COBOL.FileHandler.Safe;
 using QuabeVex.COBOL.Program;
 using QuabeVex.COBOL.Info;
 using QuabeVex.COBOL.Runtime;

@@ -2,6 +2,7 @@ using System;
 using QuabeVex.COBOL;
 using QuabeVex.COBOL.Program;
 using QuabeVex.COBOL.Info;
+using System.Runtime.CompilerServices;
 namespace QuabeVex.COBOL.QUADARO.@internal {
 
 	public partial class quadaro_genexecsnippet : IObjectControl {

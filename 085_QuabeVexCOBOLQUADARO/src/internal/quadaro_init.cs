@@ -2,7 +2,6 @@ using System;
 using QuabeVex.COBOL;
 using QuabeVex.COBOL.Program;
 using QuabeVex.COBOL.Info;
-using QuabeVex.COBOL.File;
 using QuabeVex.COBOL.Runtime;
 namespace QuabeVex.COBOL.QUADARO.@internal {
     [global::QuabeVex.COBOL.Info.Settings(49155, 7172, 0), global::QuabeVex.COBOL.Info.Charset("ASCII"), global::QuabeVex.COBOL.Info.Callable]

@@ -3,8 +3,8 @@
 namespace QuabeVex.COBOL.QUADARO.@internal
 {
     using System.Runtime.CompilerServices;
-    using QuabeVex.COBOL.BaseClasses;
     using QuabeVex.COBOL.Program;
+    using QuabeVex.COBOL.Info;
     using IO = QuabeVex.COBOL.FileHandler;
     using QuabeVex.COBOL.QUADARO.Ide;
     

@@ -9,7 +9,7 @@ using System.Runtime.InteropServices;
 namespace QuabeVex.COBOL.QUADARO.@internal
 {
     [Callable]
-    [@Settings(49155, 7172, 0)]
+    [Settings(49155, 7172, 0)]
     [Charset("ASCII")]
     
     public partial class quadaro_nls: QuabeVex.COBOL.Program.IObjectControl
