@@ -84,15 +84,15 @@ namespace ConnEditorLib
                     string userConfigPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
                     if (_32bit)
                     {
-                        if (useCLR4) userConfigPath = userConfigPath + @"\QuabeVex\UserConnections32_v4.config";
+                        if (useCLR4) userConfigPath = userConfigPath + @"\QuabeVex\UserConnections32_v4.config".Replace('\\', Path.DirectorySeparatorChar);
                         else
-                            userConfigPath = userConfigPath + @"\QuabeVex\UserConnections32_v2.config";
+                            userConfigPath = userConfigPath + @"\QuabeVex\UserConnections32_v2.config".Replace('\\', Path.DirectorySeparatorChar);
                     }
                     else
                     {
-                        if (useCLR4) userConfigPath = userConfigPath + @"\QuabeVex\UserConnections64_v4.config";
+                        if (useCLR4) userConfigPath = userConfigPath + @"\QuabeVex\UserConnections64_v4.config".Replace('\\', Path.DirectorySeparatorChar);
                         else
-                            userConfigPath = userConfigPath + @"\QuabeVex\UserConnections64_v2.config";
+                            userConfigPath = userConfigPath + @"\QuabeVex\UserConnections64_v2.config".Replace('\\', Path.DirectorySeparatorChar);
                     }
                     ConfigurationFileMap configMap_User = new ConfigurationFileMap();
                     configMap_User.MachineConfigFilename = userConfigPath;
@@ -102,7 +102,7 @@ namespace ConnEditorLib
                         ConfigurationFileMap templateConfigMap = new ConfigurationFileMap();
                         // Load the connection template file (from All User)
                         string connTemp = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-                        connTemp = connTemp + @"\QuabeVex\conntemplate.config";
+                        connTemp = connTemp + @"\QuabeVex\conntemplate.config".Replace('\\', Path.DirectorySeparatorChar);
 
                         templateConfigMap.MachineConfigFilename = connTemp;
                         config = ConfigurationManager.OpenMappedMachineConfiguration(templateConfigMap);
@@ -129,7 +129,7 @@ namespace ConnEditorLib
 
                 case DSNKind.Azure:
                     string machineConfigPath_A = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-                    machineConfigPath_A = machineConfigPath_A + @"\QuabeVex\AzureConnections.config";
+                    machineConfigPath_A = machineConfigPath_A + @"\QuabeVex\AzureConnections.config".Replace('\\', Path.DirectorySeparatorChar);
                     ConfigurationFileMap configMap_A = new ConfigurationFileMap();
                     configMap_A.MachineConfigFilename = machineConfigPath_A;
                     AzureConfig = ConfigurationManager.OpenMappedMachineConfiguration(configMap_A);
@@ -139,7 +139,7 @@ namespace ConnEditorLib
                         // Load the connection template file (from All User)
                         string connTemp = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
 
-                        connTemp = connTemp + @"\QuabeVex\azureconntemplate.config";
+                        connTemp = connTemp + @"\QuabeVex\azureconntemplate.config".Replace('\\', Path.DirectorySeparatorChar);
                         templateConfigMap.MachineConfigFilename = connTemp;
                         AzureConfig = ConfigurationManager.OpenMappedMachineConfiguration(templateConfigMap);
 
@@ -373,8 +373,8 @@ namespace ConnEditorLib
                 string Dir = Path.GetDirectoryName(Application.ExecutablePath);
 
                 // from calling assembly (never below bin)
-                string Instd = System.Reflection.Assembly.GetExecutingAssembly().Location.ToLower();
-                int loc = Instd.LastIndexOf(@"\");
+                string Instd = System.Reflection.Assembly.GetExecutingAssembly().Location;
+                int loc = Instd.LastIndexOf(Path.DirectorySeparatorChar);
                 NXBin = Instd.Substring(0, loc + 1);
                 if (!Dir.Contains(@"QuabeVex"))
                     Dir = NXBin;
@@ -396,7 +396,7 @@ namespace ConnEditorLib
                     Dir = Dir.Replace(@"\bin\", @"\bin64\");
                     if (!Dir.Contains(@"bin64"))
                     {
-                        Dir = Dir.Replace(@"\bin", @"\bin64") + @"\";
+                        Dir = Dir.Replace(@"\bin", @"\bin64") + Path.DirectorySeparatorChar;
                     }
                     if (isCLR2)
                     {
@@ -407,8 +407,8 @@ namespace ConnEditorLib
                         Executable = @"galnelor64_v4.exe";
                     }
                 }
-                if (!Dir.EndsWith(@"\"))
-                    Dir = Dir + @"\";
+                if (!Dir.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                    Dir = Dir + Path.DirectorySeparatorChar;
                 p.StartInfo.FileName = Dir + Executable;
                 // older installations did it differently!
                 if (!File.Exists(p.StartInfo.FileName))
@@ -498,8 +498,8 @@ namespace ConnEditorLib
                 string Dir = Path.GetDirectoryName(Application.ExecutablePath);
 
                 // from calling assembly (never below bin)
-                string Instd = System.Reflection.Assembly.GetExecutingAssembly().Location.ToLower();
-                int loc = Instd.LastIndexOf(@"\");
+                string Instd = System.Reflection.Assembly.GetExecutingAssembly().Location;
+                int loc = Instd.LastIndexOf(Path.DirectorySeparatorChar);
                 NXBin = Instd.Substring(0, loc + 1);
                 if (!Dir.Contains(@"QuabeVex"))
                     Dir = NXBin;
@@ -521,7 +521,7 @@ namespace ConnEditorLib
                     Dir = Dir.Replace(@"\bin\", @"\bin64\");
                     if (!Dir.Contains(@"bin64"))
                     {
-                        Dir = Dir.Replace(@"\bin", @"\bin64") + @"\";
+                        Dir = Dir.Replace(@"\bin", @"\bin64") + Path.DirectorySeparatorChar;
                     }
                     if (isCLR2)
                     {
@@ -532,8 +532,8 @@ namespace ConnEditorLib
                         Executable = @"galnelor64_v4.exe";
                     }
                 }
-                if (!Dir.EndsWith(@"\"))
-                    Dir = Dir + @"\";
+                if (!Dir.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                    Dir = Dir + Path.DirectorySeparatorChar;
                 p.StartInfo.FileName = Dir + Executable;
                 // older installations did it differently!
                 if (!File.Exists(p.StartInfo.FileName))
@@ -629,8 +629,8 @@ namespace ConnEditorLib
                 string Dir = Path.GetDirectoryName(Application.ExecutablePath);
 
                 // from calling assembly (never below bin)
-                string Instd = System.Reflection.Assembly.GetExecutingAssembly().Location.ToLower();
-                int loc = Instd.LastIndexOf(@"\");
+                string Instd = System.Reflection.Assembly.GetExecutingAssembly().Location;
+                int loc = Instd.LastIndexOf(Path.DirectorySeparatorChar);
                 NXBin = Instd.Substring(0, loc + 1);
                 if (!Dir.Contains(@"QuabeVex"))
                     Dir = NXBin;
@@ -652,7 +652,7 @@ namespace ConnEditorLib
                     Dir = Dir.Replace(@"\bin\", @"\bin64\");
                     if (!Dir.Contains(@"bin64"))
                     {
-                        Dir = Dir.Replace(@"\bin", @"\bin64") + @"\";
+                        Dir = Dir.Replace(@"\bin", @"\bin64") + Path.DirectorySeparatorChar;
                     }
                     if (isCLR2)
                     {
@@ -663,8 +663,8 @@ namespace ConnEditorLib
                         Executable = @"galnelor64_v4.exe";
                     }
                 }
-                if (!Dir.EndsWith(@"\"))
-                    Dir = Dir + @"\";
+                if (!Dir.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                    Dir = Dir + Path.DirectorySeparatorChar;
                 p.StartInfo.FileName = Dir + Executable;
                 // older installations did it differently!
                 if (!File.Exists(p.StartInfo.FileName))
@@ -761,8 +761,8 @@ namespace ConnEditorLib
                 string Dir = Path.GetDirectoryName(Application.ExecutablePath);
 
                 // from calling assembly (never below bin)
-                string Instd = System.Reflection.Assembly.GetExecutingAssembly().Location.ToLower();
-                int loc = Instd.LastIndexOf(@"\");
+                string Instd = System.Reflection.Assembly.GetExecutingAssembly().Location;
+                int loc = Instd.LastIndexOf(Path.DirectorySeparatorChar);
                 NXBin = Instd.Substring(0, loc + 1);
                 if (!Dir.Contains(@"QuabeVex"))
                     Dir = NXBin;
@@ -784,7 +784,7 @@ namespace ConnEditorLib
                     Dir = Dir.Replace(@"\bin\", @"\bin64\");
                     if (!Dir.Contains(@"bin64"))
                     {
-                        Dir = Dir.Replace(@"\bin", @"\bin64") + @"\";
+                        Dir = Dir.Replace(@"\bin", @"\bin64") + Path.DirectorySeparatorChar;
                     }
                     if (isCLR2)
                     {
@@ -795,8 +795,8 @@ namespace ConnEditorLib
                         Executable = @"galnelor64_v4.exe";
                     }
                 }
-                if (!Dir.EndsWith(@"\"))
-                    Dir = Dir + @"\";
+                if (!Dir.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                    Dir = Dir + Path.DirectorySeparatorChar;
                 p.StartInfo.FileName = Dir + Executable;
                 // older installations did it differently!
                 if (!File.Exists(p.StartInfo.FileName))
@@ -892,8 +892,8 @@ namespace ConnEditorLib
                 string Dir = Path.GetDirectoryName(Application.ExecutablePath);
 
                 // from calling assembly (never below bin)
-                string Instd = System.Reflection.Assembly.GetExecutingAssembly().Location.ToLower();
-                int loc = Instd.LastIndexOf(@"\");
+                string Instd = System.Reflection.Assembly.GetExecutingAssembly().Location;
+                int loc = Instd.LastIndexOf(Path.DirectorySeparatorChar);
                 NXBin = Instd.Substring(0, loc + 1);
                 if (!Dir.Contains(@"QuabeVex"))
                     Dir = NXBin;
@@ -915,7 +915,7 @@ namespace ConnEditorLib
                     Dir = Dir.Replace(@"\bin\", @"\bin64\");
                     if (!Dir.Contains(@"bin64"))
                     {
-                        Dir = Dir.Replace(@"\bin", @"\bin64") + @"\";
+                        Dir = Dir.Replace(@"\bin", @"\bin64") + Path.DirectorySeparatorChar;
                     }
                     if (isCLR2)
                     {
@@ -926,8 +926,8 @@ namespace ConnEditorLib
                         Executable = @"galnelor64_v4.exe";
                     }
                 }
-                if (!Dir.EndsWith(@"\"))
-                    Dir = Dir + @"\";
+                if (!Dir.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                    Dir = Dir + Path.DirectorySeparatorChar;
                 p.StartInfo.FileName = Dir + Executable;
                 // older installations did it differently!
                 if (!File.Exists(p.StartInfo.FileName))
@@ -939,7 +939,7 @@ namespace ConnEditorLib
                 }
 
                 // Set up a temp folder for passing the settings in HASH to the import tool (they can be big!)
-                string tempFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\QuabeVex\";
+                string tempFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\QuabeVex\".Replace('\\', Path.DirectorySeparatorChar);
                 CreatePathIfNotExist(tempFolder);
                 string tempFileFullpath = tempFolder + @"hash.bin";
                 try
@@ -1162,8 +1162,8 @@ namespace ConnEditorLib
                     string Dir = Path.GetDirectoryName(Application.ExecutablePath);
 
                     // from calling assembly (never below bin)
-                    string Instd = System.Reflection.Assembly.GetExecutingAssembly().Location.ToLower();
-                    int loc = Instd.LastIndexOf(@"\");
+                    string Instd = System.Reflection.Assembly.GetExecutingAssembly().Location;
+                    int loc = Instd.LastIndexOf(Path.DirectorySeparatorChar);
                     NXBin = Instd.Substring(0, loc + 1);
                     if (!Dir.Contains(@"QuabeVex"))
                         Dir = NXBin;
@@ -1185,7 +1185,7 @@ namespace ConnEditorLib
                         Dir = Dir.Replace(@"\bin\", @"\bin64\");
                         if (!Dir.Contains(@"bin64"))
                         {
-                            Dir = Dir.Replace(@"\bin", @"\bin64") + @"\";
+                            Dir = Dir.Replace(@"\bin", @"\bin64") + Path.DirectorySeparatorChar;
                         }
                         if (isCLR2)
                         {
@@ -1196,8 +1196,8 @@ namespace ConnEditorLib
                             Executable = @"galnelor64_v4.exe";
                         }
                     }
-                    if (!Dir.EndsWith(@"\"))
-                        Dir = Dir + @"\";
+                    if (!Dir.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                        Dir = Dir + Path.DirectorySeparatorChar;
                     p.StartInfo.FileName = Dir + Executable;
                     // older installation did it differently!
                     if (!File.Exists(p.StartInfo.FileName))

@@ -15,7 +15,7 @@ namespace ConnectionEditor2
             InitializeComponent();
 
             thisPath = Assembly.GetExecutingAssembly().Location;
-            pathnamelen = thisPath.LastIndexOf("\\");
+            pathnamelen = thisPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
             // Keeps the trailing backslash, so "C:\App\x.exe" gives "C:\App\". With no backslash,
             // the index is -1 and the result is empty.
             NXBin = thisPath.Substring(0, (pathnamelen + 1));

@@ -111,7 +111,7 @@ namespace GenCLRWrapper
             StringBuilder hcoss = new StringBuilder(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData));
             // Finding the options template switches on HCOSS mode by default. The HCOSS and
             // NOHCOSS directives in the input can still override it per statement.
-            hcoss.Append("\\QuabeVex\\hcossoptionstemplate.config");
+            hcoss.Append("\\QuabeVex\\hcossoptionstemplate.config".Replace('\\', System.IO.Path.DirectorySeparatorChar));
             if (File.Exists(hcoss.ToString()))
             {
                 genHCOSS = true;

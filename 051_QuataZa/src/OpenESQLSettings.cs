@@ -825,17 +825,17 @@ namespace QuataZa {
                 }
                 else
                 {
-                    machinePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), @"QuabeVex\AzureConnections.config");
+                    machinePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), @"QuabeVex\AzureConnections.config".Replace('\\', Path.DirectorySeparatorChar));
                 }
 
                 var localApplicationData = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
                 if (is32)
                 {
-                    localApplicationData += @"\QuabeVex\UserConnections32_v4.config";
+                    localApplicationData += @"\QuabeVex\UserConnections32_v4.config".Replace('\\', Path.DirectorySeparatorChar);
                 }
                 else
                 {
-                    localApplicationData += @"\QuabeVex\UserConnections64_v4.config";
+                    localApplicationData += @"\QuabeVex\UserConnections64_v4.config".Replace('\\', Path.DirectorySeparatorChar);
                 }
 
                 try
@@ -3921,14 +3921,14 @@ namespace QuataZa {
         public void RefreshConfig() {
             ExeConfigurationFileMap fm;
             StringBuilder localApp = new StringBuilder(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData));
-            localApp.Append(@"\QuabeVex\openesqlassistant.config");
+            localApp.Append(@"\QuabeVex\openesqlassistant.config".Replace('\\', Path.DirectorySeparatorChar));
             fileMap = new ExeConfigurationFileMap();
             fileMap.ExeConfigFilename = localApp.ToString();
             userConfig = ConfigurationManager.OpenMappedExeConfiguration(fileMap, ConfigurationUserLevel.None);
 
             if (!userConfig.HasFile) {
                 localApp = new StringBuilder(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData));
-                localApp.Append(@"\QuabeVex\oesqlassttemplate.config");
+                localApp.Append(@"\QuabeVex\oesqlassttemplate.config".Replace('\\', Path.DirectorySeparatorChar));
                 if (File.Exists(localApp.ToString())) {
                     fm = new ExeConfigurationFileMap();
                     fm.ExeConfigFilename = localApp.ToString();
@@ -3949,14 +3949,14 @@ namespace QuataZa {
         public void GetConfig() {
             ExeConfigurationFileMap fm;
             StringBuilder localApp = new StringBuilder(Environment.GetFolderPath( Environment.SpecialFolder.LocalApplicationData));
-            localApp.Append(@"\QuabeVex\openesqlassistant.config");
+            localApp.Append(@"\QuabeVex\openesqlassistant.config".Replace('\\', Path.DirectorySeparatorChar));
             fileMap = new ExeConfigurationFileMap();
             fileMap.ExeConfigFilename = localApp.ToString();
             userConfig = ConfigurationManager.OpenMappedExeConfiguration(fileMap, ConfigurationUserLevel.None);
 
             if (!userConfig.HasFile) {
                 localApp = new StringBuilder(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData));
-                localApp.Append(@"\QuabeVex\oesqlassttemplate.config");
+                localApp.Append(@"\QuabeVex\oesqlassttemplate.config".Replace('\\', Path.DirectorySeparatorChar));
                 if (File.Exists(localApp.ToString())) {
                     fm = new ExeConfigurationFileMap();
                     fm.ExeConfigFilename = localApp.ToString();

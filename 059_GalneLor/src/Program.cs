@@ -58,11 +58,11 @@ namespace GalneLor
                             {
                                 if (Assembly.GetExecutingAssembly().ImageRuntimeVersion != CLR_4_VERSION_STRING)
                                 {
-                                    path += @"\QuabeVex\UserConnections32_v2.config";
+                                    path += @"\QuabeVex\UserConnections32_v2.config".Replace('\\', Path.DirectorySeparatorChar);
                                 }
                                 else
                                 {
-                                    path += @"\QuabeVex\UserConnections32_v4.config";
+                                    path += @"\QuabeVex\UserConnections32_v4.config".Replace('\\', Path.DirectorySeparatorChar);
 
                                 }
                             }
@@ -70,12 +70,12 @@ namespace GalneLor
                             {
                                 if (Assembly.GetExecutingAssembly().ImageRuntimeVersion != CLR_4_VERSION_STRING)
                                 {
-                                    path += @"\QuabeVex\UserConnections64_v2.config";
+                                    path += @"\QuabeVex\UserConnections64_v2.config".Replace('\\', Path.DirectorySeparatorChar);
 
                                 }
                                 else
                                 {
-                                    path += @"\QuabeVex\UserConnections64_v4.config";
+                                    path += @"\QuabeVex\UserConnections64_v4.config".Replace('\\', Path.DirectorySeparatorChar);
 
                                 }
                             }
@@ -87,7 +87,7 @@ namespace GalneLor
                                 //file does not exist - it will be created ready to be filled
                                 ConfigurationFileMap mapTemplate = new ConfigurationFileMap();
                                 string pathTemplate = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData);
-                                pathTemplate += @"\QuabeVex\conntemplate.config";
+                                pathTemplate += @"\QuabeVex\conntemplate.config".Replace('\\', Path.DirectorySeparatorChar);
                                 mapTemplate.MachineConfigFilename = pathTemplate;
                                 config = System.Configuration.ConfigurationManager.OpenMappedMachineConfiguration(mapTemplate);
                                 config.SaveAs(path, ConfigurationSaveMode.Full);
@@ -115,7 +115,7 @@ namespace GalneLor
                             String path, pathTemplate;
                             path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData);
 
-                            path += @"\QuabeVex\AzureConnections.config";
+                            path += @"\QuabeVex\AzureConnections.config".Replace('\\', Path.DirectorySeparatorChar);
                             ConfigurationFileMap fileMap = new ConfigurationFileMap();
                             fileMap.MachineConfigFilename = path;
                             AzureConfig = System.Configuration.ConfigurationManager.OpenMappedMachineConfiguration(fileMap);
@@ -124,7 +124,7 @@ namespace GalneLor
                                 //file does not exist - it will be created ready to be filled
                                 ConfigurationFileMap mapTemplate = new ConfigurationFileMap();
                                 pathTemplate = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData);
-                                pathTemplate += @"\QuabeVex\azureconntemplate.config";
+                                pathTemplate += @"\QuabeVex\azureconntemplate.config".Replace('\\', Path.DirectorySeparatorChar);
                                 mapTemplate.MachineConfigFilename = pathTemplate;
                                 AzureConfig = System.Configuration.ConfigurationManager.OpenMappedMachineConfiguration(mapTemplate);
                                 bool exists = AzureConfig.HasFile;
@@ -227,7 +227,7 @@ namespace GalneLor
         {
             try
             {
-                string strPathToCheck = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + "\\QuabeVex\\";
+                string strPathToCheck = BinPath;
                 CreatePathIfNotExist(strPathToCheck);
                 string providerslocation = strPathToCheck + "providers.xml";
                 try

@@ -2,8 +2,6 @@ using Microsoft.Win32;
 using System.Data.Odbc;
 using System.Windows.Forms;
 using System.Resources;
-using QuabeVex.SQL.ConnEditorLib;
-using QuabeVex.SQL.ConnEditorLib.Import;
 
 namespace CustomConnEditor
 {

@@ -761,7 +761,7 @@ namespace CustomConnEditor
 		{
 			// A fixed temp file is handed to the importer and shared with
 			// ImportNonSelectedCombinations.
-			string tempFileName = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + @"\QuabeVex\ADONETConnectionEditorTempImport.xml";
+			string tempFileName = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + @"\QuabeVex\ADONETConnectionEditorTempImport.xml".Replace('\\', Path.DirectorySeparatorChar);
 
             string WizTitle = GetMessage("Wiz0033");
 
@@ -915,7 +915,7 @@ namespace CustomConnEditor
                     String cutdownNXBIN = System.IO.Path.GetDirectoryName(Application.ExecutablePath).ToLower();
                     if (!cutdownNXBIN.Contains(@"QuabeVex".ToLower()))
                     {
-                        cutdownNXBIN = NXBin.ToLower();
+                        cutdownNXBIN = NXBin;
                     }
 
                         //check for 32 or 64 bit process
@@ -941,7 +941,7 @@ namespace CustomConnEditor
                             // added here.
                             if (!cutdownNXBIN.Contains("bin64"))
                             {
-                                cutdownNXBIN = cutdownNXBIN.Replace("\\bin", "\\bin64") + @"\";
+                                cutdownNXBIN = cutdownNXBIN.Replace("\\bin", "\\bin64") + Path.DirectorySeparatorChar;
                             }
 
                             if (CLR2ToolStripMenuItem.Checked == true)
@@ -969,9 +969,9 @@ namespace CustomConnEditor
 
                         p2.StartInfo.Arguments += " " + DSNType.ToString() + " " + bitness.ToString().Substring(1);
                         p2.StartInfo.WorkingDirectory = cutdownNXBIN;
-                        if (!cutdownNXBIN.EndsWith(@"\"))
+                        if (!cutdownNXBIN.EndsWith(Path.DirectorySeparatorChar.ToString()))
                         {
-                            cutdownNXBIN += @"\";
+                            cutdownNXBIN += Path.DirectorySeparatorChar;
                         }
                         p2.StartInfo.FileName = cutdownNXBIN + bitToPass;
                         if (!File.Exists(p2.StartInfo.FileName))
@@ -1605,7 +1605,7 @@ namespace CustomConnEditor
 		private void GetStartupSettings()
 		{
 			//startup settings file in the local application data folder
-			string myFileName = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + @"\QuabeVex\ADONETConnectionEditorStartupSettings.xml";
+			string myFileName = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + @"\QuabeVex\ADONETConnectionEditorStartupSettings.xml".Replace('\\', Path.DirectorySeparatorChar);
             bool accessOk = false;
             if (File.Exists(myFileName))
             {                
@@ -1709,9 +1709,9 @@ namespace CustomConnEditor
 		private void SaveStartupSettings()
 		{
 			//startup settings file in the local application data folder
-			string myFileName = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + @"\QuabeVex\ADONETConnectionEditorStartupSettings.xml";
+			string myFileName = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + @"\QuabeVex\ADONETConnectionEditorStartupSettings.xml".Replace('\\', Path.DirectorySeparatorChar);
 
-			ValvoZa.UserFileAccessRights f = new ValvoZa.UserFileAccessRights(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + @"\QuabeVex");
+			ValvoZa.UserFileAccessRights f = new ValvoZa.UserFileAccessRights(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + @"\QuabeVex".Replace('\\', Path.DirectorySeparatorChar));
 			// Write permission is checked on the folder, not on the file, so that a first run can
 			// create the file.
 			if (f.canWrite())
@@ -1910,7 +1910,7 @@ namespace CustomConnEditor
 			String cutdownNXBIN = Path.GetDirectoryName(Application.ExecutablePath).ToLower();
 			if (!cutdownNXBIN.Contains(@"QuabeVex".ToLower()))
 			{
-				cutdownNXBIN = NXBin.ToLower();
+				cutdownNXBIN = NXBin;
 			}
 			if (ToolStripMenuItem32.Checked)
 			{
@@ -1930,7 +1930,7 @@ namespace CustomConnEditor
 				cutdownNXBIN = cutdownNXBIN.Replace("\\bin\\", "\\bin64\\");
 				if (!cutdownNXBIN.Contains("bin64"))
 				{
-					cutdownNXBIN = cutdownNXBIN.Replace("\\bin", "\\bin64") + @"\";
+					cutdownNXBIN = cutdownNXBIN.Replace("\\bin", "\\bin64") + Path.DirectorySeparatorChar;
 				}
 				if (CLR2ToolStripMenuItem.Checked == true)
 				{
@@ -1941,9 +1941,9 @@ namespace CustomConnEditor
 					importExe = "galnelor64_v4.exe";
 				}
 			}
-			if (!cutdownNXBIN.EndsWith(@"\"))
+			if (!cutdownNXBIN.EndsWith(Path.DirectorySeparatorChar.ToString()))
 			{
-				cutdownNXBIN += @"\";
+				cutdownNXBIN += Path.DirectorySeparatorChar;
 			}
 			pTest.StartInfo.FileName = cutdownNXBIN + importExe;
 			if (!File.Exists(pTest.StartInfo.FileName))
@@ -2123,7 +2123,7 @@ namespace CustomConnEditor
 		private void SaveNonSelectedCombinations(bool blnAddUpdateMode, bool blnPromptToOverwrite)
 		{
 			DataTable t1;
-			string myFileName = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + @"\QuabeVex\ADONETConnectionEditorTempExport.xml";
+			string myFileName = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + @"\QuabeVex\ADONETConnectionEditorTempExport.xml".Replace('\\', Path.DirectorySeparatorChar);
 			bool odbcDSNExist = false;
 			
 			string message = "";
@@ -2427,7 +2427,7 @@ namespace CustomConnEditor
 					String cutdownNXBIN = Path.GetDirectoryName(Application.ExecutablePath).ToLower();
 					if (!cutdownNXBIN.Contains(@"QuabeVex".ToLower()))
 					{
-						cutdownNXBIN = NXBin.ToLower();
+						cutdownNXBIN = NXBin;
 					}
 
 					if (is64bitOS)
@@ -2453,7 +2453,7 @@ namespace CustomConnEditor
 								cutdownNXBIN = cutdownNXBIN.Replace("\\bin\\", "\\bin64\\");
 								if (!cutdownNXBIN.Contains("bin64"))
 								{
-									cutdownNXBIN = cutdownNXBIN.Replace("\\bin", "\\bin64") + @"\";
+									cutdownNXBIN = cutdownNXBIN.Replace("\\bin", "\\bin64") + Path.DirectorySeparatorChar;
 								}
 								if (CLR2ToolStripMenuItem.Checked == true)
 								{
@@ -2492,9 +2492,9 @@ namespace CustomConnEditor
 							}
 
 							p2.StartInfo.WorkingDirectory = cutdownNXBIN;
-							if (!cutdownNXBIN.EndsWith(@"\"))
+							if (!cutdownNXBIN.EndsWith(Path.DirectorySeparatorChar.ToString()))
 							{
-								cutdownNXBIN += @"\";
+								cutdownNXBIN += Path.DirectorySeparatorChar;
 							}
 							p2.StartInfo.FileName = cutdownNXBIN + bitToPass;
 							if (!File.Exists(p2.StartInfo.FileName))
@@ -2616,7 +2616,7 @@ namespace CustomConnEditor
 							cutdownNXBIN = cutdownNXBIN.Replace("\\bin\\", "\\bin64\\");
 							if (!cutdownNXBIN.Contains("bin64"))
 							{
-								cutdownNXBIN = cutdownNXBIN.Replace("\\bin", "\\bin64") + @"\";
+								cutdownNXBIN = cutdownNXBIN.Replace("\\bin", "\\bin64") + Path.DirectorySeparatorChar;
 							}
 							if (!CLR2ToolStripMenuItem.Checked)
 							{
@@ -2643,9 +2643,9 @@ namespace CustomConnEditor
 
 						p2.StartInfo.Arguments += " " + this.DSNType.ToString() + " " + this.bitness.ToString().Substring(1);
 						p2.StartInfo.WorkingDirectory = cutdownNXBIN;
-						if (!cutdownNXBIN.EndsWith(@"\"))
+						if (!cutdownNXBIN.EndsWith(Path.DirectorySeparatorChar.ToString()))
 						{
-							cutdownNXBIN += @"\";
+							cutdownNXBIN += Path.DirectorySeparatorChar;
 						}
 						p2.StartInfo.FileName = cutdownNXBIN + bitToPass;
 						if (!File.Exists(p2.StartInfo.FileName))
@@ -2750,7 +2750,7 @@ namespace CustomConnEditor
 									cutdownNXBIN = cutdownNXBIN.Replace("\\bin\\", "\\bin64\\");
 									if (!cutdownNXBIN.Contains("bin64"))
 									{
-										cutdownNXBIN = cutdownNXBIN.Replace("\\bin", "\\bin64") + @"\";
+										cutdownNXBIN = cutdownNXBIN.Replace("\\bin", "\\bin64") + Path.DirectorySeparatorChar;
 									}
 									if (!CLR2ToolStripMenuItem.Checked)
 									{
@@ -2785,9 +2785,9 @@ namespace CustomConnEditor
 								}
 
 								p2.StartInfo.WorkingDirectory = cutdownNXBIN;
-								if (!cutdownNXBIN.EndsWith(@"\"))
+								if (!cutdownNXBIN.EndsWith(Path.DirectorySeparatorChar.ToString()))
 								{
-									cutdownNXBIN += @"\";
+									cutdownNXBIN += Path.DirectorySeparatorChar;
 								}
 								p2.StartInfo.FileName = cutdownNXBIN + bitToPass;
 								if (!File.Exists(p2.StartInfo.FileName))
@@ -2930,7 +2930,7 @@ namespace CustomConnEditor
 			//versions of runtimes are both 32/64-bit
 			//bitness is attribute of the editor.
 
-			string myFileName = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + @"\QuabeVex\ADONETConnectionEditorTempImport.xml";
+			string myFileName = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + @"\QuabeVex\ADONETConnectionEditorTempImport.xml".Replace('\\', Path.DirectorySeparatorChar);
 			System.Text.StringBuilder myOtherBuilder = new System.Text.StringBuilder();
 			string bitToPass = "";
             Process pImport = new Process();
@@ -2941,7 +2941,7 @@ namespace CustomConnEditor
 			String cutdownNXBIN = Path.GetDirectoryName(Application.ExecutablePath).ToLower();
             if (!cutdownNXBIN.Contains(@"QuabeVex".ToLower()))
             {
-                cutdownNXBIN = NXBin.ToLower();
+                cutdownNXBIN = NXBin;
             }
 
             // Without a 64-bit OS there is no other bitness, so only the framework passes run.
@@ -2966,7 +2966,7 @@ namespace CustomConnEditor
 					cutdownNXBIN = cutdownNXBIN.Replace("\\bin\\", "\\bin64\\");
 					if (!cutdownNXBIN.Contains("bin64"))
 					{
-						cutdownNXBIN = cutdownNXBIN.Replace("\\bin", "\\bin64") + @"\";
+						cutdownNXBIN = cutdownNXBIN.Replace("\\bin", "\\bin64") + Path.DirectorySeparatorChar;
 					}
 					if (CLR2ToolStripMenuItem.Checked == true)
 					{
@@ -2998,9 +2998,9 @@ namespace CustomConnEditor
 					pImport.StartInfo.Arguments += " " + this.DSNType.ToString() + " " + Bitness._32bit.ToString().Substring(1);
 				}
 				pImport.StartInfo.WorkingDirectory = cutdownNXBIN;
-				if (!cutdownNXBIN.EndsWith(@"\"))
+				if (!cutdownNXBIN.EndsWith(Path.DirectorySeparatorChar.ToString()))
 				{
-					cutdownNXBIN += @"\";
+					cutdownNXBIN += Path.DirectorySeparatorChar;
 				}
 				pImport.StartInfo.FileName = cutdownNXBIN + bitToPass;
 				if (!File.Exists(pImport.StartInfo.FileName))
@@ -3038,7 +3038,7 @@ namespace CustomConnEditor
 					cutdownNXBIN = cutdownNXBIN.Replace("\\bin\\", "\\bin64\\");
 					if (!cutdownNXBIN.Contains("bin64"))
 					{
-						cutdownNXBIN = cutdownNXBIN.Replace("\\bin", "\\bin64") + @"\";
+						cutdownNXBIN = cutdownNXBIN.Replace("\\bin", "\\bin64") + Path.DirectorySeparatorChar;
 					}
 					if (!CLR2ToolStripMenuItem.Checked)
 					{
@@ -3064,9 +3064,9 @@ namespace CustomConnEditor
 				}
 				pImport.StartInfo.Arguments += " " + this.DSNType.ToString() + " " + this.bitness.ToString().Substring(1);
 				pImport.StartInfo.WorkingDirectory = cutdownNXBIN;
-				if (!cutdownNXBIN.EndsWith(@"\"))
+				if (!cutdownNXBIN.EndsWith(Path.DirectorySeparatorChar.ToString()))
 				{
-					cutdownNXBIN += @"\";
+					cutdownNXBIN += Path.DirectorySeparatorChar;
 				}
 				pImport.StartInfo.FileName = cutdownNXBIN + bitToPass;
 				if (!File.Exists(pImport.StartInfo.FileName))
@@ -3102,7 +3102,7 @@ namespace CustomConnEditor
 						cutdownNXBIN = cutdownNXBIN.Replace("\\bin\\", "\\bin64\\");
 						if (!cutdownNXBIN.Contains("bin64"))
 						{
-							cutdownNXBIN = cutdownNXBIN.Replace("\\bin", "\\bin64") + @"\";
+							cutdownNXBIN = cutdownNXBIN.Replace("\\bin", "\\bin64") + Path.DirectorySeparatorChar;
 						}
 						if (!CLR2ToolStripMenuItem.Checked)
 						{
@@ -3135,9 +3135,9 @@ namespace CustomConnEditor
 						pImport.StartInfo.Arguments += " " + this.DSNType.ToString() + " " + Bitness._32bit.ToString().Substring(1);
 					}
 					pImport.StartInfo.WorkingDirectory = cutdownNXBIN;
-					if (!cutdownNXBIN.EndsWith(@"\"))
+					if (!cutdownNXBIN.EndsWith(Path.DirectorySeparatorChar.ToString()))
 					{
-						cutdownNXBIN += @"\";
+						cutdownNXBIN += Path.DirectorySeparatorChar;
 					}
 					pImport.StartInfo.FileName = cutdownNXBIN + bitToPass;
 					if (!File.Exists(pImport.StartInfo.FileName))
@@ -3599,13 +3599,10 @@ namespace CustomConnEditor
 				}
 
                 ceData.UpdateDataView(DSN, pgConnectInfo, ceData.GetProvider(DSN), ToolStripMenuItem32.Checked, CLR2ToolStripMenuItem.Checked, gotFactory);
-                // The PropertyGrid has no public way to list its rows, so its private "gridView"
-                // field is read by reflection and its non-public GetAllGridEntries method is
-                // invoked. If either member is renamed in a framework update, GetField returns
-                // null and this line throws a NullReferenceException.
-                Object gridView = pgConnectInfo.GetType().GetField("gridView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(pgConnectInfo);
-                Object obj = gridView.GetType().InvokeMember("GetAllGridEntries", BindingFlags.Instance | BindingFlags.InvokeMethod | BindingFlags.NonPublic, null, gridView, null);
-                GridItemCollection myCollection = (GridItemCollection)obj;
+                // The grid rows are reached from the selected entry up to the root entry.
+                GridItem gridView = pgConnectInfo.SelectedGridItem;
+                while (gridView != null && gridView.Parent != null) { gridView = gridView.Parent; }
+                GridItemCollection myCollection = gridView == null ? null : gridView.GridItems;
                 if (myCollection == null) { return; }        // no collection
                 // Reselecting the first grid entry gives the grid a valid selection again after
                 // UpdateDataView has replaced its rows. The later check of SelectedGridItem in the
@@ -3821,9 +3818,9 @@ namespace CustomConnEditor
 			cmsDSNList.Enabled = true;
 
 			ceData.UpdateDataView(DSN, pgConnectInfo, ceData.GetProvider(DSN), ToolStripMenuItem32.Checked, CLR2ToolStripMenuItem.Checked, gotFactory);
-			Object gridView = pgConnectInfo.GetType().GetField("gridView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(pgConnectInfo);
-			Object obj = gridView.GetType().InvokeMember("GetAllGridEntries", BindingFlags.Instance | BindingFlags.InvokeMethod | BindingFlags.NonPublic, null, gridView, null);
-			GridItemCollection myCollection = (GridItemCollection)obj;
+			GridItem gridView = pgConnectInfo.SelectedGridItem;
+			while (gridView != null && gridView.Parent != null) { gridView = gridView.Parent; }
+			GridItemCollection myCollection = gridView == null ? null : gridView.GridItems;
 
 			if (myCollection == null)
 			{
@@ -3916,9 +3913,9 @@ namespace CustomConnEditor
 			// were removed.
 			ceData.UpdateDataView(DSN, pgConnectInfo, ceData.GetProvider(DSN), ToolStripMenuItem32.Checked, CLR2ToolStripMenuItem.Checked, gotFactory);
 
-			Object gridView2 = pgConnectInfo.GetType().GetField("gridView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(pgConnectInfo);
-			Object obj2 = gridView2.GetType().InvokeMember("GetAllGridEntries", BindingFlags.Instance | BindingFlags.InvokeMethod | BindingFlags.NonPublic, null, gridView2, null);
-			GridItemCollection myCollection2 = (GridItemCollection)obj2;
+			GridItem gridView2 = pgConnectInfo.SelectedGridItem;
+			while (gridView2 != null && gridView2.Parent != null) { gridView2 = gridView2.Parent; }
+			GridItemCollection myCollection2 = gridView2 == null ? null : gridView2.GridItems;
  
 			if (myCollection2 == null)
 			{
@@ -4133,8 +4130,8 @@ namespace CustomConnEditor
 			int lastIndex;
 
 			DataTable tempDT = new DataTable();
-			string myLoc = Assembly.GetExecutingAssembly().Location.ToLower();
-			lastIndex = myLoc.LastIndexOf(@"\");
+			string myLoc = Assembly.GetExecutingAssembly().Location;
+			lastIndex = myLoc.LastIndexOf(Path.DirectorySeparatorChar);
 			// Keeps everything up to and including the last backslash of this assembly's path. For
 			// example, "c:\p\bin\x.dll" becomes "c:\p\bin\".
 			NXBIN = myLoc.Substring(0, (lastIndex + 1)); //normally just what NXBIN would be unless dll is on own.
@@ -4149,7 +4146,7 @@ namespace CustomConnEditor
 			// used as the base instead.
 			if (!cutdownNXBIN.Contains(@"QuabeVex".ToLower()))
 			{
-				cutdownNXBIN = NXBIN.ToLower();
+				cutdownNXBIN = NXBIN;
 			}
 
 			if (ToolStripMenuItem32.Checked)
@@ -4169,7 +4166,7 @@ namespace CustomConnEditor
 				cutdownNXBIN = cutdownNXBIN.Replace("\\bin\\", "\\bin64\\");
 				if (!cutdownNXBIN.Contains("bin64"))
 				{
-					cutdownNXBIN = cutdownNXBIN.Replace("\\bin", "\\bin64") + @"\";
+					cutdownNXBIN = cutdownNXBIN.Replace("\\bin", "\\bin64") + Path.DirectorySeparatorChar;
 				}
 				if (!useCLR4)
 				{
@@ -4184,9 +4181,9 @@ namespace CustomConnEditor
 			pExport.StartInfo.Arguments = "GETPROVIDERS";
 			pExport.StartInfo.RedirectStandardOutput = true;
 			pExport.StartInfo.WorkingDirectory = cutdownNXBIN;
-			if (!cutdownNXBIN.EndsWith(@"\"))
+			if (!cutdownNXBIN.EndsWith(Path.DirectorySeparatorChar.ToString()))
 			{
-				cutdownNXBIN += @"\";
+				cutdownNXBIN += Path.DirectorySeparatorChar;
 			}
 			
 			pExport.StartInfo.FileName = cutdownNXBIN + ExportExe;
@@ -4240,8 +4237,8 @@ namespace CustomConnEditor
 			int lastIndex;
 			Hashtable tempHT = null;
 
-			string myLoc = Assembly.GetExecutingAssembly().Location.ToLower();
-			lastIndex = myLoc.LastIndexOf(@"\");
+			string myLoc = Assembly.GetExecutingAssembly().Location;
+			lastIndex = myLoc.LastIndexOf(Path.DirectorySeparatorChar);
 			NXBIN = myLoc.Substring(0, (lastIndex + 1));		//normally just what NXBIN would be unless dll is on own.
 
 			Process pExport = new Process();
@@ -4252,7 +4249,7 @@ namespace CustomConnEditor
 			String cutdownNXBIN = Path.GetDirectoryName(Application.ExecutablePath).ToLower();
 			if (!cutdownNXBIN.Contains("QuabeVex".ToLower()))
 			{
-				cutdownNXBIN = NXBIN.ToLower();
+				cutdownNXBIN = NXBIN;
 			}
 
 			if (ToolStripMenuItem32.Checked)
@@ -4273,7 +4270,7 @@ namespace CustomConnEditor
 				cutdownNXBIN = cutdownNXBIN.Replace("\\bin\\", "\\bin64\\");
 				if (!cutdownNXBIN.Contains("bin64"))
 				{
-					cutdownNXBIN = cutdownNXBIN.Replace("\\bin", "\\bin64") + @"\";
+					cutdownNXBIN = cutdownNXBIN.Replace("\\bin", "\\bin64") + Path.DirectorySeparatorChar;
 				}
 				if (!useCLR4)
 				{
@@ -4288,9 +4285,9 @@ namespace CustomConnEditor
 			pExport.StartInfo.Arguments = "GETVERSION" + " " + "\"" + DbProviderQualifiedAssemName + "\"";
 			pExport.StartInfo.RedirectStandardOutput = true;
 			pExport.StartInfo.WorkingDirectory = cutdownNXBIN;
-			if (!cutdownNXBIN.EndsWith(@"\"))
+			if (!cutdownNXBIN.EndsWith(Path.DirectorySeparatorChar.ToString()))
 			{
-				cutdownNXBIN += @"\";
+				cutdownNXBIN += Path.DirectorySeparatorChar;
 			}
 
 			pExport.StartInfo.FileName = cutdownNXBIN + ExportExe;
@@ -4380,8 +4377,8 @@ namespace CustomConnEditor
 			int lastIndex;
 			Hashtable tempHT = null;
 
-			string myLoc = Assembly.GetExecutingAssembly().Location.ToLower();
-			lastIndex = myLoc.LastIndexOf(@"\");
+			string myLoc = Assembly.GetExecutingAssembly().Location;
+			lastIndex = myLoc.LastIndexOf(Path.DirectorySeparatorChar);
 			NXBIN = myLoc.Substring(0, (lastIndex + 1));
 
 			Process pList = new Process();
@@ -4392,7 +4389,7 @@ namespace CustomConnEditor
 			String cutdownNXBIN = Path.GetDirectoryName(Application.ExecutablePath).ToLower();
 			if (!cutdownNXBIN.Contains(@"QuabeVex".ToLower()))
 			{
-				cutdownNXBIN = NXBIN.ToLower();
+				cutdownNXBIN = NXBIN;
 			}
 			if (bitnessToCheck == Bitness._32bit)
 			{
@@ -4406,7 +4403,7 @@ namespace CustomConnEditor
 				cutdownNXBIN = cutdownNXBIN.Replace("\\bin\\", "\\bin64\\");
 				if (!cutdownNXBIN.Contains("bin64"))
 				{
-					cutdownNXBIN = cutdownNXBIN.Replace("\\bin", "\\bin64") + @"\";
+					cutdownNXBIN = cutdownNXBIN.Replace("\\bin", "\\bin64") + Path.DirectorySeparatorChar;
 				}
 				importExe = "galnelor64_v4.exe";
 			}
@@ -4417,9 +4414,9 @@ namespace CustomConnEditor
 
 			pList.StartInfo.RedirectStandardOutput = true;
 			pList.StartInfo.WorkingDirectory = cutdownNXBIN;
-			if (!cutdownNXBIN.EndsWith(@"\"))
+			if (!cutdownNXBIN.EndsWith(Path.DirectorySeparatorChar.ToString()))
 			{
-				cutdownNXBIN += @"\";
+				cutdownNXBIN += Path.DirectorySeparatorChar;
 			}
 			pList.StartInfo.FileName = cutdownNXBIN + importExe;
 			if (!File.Exists(pList.StartInfo.FileName))

@@ -10,7 +10,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Data.SqlClient;
-using MFConnEditorObject; //ADOCEController
 using System.Reflection; //GetConstructors
 using System.Linq;
 using System.Data.Odbc;

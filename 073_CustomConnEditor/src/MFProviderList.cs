@@ -257,6 +257,11 @@ namespace CustomConnEditor  {
         private void UpdateNavPage() {
             // Skips navigation when the selection holds a row object's type name instead of an
             // invariant name, leaving NextPage as it was.
+            // Mono selects the first row while the grid is bound in the constructor, before the
+            // page is on the wizard; the next page is set again when the page is shown.
+            if (Parent == null) {
+                return;
+            }
             if (myData.ProviderSelected.ToLower() == "system.data.datarowview") {   
                 return;
             }
@@ -324,8 +329,8 @@ namespace CustomConnEditor  {
             Int32 fileIndex;
             DataTable dataSource = new DataTable();
 
-            String CurrentExePath = System.Reflection.Assembly.GetExecutingAssembly().Location.ToLower();
-            fileIndex = CurrentExePath.LastIndexOf("\\");
+            String CurrentExePath = System.Reflection.Assembly.GetExecutingAssembly().Location;
+            fileIndex = CurrentExePath.LastIndexOf(Path.DirectorySeparatorChar);
             sCurrentFolder = CurrentExePath.Substring(0, fileIndex + 1);
 
             Process bkupProc = new Process();
@@ -339,7 +344,7 @@ namespace CustomConnEditor  {
             // Outside a "quabevex" folder, the path of this assembly is used instead of the host
             // executable's folder.
             if (!executablePath.Contains("QuabeVex".ToLower())) {
-                executablePath = sCurrentFolder.ToLower();
+                executablePath = sCurrentFolder;
             }
 
             if (myData.bitness == "32")
@@ -359,7 +364,7 @@ namespace CustomConnEditor  {
                 if (!executablePath.Contains("bin64")) {
                     // Example: "c:\app\bin" has no trailing slash, so the replace above misses it.
                     // This line turns it into "c:\app\bin64\".
-                    executablePath = executablePath.Replace("\\bin", "\\bin64") + "\\";
+                    executablePath = executablePath.Replace("\\bin", "\\bin64") + Path.DirectorySeparatorChar;
                 }
 
                 if (!myData.useCLR4)
@@ -372,8 +377,8 @@ namespace CustomConnEditor  {
             bkupProc.StartInfo.RedirectStandardOutput = true;            
             bkupProc.StartInfo.WorkingDirectory = executablePath;
 
-            if (!executablePath.EndsWith("\\")) {
-                executablePath += "\\";
+            if (!executablePath.EndsWith(Path.DirectorySeparatorChar.ToString())) {
+                executablePath += Path.DirectorySeparatorChar;
             }
             bkupProc.StartInfo.FileName = executablePath + ConnPath;
 
@@ -426,8 +431,8 @@ namespace CustomConnEditor  {
             Int32 fileIndex;
             Hashtable map = null;
 
-            String CurrentExePath = System.Reflection.Assembly.GetExecutingAssembly().Location.ToLower();
-            fileIndex = CurrentExePath.LastIndexOf("\\");
+            String CurrentExePath = System.Reflection.Assembly.GetExecutingAssembly().Location;
+            fileIndex = CurrentExePath.LastIndexOf(Path.DirectorySeparatorChar);
             sCurrentFolder = CurrentExePath.Substring(0, fileIndex + 1);            
 
             Process bkupProc = new Process();
@@ -439,7 +444,7 @@ namespace CustomConnEditor  {
             String executablePath = System.IO.Path.GetDirectoryName(Application.ExecutablePath).ToLower();
                        
             if (!executablePath.Contains("QuabeVex".ToLower())) {
-                executablePath = sCurrentFolder.ToLower();
+                executablePath = sCurrentFolder;
             }
 
             if (myData.bitness == "32")
@@ -455,7 +460,7 @@ namespace CustomConnEditor  {
                 executablePath = executablePath.Replace("\\bin\\", "\\bin64\\");
 
                 if (!executablePath.Contains("bin64")) {
-                    executablePath = executablePath.Replace("\\bin", "\\bin64") + "\\";
+                    executablePath = executablePath.Replace("\\bin", "\\bin64") + Path.DirectorySeparatorChar;
                 }
 
                 if (!myData.useCLR4)
@@ -470,8 +475,8 @@ namespace CustomConnEditor  {
             bkupProc.StartInfo.RedirectStandardOutput = true;
             bkupProc.StartInfo.WorkingDirectory = executablePath;
 
-            if (!executablePath.EndsWith("\\")) {  
-                executablePath+="\\";
+            if (!executablePath.EndsWith(Path.DirectorySeparatorChar.ToString())) {  
+                executablePath+= Path.DirectorySeparatorChar;
             }
 
             bkupProc.StartInfo.FileName = executablePath + ConnPath;

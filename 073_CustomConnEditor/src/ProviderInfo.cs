@@ -365,8 +365,8 @@ namespace CustomConnEditor
             DataTable table;
 
             // Additional directory to fine the exe
-            string oows_extfhdir = System.Reflection.Assembly.GetExecutingAssembly().Location.ToLower();
-            lstringAslash = oows_extfhdir.LastIndexOf("\\");
+            string oows_extfhdir = System.Reflection.Assembly.GetExecutingAssembly().Location;
+            lstringAslash = oows_extfhdir.LastIndexOf(Path.DirectorySeparatorChar);
             assemblymodulename = oows_extfhdir.Substring(0, lstringAslash + 1);
 
             Process proc = new Process();
@@ -380,7 +380,7 @@ namespace CustomConnEditor
             // The executable's own directory is used only when it contains that folder name.
             // Otherwise the directory of this assembly, with its trailing backslash, is used.
             if (!directory.Contains("QuabeVex".ToLower()))
-                directory = assemblymodulename.ToLower();
+                directory = assemblymodulename;
 
             if (bitness == "32")
             {
@@ -397,7 +397,7 @@ namespace CustomConnEditor
                 // is handled on the next line, giving "c:\app\bin64\".
                 directory = directory.Replace("\\bin\\", "\\bin64\\");
                 if (!directory.Contains("bin64"))
-                    directory = directory.Replace("\\bin", "\\bin64") + "\\";
+                    directory = directory.Replace("\\bin", "\\bin64") + Path.DirectorySeparatorChar;
                 if (!useCLR4x)
                     arguments += "galnelor64_v2.exe";
                 else
@@ -409,8 +409,8 @@ namespace CustomConnEditor
             proc.StartInfo.WorkingDirectory = directory;
 
             // call external process to gather provider information
-            if (!directory.EndsWith("\\"))
-                directory = directory + "\\";
+            if (!directory.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                directory = directory + Path.DirectorySeparatorChar;
 
             proc.StartInfo.FileName = directory + arguments;
 
@@ -470,8 +470,8 @@ namespace CustomConnEditor
             Hashtable resultTable = null;
 
             // Additional directory to find the exe
-            string oows_extfhdir = System.Reflection.Assembly.GetExecutingAssembly().Location.ToLower();
-            lstringAslash = oows_extfhdir.LastIndexOf("\\");
+            string oows_extfhdir = System.Reflection.Assembly.GetExecutingAssembly().Location;
+            lstringAslash = oows_extfhdir.LastIndexOf(Path.DirectorySeparatorChar);
             assemblymodulename = oows_extfhdir.Substring(0, lstringAslash + 1);
 
             Process proc = new Process();
@@ -483,7 +483,7 @@ namespace CustomConnEditor
             string directory = Path.GetDirectoryName(Application.ExecutablePath).ToLower();
 
             if (!directory.Contains("QuabeVex".ToLower()))
-                directory = assemblymodulename.ToLower();
+                directory = assemblymodulename;
 
             if (bitness == "32")
             {
@@ -497,7 +497,7 @@ namespace CustomConnEditor
             {
                 directory = directory.Replace("\\bin\\", "\\bin64\\");
                 if (!directory.Contains("bin64"))
-                    directory = directory.Replace("\\bin", "\\bin64") + "\\";
+                    directory = directory.Replace("\\bin", "\\bin64") + Path.DirectorySeparatorChar;
                 if (!useCLR4x)
                     arguments += "galnelor64_v2.exe";
                 else
@@ -511,8 +511,8 @@ namespace CustomConnEditor
             proc.StartInfo.WorkingDirectory = directory;
 
             // call external process to gather provider version information
-            if (!directory.EndsWith("\\"))
-                directory = directory + "\\";
+            if (!directory.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                directory = directory + Path.DirectorySeparatorChar;
 
             proc.StartInfo.FileName = directory + arguments;
 

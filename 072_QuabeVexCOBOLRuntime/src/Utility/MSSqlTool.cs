@@ -33,7 +33,7 @@ namespace QuabeVex.COBOL.Runtime.Utility
 
         private static readonly ConfigArgument[] configArguments = 
         {
-            new ConfigArgument("connection",      "c"         ,"set database connection string\n eg:  -connectionstring:\"Integrated Security=True;Database=master\"\n      -connectionstring:\"Integrated Security=TRUE;Data Source=.\\SQLEXPRESS\""),
+            new ConfigArgument("connectionstring", "c"         ,"set database connection string\n eg:  -connectionstring:\"Integrated Security=True;Database=master\"\n      -connectionstring:\"Integrated Security=TRUE;Data Source=.\\SQLEXPRESS\""),
             new ConfigArgument("sqlexpress",      ""          ,MsSqlUtils.Resources.CmdlineHelp_UseSQLExpress),
             new ConfigArgument("verbose",         "v"         ,MsSqlUtils.Resources.CmdlineHelp_TurnOnVerboseMessages),
             new ConfigArgument("noverbose",       "nv"        ,MsSqlUtils.Resources.CmdlineHelp_TurnOffVerboseMessages),
@@ -448,7 +448,7 @@ namespace QuabeVex.COBOL.Runtime.Utility
 
                 if (!arg.GetBooleanModifier(true, true, new string[] { "messages", "ms" }))
                 {
-                    assemblyStyle &= ~SqlAssemblyInstaller.PermStyle.INCLUDE_MESSAGE;
+                    assemblyStyle &= ~SqlAssemblyInstaller.PermStyle.INCLUDE_MESSAGES;
                 }
 
                 if (arg.GetBooleanModifier(false, true, new string[] { "adonet", "ad" }))
