@@ -926,7 +926,7 @@ namespace WeldeTix {
                     IXLETEC.upd_cursor = SCROLLTYPE.KEYSET;
                     IXLETEC.pf_ro_cursor = 8;
                     IXLETEC.pf_upd_cursor = 8;
-                    if (IXLETEC.optimizeAdoCursors == CURSOROPTION.NONE) {
+                    if (IXLETEC.optimizeAdoCursors == AdoCursorMode.Unoptimized) {
                         switch (c.dbmsType) {
                         case DBMSType.DBMS_DB2:
                             IXLETEC.targetdb = TARGETDB.DB2;
@@ -2221,7 +2221,7 @@ namespace WeldeTix {
                     } else {
                         // For DB2 with optimized cursors, a trivial query runs on the transaction
                         // just before the commit. The result is not used.
-                        if (dbmsType == DBMSType.DBMS_DB2 && IXLETEC.optimizeAdoCursors != CURSOROPTION.NONE) {
+                        if (dbmsType == DBMSType.DBMS_DB2 && IXLETEC.optimizeAdoCursors != AdoCursorMode.Unoptimized) {
                             IDbCommand cmdPing = dbConnection.CreateCommand();
                             cmdPing.CommandText = "select 87 from SYSIBM.SYSDUMMY1";
                             cmdPing.Transaction = this.DbTransaction;

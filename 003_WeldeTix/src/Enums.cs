@@ -131,7 +131,22 @@ namespace WeldeTix
 
         plsql = 10,
 
-        refcursor = 11
+        refcursor = 11,
+
+        // Statement kinds that the statement code tests for beside the ones above.
+        staticQuery = 12,
+
+        dynamicQuery = 13,
+
+        dynamicSelect = 14,
+
+        dynamicStatement = 15,
+
+        execStoredProcedure = 16,
+
+        query = 17,
+
+        autoLockingCursor = 18
 
     }
     /// <summary>
@@ -147,7 +162,10 @@ namespace WeldeTix
         SQL_CURSOR_SCROLL,
         SQL_CURSOR_FAST_FORWARD,
         SQL_CURSOR_UNSPECIFIED,
-        SQL_CURSOR_DATASET
+        SQL_CURSOR_DATASET,
+        // no scroll option given
+        SQL_UNDEFINED = SQL_CURSOR_UNSPECIFIED,
+        SQL_CURSOR_DEFAULT = SQL_CURSOR_UNSPECIFIED
     }
 
     /// <summary>

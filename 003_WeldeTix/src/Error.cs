@@ -1306,7 +1306,7 @@ namespace WeldeTix
                         break;
                 }
             }
-            else if (tdb == TARGETDB.DB2LUW || tdb == TARGETDB.DB2LINUX)
+            else if (tdb == TARGETDB.DB2)
             {
                 // Check if the .NET Exception is an OverflowException => map to 22003
                 if (e is OverflowException)
@@ -1466,10 +1466,10 @@ namespace WeldeTix
 				else
 				{
 					// Exceptions from this provider without an Errors property carry the state and
-					// text in the Data dictionary under "Code" and "MessageText".
+					// text in the Data dictionary under "Code" (SqlState in Npgsql 4) and "MessageText".
 					errorsPI = theType.GetProperty("Data");
                		System.Collections.IDictionary de = (System.Collections.IDictionary)errorsPI.GetValue(e, null);
-               		theSQLState = (string)de["Code"]; 
+               		theSQLState = (string)(de["Code"] ?? de["SqlState"]); // Npgsql 4 and later name it SqlState
                		postgreSQLMsg = (string)de["MessageText"];  
                		if (theSQLState == "25P02" && SQLCode != 0)
                    		return ;  //The transaction has already been aborted do not report

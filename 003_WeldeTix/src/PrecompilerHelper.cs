@@ -12,6 +12,7 @@ namespace WeldeTix
     using CobolDecimal = System.Decimal;
      
                
+#if ADO_OPERATION_DUPLICATE // ADO_Operation is built from 003_WeldeTix/src/ADO_Operation.cs
     public enum ADO_Operation
     {
         ADO_TRACE,          // 0x00
@@ -24,6 +25,7 @@ namespace WeldeTix
         ADO_INIT_SQLDA,     // 0x07
         ADO_GET_DB_TYPE,    // 0x08
     };
+#endif
     
 
     [ClassInterface(ClassInterfaceType.None)]    

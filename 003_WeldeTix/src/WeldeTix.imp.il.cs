@@ -131,9 +131,9 @@ namespace WeldeTix {
 			value >>= 8;
 		}
 	}
-	// LITERAL BLOCK
+	// LITERAL BLOCK: X"00" (empty message terminator), then the SQLCA eye-catcher "SQLCA   "
 	[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-	private static readonly byte[] _MF_LITBLOCK;
+	private static readonly byte[] _MF_LITBLOCK = { 0, 83, 81, 76, 67, 65, 32, 32, 32 };
 	[System.Runtime.CompilerServices.SpecialName] private void _MF_INITDAT_00000004(ref _MF_LCTYPE_1 _MF_LCDATA)
 	{
 		if (_MF_FIRST_TIME_1 == 0)
@@ -264,9 +264,9 @@ namespace WeldeTix {
 		}
 		return returnCode;
 	}
-	// LITERAL BLOCK
+	// LITERAL BLOCK: X"001C", the CBL_GET_OS_INFO parameter block length (28)
 	[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-	private static readonly byte[] _MF_LITBLOCK;
+	private static readonly byte[] _MF_LITBLOCK = { 0, 28 };
 	[System.Runtime.CompilerServices.SpecialName] private void _MF_INITDAT_00000004()
 	{
 		var block = _MF_WSBLOCK;

@@ -36,6 +36,7 @@ namespace WeldeTix {
         Server = 2   // Server side detect of date using SQL Server
     }
 
+#if WELDETIX_UTIL_DUPLICATE // Util is built from 050_WeldeTix/src/WeldeTix/ads.cs (the ESQL parser copy)
     [ComVisible(false)]
     public class Util
     {
@@ -630,4 +631,5 @@ namespace WeldeTix {
         {
         }
     }
+#endif
 }

@@ -14,4 +14,5 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("QuabeVex.COBOL.Runtime.Net")]            // the platform modules RuntimePlatform loads
 [assembly: InternalsVisibleTo("QuabeVex.COBOL.Runtime.Win32")]
 [assembly: InternalsVisibleTo("QuabeVex.COBOL.Runtime.MSSql")]
+[assembly: InternalsVisibleTo("QuabeVex.COBOL.SqlCLR.RunTime")]
 [assembly: InternalsVisibleTo("030_QuabeVexCOBOL.Tests")]

@@ -50,17 +50,17 @@ namespace WeldeTix
 			switch (QuabeVex.SEE.SEP.Public.SEPInfo.RegionType)
 			{
 				case QuabeVex.SEE.SEP.Public.SEPRegionType.CICSRegion:
-					_parent.ES_RegionType = REGION_TYPE.CICS_REGION;
+					_parent.ES_RegionType = WeldeTix.REGION_TYPE.CICS;
 					break;
 				case QuabeVex.SEE.SEP.Public.SEPRegionType.IMSRegion:
-					_parent.ES_RegionType = REGION_TYPE.IMS_REGION;
+					_parent.ES_RegionType = WeldeTix.REGION_TYPE.IMS;
 					break;
 				case QuabeVex.SEE.SEP.Public.SEPRegionType.BMPRegion:
-					_parent.ES_RegionType = REGION_TYPE.BMP_REGION;
+					_parent.ES_RegionType = WeldeTix.REGION_TYPE.IMS;
 					break;
-				// Any region type not listed maps to OTHER_REGION.
+				// Any region type not listed maps to Unknown.
 				default:
-					_parent.ES_RegionType = REGION_TYPE.OTHER_REGION;
+					_parent.ES_RegionType = WeldeTix.REGION_TYPE.Unknown;
 					break;
 			}
 			return(p_db);

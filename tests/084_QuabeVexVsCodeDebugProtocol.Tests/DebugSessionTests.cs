@@ -117,9 +117,6 @@ namespace QuabeVex.VsCodeDebugProtocol.Tests
 
                 var set = session.Request("evaluate", new { expression = "WS-COUNT = 42", frameId = (int)frame["id"], context = "repl" });
                 Assert.Equal("0042", (string)set["body"]["result"]);
-
-                session.Request("disconnect", new { terminateDebuggee = true });
-                session.Event("terminated");
             }
         }
 

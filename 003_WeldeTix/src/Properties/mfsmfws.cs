@@ -199,6 +199,11 @@ namespace WeldeTix
 				_MF_FIRST_TIME_1 = 0;
 			}
 		}
+		static RTSHOOK()
+		{
+			// literal pool: SPACE, "Y" (switch checked), X"001C" (CBL_GET_OS_INFO block length 28)
+			_MF_LITBLOCK = new byte[] { 32, 89, 0, 28 };
+		}
 		public RTSHOOK()
 		{
 			_MF_FIRST_TIME_1 = 0;
@@ -339,6 +344,11 @@ namespace WeldeTix
 			{
 				_MF_FIRST_TIME_1 = 0;
 			}
+		}
+		static RTSHOOKSYNC()
+		{
+			// literal pool: SPACE, "Y" (switch checked), X"001C" (CBL_GET_OS_INFO block length 28)
+			_MF_LITBLOCK = new byte[] { 32, 89, 0, 28 };
 		}
 		public RTSHOOKSYNC()
 		{
@@ -627,6 +637,11 @@ namespace WeldeTix
 		public void _MF_CANCEL()
 		{
 			_MF_FIRST_TIME_1 = 0;
+		}
+		static DSNTIAR()
+		{
+			// literal pool: the SQLCA eye-catcher "SQLCA   "
+			_MF_LITBLOCK = Encoding.ASCII.GetBytes("SQLCA   ");
 		}
 		public DSNTIAR()
 		{

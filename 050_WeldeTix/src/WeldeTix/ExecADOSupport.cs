@@ -6,9 +6,7 @@ using System.Diagnostics;
 using System.Collections;
 using System.Text;
 
-using QuabeVex.COBOL.FileHandler.Safe;
 using System.Runtime.InteropServices;
-using AlreVik;
 
 namespace WeldeTix
 {

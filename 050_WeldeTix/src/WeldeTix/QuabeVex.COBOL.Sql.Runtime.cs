@@ -809,7 +809,11 @@ namespace WeldeTix
                 {
                     // Registering again under the same name replaces the earlier entry, so
                     // repeated connects are allowed.
+#if !NETFRAMEWORK
+                    // The .NET Framework has no RegisterFactory: it takes its factories from the
+                    // system.data section of the configuration (DbProviderFactories).
                     DbProviderFactories.RegisterFactory(providerName, (DbProviderFactory)instance);
+#endif
                     status = true;
                 }
                 return status;

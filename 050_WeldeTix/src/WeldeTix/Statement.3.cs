@@ -784,7 +784,7 @@ namespace WeldeTix
                         // Plain character host variables are date candidates only when date
                         // detection is on. Date, time and timestamp character types are always
                         // candidates, and both depend on FormatDate not being '5'.
-                        if (IXLETEC.detectDate != DATEDETECT.NONE && IXLETEC.FormatDate != '5')
+                        if (IXLETEC.detectDate != DetectDateMode.None && IXLETEC.FormatDate != '5')
                         {
                             maybeConvertible = true;
                         }

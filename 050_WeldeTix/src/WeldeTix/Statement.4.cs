@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 using QuabeVex.COBOL.Runtime;
-using quabeVex.COBOL.SQL.RunTime;
 
 namespace WeldeTix
 {

@@ -257,7 +257,7 @@ namespace WeldeTix
                     {
                         // This path returns before the binary, date and truncation handling below.
                         // A null parameter Value throws here.
-                        return cmd.Parameters[sqlvar_index].Value.ToString();
+                        return ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value.ToString();
                     }
 
                     if (StatementDataSet == null)
@@ -275,7 +275,7 @@ namespace WeldeTix
                         // With no reader and no parameters, there is nothing to return, so null is
                         // passed back to the caller.
                         if (cmd.Parameters.Count > 0)
-                            obj = cmd.Parameters[sqlvar_index].Value;
+                            obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                         else
                             return null;
                     }
@@ -285,7 +285,7 @@ namespace WeldeTix
                     {
                         if (cmd.Parameters.Count > 0)
                         {
-                            obj = cmd.Parameters[sqlvar_index].Value;
+                            obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                             if (obj is DateTime)
                             {
                                 // A DateTime from a returning parameter is forced to string so it
@@ -688,14 +688,14 @@ namespace WeldeTix
             // whatever the statement type.
             if (isOracleReturning)
             {
-                return cmd.Parameters[sqlvar_index].Value;
+                return ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
             }
             switch (statType)
             {
                 case StatementType.staticProcedureCursor:
                     if (IXLETEC.lastCall == 26)
                     {
-                        return cmd.Parameters[sqlvar_index].Value;
+                        return ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     }
                     if (StatementDataSet == null)
                         return DataReader.GetValue(sqlvar_index);
@@ -710,7 +710,7 @@ namespace WeldeTix
                     if (IXLETEC.dialect == DIALECT.MAINFRAME && isSingleton == true && DataReader != null)
                         return DataReader.GetValue(sqlvar_index);
                     else
-                        return cmd.Parameters[sqlvar_index].Value;
+                        return ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
             }
             if (StatementDataSet == null)
                 return DataReader.GetValue(sqlvar_index);
@@ -730,7 +730,7 @@ namespace WeldeTix
             {
                 case StatementType.staticProcedureCursor:
                     if (IXLETEC.lastCall == 26)
-                        obj = cmd.Parameters[sqlvar_index].Value;
+                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     else
                     {
                         if (StatementDataSet == null)
@@ -745,11 +745,11 @@ namespace WeldeTix
                     if (IXLETEC.dialect == DIALECT.MAINFRAME && isSingleton == true && DataReader != null)
                         obj = DataReader[sqlvar_index];
                     else
-                        obj = cmd.Parameters[sqlvar_index].Value;
+                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     break;
                 default:
                     if (isOracleReturning)
-                        obj = cmd.Parameters[sqlvar_index].Value;
+                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     else
                     {
                         if (StatementDataSet == null)
@@ -779,7 +779,7 @@ namespace WeldeTix
             {
                 case StatementType.staticProcedureCursor:
                     if (IXLETEC.lastCall == 26)
-                        obj = cmd.Parameters[sqlvar_index].Value;
+                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     else
                     {
                         if (StatementDataSet == null)
@@ -794,11 +794,11 @@ namespace WeldeTix
                     if (IXLETEC.dialect == DIALECT.MAINFRAME && isSingleton == true && DataReader != null)
                         obj = DataReader[sqlvar_index];
                     else
-                        obj = cmd.Parameters[sqlvar_index].Value;
+                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     break;
                 default:
                     if (isOracleReturning)
-                        obj = cmd.Parameters[sqlvar_index].Value;
+                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     else
                     {
                         if (StatementDataSet == null)
@@ -839,7 +839,7 @@ namespace WeldeTix
             {
                 case StatementType.staticProcedureCursor:
                     if (IXLETEC.lastCall == 26)
-                        obj = cmd.Parameters[sqlvar_index].Value;
+                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     else
                     {
                         if (StatementDataSet == null)
@@ -854,11 +854,11 @@ namespace WeldeTix
                     if (IXLETEC.dialect == DIALECT.MAINFRAME && isSingleton == true && DataReader != null)
                         obj = DataReader[sqlvar_index];
                     else
-                        obj = cmd.Parameters[sqlvar_index].Value;
+                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     break;
                 default:
                     if (isOracleReturning)
-                        obj = cmd.Parameters[sqlvar_index].Value;
+                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     else
                     {
                         if (StatementDataSet == null)
@@ -909,7 +909,7 @@ namespace WeldeTix
             {
                 case StatementType.staticProcedureCursor:
                     if (IXLETEC.lastCall == 26)
-                        obj = cmd.Parameters[sqlvar_index].Value;
+                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     else
                     {
                         if (StatementDataSet == null)
@@ -924,11 +924,11 @@ namespace WeldeTix
                     if (IXLETEC.dialect == DIALECT.MAINFRAME && isSingleton == true && DataReader != null)
                         obj = DataReader[sqlvar_index];
                     else
-                        obj = cmd.Parameters[sqlvar_index].Value;
+                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     break;
                 default:
                     if (isOracleReturning)
-                        obj = cmd.Parameters[sqlvar_index].Value;
+                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     else
                     {
                         if (StatementDataSet == null)
@@ -975,7 +975,7 @@ namespace WeldeTix
             {
                 case StatementType.staticProcedureCursor:
                     if (IXLETEC.lastCall == 26)
-                        obj = cmd.Parameters[sqlvar_index].Value;
+                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     else
                     {
                         if (StatementDataSet == null)
@@ -990,11 +990,11 @@ namespace WeldeTix
                     if (IXLETEC.dialect == DIALECT.MAINFRAME && isSingleton == true && DataReader != null)
                         obj = DataReader[sqlvar_index];
                     else
-                        obj = cmd.Parameters[sqlvar_index].Value;
+                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     break;
                 default:
                     if (isOracleReturning)
-                        obj = cmd.Parameters[sqlvar_index].Value;
+                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     else
                     {
                         if (StatementDataSet == null)

@@ -6,8 +6,6 @@ using System.Text;
 using System.Runtime.InteropServices;
 using System.Reflection.Emit;
 
-using QuabeVex.COBOL.RuntimeInternal;
-using QuabeVex.COBOL.ESQLInternal;
 
 
 #pragma warning disable CS1591
@@ -630,7 +628,7 @@ namespace WeldeTix
 							string dqSQLText = ret.ToString();
 							string qdSQLText;
 							IXLETEC.setDynamicQualifier(IXLETEC.currentConnection);
-							if (IXLETEC.detectDate != DetectDateMode.NONE)
+							if (IXLETEC.detectDate != DetectDateMode.None)
 							{
 								qdSQLText = ((QuabeVex.OpenESQL.IHCOParser)DB2Parser).QualifySQLDT(IXLETEC.currentConnection.currentQualifier, dqSQLText, IXLETEC.FormatDate, IXLETEC.FormatTime);
 							}

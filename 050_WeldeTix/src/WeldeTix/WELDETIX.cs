@@ -634,7 +634,7 @@ namespace WeldeTix
                 // Get the JesDisplay type that can be used to display results to the JES 
                 try
                 {
-                    System.Reflection.Assembly seePublic = System.Reflection.Assembly.Load("QuabeVex.SEE.SEP.Public, Version=4.0.0.0, Culture=neutral, PublicKeyToken=0412c5e0b2aaa8f0");
+                    System.Reflection.Assembly seePublic = System.Reflection.Assembly.Load("QuabeVex.SEE.SEP.Public, Version=4.0.0.0, Culture=neutral, PublicKeyToken=null");
                     System.Type JesType = seePublic.GetType("QuabeVex.SEE.SEP.Public.JesDisplay");
                     if (JesType != null)
                     {
@@ -652,7 +652,7 @@ namespace WeldeTix
                 CICSXAssembly = null;
                 try
                 {
-                    CICSXAssembly = System.Reflection.Assembly.Load("QuabeVex.COBOL.Sql.CICSX, Version=4.0.0.0, Culture=neutral, PublicKeyToken=0412c5e0b2aaa8f0");
+                    CICSXAssembly = System.Reflection.Assembly.Load("QuabeVex.COBOL.Sql.CICSX, Version=4.0.0.0, Culture=neutral, PublicKeyToken=null");
                     // GetTypes can throw when some types fail to load; that lands in the outer
                     // catch and clears all CICSX state. The loop does not stop at the first match,
                     // so with several classes ending in ".CICSX" the last one instantiated is
@@ -945,9 +945,9 @@ namespace WeldeTix
 		public QuabeVex.COBOL.Program.Reference getSQLDATA (QuabeVex.COBOL.Program.Reference sqlda, short i)
 		{
 			if (use64BitCOBOLPointers) {
-				return QuabeVex.COBOL.Program.Reference.GetReference((long)sqlda.Get8Comp5(24+56*i), currentInstance);
+				return QuabeVex.COBOL.Program.Reference.GetReference((long)sqlda.Get8Comp5(24+56*i), 0, currentInstance);
 			} else {
-				return QuabeVex.COBOL.Program.Reference.GetReference((long)sqlda.Get4Comp5(20+44*i), currentInstance);
+				return QuabeVex.COBOL.Program.Reference.GetReference((long)sqlda.Get4Comp5(20+44*i), 0, currentInstance);
 			}
 		}
 		
@@ -964,7 +964,7 @@ namespace WeldeTix
 				if (val == 0x2020202020202020) {
 					return default(QuabeVex.COBOL.Program.Reference);
 				} else {
-					return QuabeVex.COBOL.Program.Reference.GetReference(val, currentInstance);
+					return QuabeVex.COBOL.Program.Reference.GetReference(val, 0, currentInstance);
 				}
 			}
 			else {
@@ -972,7 +972,7 @@ namespace WeldeTix
 				if (val == 0x20202020) {
 					return default(QuabeVex.COBOL.Program.Reference);
 				} else {
-					return QuabeVex.COBOL.Program.Reference.GetReference((long)val, currentInstance);
+					return QuabeVex.COBOL.Program.Reference.GetReference((long)val, 0, currentInstance);
 				}			
 			}
         }

@@ -943,7 +943,7 @@ else
                     FormatTime = currentConnection.timeOption;
                 else
                     FormatTime = currentPID.FormatTime;
-                if (currentConnection.detectDateOption != DetectDateMode.OFF)
+                if (currentConnection.detectDateOption != DetectDateMode.None)
                     detectDate = currentConnection.detectDateOption;
                 else
                     detectDate = currentPID.detectDate;

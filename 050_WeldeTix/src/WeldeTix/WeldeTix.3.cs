@@ -110,7 +110,7 @@ public partial class WeldeTix
 				oesqlebc(EBCDIC_Mode.convert_DBCS_EBCDIC_to_DBCS_PC, (uint)(sqllen * 2), sqldata);
 			}
 
-			string output = Helper.MoveDbcsToString(sqldata.Bytes, sqldata.Index, (sqllen * 2), currentInstance);
+			string output = Helper.MoveDbcsToString(sqldata.Bytes, sqldata.Index, (sqllen * 2));
 
 			if (isEBCDIC == true)
 			{

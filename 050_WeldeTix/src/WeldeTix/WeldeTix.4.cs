@@ -9,13 +9,11 @@ using System.Text;
 using System.Resources;
 using QuabeVex.COBOL.Program;
 using System.Runtime.CompilerServices;
-using SQLParserInterface;
 using QuabeVex.COBOL.Runtime;
 using System.Security.Cryptography;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.Versioning;
 
-using PARAMSTYLE = QuabeVex.COBOL.SQL.PARAMSTYLE;
 
 namespace WeldeTix
 {
@@ -305,7 +303,7 @@ namespace WeldeTix
             string tempToken = "";
 
             // Do not check for NULL values as they don't need to be progressed.
-            if (((this.detectDate != DetectDateMode.Off) && (sqlind != -1) && (o is string)))
+            if (((this.detectDate != DetectDateMode.None) && (sqlind != -1) && (o is string)))
             {
                 int index;
                 string str = (string)o;

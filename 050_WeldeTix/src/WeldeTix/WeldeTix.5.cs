@@ -236,13 +236,13 @@ namespace WeldeTix {
 				if ((int) sqltype == (int) SQLDA.SQLTYPE.ESQL_CLIENT_COMP5)
 				{
 					sqlParam.sqltype = DbType.Decimal;
-					sqlParam.sqlprec = (short) SQLA_SET_SCROLLOPT;
+					sqlParam.sqlprec = (byte) SQLA_SET_SCROLLOPT;
 					sqlParam.sqlscale = 10;
 					return;
 				}
 				// Precision and scale are both unpacked from the single sqllen value.
-				sqlParam.sqlprec = (short) Converter.Precision(sqllen);
-				sqlParam.sqlscale = (short) Converter.Scale(sqllen);
+				sqlParam.sqlprec = (byte) Converter.Precision(sqllen);
+				sqlParam.sqlscale = (byte) Converter.Scale(sqllen);
 			}
 		}	
 

@@ -460,7 +460,7 @@ namespace WeldeTix
 					}
 					// Rollback and commit are refused on ES connections under the CICS emulator.
 					if (currentConnection != null && currentConnection.isEsConnection &&
-						  ES_RegionType == ES_Regions.CICSEMULATOR)
+						  ES_RegionType == REGION_TYPE.CICS)
 					{
 						this.errorHandler.setSQLError(-19984, "IM001", "IDS_SQL_MSG_E984");
 						break;
@@ -1534,7 +1534,7 @@ namespace WeldeTix
 						break;
 					}
 					if (currentConnection != null && currentConnection.isEsConnection &&
-						  ES_RegionType == ES_Regions.CICSEMULATOR)
+						  ES_RegionType == REGION_TYPE.CICS)
 					{
 						this.errorHandler.setSQLError(-19984, "IM001", "IDS_SQL_MSG_E984");
 						break;

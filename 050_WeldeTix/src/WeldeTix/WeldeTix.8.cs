@@ -6,8 +6,6 @@ using QuabeVex.COBOL.Program;
 using System.Text;
 using QuabeVex.COBOL.Runtime;
 using Microsoft.Win32;
-using MFSqlSQLParser;
-using QuabeVex.COBOL.Runtime.ESQL.Internal;
 
 namespace WeldeTix
 {
@@ -68,7 +66,7 @@ namespace WeldeTix
 				// Nothing is moved when the last call found no data, or when a host-sourced SQLDA
 				// has no statement behind it. CONNECT is exempt from the second test.
 				if (SQLCode == SQLCode_h.SQLNODATA ||
-					(SQLDAs[sqlda_id].dataSource == SQLDA.SQLDA_DATASOURCE.SQL_HOST && 
+					(SQLDAs[sqlda_id].dataSource == SQLDA.DATASOURCE.SRC_SQLDA && 
 					lastCall != SQLA_CONNECT &&
 					statementForData == null
 				))

@@ -124,7 +124,7 @@ namespace WeldeTix
                     {
                         if (CheckSingleton || dialect == DIALECT.MAINFRAME)
                         {
-                            errorHandler.setSQLError((int)ErrorHandler.CoreErrorTable.CORE_ERR_REQUIRE_SINGLE_ROW,
+                            errorHandler.setSQLError((int)CoreErrorTable.CORE_ERR_REQUIRE_SINGLE_ROW,
                                                              "21000", "IDS_SQL_MSG_S21000");
                             ErrorHandler.SQLWarn0 = "W";//as per COBND02A
                             ErrorHandler.SQLWarn4 = "W";//as per COBND02A
@@ -133,7 +133,7 @@ namespace WeldeTix
                         {
                             if (ansi92)
                             {
-                                errorHandler.setSQLError((int)ErrorHandler.CoreErrorTable.CORE_ERR_WHENEVER, "21000", "IDS_SQL_MSG_S21000");
+                                errorHandler.setSQLError((int)CoreErrorTable.CORE_ERR_WHENEVER, "21000", "IDS_SQL_MSG_S21000");
                                 ErrorHandler.SQLWarn0 = "W";//as per COBND02A
                                 ErrorHandler.SQLWarn4 = "W";//as per COBND02A
                             }
@@ -178,14 +178,14 @@ namespace WeldeTix
                     {
                         if (CheckSingleton)
                         {
-                            errorHandler.setSQLError((int)ErrorHandler.CoreErrorTable.CORE_ERR_REQUIRE_SINGLE_ROW,
+                            errorHandler.setSQLError((int)CoreErrorTable.CORE_ERR_REQUIRE_SINGLE_ROW,
                                                              "21000", "IDS_SQL_MSG_S21000");
                         }
                         else
                         {
                             if (ansi92)
                             {
-                                errorHandler.setSQLError((int)ErrorHandler.CoreErrorTable.CORE_ERR_WHENEVER, "21000", "IDS_SQL_MSG_S21000");
+                                errorHandler.setSQLError((int)CoreErrorTable.CORE_ERR_WHENEVER, "21000", "IDS_SQL_MSG_S21000");
                                 ErrorHandler.SQLWarn4 = "W";//as per COBND02A
                                 ErrorHandler.SQLWarn0 = "W";//as per COBND02A
                             }
@@ -211,14 +211,14 @@ namespace WeldeTix
                     {
                         if (CheckSingleton)
                         {
-                            errorHandler.setSQLError((int)ErrorHandler.CoreErrorTable.CORE_ERR_REQUIRE_SINGLE_ROW,
+                            errorHandler.setSQLError((int)CoreErrorTable.CORE_ERR_REQUIRE_SINGLE_ROW,
                                                              "21000", "IDS_SQL_MSG_S21000");
                         }
                         else
                         {
                             if (ansi92)
                             {
-                                errorHandler.setSQLError((int)ErrorHandler.CoreErrorTable.CORE_ERR_WHENEVER, "21000", "IDS_SQL_MSG_S21000");
+                                errorHandler.setSQLError((int)CoreErrorTable.CORE_ERR_WHENEVER, "21000", "IDS_SQL_MSG_S21000");
                                 ErrorHandler.SQLWarn4 = "W";//as per COBND02A
                                 ErrorHandler.SQLWarn0 = "W";//as per COBND02A
                             }
@@ -1294,8 +1294,8 @@ namespace WeldeTix
                             {
                                 bytes = new Byte[sqllen];
                                 Array.Copy((Byte[])o, bytes, sqllen);
-                                errorHandler.setSQLError((isSOLBENOR || dialect == DIALECT.MAINFRAME) ? (int)ErrorHandler.CoreErrorTable.CORE_SQL_WARN_VALUE_STORE_TRUNCATED :
-                                                                                                   (int)ErrorHandler.CoreErrorTable.CORE_SQL_WARN_VALUE_STORE_TRUNCATED_LOST,
+                                errorHandler.setSQLError((isSOLBENOR || dialect == DIALECT.MAINFRAME) ? (int)CoreErrorTable.CORE_SQL_WARN_VALUE_STORE_TRUNCATED :
+                                                                                                   (int)CoreErrorTable.CORE_SQL_WARN_VALUE_STORE_TRUNCATED_LOST,
                                                           "01004", "IDS_SQL_MSG_1401", (sqlvar_index + 1), xCallIterationCount);
                                 errorHandler.SQLWarn0 = "W";//as per COBND02A
                                 errorHandler.SQLWarn1 = "W";//as per COBND02A
@@ -1328,8 +1328,8 @@ namespace WeldeTix
                     {            
                         sqlind = (short)res.Length;
                         res = res.Substring(0, sqllen);
-                        errorHandler.setSQLError((isSOLBENOR || dialect == DIALECT.MAINFRAME) ? (int)ErrorHandler.CoreErrorTable.CORE_SQL_WARN_VALUE_STORE_TRUNCATED :
-                                                     (int)ErrorHandler.CoreErrorTable.CORE_SQL_WARN_VALUE_STORE_TRUNCATED_LOST, 
+                        errorHandler.setSQLError((isSOLBENOR || dialect == DIALECT.MAINFRAME) ? (int)CoreErrorTable.CORE_SQL_WARN_VALUE_STORE_TRUNCATED :
+                                                     (int)CoreErrorTable.CORE_SQL_WARN_VALUE_STORE_TRUNCATED_LOST, 
                                                     "01004", "IDS_SQL_MSG_1401", (sqlvar_index + 1), xCallIterationCount);
                         errorHandler.SQLWarn0 = "W";//as per COBND02A
                         errorHandler.SQLWarn1 = "W";//as per COBND02A
@@ -1376,8 +1376,8 @@ namespace WeldeTix
                                     break;
                                 }
                         }
-                        errorHandler.setSQLError((isSOLBENOR || dialect == DIALECT.MAINFRAME) ? (int)ErrorHandler.CoreErrorTable.CORE_SQL_WARN_VALUE_STORE_TRUNCATED :
-                                                                (int)ErrorHandler.CoreErrorTable.CORE_SQL_WARN_VALUE_STORE_TRUNCATED_LOST,
+                        errorHandler.setSQLError((isSOLBENOR || dialect == DIALECT.MAINFRAME) ? (int)CoreErrorTable.CORE_SQL_WARN_VALUE_STORE_TRUNCATED :
+                                                                (int)CoreErrorTable.CORE_SQL_WARN_VALUE_STORE_TRUNCATED_LOST,
                                                   "01004", "IDS_SQL_MSG_1401", (sqlvar_index + 1), xCallIterationCount);
                         errorHandler.SQLWarn0 = "W";//as per COBND02A
                         errorHandler.SQLWarn1 = "W";//as per COBND02A

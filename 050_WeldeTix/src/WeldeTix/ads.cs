@@ -6,7 +6,6 @@ using System.Data;              // For SQLData Interface.
 using System.Data.Common;
 using System.Data.SqlClient;
 using System.Text;
-using QuabeVex.COBOL.RuntimeServices;
 
 namespace WeldeTix
 {
@@ -1039,7 +1038,7 @@ namespace WeldeTix
         /// Returns the index in sa of the keyword that matched and consumes it. It throws when none
         /// match.
         /// </summary>
-        public int accept(string[] sa)
+        public int accept(params string[] sa)
         {
             int result = 0;
             foreach (string s2 in sa)
@@ -1243,7 +1242,7 @@ namespace WeldeTix
         /// <summary>
         /// Like accept(string[]) but returns -1 instead of throwing.
         /// </summary>
-        public int option(string[] sa)
+        public int option(params string[] sa)
         {
             int result = 0;
 
@@ -1340,7 +1339,7 @@ namespace WeldeTix
         /// <summary>
         /// Stops at the first token equal to any entry of sa. An empty entry matches end of input.
         /// </summary>
-        public string captureTo(string[] sa)
+        public string captureTo(params string[] sa)
         {
             int beginInd = lastInd;
             bool done = false;
