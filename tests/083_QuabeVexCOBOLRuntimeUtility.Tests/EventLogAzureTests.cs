@@ -20,7 +20,6 @@ namespace QuabeVex.COBOL.Runtime.Utility.Tests
         private static string PutEvent(string message)
         {
             CloudTable table = EventLogTable();
-            table.CreateIfNotExists();
             string rowKey = Guid.NewGuid().ToString("N");
             var row = new DynamicTableEntity("k04", rowKey);
             row.Properties["RawXml"] = new EntityProperty(
@@ -28,8 +27,20 @@ namespace QuabeVex.COBOL.Runtime.Utility.Tests
                 "<EventData><Data>" + message + "</Data></EventData></Event>");
             row.Properties["DeploymentId"] = new EntityProperty("dep1");
             row.Properties["RoleInstance"] = new EntityProperty("role_IN_0");
-            table.Execute(TableOperation.Insert(row));
-            return rowKey;
+            // A table another test just dropped answers 409 until the store has removed it.
+            for (int i = 0; ; i++)
+            {
+                try
+                {
+                    table.CreateIfNotExists();
+                    table.Execute(TableOperation.Insert(row));
+                    return rowKey;
+                }
+                catch (StorageException e) when (i < 30 && e.RequestInformation.HttpStatusCode == 409)
+                {
+                    System.Threading.Thread.Sleep(1000);
+                }
+            }
         }
 
         private static int EventLogAzure(out string output, string args)

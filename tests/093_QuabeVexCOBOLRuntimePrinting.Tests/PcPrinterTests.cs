@@ -1,4 +1,5 @@
 using System.IO;
+using QuabeVex.COBOL.Program;
 using QuabeVex.COBOL.Runtime.Printing;
 using Xunit;
 
@@ -11,6 +12,20 @@ namespace QuabeVex.COBOL.Runtime.Printing.Tests
         {
             // This machine has no printer installed, so the document's printer is not valid.
             Assert.Equal(1, new PcPrinter("K03 test").Open(0, 0, "K03 test"));
+        }
+
+        [Fact]
+        public void RuntimePrinterOpenUsesThisModule()
+        {
+            // CALL "PC_WIN_OPEN_PRINTER_EXT" as a program makes it; the runtime opens its printer
+            // through PC_PRINTER_OPEN. The runtime's own printer ignores the parent-window option,
+            // this module's printer refuses it with 22.
+            RuntimeSessionManager session = new RuntimeSessionManager(false);
+            using (session.Enter())
+            {
+                Reference name = new Reference(new byte[] { (byte)'K', (byte)'0', (byte)'3', (byte)'b', 0 });
+                Assert.Equal((ushort)22, session.Execute("PC_WIN_OPEN_PRINTER_EXT", new object[] { (ushort)0, name, (ushort)32 }));
+            }
         }
 
         [Fact]

@@ -57,7 +57,7 @@ namespace WELTETEC.DALVIVIO
             } finally {
                 Control.ProgramExit(runUnitThread);
             }
-            return Display.Load32bitU(bytes, 0x00, 0x08);
+            return (uint)Display.Load32bitU(bytes, 0x00, 0x08);
         }
         public virtual void setFechaInicio(Reference vValue) {
             byte[] bytes;
@@ -67,7 +67,7 @@ namespace WELTETEC.DALVIVIO
                 Reference reference = vValue;
                 bytes = reference.Bytes;
                 idx = reference.Index;
-                iFechaInicio_0000000C = Display.Load32bitU(bytes, idx, 0x08);
+                iFechaInicio_0000000C = (uint)Display.Load32bitU(bytes, idx, 0x08);
             } finally {
                 Control.ProgramExit(runUnitThread);
             }
@@ -112,7 +112,7 @@ namespace WELTETEC.DALVIVIO
             } finally {
                 Control.ProgramExit(runUnitThread);
             }
-            return Display.Load64bitU(bytes, 0x00, 0x0B);
+            return (ulong)Display.Load64bitU(bytes, 0x00, 0x0B);
         }
         /// <summary>
         /// Reads eleven display digits; the caller must provide that many bytes from the index.
@@ -125,7 +125,7 @@ namespace WELTETEC.DALVIVIO
                 Reference reference = vValue;
                 bytes = reference.Bytes;
                 idx = reference.Index;
-                iConsecutivo_0000000E = Display.Load64bitU(bytes, idx, 0x0B);
+                iConsecutivo_0000000E = (ulong)Display.Load64bitU(bytes, idx, 0x0B);
             } finally {
                 Control.ProgramExit(runUnitThread);
             }
@@ -142,7 +142,7 @@ namespace WELTETEC.DALVIVIO
             } finally {
                 Control.ProgramExit(runUnitThread);
             }
-            return Display.Load32bitU(bytes, 0x00, 0x05);
+            return (uint)Display.Load32bitU(bytes, 0x00, 0x05);
         }
         public virtual void setSecuencia(Reference vValue) {
             byte[] bytes;
@@ -152,7 +152,7 @@ namespace WELTETEC.DALVIVIO
                 Reference reference = vValue;
                 bytes = reference.Bytes;
                 idx = reference.Index;
-                iSecuencia_0000000F = Display.Load32bitU(bytes, idx, 0x05);
+                iSecuencia_0000000F = (uint)Display.Load32bitU(bytes, idx, 0x05);
             } finally {
                 Control.ProgramExit(runUnitThread);
             }
@@ -166,7 +166,7 @@ namespace WELTETEC.DALVIVIO
             } finally {
                 Control.ProgramExit(runUnitThread);
             }
-            return Display.Load32bitU(bytes, 0x00, 0x08);
+            return (uint)Display.Load32bitU(bytes, 0x00, 0x08);
         }
         public virtual void setFechaFin(Reference vValue) {
             byte[] bytes;
@@ -176,7 +176,7 @@ namespace WELTETEC.DALVIVIO
                 Reference reference = vValue;
                 bytes = reference.Bytes;
                 idx = reference.Index;
-                iFechaFin_00000010 = Display.Load32bitU(bytes, idx, 0x08);
+                iFechaFin_00000010 = (uint)Display.Load32bitU(bytes, idx, 0x08);
             } finally {
                 Control.ProgramExit(runUnitThread);
             }
@@ -190,7 +190,7 @@ namespace WELTETEC.DALVIVIO
             } finally {
                 Control.ProgramExit(runUnitThread);
             }
-            return Display.Load32bitU(bytes, 0x00, 0x08);
+            return (uint)Display.Load32bitU(bytes, 0x00, 0x08);
         }
         public virtual void setFechaCreado(Reference vValue) {
             byte[] bytes;
@@ -200,7 +200,7 @@ namespace WELTETEC.DALVIVIO
                 Reference reference = vValue;
                 bytes = reference.Bytes;
                 idx = reference.Index;
-                iFechaCreado_00000012 = Display.Load32bitU(bytes, idx, 0x08);
+                iFechaCreado_00000012 = (uint)Display.Load32bitU(bytes, idx, 0x08);
             } finally {
                 Control.ProgramExit(runUnitThread);
             }
@@ -217,7 +217,7 @@ namespace WELTETEC.DALVIVIO
             } finally {
                 Control.ProgramExit(runUnitThread);
             }
-            return Display.Load32bitU(bytes, 0x00, 0x08);
+            return (uint)Display.Load32bitU(bytes, 0x00, 0x08);
         }
         /// <summary>
         /// Reads eight digits but keeps only the last six, in hour-minute-second order.
@@ -232,7 +232,7 @@ namespace WELTETEC.DALVIVIO
                 idx = reference.Index;
                 // The modulo drops leading digits, for example 00143015 becomes 143015 and
                 // 12143015 also becomes 143015.
-                iHoraCreado_00000013 = Display.Load32bitU(bytes, idx, 0x08) % 1000000;
+                iHoraCreado_00000013 = (uint)Display.Load32bitU(bytes, idx, 0x08) % 1000000;
             } finally {
                 Control.ProgramExit(runUnitThread);
             }
@@ -279,7 +279,7 @@ namespace WELTETEC.DALVIVIO
             } finally {
                 Control.ProgramExit(runUnitThread);
             }
-            return Display.Load32bitU(bytes, 0x00, 0x08);
+            return (uint)Display.Load32bitU(bytes, 0x00, 0x08);
         }
         public virtual void setFechaReali(Reference vValue) {
             byte[] bytes;
@@ -289,7 +289,7 @@ namespace WELTETEC.DALVIVIO
                 Reference reference = vValue;
                 bytes = reference.Bytes;
                 idx = reference.Index;
-                iFechaReali_00000015 = Display.Load32bitU(bytes, idx, 0x08);
+                iFechaReali_00000015 = (uint)Display.Load32bitU(bytes, idx, 0x08);
             } finally {
                 Control.ProgramExit(runUnitThread);
             }
@@ -303,7 +303,7 @@ namespace WELTETEC.DALVIVIO
             } finally {
                 Control.ProgramExit(runUnitThread);
             }
-            return Display.Load32bitU(bytes, 0x00, 0x08);
+            return (uint)Display.Load32bitU(bytes, 0x00, 0x08);
         }
         /// <summary>
         /// Keeps only the last six of eight digits, like the creation time.
@@ -318,7 +318,7 @@ namespace WELTETEC.DALVIVIO
                 idx = reference.Index;
                 // For example 20093000 is stored as 93000, shown as 093000 when written back as
                 // digits.
-                iHoraReali_00000016 = Display.Load32bitU(bytes, idx, 0x08) % 1000000;
+                iHoraReali_00000016 = (uint)Display.Load32bitU(bytes, idx, 0x08) % 1000000;
             } finally {
                 Control.ProgramExit(runUnitThread);
             }
@@ -349,6 +349,10 @@ namespace WELTETEC.DALVIVIO
             } finally {
                 Control.ProgramExit(runUnitThread);
             }
+        }
+        // The storage block holds the one-byte flags at their fixed offsets.
+        public DTOAGENDA() {
+            _MF_OSBLOCK = new byte[32];
         }
         /// <summary>
         /// Registers the type with the COBOL runtime before first use.

@@ -258,6 +258,155 @@ namespace WELTETEC.DALVIVIO
 
         #endregion
 
+        // The storage block holds the one-byte flags at their fixed offsets and the text fields:
+        // Descripcion 0-99, LlaveOrden 100-119, LlaveUnica 120-139, NombreModulo 140-154, Parametros 155-160, Serial 161-175.
+        public DTOMEN() {
+            _MF_OSBLOCK = new byte[192];
+        }
+        public virtual string getDescripcion() {
+            byte[] bytes;
+            RunUnitThread runUnitThread = Control.ProgramEnter(this);
+            try {
+                bytes = Control.AllocateLocalStorage(runUnitThread, 104);
+                Alphanumeric.CopyBlock(bytes, 0x00, _MF_OSBLOCK, 0, 100);
+            } finally {
+                Control.ProgramExit(runUnitThread);
+            }
+            return Helper.MoveAlphaToString(bytes, 0x00, 100, this);
+        }
+        public virtual void setDescripcion(Reference vValue) {
+            byte[] bytes;
+            int idx;
+            RunUnitThread runUnitThread = Control.ProgramEnter(this);
+            try {
+                Reference reference = vValue;
+                bytes = reference.Bytes;
+                idx = reference.Index;
+                Alphanumeric.CopyBlock(_MF_OSBLOCK, 0, bytes, idx, 100);
+            } finally {
+                Control.ProgramExit(runUnitThread);
+            }
+        }
+        public virtual string getLlaveOrden() {
+            byte[] bytes;
+            RunUnitThread runUnitThread = Control.ProgramEnter(this);
+            try {
+                bytes = Control.AllocateLocalStorage(runUnitThread, 24);
+                Alphanumeric.CopyBlock(bytes, 0x00, _MF_OSBLOCK, 100, 20);
+            } finally {
+                Control.ProgramExit(runUnitThread);
+            }
+            return Helper.MoveAlphaToString(bytes, 0x00, 20, this);
+        }
+        public virtual void setLlaveOrden(Reference vValue) {
+            byte[] bytes;
+            int idx;
+            RunUnitThread runUnitThread = Control.ProgramEnter(this);
+            try {
+                Reference reference = vValue;
+                bytes = reference.Bytes;
+                idx = reference.Index;
+                Alphanumeric.CopyBlock(_MF_OSBLOCK, 100, bytes, idx, 20);
+            } finally {
+                Control.ProgramExit(runUnitThread);
+            }
+        }
+        public virtual string getLlaveUnica() {
+            byte[] bytes;
+            RunUnitThread runUnitThread = Control.ProgramEnter(this);
+            try {
+                bytes = Control.AllocateLocalStorage(runUnitThread, 24);
+                Alphanumeric.CopyBlock(bytes, 0x00, _MF_OSBLOCK, 120, 20);
+            } finally {
+                Control.ProgramExit(runUnitThread);
+            }
+            return Helper.MoveAlphaToString(bytes, 0x00, 20, this);
+        }
+        public virtual void setLlaveUnica(Reference vValue) {
+            byte[] bytes;
+            int idx;
+            RunUnitThread runUnitThread = Control.ProgramEnter(this);
+            try {
+                Reference reference = vValue;
+                bytes = reference.Bytes;
+                idx = reference.Index;
+                Alphanumeric.CopyBlock(_MF_OSBLOCK, 120, bytes, idx, 20);
+            } finally {
+                Control.ProgramExit(runUnitThread);
+            }
+        }
+        public virtual string getNombreModulo() {
+            byte[] bytes;
+            RunUnitThread runUnitThread = Control.ProgramEnter(this);
+            try {
+                bytes = Control.AllocateLocalStorage(runUnitThread, 16);
+                Alphanumeric.CopyBlock(bytes, 0x00, _MF_OSBLOCK, 140, 15);
+            } finally {
+                Control.ProgramExit(runUnitThread);
+            }
+            return Helper.MoveAlphaToString(bytes, 0x00, 15, this);
+        }
+        public virtual void setNombreModulo(Reference vValue) {
+            byte[] bytes;
+            int idx;
+            RunUnitThread runUnitThread = Control.ProgramEnter(this);
+            try {
+                Reference reference = vValue;
+                bytes = reference.Bytes;
+                idx = reference.Index;
+                Alphanumeric.CopyBlock(_MF_OSBLOCK, 140, bytes, idx, 15);
+            } finally {
+                Control.ProgramExit(runUnitThread);
+            }
+        }
+        public virtual string getParametros() {
+            byte[] bytes;
+            RunUnitThread runUnitThread = Control.ProgramEnter(this);
+            try {
+                bytes = Control.AllocateLocalStorage(runUnitThread, 8);
+                Alphanumeric.CopyBlock(bytes, 0x00, _MF_OSBLOCK, 155, 6);
+            } finally {
+                Control.ProgramExit(runUnitThread);
+            }
+            return Helper.MoveAlphaToString(bytes, 0x00, 6, this);
+        }
+        public virtual void setParametros(Reference vValue) {
+            byte[] bytes;
+            int idx;
+            RunUnitThread runUnitThread = Control.ProgramEnter(this);
+            try {
+                Reference reference = vValue;
+                bytes = reference.Bytes;
+                idx = reference.Index;
+                Alphanumeric.CopyBlock(_MF_OSBLOCK, 155, bytes, idx, 6);
+            } finally {
+                Control.ProgramExit(runUnitThread);
+            }
+        }
+        public virtual string getSerial() {
+            byte[] bytes;
+            RunUnitThread runUnitThread = Control.ProgramEnter(this);
+            try {
+                bytes = Control.AllocateLocalStorage(runUnitThread, 16);
+                Alphanumeric.CopyBlock(bytes, 0x00, _MF_OSBLOCK, 161, 15);
+            } finally {
+                Control.ProgramExit(runUnitThread);
+            }
+            return Helper.MoveAlphaToString(bytes, 0x00, 15, this);
+        }
+        public virtual void setSerial(Reference vValue) {
+            byte[] bytes;
+            int idx;
+            RunUnitThread runUnitThread = Control.ProgramEnter(this);
+            try {
+                Reference reference = vValue;
+                bytes = reference.Bytes;
+                idx = reference.Index;
+                Alphanumeric.CopyBlock(_MF_OSBLOCK, 161, bytes, idx, 15);
+            } finally {
+                Control.ProgramExit(runUnitThread);
+            }
+        }
         /// <summary>
         /// Registers the type with the runtime once, before any instance member runs. Without it,
         /// ProgramEnter has no type information for this class.

@@ -88,6 +88,59 @@ namespace WELTETEC.DALVIVIO
                 Control.ProgramExit(runUnitThread);
             }
         }
+        // The storage block holds the one-byte flags at their fixed offsets and the text fields:
+        // NombreUsuario 24-53, Permisos 54-153 (one character a permission).
+        public DTOTBL_K_1() {
+            _MF_OSBLOCK = new byte[160];
+        }
+        public virtual string getNombreUsuario() {
+            byte[] bytes;
+            RunUnitThread runUnitThread = Control.ProgramEnter(this);
+            try {
+                bytes = Control.AllocateLocalStorage(runUnitThread, 32);
+                Alphanumeric.CopyBlock(bytes, 0x00, _MF_OSBLOCK, 24, 30);
+            } finally {
+                Control.ProgramExit(runUnitThread);
+            }
+            return Helper.MoveAlphaToString(bytes, 0x00, 30, this);
+        }
+        public virtual void setNombreUsuario(Reference vValue) {
+            byte[] bytes;
+            int idx;
+            RunUnitThread runUnitThread = Control.ProgramEnter(this);
+            try {
+                Reference reference = vValue;
+                bytes = reference.Bytes;
+                idx = reference.Index;
+                Alphanumeric.CopyBlock(_MF_OSBLOCK, 24, bytes, idx, 30);
+            } finally {
+                Control.ProgramExit(runUnitThread);
+            }
+        }
+        public virtual string getPermisos() {
+            byte[] bytes;
+            RunUnitThread runUnitThread = Control.ProgramEnter(this);
+            try {
+                bytes = Control.AllocateLocalStorage(runUnitThread, 104);
+                Alphanumeric.CopyBlock(bytes, 0x00, _MF_OSBLOCK, 54, 100);
+            } finally {
+                Control.ProgramExit(runUnitThread);
+            }
+            return Helper.MoveAlphaToString(bytes, 0x00, 100, this);
+        }
+        public virtual void setPermisos(Reference vValue) {
+            byte[] bytes;
+            int idx;
+            RunUnitThread runUnitThread = Control.ProgramEnter(this);
+            try {
+                Reference reference = vValue;
+                bytes = reference.Bytes;
+                idx = reference.Index;
+                Alphanumeric.CopyBlock(_MF_OSBLOCK, 54, bytes, idx, 100);
+            } finally {
+                Control.ProgramExit(runUnitThread);
+            }
+        }
         /// <summary>
         /// Registers the type with the COBOL runtime before first use.
         /// </summary>

@@ -217,6 +217,59 @@ namespace WELTETEC.DALVIVIO
             }
             return (byte)Display.Load32bitU(bytes, 0x00, 0x02);
         }
+        // The storage block holds the one-byte flags at their fixed offsets and the text fields:
+        // NombreEmpresa 0-49, SerialEmpresa 50-64.
+        public DTOTBL_Q_1() {
+            _MF_OSBLOCK = new byte[104];
+        }
+        public virtual string getNombreEmpresa() {
+            byte[] bytes;
+            RunUnitThread runUnitThread = Control.ProgramEnter(this);
+            try {
+                bytes = Control.AllocateLocalStorage(runUnitThread, 56);
+                Alphanumeric.CopyBlock(bytes, 0x00, _MF_OSBLOCK, 0, 50);
+            } finally {
+                Control.ProgramExit(runUnitThread);
+            }
+            return Helper.MoveAlphaToString(bytes, 0x00, 50, this);
+        }
+        public virtual void setNombreEmpresa(Reference vValue) {
+            byte[] bytes;
+            int idx;
+            RunUnitThread runUnitThread = Control.ProgramEnter(this);
+            try {
+                Reference reference = vValue;
+                bytes = reference.Bytes;
+                idx = reference.Index;
+                Alphanumeric.CopyBlock(_MF_OSBLOCK, 0, bytes, idx, 50);
+            } finally {
+                Control.ProgramExit(runUnitThread);
+            }
+        }
+        public virtual string getSerialEmpresa() {
+            byte[] bytes;
+            RunUnitThread runUnitThread = Control.ProgramEnter(this);
+            try {
+                bytes = Control.AllocateLocalStorage(runUnitThread, 16);
+                Alphanumeric.CopyBlock(bytes, 0x00, _MF_OSBLOCK, 50, 15);
+            } finally {
+                Control.ProgramExit(runUnitThread);
+            }
+            return Helper.MoveAlphaToString(bytes, 0x00, 15, this);
+        }
+        public virtual void setSerialEmpresa(Reference vValue) {
+            byte[] bytes;
+            int idx;
+            RunUnitThread runUnitThread = Control.ProgramEnter(this);
+            try {
+                Reference reference = vValue;
+                bytes = reference.Bytes;
+                idx = reference.Index;
+                Alphanumeric.CopyBlock(_MF_OSBLOCK, 50, bytes, idx, 15);
+            } finally {
+                Control.ProgramExit(runUnitThread);
+            }
+        }
         /// <summary>
         /// Registers the type with the COBOL runtime once, before any instance is used.
         /// </summary>

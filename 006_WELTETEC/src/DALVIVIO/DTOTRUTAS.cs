@@ -112,6 +112,34 @@ namespace WELTETEC.DALVIVIO
         #endregion
 
 
+        // The storage block holds the text fields: Ruta 0-49.
+        public DTOTRUTAS() {
+            _MF_OSBLOCK = new byte[56];
+        }
+        public virtual string getRuta() {
+            byte[] bytes;
+            RunUnitThread runUnitThread = Control.ProgramEnter(this);
+            try {
+                bytes = Control.AllocateLocalStorage(runUnitThread, 56);
+                Alphanumeric.CopyBlock(bytes, 0x00, _MF_OSBLOCK, 0, 50);
+            } finally {
+                Control.ProgramExit(runUnitThread);
+            }
+            return Helper.MoveAlphaToString(bytes, 0x00, 50, this);
+        }
+        public virtual void setRuta(Reference vValue) {
+            byte[] bytes;
+            int idx;
+            RunUnitThread runUnitThread = Control.ProgramEnter(this);
+            try {
+                Reference reference = vValue;
+                bytes = reference.Bytes;
+                idx = reference.Index;
+                Alphanumeric.CopyBlock(_MF_OSBLOCK, 0, bytes, idx, 50);
+            } finally {
+                Control.ProgramExit(runUnitThread);
+            }
+        }
         /// <summary>
         /// Registers this type with the runtime before any ProgramEnter on an instance.
         /// </summary>

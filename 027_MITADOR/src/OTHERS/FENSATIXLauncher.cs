@@ -297,6 +297,36 @@ namespace MITADOR.OTHERS
             }
         }
 
+        /// <summary>
+        /// Runs the COBOL program sProgram by name. It receives the session's 3072-byte call
+        /// record, the 6-character parameter and the 20-character menu levels; the call record it
+        /// leaves behind is loaded back into the session. The answer is the first character the
+        /// program leaves in the parameter ("S", "P", "T" for ZURL and ZFELE).
+        /// </summary>
+        public static string ExecuteCall(string sProgram, string sParam, string sNiveles)
+        {
+            byte[] rLocalStorage;
+            QuabeVex.COBOL.Program.RunUnitThread _MF_THREAD_STORAGE = default(QuabeVex.COBOL.Program.RunUnitThread);
+            try
+            {
+                _MF_THREAD_STORAGE = QuabeVex.COBOL.Program.Control.ProgramEnter(typeof(FENSATIXLauncher).TypeHandle);
+                rLocalStorage = QuabeVex.COBOL.Program.Control.AllocateLocalStorage(_MF_THREAD_STORAGE, 3104);
+                QuabeVex.COBOL.Program.Helper.MoveStringToAlpha(rLocalStorage, 0, 3072, WELTETEC.SESSION.FENSATIXSession.getLLA(), null);
+                QuabeVex.COBOL.Program.Helper.MoveStringToAlpha(rLocalStorage, 3072, 6, sParam, null);
+                QuabeVex.COBOL.Program.Helper.MoveStringToAlpha(rLocalStorage, 3078, 20, sNiveles, null);
+                QuabeVex.COBOL.Program.Control.Call(0u, sProgram.Trim(), new object[] {
+                    new QuabeVex.COBOL.Program.Reference(rLocalStorage, 0, 3072, -1744830464),
+                    new QuabeVex.COBOL.Program.Reference(rLocalStorage, 3072, 6, -1744830464),
+                    new QuabeVex.COBOL.Program.Reference(rLocalStorage, 3078, 20, -1744830464) }, null);
+                WELTETEC.SESSION.FENSATIXSession.setLLA(new QuabeVex.COBOL.Program.Reference(rLocalStorage, 0, 3072, -1744830464));
+                return QuabeVex.COBOL.Program.Helper.MoveAlphaToString(rLocalStorage, 3072, 1, null);
+            }
+            finally
+            {
+                QuabeVex.COBOL.Program.Control.ProgramExit(_MF_THREAD_STORAGE);
+            }
+        }
+
         [System.Diagnostics.DebuggerHidden]
         public FENSATIXLauncher()
         {

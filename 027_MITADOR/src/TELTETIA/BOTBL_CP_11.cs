@@ -1,12 +1,8 @@
 namespace MITADOR.TELTETIA;
 using System.Diagnostics;
 using QuabeVex.COBOL.Info;
-using QuabeVex.COBOL.Shared;
 using QuabeVex.COBOL.Program;
-using QuabeVex.COBOL.CRT;
-using QuabeVex.COBOL.ScreenIO;
 using QuabeVex.COBOL.FileHandler;
-using QuabeVex.COBOL.CharSet;
 using System.Runtime.CompilerServices;
 using WELTETEC.DALVIVIO;
 

@@ -2,12 +2,8 @@ namespace MITADOR.TELTETIA;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using QuabeVex.COBOL.Info;
-using QuabeVex.COBOL.Shared;
 using QuabeVex.COBOL.Program;
-using QuabeVex.COBOL.CRT;
-using QuabeVex.COBOL.ScreenIO;
 using QuabeVex.COBOL.FileHandler;
-using QuabeVex.COBOL.CharSet;
 
 [Settings(0, 4, 0)]
 [Charset("ASCII")]

@@ -4,6 +4,7 @@ namespace QuabeVex.COBOL.Runtime
     using System.Text;
     using QuabeVex.COBOL.Program;
     using QuabeVex.COBOL.Runtime.Common;
+    using QuabeVex.COBOL.Runtime.Printing;
     using System.Drawing;
     using System.Drawing.Printing;
     using System.Windows.Forms;
@@ -66,6 +67,9 @@ namespace QuabeVex.COBOL.Runtime
             // The size is taken as points with no scaling, and the font becomes the shared default
             // for later printers.
             PrinterAPI.defaultFont = new Font(pfName, (float)fontSize, dotNetStyle);
+            PCPrinterDefaults.Font = pfName;
+            PCPrinterDefaults.FontSize = (int)fontSize;
+            PCPrinterDefaults.Style = (PCPrinterlFontStyle)defaultStyle;
 
             return 0;
         }
@@ -232,6 +236,11 @@ namespace QuabeVex.COBOL.Runtime
             // The handle indexes the run unit's handle table; anything other than a printer there
             // gives error 3.
             object handleObj = rtsInfo.X4Handles[(int)handle];
+            if (handleObj is IPcPrinter pcPrinter)
+            {
+                pcPrinter.FreeBitmap(bmpid);
+                return 0;
+            }
             if (handleObj is PrinterAPI.PcPrinter)
             {
                 printer = (PrinterAPI.PcPrinter)handleObj;
@@ -428,6 +437,25 @@ namespace QuabeVex.COBOL.Runtime
             RunUnit rtsInfo = RunUnit.CurrentRunUnit;
             PrinterAPI.PcPrinter printer;
             object handleObj = rtsInfo.X4Handles[(int)handle];
+            if (handleObj is IPcPrinter pcPrinter)
+            {
+                // The printing module's record: PRT-USER-INFO-1, followed in the larger record by
+                // the PRT-USER-INFO-2 fields.
+                int info1Size = Printing.PRT_USER_INFO_1.InfoSize(rtsInfo);
+                int passedSize = (int)infoptr.Get4Comp5();
+                if (passedSize != info1Size && passedSize != info1Size + Printing.PRT_USER_INFO_2.InfoSize(rtsInfo))
+                {
+                    return 8; // Invalid size passed in print user info
+                }
+                Printing.PRT_USER_INFO_1 info1 = new Printing.PRT_USER_INFO_1(pcPrinter, rtsInfo);
+                info1.size = passedSize;
+                info1.PutBytes(infoptr, rtsInfo);
+                if (passedSize != info1Size)
+                {
+                    new Printing.PRT_USER_INFO_2(pcPrinter, rtsInfo).PutBytes(infoptr.Add(info1Size), rtsInfo);
+                }
+                return 0;
+            }
             if (handleObj is PrinterAPI.PcPrinter)
             {
                 printer = (PrinterAPI.PcPrinter)handleObj;
@@ -592,13 +620,14 @@ namespace QuabeVex.COBOL.Runtime
                                                 ref uint pbmpid)
         {
             RunUnit rtsInfo = RunUnit.CurrentRunUnit;
-            PrinterAPI.PcPrinter printer;
+            PrinterAPI.PcPrinter printer = null;
             object handleObj = rtsInfo.X4Handles[(int)handle];
+            IPcPrinter pcPrinter = handleObj as IPcPrinter;
             if (handleObj is PrinterAPI.PcPrinter)
             {
                 printer = (PrinterAPI.PcPrinter)handleObj;
             }
-            else
+            else if (pcPrinter == null)
             {
                 return 3; //not a valid printer instance
             }
@@ -606,6 +635,18 @@ namespace QuabeVex.COBOL.Runtime
             // The name is a two-byte length followed by that many bytes.
             int bLen = bmpName.Get2Comp5();
             string bmpFileName = bmpName.GetString(2, bLen);
+            if (pcPrinter != null)
+            {
+                try
+                {
+                    pbmpid = (uint)pcPrinter.LoadBitmap(new System.IO.FileInfo(bmpFileName));
+                }
+                catch (Exception)
+                {
+                    return 18; //Bitmap not loadable
+                }
+                return 0;
+            }
             Bitmap bmp;
             try
             {
@@ -665,6 +706,10 @@ namespace QuabeVex.COBOL.Runtime
             RunUnit rtsInfo = RunUnit.CurrentRunUnit;
             PrinterAPI.PcPrinter printer;
             object handleObj = rtsInfo.X4Handles[(int)handle];
+            if (handleObj is IPcPrinter pcPrinter)
+            {
+                return (int)pcPrinter.SetColor(foreOrBack, redVal, greenVal, blueVal);
+            }
             if (handleObj is PrinterAPI.PcPrinter)
             {
                 printer = (PrinterAPI.PcPrinter)handleObj;
@@ -692,6 +737,7 @@ namespace QuabeVex.COBOL.Runtime
                 // The name is stored as given; it is not checked against the installed printers
                 // here.
                 PrinterAPI.defaultPrinter = prtName;
+                PCPrinterDefaults.PrinterName = prtName;
             }
             else if (option == (uint)PC_PRINTER_SET_MODE.PC_PRINTER_SET_BY_DIALOG)
             {
@@ -701,6 +747,7 @@ namespace QuabeVex.COBOL.Runtime
                 if (pDialog.ShowDialog() == DialogResult.OK)
                 {
                     PrinterAPI.defaultPrinter = pDialog.PrinterSettings.PrinterName;
+                    PCPrinterDefaults.PrinterName = PrinterAPI.defaultPrinter;
                 }
                 pDialog.Dispose();
             }
@@ -723,19 +770,26 @@ namespace QuabeVex.COBOL.Runtime
                                               Program.Reference pFont, uint fontSize, uint fontStyle)
         {
             RunUnit rtsInfo = RunUnit.CurrentRunUnit;
-            PrinterAPI.PcPrinter printer;
+            PrinterAPI.PcPrinter printer = null;
             object handleObj = rtsInfo.X4Handles[(int)handle];
+            IPcPrinter pcPrinter = handleObj as IPcPrinter;
             if (handleObj is PrinterAPI.PcPrinter)
             {
                 printer = (PrinterAPI.PcPrinter)handleObj;
             }
-            else
+            else if (pcPrinter == null)
             {
                 return 3; //not a valid printer instance
             }
 
             int fontNameLen = pFont.Get2Comp5();
             string fontName = pFont.GetString(2, fontNameLen);
+            if (pcPrinter != null)
+            {
+                // The style word's bits are the printing module's font style bits.
+                pcPrinter.SetFont(fontName, (float)fontSize, (PCPrinterlFontStyle)fontStyle);
+                return 0;
+            }
 
             FontStyle style = 0;
             if ((fontStyle & (uint)CobolFontStyle.Bold) != 0)
@@ -770,6 +824,11 @@ namespace QuabeVex.COBOL.Runtime
             RunUnit rtsInfo = RunUnit.CurrentRunUnit;
             PrinterAPI.PcPrinter printer;
             object handleObj = rtsInfo.X4Handles[(int)handle];
+            if (handleObj is IPcPrinter pcPrinter)
+            {
+                pcPrinter.WriteBitmap(bmpId, 0, bmpCol, bmpRow, bmpWidth, bmpHeight);
+                return 0;
+            }
             if (handleObj is PrinterAPI.PcPrinter)
             {
                 printer = (PrinterAPI.PcPrinter)handleObj;

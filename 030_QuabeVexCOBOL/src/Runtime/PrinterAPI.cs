@@ -9,6 +9,7 @@ using System.Windows.Forms;
 
 using QuabeVex.COBOL.Program;
 using QuabeVex.COBOL.Runtime.Common;
+using QuabeVex.COBOL.Runtime.Printing;
 
 namespace QuabeVex.COBOL.Runtime
 {
@@ -583,13 +584,23 @@ namespace QuabeVex.COBOL.Runtime
             // pTitle => The name of the print job as it will appear in the print queue 
             RunUnit ru = RunUnit.CurrentRunUnit;
             PcPrinter printer = null;
+            IPcPrinter pcPrinter = null;
             int l = pTitle.Get2Comp5();
             string title = pTitle.GetString(2, l);
             int status = 0;
             try
             {
-                printer = new PcPrinter(title);
-                status = printer.Open(pFlags, pWindow);
+                // The printing module's printer when that module is there, else this PcPrinter.
+                pcPrinter = LoadPcPrinter(title);
+                if (pcPrinter != null)
+                {
+                    status = pcPrinter.Open(pFlags, pWindow, title);
+                }
+                else
+                {
+                    printer = new PcPrinter(title);
+                    status = printer.Open(pFlags, pWindow);
+                }
             }
             catch (Exception)
             {
@@ -597,30 +608,36 @@ namespace QuabeVex.COBOL.Runtime
 
             // A handle is allocated even when construction or Open fails, so callers must check
             // the returned status and still close the handle.
-            handle = (uint)ru.X4Handles.AllocateHandle(printer);
+            handle = (uint)ru.X4Handles.AllocateHandle((object)pcPrinter ?? printer);
             return status;
         }
         public static int PC_PRINTER_WRITE(ref uint handle, Program.Reference buffer, uint bufferLen)
         {
             RunUnit ru = RunUnit.CurrentRunUnit;
-            PcPrinter printer = (PcPrinter)ru.X4Handles[(int)handle];
             string text = buffer.GetString((int)bufferLen);
+            if (ru.X4Handles[(int)handle] is IPcPrinter pcPrinter)
+                return (int)pcPrinter.Write(text);
+            PcPrinter printer = (PcPrinter)ru.X4Handles[(int)handle];
             printer.Write(text);
             return 0;
         }
         public static int PC_PRINTER_CLOSE(ref uint handle)
         {
             RunUnit ru = RunUnit.CurrentRunUnit;
-            PcPrinter printer = (PcPrinter)ru.X4Handles[(int)handle];
-            printer.Close();
+            if (ru.X4Handles[(int)handle] is IPcPrinter pcPrinter)
+                pcPrinter.Close();
+            else
+                ((PcPrinter)ru.X4Handles[(int)handle]).Close();
             ru.X4Handles.FreeHandle((int)handle);
             return 0;
         }
         public static int PC_PRINTER_CONTROL(ref uint handle, uint command)
         {
             RunUnit ru = RunUnit.CurrentRunUnit;
-            PcPrinter printer = (PcPrinter)ru.X4Handles[(int)handle];
-            printer.Control(command);
+            if (ru.X4Handles[(int)handle] is IPcPrinter pcPrinter)
+                pcPrinter.Control(command);
+            else
+                ((PcPrinter)ru.X4Handles[(int)handle]).Control(command);
             return 0;
         }
 
@@ -628,8 +645,10 @@ namespace QuabeVex.COBOL.Runtime
         {
             int r, g, b;
             RunUnit ru = RunUnit.CurrentRunUnit;
-            PcPrinter printer = (PcPrinter)ru.X4Handles[(int)handle];
-            printer.GetColor(where, out r, out g, out b);
+            if (ru.X4Handles[(int)handle] is IPcPrinter pcPrinter)
+                pcPrinter.GetColor(where, out r, out g, out b);
+            else
+                ((PcPrinter)ru.X4Handles[(int)handle]).GetColor(where, out r, out g, out b);
             red = (ushort)r;
             green = (ushort)g;
             blue = (ushort)b;
@@ -639,14 +658,18 @@ namespace QuabeVex.COBOL.Runtime
         public static int PC_PRINTER_GET_FONT(ref uint handle, Program.Reference family, ref ushort fontSize, ref ushort fontStyle)
         {
             RunUnit ru = RunUnit.CurrentRunUnit;
-            PcPrinter printer = (PcPrinter)ru.X4Handles[(int)handle];
+            object printer = ru.X4Handles[(int)handle];
             int l;
             l = family.Get2Comp5();
             if (l != 0)
             {
                 string fontFamily;
                 int iFontSize, iFontStyle;
-                printer.GetFont(out fontFamily, out iFontSize, out iFontStyle);
+                byte charset;
+                if (printer is IPcPrinter pcPrinter)
+                    pcPrinter.GetFont(out fontFamily, out iFontSize, out iFontStyle, out charset);
+                else
+                    ((PcPrinter)printer).GetFont(out fontFamily, out iFontSize, out iFontStyle);
                 // The name is written only if it fits in the caller's buffer; otherwise the buffer
                 // is left unchanged but the size and style are still returned.
                 if (l >= fontFamily.Length)
@@ -673,7 +696,25 @@ namespace QuabeVex.COBOL.Runtime
             // Applies to printers opened after this call; an already opened PcPrinter keeps its
             // settings.
             defaultPrinter = pName.GetString(2, (int)pName.Get2Comp5());
+            PCPrinterDefaults.PrinterName = defaultPrinter;
             return 0;
+        }
+
+        /// <summary>
+        /// Creates the printing module's (QuabeVex.COBOL.Runtime.Printing) printer; null when that
+        /// module is not installed.
+        /// </summary>
+        internal static IPcPrinter LoadPcPrinter(string title)
+        {
+            try
+            {
+                Type printerType = RuntimeAssemblyLoader.LoadRuntimeModule("Printing").GetType("QuabeVex.COBOL.Runtime.Printing.PcPrinter", true);
+                return (IPcPrinter)Activator.CreateInstance(printerType, title);
+            }
+            catch (FileNotFoundException)
+            {
+                return null;
+            }
         }
 
         #endregion

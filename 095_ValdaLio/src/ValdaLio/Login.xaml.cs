@@ -1,7 +1,6 @@
 using Microsoft.Web.WebView2.Core;
 using MITADOR.OTHERS;
 using WELTETEC.SESSION;
-using ValdaLio.Clases;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -18,7 +18,6 @@ using WELTETEC.SESSION;
 using System.Windows.Navigation;
 using MITADOR.OTHERS;
 using WELTETEC.TOOLS;
-using ValdaLio.Properties;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Windows.Threading;
@@ -1259,7 +1258,7 @@ namespace ValdaLio
                                 if (iIdPage > 13 && iIdPage < 20) // Factura Electronica
                                 {
                                     string sMsgFact = "No fue posible realizar conexión con la plataforma de factura electrónica.  Por favor comuníquese con el área de servicio al cliente.\n\n" + ex.Message; 
-                                    FENSATIXError.FENSATIXError(0, sMsgFact, Name, "pnlMenuItem_MouseClick");
+                                    FENSATIXError.k(0, sMsgFact, Name, "pnlMenuItem_MouseClick");
                                 }
                             }
                         }

@@ -1,7 +1,6 @@
 using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
-using MITADOR.OBJECTS.CLAVE;
 using MITADOR.OTHERS;
 using WELTETEC.SESSION;
 
