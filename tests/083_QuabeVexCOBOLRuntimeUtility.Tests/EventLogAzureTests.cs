@@ -27,13 +27,14 @@ namespace QuabeVex.COBOL.Runtime.Utility.Tests
                 "<EventData><Data>" + message + "</Data></EventData></Event>");
             row.Properties["DeploymentId"] = new EntityProperty("dep1");
             row.Properties["RoleInstance"] = new EntityProperty("role_IN_0");
-            // A table another test just dropped answers 409 until the store has removed it.
+            // A table another test just dropped answers 409 until the store has removed it; the
+            // client's own retry of a write that went through is harmless with InsertOrReplace.
             for (int i = 0; ; i++)
             {
                 try
                 {
                     table.CreateIfNotExists();
-                    table.Execute(TableOperation.Insert(row));
+                    table.Execute(TableOperation.InsertOrReplace(row));
                     return rowKey;
                 }
                 catch (StorageException e) when (i < 30 && e.RequestInformation.HttpStatusCode == 409)
