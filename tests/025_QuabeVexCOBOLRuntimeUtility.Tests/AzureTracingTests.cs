@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using Microsoft.WindowsAzure.Storage;
@@ -71,8 +72,25 @@ namespace QuabeVex.COBOL.Runtime.Utility.Tests
                 RuntimeSessionManager session = new RuntimeSessionManager(false);
                 session.Execute("AZUREPROG", new object[0]);
                 try { session.StopRun(0); } catch (Exception) { }
+                // The emitters write their entities on their own threads: wait until both tables
+                // hold rows and their count has stopped growing.
+                int last = -1;
+                for (int i = 0; i < 40; i++)
+                {
+                    int now = Rows(BinTable) + Rows(TextTable);
+                    if (now > 0 && now == last)
+                        break;
+                    last = now;
+                    System.Threading.Thread.Sleep(500);
+                }
                 traced = true;
             }
+        }
+
+        private static int Rows(string name)
+        {
+            CloudTable table = Table(name);
+            return table.Exists() ? table.ExecuteQuery(new TableQuery()).Count() : 0;
         }
 
         private static CloudTable Table(string name)

@@ -8,23 +8,31 @@ using Xunit;
 
 namespace GalneLorImport.Tests
 {
-    // GalneLorImport.exe <file.xml> adds the file's connection strings to machine.config; each test
-    // puts machine.config back as it found it.
+    // GalneLorImport.exe <file.xml> adds the file's connection strings to machine.config. Each test
+    // runs it on a copy of Mono's configuration folder (MONO_CFG_DIR), so processes running beside
+    // it never read a machine.config that is being rewritten.
     public class GalneLorImportTests : IDisposable
     {
-        private readonly string machineConfig = RuntimeEnvironment.SystemConfigurationFile;
-        private readonly string backup = Path.GetTempFileName();
+        private readonly string cfgDir = Path.Combine(Path.GetTempPath(), "k13-cfg-" + Guid.NewGuid().ToString("N"));
+        private readonly string machineConfig;
         private readonly string xml = Path.GetTempFileName();
 
         public GalneLorImportTests()
         {
-            File.Copy(machineConfig, backup, true);
+            string system = RuntimeEnvironment.SystemConfigurationFile;
+            string monoDir = Path.GetDirectoryName(Path.GetDirectoryName(system));
+            foreach (string file in Directory.GetFiles(monoDir, "*", SearchOption.AllDirectories))
+            {
+                string copy = Path.Combine(cfgDir, "mono", file.Substring(monoDir.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
+            machineConfig = Path.Combine(cfgDir, "mono", system.Substring(monoDir.Length + 1));
         }
 
         public void Dispose()
         {
-            File.Copy(backup, machineConfig, true);
-            File.Delete(backup);
+            Directory.Delete(cfgDir, true);
             File.Delete(xml);
         }
 
@@ -49,15 +57,16 @@ namespace GalneLorImport.Tests
             p.StartInfo.UseShellExecute = false;
             p.StartInfo.RedirectStandardOutput = true;
             p.StartInfo.RedirectStandardError = true;
+            p.StartInfo.EnvironmentVariables["MONO_CFG_DIR"] = cfgDir;
             p.Start();
             p.StandardOutput.ReadToEnd();
             p.WaitForExit();
             return p.ExitCode;
         }
 
-        private static ConnectionStringSettings Stored(string name)
+        private ConnectionStringSettings Stored(string name)
         {
-            return ConfigurationManager.OpenMachineConfiguration().ConnectionStrings.ConnectionStrings[name];
+            return ConfigurationManager.OpenMappedMachineConfiguration(new ConfigurationFileMap(machineConfig)).ConnectionStrings.ConnectionStrings[name];
         }
 
         [Fact]
