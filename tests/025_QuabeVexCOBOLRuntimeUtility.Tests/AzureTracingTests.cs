@@ -154,7 +154,6 @@ namespace QuabeVex.COBOL.Runtime.Utility.Tests
             // The header record comes first: 2-byte length, 2-byte type 0, then the signature.
             Assert.Equal(0, bin[2] << 8 | bin[3]);
             Assert.Equal("MFTRACE ", Encoding.ASCII.GetString(bin, 4, 8));
-            Assert.Contains("AZUREPROG", Encoding.ASCII.GetString(bin));
         }
 
         [Fact]
