@@ -72,19 +72,26 @@ namespace QuabeVex.COBOL.Runtime.Utility.Tests
                 RuntimeSessionManager session = new RuntimeSessionManager(false);
                 session.Execute("AZUREPROG", new object[0]);
                 try { session.StopRun(0); } catch (Exception) { }
-                // The emitters write their entities on their own threads: wait until both tables
-                // hold rows and their count has stopped growing.
+                // The emitters write their entities on their own threads: wait until the program's
+                // events are in the text table and the binary table has stopped growing.
                 int last = -1;
-                for (int i = 0; i < 40; i++)
+                for (int i = 0; i < 60; i++)
                 {
-                    int now = Rows(BinTable) + Rows(TextTable);
-                    if (now > 0 && now == last)
+                    int now = Rows(BinTable);
+                    if (now > 0 && now == last && TextHas("AZUREPROG"))
                         break;
                     last = now;
                     System.Threading.Thread.Sleep(500);
                 }
                 traced = true;
             }
+        }
+
+        private static bool TextHas(string text)
+        {
+            CloudTable table = Table(TextTable);
+            return table.Exists() && table.ExecuteQuery(new TableQuery()).Any(e =>
+                e.Properties.ContainsKey("TextTraceEvent") && (e.Properties["TextTraceEvent"].StringValue ?? "").Contains(text));
         }
 
         private static int Rows(string name)
