@@ -628,8 +628,7 @@ namespace QuabeVex.COBOL.CodeDom
 	        CompilerResults results = new CompilerResults(tempResult);
 
             string checkererror;
-            // Standard output is read to its end before ExitCode is used, so the loop waits for
-            // the compiler to finish writing. A line is an error or a warning by its " : error "
+            // Standard output is read to its end before ExitCode is used. A line is an error or a warning by its " : error "
             // or " : warning " marker, and every line is also kept in Output.
             while ((checkererror = stdout.ReadLine()) != null)
             {
@@ -651,6 +650,8 @@ namespace QuabeVex.COBOL.CodeDom
 	            }
 	            results.Output.Add(checkererror);
             }
+            // The end of its output does not mean the compiler has exited; ExitCode needs that.
+            process.WaitForExit();
 
             // NativeCompilerReturnValue should be 0 for success and 0 is returned by the compiler
             // if only warnings are encountered, so accept that as an OK return value.
