@@ -63,13 +63,21 @@ namespace QuabeVex.VsCodeDebugProtocol
             {
                 this._engineInteropFactory = engineInteropFactory;
             }
-            InitializeProtocolClient(stdIn, stdOut);
+            // The wildcard lets the request registered for "*" below answer every unknown request.
+            InitializeProtocolClient(stdIn, stdOut, Microsoft.VisualStudio.Shared.VSCodeDebugProtocol.Protocol.DebugProtocolOptions.AllowWildcardRegistrations);
 
             Protocol.RegisterRequestType<QuabeVex.VsCodeDebugProtocol.Shared.Messages.SetWatchpointsRequest, QuabeVex.VsCodeDebugProtocol.Shared.Messages.SetWatchpointsArguments, QuabeVex.VsCodeDebugProtocol.Shared.Messages.SetWatchpointsResponse>(HandleSetWatchPoints);
             Protocol.RegisterRequestType<QuabeVex.VsCodeDebugProtocol.Shared.Messages.QueryWatchpointsRequest, QuabeVex.VsCodeDebugProtocol.Shared.Messages.QueryWatchpointsArguments, QuabeVex.VsCodeDebugProtocol.Shared.Messages.QueryWatchpointsResponse>(HandleQueryWatchPoints);
             Protocol.RegisterRequestType<QuabeVex.VsCodeDebugProtocol.Shared.Messages.QueryInlineVariablesRequest, QuabeVex.VsCodeDebugProtocol.Shared.Messages.QueryInlineVariablesArguments, QuabeVex.VsCodeDebugProtocol.Shared.Messages.QueryInlineVariablesResponse>(HandleQueryInlineVariables);
             Protocol.RegisterRequestType<QuabeVex.VsCodeDebugProtocol.Shared.Messages.SetProgramBreakpointsRequest, QuabeVex.VsCodeDebugProtocol.Shared.Messages.SetProgramBreakpointsArguments, QuabeVex.VsCodeDebugProtocol.Shared.Messages.SetProgramBreakpointsResponse>(HandleSetProgramBreakpoints);
             Protocol.RegisterRequestType<QuabeVex.VsCodeDebugProtocol.Shared.Messages.SetSignalBreakpointsRequest, QuabeVex.VsCodeDebugProtocol.Shared.Messages.SetSignalBreakpointsArguments, QuabeVex.VsCodeDebugProtocol.Shared.Messages.SetSignalBreakpointsResponse>(HandleSetSignalBreakpoints);
+            Protocol.RegisterRequestType<UnknownRequest, JObject>(requestResponder => requestResponder.SetError(new ProtocolException($"Unknown request '{requestResponder.Command}'")));
+        }
+
+        /// <summary>Any request that has no handler of its own.</summary>
+        private sealed class UnknownRequest : DebugRequest<JObject>
+        {
+            public UnknownRequest() : base("*") { }
         }
 
         private void HandleSetWatchPoints(IRequestResponder<QuabeVex.VsCodeDebugProtocol.Shared.Messages.SetWatchpointsArguments, QuabeVex.VsCodeDebugProtocol.Shared.Messages.SetWatchpointsResponse> requestResponder)
@@ -760,9 +768,9 @@ namespace QuabeVex.VsCodeDebugProtocol
                     break;
                 case EVTTYPE.EVT_DESTROY_PROCESS:
                     this._debugEngine.TerminateDebugger();
-                    this._waitForDebugCompleted.Set();
                     IsDebuggerStopped = true;
                     Protocol.SendEvent(new TerminatedEvent());
+                    this._waitForDebugCompleted.Set();
                     break;
                 case EVTTYPE.EVT_LOAD_DLL:
                     var addedModule = this.DebugEngine.GetModuleInfo(eventId);

@@ -78,6 +78,10 @@ namespace QuabeVex.VsCodeDebugProtocol.Tests
                 var stopped = session.Event("stopped");
                 Assert.Equal("breakpoint", (string)stopped["body"]["reason"]);
                 int threadId = (int)stopped["body"]["threadId"];
+                // An unknown request gets an error response, and the session goes on.
+                var unknown = session.Request("noSuchRequest");
+                Assert.False((bool)unknown["success"]);
+                Assert.Contains("noSuchRequest", (string)unknown["message"]);
                 Assert.Equal(threadId, (int)session.Request("threads")["body"]["threads"][0]["id"]);
 
                 var frame = session.Request("stackTrace", new { threadId })["body"]["stackFrames"][0];
@@ -117,6 +121,9 @@ namespace QuabeVex.VsCodeDebugProtocol.Tests
 
                 var set = session.Request("evaluate", new { expression = "WS-COUNT = 42", frameId = (int)frame["id"], context = "repl" });
                 Assert.Equal("0042", (string)set["body"]["result"]);
+
+                session.Request("disconnect", new { terminateDebuggee = true });
+                session.Event("terminated");
             }
         }
 
