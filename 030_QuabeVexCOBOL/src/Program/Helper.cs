@@ -141,6 +141,15 @@ namespace QuabeVex.COBOL.Program
             return SubArray(src, soff, slen);
         }
 
+        /// <summary>Moves slen elements into a tlen-element area: the shorter length is copied and
+        /// the rest of the target is set to the element's default.</summary>
+        public static void MoveArray<T>(T[] src, int soff, int slen, T[] tgt, int toff, int tlen)
+        {
+            int len = Math.Min(slen, tlen);
+            Array.Copy(src, soff, tgt, toff, len);
+            Array.Clear(tgt, toff + len, tlen - len);
+        }
+
         public static byte[] SubArray(byte[] src, int soff, int len)
         {
             byte[] result = new byte[len];

@@ -18,9 +18,9 @@ using QuabeVex.COBOL.Program;
 
     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)] private QuabeVex.COBOL.Program.ObjectControl _MF_control;
 
-    [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)] private static object _MF_PROG_TYPE = null;
+    [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)] private static object _MF_PROG_TYPE = typeof(AcceptDisplay);
 
-    [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)] private static byte[] _MF_WSBLOCK = null;
+    [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)] private static byte[] _MF_WSBLOCK = new byte[18];
 
     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)] private static readonly byte[] _MF_LITBLOCK = null;
 
