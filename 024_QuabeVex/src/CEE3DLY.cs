@@ -47,7 +47,15 @@ public partial class CEE3DLY : QuabeVex.COBOL.Program.IObjectControl {
 	[DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
 	private byte[] _MF_WSBLOCK = new byte[24];
 	[DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
-	private static readonly byte[] _MF_LITBLOCK = new byte[] { 34, 65, 50, 73, 78, 49, 48, 54, 34, 66, 69, 50, 48, 49, 48, 49, 49, 52, 156, 67, 79, 85, 78, 84, 0, 0, 3, 73, 78, 49, 48, 54, 0, 0, 3, 66, 69, 50, 48, 49, 48, 49, 49, 52, 0, 0, 0, 16, 39, 16 };
+	private static readonly byte[] _MF_LITBLOCK = new byte[] {
+		0x00, 0x00, 0x00, 0x03, // 0 CODESET length of the facility ID
+		0x00, 0x01,             // 4 severity 1
+		0x0F, 0x5C,             // 6 3932 CEE3QS, the system service (the sleep) failed
+		0xC3, 0xC5, 0xC5,       // 8 facility 'CEE'
+		0x00, 0x00, 0x00, 0x00, // 11 no instance information
+		0x00, 0x00,             // 15 not used by these paragraphs
+		0x00                    // 17 the all-zero feedback code
+	};
 
 	[DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
 	public virtual QuabeVex.COBOL.Program.ObjectControl _MF_CONTROL {
@@ -60,7 +68,7 @@ public partial class CEE3DLY : QuabeVex.COBOL.Program.IObjectControl {
 	}
 
 	[Callable()]
-	public int avt(Reference seconds, Reference FC) {
+	public int _CEE3DLY(Reference seconds, Reference FC) {
 		_MF_LCTYPE_1 _MF_LCDATA = new _MF_LCTYPE_1();
 		RunUnitThread _MF_data = default;
 		try {
@@ -173,7 +181,7 @@ public partial class CEE3DLY : QuabeVex.COBOL.Program.IObjectControl {
 					Alphanumeric.CopyBlock(_MF_ADDR, (int)(16), _MF_LITBLOCK, (int)(0), (int)(4));
 					// CODESET's result replaces returnCode, so the value returned is then the
 					// conversion result, not the sleep result.
-					returnCode = ((CODESET)Control.Load(typeof(CODESET).TypeHandle, this).GetProgram())._CODESET(ref codesetFlag, new Reference(_MF_ADDR, 16, 4, 168345603), new Reference(_MF_LCDATA._MF_LINK_FC, (int)(_MF_LCDATA._MF_LNKO_FC + 5), 3, -1207959552));
+					returnCode = ((CODESET)Control.Load(typeof(CODESET).TypeHandle, this))._CODESET(ref codesetFlag, new Reference(_MF_ADDR, 16, 4, 168345603), new Reference(_MF_LCDATA._MF_LINK_FC, (int)(_MF_LCDATA._MF_LNKO_FC + 5), 3, -1207959552));
 				}
 			}
 		}

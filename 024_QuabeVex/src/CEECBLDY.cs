@@ -660,10 +660,10 @@ public partial class CEECBLDY: IObjectControl {
 			// The century is filled in only for numeric two-digit years, so the year term does not
 			// check a non-numeric year.
 			if (Display.IsNumericAlphaE(_MF_WSPTR, (824 + nn2), (nn3))) {
-				// Two-digit years are windowed. Up to the 2 bytes at external +644, the century
-				// comes from +646; above that, the century + 1 is used. With window 50 and century
-				// 19, input 49 gives 19 and input 51 gives 20.
-				if (Alphanumeric.CompareAlphaToAlphaE(_MF_WSPTR, (824 + nn2), _MF_LCDATA.leExternal, (_MF_LCDATA.leExternalOffset + 644), (nn3), 2) <= 0) {
+				// Two-digit years are windowed. From the 2 bytes at external +644 (the year the
+				// window starts) on, the century comes from +646; below that, the century + 1 is
+				// used. With window start 50 and century 19, input 51 gives 19 and input 49 gives 20.
+				if (Alphanumeric.CompareAlphaToAlphaE(_MF_WSPTR, (824 + nn2), _MF_LCDATA.leExternal, (_MF_LCDATA.leExternalOffset + 644), (nn3), 2) >= 0) {
 					Buffer.BlockCopy(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 646, this.pg, this.ph, 2);
 				} else {
 					Buffer.BlockCopy(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 646, this.pg, this.ph, 2);
@@ -1276,7 +1276,7 @@ public partial class CEECBLDY: IObjectControl {
 	/// so a non-ASCII caller gets whatever value the field already holds.
 	/// </summary>
 	[QuabeVex.COBOL.Info.CallableAttribute()]
-	public int pm(Reference inputCharDate, Reference pictureString, Reference outputDays, Reference FC, Reference extraParm) {
+	public int _CEECBLDY(Reference inputCharDate, Reference pictureString, Reference outputDays, Reference FC, Reference extraParm) {
 		QuabeVex.COBOL.Program.RunUnitThread thrdptr = default(QuabeVex.COBOL.Program.RunUnitThread);
 		try {
 			thrdptr = Control.ProgramEnter(this);

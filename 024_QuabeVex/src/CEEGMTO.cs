@@ -131,7 +131,7 @@ public partial class CEEGMTO: IObjectControl
 		return true;
 	}
 	[Callable]
-	public int GetGmtOffset(Reference hours, Reference minutes, ref double seconds, Reference FC)
+	public int _CEEGMTO(Reference hours, Reference minutes, ref double seconds, Reference FC)
 	{
 		_MF_LCTYPE_1 _MF_LCDATA=new _MF_LCTYPE_1();
 		RunUnitThread thread=default(RunUnitThread);

@@ -80,7 +80,7 @@ public partial class CEEGPID: IObjectControl
 		Alphanumeric.CopyBlock(_MF_LCDATA.platformData,_MF_LCDATA.platformOffset,_MF_LITBLOCK,0,4); 
 	}
 	[Callable]
-	public int GetPlatformId(Reference version, Reference platform, Reference FC)
+	public int _CEEGPID(Reference version, Reference platform, Reference FC)
 	{
 		_MF_LCTYPE_1 _MF_LCDATA=new _MF_LCTYPE_1();
 		RunUnitThread thread=default(RunUnitThread);

@@ -280,14 +280,6 @@ public partial class CEESECS : QuabeVex.COBOL.Program.IObjectControl {
 	//_MF_PERFORM_169_11_EX.
 
 
-	[SpecialName]
-	private
-	void _MF_PERFORM_169_10(ref _MF_LCTYPE_1 _MF_LCDATA) {
-		byte[] _MF_WSBLOCK = this._MF_WSBLOCK;
-	
-	}
-	//_MF_PERFORM_169_10_EX.
-
 
 	private void ComputePositionAdjustment(int termPositionOffset) {
 		byte[] _MF_WSBLOCK = this._MF_WSBLOCK;
@@ -628,8 +620,11 @@ public partial class CEESECS : QuabeVex.COBOL.Program.IObjectControl {
 		_MF_PERFORM_169_8(ref _MF_LCDATA);	//Call-S.
 		_MF_PERFORM_169_9(ref _MF_LCDATA);	//Call-S.
 		_MF_PERFORM_169_10(ref _MF_LCDATA);	//Call-S.
-		// The total is computed last, after every field has been filled.
-		_MF_PERFORM_169_11(ref _MF_LCDATA);	//Call-S.
+		// The total is computed last, after every field has been filled and checked; a failed
+		// check keeps the zero result that 169_4 set.
+		if (QuabeVex.COBOL.Program.Alphanumeric.CompareAlphaToAllAlpha(_MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC, _MF_LITBLOCK, 1915, 12, 1) == 0) {
+			_MF_PERFORM_169_11(ref _MF_LCDATA);	//Call-S.
+		}
 	}	//_MF_PERFORM_169_1_EX.
 
 
@@ -744,7 +739,7 @@ public partial class CEESECS : QuabeVex.COBOL.Program.IObjectControl {
 	/// back only when the body completes without an exception.
 	/// </summary>
 	[CallableAttribute]
-	public int ConvertToSeconds(QuabeVex.COBOL.Program.Reference inputTimestamp, QuabeVex.COBOL.Program.Reference pictureString, ref double outputSeconds, QuabeVex.COBOL.Program.Reference FC) {
+	public int _CEESECS(QuabeVex.COBOL.Program.Reference inputTimestamp, QuabeVex.COBOL.Program.Reference pictureString, ref double outputSeconds, QuabeVex.COBOL.Program.Reference FC) {
 		QuabeVex.COBOL.Program.RunUnitThread _MF_thread = default(QuabeVex.COBOL.Program.RunUnitThread);
 		_MF_LCTYPE_1 _MF_LCDATA = new _MF_LCTYPE_1();
 	
@@ -772,7 +767,7 @@ public partial class CEESECS : QuabeVex.COBOL.Program.IObjectControl {
 		}
 		outputSeconds = _MF_LCDATA.outputSeconds;
 		return returnCode;
-	}	//ConvertToSeconds.
+	}	//_CEESECS.
 
 
 	[SpecialName]

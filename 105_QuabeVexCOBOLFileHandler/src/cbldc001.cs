@@ -132,6 +132,158 @@ namespace QuabeVex.COBOL.FileHandler {
         }
         
         
+        /// <summary>
+        /// Expands one code byte held in _MF_WSBLOCK[0]: 128..159 give CHARHEX spaces, 160..191
+        /// zero bytes, 192..223 bytes of 48, 224..255 repeat the byte that follows the code, and
+        /// 0..31 copy the next code+1 bytes as they are. A run is written only if all of it fits,
+        /// but DESTPOS always advances so the needed length is measured.
+        /// </summary>
+        private void _MF_PERFORM_423_6(ref _MF_LCTYPE_1 _MF_LCDATA) {
+        	CHARHEX = _MF_WSBLOCK[0];
+        	if (_MF_WSBLOCK[0] >= 128 && _MF_WSBLOCK[0] <= 159)
+        	{
+        		CHARHEX = (byte)(CHARHEX - 127);
+        		WORKPOS = CHARHEX + DESTPOS - 1;
+        		if (WORKPOS <= LMAXLEN)
+        			Alphanumeric.InitBlock(_MF_LCDATA.DESTDATA, _MF_LCDATA.DESTDATA_OFF + (int)DESTPOS - 1, (byte)32, CHARHEX);
+        	}
+        	else if (_MF_WSBLOCK[0] >= 160 && _MF_WSBLOCK[0] <= 191)
+        	{
+        		CHARHEX = (byte)(CHARHEX - 159);
+        		WORKPOS = CHARHEX + DESTPOS - 1;
+        		if (WORKPOS <= LMAXLEN)
+        			Alphanumeric.InitBlock(_MF_LCDATA.DESTDATA, _MF_LCDATA.DESTDATA_OFF + (int)DESTPOS - 1, (byte)0, CHARHEX);
+        	}
+        	else if (_MF_WSBLOCK[0] >= 192 && _MF_WSBLOCK[0] <= 223)
+        	{
+        		CHARHEX = (byte)(CHARHEX - 191);
+        		WORKPOS = CHARHEX + DESTPOS - 1;
+        		if (WORKPOS <= LMAXLEN)
+        			Alphanumeric.InitBlock(_MF_LCDATA.DESTDATA, _MF_LCDATA.DESTDATA_OFF + (int)DESTPOS - 1, (byte)48, CHARHEX);
+        	}
+        	else if (_MF_WSBLOCK[0] >= 224)
+        	{
+        		// The repeated byte follows the code and is consumed here.
+        		_MF_WSBLOCK[0] = _MF_LCDATA.SRCDATA[_MF_LCDATA.SRCDATA_OFF + (int)SRCPOS - 1];
+        		CHARHEX = (byte)(CHARHEX - 223);
+        		WORKPOS = CHARHEX + DESTPOS - 1;
+        		if (WORKPOS <= LMAXLEN)
+        			Alphanumeric.InitBlock(_MF_LCDATA.DESTDATA, _MF_LCDATA.DESTDATA_OFF + (int)DESTPOS - 1, _MF_WSBLOCK[0], CHARHEX);
+        		SRCPOS++;
+        	}
+        	else if (_MF_WSBLOCK[0] <= 31)
+        	{
+        		// A group header holds its length minus 1.
+        		CHARHEX = (byte)(CHARHEX + 1);
+        		WORKPOS = CHARHEX + DESTPOS - 1;
+        		if (WORKPOS <= LMAXLEN)
+        			Buffer.BlockCopy(_MF_LCDATA.SRCDATA, _MF_LCDATA.SRCDATA_OFF + (int)SRCPOS - 1, _MF_LCDATA.DESTDATA, _MF_LCDATA.DESTDATA_OFF + (int)DESTPOS - 1, CHARHEX);
+        		SRCPOS += CHARHEX;
+        	}
+        	DESTPOS += CHARHEX;
+        	_MF_PERFORM_423_5(ref _MF_LCDATA);
+        }
+        
+        
+        /// <summary>
+        /// Packs a run of the byte in _MF_WSBLOCK[0]; the byte at SRCPOS already matched it, so the
+        /// run starts at 2, and it stops at 32 so the code stays in one byte. Spaces, zero bytes
+        /// and 48s get a code of their own range; any other byte gets a 224..255 code followed by
+        /// the byte.
+        /// </summary>
+        private void _MF_PERFORM_423_7(ref _MF_LCTYPE_1 _MF_LCDATA) {
+        	TEMPCHAR = 2;
+        	SRCPOS++;
+        	NEXTCHAR = 0;
+        	while (NEXTCHAR != 1)
+        	{
+        		if (SRCPOS > LPOS)
+        			NEXTCHAR = 1;
+        		else if (_MF_LCDATA.SRCDATA[_MF_LCDATA.SRCDATA_OFF + (int)SRCPOS - 1] == _MF_WSBLOCK[0])
+        		{
+        			TEMPCHAR++;
+        			SRCPOS++;
+        			if (TEMPCHAR == 32)
+        				NEXTCHAR = 1;
+        		}
+        		else
+        			NEXTCHAR = 1;
+        	}
+        	switch (_MF_WSBLOCK[0]) {
+        	case (byte)32:
+        	  TEMPCHAR += 127;
+        	  _MF_PERFORM_423_9(ref _MF_LCDATA);
+        	  break;
+        	case (byte)0:
+        	  TEMPCHAR += 159;
+        	  _MF_PERFORM_423_9(ref _MF_LCDATA);
+        	  break;
+        	case (byte)48:
+        	  TEMPCHAR += 191;
+        	  _MF_PERFORM_423_9(ref _MF_LCDATA);
+        	  break;
+        	default:
+        	  TEMPCHAR += 223;
+        	  _MF_PERFORM_423_9(ref _MF_LCDATA);
+        	  _MF_PERFORM_423_4(ref _MF_LCDATA);
+        	  break;
+        	}
+        	_MF_PERFORM_423_5(ref _MF_LCDATA);
+        }
+        
+        
+        /// <summary>
+        /// Packs a group of up to 32 bytes that no run code covers, as a header of count-1 (0..31)
+        /// and the bytes themselves. The group ends before a pair of spaces, zero bytes or 48s, or
+        /// before three equal bytes, so that the run coder can take them.
+        /// </summary>
+        private void _MF_PERFORM_423_8(ref _MF_LCTYPE_1 _MF_LCDATA) {
+        	NEXTCHAR = 0;
+        	TEMPCHAR = 1;
+        	while (NEXTCHAR != 1)
+        	{
+        		if (SRCPOS > LPOS)
+        		{
+        			NEXTCHAR = 1;
+        			continue;
+        		}
+        		if (SRCPOS != LPOS && _MF_LCDATA.SRCDATA[_MF_LCDATA.SRCDATA_OFF + (int)SRCPOS - 1] == _MF_LCDATA.SRCDATA[_MF_LCDATA.SRCDATA_OFF + (int)SRCPOS])
+        		{
+        			byte next = _MF_LCDATA.SRCDATA[_MF_LCDATA.SRCDATA_OFF + (int)SRCPOS];
+        			if (next == 32 || next == 0 || next == 48)
+        				NEXTCHAR = 1;
+        			else if (SRCPOS + 1 < LPOS && _MF_LCDATA.SRCDATA[_MF_LCDATA.SRCDATA_OFF + (int)SRCPOS - 1] == _MF_LCDATA.SRCDATA[_MF_LCDATA.SRCDATA_OFF + (int)SRCPOS + 1])
+        				NEXTCHAR = 1;
+        		}
+        		if (NEXTCHAR == 0)
+        		{
+        			TEMPCHAR++;
+        			SRCPOS++;
+        			if (TEMPCHAR == 32)
+        				NEXTCHAR = 1;
+        		}
+        	}
+        	TEMPCHAR--;
+        	_MF_PERFORM_423_9(ref _MF_LCDATA);
+        	TEMPCHAR++;
+        	WORKPOS = TEMPCHAR + DESTPOS - 1;
+        	// The scan has moved past the whole group, so its bytes start TEMPCHAR back.
+        	if (WORKPOS <= LMAXLEN)
+        		Buffer.BlockCopy(_MF_LCDATA.SRCDATA, _MF_LCDATA.SRCDATA_OFF + (int)(SRCPOS - TEMPCHAR) - 1, _MF_LCDATA.DESTDATA, _MF_LCDATA.DESTDATA_OFF + (int)DESTPOS - 1, (int)TEMPCHAR);
+        	DESTPOS += TEMPCHAR;
+        	_MF_PERFORM_423_5(ref _MF_LCDATA);
+        }
+        
+        
+        private void _MF_INITDAT_cbldc001(ref _MF_LCTYPE_1 _MF_LCDATA) {
+        	_MF_LCDATA._MF_THREAD_ID = Control.ProgramEnter(this);
+        	if (_MF_FIRST_TIME_1 == 0) {
+        		_MF_FIRST_TIME_1 = 1;
+        		RETURN_CODE = 0;
+        	}
+        }
+        
+        
         private void _MF_PERFORM_423_0(ref _MF_LCTYPE_1 _MF_LCDATA) {
         	// Direction 0 takes the path that collapses repeats and direction 1 the path that only
         	// handles non-printable bytes; any other value produces nothing, so the count is 0.

@@ -14,7 +14,8 @@ namespace RunCobol
     ///   RunCobol NAME [ARG...]
     /// An ARG "u:N" is passed as an unsigned 4-byte number, "b:N" as a 1-byte one, "xL:N" BY
     /// REFERENCE as an L-byte COMP-X item holding N, any other ARG BY REFERENCE as an
-    /// alphanumeric item holding its text.
+    /// alphanumeric item holding its text; "d:N" is passed as a double (COMP-2), "v:TEXT" BY REFERENCE as
+    /// a host VSTRING (2-byte big-endian length, then TEXT in EBCDIC, code page 37).
     /// </summary>
     internal static class Program
     {
@@ -22,7 +23,7 @@ namespace RunCobol
         {
             if (args.Length == 0)
             {
-                Console.Error.WriteLine("usage: RunCobol NAME [ARG...]   (ARG: text | u:N | b:N | xL:N)");
+                Console.Error.WriteLine("usage: RunCobol NAME [ARG...]   (ARG: text | u:N | b:N | xL:N | d:N | v:TEXT)");
                 return 2;
             }
 
@@ -52,6 +53,8 @@ namespace RunCobol
                 for (int i = 0; i < parameters.Length; i++)
                 {
                     Reference r = parameters[i] as Reference;
+                    if (parameters[i] is double)
+                        Console.WriteLine("ARG" + (i + 1) + " " + parameters[i]);
                     if (r != null)
                         Console.WriteLine("ARG" + (i + 1) + " " + BitConverter.ToString(r.Bytes, r.Index, r.Length) + " \"" + Printable(r) + "\"");
                 }
@@ -76,6 +79,17 @@ namespace RunCobol
                 return uint.Parse(arg.Substring(2));
             if (arg.StartsWith("b:"))
                 return byte.Parse(arg.Substring(2));
+            if (arg.StartsWith("d:"))
+                return double.Parse(arg.Substring(2), System.Globalization.CultureInfo.InvariantCulture);
+            if (arg.StartsWith("v:"))
+            {
+                byte[] text = Encoding.GetEncoding(37).GetBytes(arg.Substring(2));
+                byte[] vstring = new byte[text.Length + 2];
+                vstring[0] = (byte)(text.Length >> 8);
+                vstring[1] = (byte)text.Length;
+                text.CopyTo(vstring, 2);
+                return new Reference(vstring, 0);
+            }
 
             int colon = arg.IndexOf(':');
             int length;

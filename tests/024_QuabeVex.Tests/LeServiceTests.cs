@@ -53,7 +53,7 @@ namespace QuabeVex.SEE.LE370.Tests
             Run(session =>
             {
                 Reference result = Binary4(-1), fc = new Reference(new byte[12]);
-                Assert.Equal(0, session.Execute("CEEDAYS", new object[] { VString(date), VString(picture), result, fc }));
+                Assert.Equal(0, session.Execute("CEEDAYS", new object[] { VString(date), VString(picture), result, fc, new Reference(new byte[4]) }));
                 Assert.Equal(lilian, Load4(result));
                 Assert.Equal(new byte[12], fc.Bytes);
             });
@@ -70,7 +70,7 @@ namespace QuabeVex.SEE.LE370.Tests
             Run(session =>
             {
                 Reference result = Binary4(-1), fc = new Reference(new byte[12]);
-                session.Execute("CEEDAYS", new object[] { VString(date), VString(picture), result, fc });
+                session.Execute("CEEDAYS", new object[] { VString(date), VString(picture), result, fc, new Reference(new byte[4]) });
                 Assert.Equal(0, Load4(result));
                 Assert.Equal(new byte[] { 0x00, 0x03, (byte)(message >> 8), (byte)message, 0x59, 0xC3, 0xC5, 0xC5, 0, 0, 0, 0 }, fc.Bytes);
             });
@@ -211,7 +211,7 @@ namespace QuabeVex.SEE.LE370.Tests
                 Reference result = Binary4(-1);
                 foreach (int year in new[] { start, start + 99 })
                 {
-                    session.Execute("CEEDAYS", new object[] { VString((year % 100).ToString("00") + "0101"), VString("YYMMDD"), result, fc });
+                    session.Execute("CEEDAYS", new object[] { VString((year % 100).ToString("00") + "0101"), VString("YYMMDD"), result, fc, new Reference(new byte[4]) });
                     Assert.Equal((int)(new DateTime(year, 1, 1) - new DateTime(1582, 10, 14)).TotalDays, Load4(result));
                 }
                 session.Execute("CEESCEN", new object[] { Binary4(101), fc });
@@ -273,6 +273,130 @@ namespace QuabeVex.SEE.LE370.Tests
 
                 session.Execute("CEEDATM", new object[] { new Reference(BitConverter.GetBytes(86399.0)), new Reference(pictureBytes), output, fc });
                 Assert.Equal(new byte[] { 0x00, 0x03, 0x09, 0xC9, 0x59, 0xC3, 0xC5, 0xC5, 0, 0, 0, 0 }, fc.Bytes);
+            });
+        }
+
+        private static Reference EbcdicVString(string text)
+        {
+            byte[] bytes = new byte[text.Length + 2];
+            bytes[1] = (byte)text.Length;
+            Ebcdic.GetBytes(text, 0, text.Length, bytes, 2);
+            return new Reference(bytes);
+        }
+
+        [Theory]
+        [InlineData("2020-11-10 13:05:07.250", "YYYY-MM-DD HH:MI:SS.999", 160004 * 86400.0 + 47107.25)]
+        [InlineData("  Nov 10, 2020 1:05:07 PM", "Mmm DD, YYYY HH:MI:SS AP", 160004 * 86400.0 + 47107)]   // leading blanks, a one-digit hour
+        [InlineData("XI   10 20", "RRRR DD YY", 160004 * 86400.0)]
+        [InlineData("13:05", "HH:MI", 47100.0)]                  // no date: the seconds since midnight
+        public void CeesecsGivesTheLilianSecondsOfATimestamp(string timestamp, string picture, double seconds)
+        {
+            Run(session =>
+            {
+                // The by-name CALL does not copy a by-reference double back (see CEEISEC).
+                Reference fc = new Reference(new byte[12]);
+                double result = -1;
+                Assert.Equal(0, new CEESECS()._CEESECS(EbcdicVString(timestamp), EbcdicVString(picture), ref result, fc));
+                Assert.Equal(new byte[12], fc.Bytes);
+                Assert.Equal(seconds, result);
+            });
+        }
+
+        [Theory]
+        [InlineData("2020-02-30 00:00", "YYYY-MM-DD HH:MI", 2511)]  // CEE2EF: no 30 February
+        [InlineData("1582-10-14 00:00", "YYYY-MM-DD HH:MI", 2513)]  // CEE2EH: before day 1
+        [InlineData("2020-13-01 00:00", "YYYY-MM-DD HH:MI", 2517)]  // CEE2EL
+        [InlineData("2020-11-10 24:00", "YYYY-MM-DD HH:MI", 2510)]  // CEE2EE
+        [InlineData("2020-11-10 12:60", "YYYY-MM-DD HH:MI", 2516)]  // CEE2EK
+        [InlineData("2020-11-10", "YYYY-MM", 2518)]                 // CEE2EM: a month without a day
+        [InlineData("2020-1X-10", "YYYY-MM-DD", 2525)]              // CEE2ET: no digits where the picture wants them
+        public void CeesecsSetsTheFeedbackCodeOfABadTimestamp(string timestamp, string picture, int message)
+        {
+            Run(session =>
+            {
+                Reference fc = new Reference(new byte[12]);
+                double result = -1;
+                new CEESECS()._CEESECS(EbcdicVString(timestamp), EbcdicVString(picture), ref result, fc);
+                Assert.Equal(0.0, result);
+                Assert.Equal(new byte[] { 0x00, 0x03, (byte)(message >> 8), (byte)message, 0x59, 0xC3, 0xC5, 0xC5, 0, 0, 0, 0 }, fc.Bytes);
+            });
+        }
+
+        [Theory]
+        [InlineData("2020-11-10", "YYYY-MM-DD")]
+        [InlineData("  10 Nov 2020", "DD Mmm YYYY")]
+        [InlineData("Tuesday, November 10, 2020", "Wwwwwwwwwz, Mmmmmmmmmz DD, YYYY")]   // names without their blanks
+        [InlineData("XI.10.20", "RRRZ.DD.YY")]
+        [InlineData("2020.315", "YYYY.DDD")]
+        public void CeecbldyGivesTheCobolIntegerDate(string date, string picture)
+        {
+            Run(session =>
+            {
+                Reference result = Binary4(-1), fc = new Reference(new byte[12]);
+                Assert.Equal(0, session.Execute("CEECBLDY", new object[] { EbcdicVString(date), EbcdicVString(picture), result, fc, new Reference(new byte[4]) }));
+                Assert.Equal(new byte[12], fc.Bytes);
+                // Days since 31 December 1600.
+                Assert.Equal((int)(new DateTime(2020, 11, 10) - new DateTime(1600, 12, 31)).TotalDays, Load4(result));
+            });
+        }
+
+        [Theory]
+        [InlineData("2020-02-30", "YYYY-MM-DD", 2508)]   // CEE2EC
+        [InlineData("1600-12-31", "YYYY-MM-DD", 2513)]   // CEE2EH: before 1 January 1601
+        [InlineData("2020-13-01", "YYYY-MM-DD", 2517)]   // CEE2EL
+        [InlineData("2020-Nox-10", "YYYY-Mmm-DD", 2520)] // CEE2EO: no such month name
+        [InlineData("2020-11-10", "(((", 2518)]          // CEE2EM: no term in the picture
+        public void CeecbldySetsTheFeedbackCodeOfABadDate(string date, string picture, int message)
+        {
+            Run(session =>
+            {
+                Reference result = Binary4(-1), fc = new Reference(new byte[12]);
+                session.Execute("CEECBLDY", new object[] { EbcdicVString(date), EbcdicVString(picture), result, fc, new Reference(new byte[4]) });
+                Assert.Equal(0, Load4(result));
+                Assert.Equal(new byte[] { 0x00, 0x03, (byte)(message >> 8), (byte)message, 0x59, 0xC3, 0xC5, 0xC5, 0, 0, 0, 0 }, fc.Bytes);
+            });
+        }
+
+        [Fact]
+        public void Cee3dlyWaitsTheSeconds()
+        {
+            Run(session =>
+            {
+                Reference fc = new Reference(new byte[12]);
+                System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+                Assert.Equal(0, session.Execute("CEE3DLY", new object[] { Binary4(1), fc }));
+                // 50 ms steps until no more than 50 ms are left.
+                Assert.InRange(watch.ElapsedMilliseconds, 900, 5000);
+                Assert.Equal(new byte[12], fc.Bytes);
+            });
+        }
+
+        [Fact]
+        public void CeegpidGivesTheVersionAndThePlatform()
+        {
+            Run(session =>
+            {
+                Reference version = Binary4(-1), platform = Binary4(-1), fc = new Reference(new byte[12]);
+                Assert.Equal(0, session.Execute("CEEGPID", new object[] { version, platform, fc }));
+                Assert.Equal(0x01000000, Load4(version));
+                Assert.Equal(3, Load4(platform));   // MVS
+                Assert.Equal(new byte[12], fc.Bytes);
+            });
+        }
+
+        [Fact]
+        public void CeegmtoGivesTheLocalOffsetFromUtc()
+        {
+            Run(session =>
+            {
+                TimeSpan offset = TimeZoneInfo.Local.GetUtcOffset(DateTime.Now);
+                Reference hours = Binary4(-1), minutes = Binary4(-1), fc = new Reference(new byte[12]);
+                double seconds = -1;
+                Assert.Equal(0, new CEEGMTO()._CEEGMTO(hours, minutes, ref seconds, fc));
+                Assert.Equal(offset.Hours, Load4(hours));
+                Assert.Equal(Math.Abs(offset.Minutes), Load4(minutes));
+                Assert.Equal(offset.TotalSeconds, seconds);
+                Assert.Equal(new byte[12], fc.Bytes);
             });
         }
 

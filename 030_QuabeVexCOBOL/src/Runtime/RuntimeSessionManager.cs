@@ -151,7 +151,12 @@ namespace QuabeVex.COBOL.Runtime
 				}
 
 			}
-			return mi.Invoke(obj, p2);
+			object result = mi.Invoke(obj, p2);
+			// A ref parameter (such as a COMP-2 passed as double) hands its value back to the caller's argument.
+			for (int i = 0; i < n; i++)
+				if (pis[i].ParameterType.IsByRef)
+					parms[i] = p2[i];
+			return result;
 
 		}
 
