@@ -65,6 +65,12 @@ public class SupportClass
 			return token;
 		}
 
+		public bool HasMoreTokens(string delimiters)
+		{
+			this.delimiters = delimiters;
+			return HasMoreTokens();
+		}
+
 		public bool HasMoreTokens()
 		{
 			long pos = this.currentPos;
@@ -168,6 +174,11 @@ public class SupportClass
 		for (int i = start; i < start + bytesRead; i++)
 			target[i] = (sbyte)receiver[i];
 		return bytesRead;
+	}
+
+	public static byte[] ToByteArray(string sourceString)
+	{
+		return System.Text.Encoding.UTF8.GetBytes(sourceString);
 	}
 
 	public static byte[] ToByteArray(sbyte[] sbyteArray)

@@ -13,11 +13,7 @@ using com.hp.autopassn.core.productDefinition;
 using com.hp.autopassn.core.config;
 using com.hp.autopassn.exception;
 using com.hp.autopassn.core.secretkey;
-using com.hp.autopassn.common.message.locale;
-using com.hp.autopassn.core.services.remote;
 using com.hp.autopassn.core.blacklist.license;
-using com.hp.autopassn.common.exceptionHandler;
-using com.hp.autopassn.core.update;
 using com.hp.autopassn.core.pdf.helper;
 using System.Threading;
 using com.hp.autopassn.core.events;
@@ -31,6 +27,7 @@ using com.hp.autopassn.net;
 using com.hp.autopassn.audit;
 using Properties = com.hp.autopassn.common.util.Properties;
 using InterfaceProperties = com.hp.autopassn.common.interfaces.Properties;
+using ProductFeature = com.hp.autopassn.core.license.ProductFeature;
 
 namespace com.hp.autopassn.core
 {
@@ -746,7 +743,7 @@ namespace com.hp.autopassn.core
 		/// </summary>
 		/// <param name="argIncludeDummyFeature">argIncludeDummyFeature: If True - Dummy feature becomes an element of Implicit Feature list. Otherwise dummy feature will not be an Implicit Feature </param>
 		/// <returns> List of Implicit Features. If there are no Implicit features, returns an Empty List. </returns>
-		public List<com.hp.autopassn.core.pdf.helper.Feature> getImplicitFeaturesList(Boolean argIncludeDummyFeature) {
+		public List<com.hp.autopassn.core.Feature> getImplicitFeaturesList(Boolean argIncludeDummyFeature) {
 			return ProductDefinitionUtility
 					.getImplicitFeaturesList(
 							ConfigurationManager.getProductDefinitionStore()
@@ -762,7 +759,7 @@ namespace com.hp.autopassn.core
 		/// Gets featurid and its overage percentage value (optional, informational)
 		/// </summary>
 		/// <returns> Feature as key value and overage percentage value as value</returns>
-		public Dictionary<com.hp.autopassn.core.pdf.helper.Feature, Int32> getOveragePercentageEnabledFeaturesMap() {
+		public Dictionary<com.hp.autopassn.core.Feature, Int32> getOveragePercentageEnabledFeaturesMap() {
 			return ProductDefinitionUtility
 					.getOveragePercentageEnabledFeaturesMap(ConfigurationManager
 							.getProductDefinitionStore().getProductDefinition(
@@ -1527,7 +1524,7 @@ namespace com.hp.autopassn.core
         /// GEts all the implicit and explicit features
         /// </summary>
         /// <returns> Collection of Features</returns>
-        public List<com.hp.autopassn.core.pdf.helper.Feature> getAllFeatures()
+        public List<com.hp.autopassn.core.Feature> getAllFeatures()
         {
             return m_licenseHandler.getAllFeatures(getProductDefinitionPath());
         }
@@ -1545,7 +1542,7 @@ namespace com.hp.autopassn.core
         /// Returns the version of the executing assembly
         /// </summary>
         /// <returns> Version, version of autopassN</returns>
-		public static Version getVersion() 
+		public static System.Version getVersion() 
 		{
 			return Assembly.GetExecutingAssembly().GetName().Version;
 		}

@@ -14,6 +14,7 @@ using com.hp.autopassn.core.pdf.helper;
 using com.hp.autopassn.core.util;
 using com.hp.autopassn.exception;
 using com.hp.autopassn.ls.ws;
+using ProductFeature = com.hp.autopassn.ls.ws.ProductFeature;
 using com.hp.autopassn.services.logger;
 using System;
 using System.Collections.Generic;
@@ -1477,7 +1478,7 @@ namespace com.hp.autopassn.core
         /// This method returns all the product feature list. 
         /// </summary>
         /// <returns></returns>
-        public List<com.hp.autopassn.core.pdf.helper.Feature> getProductFeatures(LicenseServer argLicenseServer)
+        public List<com.hp.autopassn.core.Feature> getProductFeatures(LicenseServer argLicenseServer)
         {
             return m_licenseHandler.getProductFeatures(m_autopassJ.getProductDefinitionPath(), argLicenseServer);
         }

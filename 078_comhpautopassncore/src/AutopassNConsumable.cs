@@ -5,7 +5,6 @@ using com.hp.autopassn.core.config;
 using com.hp.autopassn.core.license;
 using com.hp.autopassn.core.pdf;
 using com.hp.autopassn.core.pdf.helper;
-using com.hp.autopassn.core.utility;
 using com.hp.autopassn.exception;
 using com.hp.autopassn.common.message;
 

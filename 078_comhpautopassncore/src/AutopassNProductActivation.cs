@@ -1,6 +1,5 @@
 using com.hp.autopassn.core.config;
 using com.hp.autopassn.core.pa;
-using DataContainer = com.hp.autopassn.common.util.DataContainer;
 
 namespace com.hp.autopassn.core
 {

@@ -4,9 +4,7 @@ using com.hp.autopassn.core.config;
 using com.hp.autopassn.core.license;
 using com.hp.autopassn.core.pdf;
 using com.hp.autopassn.core.pdf.helper;
-using com.hp.autopassn.core.utility;
 using com.hp.autopassn.common.message;
-using com.hp.autopassn.common.log.message;
 using com.hp.autopassn.exception;
 
 namespace com.hp.autopassn.core

@@ -5,8 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using com.hp.autopassn.bean;
-using com.hp.autopassn.cache;
-using com.hp.autopassn.client.transport.bean;
 using com.hp.autopassn.common.interfaces;
 using com.hp.autopassn.common.message;
 using com.hp.autopassn.common.util;
@@ -19,7 +17,7 @@ using com.hp.autopassn.core.install;
 using com.hp.autopassn.core.license;
 using com.hp.autopassn.core.license.host;
 using com.hp.autopassn.core.license.server;
-using com.hp.autopassn.core.pa;
+using LicenseStore = com.hp.autopassn.core.license.LicenseStore;
 using com.hp.autopassn.core.pdf;
 using com.hp.autopassn.core.pdf.helper;
 using com.hp.autopassn.core.report;
@@ -31,11 +29,9 @@ using com.hp.autopassn.core.vuh;
 using com.hp.autopassn.exception;
 using com.hp.autopassn.services.logger;
 using com.hp.autopassn.util;
-using com.hp.autopassn.utilities.trace;
 using com.hp.autopassn.services.crypto;
 using com.hp.autopassj.common.core;
 using com.hp.autopassn.cp;
-using com.hp.autopassn.core.usage.providers.feature;
 using com.hp.autopassn.core.autoDiscover;
 using com.hp.autopassn.core.license.concurrent;
 using com.hp.autopassn.core.ls.web.service.bean;
@@ -1231,7 +1227,7 @@ namespace com.hp.autopassn.core
             ProductFeature productFeatureData = getProductFeature(argProductContext, argLock, argFeatureID, argFeatureVersion);
             LOG.debug("getAllExplicitFeature", MESSAGES.getMessage ("info.all.explicit.licenses.status"));
 
-            List<com.hp.autopassn.core.pdf.helper.Feature> allFeatures = productFeatureData.getProductDefinition().Features;
+            List<com.hp.autopassn.core.Feature> allFeatures = productFeatureData.getProductDefinition().Features;
             lockValueList = productFeatureData.getEnablingLicenseListForInternaUse();
             foreach (string tempFeature in lockValueList)
             {
@@ -1243,7 +1239,7 @@ namespace com.hp.autopassn.core
                 string featureid = tempFeature.Substring(1, firstIndex - 1);
                 int tempId = int.Parse(featureid);
 
-                foreach (com.hp.autopassn.core.pdf.helper.Feature feature in allFeatures)
+                foreach (com.hp.autopassn.core.Feature feature in allFeatures)
                 {
                     if (tempId == feature.FeatureID)
                     {
@@ -1438,7 +1434,7 @@ namespace com.hp.autopassn.core
             return enableExplicitLicenseList;
         }
 
-        public List<com.hp.autopassn.core.pdf.helper.Feature> getAllFeatures(String argPDContext)
+        public List<com.hp.autopassn.core.Feature> getAllFeatures(String argPDContext)
         {
 
             ProductDefinition precomputedData = ConfigurationManager.ProductDefinitionStore.getProductDefinition(argPDContext);
@@ -2349,7 +2345,7 @@ namespace com.hp.autopassn.core
                 throw new AutopassNException(6000, MESSAGES.getMessage ("error.feature.usage.store.not.available"));
             }
 
-            com.hp.autopassn.core.pdf.helper.Feature pdFeature = null;
+            com.hp.autopassn.core.Feature pdFeature = null;
             string bFeatureFound = null;
             if (argFeature != null)
             {
@@ -2388,7 +2384,7 @@ namespace com.hp.autopassn.core
                 throw new AutopassNException(6000, MESSAGES.getMessage ("error.feature.usage.store.not.available"));
             }
 
-            com.hp.autopassn.core.pdf.helper.Feature pdFeature = null;
+            com.hp.autopassn.core.Feature pdFeature = null;
             string bFeatureFound = null;
             if (argFeature != null)
             {
@@ -2573,7 +2569,7 @@ namespace com.hp.autopassn.core
                     string productCode = eventManager.getProductCode();
                     string productVersion = eventManager.getProductVersion();
                     string productDescription = eventManager.getProductDescription();
-                    UsageEvent usageEvent = new UsageEvent(com.hp.autopassn.core.events.EventType.USAGE_EVENT, m_autopassGroup, productCode, productVersion, productDescription, argFeature.FeatureID, argFeature.FeatureVersion, (isExplicit == true ? FEATURE_TYPE.EXPLICIT : FEATURE_TYPE.IMPLICIT), argUsedCapacity, argAvailableCapacity, argRequestedCapacity, argOverageAllowedCapacity, argLock, argRawLicense);
+                    UsageEvent usageEvent = new UsageEvent(com.hp.autopassn.core.events.EventType.USAGE_EVENT, m_autopassGroup, productCode, productVersion, productDescription, argFeature.FeatureID, argFeature.FeatureVersion, (isExplicit == true ? FEATURE_TYPE.EXPLICIT_FEATURE : FEATURE_TYPE.IMPLICIT_FEATURE), argUsedCapacity, argAvailableCapacity, argRequestedCapacity, argOverageAllowedCapacity, argLock, argRawLicense);
                     // DateTime.MinValue means no time was given, so the event keeps its default
                     // time. Overage events always take argDate as their time.
                     if (argDate != DateTime.MinValue)
@@ -2596,7 +2592,7 @@ namespace com.hp.autopassn.core
                     string productCode = eventManager.getProductCode();
                     string productVersion = eventManager.getProductVersion();
                     string productDescription = eventManager.getProductDescription();
-                    OverageEvent overEvent = new OverageEvent(com.hp.autopassn.core.events.EventType.OVERAGE_EVENT, m_autopassGroup, productCode, productVersion, productDescription, argFeature.FeatureID, argFeature.FeatureVersion, (isExplicit == true ? FEATURE_TYPE.EXPLICIT : FEATURE_TYPE.IMPLICIT), argOverageCapacity, argUsedCapacity, argOverageAllowedCapacity, argLock, argRawLicense);
+                    OverageEvent overEvent = new OverageEvent(com.hp.autopassn.core.events.EventType.OVERAGE_EVENT, m_autopassGroup, productCode, productVersion, productDescription, argFeature.FeatureID, argFeature.FeatureVersion, (isExplicit == true ? FEATURE_TYPE.EXPLICIT_FEATURE : FEATURE_TYPE.IMPLICIT_FEATURE), argOverageCapacity, argUsedCapacity, argOverageAllowedCapacity, argLock, argRawLicense);
                     long eventTimeInMilli = AutopassNDate.dateTimeInEpocMillis(argDate);
                     overEvent.setEventTimeMillis(eventTimeInMilli);
                     eventManager.queueEvent(overEvent);
@@ -2861,7 +2857,7 @@ namespace com.hp.autopassn.core
                     string productCode = eventManager.getProductCode();
                     string productVersion = eventManager.getProductVersion();
                     string productDescription = eventManager.getProductDescription();
-                    AutopassEvent autoPassEvent = new InsufficientCapacityEvent(com.hp.autopassn.core.events.EventType.INSUFFICIENT_CAPACITY, m_autopassGroup, productCode, productVersion, productDescription, argFeature.FeatureID, argFeature.FeatureVersion, (argIsExplicit == true ? FEATURE_TYPE.EXPLICIT : FEATURE_TYPE.IMPLICIT), argUsedCapacity, argOverageAllowedCapacity, null, argLock);
+                    AutopassEvent autoPassEvent = new InsufficientCapacityEvent(com.hp.autopassn.core.events.EventType.INSUFFICIENT_CAPACITY, m_autopassGroup, productCode, productVersion, productDescription, argFeature.FeatureID, argFeature.FeatureVersion, (argIsExplicit == true ? FEATURE_TYPE.EXPLICIT_FEATURE : FEATURE_TYPE.IMPLICIT_FEATURE), argUsedCapacity, argOverageAllowedCapacity, null, argLock);
                     eventManager.queueEvent(autoPassEvent);
                 }
             }
@@ -3007,7 +3003,7 @@ namespace com.hp.autopassn.core
             return licEnforcer.getProductProperties(argLicenseServer);
         }
 
-        internal List<com.hp.autopassn.core.pdf.helper.Feature> getProductFeatures(string argProductContext, LicenseServer argLicenseServer)
+        internal List<com.hp.autopassn.core.Feature> getProductFeatures(string argProductContext, LicenseServer argLicenseServer)
         {
             LicenseEnforcer licEnforcer = new LicenseEnforcer(m_autopassGroup, argProductContext);
             return licEnforcer.getProductFeatures(argLicenseServer);
@@ -3139,7 +3135,7 @@ namespace com.hp.autopassn.core
             // The environment variable takes precedence. Otherwise the first configured license
             // server supplies the URL, and when neither is available, error 10115 is thrown. Only
             // HTTP 200 counts as success; any other response returns false.
-            string serverurl = Environment.GetEnvironmentVariable("APLMS_DOMAIN_NAME");
+            string serverurl = System.Environment.GetEnvironmentVariable("APLMS_DOMAIN_NAME");
 
             //If APLMS_DOMAIN_NAME is not set then
             // we will take the server url from FL list

@@ -13,11 +13,11 @@ using com.hp.autopassn.exception.crypto;
 
 namespace com.hp.autopassn.services.crypto
 {
-    public static class HPCrypto
+    public static partial class HPCrypto
     {
         public enum EncryptionMode
         {
-            NONE, BASE64, DEFAULT, B, DES, SAFE, PASSWORD, SECRET_KEY, LICENSE_DB, ENCRYPT_DEFAULT_HEX, RC4_WITH_IV, XOR_TYPE2
+            NONE, BASE64, Base, DEFAULT, B, DES, SAFE, PASSWORD, SECRET_KEY, LICENSE_DB, ENCRYPT_DEFAULT_HEX, RC4_WITH_IV, XOR_TYPE2, ProductDefinition
         }
 
         public enum DefaultKeyID
@@ -42,7 +42,8 @@ namespace com.hp.autopassn.services.crypto
             switch (mode)
             {
                 case EncryptionMode.NONE: return value;
-                case EncryptionMode.BASE64: return Convert.ToBase64String(Encoding.UTF8.GetBytes(value));
+                case EncryptionMode.BASE64:
+                case EncryptionMode.Base: return Convert.ToBase64String(Encoding.UTF8.GetBytes(value));
                 default: throw Refused(ExceptionConstants.CRPTO_ENCRYPTION_ERROR, mode);
             }
         }
@@ -53,6 +54,7 @@ namespace com.hp.autopassn.services.crypto
             {
                 case EncryptionMode.NONE: return value;
                 case EncryptionMode.BASE64:
+                case EncryptionMode.Base:
                     try { return Encoding.UTF8.GetString(Convert.FromBase64String(value)); }
                     catch (FormatException e) { throw new CryptoException(ExceptionConstants.CRPTO_DECRYPTION_ERROR, e.Message); }
                 default: throw Refused(ExceptionConstants.CRPTO_DECRYPTION_ERROR, mode);
@@ -91,6 +93,13 @@ namespace com.hp.autopassn.services.crypto
             return commonName;
         }
 
+        /// <summary>The certificate registered under <c>commonName</c>, or null.</summary>
+        internal static byte[] getPublicKey(string commonName)
+        {
+            byte[] certificate;
+            lock (publicKeys) return publicKeys.TryGetValue(commonName ?? "", out certificate) ? certificate : null;
+        }
+
         public static void cleanUP()
         {
             lock (secretKeys) secretKeys.Clear();
@@ -111,8 +120,37 @@ namespace com.hp.autopassn.services.crypto
         }
     }
 
+    /// <summary>
+    /// The public keys of the certificates that licences are verified with, by common name. Only
+    /// certificates a caller registered (HPCrypto.addPublicKey) are known; the library's built-in
+    /// certificates (DEFAULT_KEY, REPLACEMENT_KEY) are not available, so those names give null.
+    /// </summary>
+    public static class PublicKeyCacheManager
+    {
+        public static System.Security.Cryptography.X509Certificates.PublicKey getPublicKeyWithCN(string commonName)
+        {
+            byte[] certificate = HPCrypto.getPublicKey(commonName);
+            return certificate == null ? null : new System.Security.Cryptography.X509Certificates.X509Certificate2(certificate).PublicKey;
+        }
+    }
+
     /// <summary>Handle on the crypto library that the registry stores and filters hold; it holds no key.</summary>
     public class AutopassCryptoHandler
     {
+        /// <summary>The ciphers a caller can ask the handler for; every one of them is keyed.</summary>
+        public enum CryptoType
+        {
+            XOR, SECRET, AES256, MAXIMUM_MULTIFACTOR_CRYPTOTYPE
+        }
+
+        public static string getEncryptedString(CryptoType type, string value)
+        {
+            throw new CryptoException(ExceptionConstants.CRPTO_ENCRYPTION_ERROR, "The " + type + " cipher of the AutoPass crypto library is not available");
+        }
+
+        public static string getDecryptedString(CryptoType type, string value)
+        {
+            throw new CryptoException(ExceptionConstants.CRPTO_DECRYPTION_ERROR, "The " + type + " cipher of the AutoPass crypto library is not available");
+        }
     }
 }

@@ -14,7 +14,6 @@ using com.hp.autopassn.common.message;
 using com.hp.autopassn.exception;
 using com.hp.autopassn.exception.core;
 using com.hp.autopassn.core.license.server;
-using com.hp.autopassn.core.license.handler;
 using com.hp.autopassn.common.cf.net;
 using com.hp.autopassn.core.config;
 namespace com.hp.autopassn.core.autoDiscover

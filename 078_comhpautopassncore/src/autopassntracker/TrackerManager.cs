@@ -17,6 +17,7 @@ using com.hp.autopassn.core.events;
 using com.hp.autopassn.core.pdf.helper;
 using System.Threading;
 using com.hp.autopassn.core.license.server;
+using LicenseStore = com.hp.autopassn.core.license.server.LicenseStore;
 
 namespace com.hp.autopassn.core.autopassntracker {
     public class TrackerManager {
@@ -273,8 +274,8 @@ namespace com.hp.autopassn.core.autopassntracker {
 
                                     int explicitFeatureID = entry.Key.FeatureID;
                                     string explicitFeatureVersion = entry.Key.FeatureVersion;
-                                    List<AutopassEventManager> eventManagerList = ConfigurationManager.getConfiguration(m_autopassGroup).getAutopassEventManager(explicitFeatureID, explicitFeatureVersion);
-                                    foreach (AutopassEventManager eventManager in eventManagerList) {
+                                    List<AutopassEventManager> eventManagerList3 = ConfigurationManager.getConfiguration(m_autopassGroup).getAutopassEventManager(explicitFeatureID, explicitFeatureVersion);
+                                    foreach (AutopassEventManager eventManager in eventManagerList3) {
 
                                         if (eventManager.isListeningTo(EventType.INSUFFICIENT_CAPACITY)) {
                                             string productCode = eventManager.getProductCode();
@@ -1002,11 +1003,11 @@ namespace com.hp.autopassn.core.autopassntracker {
             }
         }
 
-        public List<com.hp.autopassn.core.pdf.helper.Feature> getAllExplicitFeatures(int implFeatureId,
+        public List<com.hp.autopassn.core.Feature> getAllExplicitFeatures(int implFeatureId,
                 string implFeatureVersion,
             string argProductContext) {
 
-            List<com.hp.autopassn.core.pdf.helper.Feature> featureList = new List<com.hp.autopassn.core.pdf.helper.Feature>();
+            List<com.hp.autopassn.core.Feature> featureList = new List<com.hp.autopassn.core.Feature>();
             foreach (KeyValuePair<Feature, TrackerConsumptionInfo> entry in consumptionMap) {
 
                 Dictionary<string, License> sigLicenseMap = new Dictionary<string, License>();
@@ -1044,7 +1045,7 @@ namespace com.hp.autopassn.core.autopassntracker {
                                         string[] implArr = pair.Split(':');
 
                                         if ((int.Parse(implArr[0]) == implFeatureId) && (implArr[1]).Equals(implFeatureVersion)) {
-                                            com.hp.autopassn.core.pdf.helper.Feature newFeature = new com.hp.autopassn.core.pdf.helper.Feature();
+                                            com.hp.autopassn.core.Feature newFeature = new com.hp.autopassn.core.Feature();
                                             newFeature.FeatureID = entry.Key.FeatureID;
                                             newFeature.FeatureVersion = entry.Key.FeatureVersion;
                                             if (!featureList.Contains(newFeature)) {
@@ -1642,8 +1643,8 @@ namespace com.hp.autopassn.core.autopassntracker {
             }
         }
 
-        public HashSet<com.hp.autopassn.core.pdf.helper.Feature> getExplicitImplicitMappingSet(int featureID, string featureVersion) {
-            HashSet<com.hp.autopassn.core.pdf.helper.Feature> explicitImplicitMappingSet = new HashSet<com.hp.autopassn.core.pdf.helper.Feature>();
+        public HashSet<com.hp.autopassn.core.Feature> getExplicitImplicitMappingSet(int featureID, string featureVersion) {
+            HashSet<com.hp.autopassn.core.Feature> explicitImplicitMappingSet = new HashSet<com.hp.autopassn.core.Feature>();
             Feature feature = new Feature(featureID, featureVersion);
 
             foreach (KeyValuePair<Feature, TrackerConsumptionInfo> entry in consumptionMap) {
@@ -1673,7 +1674,7 @@ namespace com.hp.autopassn.core.autopassntracker {
                                                 continue;
                                             }
                                             string[] implArr = pair.Split(':');
-                                            com.hp.autopassn.core.pdf.helper.Feature newFeature = new com.hp.autopassn.core.pdf.helper.Feature();
+                                            com.hp.autopassn.core.Feature newFeature = new com.hp.autopassn.core.Feature();
                                             newFeature.FeatureID = int.Parse(implArr[0]);
                                             newFeature.FeatureVersion = implArr[1];
                                             explicitImplicitMappingSet.Add(newFeature);
@@ -1690,14 +1691,14 @@ namespace com.hp.autopassn.core.autopassntracker {
             return explicitImplicitMappingSet;
         }
 
-        public Dictionary<com.hp.autopassn.core.pdf.helper.Feature, HashSet<com.hp.autopassn.core.pdf.helper.Feature>> getAllMapppings() {
-            Dictionary<com.hp.autopassn.core.pdf.helper.Feature, HashSet<com.hp.autopassn.core.pdf.helper.Feature>> featureMappingSet =
-                new Dictionary<com.hp.autopassn.core.pdf.helper.Feature, HashSet<com.hp.autopassn.core.pdf.helper.Feature>>();
+        public Dictionary<com.hp.autopassn.core.Feature, HashSet<com.hp.autopassn.core.Feature>> getAllMapppings() {
+            Dictionary<com.hp.autopassn.core.Feature, HashSet<com.hp.autopassn.core.Feature>> featureMappingSet =
+                new Dictionary<com.hp.autopassn.core.Feature, HashSet<com.hp.autopassn.core.Feature>>();
             foreach (KeyValuePair<Feature, TrackerConsumptionInfo> entry in consumptionMap) {
-                com.hp.autopassn.core.pdf.helper.Feature feature = new com.hp.autopassn.core.pdf.helper.Feature();
+                com.hp.autopassn.core.Feature feature = new com.hp.autopassn.core.Feature();
                 feature.FeatureID = entry.Key.FeatureID;
                 feature.FeatureVersion = entry.Key.FeatureVersion;
-                HashSet<com.hp.autopassn.core.pdf.helper.Feature> explicitImplicitMappingSet = new HashSet<com.hp.autopassn.core.pdf.helper.Feature>();
+                HashSet<com.hp.autopassn.core.Feature> explicitImplicitMappingSet = new HashSet<com.hp.autopassn.core.Feature>();
 
                 Dictionary<string, License> sigLicenseMap = new Dictionary<string, License>();
                 try {
@@ -1722,7 +1723,7 @@ namespace com.hp.autopassn.core.autopassntracker {
                                         continue;
                                     }
                                     string[] implArr = pair.Split(':');
-                                    com.hp.autopassn.core.pdf.helper.Feature newFeature = new com.hp.autopassn.core.pdf.helper.Feature();
+                                    com.hp.autopassn.core.Feature newFeature = new com.hp.autopassn.core.Feature();
                                     newFeature.FeatureID = int.Parse(implArr[0]);
                                     newFeature.FeatureVersion = implArr[1];
                                     explicitImplicitMappingSet.Add(newFeature);

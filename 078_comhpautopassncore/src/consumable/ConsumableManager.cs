@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using com.hp.autopassn.common.message;
-using com.hp.autopassn.common.utility;
 using com.hp.autopassn.core.config;
 using com.hp.autopassn.core.events;
 using com.hp.autopassn.core.license;

@@ -3,6 +3,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using com.hp.autopassn.common.message;
+using com.hp.autopassn.common;
 using com.hp.autopassn.common.util;
 using com.hp.autopassn.core.autopassntracker;
 using com.hp.autopassn.core.config;
@@ -108,7 +109,7 @@ namespace com.hp.autopassn.core.enforce
 					if(!inSecretKey.BIsMigrated)
 					{
 						Object[] params1 = {(m_featureId + ":" + m_featureVersion)};
-                        throw new SecretKeyNotValidException(Constants.ErrorCodes.SecretKeyNotValidException, MESSAGES.getFormattedMessage("exception.invalid.secretkey", params1));
+                        throw new SecretKeyNotValidException(ErrorCodes.SecretKeyNotValidException, MESSAGES.getFormattedMessage("exception.invalid.secretkey", params1));
 					}
                     this.m_secretKey = inSecretKey;
 				}
@@ -149,9 +150,9 @@ namespace com.hp.autopassn.core.enforce
 					if (NullUtils.isNull(licenses) || licenses.Count == 0)
 					{
                         if (ExceptionFlag)
-                            throw new LicenseEnforceException(Constants.ErrorCodes.EvaluateFailed, MESSAGES.getMessage("exception.permission.denied.to.view.license.details"));
+                            throw new LicenseEnforceException(ErrorCodes.EvaluateFailed, MESSAGES.getMessage("exception.permission.denied.to.view.license.details"));
                         else
-                            throw new LicenseEnforceException(Constants.ErrorCodes.EvaluateFailed, MESSAGES.getMessage("info.enforce.product.specific.license"));   
+                            throw new LicenseEnforceException(ErrorCodes.EvaluateFailed, MESSAGES.getMessage("info.enforce.product.specific.license"));   
 					}
 				}
 				catch (LicenseNotFoundException lnfe)
@@ -167,7 +168,7 @@ namespace com.hp.autopassn.core.enforce
             }
 			else
 			{
-                throw new LicenseEnforceException(Constants.ErrorCodes.PDFBuilderFailed, MESSAGES.getFormattedMessage("exception.pdf.builder.failed", MESSAGES.getMessage("info.enforce.pd.object.empty")));
+                throw new LicenseEnforceException(ErrorCodes.PDFBuilderFailed, MESSAGES.getFormattedMessage("exception.pdf.builder.failed", MESSAGES.getMessage("info.enforce.pd.object.empty")));
 			}
 
 			return explicitLicenses;
@@ -197,9 +198,9 @@ namespace com.hp.autopassn.core.enforce
                     if (NullUtils.isNull(licenses) || licenses.Count == 0)
                     {
                         if (ExceptionFlag)
-                            throw new LicenseEnforceException(Constants.ErrorCodes.EvaluateFailed, MESSAGES.getMessage("exception.permission.denied.to.view.license.details"));
+                            throw new LicenseEnforceException(ErrorCodes.EvaluateFailed, MESSAGES.getMessage("exception.permission.denied.to.view.license.details"));
                         else
-                            throw new LicenseEnforceException(Constants.ErrorCodes.EvaluateFailed, MESSAGES.getMessage("info.enforce.product.specific.license"));	  
+                            throw new LicenseEnforceException(ErrorCodes.EvaluateFailed, MESSAGES.getMessage("info.enforce.product.specific.license"));	  
                     }
                 }
                 catch (LicenseNotFoundException lnfe)
@@ -271,7 +272,7 @@ namespace com.hp.autopassn.core.enforce
             }
             else
             {
-                throw new LicenseEnforceException(Constants.ErrorCodes.PDFBuilderFailed, MESSAGES.getFormattedMessage("exception.pdf.builder.failed", MESSAGES.getMessage("info.enforce.pd.object.empty")));
+                throw new LicenseEnforceException(ErrorCodes.PDFBuilderFailed, MESSAGES.getFormattedMessage("exception.pdf.builder.failed", MESSAGES.getMessage("info.enforce.pd.object.empty")));
             }
 
             return explicitLicenses;
@@ -319,7 +320,7 @@ namespace com.hp.autopassn.core.enforce
             }
 			else
 			{
-                throw new LicenseEnforceException(Constants.ErrorCodes.PDFBuilderFailed, MESSAGES.getFormattedMessage("exception.pdf.builder.failed", MESSAGES.getMessage("info.enforce.pd.object.empty")));
+                throw new LicenseEnforceException(ErrorCodes.PDFBuilderFailed, MESSAGES.getFormattedMessage("exception.pdf.builder.failed", MESSAGES.getMessage("info.enforce.pd.object.empty")));
 			}
 			return explicitLicenses;
 		}
@@ -540,9 +541,9 @@ namespace com.hp.autopassn.core.enforce
 				if (NullUtils.isNull(licenses) || licenses.Count == 0)
 				{
                     if (ExceptionFlag)
-						throw new LicenseEnforceException(Constants.ErrorCodes.EvaluateFailed, MESSAGES.getMessage("exception.permission.denied.to.view.license.details"));  
+						throw new LicenseEnforceException(ErrorCodes.EvaluateFailed, MESSAGES.getMessage("exception.permission.denied.to.view.license.details"));  
 					else
-						throw new LicenseEnforceException(Constants.ErrorCodes.EvaluateFailed, MESSAGES.getMessage("info.enforce.product.specific.license"));
+						throw new LicenseEnforceException(ErrorCodes.EvaluateFailed, MESSAGES.getMessage("info.enforce.product.specific.license"));
 				}
 			}
 			catch (LicenseNotFoundException ex)
@@ -1198,17 +1199,17 @@ namespace com.hp.autopassn.core.enforce
 					}
 					else
 					{
-						throw new LicenseEnforceException(Constants.ErrorCodes.ProductFeatureNotValid, MESSAGES.getMessage("exception.product.feature.not.valid"));
+						throw new LicenseEnforceException(ErrorCodes.ProductFeatureNotValid, MESSAGES.getMessage("exception.product.feature.not.valid"));
 					}
 				}
 				else
 				{
-					throw new LicenseEnforceException(Constants.ErrorCodes.FeatureNotFoundInPdfile, MESSAGES.getMessage("exception.feature.not.found.in.pdfile"));
+					throw new LicenseEnforceException(ErrorCodes.FeatureNotFoundInPdfile, MESSAGES.getMessage("exception.feature.not.found.in.pdfile"));
 				}
 			}
 			else
 			{
-                throw new LicenseEnforceException(Constants.ErrorCodes.PDFBuilderFailed, MESSAGES.getFormattedMessage("exception.pdf.builder.failed", MESSAGES.getMessage("info.enforce.pd.object.empty")));
+                throw new LicenseEnforceException(ErrorCodes.PDFBuilderFailed, MESSAGES.getFormattedMessage("exception.pdf.builder.failed", MESSAGES.getMessage("info.enforce.pd.object.empty")));
 			}
 			return productFeature;
 		}
@@ -1312,9 +1313,9 @@ namespace com.hp.autopassn.core.enforce
                     if (NullUtils.isNull(licenses) || licenses.Count == 0)
                     {
                         if (ExceptionFlag)
-                            throw new LicenseEnforceException(Constants.ErrorCodes.EvaluateFailed, MESSAGES.getMessage("exception.permission.denied.to.view.license.details"));
+                            throw new LicenseEnforceException(ErrorCodes.EvaluateFailed, MESSAGES.getMessage("exception.permission.denied.to.view.license.details"));
                         else
-                            throw new LicenseEnforceException(Constants.ErrorCodes.EvaluateFailed, MESSAGES.getMessage("No.product.specific.license.is.found.in.the.License.File"));
+                            throw new LicenseEnforceException(ErrorCodes.EvaluateFailed, MESSAGES.getMessage("No.product.specific.license.is.found.in.the.License.File"));
                     }
                 }
                 catch (LicenseNotFoundException lnfe)
@@ -1538,17 +1539,17 @@ namespace com.hp.autopassn.core.enforce
                         }
                         else
                         {
-                            throw new LicenseEnforceException(Constants.ErrorCodes.ProductFeatureNotValid, MESSAGES.getMessage("exception.product.feature.not.valid"));
+                            throw new LicenseEnforceException(ErrorCodes.ProductFeatureNotValid, MESSAGES.getMessage("exception.product.feature.not.valid"));
                         }
                     }
                     else
                     {
-                        throw new LicenseEnforceException(Constants.ErrorCodes.FeatureNotFoundInPdfile, MESSAGES.getMessage("exception.feature.not.found.in.pdfile"));
+                        throw new LicenseEnforceException(ErrorCodes.FeatureNotFoundInPdfile, MESSAGES.getMessage("exception.feature.not.found.in.pdfile"));
                     }
                 }
                 else
                 {
-                    throw new LicenseEnforceException(Constants.ErrorCodes.PDFBuilderFailed , MESSAGES.getFormattedMessage("exception.pdf.builder.failed","PDF Object is empty"));
+                    throw new LicenseEnforceException(ErrorCodes.PDFBuilderFailed , MESSAGES.getFormattedMessage("exception.pdf.builder.failed","PDF Object is empty"));
                 }
                 productFeatureCollection.Add(productFeatureRet);
             }
@@ -1584,9 +1585,9 @@ namespace com.hp.autopassn.core.enforce
                     if (NullUtils.isNull(licenses) || licenses.Count == 0)
                     {
                         if (ExceptionFlag)
-                            throw new LicenseEnforceException(Constants.ErrorCodes.EvaluateFailed, MESSAGES.getMessage("exception.permission.denied.to.view.license.details"));
+                            throw new LicenseEnforceException(ErrorCodes.EvaluateFailed, MESSAGES.getMessage("exception.permission.denied.to.view.license.details"));
                         else
-                            throw new LicenseEnforceException(Constants.ErrorCodes.EvaluateFailed, MESSAGES.getMessage("No.product.specific.license.is.found.in.the.License.File"));	 
+                            throw new LicenseEnforceException(ErrorCodes.EvaluateFailed, MESSAGES.getMessage("No.product.specific.license.is.found.in.the.License.File"));	 
                     }
                 }
                 catch (LicenseNotFoundException lnfe)
@@ -1674,7 +1675,7 @@ namespace com.hp.autopassn.core.enforce
             }
             else
             {
-                throw new LicenseEnforceException(Constants.ErrorCodes.PDFBuilderFailed, MESSAGES.getFormattedMessage("exception.pdf.builder.failed", "PDF Object is empty"));
+                throw new LicenseEnforceException(ErrorCodes.PDFBuilderFailed, MESSAGES.getFormattedMessage("exception.pdf.builder.failed", "PDF Object is empty"));
             }
 
             return explicitLicenses;
@@ -1706,9 +1707,9 @@ namespace com.hp.autopassn.core.enforce
                     if (NullUtils.isNull(licenses) || licenses.Count == 0)
                     {
                         if (ExceptionFlag)
-                            throw new LicenseEnforceException(Constants.ErrorCodes.EvaluateFailed, MESSAGES.getMessage("exception.permission.denied.to.view.license.details"));
+                            throw new LicenseEnforceException(ErrorCodes.EvaluateFailed, MESSAGES.getMessage("exception.permission.denied.to.view.license.details"));
                         else
-                            throw new LicenseEnforceException(Constants.ErrorCodes.EvaluateFailed, MESSAGES.getMessage("No.product.specific.license.is.found.in.the.License.File"));	  
+                            throw new LicenseEnforceException(ErrorCodes.EvaluateFailed, MESSAGES.getMessage("No.product.specific.license.is.found.in.the.License.File"));	  
                     }
                 }
                 catch (LicenseNotFoundException lnfe)
@@ -1796,7 +1797,7 @@ namespace com.hp.autopassn.core.enforce
             }
             else
             {
-                throw new LicenseEnforceException(Constants.ErrorCodes.PDFBuilderFailed, MESSAGES.getFormattedMessage("exception.pdf.builder.failed", MESSAGES.getMessage("PDF.Object.is.empty")));
+                throw new LicenseEnforceException(ErrorCodes.PDFBuilderFailed, MESSAGES.getFormattedMessage("exception.pdf.builder.failed", MESSAGES.getMessage("PDF.Object.is.empty")));
             }
 
             return explicitLicenses;

@@ -7,7 +7,6 @@ using System.Text.RegularExpressions;
 using com.hp.autopassn.bean;
 using com.hp.autopassn.common;
 using com.hp.autopassn.common.cf;
-using com.hp.autopassn.common.cf.client;
 using com.hp.autopassn.common.cf.common;
 using com.hp.autopassn.common.cf.net;
 using com.hp.autopassn.common.impl;
@@ -961,7 +960,7 @@ namespace com.hp.autopassn.core.enforce
         private bool checkIfAllImplicit()
         {
             bool isImplicit = true;
-            com.hp.autopassn.core.pdf.helper.Feature f = null;
+            com.hp.autopassn.core.Feature f = null;
             foreach (FeatureDetails fd in m_featureDetails)
             {
                 f = ProductDefinitionUtility.getFeature(m_productDefinition, fd.FeatureID, fd.FeatureVersion);
@@ -990,7 +989,7 @@ namespace com.hp.autopassn.core.enforce
         private bool checkIfAllExplicit()
         {
             bool isExplicit = true;
-            com.hp.autopassn.core.pdf.helper.Feature f = null;
+            com.hp.autopassn.core.Feature f = null;
             foreach (FeatureDetails fd in m_featureDetails)
             {
                 f = ProductDefinitionUtility.getFeature(m_productDefinition, fd.FeatureID, fd.FeatureVersion);
@@ -1024,7 +1023,7 @@ namespace com.hp.autopassn.core.enforce
         /// </summary>
         private void checkIfAllFloatingFeature()
         {
-            com.hp.autopassn.core.pdf.helper.Feature f = null;
+            com.hp.autopassn.core.Feature f = null;
             foreach (FeatureDetails fd in m_featureDetails)
             {
                 f = ProductDefinitionUtility.getFeature(m_productDefinition, fd.FeatureID, fd.FeatureVersion);
@@ -1254,7 +1253,7 @@ namespace com.hp.autopassn.core.enforce
                             // A non-simple implicit check-in is turned into an explicit check-in
                             // of every valid enabler of the requested features. This is why
                             // isExplicit is forced to true.
-                            List<com.hp.autopassn.core.pdf.helper.Feature> featuresList = new List<com.hp.autopassn.core.pdf.helper.Feature>();
+                            List<com.hp.autopassn.core.Feature> featuresList = new List<com.hp.autopassn.core.Feature>();
                             Dictionary<FeatureDetails, ProductFeature> prodFeatureMap = getProductFeatureMap(m_featureDetails, DateTime.UtcNow);
 
                             foreach (ProductFeature pf in prodFeatureMap.Values)
@@ -1276,11 +1275,11 @@ namespace com.hp.autopassn.core.enforce
             return l_ResultList;
         }
 
-        private List<FeatureDetails> getFeatureDetails(List<com.hp.autopassn.core.pdf.helper.Feature> argFeaturesList)
+        private List<FeatureDetails> getFeatureDetails(List<com.hp.autopassn.core.Feature> argFeaturesList)
         {
             List<FeatureDetails> fd = new List<FeatureDetails>();
             FeatureDetails temp = null;
-            foreach (com.hp.autopassn.core.pdf.helper.Feature f in argFeaturesList)
+            foreach (com.hp.autopassn.core.Feature f in argFeaturesList)
             {
                 temp = new FeatureDetails();
                 temp.FeatureID = f.FeatureID;
@@ -1379,7 +1378,7 @@ namespace com.hp.autopassn.core.enforce
                         else
                         {
                             Dictionary<FeatureDetails, ProductFeature> prodFeatureMap = getProductFeatureMap(m_featureDetails, DateTime.UtcNow);
-                            List<com.hp.autopassn.core.pdf.helper.Feature> features = new List<com.hp.autopassn.core.pdf.helper.Feature>();
+                            List<com.hp.autopassn.core.Feature> features = new List<com.hp.autopassn.core.Feature>();
 
                             // Copying into a set of key/value pairs keeps one entry per feature
                             // before each pair's enablers are expanded.
@@ -1392,13 +1391,13 @@ namespace com.hp.autopassn.core.enforce
 
                             foreach (KeyValuePair<FeatureDetails, ProductFeature> fProduct in prodDefCollection)
                             {
-                                List<com.hp.autopassn.core.pdf.helper.Feature> validEnablersForExplicitFeature = new List<com.hp.autopassn.core.pdf.helper.Feature>();
+                                List<com.hp.autopassn.core.Feature> validEnablersForExplicitFeature = new List<com.hp.autopassn.core.Feature>();
                                 validEnablersForExplicitFeature.AddRange(ConcurrentLicenseUtility.getAllValidEnablers(m_productDefinition, fProduct.Value));
                                 {
 
-                                    foreach (com.hp.autopassn.core.pdf.helper.Feature f in validEnablersForExplicitFeature)
+                                    foreach (com.hp.autopassn.core.Feature f in validEnablersForExplicitFeature)
                                     {
-                                        com.hp.autopassn.core.pdf.helper.Feature tempFeature = (com.hp.autopassn.core.pdf.helper.Feature)f.Clone();
+                                        com.hp.autopassn.core.Feature tempFeature = (com.hp.autopassn.core.Feature)f.Clone();
                                         // Each enabler is cloned before its commuter days are set
                                         // to the requesting feature's value. This means the shared
                                         // product definition feature is never changed.
@@ -1998,9 +1997,9 @@ namespace com.hp.autopassn.core.enforce
         /// <returns>
         /// Updated features Object.
         /// </returns> 
-        internal List<com.hp.autopassn.core.pdf.helper.Feature> getProductFeatures(LicenseServer argLicenseServer)
+        internal List<com.hp.autopassn.core.Feature> getProductFeatures(LicenseServer argLicenseServer)
         {
-            List<com.hp.autopassn.core.pdf.helper.Feature> features = new List<com.hp.autopassn.core.pdf.helper.Feature>();
+            List<com.hp.autopassn.core.Feature> features = new List<com.hp.autopassn.core.Feature>();
             try
             {
                 byte[] byteProdCode = Encoding.UTF8.GetBytes(m_productDefinition.getUniqueProductDefinitionKey());
@@ -2016,7 +2015,7 @@ namespace com.hp.autopassn.core.enforce
                         clientReqRespHandler.setLicenseServer(argLicenseServer);
                     }
 
-                    ProductConfiguration configProd = clientReqRespHandler.getProductConfiguration(uniqueProdDefKey);
+                    com.hp.autopassn.core.ls.web.service.bean.ProductConfiguration configProd = clientReqRespHandler.getProductConfiguration(uniqueProdDefKey);
                     if (configProd != null)
                     {
                         // Server configuration is applied only when product code and current
@@ -2037,9 +2036,9 @@ namespace com.hp.autopassn.core.enforce
                                                 if (m_productDefinition.getFeatures().Count > 0)
                                                 {
 
-                                                    foreach (com.hp.autopassn.core.pdf.helper.Feature featurePD in m_productDefinition.getFeatures())
+                                                    foreach (com.hp.autopassn.core.Feature featurePD in m_productDefinition.getFeatures())
                                                     {
-                                                        com.hp.autopassn.core.pdf.helper.Feature feature = (com.hp.autopassn.core.pdf.helper.Feature)featurePD.Clone();
+                                                        com.hp.autopassn.core.Feature feature = (com.hp.autopassn.core.Feature)featurePD.Clone();
                                                         if (featurePD.FeatureID == featureServer.id && featurePD.FeatureVersion.Equals(featureServer.version))
                                                         {
                                                             feature.CommuterFlag = featureServer.commuterEnabled;
@@ -2126,7 +2125,7 @@ namespace com.hp.autopassn.core.enforce
                             //convert base64  string to UTF8 string
                             String licenseString = Encoding.UTF8.GetString(Convert.FromBase64String(base64StringLicense));
                             license.setRawLicense(licenseString);
-                            com.hp.autopassn.core.pdf.helper.Feature licpdFeature = com.hp.autopassn.core.pdf.helper.ProductDefinitionUtility.getFeature(m_productDefinition, license.FeatureID, license.FeatureVersion);
+                            com.hp.autopassn.core.Feature licpdFeature = com.hp.autopassn.core.pdf.helper.ProductDefinitionUtility.getFeature(m_productDefinition, license.FeatureID, license.FeatureVersion);
                             if (licpdFeature != null) license.FeatureDescription = licpdFeature.FeatureDescription;
                         }
                     }

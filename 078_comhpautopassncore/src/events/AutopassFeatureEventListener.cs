@@ -109,8 +109,8 @@ namespace com.hp.autopassn.core.events
         /// <param name="argProductDefinition"></param>
         private void buildExplicitFeatureSet(ProductDefinition argProductDefinition)
         {
-            List<com.hp.autopassn.core.pdf.helper.Feature> feaList = argProductDefinition.Features;
-            foreach (com.hp.autopassn.core.pdf.helper.Feature eachFeature in feaList)
+            List<com.hp.autopassn.core.Feature> feaList = argProductDefinition.Features;
+            foreach (com.hp.autopassn.core.Feature eachFeature in feaList)
             {
                 if (eachFeature.IsExplicit)
                 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Lock = com.hp.autopassn.core.license.Lock;
 using com.hp.autopassn.bean;
 using com.hp.autopassn.common.util;
-using com.hp.autopassn.exception.core.config;
 using com.hp.autopassn.core;
 using com.hp.autopassn.core.config;
 using com.hp.autopassn.core.config.xml;

@@ -1,7 +1,5 @@
 using com.hp.autopassn.common.message;
-using com.hp.autopassn.common.property;
 using com.hp.autopassn.ls.ws;
-using com.hp.autopassn.ls.wsimpl;
 using com.hp.autopassn.services.logger;
 using com.hp.autopassn.util;
 using System;

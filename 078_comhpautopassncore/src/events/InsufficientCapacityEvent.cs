@@ -1,5 +1,4 @@
 using com.hp.autopassn.ls.ws;
-using com.hp.autopassn.ls.wsimpl;
 using com.hp.autopassn.util;
 using com.hp.autopassn.core.license;
 using com.hp.autopassn.core.pdf;

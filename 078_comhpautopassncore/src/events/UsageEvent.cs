@@ -3,8 +3,6 @@ using System;
 using System.Linq;
 using com.hp.autopassn.core.license;
 using com.hp.autopassn.ls.ws;
-using com.hp.autopassn.ls.wsimpl;
-using com.hp.autopassn.service.services.license;
 using com.hp.autopassn.services.logger;
 using com.hp.autopassn.util;
 using System.Reflection;
@@ -46,7 +44,7 @@ namespace com.hp.autopassn.core.events
         /// <param name="argFeatureType">The type of the feature</param>
         /// <param name="argLock">The Lock information.</param>
         /// <param name="argLicenseSignature">The license key of the license which is an identifier</param>
-        public UsageEvent(com.hp.autopassn.core.events.AbstractAutopassEvent.EventType argEventType, string argAutopassGroup,
+        public UsageEvent(com.hp.autopassn.core.events.EventType argEventType, string argAutopassGroup,
             string argProductCode, string argProductVersion, string argProductDescription, int argFeatureId,
             string argFeatureVersion, FEATURE_TYPE argFeatureType, long argUsedCapacity, long argAvailableCapacity,
             long argRequestedCapacity, long argOverageAllowedCapacity, Lock argLock, string argLicenseSignature)
@@ -81,7 +79,7 @@ namespace com.hp.autopassn.core.events
         /// <param name="argLicenseSignature">The license key of the license which is an identifier</param>
         /// <param name="argEventId">Event Id</param>
         /// <param name="argEventTimeMillis">Event Time</param>
-        public UsageEvent(com.hp.autopassn.core.events.AbstractAutopassEvent.EventType argEventType, string argAutopassGroup,
+        public UsageEvent(com.hp.autopassn.core.events.EventType argEventType, string argAutopassGroup,
             string argProductCode, string argProductVersion, string argProductDescription, int argFeatureId,
             string argFeatureVersion, FEATURE_TYPE argFeatureType, long argUsedCapacity, long argAvailableCapacity,
             long argRequestedCapacity, long argOverageAllowedCapacity, Lock argLock, string argLicenseSignature, String argEventId, long argEventTimeMillis)

@@ -12,6 +12,7 @@ using com.hp.autopassn.core.hplicense;
 using com.hp.autopassn.core.license;
 using com.hp.autopassn.core.license.commuter;
 using com.hp.autopassn.core.license.server;
+using LicenseStore = com.hp.autopassn.core.license.LicenseStore;
 using com.hp.autopassn.core.notify;
 using com.hp.autopassn.core.pdf;
 using com.hp.autopassn.core.pdf.helper;

@@ -9,7 +9,7 @@ namespace com.hp.autopassn.core.license
 	using Logger = com.hp.autopassn.services.logger.Logger;
 	using ProductDefinition = com.hp.autopassn.core.pdf.ProductDefinition;
 	using ProductDefinitionCache = com.hp.autopassn.core.pdf.ProductDefinitionCache;
-	using Feature = com.hp.autopassn.core.pdf.helper.Feature;
+	using Feature = com.hp.autopassn.core.Feature;
 	using HPCrypto = com.hp.autopassn.services.crypto.HPCrypto;
 	using AutopassCryptoHandler = com.hp.autopassn.services.crypto.AutopassCryptoHandler;
 	using CryptoException = com.hp.autopassn.exception.crypto.CryptoException;
@@ -25,6 +25,9 @@ namespace com.hp.autopassn.core.license
 
 	public class ClockTamper
 	{
+		/// <summary>Error codes of a check-in refused because the licence is locked, or not available.</summary>
+		public const int exception_license_locked = 8101;
+		public const int exception_license_not_available = 8102;
 
 		private static readonly System.Reflection.Assembly PACKAGE;
 		private static readonly MessageImpl MESSAGES;
@@ -118,7 +121,7 @@ namespace com.hp.autopassn.core.license
 			com.hp.autopassn.core.pdf.ProductDefinitionCacheFactory pdfCacheFactory = com.hp.autopassn.core.pdf.ProductDefinitionCacheFactory.getInstance();
 			com.hp.autopassn.core.pdf.ProductDefinitionCache pdfCache = pdfCacheFactory.getProductDefinitionCache(argProductDefinition);
 
-			com.hp.autopassn.core.pdf.helper.Feature feature = pdfCache.getFeature(CLOCK_TAMPER_FEATURE_ID, CLOCK_TAMPER_FEATURE_VERSION);
+			com.hp.autopassn.core.Feature feature = pdfCache.getFeature(CLOCK_TAMPER_FEATURE_ID, CLOCK_TAMPER_FEATURE_VERSION);
 
 			if (feature != null)
 			{

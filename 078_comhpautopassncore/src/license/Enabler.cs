@@ -1,6 +1,5 @@
 namespace com.hp.autopassn.core.license
 {
-	using LicenseUtility = com.hp.autopassn.core.license.LicenseUtility;
 	using com.hp.autopassn.core.license.host;
 	using com.hp.autopassn.core.pdf;
 	using LicenseValidationException = com.hp.autopassn.exception.license.LicenseValidationException;

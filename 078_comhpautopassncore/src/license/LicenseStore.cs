@@ -234,7 +234,7 @@ namespace com.hp.autopassn.core.license
         private bool configureLmsDataSource(String m_autopassGroup, LicenseDataSource argLicenseDataSource)
         {
             bool configured = false;
-            string lmsConfigData = Environment.GetEnvironmentVariable("APLMS_DOMAIN_NAME");
+            string lmsConfigData = System.Environment.GetEnvironmentVariable("APLMS_DOMAIN_NAME");
             if (lmsConfigData != null)
             {
                 lmsDataSource = new LMSDataSource(lmsConfigData, m_autopassGroup, argLicenseDataSource);
@@ -282,7 +282,7 @@ namespace com.hp.autopassn.core.license
             ProductDefinitionStore pdStore = ProductDefinitionStore.Instance;
             ProductDefinition pd = pdStore.getProductDefinition(m_configurationBean.getConfigurationManager().PdFile);
 
-            foreach (com.hp.autopassn.core.pdf.helper.Feature feature in pd.Features)
+            foreach (com.hp.autopassn.core.Feature feature in pd.Features)
             {
                 // The feature version must equal the string "1" exactly.
                 if (feature.FeatureID == clockTamperingLicenseFeatureID && feature.FeatureVersion == "1")
@@ -781,7 +781,7 @@ namespace com.hp.autopassn.core.license
                 {
                     // If persisting fails, the just-added licenses are taken back out of memory,
                     // so memory does not claim licenses the store lacks.
-                    SupportClass.ICollectionSupport.RemoveAll(licenses, licsToBeadded);
+                    com.hp.autopassn.common.axa.SupportClass.ICollectionSupport.RemoveAll(licenses, licsToBeadded);
                     throw excep;
                 }
             }

@@ -277,7 +277,7 @@ namespace com.hp.autopassn.core.license
 
                 // The feature description is copied before the raw-license check, so it is set
                 // even on licenses that are then skipped.
-                com.hp.autopassn.core.pdf.helper.Feature tmpFeature = ProductDefinitionUtility.getFeature(argProductDefinition, currentLicense.FeatureID);
+                com.hp.autopassn.core.Feature tmpFeature = ProductDefinitionUtility.getFeature(argProductDefinition, currentLicense.FeatureID);
                 if (!NullUtils.isNull(tmpFeature))
                 {
                     currentLicense.FeatureDescription = tmpFeature.FeatureDescription;
@@ -2671,9 +2671,9 @@ namespace com.hp.autopassn.core.license
             ProductDefinition pd = ConfigurationManager.getProductDefinitionStore().getProductDefinition(anAutopassEventManager.getProductContext());
 		    if(pd != null)
             {
-                List<com.hp.autopassn.core.pdf.helper.Feature> productFeatures = pd.Features;
+                List<com.hp.autopassn.core.Feature> productFeatures = pd.Features;
 
-                foreach (com.hp.autopassn.core.pdf.helper.Feature productFeature in productFeatures)
+                foreach (com.hp.autopassn.core.Feature productFeature in productFeatures)
                 {
                     if (productFeature.FeatureID == aFeature.FeatureID && productFeature.FeatureVersion.Equals(aFeature.FeatureVersion))
                     {

@@ -55,6 +55,19 @@ namespace com.hp.autopassn.core.license
 		public const int DEVICE_ID = 4;
 		public const int MAC_ADDRESS = 8;
 		public const int CLOUD_ID = 16;
+
+		/// <summary>The lock keys by name, with the same values as the flag constants above.</summary>
+		public enum LockType
+		{
+			LOCK_IP_ADDDRESS = IP_ADDRESS,
+			LOCK_HOST_NAME = HOST_ID,
+			LOCK_VM_ID = DEVICE_ID,
+			LOCK_MAC_ADDRESS = MAC_ADDRESS,
+			LOCK_CLOUD_ID = CLOUD_ID,
+			NODELOCK = IP_ADDRESS,
+			HOSTIDLOCK = HOST_ID,
+			HW_KEY_LOCK = DEVICE_ID
+		}
 		
 		/// <summary>Constant to specify wild card characters to specify variants of lock</summary>
 		public const System.String WILD_CARD_HOST_ID = "any";

@@ -1,14 +1,10 @@
 using System.Collections.Generic;
 using System.Threading;
-using com.hp.autopassn.utils;
 using com.hp.autopassn.services.logger;
 using com.hp.autopassn.common.message;
 using com.hp.autopassn.exception;
 using com.hp.autopassn.exception.license;
-using com.hp.autopassn.xml.reader;
-using com.hp.autopassn.license.bean;
 using com.hp.autopassn.bean;
-using com.hp.autopassn.xml.reader.licensebean.features;
 
 namespace com.hp.autopassn.core.license
 {

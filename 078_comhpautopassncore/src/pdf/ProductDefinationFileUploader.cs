@@ -5,7 +5,6 @@ using System.Net;
 using System.Text;
 using Microsoft.Win32;
 using System.Collections;
-using com.hp.autopassn.common.exceptions;
 
 using com.hp.autopassn.services.logger;
 
@@ -226,15 +225,16 @@ namespace com.hp.autopassn.core.pdf
 		[STAThread]
 		public static void Main(string[] args)
 		{
-			String serverUrl = "http://localhost:8080/autopass/cs/pdfupload";
+			String serverUrl = args.Length > 0 ? args[0] : "http://localhost:8080/autopass/cs/pdfupload";
 
-			String absoluteFilePath = "C:\\Users\\user1\\Desktop\\LicenseServer.txtEnc.pd";
+			String absoluteFilePath = args.Length > 1 ? args[1] : "C:\\Users\\user1\\Desktop\\LicenseServer.txtEnc.pd";
 
 			IDictionary postMap = new Dictionary<string, string>();
 			postMap.Add("username", "jdoe");
 			postMap.Add("pwd", "password");
 
-			new ProductDefinationFileUploader().pdfUpload(serverUrl, absoluteFilePath, postMap);
+			bool uploaded = new ProductDefinationFileUploader().pdfUpload(serverUrl, absoluteFilePath, postMap);
+			Console.WriteLine((uploaded ? "Uploaded " : "Upload failed: ") + absoluteFilePath + " -> " + serverUrl);
 
 		}
 

@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using com.hp.autopassn.common.exceptions;
 using com.hp.autopassn.core.pdf.helper;
 
 namespace com.hp.autopassn.core.pdf

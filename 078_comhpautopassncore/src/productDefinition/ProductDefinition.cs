@@ -49,7 +49,7 @@ namespace com.hp.autopassn.core.productDefinition
 		public ProductDefinition(string argProductDefinitionPath)
 		{
 			com.hp.autopassn.core.pdf.ProductDefinition productDefinition = pdf.ProductDefinitionStore.Instance.getProductDefinition(argProductDefinitionPath);
-			List<pdf.helper.Feature> productSpecifiedFeatures = productDefinition.Features;
+			List<Feature> productSpecifiedFeatures = productDefinition.Features;
 
 			m_productCode = productDefinition.ProductCode;
 			m_productDescription = productDefinition.ProductDescription;
@@ -62,7 +62,7 @@ namespace com.hp.autopassn.core.productDefinition
             this.m_implicitOperationsAllowed = productDefinition.ImplicitOperationsAllowed;
 			// getting product features and package into feature info class.....
 
-			foreach (pdf.helper.Feature productFeatureSpecified in productSpecifiedFeatures)
+			foreach (Feature productFeatureSpecified in productSpecifiedFeatures)
 			{
 				if (productFeatureSpecified.IsExplicit)
 				{

@@ -180,11 +180,11 @@ namespace com.hp.autopassn.core.report
 							throw new LicenseReportException(this.getErrorDetailsFromCrypto(cryptoExp));
 						}
 					}
-					List<com.hp.autopassn.core.pdf.helper.Feature> pdFeatureList = pd.Features;
+					List<com.hp.autopassn.core.Feature> pdFeatureList = pd.Features;
 					int pdFeatureListSize = pdFeatureList.Count;
 					for (int pdFeatureCounter = 0; pdFeatureCounter < pdFeatureListSize; pdFeatureCounter++)
 					{
-						com.hp.autopassn.core.pdf.helper.Feature pdFeature = pdFeatureList[pdFeatureCounter];
+						com.hp.autopassn.core.Feature pdFeature = pdFeatureList[pdFeatureCounter];
 						if (pdFeature.FeatureID == l.FeatureID)
 						{
 							l.FeatureDescription = pdFeature.FeatureDescription;
@@ -294,11 +294,11 @@ namespace com.hp.autopassn.core.report
 					{
 						continue;
 					}
-					List<com.hp.autopassn.core.pdf.helper.Feature> pdFeatureList = pd.Features;
+					List<com.hp.autopassn.core.Feature> pdFeatureList = pd.Features;
 					int pdFeatureListSize = pdFeatureList.Count;
 					for (int pdFeatureCounter = 0; pdFeatureCounter < pdFeatureListSize; pdFeatureCounter++)
 					{
-						com.hp.autopassn.core.pdf.helper.Feature pdFeature = pdFeatureList[pdFeatureCounter];
+						com.hp.autopassn.core.Feature pdFeature = pdFeatureList[pdFeatureCounter];
 						if (pdFeature.FeatureID == l.FeatureID)
 						{
 							l.FeatureDescription = pdFeature.FeatureDescription;
@@ -569,11 +569,11 @@ namespace com.hp.autopassn.core.report
 							throw new LicenseReportException(this.getErrorDetailsFromCrypto(cryptoExp));
 						}
 					}
-					List<com.hp.autopassn.core.pdf.helper.Feature> pdFeatureList = productDefinition.Features;
+					List<com.hp.autopassn.core.Feature> pdFeatureList = productDefinition.Features;
 					int pdFeatureListSize = pdFeatureList.Count;
 					for (int pdFeatureCounter = 0; pdFeatureCounter < pdFeatureListSize; pdFeatureCounter++)
 					{
-						com.hp.autopassn.core.pdf.helper.Feature pdFeature = pdFeatureList[pdFeatureCounter];
+						com.hp.autopassn.core.Feature pdFeature = pdFeatureList[pdFeatureCounter];
 						if (pdFeature.FeatureID == l.FeatureID)
 						{
 							l.FeatureDescription = pdFeature.FeatureDescription;

@@ -12,10 +12,8 @@ using com.hp.autopassn.services.crypto;
 using com.hp.autopassn.core.secretkey;
 using com.hp.autopassn.core.config;
 
-using com.hp.autopassn.exception.persistent;
 using com.hp.autopassn.exception.crypto;
 using com.hp.autopassn.exception.core;
-using com.hp.autopassn.exception.other;
 
 //Framework Utilities
 using com.hp.autopassn.common;
@@ -24,8 +22,6 @@ using com.hp.autopassn.common.message;
 
 //Logger
 using com.hp.autopassn.services.logger;
-using com.hp.autopassn.common.process;
-using com.hp.autopassn.core.persistence;
 
 namespace com.hp.autopassn.core.secretkey
 {

@@ -9,10 +9,10 @@ using com.hp.autopassn.exception;
 using com.hp.autopassn.exception.core;
 using com.hp.autopassn.services.logger;
 
-using Feature = com.hp.autopassn.core.pdf.helper.Feature;
+using Feature = com.hp.autopassn.core.Feature;
 using MetricsLock = com.hp.autopassn.core.license.Lock;
 using ProductDefinitionStore = com.hp.autopassn.core.pdf.ProductDefinitionStore;
-using OSFeature = com.hp.autopassn.core.usage.Feature;
+using OSFeature = com.hp.autopassn.core.Feature;
 
 namespace com.hp.autopassn.core.usage
 {

@@ -1,5 +1,4 @@
 using com.hp.autopassn.core.events;
-using com.hp.autopassn.logging;
 using System.Data.SqlClient;
 
 namespace com.hp.autopassn.core.usage

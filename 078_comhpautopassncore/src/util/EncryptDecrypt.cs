@@ -1,6 +1,5 @@
 using System;
 
-using com.hp.autopassn.services.configuration;
 using com.hp.autopassn.services.logger;
 using com.hp.autopassn.common.message;
 
@@ -8,8 +7,6 @@ namespace com.hp.autopassn.core.util
 {
     using com.hp.autopassn.common.message;
    using com.hp.autopassn.exception.crypto;
-   using com.hp.autopassn.exception.regLic;
-   using com.hp.autopassn.services.configuration;
    using com.hp.autopassn.services.crypto;
    using com.hp.autopassn.services.logger;
 

@@ -66,7 +66,7 @@ namespace com.hp.autopassn.core.util
                 tempLicense.IODaysRemaining = licItem.IODaysRemaining;
                 tempLicense.isValid = licItem.isValid;
                 tempLicense.ErrorMessage = licItem.ErrorMessage;
-                tempLicense.licenseFormat = licItem.LicenseFormat;
+                tempLicense.licenseFormat = License.toLicenseFormat(licItem.LicenseFormat);
 
                 // Enabler and capacity licenses are copied through their copy constructors, so the
                 // result does not share those objects.

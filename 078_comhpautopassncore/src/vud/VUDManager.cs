@@ -2,7 +2,6 @@ namespace com.hp.autopassn.core.vud
 {
 	using System;
 	using com.hp.autopassn.common.message;
-	using com.hp.autopassn.common.Node;
 	using com.hp.autopassn.common.util;
 	using com.hp.autopassn.core.config;
 	using com.hp.autopassn.core.events;
@@ -12,7 +11,6 @@ namespace com.hp.autopassn.core.vud
 	using com.hp.autopassn.core.trackingstore;
 	using com.hp.autopassn.exception;
 	using com.hp.autopassn.exception.core;
-	using com.hp.autopassn.exception.vud;
 	using com.hp.autopassn.services.logger;
 	using System.Collections.Generic;
 
@@ -615,9 +613,9 @@ namespace com.hp.autopassn.core.vud
     						{
     						int featureID = explictFeatureVUDInfo.Key.FeatureID;
     						string featureVersion = explictFeatureVUDInfo.Key.FeatureVersion;
-    						IList<AutopassEventManager> eventManagerList = ConfigurationManager.getConfiguration(m_autopassGroup).getAutopassEventManager(featureID, featureVersion);
+    						IList<AutopassEventManager> featureEventManagerList = ConfigurationManager.getConfiguration(m_autopassGroup).getAutopassEventManager(featureID, featureVersion);
     
-    						foreach (AutopassEventManager eventManager in eventManagerList)
+    						foreach (AutopassEventManager eventManager in featureEventManagerList)
     						{
     						    AutopassEventManager aem = eventManager;
     						    if (aem.isListeningTo(EventType.INSUFFICIENT_CAPACITY))

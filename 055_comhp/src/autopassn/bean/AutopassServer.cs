@@ -34,7 +34,19 @@ namespace com.hp.autopassn.bean
 
             UNREACHABLE,
             
-            INCOMPATIBLE_APLS_VERSION
+            INCOMPATIBLE_APLS_VERSION,
+
+            UP,
+
+            CLOSED,
+
+            INVALID,
+
+            VALID,
+
+            NOT_A_LICENSE_SERVER,
+
+            VERSION_INCOMPATIBLE
         }
 
         private const string URL_GET_PRODUCT_FEATURES = "/autopass/cs/getProductFeatures";

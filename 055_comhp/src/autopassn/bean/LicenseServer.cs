@@ -631,7 +631,9 @@ namespace com.hp.autopassn.bean
         public enum Sequence
         {
             PRIMARY,
-            SECONDARY
+            SECONDARY,
+            SEQUENCE,
+            PARALLEL
         }
     }
 }

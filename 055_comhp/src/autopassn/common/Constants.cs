@@ -156,6 +156,18 @@ namespace com.hp.autopassn.common
         public static String DEFAULT_LANGUAGE = "en";
 
         public static String DEFAULT_COUNTRY = "US";
+        /// <summary>Request property names and values the floating licence handler sends to the licence server.</summary>
+        public const String IP_ADDRESS = "IP_ADDRESS";
+        public const String HOST_NAME = "HOST_NAME";
+        public const String DEVICE_ID = "DEVICE_ID";
+        public const String MACADDRESS = "MAC_ADDRESS";
+        public const String ANY = "any";
+        public const String WILDCARD_STAR = "*";
+        public const String APP_SERVER = "autopassn.app.server";
+        public const String YES = "yes";
+        public const String APP_DECIMAL_FORMAT = "0.0";
+        public const String PROTOCOL_SPECIFIER = "://";
+        public const String NAME_SEPARATOR = ":";
 
     }
 

@@ -16,6 +16,9 @@ namespace com.hp.autopassn.exception
         /// </summary>
         private const long serialVersionUID = 1L;
 
+        /// <summary>Error code of a failure that has no code of its own.</summary>
+        public const int exception_GenericError = -591107;
+
         private const String ERROR_CODE = "\n Error  code    : ";
         private const String ERROR_MESSAGE = "\n Error  message : ";
         private const String CUSTOM_MESSAGE = "\n Custom message : ";

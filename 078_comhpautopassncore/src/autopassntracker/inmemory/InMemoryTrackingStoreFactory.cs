@@ -1,5 +1,4 @@
 using System;
-using com.hp.autopassn.constant;
 using com.hp.autopassn.core.config;
 using com.hp.autopassn.core.trackingstore;
 using com.hp.autopassn.exception;

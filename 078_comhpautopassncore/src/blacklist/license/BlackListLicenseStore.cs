@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using com.hp.autopassn.common.util ;
-using com.hp.autopassn.exception.core.config;
 using com.hp.autopassn.core.config;
 using com.hp.autopassn.core.blacklist.license;
 

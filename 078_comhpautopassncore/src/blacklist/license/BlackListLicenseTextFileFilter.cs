@@ -8,7 +8,6 @@ using com.hp.autopassn.core.util;
 using com.hp.autopassn.core.config;
 using System.Collections.Generic;
 using com.hp.autopassn.core.pdf;
-using com.hp.autopassn.services.lang;
 using com.hp.autopassn.common.message;
 using System.IO;
 

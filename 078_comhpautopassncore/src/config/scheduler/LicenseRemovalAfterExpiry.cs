@@ -11,6 +11,7 @@ using com.hp.autopassn.core.license;
 using com.hp.autopassn.core.notify;
 using com.hp.autopassn.core.config;
 using com.hp.autopassn.core.license.server;
+using LicenseStore = com.hp.autopassn.core.license.server.LicenseStore;
 using com.hp.autopassn.core.license.commuter;
 
 using com.hp.autopassn.util;

@@ -4,6 +4,7 @@ using com.hp.autopassn.audit;
 using com.hp.autopassn.common.interfaces;
 using com.hp.autopassn.common.message;
 using com.hp.autopassn.common.util;
+using Properties = com.hp.autopassn.common.util.Properties;
 using com.hp.autopassn.services.logger;
 
 namespace com.hp.autopassn.core.license.client {

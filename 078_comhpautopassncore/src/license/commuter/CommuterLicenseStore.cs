@@ -130,7 +130,7 @@ namespace com.hp.autopassn.core.license.commuter
             return m_list;
         }
 
-        public override List<License> removeLicense(com.hp.autopassn.core.pdf.helper.Feature argFeature, FloatingLicenseStatusManager.LicenseAction argAction)
+        public override List<License> removeLicense(com.hp.autopassn.core.Feature argFeature, FloatingLicenseStatusManager.LicenseAction argAction)
         {
             List<License> m_list = getLicense(argFeature);
             List<License> lRemoveLicenses = removeLicenses(m_list, argAction);
@@ -145,7 +145,7 @@ namespace com.hp.autopassn.core.license.commuter
             return getLicense(null);
         }
 
-        public override List<License> getLicense(com.hp.autopassn.core.pdf.helper.Feature argFeature)
+        public override List<License> getLicense(com.hp.autopassn.core.Feature argFeature)
         {
             List<License> m_list = new List<License>();
 
@@ -319,7 +319,7 @@ namespace com.hp.autopassn.core.license.commuter
 
 
 
-        public override bool checkIfLicenseExists(com.hp.autopassn.core.pdf.helper.Feature argFeature)
+        public override bool checkIfLicenseExists(com.hp.autopassn.core.Feature argFeature)
         {
             List<License> licenseList = new List<License>();
             // A LicenseStoreException from the lookup is treated as "no license" rather than

@@ -10,9 +10,9 @@ namespace com.hp.autopassn.core.license.concurrent
     using com.hp.autopassn.common.cf;
     using com.hp.autopassn.common.impl;
     using com.hp.autopassn.common.interfaces;
+    using Properties = com.hp.autopassn.common.interfaces.Properties;
     using com.hp.autopassn.common.message;
     using com.hp.autopassn.core.config;
-    using com.hp.autopassn.core.ko;
     using com.hp.autopassn.core.license.client;
     using com.hp.autopassn.core.license.commuter;
     using com.hp.autopassn.core.license.server;

@@ -7,7 +7,6 @@ namespace com.hp.autopassn.core.license.host
 	using Utility = com.hp.autopassn.core.license.LicenseUtility;
 	using com.hp.autopassn.common.cloud;
 	using com.hp.autopassn.common.message;
-	using com.hp.autopassn.exception.net;
 	using com.hp.autopassn.services.logger;
 	using com.hp.autopassn.common.util;
 	using AutopassCacheManager = com.hp.autopassn.common.autopasscache.AutopassCacheManager;
@@ -143,7 +142,7 @@ namespace com.hp.autopassn.core.license.host
 					}
 				}
 				
-				objOSName = Environment.GetEnvironmentVariable("OS");
+				objOSName = System.Environment.GetEnvironmentVariable("OS");
 				LOG.debug("getLocalHost", " OS Name =" + objOSName);
 			}
 			catch (System.Exception)

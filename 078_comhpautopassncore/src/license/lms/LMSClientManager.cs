@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 
 using com.hp.autopassn.common.cf.net;
-using com.hp.autopassn.common.enums;
 using com.hp.autopassn.common.interfaces;
 using com.hp.autopassn.common.message;
 using com.hp.autopassn.common.task.scheduler;
@@ -67,7 +66,7 @@ namespace com.hp.autopassn.core.license.lms
             // The scheduler is added only when the configuration has a scheduler starter and the
             // APLMS_DOMAIN_NAME environment variable is set. Without both, no background sync with
             // the server runs.
-            if ((schedulerStarter != null) && (Environment.GetEnvironmentVariable("APLMS_DOMAIN_NAME") != null) )
+            if ((schedulerStarter != null) && (System.Environment.GetEnvironmentVariable("APLMS_DOMAIN_NAME") != null) )
             {
                 m_lmsScheduler = new LMSScheduler(m_AutoPassGroup, argLmsDomainName, argLMSDataSourceCallback);
                 // This check keeps the same scheduler task from being added twice to the shared
@@ -154,7 +153,7 @@ namespace com.hp.autopassn.core.license.lms
             catch (System.Runtime.Serialization.SerializationException e)
             {
                 ErrorDetails errorDetails = new ErrorDetails();
-                errorDetails.ErrorCode = ((long)(errorCode));
+                errorDetails.ErrorCode = errorCode;
                 String aMsg = MESSAGES.getFormattedMessage("exception.jaxb.obj.to.xml.string", (object)(e.Message));
                 errorDetails.ErrorMessage = aMsg;
                 LOG.error(methodName, aMsg);
@@ -170,7 +169,7 @@ namespace com.hp.autopassn.core.license.lms
             catch (System.IO.IOException e)
             {
                 ErrorDetails errorDetails = new ErrorDetails();
-                errorDetails.ErrorCode = ((long)(errorCode));
+                errorDetails.ErrorCode = errorCode;
                 String aMsg = MESSAGES.getFormattedMessage("exception.io.rest.post", (object)(e.Message));
                 errorDetails.ErrorMessage = aMsg;
                 LOG.error(methodName, aMsg);
@@ -185,7 +184,7 @@ namespace com.hp.autopassn.core.license.lms
             if (aStr == null)
             {
                 ErrorDetails errorDetails = new ErrorDetails();
-                errorDetails.ErrorCode = ((long)(errorCode));
+                errorDetails.ErrorCode = errorCode;
                 String aMsg = MESSAGES.getMessage("exception.rest.no.response");
                 errorDetails.ErrorMessage = aMsg;
                 LOG.error(methodName, aMsg);

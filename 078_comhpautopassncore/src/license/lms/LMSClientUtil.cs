@@ -9,6 +9,7 @@ using System.IO;
 using com.hp.autopassn.common.cf.net;
 using com.hp.autopassn.core.ls.web.service.bean;
 using com.hp.autopassn.xml;
+using LockType = com.hp.autopassn.core.license.Lock.LockType;
 
 namespace com.hp.autopassn.core.license.lms
 {

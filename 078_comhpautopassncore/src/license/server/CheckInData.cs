@@ -4,7 +4,7 @@ using com.hp.autopassn.core.pdf.helper;
 
 namespace com.hp.autopassn.core.license.server
 {
-    using Feature = com.hp.autopassn.core.pdf.helper.Feature;
+    using Feature = com.hp.autopassn.core.Feature;
 
     /// <summary>
     /// Feature here is the pdf.helper type, not com.hp.autopassn.core.Feature.

@@ -13,7 +13,7 @@ using System.Threading;
 
 namespace com.hp.autopassn.core.license.server
 {
-    using Feature = com.hp.autopassn.core.pdf.helper.Feature;
+    using Feature = com.hp.autopassn.core.Feature;
 
     public class ExplicitImplicitStoreImpl : ExplicitImplicitStore
     {

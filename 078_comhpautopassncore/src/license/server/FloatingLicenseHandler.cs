@@ -9,6 +9,7 @@ using System.Threading;
 using com.hp.autopassn.core.autoDiscover;
 using com.hp.autopassn.common;
 using com.hp.autopassn.common.interfaces;
+using CheckInRequest = com.hp.autopassj.common.interfaces.CheckInRequest;
 using com.hp.autopassn.common.impl;
 using com.hp.autopassn.common.util;
 using com.hp.autopassn.common.cf;
@@ -23,14 +24,14 @@ using com.hp.autopassn.core.license;
 using com.hp.autopassn.core.license.client;
 using com.hp.autopassn.core.license.commuter;
 using com.hp.autopassn.util;
+using Properties = com.hp.autopassn.common.interfaces.Properties;
 using com.hp.autopassn.bean;
-using com.hp.autopassn.constants;
 using com.hp.autopassn.exception;
 using com.hp.autopassn.exception.license;
 
 namespace com.hp.autopassn.core.license.server
 {
-   using Feature = com.hp.autopassn.core.pdf.helper.Feature;
+   using Feature = com.hp.autopassn.core.Feature;
 
    /// <summary>
    /// Class <code> FloatingLicenseHandler </code> handles the floating license

@@ -1,6 +1,5 @@
 using com.hp.autopassn.core.config;
 using com.hp.autopassn.core.events;
-using com.hp.autopassn.core.license.utility;
 using com.hp.autopassn.core.notify;
 using com.hp.autopassn.core.pdf;
 using com.hp.autopassn.core.pdf.helper;
@@ -30,7 +29,7 @@ public class FloatingLicenseStore : AbstractLicenseStore {
     /// <exception cref="LicenseStoreException"> if the Floating license store is not operational
     /// </exception>
     public override void addLicense(List<License> argLicenseList, FloatingLicenseStatusManager.LicenseAction argAction) {
-        // Every mutation of m_listLicense takes the lock on this store instance, so adds are
+        // Every mutation of m_licenses takes the lock on this store instance, so adds are
         // serialized with removes, replace and lookups.
         lock (this) {
             base.addLicense(argLicenseList, argAction);
@@ -51,10 +50,10 @@ public class FloatingLicenseStore : AbstractLicenseStore {
             // getLicense re-enters the same lock, which is allowed because .NET monitors are
             // reentrant on the owning thread.
             returnList = getLicense(argFeature);
-            // Iterates the snapshot returned by getLicense, not m_listLicense itself, so removing
+            // Iterates the snapshot returned by getLicense, not m_licenses itself, so removing
             // from the store inside the loop does not invalidate the enumerator.
             foreach (License license in returnList) {
-                m_listLicense.Remove(license);
+                m_licenses.Remove(license);
                 unlockLicense(license);
                 
                 // The notification sits inside the loop and passes the whole list, so listeners
@@ -79,7 +78,7 @@ public class FloatingLicenseStore : AbstractLicenseStore {
     public override List<License> getLicense(Feature argFeature) {
         List<License> licenseList = new List<License>();
         lock (this) {
-            foreach (License license in m_listLicense) {
+            foreach (License license in m_licenses) {
                 // A license matches only when both the feature ID and the version string are
                 // equal; the version comparison is an exact string equality.
                 if (argFeature.FeatureID == license.FeatureID && argFeature.FeatureVersion.Equals(license.FeatureVersion)) {
@@ -128,7 +127,7 @@ public class FloatingLicenseStore : AbstractLicenseStore {
         bool retValue = false;
         lock (this) {
             try {
-                foreach (License license in m_listLicense) {
+                foreach (License license in m_licenses) {
                     // Existence is decided by comparing the raw license strings, not by object
                     // identity.
                     if (license.RawLicense.Equals(argLicense.RawLicense)) {
@@ -156,7 +155,7 @@ public class FloatingLicenseStore : AbstractLicenseStore {
         lock (this) {
             // result is false when the license was not in the list, but notification and unlocking
             // below still run in that case.
-            bool result = m_listLicense.Remove(argLicense);
+            bool result = m_licenses.Remove(argLicense);
                         
             if (argAction != FloatingLicenseStatusManager.LicenseAction.EMPTY) {
                 FloatingLicenseStatusManager.notifyRemoveLicense(argLicense, argAction);
@@ -192,8 +191,8 @@ public class FloatingLicenseStore : AbstractLicenseStore {
         List<License> retLicList = new List<License>();
         List<string> featureVersions = new List<string>();
 
-        // This loop reads m_listLicense without taking the lock that the other members use.
-        foreach (License lic in m_listLicense) {
+        // This loop reads m_licenses without taking the lock that the other members use.
+        foreach (License lic in m_licenses) {
             foreach (int id in autoPassJFeatureIDs) {
                 if (id == lic.FeatureID) {
 
@@ -224,7 +223,7 @@ public class FloatingLicenseStore : AbstractLicenseStore {
                 // Licenses not present in the store are skipped silently by List.Remove.
                 foreach (License license in argLicense)
                 {
-                    m_listLicense.Remove(license);
+                    m_licenses.Remove(license);
                 }
                 if (argAction != FloatingLicenseStatusManager.LicenseAction.EMPTY)
                 {
@@ -256,12 +255,12 @@ public class FloatingLicenseStore : AbstractLicenseStore {
             {
                 // If the old license is absent, the new one is still added, so the store grows by
                 // one.
-                if (m_listLicense.Contains(argOldLicense))
+                if (m_licenses.Contains(argOldLicense))
                 {
-                    m_listLicense.Remove(argOldLicense);
+                    m_licenses.Remove(argOldLicense);
                 }
 
-                m_listLicense.Add(argNewLicense);
+                m_licenses.Add(argNewLicense);
             }
             finally
             {

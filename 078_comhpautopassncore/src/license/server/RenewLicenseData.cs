@@ -7,12 +7,12 @@ namespace com.hp.autopassn.core.license.server
 
     public class RenewLicenseData
     {
-        public List<ServerLicense> getServerLicenseList()
+        public List<com.hp.autopassn.common.interfaces.ServerLicense> getServerLicenseList()
         {
             return m_serverLicenseList;
         }
 
-        public void setServerLicenseList(List<ServerLicense> argServerLicenseList)
+        public void setServerLicenseList(List<com.hp.autopassn.common.interfaces.ServerLicense> argServerLicenseList)
         {
             m_serverLicenseList = argServerLicenseList;
         }
@@ -52,7 +52,7 @@ namespace com.hp.autopassn.core.license.server
             return false;
         }
 
-        private List<ServerLicense> m_serverLicenseList = null;
+        private List<com.hp.autopassn.common.interfaces.ServerLicense> m_serverLicenseList = null;
         private FeatureDetails m_featureDetails = null;
 
     }

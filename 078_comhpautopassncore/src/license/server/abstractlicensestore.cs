@@ -8,7 +8,7 @@ namespace com.hp.autopassn.core.license.server
 	using com.hp.autopassn.services.crypto;
 	using ConfigurationBean = com.hp.autopassn.core.config.ConfigurationBean;
 	using ConfigurationManager = com.hp.autopassn.core.config.ConfigurationManager;
-	using Feature = com.hp.autopassn.core.pdf.helper.Feature;
+	using Feature = com.hp.autopassn.core.Feature;
 	using LicenseServerManager = com.hp.autopassn.core.autoDiscover.LicenseServerManager;
 	using ClockTamper = com.hp.autopassn.core.license.ClockTamper;
 	using EventType = com.hp.autopassn.core.events.EventType;

@@ -9,9 +9,7 @@ using com.hp.autopassn.services.logger;
 using com.hp.autopassn.common.util;
 using System.Reflection;
 using com.hp.autopassn.exception;
-using com.hp.autopassn.messages;
 using com.hp.autopassn.core.license;
-using com.hp.autopassn.xml.unmarshal;
 
 namespace com.hp.autopassn.core.pdf.helper
 {
@@ -397,7 +395,7 @@ namespace com.hp.autopassn.core.pdf.helper
                         {
                             // Only the exact runtime types FloatingLicense and TrackerLicense
                             // count; subclasses fall through to OTHER_LICENSES.
-                            if (license.GetType() == typeof(com.hp.autopassn.core.license.server.FloatingLicense) || license.GetType() == typeof(TrackerLicense))
+                            if (license.GetType() == typeof(com.hp.autopassn.core.license.FloatingLicense) || license.GetType() == typeof(TrackerLicense))
                             {
                                 listConsumableLic.Add(license);
                                 if (myDict.ContainsKey("FLOATING_LICENSE"))

@@ -15,7 +15,6 @@ using com.hp.autopassn.exception;
 using com.hp.autopassn.services.crypto;
 
 using com.hp.autopassn.exception.crypto;
-using com.hp.autopassn.exception.service;
 using com.hp.autopassn.exception.core;
 
 using com.hp.autopassn.services.logger;

@@ -4,7 +4,6 @@ using Microsoft.Win32;
 using com.hp.autopassn.common.message;
 using com.hp.autopassn.exception;
 using com.hp.autopassn.exception.core;
-using com.hp.autopassn.services.filesystems;
 using com.hp.autopassn.services.logger;
 
 namespace com.hp.autopassn.core.trackingstore.registry

@@ -2,7 +2,6 @@ using System;
 using Microsoft.Win32;
 using com.hp.autopassn.common.message;
 using com.hp.autopassn.services.logger;
-using com.hp.autopassn.services.filesystems;
 using com.hp.autopassn.exception;
 using com.hp.autopassn.exception.core;
 using com.hp.autopassn.core.config;

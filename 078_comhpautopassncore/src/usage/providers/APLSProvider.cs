@@ -3,7 +3,6 @@ using System.Text;
 using System.Collections.Generic;
 using com.hp.autopassn.bean;
 using com.hp.autopassn.common.util;
-using com.hp.autopassn.exception.core.config;
 using com.hp.autopassn.core.config;
 using com.hp.autopassn.core.config.xml;
 using com.hp.autopassn.core.pdf;
@@ -203,7 +202,7 @@ namespace com.hp.autopassn.core.usage.providers
         {
             // The variable must hold an absolute URI; a blank value skips this path, and a
             // malformed one throws inside the try and returns false.
-            string urlString = Environment.GetEnvironmentVariable("APLMS_DOMAIN_NAME");
+            string urlString = System.Environment.GetEnvironmentVariable("APLMS_DOMAIN_NAME");
             if (!StringUtils.isNullOrWhitespace(urlString))
             {
 

@@ -3,7 +3,6 @@ using System.Globalization;
 using System.Text;
 using System.IO;
 using com.hp.autopassn.common.util;
-using com.hp.autopassn.exception.core.config;
 using com.hp.autopassn.core.config;
 using com.hp.autopassn.core.config.xml;
 using com.hp.autopassn.core.license;

@@ -10,13 +10,13 @@ namespace com.hp.autopassj.common.interfaces
     /// </summary>
     public abstract class CheckInRequest : com.hp.autopassn.common.interfaces.GenericRequest
     {
-        private System.Collections.Generic.IList<string> m_serverLicenses;
+        private System.Collections.Generic.List<string> m_serverLicenses;
 
         /// <summary>
-        /// The list is private, so it is reachable only inside this class and is not written by
-        /// XmlSerializer, which serializes public members only.
+        /// The server licences checked in; not written by XmlSerializer.
         /// </summary>
-        private System.Collections.Generic.IList<string> ServerLicenses
+        [XmlIgnore]
+        public System.Collections.Generic.List<string> ServerLicenses
         {
             set
             {

@@ -13,7 +13,9 @@ namespace com.hp.autopassn.common.cloud
         /// AMAZON is 0, so an unset CloudType reads as AMAZON and not NONE.
         /// </summary>
         AMAZON = 0,
-        NONE
+        NONE,
+        MPE_CLOUD,
+        Private
     }
 
 }

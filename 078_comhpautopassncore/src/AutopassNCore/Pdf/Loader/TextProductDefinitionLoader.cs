@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
 using System.Text;
-using AutopassNCommon.Logger;
-using AutopassNCommon.Message;
-using AutopassNCommon.Util;
-using AutopassNCore.Exception.Pdf;
-using AutopassNCore.Pdf.Helper;
-namespace AutopassNCore.Pdf.Loader
+using com.hp.autopassn.services.logger;
+using com.hp.autopassn.common.message;
+using com.hp.autopassn.common.util;
+using com.hp.autopassn.exception.pdf;
+using com.hp.autopassn.core.pdf.helper;
+namespace com.hp.autopassn.core.pdf.loader
 {
     public class TextProductDefinitionLoader : ProductDefinitionLoader
     {

@@ -3,7 +3,6 @@ using com.hp.autopassn.common.impl;
 using com.hp.autopassn.common.interfaces;
 using com.hp.autopassn.common.message;
 using com.hp.autopassn.core.config;
-using com.hp.autopassn.core.constants;
 using com.hp.autopassn.core.license;
 using com.hp.autopassn.core.notify;
 using com.hp.autopassn.core.pdf;

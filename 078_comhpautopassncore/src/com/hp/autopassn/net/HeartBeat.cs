@@ -6,12 +6,12 @@ using com.hp.autopassn.common.interfaces;
 using com.hp.autopassn.common.message;
 using com.hp.autopassn.core.config;
 using com.hp.autopassn.core.license.client;
-using com.hp.autopassn.core.license.client.interfaces;
 using com.hp.autopassn.net.impl;
 using com.hp.autopassn.net.interfaces;
 using com.hp.autopassn.services.logger;
 using com.hp.autopassn.util;
 using com.hp.autopassn.common.util;
+using Properties = com.hp.autopassn.common.interfaces.Properties;
 
 namespace com.hp.autopassn.net
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using com.hp.autopassn.common.message;
 using com.hp.autopassn.core.config;
-using com.hp.autopassn.exception.license.client;
 using com.hp.autopassn.services.logger;
 using System.Threading;
 using System.Timers;

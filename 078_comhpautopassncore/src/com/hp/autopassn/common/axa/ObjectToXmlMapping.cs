@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Xml;
 using System.Xml.Serialization;
 
-using com.hp.autopassn.cmm;
 using com.hp.autopassn.common.interfaces;
 using com.hp.autopassn.common.xml;
 

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Reflection;
 using System.Xml;
 
-using com.hp.autopassn.cmm;
 using com.hp.autopassn.common.interfaces;
 
 namespace com.hp.autopassn.common.axa

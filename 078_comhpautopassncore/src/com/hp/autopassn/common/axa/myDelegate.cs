@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 using System.Xml;
-using System.Web.Services.Protocols;
 namespace com.hp.autopassn.common.axa
 {
 	

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using com.hp.autopassn.cmm;
 using com.hp.autopassn.cp;
 
 namespace com.hp.autopassn.common.cf.net

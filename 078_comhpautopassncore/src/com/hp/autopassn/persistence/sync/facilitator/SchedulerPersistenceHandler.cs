@@ -104,7 +104,7 @@ namespace com.hp.autopassn.persistence.sync.facilitator
 				registrarInstance.unregisterEventListeners(listnerToSynchronize, initialEventTypes);
 				com.hp.autopassn.core.pdf.ProductDefinitionCacheFactory pdCacheFactory = com.hp.autopassn.core.pdf.ProductDefinitionCacheFactory.getInstance();
 				com.hp.autopassn.core.pdf.ProductDefinitionCache pdCache = pdCacheFactory.getProductDefinitionCache(retrieveConfig.getAutopassJConfigData().getValue("autopassn.pd.file.path"));
-				System.Collections.Generic.List<com.hp.autopassn.core.pdf.helper.Feature> features = new System.Collections.Generic.List<com.hp.autopassn.core.pdf.helper.Feature>();
+				System.Collections.Generic.List<com.hp.autopassn.core.Feature> features = new System.Collections.Generic.List<com.hp.autopassn.core.Feature>();
 				// Both explicit and implicit features are collected, so capacity listeners are
 				// removed for every feature in the product definition.
 				features.AddRange(pdCache.getExplicitFeatures());
@@ -112,7 +112,7 @@ namespace com.hp.autopassn.persistence.sync.facilitator
 				if (features != null && features.Count > 0)
 				{
 					System.Collections.Generic.List<FeatureCapacityEventParameter> featureCapacityEventParameters = new System.Collections.Generic.List<FeatureCapacityEventParameter>();
-					foreach (com.hp.autopassn.core.pdf.helper.Feature feature in features)
+					foreach (com.hp.autopassn.core.Feature feature in features)
 					{
 						// Every feature gets the same percentChange of 100. For example, three
 						// features give three parameters, each with percentChange 100.

@@ -5,7 +5,6 @@ using com.hp.autopassn.core.config;
 using com.hp.autopassn.core.events;
 using com.hp.autopassn.core.usage;
 using com.hp.autopassn.exception;
-using com.hp.autopassn.persistence.store.autopass.facilitator;
 using com.hp.autopassn.services.logger;
 using System;
 using System.Collections.Generic;

@@ -2,6 +2,7 @@ using com.hp.autopassn.common.interfaces;
 using com.hp.autopassn.common.message;
 using com.hp.autopassn.common.task.scheduler;
 using com.hp.autopassn.common.util;
+using Properties = com.hp.autopassn.common.util.Properties;
 using com.hp.autopassn.core.config;
 using com.hp.autopassn.core.config.xml;
 using com.hp.autopassn.core.events;

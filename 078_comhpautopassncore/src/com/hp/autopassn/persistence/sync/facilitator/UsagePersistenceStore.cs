@@ -4,7 +4,6 @@ using com.hp.autopassn.common.task.scheduler;
 using com.hp.autopassn.core.config;
 using com.hp.autopassn.core.config.xml;
 using com.hp.autopassn.core.usage;
-using com.hp.autopassn.core.usage.localdb;
 using com.hp.autopassn.exception;
 using com.hp.autopassn.services.logger;
 using Attribute = System.Attribute;
