@@ -487,6 +487,12 @@ namespace QuabeVex.COBOL.FileHandler
         {
             this._MF_FIRST_TIME_1 = 0;
         }
+        static CBLDC003()
+        {
+            // A binary zero for the run counter, then the two flag masks: 0x40 the long form, 0x80 a run code.
+            _MF_LITBLOCK[2] = 0x40;
+            _MF_LITBLOCK[3] = 0x80;
+        }
         public CBLDC003()
         {
             this._MF_FIRST_TIME_1 = 0;

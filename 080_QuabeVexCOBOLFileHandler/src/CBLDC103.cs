@@ -421,8 +421,8 @@ namespace QuabeVex.COBOL.FileHandler
             return returnCode;
         }
         static CBLDC103() {
-            byte[] byteLit0 = {0x30,0x30,0x30,0x30};
-            byte[] byteLit1 = {0x2D,0x31,0x30,0x30,0x30};
+            byte[] byteLit0 = {0x00,0x00,0x00,0x00};
+            byte[] byteLit1 = {0x40,0x80};
             _MF_LITBLOCK = new byte[4+2];
             _MF_copyFromLitStringToArray(_MF_LITBLOCK,0, byteLit0, 0, 4);
             _MF_copyFromLitStringToArray(_MF_LITBLOCK,4, byteLit1, 0, 2);

@@ -3248,6 +3248,43 @@ namespace QuabeVex.COBOL.FileHandler
             }
         }
 
+        /// <summary>
+        /// ESDSFH_FUNC's main paragraph: a 216-byte control block (length 216 in bytes 2..3) goes
+        /// to the HandleFcd3 path, any shorter one to the HandleShortFcd path.
+        /// </summary>
+        [SpecialName]
+        private void _MF_PERFORM_346_1(ref _MF_LCTYPE_1 _MF_LCDATA)
+        {
+            Reference opcode = new Reference(_MF_LCDATA.opcodeBytes, _MF_LCDATA.opcodeIndex, 2);
+            if (LoadBinary(_MF_LCDATA.fcdBytes, _MF_LCDATA.fcdIndex + 2, 2) >= 216)
+                returnCode = HandleFcd3(opcode, new Reference(_MF_LCDATA.fcdBytes, _MF_LCDATA.fcdIndex, 216));
+            else
+                returnCode = HandleShortFcd(opcode, new Reference(_MF_LCDATA.fcdBytes, _MF_LCDATA.fcdIndex, 127));
+        }
+
+        /// <summary>
+        /// Passes the work copy of the control block (at 0) with the opcode at 432 to the
+        /// underlying file handler.
+        /// </summary>
+        [SpecialName]
+        private void _MF_PERFORM_45087_2(ref _MF_LCTYPE_2 _MF_LCDATA)
+        {
+            if (_MF_CIPTR_1 == null)
+                _MF_CIPTR_1 = Control.Load(typeof(GARDELIO).TypeHandle, this);
+            ((GARDELIO)_MF_CIPTR_1).EXTFH(new Reference(_MF_WSBLOCK, 432, 2), new Reference(_MF_WSBLOCK, 0, 216));
+        }
+
+        /// <summary>
+        /// The same for the short control block at 17168, with its opcode at 17424.
+        /// </summary>
+        [SpecialName]
+        private void _MF_PERFORM_145238_2(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            if (_MF_CIPTR_2 == null)
+                _MF_CIPTR_2 = Control.Load(typeof(GARDELIO).TypeHandle, this);
+            ((GARDELIO)_MF_CIPTR_2).EXTFH(new Reference(_MF_WSBLOCK, 17424, 2), new Reference(_MF_WSBLOCK, 17168, 127));
+        }
+
         [StructLayout(LayoutKind.Auto)]
         private struct _MF_LCTYPE_1
         {

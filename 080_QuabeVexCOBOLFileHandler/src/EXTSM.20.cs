@@ -396,7 +396,7 @@ namespace QuabeVex.COBOL.FileHandler
         }
 
         [Callable]
-        public int abm(Reference operation, Reference fileStatus)
+        public int _EXTSM(Reference operation, Reference fileStatus)
         {
             _MF_LCTYPE_1 locals = default(_MF_LCTYPE_1);
             RunUnitThread thread = default(RunUnitThread);

@@ -440,7 +440,7 @@ namespace QuabeVex.COBOL.FileHandler
                     }
                     _MF_t_2_6314094249405037671 /= 0x100;
                 }
-                if (Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA._MF_CODEPTR, _MF_LCDATA._MF_CODEOFF, _MF_LITBLOCK, 2877, 2) == 0)
+                if (Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA.apd, _MF_LCDATA.ape, _MF_LITBLOCK, 2877, 2) == 0)
                 {
                     uint _MF_t_2_7631531791709766713;
                     _MF_t_2_7631531791709766713 = Comp5.Load32bitU(_MF_TEMP_BLOCK, 37414, 2);

@@ -94,10 +94,10 @@ namespace QuabeVex.COBOL.FileHandler
             }
             else
             {
-                byte[] _MF_REFBLOCK = _MF_LCDATA._MF_LINK_PARM0;
-                int _MF_REFOFF = _MF_LCDATA._MF_LNKO_PARM0;
-                byte[] _MF_REFBLOCK_134401 = _MF_LCDATA._MF_LINK_PARM1;
-                int _MF_REFOFF_134401 = _MF_LCDATA._MF_LNKO_PARM1;
+                byte[] _MF_REFBLOCK = _MF_LCDATA.aqt;
+                int _MF_REFOFF = _MF_LCDATA.aqu;
+                byte[] _MF_REFBLOCK_134401 = _MF_LCDATA.aqh;
+                int _MF_REFOFF_134401 = _MF_LCDATA.aqi;
                 int _MF_RX;
                 _MF_RX = ((int)(Comp5.Load32bitU(_MF_LS, 64792, 4)));
                 // The byte count comes from the 4-byte length at 64792. Both link areas must hold
@@ -595,10 +595,10 @@ namespace QuabeVex.COBOL.FileHandler
             if (((int)(_MF_LS[37093]) == 1))
             {
                 _MF_PERFORM_802794_335(ref _MF_LCDATA);
-                byte[] _MF_REFBLOCK = _MF_LCDATA._MF_LINK_BUFFER;
-                int _MF_REFOFF = _MF_LCDATA._MF_LNKO_BUFFER;
-                byte[] _MF_REFBLOCK_134401 = _MF_LCDATA._MF_LINK_PARM1;
-                int _MF_REFOFF_134401 = _MF_LCDATA._MF_LNKO_PARM1;
+                byte[] _MF_REFBLOCK = _MF_LCDATA.aqd;
+                int _MF_REFOFF = _MF_LCDATA.aqe;
+                byte[] _MF_REFBLOCK_134401 = _MF_LCDATA.aqh;
+                int _MF_REFOFF_134401 = _MF_LCDATA.aqi;
                 int _MF_RX;
                 _MF_RX = ((int)(Comp5.Load32bitU(_MF_LS, 37388, 4)));
                 // The length is read from 37388, which _MF_PERFORM_802794_683 fills from 64792

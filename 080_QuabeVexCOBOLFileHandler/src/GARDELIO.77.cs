@@ -360,12 +360,12 @@ namespace QuabeVex.COBOL.FileHandler {
 						int _MF_cobOff17 = _MF_LCDATA.aqe;
 						_MF_inst = (int)(Comp5.Load32bitU(_MF_WSBLOCK, 40292, 4) + 1) - 1;
 						int _MF_cobOffD = _MF_cobOff17 + _MF_inst;
-						byte[] _MF_cobData22 = _MF_LCDATA.FHV_BUFFER_SPARE;
-						int _MF_cobOff18 = _MF_LCDATA.FHV_BUFFER_SPARE_OFF;
+						byte[] _MF_cobData22 = _MF_LCDATA.aqh;
+						int _MF_cobOff18 = _MF_LCDATA.aqi;
 						_MF_cobLen3 = (int)Comp5.Load32bitU(_MF_WSBLOCK, 35396, 4);
 						Buffer.BlockCopy(_MF_cobData20, _MF_cobOffD, _MF_cobData22, _MF_cobOff18, _MF_cobLen3);
-						byte[] _MF_cobData23 = _MF_LCDATA.FHV_BUFFER_SPARE;
-						int _MF_cobOff19 = _MF_LCDATA.FHV_BUFFER_SPARE_OFF;
+						byte[] _MF_cobData23 = _MF_LCDATA.aqh;
+						int _MF_cobOff19 = _MF_LCDATA.aqi;
 						byte[] _MF_cobData24 = _MF_LCDATA.aqd;
 						int _MF_cobOff20 = _MF_LCDATA.aqe;
 						_MF_inst = (int)(Comp5.Load32bitU(_MF_WSBLOCK, 40288, 4) + 1) - 1;

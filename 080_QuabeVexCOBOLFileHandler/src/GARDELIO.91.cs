@@ -16,24 +16,24 @@ namespace QuabeVex.COBOL.FileHandler {
                 _MF_PERFORM_802794_834(ref _MF_LCDATA);
             }
             else {
-                Buffer.BlockCopy(_MF_LCDATA._MF_D, unchecked(_MF_LCDATA._MF_O + ((int)(Comp5.Load32bitU(_MF_Q, 37376, 4)) + 1 - 1))
+                Buffer.BlockCopy(_MF_LCDATA.apj, unchecked(_MF_LCDATA.apk + ((int)(Comp5.Load32bitU(_MF_Q, 37376, 4)) + 1 - 1))
                 , _MF_Q, 37098, 2);
                 // The bytes from 64964 are used only when byte 64969 is 2, the code at 37078
                 // matches literal 231 or 250, and byte 64540 is 1. Every other case uses 64960.
                 if (_MF_Q[64969] == 2 && (Alphanumeric.CompareAlphaToAlpha(_MF_Q, 37078, _MF_LITBLOCK, 231, 2)
                     == 0 || Alphanumeric.CompareAlphaToAlpha(_MF_Q, 37078, _MF_LITBLOCK, 250, 2)
                     == 0) && _MF_Q[64540] == 1) {
-                    Buffer.BlockCopy(_MF_Q, 64964, _MF_LCDATA._MF_D, unchecked(_MF_LCDATA._MF_O + ((int)(Comp5.
+                    Buffer.BlockCopy(_MF_Q, 64964, _MF_LCDATA.apj, unchecked(_MF_LCDATA.apk + ((int)(Comp5.
                     Load32bitU(_MF_Q, 37376, 4)) + 1 - 1)), 2);
                 }
                 else {
-                    Buffer.BlockCopy(_MF_Q, 64960, _MF_LCDATA._MF_D, unchecked(_MF_LCDATA._MF_O + ((int)(Comp5.Load32bitU(
+                    Buffer.BlockCopy(_MF_Q, 64960, _MF_LCDATA.apj, unchecked(_MF_LCDATA.apk + ((int)(Comp5.Load32bitU(
                     _MF_Q, 37376, 4)) + 1 - 1)), 2);
                 }
                 Comp5.Store32bit(((int)(Comp5.Load32bitU(_MF_Q, 35396, 4) + Comp5.Load32bitU(_MF_Q, 64936, 4)))
                 , _MF_Q, 35396);
                 _MF_PERFORM_802794_834(ref _MF_LCDATA);
-                Buffer.BlockCopy(_MF_Q, 37098, _MF_LCDATA._MF_D, unchecked(_MF_LCDATA._MF_O + ((int)(Comp5.Load32bitU
+                Buffer.BlockCopy(_MF_Q, 37098, _MF_LCDATA.apj, unchecked(_MF_LCDATA.apk + ((int)(Comp5.Load32bitU
                 (_MF_Q, 37376, 4)) + 1 - 1)), 2);
             }
         }
@@ -149,7 +149,7 @@ namespace QuabeVex.COBOL.FileHandler {
             _MF_Q, 35576);
             Comp5.Store16bit(unchecked((short)(Comp5.Load32bitU(_MF_Q, 37376, 4))), _MF_Q, 35574);
             Buffer.BlockCopy(_MF_Q, 37376, _MF_Q, 35580, 4);
-            (_MF_LCDATA.arh, _MF_LCDATA.ari) = (_MF_LCDATA._MF_D, _MF_LCDATA._MF_O);
+            (_MF_LCDATA.arh, _MF_LCDATA.ari) = (_MF_LCDATA.apj, _MF_LCDATA.apk);
             _MF_Q[35584] = 0;
             _MF_PERFORM_802794_903(ref _MF_LCDATA);
             if (_MF_Q[35296] == 48) {
@@ -211,7 +211,7 @@ namespace QuabeVex.COBOL.FileHandler {
         [SpecialName()]
         private void _MF_PERFORM_802794_826(ref _MF_LCTYPE_3 _MF_LCDATA) {
             byte[] _MF_Q = _MF_WSBLOCK;
-            Buffer.BlockCopy(_MF_LITBLOCK, 3126, _MF_LCDATA._MF_B, _MF_LCDATA._MF_C, 1);
+            Buffer.BlockCopy(_MF_LITBLOCK, 3126, _MF_LCDATA.art, _MF_LCDATA.aru, 1);
             _MF_PERFORM_802794_770(ref _MF_LCDATA);
             // The byte from literal 3126 is emitted and the line counter at 64528 is reset to 1.
             Comp5.Store32bit(1, _MF_Q, 64528);
@@ -219,7 +219,7 @@ namespace QuabeVex.COBOL.FileHandler {
         [SpecialName()]
         private void _MF_PERFORM_802794_825(ref _MF_LCTYPE_3 _MF_LCDATA) {
             byte[] _MF_Q = _MF_WSBLOCK;
-            Buffer.BlockCopy(_MF_LITBLOCK, 3127, _MF_LCDATA._MF_B, _MF_LCDATA._MF_C, 1);
+            Buffer.BlockCopy(_MF_LITBLOCK, 3127, _MF_LCDATA.art, _MF_LCDATA.aru, 1);
             _MF_PERFORM_802794_770(ref _MF_LCDATA);
             // The byte from literal 3127 is emitted and the line counter at 64528 is reset to 1.
             Comp5.Store32bit(1, _MF_Q, 64528);
@@ -254,7 +254,7 @@ namespace QuabeVex.COBOL.FileHandler {
             // final value while 770 runs. A count of 0 writes the byte but makes no 770 call.
             Comp5.Store32bit(((int)(Comp5.Load32bitU(_MF_Q, 64528, 4) + Comp5.Load32bitU(_MF_Q, 37056, 4))), _MF_Q
             , 64528);
-            Buffer.BlockCopy(_MF_Q, 64961, _MF_LCDATA._MF_B, _MF_LCDATA._MF_C, 1);
+            Buffer.BlockCopy(_MF_Q, 64961, _MF_LCDATA.art, _MF_LCDATA.aru, 1);
             while (true) {
                 if (Comp5.Load32bitU(_MF_Q, 37056, 4) == 0U) {
                     break;
@@ -307,7 +307,7 @@ namespace QuabeVex.COBOL.FileHandler {
                 = Comp5.Load32bitU(_MF_Q, 64496, 4);
                 Reference idRef = new Reference(_MF_Q, 30000, 8, -1627389952)
                 ;
-                Reference recordRef = new Reference(_MF_LCDATA._MF_D, _MF_LCDATA._MF_O, 4096, -1744830464)
+                Reference recordRef = new Reference(_MF_LCDATA.apj, _MF_LCDATA.apk, 4096, -1744830464)
                 ;
                 uint recordLength = Comp5.Load32bitU
                 (_MF_Q, 37376, 4);
@@ -493,8 +493,8 @@ namespace QuabeVex.COBOL.FileHandler {
                         valid = true;
                     }
                     else {
-                        byte[] _MF_T = _MF_LCDATA._MF_B;
-                        int _MF_T1 = _MF_LCDATA._MF_C;
+                        byte[] _MF_T = _MF_LCDATA.art;
+                        int _MF_T1 = _MF_LCDATA.aru;
                         int _MF_T2 = unchecked((int)(Comp5.Load32bitU(_MF_Q, 64952, 4) + Comp5.Load32bitU(_MF_Q, 37388, 4)) + 1 - 1);
                         int _MF_T3 = ((int)(4L - ((long)Comp5.Load32bitU(_MF_Q, 37388, 4) + (long)Comp5.Load32bitU(_MF_Q, 64952, 4
                         ) & 3L)));

@@ -44,6 +44,8 @@ namespace QuabeVex.COBOL.FileHandler
         [DebuggerBrowsable(DebuggerBrowsableState.Never)] protected internal IObjectControl _MF_CIPTR_9;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)] protected internal IObjectControl _MF_CIPTR_10;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)] protected internal IObjectControl _MF_CIPTR_17;
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)] protected internal IObjectControl _MF_CIPTR_18;
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)] protected internal IObjectControl _MF_CIPTR_19;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)] protected internal IObjectControl _MF_CIPTR_43;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)] protected internal IObjectControl _MF_CIPTR_44;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)] protected internal IObjectControl _MF_CIPTR_45;

@@ -223,7 +223,7 @@ namespace QuabeVex.COBOL.FileHandler
             uint _MF_TEMP_5 = Comp5.Load32bitU(_MF_WS, 4940, 4);
             // bas is called with the numeric value at 4912 and two edited output areas; the values
             // updated at 4912, 4936 and 4940 are copied back so later steps see its results.
-            _MF_THIS.baj = _MF_THIS_4.bas(ref _MF_TEMP_1, _MF_REFERENCE_1, _MF_REFERENCE_2, ref _MF_TEMP_4, ref _MF_TEMP_5);
+            _MF_THIS.baj = _MF_THIS_4.BA0000_PACK_NUMBER(ref _MF_TEMP_1, _MF_REFERENCE_1, _MF_REFERENCE_2, ref _MF_TEMP_4, ref _MF_TEMP_5);
             Comp5.Store64bit((long) _MF_TEMP_1, _MF_WS, 4912);
             Comp5.Store32bit((int) _MF_TEMP_4, _MF_WS, 4936);
             Comp5.Store32bit((int) _MF_TEMP_5, _MF_WS, 4940);

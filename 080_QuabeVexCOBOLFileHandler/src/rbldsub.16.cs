@@ -612,7 +612,7 @@ namespace QuabeVex.COBOL.FileHandler
                                     }
                                     // End if for PERFORM UNTIL
                                     if (_MF_LWSBLOCK[2614] == (byte) 0) {
-                                        if (!_MF_PERFORM_346_11(ref _MF_LCDATA)) {
+                                        _MF_PERFORM_346_11(ref _MF_LCDATA); {
                                             // RESUME
                                         }
                                         // End if for PERFORM UNTIL
@@ -620,7 +620,7 @@ namespace QuabeVex.COBOL.FileHandler
                                     // End if for PERFORM UNTIL
                                 }
                                 else {
-                                    if (!_MF_PERFORM_346_12(ref _MF_LCDATA)) {
+                                    _MF_PERFORM_346_12(ref _MF_LCDATA); {
                                         // RESUME
                                     }
                                     // End if for PERFORM UNTIL

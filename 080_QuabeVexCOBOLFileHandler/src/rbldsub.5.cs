@@ -16,7 +16,7 @@ namespace QuabeVex.COBOL.FileHandler
             _MF_PERFORM_346_20(ref _MF_LCDATA);
             // Copies the 52-byte entry selected by the index at 364 into the statistics area at
             // 14048. The index is multiplied by the 52-byte entry size.
-            global::System.Buffer.BlockCopy(_MF_LCDATA._MF_AAH_1, _MF_LCDATA._MF_AAI_1 + (int)(Comp5.Load32bitU(mf, 40+364+0, 4)+1-1)*(52+0), mf, 40+14048+0, 52);
+            global::System.Buffer.BlockCopy(_MF_LCDATA.bcm, _MF_LCDATA.bcn + (int)(Comp5.Load32bitU(mf, 40+364+0, 4)+1-1)*(52+0), mf, 40+14048+0, 52);
             _MF_PERFORM_346_59(ref _MF_LCDATA);
             global::System.Buffer.BlockCopy(mf, 40+364+0, mf, 4932+0, 4);
             Alphanumeric.CopyBlock(mf, 40+2858+0, _MF_LITBLOCK, 165, 2);
@@ -62,7 +62,7 @@ namespace QuabeVex.COBOL.FileHandler
                 _MF_PERFORM_346_120(ref _MF_LCDATA);
                 // The limit printed here depends on the type byte at offset 9. Types 4, 8 and 12
                 // print 4294967295 and all other types print 65535.
-                if ((_MF_LCDATA._MF_AAD_1[_MF_LCDATA._MF_AAE_1 + 9] == 4 || (_MF_LCDATA._MF_AAD_1[_MF_LCDATA._MF_AAE_1 + 9] == 8 || _MF_LCDATA._MF_AAD_1[_MF_LCDATA._MF_AAE_1 + 9] == 12)))
+                if ((_MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] == 4 || (_MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] == 8 || _MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] == 12)))
                     Comp5.Store64bit(4294967295L, mf, 4912+0);
                 else
                     Comp5.Store64bit(65535L, mf, 4912+0);
@@ -260,7 +260,7 @@ namespace QuabeVex.COBOL.FileHandler
                 {
                     // The flag at offset 26 controls only the per-key report. The counter at 396
                     // is always incremented.
-                    if (0 != _MF_LCDATA._MF_AAF_1[_MF_LCDATA._MF_AAG_1 + 26])
+                    if (0 != _MF_LCDATA.bbo[_MF_LCDATA.bbp + 26])
                     {
                         _MF_PERFORM_346_131(ref _MF_LCDATA);
                     }
@@ -269,11 +269,11 @@ namespace QuabeVex.COBOL.FileHandler
                     _MF_PERFORM_346_129(ref _MF_LCDATA);
                     // The flag at offset 3 is set after the read, so it is set even when that read
                     // reached the end.
-                    _MF_LCDATA._MF_AAF_1[_MF_LCDATA._MF_AAG_1 + 3] = 1;
+                    _MF_LCDATA.bbo[_MF_LCDATA.bbp + 3] = 1;
                 }
                 else
                 {
-                    if (0 != _MF_LCDATA._MF_AAF_1[_MF_LCDATA._MF_AAG_1 + 26])
+                    if (0 != _MF_LCDATA.bbo[_MF_LCDATA.bbp + 26])
                     {
                         _MF_PERFORM_346_132(ref _MF_LCDATA);
                     }
@@ -411,7 +411,7 @@ namespace QuabeVex.COBOL.FileHandler
             byte[] mf = _MF_WSBLOCK;
             // Only types 8, 16 and 9 have a compare file. For all other types, compare keys are
             // generated.
-            if (8 == _MF_LCDATA._MF_AAD_1[_MF_LCDATA._MF_AAE_1 + 9] || (16 == _MF_LCDATA._MF_AAD_1[_MF_LCDATA._MF_AAE_1 + 9] || 9 == _MF_LCDATA._MF_AAD_1[_MF_LCDATA._MF_AAE_1 + 9]))
+            if (8 == _MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] || (16 == _MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] || 9 == _MF_LCDATA.bbs[_MF_LCDATA.bbt + 9]))
             {
                 Alphanumeric.MoveAlphaToAlpha(mf, 30584+0, mf, 32104+0, 256, 265);
                 mf[468+0] = (byte)1;

@@ -33,7 +33,7 @@ namespace QuabeVex.COBOL.FileHandler {
             }
             else  {
                 {
-                    this.ban(245, ref _MF_LCDATA);
+                    this.CallCompareFile(245, ref _MF_LCDATA);
                     // A first status byte above 50 is raised as a file error. A status of exactly
                     // 49 is taken as end of file rather than failure.
                     if (50 < _MF_WSBLOCK[33408]) {
@@ -98,7 +98,7 @@ namespace QuabeVex.COBOL.FileHandler {
                 _MF_WSBLOCK[33408 + 28] = 0;
                 QuabeVex.COBOL.Program.Comp5.Store64bit(QuabeVex.COBOL.Program.Reference.GetPointer64(_MF_WSBLOCK, 32104, 0, this), _MF_WSBLOCK, 33408 + 168);
                 QuabeVex.COBOL.Program.Comp5.Store64bit(QuabeVex.COBOL.Program.Reference.GetPointer64(_MF_WSBLOCK, 32, 0, this), _MF_WSBLOCK, 33408 + 160);
-                this.ban(0, ref _MF_LCDATA);
+                this.CallCompareFile(0, ref _MF_LCDATA);
                 if (50 < _MF_WSBLOCK[33408]) {
                     throw new QuabeVex.COBOL.Program.COBOLFileHandlingException(_MF_WSBLOCK, 33408);
                 }
@@ -242,12 +242,12 @@ namespace QuabeVex.COBOL.FileHandler {
                 // If an extra file was opened at 82, it is closed with request 128, and ban is
                 // then called with request 248 using the name at 32104.
                 if (_MF_WSBLOCK[470] != 0) {
-                    this.ban(128, ref _MF_LCDATA);
+                    this.CallCompareFile(128, ref _MF_LCDATA);
                     if (50 < _MF_WSBLOCK[33408]) {
                         throw new QuabeVex.COBOL.Program.COBOLFileHandlingException(_MF_WSBLOCK, 33408);
                     }
                     QuabeVex.COBOL.Program.Comp5.Store64bit(QuabeVex.COBOL.Program.Reference.GetPointer64(_MF_WSBLOCK, 32104, 0, this), _MF_WSBLOCK, 33408 + 168);
-                    this.ban(248, ref _MF_LCDATA);
+                    this.CallCompareFile(248, ref _MF_LCDATA);
                 }
                 // Each nonzero count is copied to 4932 and shown under its own label. A zero count
                 // prints nothing.

@@ -149,7 +149,7 @@ namespace QuabeVex.COBOL.FileHandler
 		}
 
 		[SpecialName]
-		private void _MF_CALLFH_RECOVEREDFILE_00000B54(int _MF_FHPARAM, ref _MF_LCTYPE_1 _MF_LCDATA)
+		private void CallCompareFile(int _MF_FHPARAM, ref _MF_LCTYPE_1 _MF_LCDATA)
 		{
 			IObjectControl cip = _MF_CIPTR_2;
 			if (cip == null)
@@ -164,7 +164,7 @@ namespace QuabeVex.COBOL.FileHandler
 		}
 
 		[SpecialName]
-		private void _MF_CALLFH_RECOVEREDFILE_00000B7C(int _MF_FHPARAM, ref _MF_LCTYPE_1 _MF_LCDATA)
+		private void CallSortFile(int _MF_FHPARAM, ref _MF_LCTYPE_1 _MF_LCDATA)
 		{
 			IObjectControl cip = _MF_CIPTR_3;
 			if (cip == null)
@@ -175,11 +175,11 @@ namespace QuabeVex.COBOL.FileHandler
 			EXTSM callI = (EXTSM)cip;
 			_MF_WSBLOCK[33624 + 68] = (byte)250;
 			_MF_WSBLOCK[33624 + 69] = (byte)_MF_FHPARAM;
-			callI.Methodref_isam_interface_table_1(new Reference(_MF_WSBLOCK, 33624 + 68, 2), new Reference(_MF_WSBLOCK, 33624, 216));
+			callI._EXTSM(new Reference(_MF_WSBLOCK, 33624 + 68, 2), new Reference(_MF_WSBLOCK, 33624, 216));
 		}
 
 		[SpecialName]
-		private void _MF_CALLFH_RECOVEREDFILE_00000B99(int _MF_FHPARAM, ref _MF_LCTYPE_1 _MF_LCDATA)
+		private void bap(int _MF_FHPARAM, ref _MF_LCTYPE_1 _MF_LCDATA)
 		{
 			IObjectControl cip = _MF_CIPTR_4;
 			if (cip == null)
@@ -194,7 +194,7 @@ namespace QuabeVex.COBOL.FileHandler
 		}
 
 		[SpecialName]
-		private void _MF_CALLFH_RECOVEREDFILE_00000BC1(int _MF_FHPARAM, ref _MF_LCTYPE_1 _MF_LCDATA)
+		private void baq(int _MF_FHPARAM, ref _MF_LCTYPE_1 _MF_LCDATA)
 		{
 			IObjectControl cip = _MF_CIPTR_5;
 			if (cip == null)
@@ -401,7 +401,7 @@ namespace QuabeVex.COBOL.FileHandler
 			}
 			else
 			{
-				baj = Comp5.Load32bit(_MF_LCDATA.bbo, _MF_LCDATA.bbp + 28, 4);
+				baj = LoadBigEndianSigned(_MF_LCDATA.bbo, _MF_LCDATA.bbp + 28, 4);
 			}
 		}
 

@@ -1,0 +1,108 @@
+using System;
+
+namespace QuabeVex.COBOL.FileHandler
+{
+    public partial class GARDELIO
+    {
+        /// <summary>
+        /// Literal pool, 5235 bytes (the highest offset read is 5229 + 6). Each value below is
+        /// worked out from where the code moves or compares it:
+        /// 0-3: return code 0. It is copied to the big-endian result at 15464 before each call,
+        /// and a result that differs from it means the call failed.
+        /// 324-325: file status "00". Every status test reads byte '0' (48) as success, and this
+        /// value is the baseline that 346_0 writes to 14048 and that the paths copy to 35296.
+        /// 444 and 651: a single space. They are compared as ALL literals with names and name
+        /// slots: the five 35-byte handler slots at 2226, the caller's name area, the 260-byte name
+        /// at 20496 and the 12-byte field at +48. An unused slot is all spaces (_MF_INITDAT zeroes
+        /// only its first 8 bytes and leaves the rest as spaces).
+        /// 696-697: x"0000". EXTFH returns the stored result without doing anything for that
+        /// opcode (special function 0, loading the handler, as 017's NativeFileHandling names
+        /// it). It is also the empty value of the 2-byte status and opcode fields at 4038, 4040
+        /// and 12328.
+        /// 708-709: file status "35", file not found: the engine's open (802794_873) sets it when
+        /// the byte-stream open finds no file, which the create path answers, and the front
+        /// (346_41) retries an open of organisation 25 as indexed on it.
+        /// 715-716: file status "41". 346_38 writes it when an open arrives for an FCD whose
+        /// open-mode byte (+7) is not 128, that is, a file that is already open.
+        /// 61-62: x"FA00", OPEN INPUT (250 followed by function 0; 017 names functions 0 to 8
+        /// as the opens). It is the open that 346_190's caller issues itself when a file entry
+        /// holds no opcode of its own, and 346_189 and 346_54 count it among the input opens. The
+        /// trace (346_324) names the open range that starts there "OPEN" (65-68).
+        /// 490-491: x"FA01", OPEN OUTPUT, and 660-661: x"FA05", OPEN OUTPUT NO REWIND: the engine's
+        /// open (802794_735) creates the file for these two and carries on with 490.
+        /// 604-605: x"FA04", OPEN INPUT NO REWIND, which 802794_735 turns into 61; 606-607: x"FA08",
+        /// OPEN INPUT REVERSED, which it turns into 61 with the reverse flag 64573 set. With 61
+        /// these are the input opens that 346_189 and 346_54 list together.
+        /// 69-70: x"FA80", CLOSE (function 128), the close that 346_190 issues before it opens the
+        /// next data set; the trace range that starts there is named "CLOSE" (73-77).
+        /// 231-232: x"FAF3", WRITE: with REWRITE (250) it is the request for which 802794_725
+        /// picks the line-sequential record terminator, and it is the single code of the trace
+        /// group named "WRITE" (245-249).
+        /// 275-276: x"FAF8", DELETE FILE (function 248 in 017), which 346_189 marks 'd'.
+        /// 4785-5040: the path table that _MF_INITDAT copies to 12880. 346_17 indexes it with the
+        /// second byte of a 250 opcode: 1 sends the opens (0 to 8) and delete file (248), which
+        /// name a file that is not open yet, to 346_24; 0 sends every other function to 346_23,
+        /// which finds the open file through the FCD handle.
+        /// 4065-4320: the request class table that _MF_INITDAT copies to 29712; 802794_1 reads the
+        /// class of a 250 opcode from it (entry = the function byte) into 37081, and 802794_2 and
+        /// 802794_4 dispatch on that class. Worked out from the handlers: class 1 runs the open
+        /// (802794_735, the open attempt with its retry loop, and the class 802794_0 lets through
+        /// for a closed file), so the opens 0 to 8 are 1; class 5 writes the record (802794_726),
+        /// so WRITE (243) is 5; class 8 deletes the file (802794_62, with TLOGDELF), so DELETE
+        /// FILE (248) is 8. The other functions are not worked out yet.
+        /// 5200-5215: the hexadecimal digits. 13320 is indexed by a nibble plus one when the
+        /// trace prints a status byte.
+        /// The other offsets (opcodes, statuses, configuration keywords and the initial values of
+        /// working storage) are not worked out yet and stay zero.
+        /// </summary>
+        static GARDELIO()
+        {
+            byte[] _MF_LIT = new byte[5235];
+            _MF_copyLit(_MF_LIT, 324, "00");
+            _MF_LIT[444] = 32;
+            _MF_LIT[651] = 32;
+            _MF_copyLit(_MF_LIT, 708, "35");
+            _MF_copyLit(_MF_LIT, 715, "41");
+            _MF_LIT[61] = 250;
+            _MF_LIT[62] = 0;
+            _MF_LIT[490] = 250;
+            _MF_LIT[491] = 1;
+            _MF_LIT[604] = 250;
+            _MF_LIT[605] = 4;
+            _MF_LIT[606] = 250;
+            _MF_LIT[607] = 8;
+            _MF_LIT[660] = 250;
+            _MF_LIT[661] = 5;
+            _MF_copyLit(_MF_LIT, 65, "OPEN");
+            _MF_LIT[69] = 250;
+            _MF_LIT[70] = 128;
+            _MF_copyLit(_MF_LIT, 73, "CLOSE");
+            _MF_LIT[231] = 250;
+            _MF_LIT[232] = 243;
+            _MF_copyLit(_MF_LIT, 245, "WRITE");
+            _MF_LIT[275] = 250;
+            _MF_LIT[276] = 248;
+            for (int _MF_i = 0; _MF_i <= 8; _MF_i++)
+            {
+                _MF_LIT[4785 + _MF_i] = 1;
+            }
+            _MF_LIT[4785 + 248] = 1;
+            for (int _MF_i = 0; _MF_i <= 8; _MF_i++)
+            {
+                _MF_LIT[4065 + _MF_i] = 1;
+            }
+            _MF_LIT[4065 + 243] = 5;
+            _MF_LIT[4065 + 248] = 8;
+            _MF_copyLit(_MF_LIT, 5200, "0123456789ABCDEF");
+            _MF_LITBLOCK = _MF_LIT;
+        }
+
+        private static void _MF_copyLit(byte[] _MF_LIT, int _MF_offset, string _MF_text)
+        {
+            for (int _MF_i = 0; _MF_i < _MF_text.Length; _MF_i++)
+            {
+                _MF_LIT[_MF_offset + _MF_i] = (byte)_MF_text[_MF_i];
+            }
+        }
+    }
+}

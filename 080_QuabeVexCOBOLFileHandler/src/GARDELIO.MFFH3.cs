@@ -1,0 +1,430 @@
+using System;
+using System.Runtime.CompilerServices;
+using QuabeVex.COBOL.Runtime;
+using QuabeVex.COBOL.Program;
+using QuabeVex.COBOL.Info;
+
+namespace QuabeVex.COBOL.FileHandler
+{
+    // MFFH engine (802794_*): records in the data file. A record is a header of 64952 bytes
+    // (2 or 4; the high nibble of its first byte is the record type at 37082, the rest the data
+    // length at 35396, as 541 decodes it) followed by the data, padded by 136.
+    public partial class GARDELIO : IObjectControl
+    {
+        // End of the data file (64680) from the file size.
+        [SpecialName]
+        private void _MF_PERFORM_802794_44(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            Buffer.BlockCopy(ws, 64816, ws, 35460, 4);
+            _MF_PERFORM_802794_181(ref _MF_LCDATA);
+            Buffer.BlockCopy(ws, 35312, ws, 64680, 8);
+            if (Comp5.Load64bitU(ws, 35312, 8) > Comp5.Load64bitU(ws, 64696, 8))
+            {
+                Buffer.BlockCopy(ws, 35312, ws, 64696, 8);
+            }
+        }
+
+        // The file has been taken into use after its header was read (43, 50, 243, 762); 35690
+        // records that, so 43 does not do it twice for one open (38 sets it when 42 finds the
+        // file already in use).
+        [SpecialName]
+        private void _MF_PERFORM_802794_46(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            ws[35690] = 1;
+        }
+
+        // Open of a record-sequential or relative file: the same steps as the indexed open
+        // (689): the request decides between open and create and 697 does it.
+        [SpecialName]
+        private void _MF_PERFORM_802794_61(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            _MF_PERFORM_802794_689(ref _MF_LCDATA);
+        }
+
+        // Before a keyed or positioned read (281 then checks the key of reference), the record
+        // area is made large enough for the largest slot, header included (135).
+        [SpecialName]
+        private void _MF_PERFORM_802794_172(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            Buffer.BlockCopy(ws, 64800, ws, 35396, 4);
+            Comp5.Store32bit((int)(Comp5.Load32bitU(ws, 35396, 4) + Comp5.Load32bitU(ws, 64952, 4)), ws, 35396);
+            _MF_PERFORM_802794_135(ref _MF_LCDATA);
+        }
+
+        // The read position has reached the end mark (64680): the file may have grown (another
+        // user appended), so the size is taken again. 35298 = 1 means there is no more data.
+        [SpecialName]
+        private void _MF_PERFORM_802794_182(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            Buffer.BlockCopy(ws, 64816, ws, 35460, 4);
+            _MF_PERFORM_802794_181(ref _MF_LCDATA);
+            if (Comp5.Load64bitU(ws, 35312, 8) > Comp5.Load64bitU(ws, 64680, 8))
+            {
+                Buffer.BlockCopy(ws, 35312, ws, 64680, 8);
+            }
+            if (Comp5.Load64bitU(ws, 35320, 8) >= Comp5.Load64bitU(ws, 64680, 8))
+            {
+                ws[35298] = 1;
+            }
+            else
+            {
+                ws[35298] = 0;
+            }
+        }
+
+        // 80 resumes a record split over more than one slot: the next part (35400 bytes, the
+        // unit of 64792, at most what is left of ra) is read at qz into apt after the rd bytes
+        // already moved.
+        [SpecialName]
+        private void _MF_PERFORM_802794_351(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            uint part = Comp5.Load32bitU(ws, 35400, 4);
+            uint left = ra + Comp5.Load32bitU(ws, 64920, 4) - rd;
+            if (part == 0 || part > left)
+            {
+                part = left;
+            }
+            Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 324, 2);
+            if (part == 0)
+            {
+                ra = 0;
+                return;
+            }
+            ulong keep = Comp5.Load64bitU(ws, 35320, 8);
+            _MF_LCDATA._MF_LINK_FILEBUFFER = _MF_LCDATA.apt;
+            _MF_LCDATA._MF_LNKO_FILEBUFFER = _MF_LCDATA.apu + (int)rd;
+            Buffer.BlockCopy(ws, 64816, ws, 35460, 4);
+            Comp5.Store64bit((long)qz, ws, 35320);
+            Comp5.Store32bit((int)part, ws, 35396);
+            _MF_PERFORM_802794_616(ref _MF_LCDATA);
+            if (ws[35296] == 48)
+            {
+                rd += part;
+                qz += part;
+                rh = rh + 1;
+                qi = _MF_LCDATA.apt;
+                qj = _MF_LCDATA.apu;
+            }
+            if (rd >= ra + Comp5.Load32bitU(ws, 64920, 4))
+            {
+                ra = 0;
+            }
+            Comp5.Store64bit((long)keep, ws, 35320);
+        }
+
+        // The last read ended on the end of the data: the size is looked at again and the
+        // end-of-data mark cleared, so new records are found.
+        [SpecialName]
+        private void _MF_PERFORM_802794_352(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            ws[64549] = 0;
+            _MF_PERFORM_802794_182(ref _MF_LCDATA);
+        }
+
+        // Reads and decodes the record header at 35320 (542 reads 64952 bytes, 541 splits type
+        // and length). A header that cannot be read is type 255.
+        [SpecialName]
+        private void _MF_PERFORM_802794_353(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 324, 2);
+            if (Comp5.Load32bitU(ws, 64952, 4) == 0)
+            {
+                // Fixed-length records have no header: each slot holds one record of 64792.
+                ws[37082] = 64;
+                Buffer.BlockCopy(ws, 64792, ws, 35396, 4);
+                return;
+            }
+            Buffer.BlockCopy(ws, 64952, ws, 35396, 4);
+            _MF_PERFORM_802794_331(ref _MF_LCDATA);
+            if (ws[35296] == 48)
+            {
+                _MF_PERFORM_802794_541(ref _MF_LCDATA);
+            }
+            else
+            {
+                ws[37082] = 255;
+            }
+        }
+
+        // A data record was found (type 64 or 80): its data goes to the caller's record area
+        // (apj), its position to 37296 and its length to 37388; 35320 moves past the record.
+        [SpecialName]
+        private void _MF_PERFORM_802794_354(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            Buffer.BlockCopy(ws, 35320, ws, 37296, 8);
+            Buffer.BlockCopy(ws, 35396, ws, 37388, 4);
+            Buffer.BlockCopy(ws, 35396, ws, 64480, 4);
+            ulong start = Comp5.Load64bitU(ws, 35320, 8);
+            Comp5.Store64bit((long)(start + Comp5.Load32bitU(ws, 64952, 4)), ws, 35320);
+            if (Comp5.Load32bitU(ws, 35396, 4) != 0)
+            {
+                _MF_LCDATA._MF_LINK_FILEBUFFER = _MF_LCDATA.apj;
+                _MF_LCDATA._MF_LNKO_FILEBUFFER = _MF_LCDATA.apk;
+                Buffer.BlockCopy(ws, 64816, ws, 35460, 4);
+                _MF_PERFORM_802794_616(ref _MF_LCDATA);
+            }
+            Comp5.Store64bit((long)start, ws, 35320);
+            if (ws[35296] == 48)
+            {
+                _MF_PERFORM_802794_357(ref _MF_LCDATA);
+                Buffer.BlockCopy(ws, 37388, ws, 35396, 4);
+            }
+        }
+
+        // 80 read the header and data of a type-48 record in one piece into art; the type is
+        // taken from the header without changing the bytes that are copied on.
+        [SpecialName]
+        private void _MF_PERFORM_802794_355(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            ws[37082] = (byte)(_MF_LCDATA.art[_MF_LCDATA.aru] & 240);
+        }
+
+        // Keeps the position of the entry (35368) so the entry can be found again (64440).
+        [SpecialName]
+        private void _MF_PERFORM_802794_356(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            Buffer.BlockCopy(ws, 35368, ws, 64440, 8);
+        }
+
+        // Moves 35320 past the record whose header was read: header plus padded data.
+        [SpecialName]
+        private void _MF_PERFORM_802794_357(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            byte[] length = new byte[4];
+            Buffer.BlockCopy(ws, 35396, length, 0, 4);
+            if (Comp5.Load32bitU(ws, 64952, 4) != 0)
+            {
+                _MF_PERFORM_802794_136(ref _MF_LCDATA);
+            }
+            _MF_PERFORM_802794_332(ref _MF_LCDATA);
+            Comp5.Store64bit((long)(Comp5.Load64bitU(ws, 35320, 8) + Comp5.Load32bitU(ws, 35396, 4)), ws, 35320);
+            Buffer.BlockCopy(length, 0, ws, 35396, 4);
+        }
+
+        // A deleted record (type 32) was passed; 37093 tells the caller that free space exists.
+        [SpecialName]
+        private void _MF_PERFORM_802794_358(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            ws[37093] = 1;
+            Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 324, 2);
+        }
+
+        // Frees the slot at 35320 of 40344 bytes (a rewritten record that moved, or a deleted
+        // one): its header gets type 32 (deleted) and the slot's data length.
+        [SpecialName]
+        private void _MF_PERFORM_802794_403(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            int size = (int)Comp5.Load32bitU(ws, 64952, 4);
+            if (size == 0)
+            {
+                Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 324, 2);
+                return;
+            }
+            byte[] header = new byte[size];
+            uint length = Comp5.Load32bitU(ws, 40344, 4);
+            for (int i = size - 1; i >= 0; i--)
+            {
+                header[i] = (byte)length;
+                length >>= 8;
+            }
+            header[0] = (byte)((header[0] & 15) | 32);
+            _MF_LCDATA._MF_LINK_FILEBUFFER = header;
+            _MF_LCDATA._MF_LNKO_FILEBUFFER = 0;
+            Buffer.BlockCopy(ws, 64816, ws, 35460, 4);
+            byte[] count = new byte[4];
+            Buffer.BlockCopy(ws, 35396, count, 0, 4);
+            Comp5.Store32bit(size, ws, 35396);
+            _MF_PERFORM_802794_613(ref _MF_LCDATA);
+            Buffer.BlockCopy(count, 0, ws, 35396, 4);
+        }
+
+        // Rewrites the current record (37296) in place with the caller's data (apj, 37388).
+        [SpecialName]
+        private void _MF_PERFORM_802794_448(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            Comp5.Store64bit((long)(Comp5.Load64bitU(ws, 37296, 8) + Comp5.Load32bitU(ws, 64952, 4)), ws, 35320);
+            Buffer.BlockCopy(ws, 37388, ws, 35396, 4);
+            _MF_LCDATA._MF_LINK_FILEBUFFER = _MF_LCDATA.apj;
+            _MF_LCDATA._MF_LNKO_FILEBUFFER = _MF_LCDATA.apk;
+            Buffer.BlockCopy(ws, 64816, ws, 35460, 4);
+            _MF_PERFORM_802794_613(ref _MF_LCDATA);
+            Buffer.BlockCopy(ws, 37296, ws, 35320, 8);
+        }
+
+        // End of file on a read: the status is the end-of-file literal (as 80 sets it) and the
+        // position stays where it is, marked as at the end (64549 = 255).
+        [SpecialName]
+        private void _MF_PERFORM_802794_288(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 1087, 2);
+            ws[64549] = 255;
+        }
+
+        // Reads the record data (35396 bytes after the header at 35320) into the caller's area.
+        [SpecialName]
+        private void _MF_PERFORM_802794_383(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            ulong start = Comp5.Load64bitU(ws, 35320, 8);
+            Comp5.Store64bit((long)(start + Comp5.Load32bitU(ws, 64952, 4)), ws, 35320);
+            _MF_LCDATA._MF_LINK_FILEBUFFER = _MF_LCDATA.apj;
+            _MF_LCDATA._MF_LNKO_FILEBUFFER = _MF_LCDATA.apk;
+            Buffer.BlockCopy(ws, 64816, ws, 35460, 4);
+            _MF_PERFORM_802794_616(ref _MF_LCDATA);
+            Comp5.Store64bit((long)start, ws, 35320);
+        }
+
+        // Reads the record at 35320 (its header, 542) for the callers that then test the type
+        // (32: deleted).
+        [SpecialName]
+        private void _MF_PERFORM_802794_338(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            _MF_PERFORM_802794_353(ref _MF_LCDATA);
+        }
+
+        // Reads the whole slot at 35320 (64800 bytes) into the record area.
+        [SpecialName]
+        private void _MF_PERFORM_802794_339(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            Buffer.BlockCopy(ws, 64800, ws, 35396, 4);
+            _MF_PERFORM_802794_331(ref _MF_LCDATA);
+            if (Alphanumeric.CompareAlphaToAlpha(ws, 35296, _MF_LITBLOCK, 1087, 2) == 0)
+            {
+                // A short last slot is not an error here: the bytes that exist were read.
+                Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 324, 2);
+            }
+        }
+
+        // Hands the record data of the slot (after the header) to the caller: 64792 bytes.
+        [SpecialName]
+        private void _MF_PERFORM_802794_340(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            Buffer.BlockCopy(_MF_LCDATA.art, _MF_LCDATA.aru + (int)Comp5.Load32bitU(ws, 64952, 4), _MF_LCDATA.apj, _MF_LCDATA.apk, (int)Comp5.Load32bitU(ws, 64792, 4));
+            Buffer.BlockCopy(ws, 64792, ws, 37388, 4);
+        }
+
+        // The open mode allows the read: a closed file (128) or one open output or extend gives
+        // the open-mode status (the literal 391 uses).
+        [SpecialName]
+        private void _MF_PERFORM_802794_307(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 324, 2);
+            if (ws[64544] >= 128 || ws[64544] == 1 || ws[64544] == 3)
+            {
+                Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 330, 2);
+            }
+        }
+
+        // Output (2) truncates or creates the file; extend (4) opens it and creates it only when
+        // it does not exist.
+        [SpecialName]
+        private void _MF_PERFORM_802794_217(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            if (ws[37085] == 4)
+            {
+                ws[35753] = 3;
+                _MF_PERFORM_802794_41(ref _MF_LCDATA);
+                if (Alphanumeric.CompareAlphaToAlpha(ws, 35296, _MF_LITBLOCK, 708, 2) != 0)
+                {
+                    return;
+                }
+            }
+            ws[37088] = 0;
+            ws[35753] = 3;
+            _MF_PERFORM_802794_761(ref _MF_LCDATA);
+        }
+
+        // The key entry at 40288 of the index block (aqd) is taken into the key area at 44612.
+        [SpecialName]
+        private void _MF_PERFORM_802794_349(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            int length = (int)Comp5.Load32bitU(ws, 40216, 4);
+            int at = _MF_LCDATA.aqe + (int)Comp5.Load32bitU(ws, 40288, 4);
+            if (_MF_LCDATA.aqd == null || length <= 0 || at + length > _MF_LCDATA.aqd.Length)
+            {
+                Comp5.Store32bit(0, ws, 65128);
+                return;
+            }
+            Buffer.BlockCopy(_MF_LCDATA.aqd, at, ws, 44612, length);
+            Comp5.Store32bit(length, ws, 65128);
+        }
+
+        // The key found (44612) becomes the current key (40520).
+        [SpecialName]
+        private void _MF_PERFORM_802794_369(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            Buffer.BlockCopy(ws, 44612, ws, 40520, (int)Comp5.Load32bitU(ws, 40216, 4));
+        }
+
+        // The next 76-byte key descriptor (230 loads it at 40200); the walk ends (40200 = 0) at
+        // the end of the descriptor area (65064, worked out by 190).
+        [SpecialName]
+        private void _MF_PERFORM_802794_231(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            Comp5.Store32bit((int)(Comp5.Load32bitU(ws, 35476, 4) + 76), ws, 35476);
+            if (Comp5.Load32bitU(ws, 35476, 4) + 76 > Comp5.Load32bitU(ws, 65064, 4) || _MF_LCDATA.apx == null)
+            {
+                Alphanumeric.CopyBlock(ws, 40200, _MF_LITBLOCK, 2590, 8);
+            }
+            else
+            {
+                _MF_PERFORM_802794_230(ref _MF_LCDATA);
+            }
+        }
+
+        // Writes the key area of the index header (146 points the buffer at it).
+        [SpecialName]
+        private void _MF_PERFORM_802794_153(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            Buffer.BlockCopy(ws, 64816, ws, 35460, 4);
+            _MF_PERFORM_802794_613(ref _MF_LCDATA);
+        }
+
+        // No file-system options are asked for: the error code at 37088 starts clear.
+        [SpecialName]
+        private void _MF_PERFORM_802794_142(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            ws[37088] = 0;
+        }
+
+        // Positions to the key area of the index (64744).
+        [SpecialName]
+        private void _MF_PERFORM_802794_150(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            Buffer.BlockCopy(ws, 64744, ws, 35320, 8);
+        }
+
+        // The index area (apx) is where the key descriptors are read from.
+        [SpecialName]
+        private void _MF_PERFORM_802794_151(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            Buffer.BlockCopy(ws, 65068, ws, 35476, 4);
+        }
+    }
+}

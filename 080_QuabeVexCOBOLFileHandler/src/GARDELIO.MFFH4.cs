@@ -1,0 +1,658 @@
+using System;
+using System.Runtime.CompilerServices;
+using QuabeVex.COBOL.Runtime;
+using QuabeVex.COBOL.Program;
+using QuabeVex.COBOL.Info;
+
+namespace QuabeVex.COBOL.FileHandler
+{
+    // MFFH engine (802794_*): the line buffer of line-sequential files (aqb, 64880 bytes at
+    // file position 64752; 64888 is the index in it, 64892 what it holds, 35303 set while
+    // writing), the key descriptors (76 bytes each, 242 finds them, 230 loads one at 40200) and
+    // the remaining steps of the index and lock code.
+    public partial class GARDELIO : IObjectControl
+    {
+        // Gets the line buffer once: its size is kept at 64884 (72 restores 64880 from it).
+        private void _MF_MFFH_LINEBUFFER(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            if (Comp5.Load64bitU(ws, 64612, 8) == 0)
+            {
+                if (Comp5.Load32bitU(ws, 64884, 4) == 0)
+                {
+                    Comp5.Store32bit(4096, ws, 64884);
+                }
+                // 36 takes its size at 35396 and gives the address at 35432; both are the
+                // caller's working fields, so they are kept.
+                byte[] keep = new byte[2 + 4 + 8];
+                Buffer.BlockCopy(ws, 35296, keep, 0, 2);
+                Buffer.BlockCopy(ws, 35396, keep, 2, 4);
+                Buffer.BlockCopy(ws, 35432, keep, 6, 8);
+                Comp5.Store32bit((int)Comp5.Load32bitU(ws, 64884, 4) + 8, ws, 35396);
+                _MF_PERFORM_802794_36(ref _MF_LCDATA);
+                bool obtained = ws[35296] == 48;
+                if (obtained)
+                {
+                    Buffer.BlockCopy(ws, 35432, ws, 64612, 8);
+                    Buffer.BlockCopy(keep, 0, ws, 35296, 2);
+                }
+                Buffer.BlockCopy(keep, 2, ws, 35396, 4);
+                Buffer.BlockCopy(keep, 6, ws, 35432, 8);
+                if (!obtained)
+                {
+                    return;
+                }
+                Alphanumeric.CopyBlock(ws, 64888, _MF_LITBLOCK, 0, 4);
+                Alphanumeric.CopyBlock(ws, 64892, _MF_LITBLOCK, 0, 4);
+                Comp5.Store64bit(0, ws, 64752);
+            }
+            if (Comp5.Load32bitU(ws, 64880, 4) == 0)
+            {
+                Buffer.BlockCopy(ws, 64884, ws, 64880, 4);
+            }
+            Reference area = Reference.GetReference((long)Comp5.Load64bitU(ws, 64612, 8), 0, this);
+            _MF_LCDATA.aqb = area.Bytes;
+            _MF_LCDATA.aqc = area.Index;
+        }
+
+        // Writing: the buffer's 64892 bytes go to the file at 64752 and the buffer starts again
+        // after them. Reading: the next part of the file after the buffer is read into it; an
+        // empty buffer (64892 = 0) is the end of the file.
+        [SpecialName]
+        private void _MF_PERFORM_802794_843(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 324, 2);
+            ulong start = Comp5.Load64bitU(ws, 64752, 8);
+            if (ws[35303] != 0)
+            {
+                if (Comp5.Load32bitU(ws, 64892, 4) != 0)
+                {
+                    _MF_LCDATA._MF_LINK_FILEBUFFER = _MF_LCDATA.aqb;
+                    _MF_LCDATA._MF_LNKO_FILEBUFFER = _MF_LCDATA.aqc;
+                    Buffer.BlockCopy(ws, 64816, ws, 35460, 4);
+                    Comp5.Store64bit((long)start, ws, 35312);
+                    Buffer.BlockCopy(ws, 64892, ws, 35392, 4);
+                    _MF_PERFORM_802794_387(ref _MF_LCDATA);
+                    if (ws[35296] != 48)
+                    {
+                        return;
+                    }
+                    start += Comp5.Load32bitU(ws, 64892, 4);
+                    if (start > Comp5.Load64bitU(ws, 64696, 8))
+                    {
+                        Comp5.Store64bit((long)start, ws, 64696);
+                    }
+                }
+                Comp5.Store64bit((long)start, ws, 64752);
+                Alphanumeric.CopyBlock(ws, 64888, _MF_LITBLOCK, 0, 4);
+                Alphanumeric.CopyBlock(ws, 64892, _MF_LITBLOCK, 0, 4);
+                return;
+            }
+            start += Comp5.Load32bitU(ws, 64892, 4);
+            Comp5.Store64bit((long)start, ws, 64752);
+            Alphanumeric.CopyBlock(ws, 64888, _MF_LITBLOCK, 0, 4);
+            Alphanumeric.CopyBlock(ws, 64892, _MF_LITBLOCK, 0, 4);
+            Buffer.BlockCopy(ws, 64816, ws, 35460, 4);
+            _MF_PERFORM_802794_181(ref _MF_LCDATA);
+            ulong size = Comp5.Load64bitU(ws, 35312, 8);
+            ulong count = size > start ? size - start : 0;
+            if (count > Comp5.Load32bitU(ws, 64880, 4))
+            {
+                count = Comp5.Load32bitU(ws, 64880, 4);
+            }
+            if (count != 0)
+            {
+                _MF_LCDATA._MF_LINK_FILEBUFFER = _MF_LCDATA.aqb;
+                _MF_LCDATA._MF_LNKO_FILEBUFFER = _MF_LCDATA.aqc;
+                Comp5.Store64bit((long)start, ws, 35312);
+                Comp5.Store32bit((int)count, ws, 35392);
+                _MF_PERFORM_802794_630(ref _MF_LCDATA);
+                if (ws[35296] != 48)
+                {
+                    return;
+                }
+            }
+            Comp5.Store32bit((int)count, ws, 64892);
+            // A zero after the data ends a last line that has no line end.
+            _MF_LCDATA.aqb[_MF_LCDATA.aqc + (int)count] = 0;
+        }
+
+        // The same for a file held with record locks; the lock is the caller's, so the buffer
+        // is handled the same way.
+        [SpecialName]
+        private void _MF_PERFORM_802794_844(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            _MF_PERFORM_802794_843(ref _MF_LCDATA);
+        }
+
+        // Start of a line-sequential write: the buffer is made ready for writing at 35320 (data
+        // held for another position is written first) and the record scan (35492 done of 35488)
+        // starts.
+        [SpecialName]
+        private void _MF_PERFORM_802794_794(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            _MF_MFFH_LINEBUFFER(ref _MF_LCDATA);
+            if (_MF_LCDATA.aqb == null)
+            {
+                return;
+            }
+            ulong at = Comp5.Load64bitU(ws, 35320, 8);
+            if (Comp5.Load64bitU(ws, 64752, 8) + Comp5.Load32bitU(ws, 64888, 4) != at || ws[35303] == 0)
+            {
+                if (ws[35303] != 0 && Comp5.Load32bitU(ws, 64888, 4) != 0)
+                {
+                    Buffer.BlockCopy(ws, 64888, ws, 64892, 4);
+                    _MF_PERFORM_802794_843(ref _MF_LCDATA);
+                }
+                Comp5.Store64bit((long)at, ws, 64752);
+                Alphanumeric.CopyBlock(ws, 64888, _MF_LITBLOCK, 0, 4);
+                Alphanumeric.CopyBlock(ws, 64892, _MF_LITBLOCK, 0, 4);
+            }
+            ws[35303] = 1;
+            Buffer.BlockCopy(ws, 35396, ws, 35488, 4);
+            Buffer.BlockCopy(ws, 35396, ws, 35508, 4);
+            Alphanumeric.CopyBlock(ws, 35492, _MF_LITBLOCK, 0, 4);
+        }
+
+        // Start of a line-sequential read at 35320: data written so far goes out (90), then the
+        // buffer is filled from 35320. Nothing left is the end of the file (288).
+        [SpecialName]
+        private void _MF_PERFORM_802794_779(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            if (ws[35303] != 0)
+            {
+                _MF_PERFORM_802794_90(ref _MF_LCDATA);
+            }
+            _MF_MFFH_LINEBUFFER(ref _MF_LCDATA);
+            if (_MF_LCDATA.aqb == null)
+            {
+                return;
+            }
+            ws[35303] = 0;
+            Alphanumeric.CopyBlock(ws, 35504, _MF_LITBLOCK, 0, 4);
+            Alphanumeric.CopyBlock(ws, 35396, _MF_LITBLOCK, 0, 4);
+            Buffer.BlockCopy(ws, 35320, ws, 64752, 8);
+            Alphanumeric.CopyBlock(ws, 64892, _MF_LITBLOCK, 0, 4);
+            _MF_PERFORM_802794_843(ref _MF_LCDATA);
+            if (ws[35296] == 48 && Comp5.Load32bitU(ws, 64892, 4) == 0)
+            {
+                _MF_PERFORM_802794_288(ref _MF_LCDATA);
+            }
+        }
+
+        // Line-sequential read next (2, code 5).
+        [SpecialName]
+        private void _MF_PERFORM_802794_726(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            _MF_PERFORM_802794_774(ref _MF_LCDATA);
+        }
+
+        // Trailing pad characters (35668) are dropped from the record (35392 bytes of apj); the
+        // length left is the record length written (37388).
+        [SpecialName]
+        private void _MF_PERFORM_802794_778(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            int length = (int)Comp5.Load32bitU(ws, 35392, 4);
+            if ((ws[37460] & 1) == 0)
+            {
+                while (length > 0 && _MF_LCDATA.apj[_MF_LCDATA.apk + length - 1] == ws[35668])
+                {
+                    length--;
+                }
+            }
+            Comp5.Store32bit(length, ws, 37388);
+            Comp5.Store32bit(length, ws, 35392);
+        }
+
+        // Data held in the line buffer goes out before the file is changed by other means.
+        [SpecialName]
+        private void _MF_PERFORM_802794_788(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            _MF_PERFORM_802794_90(ref _MF_LCDATA);
+        }
+
+        // The descriptor of key uu (242 finds it, 230 loads it at 40200).
+        [SpecialName]
+        private void _MF_PERFORM_802794_127(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            if (_MF_LCDATA.apx == null || uu == uint.MaxValue)
+            {
+                return;
+            }
+            _MF_PERFORM_802794_242(ref _MF_LCDATA);
+            _MF_PERFORM_802794_230(ref _MF_LCDATA);
+        }
+
+        // Selects the key numbered at 35484 and loads its descriptor.
+        [SpecialName]
+        private void _MF_PERFORM_802794_280(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            uu = Comp5.Load32bitU(ws, 35484, 4);
+            _MF_PERFORM_802794_127(ref _MF_LCDATA);
+        }
+
+        // Takes the key uu of the new record (283) for the index update that 409 makes.
+        [SpecialName]
+        private void _MF_PERFORM_802794_408(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            _MF_PERFORM_802794_127(ref _MF_LCDATA);
+            _MF_PERFORM_802794_283(ref _MF_LCDATA);
+            ws[35296] = 1;
+        }
+
+        // Looks the record's key uu up in the index (292): a raw 0 at 35296 means it is not
+        // there.
+        [SpecialName]
+        private void _MF_PERFORM_802794_417(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            _MF_PERFORM_802794_283(ref _MF_LCDATA);
+            _MF_PERFORM_802794_292(ref _MF_LCDATA);
+        }
+
+        // Looks the current key up (292), for the start/read that 294 does.
+        [SpecialName]
+        private void _MF_PERFORM_802794_560(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            _MF_PERFORM_802794_292(ref _MF_LCDATA);
+        }
+
+        // End of an exact search (292 clears 37092): the key of the entry the walk stopped at
+        // (apv + 496, where 455 compares it too) is compared with the search key (40520). 1 at
+        // 35296 means found, 0 not found (83 turns 0 into "record not found").
+        [SpecialName]
+        private void _MF_PERFORM_802794_557(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            int length = (int)Comp5.Load32bitU(ws, 40216, 4);
+            if (_MF_LCDATA.apv != null && length > 0
+                && Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA.apv, _MF_LCDATA.apw + 496, ws, 40520, length) == 0)
+            {
+                ws[35296] = 1;
+            }
+            else
+            {
+                ws[35296] = 0;
+            }
+        }
+
+        // A key stored with its trailing spaces removed (40256 of them, 40268 set) gets them
+        // back at the end of the key area (44612).
+        [SpecialName]
+        private void _MF_PERFORM_802794_558(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            int length = (int)Comp5.Load32bitU(ws, 40216, 4);
+            int spaces = (int)Comp5.Load32bitU(ws, 40256, 4);
+            if (spaces > 0 && spaces <= length)
+            {
+                Alphanumeric.InitBlock(ws, 44612 + length - spaces, 32, spaces);
+            }
+        }
+
+        // End of a walk: the pass flags are cleared.
+        [SpecialName]
+        private void _MF_PERFORM_802794_559(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            tf = 0;
+            tl = 0;
+        }
+
+        // The walk starts again from the root: the short path is not taken on the next pass.
+        [SpecialName]
+        private void _MF_PERFORM_802794_562(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            ws[64550] = 255;
+            Alphanumeric.InitBlock(ws, 65100, 0, 40);
+        }
+
+        // The short path of 455: the block of the last search is still the current one.
+        [SpecialName]
+        private void _MF_PERFORM_802794_300(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 324, 2);
+            Buffer.BlockCopy(ws, 65100, ws, 35328, 8);
+        }
+
+        // The key at 44612 becomes the one found (40520), as 369 does, for the alternate keys
+        // whose duplicates are checked (64542).
+        [SpecialName]
+        private void _MF_PERFORM_802794_311(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 324, 2);
+            if (Alphanumeric.CompareAlphaToAlpha(ws, 44612, ws, 40520, (int)Comp5.Load32bitU(ws, 40212, 4)) == 0 && ws[40264] == 0)
+            {
+                // Same key value on a key without duplicates.
+                Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 1196, 2);
+            }
+        }
+
+        // The block of the key walk is set from the position kept in vi.
+        [SpecialName]
+        private void _MF_PERFORM_802794_222(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            Comp5.Store64bit((long)vi, ws, 35320);
+            Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 324, 2);
+        }
+
+        [SpecialName]
+        private void _MF_PERFORM_802794_276(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            ws[37174] = 0;
+        }
+
+        // A record that is not a data record (type below 64 or above 96) ends here: the length
+        // just passed is dropped.
+        [SpecialName]
+        private void _MF_PERFORM_802794_368(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            Alphanumeric.CopyBlock(ws, 64480, _MF_LITBLOCK, 0, 4);
+        }
+
+        // After a key has been added (327): the variable-key marker uy is cleared for the next
+        // key.
+        [SpecialName]
+        private void _MF_PERFORM_802794_434(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            uy = 0;
+        }
+
+        // A change inside a logged transaction marks the request for the log (9 runs 22).
+        [SpecialName]
+        private void _MF_PERFORM_802794_446(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            ws[37044] = 1;
+        }
+
+        // The record position found (vc, from 64908) becomes the one to go on with.
+        [SpecialName]
+        private void _MF_PERFORM_802794_450(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            ve = vc;
+        }
+
+        // Keys compared as text (40263 set) are not equal unless the search says so: the status
+        // stays 1 for the search that follows.
+        [SpecialName]
+        private void _MF_PERFORM_802794_454(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            ws[35296] = 1;
+        }
+
+        // A duplicate key in the log replay: reason 22 for the error report.
+        [SpecialName]
+        private void _MF_PERFORM_802794_459(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            ws[64362] = 22;
+        }
+
+        // Each fixed slot between 35320 and 40304 is freed (403).
+        [SpecialName]
+        private void _MF_PERFORM_802794_466(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            Comp5.Store32bit((int)(Comp5.Load32bitU(ws, 64800, 4) - Comp5.Load32bitU(ws, 64952, 4)), ws, 40344);
+            _MF_PERFORM_802794_403(ref _MF_LCDATA);
+        }
+
+        // The record before the header position: its header is read (353).
+        [SpecialName]
+        private void _MF_PERFORM_802794_546(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            _MF_PERFORM_802794_353(ref _MF_LCDATA);
+        }
+
+        // The record id (64912 bytes) is what 550 writes.
+        [SpecialName]
+        private void _MF_PERFORM_802794_548(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            Buffer.BlockCopy(ws, 64912, ws, 35396, 4);
+        }
+
+        // After the id is written the position moves past it.
+        [SpecialName]
+        private void _MF_PERFORM_802794_549(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            Comp5.Store64bit((long)(Comp5.Load64bitU(ws, 35320, 8) + Comp5.Load32bitU(ws, 35396, 4)), ws, 35320);
+        }
+
+        // The header is written at the start of the file (76 and 623 do the write).
+        [SpecialName]
+        private void _MF_PERFORM_802794_625(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            Alphanumeric.CopyBlock(ws, 35320, _MF_LITBLOCK, 2590, 8);
+        }
+
+        // Opens the file named at 38252 (626 put the name there).
+        [SpecialName]
+        private void _MF_PERFORM_802794_628(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            _MF_PERFORM_802794_627(ref _MF_LCDATA);
+        }
+
+        // A new key descriptor (64900 counts them) needs room in the index area: it is made
+        // large enough for the area used (65064).
+        [SpecialName]
+        private void _MF_PERFORM_802794_662(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 324, 2);
+            if (_MF_LCDATA.apx != null && _MF_LCDATA.apy + (int)Comp5.Load32bitU(ws, 65064, 4) > _MF_LCDATA.apx.Length)
+            {
+                Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 760, 2);
+            }
+        }
+
+        // The new descriptor block is written after the block info (223).
+        [SpecialName]
+        private void _MF_PERFORM_802794_665(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            if (_MF_LCDATA.apx == null)
+            {
+                return;
+            }
+            _MF_LCDATA._MF_LINK_FILEBUFFER = _MF_LCDATA.apx;
+            _MF_LCDATA._MF_LNKO_FILEBUFFER = _MF_LCDATA.apy + (int)Comp5.Load32bitU(ws, 65036, 4);
+            Buffer.BlockCopy(ws, 64744, ws, 35320, 8);
+            Buffer.BlockCopy(ws, 65064, ws, 35396, 4);
+            _MF_PERFORM_802794_153(ref _MF_LCDATA);
+        }
+
+        // The record count (64704) is what the FCD reports (37304).
+        [SpecialName]
+        private void _MF_PERFORM_802794_722(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            Buffer.BlockCopy(ws, 64704, ws, 37304, 8);
+        }
+
+        // The position is taken again from the last record (64424).
+        [SpecialName]
+        private void _MF_PERFORM_802794_747(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            if (ws[64549] > 1)
+            {
+                Comp5.Store64bit((long)(Comp5.Load64bitU(ws, 35320, 8) + Comp5.Load32bitU(ws, 64480, 4)), ws, 35320);
+            }
+        }
+
+        // Request 490 on a line-sequential file: the open of 5 (or its error).
+        [SpecialName]
+        private void _MF_PERFORM_802794_753(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            _MF_PERFORM_802794_5(ref _MF_LCDATA);
+        }
+
+        // The file gets the 256-byte header form (64571 set): its data starts at 256 (64772).
+        // 764 writes that header (768/769) once the file is open.
+        [SpecialName]
+        private void _MF_PERFORM_802794_756(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            Comp5.Store32bit(256, ws, 64772);
+        }
+
+        // Back to the last record position.
+        [SpecialName]
+        private void _MF_PERFORM_802794_773(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            Buffer.BlockCopy(ws, 64424, ws, 35320, 8);
+        }
+
+        [SpecialName]
+        private void _MF_PERFORM_802794_829(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 324, 2);
+        }
+
+        // First step of 771: the status starts at '00'.
+        [SpecialName]
+        private void _MF_PERFORM_802794_860(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 324, 2);
+        }
+
+        // The return code of the last call (15464) becomes the status when it failed.
+        [SpecialName]
+        private void _MF_PERFORM_802794_870(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            if (Alphanumeric.CompareAlphaToAlpha(ws, 15464, _MF_LITBLOCK, 0, 4) != 0)
+            {
+                Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 2903, 2);
+            }
+        }
+
+        // Closes the file of the handle at 35460 (263 puts the third file's handle, 64824,
+        // there) and forgets it.
+        [SpecialName]
+        private void _MF_PERFORM_802794_875(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            _MF_PERFORM_802794_388(ref _MF_LCDATA);
+            if (ws[35296] == 48)
+            {
+                Alphanumeric.CopyBlock(ws, 64824, _MF_LITBLOCK, 0, 4);
+            }
+        }
+
+        // Deletes the file named at 38252 (the delete-file request runs it through 976 for the
+        // data file and again for the index file, and takes 708 as "there was none").
+        [SpecialName]
+        private void _MF_PERFORM_802794_880(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            int rc = FileAPI.CBL_DELETE_FILE(new Reference(ws, 38252, 260, -1744830464));
+            StoreBigEndian32((uint)rc, ws, 15464);
+            if (rc == 0)
+            {
+                Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 324, 2);
+                return;
+            }
+            _MF_PERFORM_802794_879(ref _MF_LCDATA);
+            if (Alphanumeric.CompareAlphaToAlpha(ws, 15464, _MF_LITBLOCK, 0, 4) != 0)
+            {
+                Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 708, 2);
+            }
+            else
+            {
+                Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 2977, 2);
+            }
+        }
+
+        // The marker bytes the caller put in art go to the slot at 35320.
+        [SpecialName]
+        private void _MF_PERFORM_802794_900(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            Buffer.BlockCopy(ws, 64936, ws, 35396, 4);
+            _MF_PERFORM_802794_361(ref _MF_LCDATA);
+        }
+
+        // The record lock of this request is released (189, mode 1).
+        [SpecialName]
+        private void _MF_PERFORM_802794_905(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            Comp5.Store32bit(1, ws, 37072);
+            _MF_PERFORM_802794_189(ref _MF_LCDATA);
+        }
+
+        // The index file: data held for it goes out.
+        [SpecialName]
+        private void _MF_PERFORM_802794_906(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            _MF_PERFORM_802794_22(ref _MF_LCDATA);
+        }
+
+        // 914 locks the record that 910 described (handle 35460, position 35320, length 35392)
+        // through the byte-stream lock call of 822; 911 tests the lock the same way (913).
+        [SpecialName]
+        private void _MF_PERFORM_802794_916(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            _MF_PERFORM_802794_822(ref _MF_LCDATA);
+        }
+
+        // The log form of 395 (64564 = 1): 395 does the work.
+        [SpecialName]
+        private void _MF_PERFORM_802794_917(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            _MF_PERFORM_802794_395(ref _MF_LCDATA);
+        }
+
+        [SpecialName]
+        private void _MF_PERFORM_802794_944(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            vd = 0;
+        }
+
+        // The name that 754 took from the file's entry (37464) becomes the name the file calls
+        // use (38252): 263 then deletes that file, 152 opens it.
+        [SpecialName]
+        private void _MF_PERFORM_802794_983(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            Buffer.BlockCopy(ws, 37464, ws, 38252, 260);
+        }
+
+        // Opens the file named at 38252 with the access, deny and device bytes at 64350..64352
+        // into the handle at 64824; 1004 creates it.
+        [SpecialName]
+        private void _MF_PERFORM_802794_1003(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            int rc = ByteStreamAPI.CBL_OPEN_FILE(new Reference(ws, 38252, 260, -1744830464), ref ws[64350], ref ws[64351], ref ws[64352], new Reference(ws, 64824, 4, 168345603));
+            StoreBigEndian32((uint)rc, ws, 15464);
+        }
+
+        [SpecialName]
+        private void _MF_PERFORM_802794_1004(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            int rc = ByteStreamAPI.CBL_CREATE_FILE(new Reference(ws, 38252, 260, -1744830464), ref ws[64350], ref ws[64351], ref ws[64352], new Reference(ws, 64824, 4, 168345603));
+            StoreBigEndian32((uint)rc, ws, 15464);
+        }
+    }
+}

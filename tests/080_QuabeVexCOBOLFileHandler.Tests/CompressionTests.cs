@@ -1,0 +1,47 @@
+using System;
+using System.Text;
+using QuabeVex.COBOL.Program;
+using QuabeVex.COBOL.Runtime;
+using Xunit;
+
+namespace QuabeVex.COBOL.FileHandler.Tests
+{
+    public class CompressionTests
+    {
+        static CompressionTests()
+        {
+            // The run unit finds programs in the loaded assemblies; this loads the file handler.
+            GC.KeepAlive(typeof(CBLDC003));
+        }
+
+        // CALL entry USING record length target target-length mode (0 compresses, 1 expands).
+        private static byte[] Call(RuntimeSessionManager session, string entry, bool wide, byte[] source, byte mode)
+        {
+            Reference target = new Reference(100);
+            object[] args = wide
+                ? new object[] { new Reference(source, 0, source.Length), (uint)source.Length, target, 100u, mode }
+                : new object[] { new Reference(source, 0, source.Length), (ushort)source.Length, target, (ushort)100, mode };
+            Assert.Equal(0, session.Execute(entry, args));
+            return target.GetBytes(100);
+        }
+
+        // CBLDC003's entry hb (16-bit lengths) and CBLDC103's hy (32-bit): a literal block of 2,
+        // runs as 0x80 + count and the byte, a literal block of 4.
+        [Theory]
+        [InlineData("hb", false)]
+        [InlineData("hy", true)]
+        public void RecordIsCompressedAndExpandedBack(string entry, bool wide)
+        {
+            byte[] record = Encoding.ASCII.GetBytes("AB    00000\0\0\0CCCCC\u0001\u0002xy");
+            const string packed = "02-41-42-84-20-85-30-83-00-85-43-04-01-02-78-79";
+            RuntimeSessionManager session = new RuntimeSessionManager(false);
+            using (session.Enter())
+            {
+                byte[] compressed = Call(session, entry, wide, record, 0);
+                Assert.Equal(packed, BitConverter.ToString(compressed, 0, 16));
+                byte[] expanded = Call(session, entry, wide, Array.ConvertAll(packed.Split('-'), h => Convert.ToByte(h, 16)), 1);
+                Assert.Equal(record, new ArraySegment<byte>(expanded, 0, record.Length));
+            }
+        }
+    }
+}
