@@ -20,7 +20,7 @@ public partial class a : QuabeVex.COBOL.Program.IObjectControl
         _MF_PERFORM_169_34(ref _MF_LCDATA);
         // A leading EBCDIC comma (107) is stepped over. Counters wrap modulo 1000, so 999 + 1
         // becomes 0.
-        if (_MF_LCDATA.awe[_MF_LCDATA.awf + 2 + this.ii_00014445 - 1] == 107)
+        if (this.ii_00014445 <= (_MF_LCDATA.awe[_MF_LCDATA.awf] << 8) + _MF_LCDATA.awe[_MF_LCDATA.awf + 1] && _MF_LCDATA.awe[_MF_LCDATA.awf + 2 + this.ii_00014445 - 1] == 107)
             this.ii_00014445 = (ushort)((this.ii_00014445 + 1) % 1000);
         // The first two bytes of the operand are a big-endian length. For example, bytes 0x01 0x2C
         // give 300. If the position is past that length, the method returns with a blank name and
@@ -102,7 +102,7 @@ public partial class a : QuabeVex.COBOL.Program.IObjectControl
                 if (!this.fu() && _MF_LCDATA.awe[_MF_LCDATA.awf + 2 + this.ii_00014445 - 1] == 64)
                 {
                     _MF_PERFORM_169_34(ref _MF_LCDATA);
-                    if (_MF_LCDATA.awe[_MF_LCDATA.awf + 2 + this.ii_00014445 - 1] == 93)
+                    if (this.ii_00014445 <= (_MF_LCDATA.awe[_MF_LCDATA.awf] << 8) + _MF_LCDATA.awe[_MF_LCDATA.awf + 1] && _MF_LCDATA.awe[_MF_LCDATA.awf + 2 + this.ii_00014445 - 1] == 93)
                     {
                         this.ii_00014445 = (ushort)((this.ii_00014445 + 1) % 1000);
                         this.dq = (byte)(this.k_00015F21 % 100);

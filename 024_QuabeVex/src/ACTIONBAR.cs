@@ -1,66 +1,67 @@
 using System;
+using ACTIONBAR = a;
 
 [global::QuabeVex.COBOL.Info.Callable]
 [global::QuabeVex.COBOL.Info.Charset("ASCII")]
 [global::QuabeVex.COBOL.Info.Settings(0, 19620, 0)]
-public partial class ACTIONBAR : global::QuabeVex.COBOL.Program.IObjectControl
+public partial class a : global::QuabeVex.COBOL.Program.IObjectControl
 {
     #region DataStructures declaration
-    private uint wsUInt1;
-    private byte wsByte1;
-    private ushort wsUShort1;
-    private byte wsByte2;
+    private uint ck;
+    private byte cl;
+    private ushort cm;
+    private byte cn;
     private byte hex1_00012995;
     private byte hex2_000129F8;
-    private ushort wsUShort2;
-    private ushort wsUShort3;
+    private ushort co;
+    private ushort cp;
     private uint Temp_00013614;
-    private ushort wsUShort4;
-    private ulong wsULong1;
-    private ulong wsULong2;
-    private byte wsByte3;
+    private ushort cq;
+    private ulong cr;
+    private ulong cs;
+    private byte ct;
     private byte rem_00014383;
     private ushort i_000143E5;
     private ushort ii_00014445;
     private ushort j_000144A6;
-    private byte wsByte4;
-    private ushort wsUShort5;
-    private uint wsUInt2;
-    private byte wsByte5;
-    private int wsInt1;
+    private byte cu;
+    private ushort cv;
+    private uint cw;
+    private byte cx;
+    private int cy;
     private int ISIGNAL_00014CC0;
     private uint nWidth_00014D26;
     private uint uidProject_00014D8B;
     private uint uidRelation_00014DF4;
     private uint nValueOption_00014E5E;
-    private byte PROCESSED_00012378;
-    private byte PROCESSED_00012389;
-    private byte PROCESSED_00012398;
-    private byte PROCESSED_000123A9;
-    private byte PROCESSED_000123B8;
-    private byte PROCESSED_000123C9;
-    private byte PROCESSED_000123D8;
-    private byte PROCESSED_000123E9;
-    private byte PROCESSED_000123F8;
-    private byte PROCESSED_00012409;
-    private byte PROCESSED_00012418;
-    private byte PROCESSED_00012429;
-    private byte PROCESSED_00012438;
-    private byte PROCESSED_00012449;
-    private byte moveLength;
-    private byte PROCESSED_00012469;
-    private byte PROCESSED_00012478;
-    private byte validHex;
+    private byte cz;
+    private byte da;
+    private byte db;
+    private byte dc;
+    private byte dd;
+    private byte de;
+    private byte df;
+    private byte dg;
+    private byte dh;
+    private byte di;
+    private byte dj;
+    private byte dk;
+    private byte dl;
+    private byte dm;
+    private byte dn;
+    private byte dp;
+    private byte dq;
+    private byte dr;
     private ushort k_00015F21;
-    private byte PROCESSED_00012498;
-    private byte PROCESSED_000124A9;
-    private byte PROCESSED_000124B8;
-    private byte PROCESSED_000124C9;
-    private ushort wsUShort6;
-    private ushort wsUShort7;
-    private byte PROCESSED_000124D8;
-    private int wsInt2;
-    internal int subscript;
+    private byte ds;
+    private byte dt;
+    private byte du;
+    private byte dv;
+    private ushort dw;
+    private ushort dx;
+    private byte dy;
+    private int dz;
+    private int ea;
 
     [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
     private global::QuabeVex.COBOL.Program.ObjectControl _MF_control;
@@ -142,6 +143,7 @@ public partial class ACTIONBAR : global::QuabeVex.COBOL.Program.IObjectControl
     [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
     private static readonly byte[] _MF_LITBLOCK;
     #endregion
+#if GARDELIO // 080's GARDELIO does not build yet (K05); nothing in program a calls this.
     [global::System.Runtime.CompilerServices.SpecialName]
     private void callFileHandler(int _MF_FHPARAM,
         ref _MF_LCTYPE_1 _MF_LCDATA)
@@ -158,6 +160,7 @@ public partial class ACTIONBAR : global::QuabeVex.COBOL.Program.IObjectControl
         fileHandler.EXTFH(new global::QuabeVex.COBOL.Program.Reference(_MF_WSBLOCK, unchecked(3368 + 68), 2), new global::QuabeVex.COBOL.Program.Reference(_MF_WSBLOCK, 3368, 216));
         global::QuabeVex.COBOL.Program.Helper.MoveStatusE(_MF_WSBLOCK, 3368, _MF_WSBLOCK, 960, (global::QuabeVex.COBOL.Program.IObjectControl)this);
     }
+#endif
     [global::System.Runtime.CompilerServices.SpecialName]
     private void _MF_PERFORM_169_39(
         ref _MF_LCTYPE_1 _MF_LCDATA)
@@ -205,7 +208,7 @@ public partial class ACTIONBAR : global::QuabeVex.COBOL.Program.IObjectControl
         ref _MF_LCTYPE_1 _MF_LCDATA)
     {
         byte[] _MF_WSBLOCK = this._MF_WSBLOCK;
-        if ((((byte)1) == PROCESSED_00012378))
+        if ((((byte)1) == cz))
         {
             global::QuabeVex.COBOL.Program.Alphanumeric.MoveAlphaToAlphaE(_MF_LITBLOCK, 1, _MF_WSBLOCK, ((int)(((byte)0))), ((int)(((byte)19))), 121);
         }
@@ -279,7 +282,7 @@ public partial class ACTIONBAR : global::QuabeVex.COBOL.Program.IObjectControl
             {
                 _MF_LCDATA._MF_LCBLOCK[1104 + cond_000178FD] = (byte)((uint)_MF_LCDATA._MF_LCBLOCK[1104 + cond_000178FD] & (uint)(_MF_LCDATA._MF_LCBLOCK[1100 + cond_000178FD]));
             }
-            subscript = 0;
+            ea = 0;
             int _MF_VAR_10 = (int)(global::QuabeVex.COBOL.Program.Comp5.Load32bitU(_MF_LCDATA._MF_LCBLOCK, (1104 + 0), 4));
             _MF_LCDATA._MF_LCBLOCK[1000 + (int)(_MF_LCDATA.awq) - 1] = _MF_WSBLOCK[848 + _MF_VAR_10];
             global::QuabeVex.COBOL.Program.Comp5.Store32bit((int)(global::QuabeVex.COBOL.Program.Comp5.Load32bitU(_MF_LCDATA._MF_LCBLOCK, (1100 + 0), 4) / 16u), _MF_LCDATA._MF_LCBLOCK, 1100 + 0);
@@ -328,7 +331,7 @@ public partial class ACTIONBAR : global::QuabeVex.COBOL.Program.IObjectControl
         }
         else
         {
-            validHex = 0;
+            dr = 0;
         }
     }
     [global::System.Runtime.CompilerServices.SpecialName]
@@ -336,7 +339,7 @@ public partial class ACTIONBAR : global::QuabeVex.COBOL.Program.IObjectControl
         ref _MF_LCTYPE_1 _MF_LCDATA)
     {
         byte[] _MF_WSBLOCK = this._MF_WSBLOCK;
-        validHex = 1;
+        dr = 1;
         byte[] upper_00002808 = global::QuabeVex.COBOL.Program.Intrinsic.ToUpperE(_MF_WSBLOCK, 2808, 2);
         global::QuabeVex.COBOL.Program.Alphanumeric.MoveAlphaToAlphaE(upper_00002808, 0, _MF_WSBLOCK, 2808, upper_00002808.Length, 2);
         System.Buffer.BlockCopy((System.Array)(_MF_WSBLOCK), 2808, (System.Array)(_MF_WSBLOCK), 2824, 1);
@@ -353,7 +356,7 @@ public partial class ACTIONBAR : global::QuabeVex.COBOL.Program.IObjectControl
     {
         byte[] _MF_WSBLOCK = this._MF_WSBLOCK;
         System.Buffer.BlockCopy((System.Array)(_MF_LITBLOCK), 1655, (System.Array)(_MF_WSBLOCK), 2872, 8);
-        global::QuabeVex.COBOL.Program.Alphanumeric.MoveAlphaToAlphaE(_MF_WSBLOCK, 2544, _MF_WSBLOCK, 3208, (int)moveLength, 20);
+        global::QuabeVex.COBOL.Program.Alphanumeric.MoveAlphaToAlphaE(_MF_WSBLOCK, 2544, _MF_WSBLOCK, 3208, (int)dn, 20);
         _MF_PERFORM_169_29(ref _MF_LCDATA);
     }
     [global::System.Runtime.CompilerServices.SpecialName]

@@ -1,7 +1,8 @@
 using QuabeVex.COBOL.Program;
+using ProjectLauncher = a;
 using QuabeVex.COBOL.Runtime;
 
-public partial class ProjectLauncher
+public partial class a
 {
   /// <summary>
   /// Fills the 100-byte field at awb+24 from a value whose first two bytes give its length. When

@@ -248,7 +248,7 @@ public partial class a : IObjectControl
             // Each step keeps cr modulo 10^18, so a very long digit string wraps around instead of
             // raising an error.
             cr = (cr * 10) % 1000000000000000000L;
-            cr = (cr + Display.Load32bitU(_MF_THIS, 2136 + (i_000143E5 - 1), 1)) % 1000000000000000000L;
+            cr = (cr + (ulong)Display.Load32bitU(_MF_THIS, 2136 + (i_000143E5 - 1), 1)) % 1000000000000000000L;
             i_000143E5 = (ushort)((i_000143E5 + 1) % 1000);
         }
         if (i_000143E5 - 1 >= 80 || i_000143E5 - 1 < 0)

@@ -2,7 +2,7 @@ using System;
 using QuabeVex.COBOL.Program;
 using filehandler = QuabeVex.COBOL.FileHandler;
 
-public partial class Loadacux : IObjectControl
+public partial class a : IObjectControl
 {
 	#region Methods
 

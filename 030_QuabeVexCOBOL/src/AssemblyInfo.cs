@@ -16,3 +16,7 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("QuabeVex.COBOL.Runtime.MSSql")]
 [assembly: InternalsVisibleTo("QuabeVex.COBOL.SqlCLR.RunTime")]
 [assembly: InternalsVisibleTo("030_QuabeVexCOBOL.Tests")]
+
+// The product variant and version CBL_GET_OS_INFO reports (OsInfoAPI reads this attribute): product 5 is the
+// runtime for both Windows and UNIX, as the LE set-up program (024's MF_PIPI) tells them apart.
+[assembly: QuabeVex.COBOL.Runtime.Attributes.QuabeVexAssemblyVersion(5, 4, 0, 0, 0, 0)]

@@ -1,7 +1,5 @@
 #pragma warning disable 1591
 
-namespace OO_Helper
-{
     using global::System;
 
     public partial class a : QuabeVex.COBOL.Program.IObjectControl
@@ -630,6 +628,5 @@ namespace OO_Helper
             }
         }
     }
-}
 
 #pragma warning restore 1591

@@ -169,6 +169,86 @@ namespace QuabeVex.COBOL.QUADARO.@internal
         }
 
         /// <summary>
+        /// Puts the text (at most 325 bytes, space-filled) into the message field of the running
+        /// test (84245, its length at 84570); with fail set, the test's state byte (8571) becomes
+        /// '3', failed. The running test's number is at 8470; when no test is running nothing is
+        /// recorded and 1 is returned.
+        /// </summary>
+        private void RecordTestMessage(ref _MF_LCTYPE_1 _MF_LCDATA, bool fail)
+        {
+            long testNumber = (long)Comp5.Load64bitU(_MF_LCDATA.testResultsBytes, _MF_LCDATA.testResultsIndex + 8470, 8);
+            if (testNumber < 1 || testNumber > 1024)
+            {
+                this.returnValue = 1;
+                _MF_LCDATA._MF_RETTEMP = this.returnValue;
+                return;
+            }
+            int row = _MF_LCDATA.testResultsIndex + (int)(testNumber - 1) * 77336;
+            int length = _MF_LCDATA.textLength < 325 ? _MF_LCDATA.textLength : 325;
+            Alphanumeric.MoveAlphaToAlpha(_MF_LCDATA.textBytes, _MF_LCDATA.textIndex, _MF_LCDATA.testResultsBytes, row + 84245, length, 325);
+            Comp5.Store32bit(length, _MF_LCDATA.testResultsBytes, row + 84570);
+            if (fail)
+            {
+                _MF_LCDATA.testResultsBytes[row + 8571] = 51;
+            }
+            this.returnValue = 0;
+            _MF_LCDATA._MF_RETTEMP = this.returnValue;
+        }
+
+        /// <summary>
+        /// Sets textLength to the length of a null-terminated text, at most 325 bytes.
+        /// </summary>
+        private void MeasureZText(ref _MF_LCTYPE_1 _MF_LCDATA)
+        {
+            this.counter = 0;
+            while (this.counter < 325 && _MF_LCDATA.textIndex + this.counter < _MF_LCDATA.textBytes.Length && _MF_LCDATA.textBytes[_MF_LCDATA.textIndex + this.counter] != 0)
+            {
+                this.counter++;
+            }
+            _MF_LCDATA.textLength = this.counter;
+        }
+
+        /// <summary>MFUFMSGZ: records a null-terminated message for the running test.</summary>
+        [SpecialName]
+        private void _MF_PERFORM_1270235_3(ref _MF_LCTYPE_1 _MF_LCDATA)
+        {
+            MeasureZText(ref _MF_LCDATA);
+            RecordTestMessage(ref _MF_LCDATA, false);
+        }
+
+        /// <summary>MFUFMSG: records a message for the running test.</summary>
+        [SpecialName]
+        private void _MF_PERFORM_1270235_4(ref _MF_LCTYPE_1 _MF_LCDATA)
+        {
+            RecordTestMessage(ref _MF_LCDATA, false);
+        }
+
+        /// <summary>MFU_ASSERT_FAIL_Z: fails the running test with a null-terminated message.</summary>
+        [SpecialName]
+        private void _MF_PERFORM_1270235_5(ref _MF_LCTYPE_1 _MF_LCDATA)
+        {
+            MeasureZText(ref _MF_LCDATA);
+            RecordTestMessage(ref _MF_LCDATA, true);
+        }
+
+        /// <summary>MFU_ASSERT_FAIL: fails the running test with the message.</summary>
+        [SpecialName]
+        private void _MF_PERFORM_1270235_6(ref _MF_LCTYPE_1 _MF_LCDATA)
+        {
+            RecordTestMessage(ref _MF_LCDATA, true);
+        }
+
+        /// <summary>
+        /// A titled message whose flag digit, when not '0', also fails the running test.
+        /// </summary>
+        [SpecialName]
+        private bool _MF_PERFORM_1270235_7(ref _MF_LCTYPE_1 _MF_LCDATA)
+        {
+            RecordTestMessage(ref _MF_LCDATA, _MF_LCDATA.flagBytes[_MF_LCDATA.flagIndex] != 48);
+            return this.returnValue == 0;
+        }
+
+        /// <summary>
         /// Reports a titled message with a one-byte flag; the flag is copied into a private
         /// one-byte buffer so the called routine never sees the caller's storage.
         /// </summary>
@@ -400,6 +480,13 @@ namespace QuabeVex.COBOL.QUADARO.@internal
             public int flagIndex;
             public byte[] _MF_LCBLOCK;
             public long _MF_RETTEMP;
+        }
+
+        /// <summary>The literal pool: the function code 0 of the first program-information query.</summary>
+        static quadaro_api_msg()
+        {
+            _MF_LITBLOCK = new byte[] { 0, 0, 0, 0 };
+            Control.Init(typeof(quadaro_api_msg).TypeHandle);
         }
 
         public quadaro_api_msg()

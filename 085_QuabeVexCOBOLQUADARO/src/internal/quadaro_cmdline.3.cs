@@ -70,7 +70,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal {
             if (tk()) {
                 // bre is passed by ref to _CODESET, so it is reset to 1 before every call rather
                 // than once. A value left by one call must not carry into the next.
-                _MF_LCDATA.bre = ((uint)(1));
+                _MF_LCDATA.bre = ((byte)(1));
                 // The 4-byte work area at _MF_LCBLOCK + 36896 is refilled from a literal before
                 // each call. Different calls use different literals (offsets 229, 136, 140, 144,
                 // 148 and 152), so this area must be reloaded even when the previous call used the
@@ -81,68 +81,68 @@ namespace QuabeVex.COBOL.QUADARO.@internal {
                 // value goes to mw and is overwritten by the next call, so only the last call's
                 // result remains.
                 this.mw = ((QuabeVex.COBOL.FileHandler.CODESET)(_MF_CIPTR_42 ?? (_MF_CIPTR_42 = QuabeVex.COBOL.Program.Control.Load(typeof(QuabeVex.COBOL.FileHandler.CODESET).TypeHandle, this))))._CODESET(ref _MF_LCDATA.bre, new QuabeVex.COBOL.Program.Reference(_MF_LCDATA._MF_LCBLOCK, 36896, ((int)4), 168345603), new Reference(_MF_LCDATA.bom, _MF_LCDATA.bon, 31, -1744830464));
-                _MF_LCDATA.bre = ((uint)(1));
+                _MF_LCDATA.bre = ((byte)(1));
                 Alphanumeric.CopyBlock(_MF_LCDATA._MF_LCBLOCK, 36896, _MF_LITBLOCK, 136, ((int)4));
                 this.mw = ((QuabeVex.COBOL.FileHandler.CODESET)(_MF_CIPTR_43 ?? (_MF_CIPTR_43 = QuabeVex.COBOL.Program.Control.Load(typeof(QuabeVex.COBOL.FileHandler.CODESET).TypeHandle, this))))._CODESET(ref _MF_LCDATA.bre, new QuabeVex.COBOL.Program.Reference(_MF_LCDATA._MF_LCBLOCK, 36896, ((int)4), 168345603), new Reference(_MF_LCDATA.bpc, _MF_LCDATA.bpd, 128, -1744830464));
-                _MF_LCDATA.bre = ((uint)(1));
+                _MF_LCDATA.bre = ((byte)(1));
                 Alphanumeric.CopyBlock(_MF_LCDATA._MF_LCBLOCK, 36896, _MF_LITBLOCK, 136, ((int)4));
                 this.mw = ((QuabeVex.COBOL.FileHandler.CODESET)(_MF_CIPTR_44 ?? (_MF_CIPTR_44 = QuabeVex.COBOL.Program.Control.Load(typeof(QuabeVex.COBOL.FileHandler.CODESET).TypeHandle, this))))._CODESET(ref _MF_LCDATA.bre, new QuabeVex.COBOL.Program.Reference(_MF_LCDATA._MF_LCBLOCK, 36896, ((int)4), 168345603), new Reference(_MF_LCDATA.boo, _MF_LCDATA.bop, 128, -1744830464));
-                _MF_LCDATA.bre = ((uint)(1));
+                _MF_LCDATA.bre = ((byte)(1));
                 Alphanumeric.CopyBlock(_MF_LCDATA._MF_LCBLOCK, 36896, _MF_LITBLOCK, 140, ((int)4));
                 this.mw = ((QuabeVex.COBOL.FileHandler.CODESET)(_MF_CIPTR_45 ?? (_MF_CIPTR_45 = QuabeVex.COBOL.Program.Control.Load(typeof(QuabeVex.COBOL.FileHandler.CODESET).TypeHandle, this))))._CODESET(ref _MF_LCDATA.bre, new QuabeVex.COBOL.Program.Reference(_MF_LCDATA._MF_LCBLOCK, 36896, ((int)4), 168345603), new Reference(_MF_LCDATA.bou, _MF_LCDATA.bov, 1, -1744830464));
-                _MF_LCDATA.bre = ((uint)(1));
+                _MF_LCDATA.bre = ((byte)(1));
                 Alphanumeric.CopyBlock(_MF_LCDATA._MF_LCBLOCK, 36896, _MF_LITBLOCK, 136, ((int)4));
                 this.mw = ((QuabeVex.COBOL.FileHandler.CODESET)(_MF_CIPTR_46 ?? (_MF_CIPTR_46 = QuabeVex.COBOL.Program.Control.Load(typeof(QuabeVex.COBOL.FileHandler.CODESET).TypeHandle, this))))._CODESET(ref _MF_LCDATA.bre, new QuabeVex.COBOL.Program.Reference(_MF_LCDATA._MF_LCBLOCK, 36896, ((int)4), 168345603), new Reference(_MF_LCDATA.bos, _MF_LCDATA.bot, 128, -1744830464));
-                _MF_LCDATA.bre = ((uint)(1));
+                _MF_LCDATA.bre = ((byte)(1));
                 Alphanumeric.CopyBlock(_MF_LCDATA._MF_LCBLOCK, 36896, _MF_LITBLOCK, 136, ((int)4));
                 this.mw = ((QuabeVex.COBOL.FileHandler.CODESET)(_MF_CIPTR_47 ?? (_MF_CIPTR_47 = QuabeVex.COBOL.Program.Control.Load(typeof(QuabeVex.COBOL.FileHandler.CODESET).TypeHandle, this))))._CODESET(ref _MF_LCDATA.bre, new QuabeVex.COBOL.Program.Reference(_MF_LCDATA._MF_LCBLOCK, 36896, ((int)4), 168345603), new Reference(_MF_LCDATA.boy, _MF_LCDATA.boz, 128, -1744830464));
-                _MF_LCDATA.bre = ((uint)(1));
+                _MF_LCDATA.bre = ((byte)(1));
                 Alphanumeric.CopyBlock(_MF_LCDATA._MF_LCBLOCK, 36896, _MF_LITBLOCK, 140, ((int)4));
                 this.mw = ((QuabeVex.COBOL.FileHandler.CODESET)(_MF_CIPTR_48 ?? (_MF_CIPTR_48 = QuabeVex.COBOL.Program.Control.Load(typeof(QuabeVex.COBOL.FileHandler.CODESET).TypeHandle, this))))._CODESET(ref _MF_LCDATA.bre, new QuabeVex.COBOL.Program.Reference(_MF_LCDATA._MF_LCBLOCK, 36896, ((int)4), 168345603), new Reference(_MF_LCDATA.boy, _MF_LCDATA.boz + 388, 1, -1744830464));
-                _MF_LCDATA.bre = ((uint)(1));
+                _MF_LCDATA.bre = ((byte)(1));
                 Alphanumeric.CopyBlock(_MF_LCDATA._MF_LCBLOCK, 36896, _MF_LITBLOCK, 136, ((int)4));
                 this.mw = ((QuabeVex.COBOL.FileHandler.CODESET)(_MF_CIPTR_49 ?? (_MF_CIPTR_49 = QuabeVex.COBOL.Program.Control.Load(typeof(QuabeVex.COBOL.FileHandler.CODESET).TypeHandle, this))))._CODESET(ref _MF_LCDATA.bre, new QuabeVex.COBOL.Program.Reference(_MF_LCDATA._MF_LCBLOCK, 36896, ((int)4), 168345603), new Reference(_MF_LCDATA.boy, _MF_LCDATA.boz + 389, 128, -1744830464));
-                _MF_LCDATA.bre = ((uint)(1));
+                _MF_LCDATA.bre = ((byte)(1));
                 Alphanumeric.CopyBlock(_MF_LCDATA._MF_LCBLOCK, 36896, _MF_LITBLOCK, 140, ((int)4));
                 this.mw = ((QuabeVex.COBOL.FileHandler.CODESET)(_MF_CIPTR_50 ?? (_MF_CIPTR_50 = QuabeVex.COBOL.Program.Control.Load(typeof(QuabeVex.COBOL.FileHandler.CODESET).TypeHandle, this))))._CODESET(ref _MF_LCDATA.bre, new QuabeVex.COBOL.Program.Reference(_MF_LCDATA._MF_LCBLOCK, 36896, ((int)4), 168345603), new Reference(_MF_LCDATA.boy, _MF_LCDATA.boz + 387, 1, -1744830464));
-                _MF_LCDATA.bre = ((uint)(1));
+                _MF_LCDATA.bre = ((byte)(1));
                 Alphanumeric.CopyBlock(_MF_LCDATA._MF_LCBLOCK, 36896, _MF_LITBLOCK, 144, ((int)4));
                 this.mw = ((QuabeVex.COBOL.FileHandler.CODESET)(_MF_CIPTR_51 ?? (_MF_CIPTR_51 = QuabeVex.COBOL.Program.Control.Load(typeof(QuabeVex.COBOL.FileHandler.CODESET).TypeHandle, this))))._CODESET(ref _MF_LCDATA.bre, new QuabeVex.COBOL.Program.Reference(_MF_LCDATA._MF_LCBLOCK, 36896, ((int)4), 168345603), new Reference(_MF_LCDATA.bpa, _MF_LCDATA.bpb, 255, -1744830464));
-                _MF_LCDATA.bre = ((uint)(1));
+                _MF_LCDATA.bre = ((byte)(1));
                 Alphanumeric.CopyBlock(_MF_LCDATA._MF_LCBLOCK, 36896, _MF_LITBLOCK, 148, ((int)4));
                 // This call covers only the 7 literal bytes at bpa + 262. Its last Reference
                 // argument differs from the one used in the other calls.
                 this.mw = ((QuabeVex.COBOL.FileHandler.CODESET)(_MF_CIPTR_52 ?? (_MF_CIPTR_52 = QuabeVex.COBOL.Program.Control.Load(typeof(QuabeVex.COBOL.FileHandler.CODESET).TypeHandle, this))))._CODESET(ref _MF_LCDATA.bre, new QuabeVex.COBOL.Program.Reference(_MF_LCDATA._MF_LCBLOCK, 36896, ((int)4), 168345603), new Reference(_MF_LCDATA.bpa, _MF_LCDATA.bpb + 262, 7, 302399488));
-                _MF_LCDATA.bre = ((uint)(1));
+                _MF_LCDATA.bre = ((byte)(1));
                 Alphanumeric.CopyBlock(_MF_LCDATA._MF_LCBLOCK, 36896, _MF_LITBLOCK, 140, ((int)4));
                 this.mw = ((QuabeVex.COBOL.FileHandler.CODESET)(_MF_CIPTR_53 ?? (_MF_CIPTR_53 = QuabeVex.COBOL.Program.Control.Load(typeof(QuabeVex.COBOL.FileHandler.CODESET).TypeHandle, this))))._CODESET(ref _MF_LCDATA.bre, new QuabeVex.COBOL.Program.Reference(_MF_LCDATA._MF_LCBLOCK, 36896, ((int)4), 168345603), new Reference(_MF_LCDATA.bpa, _MF_LCDATA.bpb + 270, 1, -1744830464));
-                _MF_LCDATA.bre = ((uint)(1));
+                _MF_LCDATA.bre = ((byte)(1));
                 Alphanumeric.CopyBlock(_MF_LCDATA._MF_LCBLOCK, 36896, _MF_LITBLOCK, 140, ((int)4));
                 this.mw = ((QuabeVex.COBOL.FileHandler.CODESET)(_MF_CIPTR_54 ?? (_MF_CIPTR_54 = QuabeVex.COBOL.Program.Control.Load(typeof(QuabeVex.COBOL.FileHandler.CODESET).TypeHandle, this))))._CODESET(ref _MF_LCDATA.bre, new QuabeVex.COBOL.Program.Reference(_MF_LCDATA._MF_LCBLOCK, 36896, ((int)4), 168345603), new Reference(_MF_LCDATA.bpa, _MF_LCDATA.bpb + 271, 1, -1744830464));
-                _MF_LCDATA.bre = ((uint)(1));
+                _MF_LCDATA.bre = ((byte)(1));
                 Alphanumeric.CopyBlock(_MF_LCDATA._MF_LCBLOCK, 36896, _MF_LITBLOCK, 140, ((int)4));
                 this.mw = ((QuabeVex.COBOL.FileHandler.CODESET)(_MF_CIPTR_55 ?? (_MF_CIPTR_55 = QuabeVex.COBOL.Program.Control.Load(typeof(QuabeVex.COBOL.FileHandler.CODESET).TypeHandle, this))))._CODESET(ref _MF_LCDATA.bre, new QuabeVex.COBOL.Program.Reference(_MF_LCDATA._MF_LCBLOCK, 36896, ((int)4), 168345603), new Reference(_MF_LCDATA.bpa, _MF_LCDATA.bpb + 272, 1, -1744830464));
-                _MF_LCDATA.bre = ((uint)(1));
+                _MF_LCDATA.bre = ((byte)(1));
                 Alphanumeric.CopyBlock(_MF_LCDATA._MF_LCBLOCK, 36896, _MF_LITBLOCK, 140, ((int)4));
                 // bpa + 269 is converted, but no line above writes to it, so its content comes
                 // from the 255-byte copy into bpa.
                 this.mw = ((QuabeVex.COBOL.FileHandler.CODESET)(_MF_CIPTR_56 ?? (_MF_CIPTR_56 = QuabeVex.COBOL.Program.Control.Load(typeof(QuabeVex.COBOL.FileHandler.CODESET).TypeHandle, this))))._CODESET(ref _MF_LCDATA.bre, new QuabeVex.COBOL.Program.Reference(_MF_LCDATA._MF_LCBLOCK, 36896, ((int)4), 168345603), new Reference(_MF_LCDATA.bpa, _MF_LCDATA.bpb + 269, 1, -1744830464));
-                _MF_LCDATA.bre = ((uint)(1));
+                _MF_LCDATA.bre = ((byte)(1));
                 Alphanumeric.CopyBlock(_MF_LCDATA._MF_LCBLOCK, 36896, _MF_LITBLOCK, 140, ((int)4));
                 this.mw = ((QuabeVex.COBOL.FileHandler.CODESET)(_MF_CIPTR_57 ?? (_MF_CIPTR_57 = QuabeVex.COBOL.Program.Control.Load(typeof(QuabeVex.COBOL.FileHandler.CODESET).TypeHandle, this))))._CODESET(ref _MF_LCDATA.bre, new QuabeVex.COBOL.Program.Reference(_MF_LCDATA._MF_LCBLOCK, 36896, ((int)4), 168345603), new Reference(_MF_LCDATA.bpm, _MF_LCDATA.bpn, 1, -1744830464));
-                _MF_LCDATA.bre = ((uint)(1));
+                _MF_LCDATA.bre = ((byte)(1));
                 Alphanumeric.CopyBlock(_MF_LCDATA._MF_LCBLOCK, 36896, _MF_LITBLOCK, 140, ((int)4));
                 this.mw = ((QuabeVex.COBOL.FileHandler.CODESET)(_MF_CIPTR_58 ?? (_MF_CIPTR_58 = QuabeVex.COBOL.Program.Control.Load(typeof(QuabeVex.COBOL.FileHandler.CODESET).TypeHandle, this))))._CODESET(ref _MF_LCDATA.bre, new QuabeVex.COBOL.Program.Reference(_MF_LCDATA._MF_LCBLOCK, 36896, ((int)4), 168345603), new Reference(_MF_LCDATA.bpo, _MF_LCDATA.bpp, 1, -1744830464));
-                _MF_LCDATA.bre = ((uint)(1));
+                _MF_LCDATA.bre = ((byte)(1));
                 Alphanumeric.CopyBlock(_MF_LCDATA._MF_LCBLOCK, 36896, _MF_LITBLOCK, 140, ((int)4));
                 this.mw = ((QuabeVex.COBOL.FileHandler.CODESET)(_MF_CIPTR_59 ?? (_MF_CIPTR_59 = QuabeVex.COBOL.Program.Control.Load(typeof(QuabeVex.COBOL.FileHandler.CODESET).TypeHandle, this))))._CODESET(ref _MF_LCDATA.bre, new QuabeVex.COBOL.Program.Reference(_MF_LCDATA._MF_LCBLOCK, 36896, ((int)4), 168345603), new Reference(_MF_LCDATA.bpk, _MF_LCDATA.bpl, 1, -1744830464));
-                _MF_LCDATA.bre = ((uint)(1));
+                _MF_LCDATA.bre = ((byte)(1));
                 Alphanumeric.CopyBlock(_MF_LCDATA._MF_LCBLOCK, 36896, _MF_LITBLOCK, 152, ((int)4));
                 this.mw = ((QuabeVex.COBOL.FileHandler.CODESET)(_MF_CIPTR_60 ?? (_MF_CIPTR_60 = QuabeVex.COBOL.Program.Control.Load(typeof(QuabeVex.COBOL.FileHandler.CODESET).TypeHandle, this))))._CODESET(ref _MF_LCDATA.bre, new QuabeVex.COBOL.Program.Reference(_MF_LCDATA._MF_LCBLOCK, 36896, ((int)4), 168345603), new Reference(_MF_LCDATA.bpe, _MF_LCDATA.bpf, 80, -1744830464));
-                _MF_LCDATA.bre = ((uint)(1));
+                _MF_LCDATA.bre = ((byte)(1));
                 Alphanumeric.CopyBlock(_MF_LCDATA._MF_LCBLOCK, 36896, _MF_LITBLOCK, 152, ((int)4));
                 this.mw = ((QuabeVex.COBOL.FileHandler.CODESET)(_MF_CIPTR_61 ?? (_MF_CIPTR_61 = QuabeVex.COBOL.Program.Control.Load(typeof(QuabeVex.COBOL.FileHandler.CODESET).TypeHandle, this))))._CODESET(ref _MF_LCDATA.bre, new QuabeVex.COBOL.Program.Reference(_MF_LCDATA._MF_LCBLOCK, 36896, ((int)4), 168345603), new Reference(_MF_LCDATA.bpg, _MF_LCDATA.bph, 80, -1744830464));
-                _MF_LCDATA.bre = ((uint)(1));
+                _MF_LCDATA.bre = ((byte)(1));
                 Alphanumeric.CopyBlock(_MF_LCDATA._MF_LCBLOCK, 36896, _MF_LITBLOCK, 152, ((int)4));
                 this.mw = ((QuabeVex.COBOL.FileHandler.CODESET)(_MF_CIPTR_62 ?? (_MF_CIPTR_62 = QuabeVex.COBOL.Program.Control.Load(typeof(QuabeVex.COBOL.FileHandler.CODESET).TypeHandle, this))))._CODESET(ref _MF_LCDATA.bre, new QuabeVex.COBOL.Program.Reference(_MF_LCDATA._MF_LCBLOCK, 36896, ((int)4), 168345603), new Reference(_MF_LCDATA.bpi, _MF_LCDATA.bpj, 80, -1744830464));
             }

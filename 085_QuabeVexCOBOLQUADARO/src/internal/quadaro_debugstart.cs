@@ -171,6 +171,13 @@ namespace QuabeVex.COBOL.QUADARO.@internal
         }
         
         [System.Runtime.CompilerServices.SpecialName]
+        private bool _MF_PERFORM_1261562_3(ref _MF_LCTYPE_1 _MF_LCDATA)
+        {
+            // Wait-poll has no debugger session to wait for here and reports zero.
+            _MF_LCDATA._MF_RETTEMP = 0;
+            return true;
+        }
+        [System.Runtime.CompilerServices.SpecialName]
         private bool IsFlagYes(byte[] _MF_ADDR, int _MF_ADDO)
         {
             // Byte 1543 past the offset counts as set when it holds ASCII 'y' (121) or 'Y' (89);
@@ -213,6 +220,10 @@ namespace QuabeVex.COBOL.QUADARO.@internal
             _MF_LCDATA.testResultsOffset = _MF_data.Index;
         }
         
+        static quadaro_debugstart()
+        {
+            QuabeVex.COBOL.Program.Control.Init(typeof(quadaro_debugstart).TypeHandle);
+        }
         public void _MF_CANCEL()
         {
             // Clearing the flag makes the next call reinitialise debugState, debugTimeout (50) and

@@ -157,6 +157,18 @@ namespace QuabeVex.COBOL.QUADARO.@internal
   }
 
 
+  /// <summary>
+  /// Takes the name of the pipe the runner listens on (its length in pipeNameLength, trailing
+  /// spaces dropped); later events are sent to it.
+  /// </summary>
+  [SpecialName]
+  private void _MF_PERFORM_1261562_1(ref _MF_LCTYPE_1 _MF_LCDATA)
+  {
+   this.pipeName_001342C5 = Helper.MoveAlphaToString(_MF_LCDATA.pipeNameBytes, _MF_LCDATA.pipeNameIndex, _MF_LCDATA.pipeNameLength, this).TrimEnd();
+   this.returnValue = 0L;
+   _MF_LCDATA._MF_RETTEMP = this.returnValue;
+  }
+
   [Callable]
   public Int64 bzq(int eventCode,int eventValue,Reference payload) {
    _MF_LCTYPE_1 LCDATA = default;

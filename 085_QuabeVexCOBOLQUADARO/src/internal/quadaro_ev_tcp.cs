@@ -203,6 +203,42 @@ namespace QuabeVex.COBOL.QUADARO.@internal
    }
   }
 
+  /// <summary>
+  /// Takes the "host:port" text of the TCP event stream (its length in addressLength) and splits it
+  /// with _MF_PERFORM_1270235_1; an empty host becomes the default 127.0.0.1.
+  /// </summary>
+  [SpecialName]
+  private void _MF_PERFORM_1270235_3(ref _MF_LCTYPE_1 _MF_LCDATA)
+  {
+   Byte[] @_MF_WSBLOCK = this._MF_WSBLOCK;
+   Alphanumeric.MoveAlphaToAlpha(_MF_LCDATA.addressBytes, _MF_LCDATA.addressIndex, @_MF_WSBLOCK, 0, _MF_LCDATA.addressLength < 128 ? _MF_LCDATA.addressLength : 128, 128);
+   this._MF_PERFORM_1270235_1(ref _MF_LCDATA);
+   this.returnValue = 0L;
+   _MF_LCDATA._MF_RETTEMP = this.returnValue;
+  }
+
+  /// <summary>
+  /// Sends one event (code, value and the bufferSize-byte payload) to the configured host and port
+  /// through QUADARO_DNTCP4. That sender takes a numeric IPv4 host only, so a host name is not
+  /// sent and gives 1, as an unreachable runner does.
+  /// </summary>
+  [SpecialName]
+  private Boolean _MF_PERFORM_1270235_4(ref _MF_LCTYPE_1 _MF_LCDATA)
+  {
+   Byte[] @_MF_WSBLOCK = this._MF_WSBLOCK;
+   if (!this.IsNumericHost())
+   {
+    this.returnValue = 1L;
+   }
+   else
+   {
+    quadaro_tcp4_send sender = (quadaro_tcp4_send)(this._MF_CIPTR_1 = this._MF_CIPTR_1 ?? Control.Load(typeof(quadaro_tcp4_send).TypeHandle, this));
+    this.returnValue = sender.QUADARO_DNTCP4(new Reference(@_MF_WSBLOCK, 128, 128), this.hostLength, (int)this.port, _MF_LCDATA.eventCode, _MF_LCDATA.eventValue, new Reference(_MF_LCDATA.payloadBytes, _MF_LCDATA.payloadIndex, this.bufferSize), this.bufferSize);
+   }
+   _MF_LCDATA._MF_RETTEMP = this.returnValue;
+   return this.returnValue == 0L;
+  }
+
   [Callable]
   public Int64 cag(int eventCode,int eventValue,Reference payload) {
    _MF_LCTYPE_1 LCDATA = default;
@@ -283,6 +319,15 @@ namespace QuabeVex.COBOL.QUADARO.@internal
   public quadaro_ev_tcp() {
    this._MF_FIRST_TIME_1 = 0;
    this._MF_WSBLOCK = new Byte[648];
+  }
+
+  /// <summary>
+  /// The literal pool: a space (the blank test), the default host 127.0.0.1 and the NUMVAL
+  /// decimal point and separator.
+  /// </summary>
+  static quadaro_ev_tcp() {
+   _MF_LITBLOCK = System.Text.Encoding.ASCII.GetBytes(" 127.0.0.1.,");
+   Control.Init(typeof(quadaro_ev_tcp).TypeHandle);
   }
  }
 }

@@ -12,50 +12,50 @@ namespace QuabeVex.COBOL.QUADARO.@internal {
     [Settings(49155, 7172, 0)]
     [Charset("ASCII")]
     public partial class quadaro_genexecsnippet : IObjectControl {
-        private Int32 register1;
-        private Int32 register2;
-        private UInt16 register3;
-        private Int32 register4;
-        private Int32 entryIndex;
-        private Int32 register6;
-        private Int32 register7;
-        private Byte register8;
-        private Int32 register9;
-        private Int32 register10;
-        private Int32 register11;
-        private Int32 register12;
-        private Int32 register13;
-        private Int32 register14;
-        private Int32 register15;
-        private Int32 register16;
-        private Int32 register17;
-        internal Int32 register18;
-        internal Int32 register19;
-        internal Int32 register20;
-        internal Int32 register21;
-        internal Int64 register22;
+        private Int32 bbc;
+        private Int32 bbd;
+        private UInt16 bbe;
+        private Int32 bbf;
+        private Int32 bbg;
+        private Int32 bbh;
+        private Int32 bbi;
+        private Byte bbj;
+        private Int32 bbk;
+        private Int32 bbl;
+        private Int32 bbm;
+        private Int32 bbn;
+        private Int32 bbo;
+        private Int32 bbp;
+        private Int32 bbq;
+        private Int32 bbr;
+        private Int32 bbs;
+        internal Int32 bbt;
+        internal Int32 bbu;
+        internal Int32 bbv;
+        internal Int32 bbw;
+        internal Int64 bbx;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private ObjectControl _MF_control;
 
-        public Byte[] stackBlock1;
-        public Int32 stackFrom1;
-        public Int32 stackTo1;
-        public Byte[] stackBlock2;
-        public Int32 stackFrom2;
-        public Int32 stackTo2;
-        public Byte[] stackBlock3;
-        public Int32 stackFrom3;
-        public Int32 stackTo3;
-        public Byte[] stackBlock4;
-        public Int32 stackFrom4;
-        public Int32 stackTo4;
-        public Byte[] stackBlock5;
-        public Int32 stackFrom5;
-        public Int32 stackTo5;
-        public Byte[] stackBlock6;
-        public Int32 stackFrom6;
-        public Int32 stackTo6;
+        public Byte[] bby;
+        public Int32 bbz;
+        public Int32 bca;
+        public Byte[] bcb;
+        public Int32 bcc;
+        public Int32 bcd;
+        public Byte[] bce;
+        public Int32 bcf;
+        public Int32 bcg;
+        public Byte[] bch;
+        public Int32 bci;
+        public Int32 bcj;
+        public Byte[] bck;
+        public Int32 bcl;
+        public Int32 bcm;
+        public Byte[] bcn;
+        public Int32 bco;
+        public Int32 bcp;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public virtual ObjectControl _MF_CONTROL {
@@ -158,7 +158,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal {
                 byte[] tableBlock = storage;
 
                 int tableOffset = 135687;
-                int entry = (entryIndex) - 1;
+                int entry = (bbg) - 1;
                 // Any index outside 1..25 raises a subscript overflow before the table is read, so
                 // a zero or unset index never reaches the copy.
                 if (entry >= 25 || entry < 0)

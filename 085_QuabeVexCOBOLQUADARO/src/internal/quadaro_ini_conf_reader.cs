@@ -1385,6 +1385,140 @@ namespace QuabeVex.COBOL.QUADARO.@internal {
             return _MF_LCDATA._MF_RETTEMP;
         }
 
+        /// <summary>
+        /// One line of a .mfu file, held in the record buffer at 456. Blank lines and comment lines
+        /// ('#' or ';') are passed over. A "[name]" line opens a section: the heading section and
+        /// "[type:name]" group sections select no test, any other name adds a test entry. Key lines
+        /// go to _MF_PERFORM_1261562_8 only while a test section is open.
+        /// </summary>
+        [System.Runtime.CompilerServices.SpecialName]
+        private bool _MF_PERFORM_1261562_1(ref _MF_LCTYPE_1 _MF_LCDATA) {
+            byte[] _MF_ADDR = _MF_WSBLOCK;
+            this.returnCode = 0;
+            this._MF_FILLER_001404CB = 0;
+            this._MF_PERFORM_1261562_2(ref _MF_LCDATA);
+            if (recordLength == 0 || _MF_ADDR[456] == 35 || _MF_ADDR[456] == 59) {
+                return false;
+            }
+            if (_MF_ADDR[456] != 91) {
+                if (testIndex != 0) {
+                    this._MF_PERFORM_1261562_8(ref _MF_LCDATA);
+                }
+                return false;
+            }
+            // A section line must end with ']'; anything else is an unrecognised record.
+            if (_MF_ADDR[456 + recordLength - 1] != 93) {
+                this._MF_FILLER_001404CB = 1;
+                return false;
+            }
+            int nameStart = 457;
+            int nameLength = recordLength - 2;
+            testIndex = 0;
+            if (Alphanumeric.CompareAlphaToAlpha(_MF_ADDR, nameStart, _MF_LITBLOCK, 546, nameLength, 6) == 0) {
+                return false;
+            }
+            // "type:" opens a group: its name goes to the next group entry (1284 bytes each,
+            // count at 79200630, name at 79200634 and its length at 79200714).
+            if (nameLength > 5 && Alphanumeric.CompareAlphaToAlpha(_MF_ADDR, nameStart, _MF_LITBLOCK, 552, 5, 5) == 0) {
+                int group = (int)Comp5.Load32bitU(_MF_LCDATA.confBytes, _MF_LCDATA.confIndex + 79200630, 4);
+                if (group >= 128 || group < 0) {
+                    throw new COBOLSubscriptOverflowException();
+                }
+                Comp5.Store32bit(group + 1, _MF_LCDATA.confBytes, _MF_LCDATA.confIndex + 79200630);
+                Alphanumeric.MoveAlphaToAlpha(_MF_ADDR, nameStart + 5, _MF_LCDATA.confBytes, _MF_LCDATA.confIndex + 79200634 + group * 1284, nameLength - 5, 80);
+                Comp5.Store32bit(nameLength - 5, _MF_LCDATA.confBytes, _MF_LCDATA.confIndex + 79200714 + group * 1284);
+                return false;
+            }
+            // A test of a class is headed "[class:name]"; the class comes from its fixture_num= key.
+            if (nameLength > 6 && Alphanumeric.CompareAlphaToAlpha(_MF_ADDR, nameStart, _MF_LITBLOCK, 557, 6, 6) == 0) {
+                nameStart += 6;
+                nameLength -= 6;
+            }
+            uint count = Comp5.Load32bitU(_MF_LCDATA.confBytes, _MF_LCDATA.confIndex + 8466, 4);
+            if (count >= 1024) {
+                throw new COBOLSubscriptOverflowException();
+            }
+            testIndex = count + 1;
+            Comp5.Store32bit((int)testIndex, _MF_LCDATA.confBytes, _MF_LCDATA.confIndex + 8466);
+            int row = _MF_LCDATA.confIndex + (int)(testIndex - 1) * 77336;
+            // The new entry starts as spaces, with its lengths, numbers and times at zero, the
+            // style not specified and the state "prepared, neither passed nor failed".
+            Alphanumeric.InitBlock(_MF_LCDATA.confBytes, row + 8566, (byte)(32), 77336);
+            foreach (int field in new int[] { 8669, 8753, 8757, 9092, 9351, 9610, 9822, 9954, 10982, 12018, 12158, 12162, 12296, 75789, 84241, 84570, 85210, 85346, 85729, 85813, 85897 }) {
+                Comp5.Store32bit(0, _MF_LCDATA.confBytes, row + field);
+            }
+            foreach (int field in new int[] { 10986, 12022, 85198 }) {
+                Comp5.Store64bit(0L, _MF_LCDATA.confBytes, row + field);
+            }
+            Alphanumeric.CopyBlock(_MF_LCDATA.confBytes, row + 8566, _MF_LITBLOCK, 690, 2);
+            _MF_LCDATA.confBytes[row + 8571] = 49;
+            _MF_LCDATA.confBytes[row + 8572] = 55;
+            _MF_LCDATA.confBytes[row + 8576] = 110;
+            Alphanumeric.MoveAlphaToAlpha(_MF_ADDR, nameStart, _MF_LCDATA.confBytes, row + 8589, nameLength, 80);
+            Comp5.Store32bit(nameLength > 80 ? 80 : nameLength, _MF_LCDATA.confBytes, row + 8669);
+            return false;
+        }
+
+        /// <summary>
+        /// Applies one option line (arg3 bytes long) to the test entry numbered arg4.
+        /// </summary>
+        [System.Runtime.CompilerServices.SpecialName]
+        private bool _MF_PERFORM_1261562_10(ref _MF_LCTYPE_1 _MF_LCDATA) {
+            byte[] _MF_ADDR = _MF_WSBLOCK;
+            Alphanumeric.InitBlock(_MF_ADDR, 456, (byte)(32), 63488);
+            Alphanumeric.MoveAlphaToAlpha(_MF_LCDATA.lineBytes, _MF_LCDATA.lineIndex, _MF_ADDR, 456, (int)_MF_LCDATA.lineArg1, 63488);
+            this.returnCode = 0;
+            testIndex = _MF_LCDATA.lineArg2;
+            this._MF_PERFORM_1261562_2(ref _MF_LCDATA);
+            if (recordLength != 0 && testIndex != 0) {
+                this._MF_PERFORM_1261562_8(ref _MF_LCDATA);
+            }
+            _MF_LCDATA._MF_RETTEMP = returnCode;
+            return true;
+        }
+
+        /// <summary>
+        /// End of a file: the open section is closed, so lines read later start outside any test.
+        /// </summary>
+        [System.Runtime.CompilerServices.SpecialName]
+        private bool _MF_PERFORM_1261562_11(ref _MF_LCTYPE_1 _MF_LCDATA) {
+            testIndex = 0;
+            _MF_LCDATA._MF_RETTEMP = returnCode;
+            return true;
+        }
+
+        /// <summary>
+        /// Selects the test entry (arg2, 1-based; 0 for none) that the following key lines apply to.
+        /// </summary>
+        [System.Runtime.CompilerServices.SpecialName]
+        private bool _MF_PERFORM_1261562_15(ref _MF_LCTYPE_1 _MF_LCDATA) {
+            testIndex = (uint)_MF_LCDATA.callArg;
+            _MF_LCDATA._MF_RETTEMP = returnCode;
+            return true;
+        }
+
+        /// <summary>
+        /// The literal pool: the NUMVAL edit characters, the "ms" suffix, the .mfu keys (each with
+        /// its '='), the type codes stored at 8568, the space fill, the section names, the style
+        /// code, the names of no configuration file and the words read as true.
+        /// </summary>
+        static quadaro_ini_conf_reader() {
+            _MF_LITBLOCK = System.Text.Encoding.ASCII.GetBytes(
+                ".,$" + "ms" + "description=" + "traits=" + "source_filename=" + "source_lineno="
+                + "source_seqfilename=" + "collection_info=" + "source_seqno=" + "timeout=" + "ignored="
+                + "skip=" + "fail_expected=" + "error_expected=" + "priority=" + "trace=" + "coverage="
+                + "debugger=" + "capture_stdout_stderr=" + "lang=pli" + "P" + "isolated=" + "keep_output="
+                + "ignore_teardown=" + "ignore_setup_error=" + "run_standalone=" + "data_required="
+                + "data_source=" + "DD" + "  " + "data_selector=" + "data_field_delim="
+                + "data_connection_options=" + "jcl_filename=" + "MFUT" + "JC" + "J" + "data_ro="
+                + "jcl_submit=" + "jcl_wait_job=" + "jcl_output=" + "fixture_num=" + "MC" + "guid="
+                + "owner=" + "expected_retc=" + "testcase_alias=" + "pp_controller_id="
+                + "pp_redirector_id=" + "exec_controller_entry=" + " "
+                + "config" + "type:" + "class:" + new string(' ', 127) + "ND" + new string(' ', 22)
+                + "(none)" + "NONE" + "none" + "   " + "true" + "TRUE" + "on" + "ON");
+            Control.Init(typeof(quadaro_ini_conf_reader).TypeHandle);
+        }
+
         [System.Runtime.CompilerServices.SpecialName]
         private bool IsStatus1() {
             return (1 == this._MF_FILLER_0013F3CA);

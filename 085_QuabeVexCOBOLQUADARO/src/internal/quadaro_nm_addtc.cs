@@ -383,5 +383,16 @@ namespace QuabeVex.COBOL.QUADARO.@internal
         {
         }
 
+        /// <summary>
+        /// The literal pool: the style codes at 8566 (native "NP", managed program "PM", managed
+        /// class "MC", not specified "ND") and the kind codes at 8568 that quadaro_ini_conf_reader
+        /// writes (data driven "DD", JCL "J", JCL with COBOL "JC", PL/I "P").
+        /// </summary>
+        static quadaro_nm_addtc()
+        {
+            _MF_LITBLOCK = System.Text.Encoding.ASCII.GetBytes("NPMCNDDJJCP");
+            QuabeVex.COBOL.Program.Control.Init(typeof(quadaro_nm_addtc).TypeHandle);
+        }
+
     }
 }

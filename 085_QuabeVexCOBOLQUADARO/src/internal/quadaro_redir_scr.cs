@@ -69,7 +69,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal
                 int _MF_STRINGTEMP_2 = _MF_LCDATA.textIndex;
                 _MF_ARGUMENT_1 = _MF_LCDATA.textLength;
                 string _MF_STRINGTEMP_3 = global::QuabeVex.COBOL.Program.Helper.MoveAlphaToString(_MF_STRINGTEMP_1, _MF_STRINGTEMP_2, _MF_ARGUMENT_1, this);
-                quadaro_redir_scr_data.cpk.Write(_MF_STRINGTEMP_3);
+                quadaro_redir_scr_data.sfd_screendata_1.Write(_MF_STRINGTEMP_3);
             }
             else
             {
@@ -95,7 +95,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal
                 int _MF_STRINGTEMP_7 = _MF_LCDATA.textIndex;
                 _MF_ARGUMENT_1 = _MF_LCDATA.textLength;
                 string _MF_STRINGTEMP_8 = global::QuabeVex.COBOL.Program.Helper.MoveAlphaToString(_MF_STRINGTEMP_6, _MF_STRINGTEMP_7, _MF_ARGUMENT_1, this).TrimEnd();
-                quadaro_redir_scr_data.cpk.WriteLine(_MF_STRINGTEMP_8);
+                quadaro_redir_scr_data.sfd_screendata_1.WriteLine(_MF_STRINGTEMP_8);
             }
             else
             {
