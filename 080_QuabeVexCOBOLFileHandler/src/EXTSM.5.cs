@@ -24,8 +24,7 @@ namespace QuabeVex.COBOL.FileHandler
             QuabeVex.COBOL.Program.Alphanumeric.CopyBlock(_MF_WSBLOCK, 5256, _MF_LITBLOCK, 0, 4);
             // The result is ignored. This method goes on whether or not the performed step asks to
             // stop.
-            if (this._MF_PERFORM_346_239(ref _MF_LCDATA)) {
-            }
+            this._MF_PERFORM_346_239(ref _MF_LCDATA);
             if ((QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_WSBLOCK, 267032, 8) != 0)) {
                 QuabeVex.COBOL.Program.Comp5.Store64bit(((long)(QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_WSBLOCK, 267032, 8))), _MF_WSBLOCK, 640);
                 QuabeVex.COBOL.Program.Alphanumeric.CopyBlock(_MF_WSBLOCK, 14156, _MF_LITBLOCK, 0, 4);
@@ -60,14 +59,11 @@ namespace QuabeVex.COBOL.FileHandler
                 // address in 640. The same size is used three times, so the three buffers at
                 // 14064, 14072 and 14080 each hold one record.
                 System.Buffer.BlockCopy(_MF_WSBLOCK, 5248, _MF_WSBLOCK, 13952, 4);
-                if (this._MF_PERFORM_346_26(ref _MF_LCDATA)) {
-                }
+                this._MF_PERFORM_346_26(ref _MF_LCDATA);
                 QuabeVex.COBOL.Program.Comp5.Store64bit(((long)(QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_WSBLOCK, 640, 8))), _MF_WSBLOCK, 14064);
-                if (this._MF_PERFORM_346_26(ref _MF_LCDATA)) {
-                }
+                this._MF_PERFORM_346_26(ref _MF_LCDATA);
                 QuabeVex.COBOL.Program.Comp5.Store64bit(((long)(QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_WSBLOCK, 640, 8))), _MF_WSBLOCK, 14072);
-                if (this._MF_PERFORM_346_26(ref _MF_LCDATA)) {
-                }
+                this._MF_PERFORM_346_26(ref _MF_LCDATA);
                 QuabeVex.COBOL.Program.Comp5.Store64bit(((long)(QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_WSBLOCK, 640, 8))), _MF_WSBLOCK, 14080);
             }
             if ((QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_WSBLOCK, 267068, 8) != 0)) {
@@ -104,14 +100,12 @@ namespace QuabeVex.COBOL.FileHandler
                         if (((QuabeVex.COBOL.Program.Comp5.Load32bitU(_MF_WSBLOCK, 265988, 4) != 0) 
                                     && (QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_WSBLOCK, 14048, 8) == 0))) {
                             System.Buffer.BlockCopy(_MF_WSBLOCK, 5248, _MF_WSBLOCK, 13952, 4);
-                            if (this._MF_PERFORM_346_26(ref _MF_LCDATA)) {
-                            }
+                            this._MF_PERFORM_346_26(ref _MF_LCDATA);
                             QuabeVex.COBOL.Program.Comp5.Store64bit(((long)(QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_WSBLOCK, 640, 8))), _MF_WSBLOCK, 14048);
                             QuabeVex.COBOL.Program.Reference _MF_LIC_REF_11 = QuabeVex.COBOL.Program.Reference.GetReference(((long)(QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_WSBLOCK, 640, 8))), 0, this);
                             _MF_LCDATA.adf = _MF_LIC_REF_11.Bytes;
                             _MF_LCDATA.adg = _MF_LIC_REF_11.Index;
-                            if (this._MF_PERFORM_346_26(ref _MF_LCDATA)) {
-                            }
+                            this._MF_PERFORM_346_26(ref _MF_LCDATA);
                             QuabeVex.COBOL.Program.Comp5.Store64bit(((long)(QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_WSBLOCK, 640, 8))), _MF_WSBLOCK, 13456);
                             QuabeVex.COBOL.Program.Reference _MF_LIC_REF_12 = QuabeVex.COBOL.Program.Reference.GetReference(((long)(QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_WSBLOCK, 640, 8))), 0, this);
                             _MF_LCDATA.adt = _MF_LIC_REF_12.Bytes;
@@ -135,8 +129,7 @@ namespace QuabeVex.COBOL.FileHandler
                                                             * 8), 8))), 0, this);
                                 _MF_LCDATA.acw = _MF_LIC_REF_13.Bytes;
                                 _MF_LCDATA.acx = _MF_LIC_REF_13.Index;
-                                if (this._MF_PERFORM_346_89(ref _MF_LCDATA)) {
-                                }
+                                this._MF_PERFORM_346_89(ref _MF_LCDATA);
                                 // Raises the largest length in 5260 to the value the performed
                                 // step left in yu.
                                 if ((this.yu > QuabeVex.COBOL.Program.Comp5.Load32bitU(_MF_WSBLOCK, 5260, 4))) {
@@ -165,8 +158,7 @@ namespace QuabeVex.COBOL.FileHandler
                     QuabeVex.COBOL.Program.Comp5.Store32bit((((int)(QuabeVex.COBOL.Program.Comp5.Load32bitU(_MF_WSBLOCK, 13952, 4))) 
                                     * 8000), _MF_WSBLOCK, 13952);
                 }
-                if (this._MF_PERFORM_346_26(ref _MF_LCDATA)) {
-                }
+                this._MF_PERFORM_346_26(ref _MF_LCDATA);
                 QuabeVex.COBOL.Program.Reference _MF_LIC_REF_14 = QuabeVex.COBOL.Program.Reference.GetReference(((long)(QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_WSBLOCK, 640, 8))), 0, this);
                 _MF_LCDATA.aef = _MF_LIC_REF_14.Bytes;
                 _MF_LCDATA.aeg = _MF_LIC_REF_14.Index;
@@ -181,8 +173,7 @@ namespace QuabeVex.COBOL.FileHandler
             // The size is the sum of the two counts in bytes 5272 and 5273, times 16. For example,
             // 2 and 3 give 80 bytes. The area is zero-filled just after it is allocated.
             QuabeVex.COBOL.Program.Comp5.Store32bit((((int)(QuabeVex.COBOL.Program.Comp5.Load32bitU(_MF_WSBLOCK, 13952, 4))) * 16), _MF_WSBLOCK, 13952);
-            if (this._MF_PERFORM_346_26(ref _MF_LCDATA)) {
-            }
+            this._MF_PERFORM_346_26(ref _MF_LCDATA);
             QuabeVex.COBOL.Program.Reference _MF_LIC_REF_15 = QuabeVex.COBOL.Program.Reference.GetReference(((long)(QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_WSBLOCK, 640, 8))), 0, this);
             _MF_LCDATA.aeh = _MF_LIC_REF_15.Bytes;
             _MF_LCDATA.aei = _MF_LIC_REF_15.Index;
@@ -204,8 +195,7 @@ namespace QuabeVex.COBOL.FileHandler
                 }
                 else {
                     QuabeVex.COBOL.Program.Comp5.Store32bit((((int)(QuabeVex.COBOL.Program.Comp5.Load32bitU(_MF_WSBLOCK, 13488, 4))) + 1), _MF_WSBLOCK, 13488);
-                    if (this._MF_PERFORM_346_72(ref _MF_LCDATA)) {
-                    }
+                    this._MF_PERFORM_346_72(ref _MF_LCDATA);
                     if ((this.yu > QuabeVex.COBOL.Program.Comp5.Load32bitU(_MF_WSBLOCK, 5260, 4))) {
                         QuabeVex.COBOL.Program.Comp5.Store32bit(((int)(this.yu)), _MF_WSBLOCK, 5260);
                     }
@@ -216,8 +206,7 @@ namespace QuabeVex.COBOL.FileHandler
             // The buffer gets one byte more than the largest record length. For example, a largest
             // length of 8000 allocates 8001.
             QuabeVex.COBOL.Program.Comp5.Store32bit((((int)(QuabeVex.COBOL.Program.Comp5.Load32bitU(_MF_WSBLOCK, 13952, 4))) + 1), _MF_WSBLOCK, 13952);
-            if (this._MF_PERFORM_346_26(ref _MF_LCDATA)) {
-            }
+            this._MF_PERFORM_346_26(ref _MF_LCDATA);
             QuabeVex.COBOL.Program.Comp5.Store64bit(((long)(QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_WSBLOCK, 640, 8))), _MF_WSBLOCK, 14016);
             // The stored address is adjusted by 1 in place. Code that later frees or reuses 14016
             // sees the adjusted value, not the address the allocation step returned.
@@ -227,8 +216,7 @@ namespace QuabeVex.COBOL.FileHandler
                 // A second buffer is set up only when one of the two input pointers is present.
                 if (((QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_WSBLOCK, 267032, 8) != 0) 
                             || (QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_WSBLOCK, 267052, 8) != 0))) {
-                    if (this._MF_PERFORM_346_26(ref _MF_LCDATA)) {
-                    }
+                    this._MF_PERFORM_346_26(ref _MF_LCDATA);
                     QuabeVex.COBOL.Program.Comp5.Store64bit(((long)(QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_WSBLOCK, 640, 8))), _MF_WSBLOCK, 14024);
                     QuabeVex.COBOL.Program.Reference.ChangePointer64Address(_MF_WSBLOCK, 14024, 1, 0, this);
                 }
@@ -237,15 +225,13 @@ namespace QuabeVex.COBOL.FileHandler
             // zero. Later calls keep the handle already stored.
             if (((QuabeVex.COBOL.Program.Alphanumeric.CompareAlphaToAlpha(_MF_WSBLOCK, 267100, _MF_LITBLOCK, 9, 8, 7) == 0) 
                         && (QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_WSBLOCK, 14032, 8) == 0))) {
-                if (this._MF_PERFORM_346_26(ref _MF_LCDATA)) {
-                }
+                this._MF_PERFORM_346_26(ref _MF_LCDATA);
                 QuabeVex.COBOL.Program.Comp5.Store64bit(((long)(QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_WSBLOCK, 640, 8))), _MF_WSBLOCK, 14032);
                 QuabeVex.COBOL.Program.Comp5.Store64bit(QuabeVex.COBOL.Program.ProcedurePointer.GetProcedurePointer64Handle("ICESELE_SUB", this), _MF_WSBLOCK, 
                             40992);
             }
             QuabeVex.COBOL.Program.Comp5.Store32bit(9, _MF_WSBLOCK, 13952);
-            if (this._MF_PERFORM_346_26(ref _MF_LCDATA)) {
-            }
+            this._MF_PERFORM_346_26(ref _MF_LCDATA);
             QuabeVex.COBOL.Program.Comp5.Store64bit(((long)(QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_WSBLOCK, 640, 8))), _MF_WSBLOCK, 14088);
             QuabeVex.COBOL.Program.Reference _MF_LIC_REF_17 = QuabeVex.COBOL.Program.Reference.GetReference(((long)(QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_WSBLOCK, 14088, 8))), 0, this);
             _MF_LCDATA.aed = _MF_LIC_REF_17.Bytes;
@@ -472,15 +458,13 @@ namespace QuabeVex.COBOL.FileHandler
                         return true;
                     }
                 }
-                if (this._MF_PERFORM_346_89(ref _MF_LCDATA)) {
-                }
+                this._MF_PERFORM_346_89(ref _MF_LCDATA);
                 // The output area's address goes first into the local block at 1050 and then into
                 // 1064, where the performed steps read it.
                 QuabeVex.COBOL.Program.Comp5.Store64bit(QuabeVex.COBOL.Program.Reference.GetPointer64(_MF_LCDATA.adc, _MF_LCDATA.ade, 0, this), _MF_LCDATA._MF_LCBLOCK, 
                             1050);
                 QuabeVex.COBOL.Program.Comp5.Store64bit(((long)(QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_LCDATA._MF_LCBLOCK, 1050, 8))), _MF_WSBLOCK, 1064);
-                if (this._MF_PERFORM_346_189(ref _MF_LCDATA)) {
-                }
+                this._MF_PERFORM_346_189(ref _MF_LCDATA);
                 if (this._MF_PERFORM_346_191(ref _MF_LCDATA)) {
                     return true;
                 }

@@ -379,6 +379,77 @@ namespace QuabeVex.COBOL.FileHandler
             }
         }
 
+        /// <summary>
+        /// Gives the connection block of a DD path: a 216-byte FCD that is opened for output
+        /// through the file handler the first time the path is named, and kept in dategals until
+        /// the file handler removes the DD (REMOVEDDENTRY frees it). The block is allocated with
+        /// the record area (block size _MF_connectorNumber, set at +88/+96 and addressed from +160)
+        /// and the name (length at +54, address at +168) behind it, so one CBL_FREE_MEM frees all.
+        /// _MF_keyNo is not needed to find the block: a path has one block.
+        /// </summary>
+        private Reference Link(String _MF_filePath, int _MF_keyNo, int _MF_connectorNumber)
+        {
+            Reference _MF_block;
+            if (dategals == null)
+            {
+                dategals = new Dictionary<string, Reference>();
+            }
+            if (dategals.TryGetValue(_MF_filePath, out _MF_block))
+            {
+                return _MF_block;
+            }
+            byte[] _MF_pointer = new byte[8];
+            QuabeVex.COBOL.Runtime.MemoryAPI.CBL_ALLOC_MEM(new Reference(_MF_pointer, 0, 8, -1627389952), (uint)(216 + _MF_connectorNumber + _MF_filePath.Length), 0);
+            _MF_block = Reference.GetReference((long)Comp5.Load64bitU(_MF_pointer, 0, 8), 0, this);
+            byte[] _MF_fcd = _MF_block.Bytes;
+            int _MF_at = _MF_block.Index;
+            Alphanumeric.InitBlock(_MF_fcd, _MF_at, (byte)0, 216);
+            // FCD3, line sequential, sequential access, closed (128).
+            _MF_fcd[_MF_at + 3] = 216;
+            _MF_fcd[_MF_at + 4] = 1;
+            _MF_fcd[_MF_at + 7] = 128;
+            _MF_fcd[_MF_at + 54] = (byte)(_MF_filePath.Length >> 8);
+            _MF_fcd[_MF_at + 55] = (byte)_MF_filePath.Length;
+            // Every record written is one full block: the current (+88) and the largest (+96)
+            // record length are the block size.
+            CompX.Store32bitU((uint)_MF_connectorNumber, _MF_fcd, _MF_at + 88, 4);
+            CompX.Store32bitU((uint)_MF_connectorNumber, _MF_fcd, _MF_at + 96, 4);
+            Comp5.Store64bit(Reference.GetPointer64(_MF_fcd, _MF_at + 216, 0, this), _MF_fcd, _MF_at + 160);
+            Helper.MoveStringToAlpha(_MF_fcd, _MF_at + 216 + _MF_connectorNumber, _MF_filePath.Length, _MF_filePath, this);
+            Comp5.Store64bit(Reference.GetPointer64(_MF_fcd, _MF_at + 216 + _MF_connectorNumber, 0, this), _MF_fcd, _MF_at + 168);
+            dategals[_MF_filePath] = _MF_block;
+            GARDELIO _MF_handler = Handler();
+            _MF_handler.EXTFH(new Reference(new byte[] { 0xFA, 0x01 }, 0, 2, -1744830464), new Reference(_MF_fcd, _MF_at, 216, -1744830464));
+            // The file handler hands the DD back (REMOVEDDENTRY) when it releases it.
+            INOUTDD _MF_self = this;
+            _MF_handler.EXTFH_SETLINK(new Reference(_MF_fcd, _MF_at, 216, -1744830464), ref _MF_self);
+            nkcontor = 0;
+            return _MF_block;
+        }
+
+        /// <summary>
+        /// Writes the block held at the connection block's record area as one record through the
+        /// file handler, and empties it for the next Write. An empty block writes nothing.
+        /// </summary>
+        private void Flush(Reference _MF_connection)
+        {
+            if (nkcontor == 0)
+            {
+                return;
+            }
+            Handler().EXTFH(new Reference(new byte[] { 0xFA, 0xF3 }, 0, 2, -1744830464), _MF_connection);
+            nkcontor = 0;
+        }
+
+        private GARDELIO Handler()
+        {
+            if (_MF_CIPTR_1 == null)
+            {
+                _MF_CIPTR_1 = Control.Load(typeof(GARDELIO).TypeHandle, this);
+            }
+            return (GARDELIO)_MF_CIPTR_1;
+        }
+
         public virtual  void REMOVEDDENTRY(string _MF_filePath)
         {
             Reference _MF_v_ptr = default(Reference);

@@ -24,6 +24,11 @@ namespace QuabeVex.COBOL.FileHandler
         /// (346_41) retries an open of organisation 25 as indexed on it.
         /// 715-716: file status "41". 346_38 writes it when an open arrives for an FCD whose
         /// open-mode byte (+7) is not 128, that is, a file that is already open.
+        /// 735-736: file status "39", the file's fixed attributes conflict with the FCD: the
+        /// engine sets it for a header that does not match (802794_763, 767) and for a maximum
+        /// record length of 0, and the front (346_173) for record lengths outside the file's.
+        /// 1087-1088: file status "10", end of file: the byte-stream read past the end (630),
+        /// the end of the data (288) and the line reader (853) give it.
         /// 61-62: x"FA00", OPEN INPUT (250 followed by function 0; 017 names functions 0 to 8
         /// as the opens). It is the open that 346_190's caller issues itself when a file entry
         /// holds no opcode of its own, and 346_189 and 346_54 count it among the input opens. The
@@ -47,9 +52,13 @@ namespace QuabeVex.COBOL.FileHandler
         /// class of a 250 opcode from it (entry = the function byte) into 37081, and 802794_2 and
         /// 802794_4 dispatch on that class. Worked out from the handlers: class 1 runs the open
         /// (802794_735, the open attempt with its retry loop, and the class 802794_0 lets through
-        /// for a closed file), so the opens 0 to 8 are 1; class 5 writes the record (802794_726),
-        /// so WRITE (243) is 5; class 8 deletes the file (802794_62, with TLOGDELF), so DELETE
-        /// FILE (248) is 8. The other functions are not worked out yet.
+        /// for a closed file), so the opens 0 to 8 are 1; the dispatchers 802794_3 (indexed) and
+        /// 802794_4 run for class 3 the write (56, 685), 4 the rewrite (58, 686), 5 the next read
+        /// (54, 683), 6 the keyed read (55, 684) and 7 the delete (59, 687), so the functions 243
+        /// to 247 (x"FAF3" to x"FAF7") are 3 to 7; class 8 deletes the file (802794_62, with
+        /// TLOGDELF), so DELETE FILE (248) is 8; classes 11 and 12 close the file (703 through
+        /// 736, 690 and 63), so CLOSE (128) is 11 and CLOSE WITH LOCK (129) 12. The other
+        /// functions are not worked out yet.
         /// 5200-5215: the hexadecimal digits. 13320 is indexed by a nibble plus one when the
         /// trace prints a status byte.
         /// The other offsets (opcodes, statuses, configuration keywords and the initial values of
@@ -63,6 +72,8 @@ namespace QuabeVex.COBOL.FileHandler
             _MF_LIT[651] = 32;
             _MF_copyLit(_MF_LIT, 708, "35");
             _MF_copyLit(_MF_LIT, 715, "41");
+            _MF_copyLit(_MF_LIT, 735, "39");
+            _MF_copyLit(_MF_LIT, 1087, "10");
             _MF_LIT[61] = 250;
             _MF_LIT[62] = 0;
             _MF_LIT[490] = 250;
@@ -91,8 +102,12 @@ namespace QuabeVex.COBOL.FileHandler
             {
                 _MF_LIT[4065 + _MF_i] = 1;
             }
-            _MF_LIT[4065 + 243] = 5;
-            _MF_LIT[4065 + 248] = 8;
+            _MF_LIT[4065 + 128] = 11;
+            _MF_LIT[4065 + 129] = 12;
+            for (int _MF_i = 243; _MF_i <= 248; _MF_i++)
+            {
+                _MF_LIT[4065 + _MF_i] = (byte)(_MF_i - 240);
+            }
             _MF_copyLit(_MF_LIT, 5200, "0123456789ABCDEF");
             _MF_LITBLOCK = _MF_LIT;
         }

@@ -13,10 +13,10 @@ namespace QuabeVex.COBOL.FileHandler
         // First step of 1024, the file request itself. The request code goes to 37078 and the
         // caller's FCD into working storage (19); the file's entry is found and the function
         // code (37081) worked out (1); the function runs in the dispatcher of the file's
-        // organisation (2 line sequential, 4 indexed, 3 the others; 5 when the file is not open
-        // yet and the request is no open); 7 ends it and 8 returns the FCD. The codes that 10
-        // handles itself (461, 463, 465, 467, 575) concern no file and are left to it. 10 then
-        // sets up to 0, so its own 8 only returns the status.
+        // organisation (2 line sequential, 3 indexed with its keys, 4 the others by position;
+        // 5 when the file is not open yet and the request is no open); 7 ends it and 8 returns
+        // the FCD. The codes that 10 handles itself (461, 463, 465, 467, 575) concern no file
+        // and are left to it. 10 then sets up to 0, so its own 8 only returns the status.
         [SpecialName]
         private void _MF_PERFORM_802794_0(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
@@ -55,11 +55,11 @@ namespace QuabeVex.COBOL.FileHandler
                 }
                 else if (ws[37426] == 2)
                 {
-                    _MF_PERFORM_802794_4(ref _MF_LCDATA);
+                    _MF_PERFORM_802794_3(ref _MF_LCDATA);
                 }
                 else
                 {
-                    _MF_PERFORM_802794_3(ref _MF_LCDATA);
+                    _MF_PERFORM_802794_4(ref _MF_LCDATA);
                 }
             }
             _MF_PERFORM_802794_7(ref _MF_LCDATA);
@@ -476,8 +476,10 @@ namespace QuabeVex.COBOL.FileHandler
         private void _MF_PERFORM_802794_90(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             byte[] ws = _MF_WSBLOCK;
-            if (ws[35303] != 0 && Comp5.Load32bitU(ws, 64888, 4) != 0 && _MF_LCDATA.aqb != null)
+            if (ws[35303] != 0 && Comp5.Load32bitU(ws, 64888, 4) != 0)
             {
+                // aqb is a local of the request; the buffer itself is kept at 64612.
+                _MF_MFFH_LINEBUFFER(ref _MF_LCDATA);
                 Buffer.BlockCopy(ws, 64888, ws, 64892, 4);
                 _MF_PERFORM_802794_843(ref _MF_LCDATA);
             }

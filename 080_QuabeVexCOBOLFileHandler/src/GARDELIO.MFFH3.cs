@@ -25,13 +25,23 @@ namespace QuabeVex.COBOL.FileHandler
             }
         }
 
-        // The file has been taken into use after its header was read (43, 50, 243, 762); 35690
-        // records that, so 43 does not do it twice for one open (38 sets it when 42 finds the
-        // file already in use).
+        // The file is let go: after its last close (772, when 64864 counts no open left; 263
+        // has closed the lock file beside it) and after a header read of a file that was not in
+        // use (43, 50, 243). The data file and, when it is another, the current file are closed
+        // as 868 closes them; 35690 records it, so 243 does not close it a second time (53).
         [SpecialName]
         private void _MF_PERFORM_802794_46(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             byte[] ws = _MF_WSBLOCK;
+            Buffer.BlockCopy(ws, 64820, ws, 35456, 4);
+            _MF_PERFORM_802794_869(ref _MF_LCDATA);
+            if (Alphanumeric.CompareAlphaToAlpha(ws, 64816, ws, 64820, 4) != 0)
+            {
+                Buffer.BlockCopy(ws, 64816, ws, 35456, 4);
+                _MF_PERFORM_802794_869(ref _MF_LCDATA);
+            }
+            Alphanumeric.CopyBlock(ws, 64816, _MF_LITBLOCK, 0, 4);
+            Alphanumeric.CopyBlock(ws, 64820, _MF_LITBLOCK, 0, 4);
             ws[35690] = 1;
         }
 

@@ -33,6 +33,19 @@ namespace QuabeVex.COBOL.FileHandler
         {
             _MF_LCTYPE_3 locals = default(_MF_LCTYPE_3);
             _MF_INITDAT_000C3FEA(ref locals);
+            if (qk == null)
+            {
+                // First request: the engine's block tables (qk/ql, filled by 802794_125, and qn/qo
+                // by 164) start with 16 free entries, which those paragraphs double when full; the
+                // first 512-slot table block that 125 and 864 walk from qq/qr comes from 35.
+                qk = new byte[16][];
+                ql = new int[16];
+                qn = new byte[16][];
+                qo = new int[16];
+                _MF_PERFORM_802794_35(ref locals);
+                qq = locals.aql;
+                qr = locals.aqm;
+            }
             locals.apd = opcode.Bytes;
             locals.ape = opcode.Index;
             locals.apf = fcd.Bytes;

@@ -76,8 +76,9 @@ namespace QuabeVex.COBOL.Runtime
 
         /// <summary>
         /// Converts the name in the source (sourceLength bytes) to this platform's form (its
-        /// directory separator) in the target (targetLength bytes, space-filled). Returns 0, or 1
-        /// when the name does not fit.
+        /// directory separator) in the target (targetLength bytes, space-filled; with flags 0 a NUL
+        /// follows the name). Returns 1 when the name does not fit, else 0, or with flags 1 the
+        /// converted name's length.
         /// </summary>
         [Callable]
         public static int CBL_FILENAME_CONVERT(ref byte flags, Reference source, Reference target, uint sourceLength, uint targetLength)
@@ -85,9 +86,10 @@ namespace QuabeVex.COBOL.Runtime
             RunUnit runUnit = RunUnit.GetCurrentRunUnit();
             string name = NameIn(source, 0, (int)sourceLength, runUnit);
             name = name.Replace(Path.DirectorySeparatorChar == '/' ? '\\' : '/', Path.DirectorySeparatorChar);
-            if (FilenamePart.StoreFilename(name, target, 0, (int)targetLength, false, false, runUnit) == 0 && name.Length > 0)
+            int stored = FilenamePart.StoreFilename(name, target, 0, (int)targetLength, false, (flags & 1) == 0, runUnit);
+            if (stored == 0 && name.Length > 0)
                 return 1;
-            return 0;
+            return (flags & 1) != 0 ? stored : 0;
         }
 
         /// <summary>A new unique file name in the temporary directory, space-filled; 0, or 1 when it does not fit.</summary>

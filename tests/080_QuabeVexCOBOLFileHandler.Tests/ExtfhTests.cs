@@ -1,0 +1,61 @@
+using System;
+using System.IO;
+using System.Text;
+using QuabeVex.COBOL.FileHandler;
+using QuabeVex.COBOL.Program;
+using QuabeVex.COBOL.Runtime;
+using Xunit;
+
+namespace QuabeVex.COBOL.FileHandler.Tests
+{
+    public class ExtfhTests
+    {
+        static ExtfhTests()
+        {
+            // The run unit finds programs in the loaded assemblies; this loads the file handler.
+            GC.KeepAlive(typeof(GARDELIO));
+        }
+
+        // One request through CALL "EXTFH" with an FCD3 (216 bytes); gives back the file status.
+        private static string Call(RuntimeSessionManager session, byte[] fcd, int function)
+        {
+            session.Execute("EXTFH", new object[] { new Reference(new byte[] { 0xFA, (byte)function }, 0, 2), new Reference(fcd, 0, 216) });
+            return Encoding.ASCII.GetString(fcd, 0, 2);
+        }
+
+        [Fact]
+        public void LineSequentialFileRoundTrips()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "k05e_" + Guid.NewGuid().ToString("N") + ".txt");
+            RuntimeSessionManager session = new RuntimeSessionManager(false);
+            using (session.Enter())
+            {
+                byte[] record = new byte[80];
+                byte[] name = Encoding.ASCII.GetBytes(path);
+                byte[] fcd = new byte[216];
+                IObjectControl handler = Control.Load(typeof(GARDELIO).TypeHandle, (IObjectControl)null);
+                fcd[3] = 216; fcd[4] = 1; fcd[7] = 128;   // FCD3, line sequential, closed
+                fcd[55] = (byte)name.Length; fcd[99] = 80;  // name length, maximum record length
+                Comp5.Store64bit(Reference.GetPointer64(record, 0, 0, handler), fcd, 160);
+                Comp5.Store64bit(Reference.GetPointer64(name, 0, 0, handler), fcd, 168);
+                Assert.Equal("00", Call(session, fcd, 0x01));
+                foreach (string line in new[] { "FIRST LINE", "LINE 2" })
+                {
+                    Array.Clear(record, 0, 80);
+                    Encoding.ASCII.GetBytes(line).CopyTo(record, 0);
+                    fcd[91] = (byte)line.Length;
+                    Assert.Equal("00", Call(session, fcd, 0xF3));
+                }
+                Assert.Equal("00", Call(session, fcd, 0x80));
+                Assert.Equal("00", Call(session, fcd, 0x00));
+                Assert.Equal("00", Call(session, fcd, 0xF5));
+                Assert.Equal("FIRST LINE", Encoding.ASCII.GetString(record, 0, fcd[91]));
+                Assert.Equal("00", Call(session, fcd, 0xF5));
+                Assert.Equal("LINE 2", Encoding.ASCII.GetString(record, 0, fcd[91]));
+                Assert.Equal("10", Call(session, fcd, 0xF5));
+                Assert.Equal("00", Call(session, fcd, 0x80));
+            }
+            File.Delete(path);
+        }
+    }
+}
