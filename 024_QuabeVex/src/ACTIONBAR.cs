@@ -143,7 +143,6 @@ public partial class a : global::QuabeVex.COBOL.Program.IObjectControl
     [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
     private static readonly byte[] _MF_LITBLOCK;
     #endregion
-#if GARDELIO // 080's GARDELIO does not build yet (K05); nothing in program a calls this.
     [global::System.Runtime.CompilerServices.SpecialName]
     private void callFileHandler(int _MF_FHPARAM,
         ref _MF_LCTYPE_1 _MF_LCDATA)
@@ -160,7 +159,6 @@ public partial class a : global::QuabeVex.COBOL.Program.IObjectControl
         fileHandler.EXTFH(new global::QuabeVex.COBOL.Program.Reference(_MF_WSBLOCK, unchecked(3368 + 68), 2), new global::QuabeVex.COBOL.Program.Reference(_MF_WSBLOCK, 3368, 216));
         global::QuabeVex.COBOL.Program.Helper.MoveStatusE(_MF_WSBLOCK, 3368, _MF_WSBLOCK, 960, (global::QuabeVex.COBOL.Program.IObjectControl)this);
     }
-#endif
     [global::System.Runtime.CompilerServices.SpecialName]
     private void _MF_PERFORM_169_39(
         ref _MF_LCTYPE_1 _MF_LCDATA)

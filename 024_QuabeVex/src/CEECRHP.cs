@@ -192,8 +192,8 @@ public partial class CEECRHP : QuabeVex.COBOL.Program.IObjectControl
 			int createdCount = CEECRHP.LoadBigEndian32(_MF_LCDATA._MF_LINK_External, _MF_LCDATA._MF_LNKO_External + 758);
 			CEECRHP.StoreBigEndian32(createdCount + 1, _MF_LCDATA._MF_LINK_External, _MF_LCDATA._MF_LNKO_External + 758);
 		}
-		// Rewrites size and increment from the fields sizeValue and incrementValue, which the code
-		// shown only ever sets to zero.
+		// Puts back the caller's size and increment, which 169_0 kept before 169_1 rounded them in
+		// place.
 		CEECRHP.StoreBigEndian32(this.sizeValue, _MF_LCDATA._MF_LINK_Size, _MF_LCDATA._MF_LNKO_Size);
 		CEECRHP.StoreBigEndian32(this.incrementValue, _MF_LCDATA._MF_LINK_Increment, _MF_LCDATA._MF_LNKO_Increment);
 		// When the parent is marked ASCII, bytes 5 to 7 of the feedback code are converted through
@@ -302,7 +302,7 @@ public partial class CEECRHP : QuabeVex.COBOL.Program.IObjectControl
 		System.Buffer.BlockCopy(_MF_LCDATA._MF_LINK_External, entryOffset, _MF_LCDATA._MF_LINK_ADDR, _MF_LCDATA._MF_LNKO_ADDR, 4);
 	}
 	[QuabeVex.COBOL.Info.Callable]
-	public int GetAdress(QuabeVex.COBOL.Program.Reference @ADDR, QuabeVex.COBOL.Program.Reference Size, QuabeVex.COBOL.Program.Reference Increment, QuabeVex.COBOL.Program.Reference Options, QuabeVex.COBOL.Program.Reference FC)
+	public int _CEECRHP(QuabeVex.COBOL.Program.Reference @ADDR, QuabeVex.COBOL.Program.Reference Size, QuabeVex.COBOL.Program.Reference Increment, QuabeVex.COBOL.Program.Reference Options, QuabeVex.COBOL.Program.Reference FC)
 	{
 		bool flag = true;
 		CEECRHP._MF_LCTYPE_1 new_MF_LCDATA = default(CEECRHP._MF_LCTYPE_1);

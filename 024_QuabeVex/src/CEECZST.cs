@@ -116,7 +116,7 @@ public partial class CEECZST : IObjectControl
     }
 
     [QuabeVex.COBOL.Info.Callable]
-    public int ReallocateStorage(Reference address, Reference newSize, Reference FC)
+    public int _CEECZST(Reference address, Reference newSize, Reference FC)
     {
         _MF_LCTYPE_1 lc = default(_MF_LCTYPE_1);
         RunUnitThread thread = default(RunUnitThread);

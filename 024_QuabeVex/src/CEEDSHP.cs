@@ -221,8 +221,7 @@ public partial class CEEDSHP
 			while (end != index);
 		}
 		// For callers flagged as ASCII, the feedback token is passed to CODESET so its 3-byte area
-		// at offset 5 is converted. parentAscii is set to 0 at first-time initialisation and not
-		// changed elsewhere in this class.
+		// at offset 5 is converted. 169_0 sets parentAscii from the CGPIINFO query.
 		if (parentisascii_00010953())
 		{
 			codesetMode = 0;
@@ -1401,7 +1400,7 @@ public partial class CEEDSHP
 	}
 
 	[Callable]
-	public int adj(global::QuabeVex.COBOL.Program.Reference __tmp_ADDR, global::QuabeVex.COBOL.Program.Reference FC)
+	public int _CEEDSHP(global::QuabeVex.COBOL.Program.Reference __tmp_ADDR, global::QuabeVex.COBOL.Program.Reference FC)
 	{
 		bool sameAddress = true;
 		_MF_LCTYPE_1 _MF_LCDATA = default(_MF_LCTYPE_1);

@@ -1449,7 +1449,7 @@ public partial class CEEFRST : IObjectControl
 	/// return code is that of the last runtime call recorded.
 	/// </summary>
 	[Callable()]
-	public int vd(Reference _MF_LINK, Reference FC) {
+	public int _CEEFRST(Reference _MF_LINK, Reference FC) {
 		bool returnValue = true;
 		_MF_LCTYPE_1 _MF_LCDATA = default(_MF_LCTYPE_1);
 		RunUnitThread _MF_BLK = default(RunUnitThread);

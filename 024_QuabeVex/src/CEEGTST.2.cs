@@ -260,12 +260,12 @@ public partial class CEEGTST: IObjectControl
 		// The first four bytes of every line after this come from this literal, because the later
 		// clears start at offset 0 and would otherwise wipe it.
 		Buffer.BlockCopy(_MF_LITBLOCK, 736, _mf_wsloc, 0, 4);
-		Byte[] _mf_index_1 = _MF_LCDATA.ahq;
-		int _mf_offset_2 = _MF_LCDATA.ahr;
+		Byte[] _mf_index_1 = _MF_LCDATA.leExternal;
+		int _mf_offset_2 = _MF_LCDATA.leExternalOffset;
 		// The table subscript at offset 813 is 1-based and stored in two bytes; it is turned to
 		// 0-based here, and anything outside 1..999 throws before the 24-byte entry at offset 821
 		// is touched.
-		int _mf_index_0 = (Int32) Comp5.Load32bitU(_MF_LCDATA.ahq, _MF_LCDATA.ahr + 813, 2) - 1;
+		int _mf_index_0 = (Int32) Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 813, 2) - 1;
 		if (999 <= _mf_index_0 || 0 > _mf_index_0)
 			throw new QuabeVex.COBOL.Program.COBOLSubscriptOverflowException();
 		_mf_index_0 = _mf_offset_2 + 821 + _mf_index_0 * 24;
@@ -301,11 +301,11 @@ public partial class CEEGTST: IObjectControl
 		}
 		Alphanumeric.InitBlock(_mf_wsloc, 0, (Byte)0x40, 0x50);
 		Alphanumeric.MoveAlphaToAlphaE(_MF_LITBLOCK, 740, _mf_wsloc, 4, (Int32)0x9, 18);
-		Byte[] _mf_temp_3 = _MF_LCDATA.ahq;
+		Byte[] _mf_temp_3 = _MF_LCDATA.leExternal;
 		// The fields of each 24-byte entry sit at these offsets from ahr: 821 (4 bytes), 825, 829,
 		// 833 (2 bytes) and 835.
-		int _mf_temp_4 = _MF_LCDATA.ahr + 825;
-		int _mf_temp_5 = (Int32) Comp5.Load32bitU(_MF_LCDATA.ahq, _MF_LCDATA.ahr + 813, 2) - 1;
+		int _mf_temp_4 = _MF_LCDATA.leExternalOffset + 825;
+		int _mf_temp_5 = (Int32) Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 813, 2) - 1;
 		if (999 <= _mf_temp_5 || 0 > _mf_temp_5)
 			throw new QuabeVex.COBOL.Program.COBOLSubscriptOverflowException();
 		Display.Store32bitUUE((UInt32)((Int32)Comp5.Load32bitU(_mf_temp_3, _mf_temp_4 + _mf_temp_5 * 24, 4) % 1000000000), _mf_wsloc, 26, (Int32)0x9);
@@ -331,9 +331,9 @@ public partial class CEEGTST: IObjectControl
 		// label and value overwritten; the label and the value fields are the same width, so
 		// nothing from the previous line is left behind.
 		Alphanumeric.MoveAlphaToAlphaE(_MF_LITBLOCK, 749, _mf_wsloc, 4, (Int32)0x9, 18);
-		Byte[] _mf_temp_6 = _MF_LCDATA.ahq;
-		int _mf_temp_7 = _MF_LCDATA.ahr + 829;
-		int _mf_temp_8 = (Int32) Comp5.Load32bitU(_MF_LCDATA.ahq, _MF_LCDATA.ahr + 813, 2) - 1;
+		Byte[] _mf_temp_6 = _MF_LCDATA.leExternal;
+		int _mf_temp_7 = _MF_LCDATA.leExternalOffset + 829;
+		int _mf_temp_8 = (Int32) Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 813, 2) - 1;
 		if (999 <= _mf_temp_8 || 0 > _mf_temp_8)
 			throw new QuabeVex.COBOL.Program.COBOLSubscriptOverflowException();
 		Display.Store32bitUUE((UInt32)((Int32)Comp5.Load32bitU(_mf_temp_6, _mf_temp_7 + _mf_temp_8 * 24, 4) % 1000000000), _mf_wsloc, 26, (Int32)0x9);
@@ -357,9 +357,9 @@ public partial class CEEGTST: IObjectControl
 		}
 		Alphanumeric.InitBlock(_mf_wsloc, 0, (Byte)0x40, 0x50);
 		Alphanumeric.MoveAlphaToAlphaE(_MF_LITBLOCK, 758, _mf_wsloc, 4, (Int32)0x6, 18);
-		Byte[] _mf_temp_9 = _MF_LCDATA.ahq;
-		int _mf_temp_10 = _MF_LCDATA.ahr + 833;
-		int _mf_temp_11 = (Int32) Comp5.Load32bitU(_MF_LCDATA.ahq, _MF_LCDATA.ahr + 813, 2) - 1;
+		Byte[] _mf_temp_9 = _MF_LCDATA.leExternal;
+		int _mf_temp_10 = _MF_LCDATA.leExternalOffset + 833;
+		int _mf_temp_11 = (Int32) Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 813, 2) - 1;
 		if (999 <= _mf_temp_11 || 0 > _mf_temp_11)
 			throw new QuabeVex.COBOL.Program.COBOLSubscriptOverflowException();
 		// This field is copied as two raw bytes, not converted to display digits.
@@ -384,9 +384,9 @@ public partial class CEEGTST: IObjectControl
 		}
 		Alphanumeric.InitBlock(_mf_wsloc, 0, (Byte)0x40, 0x50);
 		Alphanumeric.MoveAlphaToAlphaE(_MF_LITBLOCK, 764, _mf_wsloc, 4, (Int32)0x11, 18);
-		Byte[] _mf_temp_12 = _MF_LCDATA.ahq;
-		int _mf_temp_13 = _MF_LCDATA.ahr + 835;
-		int _mf_temp_14 = (Int32) Comp5.Load32bitU(_MF_LCDATA.ahq, _MF_LCDATA.ahr + 813, 2) - 1;
+		Byte[] _mf_temp_12 = _MF_LCDATA.leExternal;
+		int _mf_temp_13 = _MF_LCDATA.leExternalOffset + 835;
+		int _mf_temp_14 = (Int32) Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 813, 2) - 1;
 		if (999 <= _mf_temp_14 || 0 > _mf_temp_14)
 			throw new QuabeVex.COBOL.Program.COBOLSubscriptOverflowException();
 		Display.Store32bitUUE((UInt32)((Int32)Comp5.Load32bitU(_mf_temp_12, _mf_temp_13 + _mf_temp_14 * 24, 4) % 1000000000), _mf_wsloc, 26, (Int32)0x9);

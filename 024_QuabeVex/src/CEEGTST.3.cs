@@ -18,7 +18,7 @@ public partial class CEEGTST : IObjectControl
         Alphanumeric.InitBlock(tsblk, 0, (byte)64, 80);
         // A zero link value at offset 798 of the local data means the chain is empty, so only one
         // message is written and the walk is skipped.
-        if (( Comp5.Load32bitU(_MF_LCDATA.ahq, _MF_LCDATA.ahr + (798), 4) == 0 ))
+        if (( Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + (798), 4) == 0 ))
         {
             Alphanumeric.MoveAlphaToAlphaE(_MF_LITBLOCK, 781, tsblk, 0, 21, 80);
             // A byte above 64 at offset 1152 picks the MFJZLOG route; otherwise the message goes
@@ -84,7 +84,7 @@ public partial class CEEGTST : IObjectControl
 
             // vx holds the current record offset; each pass reads one record and takes the next
             // offset from it, so the loop ends only when a record links to 0.
-            vx = Comp5.Load32bitU(_MF_LCDATA.ahq, _MF_LCDATA.ahr + (798), 4);
+            vx = Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + (798), 4);
             while (true)
             {
                 if (( vx == 0 ))
@@ -128,7 +128,7 @@ public partial class CEEGTST : IObjectControl
                     Alphanumeric.InitBlock(tsblk, 1672, (byte)64, 1000);
                     // The handle comes from a 2-byte field at 790; % 10000 keeps four digits to
                     // fit the 4-byte edited field.
-                    Edited.Store32bitNumericEditedE((int)((( Comp5.Load32bitU(_MF_LCDATA.ahq, _MF_LCDATA.ahr + (790), 2) ) % 10000)), tsblk, 1050, 
+                    Edited.Store32bitNumericEditedE((int)((( Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + (790), 2) ) % 10000)), tsblk, 1050, 
                         4, _MF_LITBLOCK, 820, 2, _MF_LITBLOCK, 89);
                     Edited.Store32bitNumericEditedE((int)wa % 1000000000, tsblk, 996, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 
                         89);
@@ -156,7 +156,7 @@ public partial class CEEGTST : IObjectControl
                 }
                   // vp keeps the CBL_READ_VFILE return code for the trace line; the record lands
                   // at 1464, and vx is taken from there after the trace.
-                  vp = (uint)HeapAPI.CBL_READ_VFILE((ushort)((( Comp5.Load32bitU(_MF_LCDATA.ahq, _MF_LCDATA.ahr + (790), 2) ))), wa, wb, new 
+                  vp = (uint)HeapAPI.CBL_READ_VFILE((ushort)((( Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + (790), 2) ))), wa, wb, new 
         Reference (tsblk, 1464, 21, -1207959552));
                   if (((( Comp5.Load32bitU(tsblk, 332, 4) & 128) != 0) || (( Comp5.Load32bitU(tsblk, 332, 4) & 2048) != 0)) && (( 0 >= Comp5.Load32bitU(tsblk, 328, 4) )))
                   {
@@ -166,7 +166,7 @@ public partial class CEEGTST : IObjectControl
                       // The return code is written as a signed display field, so a negative status
                       // keeps its sign, unlike the unsigned fields around it.
                       Display.Store32bitLSE((int)vp % 1000000000, tsblk, 1058, 9);
-                      Edited.Store32bitNumericEditedE((int)((( Comp5.Load32bitU(_MF_LCDATA.ahq, _MF_LCDATA.ahr + (790), 2) 
+                      Edited.Store32bitNumericEditedE((int)((( Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + (790), 2) 
                           ) % 10000)), tsblk, 1050, 4, _MF_LITBLOCK, 820, 2, _MF_LITBLOCK, 89);
                       Edited.Store32bitNumericEditedE((int)wa % 1000000000, tsblk, 996, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 
                           89);

@@ -164,22 +164,22 @@ public partial class CEEGTST : IObjectControl {
     // _MF_PERFORM_169_2
     private void _MF_PERFORM_169_2(ref _MF_LCTYPE_1 _MF_LCDATA) {
         byte[] block = _MF_WSBLOCK;
-        // When the word at 1432 is zero, the caller's result word is set to either a literal or
+        // When the word at 1432 is zero, the caller's address is set to either a literal (NULL) or
         // zero, depending on amode.
         if(Comp5.Load32bitU(block, 1432, 4) == 0) {
             if(amode_00011D43 != 0) {
-                Alphanumeric.CopyBlock(_MF_LCDATA.ahw, _MF_LCDATA.ahx, _MF_LITBLOCK, 1208, 4);
+                Alphanumeric.CopyBlock(_MF_LCDATA.address, _MF_LCDATA.addressOffset, _MF_LITBLOCK, 1208, 4);
             }
             else {
-                Comp5.Store32bit(0, _MF_LCDATA.ahw, _MF_LCDATA.ahx);
+                Comp5.Store32bit(0, _MF_LCDATA.address, _MF_LCDATA.addressOffset);
             }
         }
         // Counters are only updated when the feedback code matches the literal pattern. The result
         // literal picks the counter at 738 or the one at 770.
         if(Alphanumeric.CompareAlphaToAllAlpha(_MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC, _MF_LITBLOCK, 9, 12, 1) == 0) {
-            if(Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA.ahs, _MF_LCDATA.aht, _MF_LITBLOCK, 1208, 4) == 0) {
-                byte[] counterBlock = _MF_LCDATA.ahq;
-                int counterOffset = _MF_LCDATA.ahr + 738;
+            if(Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA.heapId, _MF_LCDATA.heapIdOffset, _MF_LITBLOCK, 1208, 4) == 0) {
+                byte[] counterBlock = _MF_LCDATA.leExternal;
+                int counterOffset = _MF_LCDATA.leExternalOffset + 738;
                 byte[] readBlock;
                 int readPos = counterOffset;
                 int readEnd = readPos + 3;
@@ -193,8 +193,8 @@ public partial class CEEGTST : IObjectControl {
                     count = shifted + readSource[readPos];
                 } while(readPos != readEnd);
                 int incremented = count + 1;
-                byte[] writeSource = _MF_LCDATA.ahq;
-                counterOffset = _MF_LCDATA.ahr + 738;
+                byte[] writeSource = _MF_LCDATA.leExternal;
+                counterOffset = _MF_LCDATA.leExternalOffset + 738;
                 byte[] writeBlock = writeSource;
                 int writeStart = counterOffset;
                 int writePos = writeStart + 4;
@@ -209,8 +209,8 @@ public partial class CEEGTST : IObjectControl {
                 } while(writePos != writeStart);
             }
             else {
-                byte[] counterBlock = _MF_LCDATA.ahq;
-                int counterOffset = _MF_LCDATA.ahr + 770;
+                byte[] counterBlock = _MF_LCDATA.leExternal;
+                int counterOffset = _MF_LCDATA.leExternalOffset + 770;
                 byte[] readBlock;
                 int readPos = counterOffset;
                 int readEnd = readPos + 3;
@@ -222,8 +222,8 @@ public partial class CEEGTST : IObjectControl {
                     count = shifted + readSource[readPos];
                 } while(readPos != readEnd);
                 int incremented = count + 1;
-                byte[] writeSource = _MF_LCDATA.ahq;
-                counterOffset = _MF_LCDATA.ahr + 770;
+                byte[] writeSource = _MF_LCDATA.leExternal;
+                counterOffset = _MF_LCDATA.leExternalOffset + 770;
                 byte[] writeBlock = writeSource;
                 int writeStart = counterOffset;
                 int writePos = writeStart + 4;
@@ -260,9 +260,9 @@ public partial class CEEGTST : IObjectControl {
         _MF_LCDATA.ahz = storage.Index;
         sub_00011C7C = 1;
         while(true) {
-            byte[] lengthSource = _MF_LCDATA.ahu;
+            byte[] lengthSource = _MF_LCDATA.size;
             byte[] lengthBlock;
-            int lengthPos = _MF_LCDATA.ahv;
+            int lengthPos = _MF_LCDATA.sizeOffset;
             int lengthEnd = lengthPos + 3;
             // The requested length is a signed big-endian 32-bit value. Zero or negative lengths
             // fill nothing.

@@ -22,7 +22,7 @@ public partial class CEEGTST: IObjectControl
             // The stored index is 1-based, so 1 is subtracted. Any stored value outside 1..999
             // throws before an entry is read, and an index of 0 fails as -1. The same check is
             // repeated before every table read.
-            byte_0 = (int)Comp5.Load32bitU(_MF_LCDATA._MF_LINK_BLK, (_MF_LCDATA._MF_LNKO_BLK + 813), 2) - 1;
+            byte_0 = (int)Comp5.Load32bitU(_MF_LCDATA.leExternal, (_MF_LCDATA.leExternalOffset + 813), 2) - 1;
             if(byte_0 >= 999 || byte_0 < 0)
             {
                 throw new COBOLSubscriptOverflowException();
@@ -31,67 +31,67 @@ public partial class CEEGTST: IObjectControl
             // A zero at entry offset 835 picks the first family of fields (825, link 726,
             // fallbacks 694 and 670). Any other value picks the second family (829, link 730,
             // fallbacks 702 and 678). The same test at line 178 must stay in step with this one.
-            if(Comp5.Load32bitU(_MF_LCDATA._MF_LINK_BLK, _MF_LCDATA._MF_LNKO_BLK + 835 + byte_0 * 24, 4) == 0)
+            if(Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 835 + byte_0 * 24, 4) == 0)
             {
-                byte_0 = (int)Comp5.Load32bitU(_MF_LCDATA._MF_LINK_BLK, (_MF_LCDATA._MF_LNKO_BLK + 813), 2) - 1;
+                byte_0 = (int)Comp5.Load32bitU(_MF_LCDATA.leExternal, (_MF_LCDATA.leExternalOffset + 813), 2) - 1;
                 if(byte_0 >= 999 || byte_0 < 0)
                 {
                     throw new COBOLSubscriptOverflowException();
                 }
 
                 // A positive entry value overrides the fallback. Zero falls through to an 8-byte
-                // display field chosen by singlebyte().
-                if(Comp5.Load32bitU(_MF_LCDATA._MF_LINK_BLK, _MF_LCDATA._MF_LNKO_BLK + 825 + byte_0 * 24, 4) > 0)
+                // display field chosen by isLocationOne().
+                if(Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 825 + byte_0 * 24, 4) > 0)
                 {
-                    byte_0 = (int)Comp5.Load32bitU(_MF_LCDATA._MF_LINK_BLK, (_MF_LCDATA._MF_LNKO_BLK + 813), 2) - 1;
+                    byte_0 = (int)Comp5.Load32bitU(_MF_LCDATA.leExternal, (_MF_LCDATA.leExternalOffset + 813), 2) - 1;
                     if(byte_0 >= 999 || byte_0 < 0)
                     {
                         throw new COBOLSubscriptOverflowException();
                     }
 
-                    vo = Comp5.Load32bitU(_MF_LCDATA._MF_LINK_BLK, _MF_LCDATA._MF_LNKO_BLK + 825 + byte_0 * 24, 4);
+                    vo = Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 825 + byte_0 * 24, 4);
                 }
 
                 else
-                if(singlebyte())
+                if(isLocationOne())
                 {
-                    vo = (uint)Display.Load32bitU(_MF_LCDATA._MF_LINK_BLK, (_MF_LCDATA._MF_LNKO_BLK + 694), 8);
+                    vo = (uint)Display.Load32bitU(_MF_LCDATA.leExternal, (_MF_LCDATA.leExternalOffset + 694), 8);
                 }
 
                 else
                 {
-                    vo = (uint)Display.Load32bitU(_MF_LCDATA._MF_LINK_BLK, (_MF_LCDATA._MF_LNKO_BLK + 670), 8);
+                    vo = (uint)Display.Load32bitU(_MF_LCDATA.leExternal, (_MF_LCDATA.leExternalOffset + 670), 8);
                 }
             }
 
             else
             {
-                byte_0 = (int)Comp5.Load32bitU(_MF_LCDATA._MF_LINK_BLK, (_MF_LCDATA._MF_LNKO_BLK + 813), 2) - 1;
+                byte_0 = (int)Comp5.Load32bitU(_MF_LCDATA.leExternal, (_MF_LCDATA.leExternalOffset + 813), 2) - 1;
                 if(byte_0 >= 999 || byte_0 < 0)
                 {
                     throw new COBOLSubscriptOverflowException();
                 }
 
-                if(Comp5.Load32bitU(_MF_LCDATA._MF_LINK_BLK, _MF_LCDATA._MF_LNKO_BLK + 829 + byte_0 * 24, 4) > 0)
+                if(Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 829 + byte_0 * 24, 4) > 0)
                 {
-                    byte_0 = (int)Comp5.Load32bitU(_MF_LCDATA._MF_LINK_BLK, (_MF_LCDATA._MF_LNKO_BLK + 813), 2) - 1;
+                    byte_0 = (int)Comp5.Load32bitU(_MF_LCDATA.leExternal, (_MF_LCDATA.leExternalOffset + 813), 2) - 1;
                     if(byte_0 >= 999 || byte_0 < 0)
                     {
                         throw new COBOLSubscriptOverflowException();
                     }
 
-                    vo = Comp5.Load32bitU(_MF_LCDATA._MF_LINK_BLK, _MF_LCDATA._MF_LNKO_BLK + 829 + byte_0 * 24, 4);
+                    vo = Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 829 + byte_0 * 24, 4);
                 }
 
                 else
-                if(singlebyte())
+                if(isLocationOne())
                 {
-                    vo = (uint)Display.Load32bitU(_MF_LCDATA._MF_LINK_BLK, (_MF_LCDATA._MF_LNKO_BLK + 702), 8);
+                    vo = (uint)Display.Load32bitU(_MF_LCDATA.leExternal, (_MF_LCDATA.leExternalOffset + 702), 8);
                 }
 
                 else
                 {
-                    vo = (uint)Display.Load32bitU(_MF_LCDATA._MF_LINK_BLK, (_MF_LCDATA._MF_LNKO_BLK + 678), 8);
+                    vo = (uint)Display.Load32bitU(_MF_LCDATA.leExternal, (_MF_LCDATA.leExternalOffset + 678), 8);
                 }
             }
 
@@ -99,8 +99,8 @@ public partial class CEEGTST: IObjectControl
             int int_2;
             int int_16;
 
-            Byte[] return_intermediate_0 = _MF_LCDATA._MF_LINK_BIN;
-            byte_0 = _MF_LCDATA._MF_LNKO_BIN;
+            Byte[] return_intermediate_0 = _MF_LCDATA.size;
+            byte_0 = _MF_LCDATA.sizeOffset;
             {
                 Byte[] byte_1;
                 int int_1;
@@ -163,12 +163,12 @@ public partial class CEEGTST: IObjectControl
             // Only when the argument equals the 4-byte literal are the two link words at 726 and
             // 730 saved into wf and wg. Both exit paths test the same literal before writing them
             // back, so all three tests must match.
-            if(Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA._MF_LINK_ARG, _MF_LCDATA._MF_LNKO_ARG, _MF_LITBLOCK, 1208, 4) == 0)
+            if(Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA.heapId, _MF_LCDATA.heapIdOffset, _MF_LITBLOCK, 1208, 4) == 0)
             {
-                byte_0 = _MF_LCDATA._MF_LNKO_BLK + 726;
+                byte_0 = _MF_LCDATA.leExternalOffset + 726;
                 {
                     Byte[] byte_23;
-                    byte_23 = _MF_LCDATA._MF_LINK_BLK;
+                    byte_23 = _MF_LCDATA.leExternal;
                     int int_38;
                     int_38 = byte_0 + 3;
                     int int_39;
@@ -181,10 +181,10 @@ public partial class CEEGTST: IObjectControl
                     while(byte_0 != int_38);
                     wf = (uint)int_39;
                 }
-                byte_0 = _MF_LCDATA._MF_LNKO_BLK + 730;
+                byte_0 = _MF_LCDATA.leExternalOffset + 730;
                 {
                     Byte[] byte_24;
-                    byte_24 = _MF_LCDATA._MF_LINK_BLK;
+                    byte_24 = _MF_LCDATA.leExternal;
                     int int_40;
                     int_40 = byte_0 + 3;
                     int int_41;
@@ -195,7 +195,7 @@ public partial class CEEGTST: IObjectControl
                     while(byte_0 != int_40);
                     wg = (uint)int_41;
                 }
-                byte_0 = (int)Comp5.Load32bitU(_MF_LCDATA._MF_LINK_BLK, (_MF_LCDATA._MF_LNKO_BLK + 813), 2) - 1;
+                byte_0 = (int)Comp5.Load32bitU(_MF_LCDATA.leExternal, (_MF_LCDATA.leExternalOffset + 813), 2) - 1;
                 if(byte_0 >= 999 || byte_0 < 0)
                 {
                     throw new COBOLSubscriptOverflowException();
@@ -203,17 +203,17 @@ public partial class CEEGTST: IObjectControl
 
                 // Same branch test as line 25. The word at 726 goes with the first family and the
                 // word at 730 with the second.
-                if(Comp5.Load32bitU(_MF_LCDATA._MF_LINK_BLK, _MF_LCDATA._MF_LNKO_BLK + 835 + byte_0 * 24, 4) == 0)
+                if(Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 835 + byte_0 * 24, 4) == 0)
                 {
-                    byte_0 = _MF_LCDATA._MF_LNKO_BLK + 726;
+                    byte_0 = _MF_LCDATA.leExternalOffset + 726;
                     uint_0 = vo;
                     {
                         int int_3;
 
-                        Byte[] return_intermediate_1 = _MF_LCDATA._MF_LINK_BLK;
+                        Byte[] return_intermediate_1 = _MF_LCDATA.leExternal;
                         int int_4;
 
-                        Byte[] return_intermediate_2 = _MF_LCDATA._MF_LINK_BLK;
+                        Byte[] return_intermediate_2 = _MF_LCDATA.leExternal;
                         int_3 = byte_0 + 3;
                         int_4 = return_intermediate_2[byte_0]; do
                         {
@@ -226,12 +226,12 @@ public partial class CEEGTST: IObjectControl
                         // lowered.
                         if(uint_0 > (uint)int_4)
                         {
-                            byte_0 = _MF_LCDATA._MF_LNKO_BLK + 726;
+                            byte_0 = _MF_LCDATA.leExternalOffset + 726;
                             uint_0 = vo;
                             {
                                 int int_5;
                                 Byte[] byte_4;
-                                byte_4 = _MF_LCDATA._MF_LINK_BLK;
+                                byte_4 = _MF_LCDATA.leExternal;
 
                                 // Writes vo big-endian by filling from the last byte backward and
                                 // shifting right 8 bits each step. Exactly 4 bytes are written.
@@ -258,15 +258,15 @@ public partial class CEEGTST: IObjectControl
 
                 else
                 {
-                    byte_0 = _MF_LCDATA._MF_LNKO_BLK + 730;
+                    byte_0 = _MF_LCDATA.leExternalOffset + 730;
                     uint_0 = vo;
                     {
                         int int_8;
 
-                        Byte[] return_intermediate_3 = _MF_LCDATA._MF_LINK_BLK;
+                        Byte[] return_intermediate_3 = _MF_LCDATA.leExternal;
                         int int_9;
 
-                        Byte[] return_intermediate_4 = _MF_LCDATA._MF_LINK_BLK;
+                        Byte[] return_intermediate_4 = _MF_LCDATA.leExternal;
                         int_8 = byte_0 + 3;
                         int_9 = return_intermediate_4[byte_0]; do
                         {
@@ -277,12 +277,12 @@ public partial class CEEGTST: IObjectControl
 
                         if(uint_0 > (uint)int_9)
                         {
-                            byte_0 = _MF_LCDATA._MF_LNKO_BLK + 730;
+                            byte_0 = _MF_LCDATA.leExternalOffset + 730;
                             uint_0 = vo;
                             {
                                 int int_10;
                                 Byte[] byte_7;
-                                byte_7 = _MF_LCDATA._MF_LINK_BLK;
+                                byte_7 = _MF_LCDATA.leExternal;
 
                                 int_10 = byte_0 + 4;
                                 int int_11;
@@ -404,14 +404,14 @@ public partial class CEEGTST: IObjectControl
             // Nothing is registered on this path.
             if(0u != vp)
             {
-                if(Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA._MF_LINK_ARG, _MF_LCDATA._MF_LNKO_ARG, _MF_LITBLOCK, 1208, 4) == 0)
+                if(Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA.heapId, _MF_LCDATA.heapIdOffset, _MF_LITBLOCK, 1208, 4) == 0)
                 {
-                    byte_0 = _MF_LCDATA._MF_LNKO_BLK + 726;
+                    byte_0 = _MF_LCDATA.leExternalOffset + 726;
                     uint_0 = wf;
                     {
                         int int_18;
                         Byte[] byte_11;
-                        byte_11 = _MF_LCDATA._MF_LINK_BLK;
+                        byte_11 = _MF_LCDATA.leExternal;
 
                         int_18 = byte_0 + 4;
                         int int_19;
@@ -430,12 +430,12 @@ public partial class CEEGTST: IObjectControl
                         }
                         while(int_18 != byte_0);
                     }
-                    byte_0 = _MF_LCDATA._MF_LNKO_BLK + 730;
+                    byte_0 = _MF_LCDATA.leExternalOffset + 730;
                     uint_0 = wg;
                     {
                         int int_22;
                         Byte[] byte_13;
-                        byte_13 = _MF_LCDATA._MF_LINK_BLK;
+                        byte_13 = _MF_LCDATA.leExternal;
 
                         int_22 = byte_0 + 4;
                         int int_23;
@@ -468,8 +468,8 @@ public partial class CEEGTST: IObjectControl
             else
             {
                 // Puts the 2-byte value at 1456 that is passed to the registration call.
-                // singlebyte() chooses which literal is used.
-                if(singlebyte())
+                // isLocationOne() chooses which literal is used.
+                if(isLocationOne())
                 {
                     Alphanumeric.CopyBlock(Occurrence, 1456, _MF_LITBLOCK, 1260, 2);
                 }
@@ -643,14 +643,14 @@ public partial class CEEGTST: IObjectControl
                     Comp5.Store32bit(0, Occurrence, 1432);
                     // Restores the words saved at line 142 so this path leaves them as they were
                     // on entry.
-                    if(Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA._MF_LINK_ARG, _MF_LCDATA._MF_LNKO_ARG, _MF_LITBLOCK, 1208, 4) == 0)
+                    if(Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA.heapId, _MF_LCDATA.heapIdOffset, _MF_LITBLOCK, 1208, 4) == 0)
                     {
-                        byte_0 = _MF_LCDATA._MF_LNKO_BLK + 726;
+                        byte_0 = _MF_LCDATA.leExternalOffset + 726;
                         uint_0 = wf;
                         {
                             int int_30;
                             Byte[] byte_19;
-                            byte_19 = _MF_LCDATA._MF_LINK_BLK;
+                            byte_19 = _MF_LCDATA.leExternal;
 
                             int_30 = byte_0 + 4;
                             int int_31;
@@ -669,12 +669,12 @@ public partial class CEEGTST: IObjectControl
                             }
                             while(int_30 != byte_0);
                         }
-                        byte_0 = _MF_LCDATA._MF_LNKO_BLK + 730;
+                        byte_0 = _MF_LCDATA.leExternalOffset + 730;
                         uint_0 = wg;
                         {
                             int int_34;
                             Byte[] byte_21;
-                            byte_21 = _MF_LCDATA._MF_LINK_BLK;
+                            byte_21 = _MF_LCDATA.leExternal;
 
                             int_34 = byte_0 + 4;
                             int int_35;

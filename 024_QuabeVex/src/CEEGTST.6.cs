@@ -53,7 +53,7 @@ public partial class CEEGTST : QuabeVex.COBOL.Program.IObjectControl
                     Alphanumeric.InitBlock(_MF_LOCAL_WSBLOCK, 1672, (byte)64, 1000);
                     // Keeps only the low four digits of the file handle value, so 12345 is shown
                     // as 2345. The other fields are cut to nine digits with % 1000000000.
-                    Edited.Store32bitNumericEditedE((int)Comp5.Load32bitU(_MF_LCDATA._SYSGBL1, _MF_LCDATA._SYSGBL1P + 790, 2) % 10000, _MF_LOCAL_WSBLOCK, 1050, 4, _MF_LITBLOCK, 820, 2, _MF_LITBLOCK, 89);
+                    Edited.Store32bitNumericEditedE((int)Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 790, 2) % 10000, _MF_LOCAL_WSBLOCK, 1050, 4, _MF_LITBLOCK, 820, 2, _MF_LITBLOCK, 89);
                     Edited.Store32bitNumericEditedE((int)this.wa % 1000000000, _MF_LOCAL_WSBLOCK, 996, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
                     Edited.Store32bitNumericEditedE((int)this.wb % 1000000000, _MF_LOCAL_WSBLOCK, 1005, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
                     Edited.Store32bitNumericEditedE((int)Comp5.Load32bitU(_MF_LOCAL_WSBLOCK, 1464, 4) % 1000000000, _MF_LOCAL_WSBLOCK, 1014, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
@@ -103,7 +103,7 @@ public partial class CEEGTST : QuabeVex.COBOL.Program.IObjectControl
             }
             // Writes the 21 bytes at 1464 to the virtual file named by the 2-byte handle, at
             // offset wa. The result code in vp decides the feedback set below.
-            this.vp = (uint)(HeapAPI.CBL_WRITE_VFILE((ushort)Comp5.Load32bitU(_MF_LCDATA._SYSGBL1, _MF_LCDATA._SYSGBL1P + 790, 2), this.wa, this.wb, new Reference(_MF_LOCAL_WSBLOCK, 1464, 21, -1207959552)));
+            this.vp = (uint)(HeapAPI.CBL_WRITE_VFILE((ushort)Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 790, 2), this.wa, this.wb, new Reference(_MF_LOCAL_WSBLOCK, 1464, 21, -1207959552)));
             
             // The trace after the write repeats the record fields and also shows vp, formatted at
             // 1058. Its line layout is therefore shifted compared with the trace before the write.
@@ -114,7 +114,7 @@ public partial class CEEGTST : QuabeVex.COBOL.Program.IObjectControl
                     
                     Alphanumeric.InitBlock(_MF_LOCAL_WSBLOCK, 1672, (byte)64, 1000);
                     Display.Store32bitLSE((int)this.vp % 1000000000, _MF_LOCAL_WSBLOCK, 1058, 9);
-                    Edited.Store32bitNumericEditedE((int)Comp5.Load32bitU(_MF_LCDATA._SYSGBL1, _MF_LCDATA._SYSGBL1P + 790, 2) % 10000, _MF_LOCAL_WSBLOCK, 1050, 4, _MF_LITBLOCK, 820, 2, _MF_LITBLOCK, 89);
+                    Edited.Store32bitNumericEditedE((int)Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 790, 2) % 10000, _MF_LOCAL_WSBLOCK, 1050, 4, _MF_LITBLOCK, 820, 2, _MF_LITBLOCK, 89);
                     Edited.Store32bitNumericEditedE((int)this.wa % 1000000000, _MF_LOCAL_WSBLOCK, 996, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
                     Edited.Store32bitNumericEditedE((int)this.wb % 1000000000, _MF_LOCAL_WSBLOCK, 1005, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
                     Edited.Store32bitNumericEditedE((int)Comp5.Load32bitU(_MF_LOCAL_WSBLOCK, 1464, 4) % 1000000000, _MF_LOCAL_WSBLOCK, 1014, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
@@ -174,34 +174,34 @@ public partial class CEEGTST : QuabeVex.COBOL.Program.IObjectControl
             
         }
         else {
-            if (Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA._SYSGBL2, _MF_LCDATA._SYSGBL2P, _MF_LITBLOCK, 1208, 4) == 0) {
+            if (Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA.heapId, _MF_LCDATA.heapIdOffset, _MF_LITBLOCK, 1208, 4) == 0) {
                 // The 4-byte counter at +746 is big-endian and is incremented in unchecked int
                 // arithmetic. 0x7FFFFFFF + 1 is stored as 80 00 00 00, and FF FF FF FF wraps to 00
                 // 00 00 00.
-                int counterOffset = _MF_LCDATA._SYSGBL1P + 746;
-                int counter = _MF_LCDATA._SYSGBL1[counterOffset];
-                counter = (counter << 8) + _MF_LCDATA._SYSGBL1[counterOffset + 1];
-                counter = (counter << 8) + _MF_LCDATA._SYSGBL1[counterOffset + 2];
-                counter = (counter << 8) + _MF_LCDATA._SYSGBL1[counterOffset + 3];
+                int counterOffset = _MF_LCDATA.leExternalOffset + 746;
+                int counter = _MF_LCDATA.leExternal[counterOffset];
+                counter = (counter << 8) + _MF_LCDATA.leExternal[counterOffset + 1];
+                counter = (counter << 8) + _MF_LCDATA.leExternal[counterOffset + 2];
+                counter = (counter << 8) + _MF_LCDATA.leExternal[counterOffset + 3];
                 counter = counter + 1;
-                _MF_LCDATA._SYSGBL1[counterOffset] = (byte)(counter >> 24);
-                _MF_LCDATA._SYSGBL1[counterOffset + 1] = (byte)(counter >> 16);
-                _MF_LCDATA._SYSGBL1[counterOffset + 2] = (byte)(counter >> 8);
-                _MF_LCDATA._SYSGBL1[counterOffset + 3] = (byte)counter;
+                _MF_LCDATA.leExternal[counterOffset] = (byte)(counter >> 24);
+                _MF_LCDATA.leExternal[counterOffset + 1] = (byte)(counter >> 16);
+                _MF_LCDATA.leExternal[counterOffset + 2] = (byte)(counter >> 8);
+                _MF_LCDATA.leExternal[counterOffset + 3] = (byte)counter;
             }
             else {
                 // Same big-endian increment as above, applied to the other counter at +778 when
                 // the 4-byte comparison fails.
-                int counterOffset = _MF_LCDATA._SYSGBL1P + 778;
-                int counter = _MF_LCDATA._SYSGBL1[counterOffset];
-                counter = (counter << 8) + _MF_LCDATA._SYSGBL1[counterOffset + 1];
-                counter = (counter << 8) + _MF_LCDATA._SYSGBL1[counterOffset + 2];
-                counter = (counter << 8) + _MF_LCDATA._SYSGBL1[counterOffset + 3];
+                int counterOffset = _MF_LCDATA.leExternalOffset + 778;
+                int counter = _MF_LCDATA.leExternal[counterOffset];
+                counter = (counter << 8) + _MF_LCDATA.leExternal[counterOffset + 1];
+                counter = (counter << 8) + _MF_LCDATA.leExternal[counterOffset + 2];
+                counter = (counter << 8) + _MF_LCDATA.leExternal[counterOffset + 3];
                 counter = counter + 1;
-                _MF_LCDATA._SYSGBL1[counterOffset] = (byte)(counter >> 24);
-                _MF_LCDATA._SYSGBL1[counterOffset + 1] = (byte)(counter >> 16);
-                _MF_LCDATA._SYSGBL1[counterOffset + 2] = (byte)(counter >> 8);
-                _MF_LCDATA._SYSGBL1[counterOffset + 3] = (byte)counter;
+                _MF_LCDATA.leExternal[counterOffset] = (byte)(counter >> 24);
+                _MF_LCDATA.leExternal[counterOffset + 1] = (byte)(counter >> 16);
+                _MF_LCDATA.leExternal[counterOffset + 2] = (byte)(counter >> 8);
+                _MF_LCDATA.leExternal[counterOffset + 3] = (byte)counter;
             }
             
             this.vr = 0;
@@ -220,11 +220,11 @@ public partial class CEEGTST : QuabeVex.COBOL.Program.IObjectControl
             
             // The 2-byte value at +813 is 1-based, and only 1..999 is accepted. Entries are 24
             // bytes apart from +835, so a value of 3 reads the word at +835 + 48 = +883.
-            int entry = (int)Comp5.Load32bitU(_MF_LCDATA._SYSGBL1, _MF_LCDATA._SYSGBL1P + 813, 2) - 1;
+            int entry = (int)Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 813, 2) - 1;
             if (entry >= 999 || entry < 0) {
                 throw new COBOLSubscriptOverflowException();
             }
-            this.vr = Comp5.Load32bitU(_MF_LCDATA._SYSGBL1, _MF_LCDATA._SYSGBL1P + 835 + entry * 24, 4);
+            this.vr = Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 835 + entry * 24, 4);
             this.vt = 0;
             
             this.vw = this.vu;
@@ -240,13 +240,13 @@ public partial class CEEGTST : QuabeVex.COBOL.Program.IObjectControl
             
             // The index is read and bounds-checked again before vv is stored back into the same
             // table slot. A value outside 1..999 throws instead of writing outside the table.
-            entry = (int)Comp5.Load32bitU(_MF_LCDATA._SYSGBL1, _MF_LCDATA._SYSGBL1P + 813, 2) - 1;
+            entry = (int)Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 813, 2) - 1;
             if (entry >= 999 || entry < 0) {
                 throw new COBOLSubscriptOverflowException();
             }
             // vv was set to vy inside _MF_PERFORM_169_14, so the slot receives that value only
             // after a successful write.
-            Comp5.Store32bit((int)(this.vv), _MF_LCDATA._SYSGBL1, _MF_LCDATA._SYSGBL1P + 835 + entry * 24);
+            Comp5.Store32bit((int)(this.vv), _MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 835 + entry * 24);
             
             _MF_PERFORM_169_8(ref _MF_LCDATA);
         }

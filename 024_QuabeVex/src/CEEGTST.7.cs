@@ -93,7 +93,7 @@ public partial class CEEGTST
             Alphanumeric.InitBlock(_MF_BLOCK, 1672, (byte)64, 1000);
 
             // MOVE
-            Edited.Store32bitNumericEditedE((int)Comp5.Load32bitU(_MF_LCDATA.ahq, _MF_LCDATA.ahr + 790, 2) % 10000, _MF_BLOCK, 1050, (sbyte)4, _MF_LITBLOCK, 820, (sbyte)2, _MF_LITBLOCK, 89);
+            Edited.Store32bitNumericEditedE((int)Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 790, 2) % 10000, _MF_BLOCK, 1050, (sbyte)4, _MF_LITBLOCK, 820, (sbyte)2, _MF_LITBLOCK, 89);
             // MOVE
             Edited.Store32bitNumericEditedE((int)this.wa % 1000000000, _MF_BLOCK, 996, (sbyte)9, _MF_LITBLOCK, 87, (sbyte)2, _MF_LITBLOCK, 89);
             // MOVE
@@ -192,7 +192,7 @@ public partial class CEEGTST
         }
 
         // CALL
-        this.vp = (uint)HeapAPI.CBL_WRITE_VFILE((ushort)Comp5.Load32bitU(_MF_LCDATA.ahq, _MF_LCDATA.ahr + 790, 2), this.wa, this.wb, new Reference(_MF_BLOCK, 1488, 21, -1207959552));
+        this.vp = (uint)HeapAPI.CBL_WRITE_VFILE((ushort)Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 790, 2), this.wa, this.wb, new Reference(_MF_BLOCK, 1488, 21, -1207959552));
 
         // This is the same trace test as before the write. Here it adds vp, the write result, so a
         // failed write is logged together with the record's fields.
@@ -205,7 +205,7 @@ public partial class CEEGTST
             // MOVE
             Display.Store32bitLSE((int)this.vp % 1000000000, _MF_BLOCK, 1058, 9);
             // MOVE
-            Edited.Store32bitNumericEditedE((int)Comp5.Load32bitU(_MF_LCDATA.ahq, _MF_LCDATA.ahr + 790, 2) % 10000, _MF_BLOCK, 1050, (sbyte)4, _MF_LITBLOCK, 820, (sbyte)2, _MF_LITBLOCK, 89);
+            Edited.Store32bitNumericEditedE((int)Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 790, 2) % 10000, _MF_BLOCK, 1050, (sbyte)4, _MF_LITBLOCK, 820, (sbyte)2, _MF_LITBLOCK, 89);
             // MOVE
             Edited.Store32bitNumericEditedE((int)this.wa % 1000000000, _MF_BLOCK, 996, (sbyte)9, _MF_LITBLOCK, 87, (sbyte)2, _MF_LITBLOCK, 89);
             // MOVE
@@ -330,19 +330,19 @@ public partial class CEEGTST
         byte[] _MF_BLOCK = this._MF_WSBLOCK;
 
         // IF
-        if (0 == Comp5.Load32bitU(_MF_LCDATA.ahq, _MF_LCDATA.ahr + 798, 4))
+        if (0 == Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 798, 4))
         {
             // MOVE
-            this.vy = Comp5.Load32bitU(_MF_LCDATA.ahq, _MF_LCDATA.ahr + 794, 4);
+            this.vy = Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 794, 4);
             // ADD
-            Comp5.Store32bit((int)Comp5.Load32bitU(_MF_LCDATA.ahq, _MF_LCDATA.ahr + 794, 4) + 21, _MF_LCDATA.ahq, _MF_LCDATA.ahr + 794);
+            Comp5.Store32bit((int)Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 794, 4) + 21, _MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 794);
         }
         else
         {
             // MOVE
-            this.vy = Comp5.Load32bitU(_MF_LCDATA.ahq, _MF_LCDATA.ahr + 798, 4);
+            this.vy = Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 798, 4);
             // MOVE
-            this.wa = Comp5.Load32bitU(_MF_LCDATA.ahq, _MF_LCDATA.ahr + 798, 4);
+            this.wa = Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 798, 4);
             // MOVE
             this.wb = 21;
 
@@ -354,7 +354,7 @@ public partial class CEEGTST
                 Alphanumeric.InitBlock(_MF_BLOCK, 1672, (byte)64, 1000);
 
                 // MOVE
-                Edited.Store32bitNumericEditedE((int)Comp5.Load32bitU(_MF_LCDATA.ahq, _MF_LCDATA.ahr + 790, 2) % 10000, _MF_BLOCK, 1050, (sbyte)4, _MF_LITBLOCK, 820, (sbyte)2, _MF_LITBLOCK, 89);
+                Edited.Store32bitNumericEditedE((int)Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 790, 2) % 10000, _MF_BLOCK, 1050, (sbyte)4, _MF_LITBLOCK, 820, (sbyte)2, _MF_LITBLOCK, 89);
                 // MOVE
                 Edited.Store32bitNumericEditedE((int)this.wa % 1000000000, _MF_BLOCK, 996, (sbyte)9, _MF_LITBLOCK, 87, (sbyte)2, _MF_LITBLOCK, 89);
                 // MOVE
@@ -442,7 +442,7 @@ public partial class CEEGTST
             }
 
             // CALL
-            this.vp = (uint)HeapAPI.CBL_READ_VFILE((ushort)Comp5.Load32bitU(_MF_LCDATA.ahq, _MF_LCDATA.ahr + 790, 2), this.wa, this.wb, new Reference(_MF_BLOCK, 1464, 21, -1207959552));
+            this.vp = (uint)HeapAPI.CBL_READ_VFILE((ushort)Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 790, 2), this.wa, this.wb, new Reference(_MF_BLOCK, 1464, 21, -1207959552));
 
             // The trace after the read decodes the 21 bytes at 1464 with the same layout as the
             // write record at 1488. The fields are a native int at 1464, a byte at 1468,
@@ -457,7 +457,7 @@ public partial class CEEGTST
                 // MOVE
                 Display.Store32bitLSE((int)this.vp % 1000000000, _MF_BLOCK, 1058, 9);
                 // MOVE
-                Edited.Store32bitNumericEditedE((int)Comp5.Load32bitU(_MF_LCDATA.ahq, _MF_LCDATA.ahr + 790, 2) % 10000, _MF_BLOCK, 1050, (sbyte)4, _MF_LITBLOCK, 820, (sbyte)2, _MF_LITBLOCK, 89);
+                Edited.Store32bitNumericEditedE((int)Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 790, 2) % 10000, _MF_BLOCK, 1050, (sbyte)4, _MF_LITBLOCK, 820, (sbyte)2, _MF_LITBLOCK, 89);
                 // MOVE
                 Edited.Store32bitNumericEditedE((int)this.wa % 1000000000, _MF_BLOCK, 996, (sbyte)9, _MF_LITBLOCK, 87, (sbyte)2, _MF_LITBLOCK, 89);
                 // MOVE
@@ -695,7 +695,7 @@ public partial class CEEGTST
                 return;
             }
             // MOVE
-            Buffer.BlockCopy(_MF_BLOCK, 1464, _MF_LCDATA.ahq, _MF_LCDATA.ahr + 798, 4);
+            Buffer.BlockCopy(_MF_BLOCK, 1464, _MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 798, 4);
         }
 
         // This summary trace uses only bit 0x80, not 0x800. It runs on both paths after the
@@ -710,7 +710,7 @@ public partial class CEEGTST
             // MOVE
             {
                 // DECIMAL-EXPR
-                int _MF_DX001 = (int)Comp5.Load32bitU(_MF_LCDATA.ahq, _MF_LCDATA.ahr + 798, 4);
+                int _MF_DX001 = (int)Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 798, 4);
                 {
                     // DECIMAL-EXPR
                     int _MF_X002 = _MF_DX001 % 1000000000;
@@ -723,7 +723,7 @@ public partial class CEEGTST
             // MOVE
             {
                 // DECIMAL-EXPR
-                int _MF_DX001 = (int)Comp5.Load32bitU(_MF_LCDATA.ahq, _MF_LCDATA.ahr + 794, 4);
+                int _MF_DX001 = (int)Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 794, 4);
                 {
                     // DECIMAL-EXPR
                     int _MF_X002 = _MF_DX001 % 1000000000;

@@ -23,6 +23,9 @@ public partial class CEEGTST : IObjectControl {
 		public Int32 reservedOffset;
 		public byte[] dumpComment;
 		public Int32 dumpCommentOffset;
+		// BASED item over the storage just obtained (169_10 fills it).
+		public byte[] ahy;
+		public Int32 ahz;
 	}
 
 [SpecialName]
@@ -310,7 +313,7 @@ public partial class CEEGTST : IObjectControl {
 		return true;
 	}
 [QuabeVex.COBOL.Info.Callable]
-	public int wx( Reference heapId,  Reference size,  Reference address,  Reference FC) {
+	public int _CEEGTST( Reference heapId,  Reference size,  Reference address,  Reference FC) {
 		// Each entry point builds fresh linkage data and clears every argument it does not take,
 		// so shared steps can test for null.
 		_MF_LCTYPE_1 _MF_LCDATA = new _MF_LCTYPE_1 ();

@@ -3,46 +3,46 @@
 [QuabeVex.COBOL.Info.CharsetAttribute("ASCII")]
 public partial class CEEGTST : QuabeVex.COBOL.Program.IObjectControl
 {
-    private uint workWord01;
-    private uint subroutineAddress;
-    private ushort addressingMode;
-    private byte workByte01;
-    private uint workWord02;
-    private uint flags;
-    private uint workWord03;
-    private ushort remainder;
-    private uint workWord04;
-    private uint workWord05;
-    private uint workWord06;
-    private uint workWord07;
-    private uint workWord08;
-    private uint workWord09;
-    private uint workWord10;
-    private uint workWord11;
-    private uint workWord12;
-    private uint messageNumber;
-    private uint workWord13;
-    private uint workWord14;
-    private uint displayValue;
-    private ushort workHalf01;
-    private ushort traceLevel;
-    private uint workWord15;
-    private uint workWord16;
-    private byte workByte02;
-    private ushort workHalf02;
-    private byte workByte03;
-    private byte workByte04;
-    private uint workWord17;
-    private uint workWord18;
-    private uint workWord19;
-    private uint workWord20;
-    private uint workWord21;
-    private byte workByte05;
-    private byte workByte06;
-    private byte workByte07;
-    private byte workByte08;
-    private uint workWord22;
-    internal int callResult;
+    private uint vm;
+    private uint sub_00011C7C;
+    private ushort amode_00011D43;
+    private byte vn;
+    private uint vo;
+    private uint flags_0001200D;
+    private uint vp;
+    private ushort rem_00012223;
+    private uint vq;
+    private uint vr;
+    private uint vs;
+    private uint vt;
+    private uint vu;
+    private uint vv;
+    private uint vw;
+    private uint vx;
+    private uint vy;
+    private uint vz;
+    private uint wa;
+    private uint wb;
+    private uint wc;
+    private ushort wd;
+    private ushort we;
+    private uint wf;
+    private uint wg;
+    private byte wh;
+    private ushort wi;
+    private byte wj;
+    private byte wk;
+    private uint wl;
+    private uint wm;
+    private uint wn;
+    private uint wo;
+    private uint wp;
+    private byte wq;
+    private byte wr;
+    private byte ws;
+    private byte wt;
+    private uint wu;
+    internal int wv;
 
     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
     private QuabeVex.COBOL.Program.ObjectControl _MF_control;
@@ -146,7 +146,7 @@ public partial class CEEGTST : QuabeVex.COBOL.Program.IObjectControl
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    private void _MF_CALLFH_dumpfile_00000286(int _MF_FHPARAM, ref _MF_LCTYPE_1 _MF_LCDATA)
+    private void _MF_CALLFH_dumpfile_00000286(uint _MF_FHPARAM, ref _MF_LCTYPE_1 _MF_LCDATA)
     {
         // The file handler is loaded on first use and cached in _MF_CIPTR_1. Later writes reuse
         // the same instance.
@@ -177,7 +177,7 @@ public partial class CEEGTST : QuabeVex.COBOL.Program.IObjectControl
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    private void _MF_CALLFH_secondfile(int _MF_FHPARAM, ref _MF_LCTYPE_1 _MF_LCDATA)
+    private void _MF_CALLFH_secondfile(uint _MF_FHPARAM, ref _MF_LCTYPE_1 _MF_LCDATA)
     {
         QuabeVex.COBOL.Program.IObjectControl _MF_THISFH = _MF_CIPTR_2;
         if (_MF_THISFH == null)
@@ -232,9 +232,9 @@ public partial class CEEGTST : QuabeVex.COBOL.Program.IObjectControl
             // CALL
             object[] _MF_WSBLOCK0 = new object[]{new QuabeVex.COBOL.Program.Reference(compat, 1664, 4, 34062339), new QuabeVex.COBOL.Program.Reference(compat, 1656, 4, 34062339), new QuabeVex.COBOL.Program.Reference(compat, 1576, 80, -1207959552)};
             // The log path copies the 80-byte line to 1576 and passes that copy. The fields at
-            // 1664 and 1656 travel with it. callResult is overwritten by every log call, and
+            // 1664 and 1656 travel with it. wv is overwritten by every log call, and
             // nothing here reads it.
-            this.callResult = (int)QuabeVex.COBOL.Program.Control.Call(0U, "MFJZLOG", _MF_WSBLOCK0, this);
+            this.wv = (int)QuabeVex.COBOL.Program.Control.Call(0U, "MFJZLOG", _MF_WSBLOCK0, this);
         }
         else
         {
@@ -261,7 +261,7 @@ public partial class CEEGTST : QuabeVex.COBOL.Program.IObjectControl
         System.Buffer.BlockCopy(_MF_LITBLOCK, 470, compat, 8, 8);
 
         // MOVE
-        QuabeVex.COBOL.Program.Display.Store32bitUUE((uint)this.traceLevel, compat, 20, 3);
+        QuabeVex.COBOL.Program.Display.Store32bitUUE((uint)this.we, compat, 20, 3);
 
         // MOVE
         compat[27] = (byte)77;
@@ -270,7 +270,7 @@ public partial class CEEGTST : QuabeVex.COBOL.Program.IObjectControl
         compat[37] = (byte)93;
 
         // MOVE
-        QuabeVex.COBOL.Program.Display.Store32bitUUE((uint)((int)this.messageNumber % 1000000000), compat, 28, 9);
+        QuabeVex.COBOL.Program.Display.Store32bitUUE((uint)((int)this.vz % 1000000000), compat, 28, 9);
 
         // IF
         if (compat[1152] > 64)
@@ -280,9 +280,9 @@ public partial class CEEGTST : QuabeVex.COBOL.Program.IObjectControl
 
             // CALL
             object[] _MF_WSBLOCK1 = new object[]{new QuabeVex.COBOL.Program.Reference(compat, 1664, 4, 34062339), new QuabeVex.COBOL.Program.Reference(compat, 1656, 4, 34062339), new QuabeVex.COBOL.Program.Reference(compat, 1576, 80, -1207959552)};
-            // This line sends traceLevel as 3 digits at 20 and messageNumber as 9 digits at 28,
+            // This line sends we as 3 digits at 20 and vz as 9 digits at 28,
             // between the fixed bytes at 27 and 37.
-            this.callResult = (int)QuabeVex.COBOL.Program.Control.Call(0U, "MFJZLOG", _MF_WSBLOCK1, this);
+            this.wv = (int)QuabeVex.COBOL.Program.Control.Call(0U, "MFJZLOG", _MF_WSBLOCK1, this);
         }
         else
         {
@@ -320,7 +320,7 @@ public partial class CEEGTST : QuabeVex.COBOL.Program.IObjectControl
 
             // CALL
             object[] _MF_WSBLOCK2 = new object[]{new QuabeVex.COBOL.Program.Reference(compat, 1664, 4, 34062339), new QuabeVex.COBOL.Program.Reference(compat, 1656, 4, 34062339), new QuabeVex.COBOL.Program.Reference(compat, 1576, 80, -1207959552)};
-            this.callResult = (int)QuabeVex.COBOL.Program.Control.Call(0U, "MFJZLOG", _MF_WSBLOCK2, this);
+            this.wv = (int)QuabeVex.COBOL.Program.Control.Call(0U, "MFJZLOG", _MF_WSBLOCK2, this);
         }
         else
         {
@@ -381,7 +381,7 @@ public partial class CEEGTST : QuabeVex.COBOL.Program.IObjectControl
 
             // CALL
             object[] _MF_WSBLOCK3 = new object[]{new QuabeVex.COBOL.Program.Reference(compat, 1664, 4, 34062339), new QuabeVex.COBOL.Program.Reference(compat, 1656, 4, 34062339), new QuabeVex.COBOL.Program.Reference(compat, 1576, 80, -1207959552)};
-            this.callResult = (int)QuabeVex.COBOL.Program.Control.Call(0U, "MFJZLOG", _MF_WSBLOCK3, this);
+            this.wv = (int)QuabeVex.COBOL.Program.Control.Call(0U, "MFJZLOG", _MF_WSBLOCK3, this);
         }
         else
         {
@@ -419,7 +419,7 @@ public partial class CEEGTST : QuabeVex.COBOL.Program.IObjectControl
 
             // CALL
             object[] _MF_WSBLOCK4 = new object[]{new QuabeVex.COBOL.Program.Reference(compat, 1664, 4, 34062339), new QuabeVex.COBOL.Program.Reference(compat, 1656, 4, 34062339), new QuabeVex.COBOL.Program.Reference(compat, 1576, 80, -1207959552)};
-            this.callResult = (int)QuabeVex.COBOL.Program.Control.Call(0U, "MFJZLOG", _MF_WSBLOCK4, this);
+            this.wv = (int)QuabeVex.COBOL.Program.Control.Call(0U, "MFJZLOG", _MF_WSBLOCK4, this);
         }
         else
         {
@@ -493,7 +493,7 @@ public partial class CEEGTST : QuabeVex.COBOL.Program.IObjectControl
 
             // CALL
             object[] _MF_WSBLOCK5 = new object[]{new QuabeVex.COBOL.Program.Reference(compat, 1664, 4, 34062339), new QuabeVex.COBOL.Program.Reference(compat, 1656, 4, 34062339), new QuabeVex.COBOL.Program.Reference(compat, 1576, 80, -1207959552)};
-            this.callResult = (int)QuabeVex.COBOL.Program.Control.Call(0U, "MFJZLOG", _MF_WSBLOCK5, this);
+            this.wv = (int)QuabeVex.COBOL.Program.Control.Call(0U, "MFJZLOG", _MF_WSBLOCK5, this);
         }
         else
         {
@@ -521,10 +521,10 @@ public partial class CEEGTST : QuabeVex.COBOL.Program.IObjectControl
         System.Buffer.BlockCopy(_MF_LITBLOCK, 559, compat, 12, 24);
 
         // MOVE
-        this.displayValue = (uint)((((compat[1501] << 8) + compat[1502] << 8) + compat[1503] << 8) + compat[1504]);
+        this.wc = (uint)((((compat[1501] << 8) + compat[1502] << 8) + compat[1503] << 8) + compat[1504]);
 
         // MOVE
-        QuabeVex.COBOL.Program.Display.Store32bitUUE((uint)((int)this.displayValue % (int)1000000000L), compat, 40, 9);
+        QuabeVex.COBOL.Program.Display.Store32bitUUE((uint)((int)this.wc % (int)1000000000L), compat, 40, 9);
 
         // IF
         if (compat[1152] > 64)
@@ -534,7 +534,7 @@ public partial class CEEGTST : QuabeVex.COBOL.Program.IObjectControl
 
             // CALL
             object[] _MF_WSBLOCK6 = new object[]{new QuabeVex.COBOL.Program.Reference(compat, 1664, 4, 34062339), new QuabeVex.COBOL.Program.Reference(compat, 1656, 4, 34062339), new QuabeVex.COBOL.Program.Reference(compat, 1576, 80, -1207959552)};
-            this.callResult = (int)QuabeVex.COBOL.Program.Control.Call(0U, "MFJZLOG", _MF_WSBLOCK6, this);
+            this.wv = (int)QuabeVex.COBOL.Program.Control.Call(0U, "MFJZLOG", _MF_WSBLOCK6, this);
         }
         else
         {
@@ -574,7 +574,7 @@ public partial class CEEGTST : QuabeVex.COBOL.Program.IObjectControl
             object[] _MF_WSBLOCK7 = new object[]{new QuabeVex.COBOL.Program.Reference(compat, 1664, 4, 34062339), new QuabeVex.COBOL.Program.Reference(compat, 1656, 4, 34062339), new QuabeVex.COBOL.Program.Reference(compat, 1576, 80, -1207959552)};
             // This is the last line of the block. Nothing after it resets the working area, so the
             // next caller must clear it before building a line.
-            this.callResult = (int)QuabeVex.COBOL.Program.Control.Call(0U, "MFJZLOG", _MF_WSBLOCK7, this);
+            this.wv = (int)QuabeVex.COBOL.Program.Control.Call(0U, "MFJZLOG", _MF_WSBLOCK7, this);
         }
         else
         {

@@ -107,7 +107,7 @@ private static readonly byte[] _MF_LITBLOCK;
 		return true;
 	}
 	[Callable]
-	public int  axr() {
+	public int  _MFLEEPNT() {
 		_MF_LCTYPE_1 _MF_LCDATA = new _MF_LCTYPE_1();
 		RunUnitThread _MF_RESTORE_THREAD = default(RunUnitThread);
 		try {

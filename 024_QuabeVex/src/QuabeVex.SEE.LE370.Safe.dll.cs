@@ -12,7 +12,7 @@ public partial class CEEGTST : IObjectControl
 		// The slot number at +813 is 1-based. Subtracting one gives a 0-based index, so only slots
 		// 1 to 999 are accepted; anything else raises a subscript overflow before any table
 		// access.
-		int tableIndex = (int)Comp5.Load32bitU(_MF_LCDATA._MF_LINK_1, _MF_LCDATA._MF_LNKO_1 + 813, 2) - 1;
+		int tableIndex = (int)Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 813, 2) - 1;
 		if (tableIndex >= 999 || tableIndex < 0)
 		{
 			throw new COBOLSubscriptOverflowException();
@@ -20,20 +20,20 @@ public partial class CEEGTST : IObjectControl
 		// Each table entry is 24 bytes and starts at +835. Its first 4 bytes hold the virtual-file
 		// offset of the first heap block in this slot's chain. For example, slot 3 reads offset
 		// +835 + 2*24 = +883.
-		@this.blockRecord = Comp5.Load32bitU(_MF_LCDATA._MF_LINK_1, _MF_LCDATA._MF_LNKO_1 + 835 + tableIndex * 24, 4);
+		@this.vr = Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 835 + tableIndex * 24, 4);
 		// Tracing runs only when bit 128 of the flag word at 332 is set and the suppression
 		// counter at 328 is zero or less. Every trace block below uses this same test.
 		if (128u == (128u & Comp5.Load32bitU(_MF_WSBLOCK, 332, 4)) && 0u >= Comp5.Load32bitU(_MF_WSBLOCK, 328, 4))
 		{
-			traceCode = 0u;
-			traceLevel = 10u;
+			wm = 0u;
+			wl = 10u;
 			// Each trace line is first cleared by filling 1000 bytes at 1672 with byte 64. The
 			// name scans below stop at that same byte value.
 			Alphanumeric.InitBlock(_MF_WSBLOCK, 1672, (byte)64, 1000);
 			// The modulo keeps the value within the 4-digit edited field, so larger slot numbers
 			// show only their low four digits.
-			Edited.Store32bitNumericEditedE((int)Comp5.Load32bitU(_MF_LCDATA._MF_LINK_1, _MF_LCDATA._MF_LNKO_1 + 813, 2) % 10000, _MF_WSBLOCK, 1050, 4, _MF_LITBLOCK, 820, 2, _MF_LITBLOCK, 89);
-			Edited.Store32bitNumericEditedE((int)blockRecord % 1000000000, _MF_WSBLOCK, 996, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
+			Edited.Store32bitNumericEditedE((int)Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 813, 2) % 10000, _MF_WSBLOCK, 1050, 4, _MF_LITBLOCK, 820, 2, _MF_LITBLOCK, 89);
+			Edited.Store32bitNumericEditedE((int)vr % 1000000000, _MF_WSBLOCK, 996, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
 			{
 				byte[] line = _MF_WSBLOCK;
 				int o = 1672;
@@ -46,15 +46,15 @@ public partial class CEEGTST : IObjectControl
 		}
 		// A zero block offset ends the chain. If the chain runs out without a fitting element, the
 		// method returns without touching the feedback code or the returned address.
-		while (blockRecord != 0u)
+		while (vr != 0u)
 		{
 			if (128u == (128u & Comp5.Load32bitU(_MF_WSBLOCK, 332, 4)) && 0u >= Comp5.Load32bitU(_MF_WSBLOCK, 328, 4))
 			{
-				traceCode = 0u;
-				traceLevel = 10u;
+				wm = 0u;
+				wl = 10u;
 				Alphanumeric.InitBlock(_MF_WSBLOCK, 1672, (byte)64, 1000);
-				Edited.Store32bitNumericEditedE((int)Comp5.Load32bitU(_MF_LCDATA._MF_LINK_1, _MF_LCDATA._MF_LNKO_1 + 813, 2) % 10000, _MF_WSBLOCK, 1050, 4, _MF_LITBLOCK, 820, 2, _MF_LITBLOCK, 89);
-				Edited.Store32bitNumericEditedE((int)blockRecord % 1000000000, _MF_WSBLOCK, 996, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
+				Edited.Store32bitNumericEditedE((int)Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 813, 2) % 10000, _MF_WSBLOCK, 1050, 4, _MF_LITBLOCK, 820, 2, _MF_LITBLOCK, 89);
+				Edited.Store32bitNumericEditedE((int)vr % 1000000000, _MF_WSBLOCK, 996, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
 				{
 					byte[] line = _MF_WSBLOCK;
 					int o = 1672;
@@ -67,19 +67,19 @@ public partial class CEEGTST : IObjectControl
 			}
 			// A block header is always read as 21 bytes into the buffer at 1464. The field offsets
 			// used below depend on that layout.
-			vfileOffset = blockRecord;
-			vfileLength = 21u;
+			wa = vr;
+			wb = 21u;
 			// File I/O traces also run under flag bit 2048, not only under bit 128.
 			if (128u == (128u & Comp5.Load32bitU(_MF_WSBLOCK, 332, 4)) || 2048u == (2048u & Comp5.Load32bitU(_MF_WSBLOCK, 332, 4)))
 			{
 				if (0u >= Comp5.Load32bitU(_MF_WSBLOCK, 328, 4))
 				{
-					traceCode = 0u;
-					traceLevel = 31u;
+					wm = 0u;
+					wl = 31u;
 					Alphanumeric.InitBlock(_MF_WSBLOCK, 1672, (byte)64, 1000);
-					Edited.Store32bitNumericEditedE((int)Comp5.Load32bitU(_MF_LCDATA._MF_LINK_1, _MF_LCDATA._MF_LNKO_1 + 790, 2) % 10000, _MF_WSBLOCK, 1050, 4, _MF_LITBLOCK, 820, 2, _MF_LITBLOCK, 89);
-					Edited.Store32bitNumericEditedE((int)vfileOffset % 1000000000, _MF_WSBLOCK, 996, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
-					Edited.Store32bitNumericEditedE((int)vfileLength % 1000000000, _MF_WSBLOCK, 1005, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
+					Edited.Store32bitNumericEditedE((int)Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 790, 2) % 10000, _MF_WSBLOCK, 1050, 4, _MF_LITBLOCK, 820, 2, _MF_LITBLOCK, 89);
+					Edited.Store32bitNumericEditedE((int)wa % 1000000000, _MF_WSBLOCK, 996, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
+					Edited.Store32bitNumericEditedE((int)wb % 1000000000, _MF_WSBLOCK, 1005, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
 					{
 						byte[] line = _MF_WSBLOCK;
 						int o = 1672;
@@ -95,14 +95,14 @@ public partial class CEEGTST : IObjectControl
 				}
 			}
 			// The virtual-file handle is the 2-byte value at +790, narrowed to ushort.
-			vfileStatus = (uint)HeapAPI.CBL_READ_VFILE((ushort)Comp5.Load32bitU(_MF_LCDATA._MF_LINK_1, _MF_LCDATA._MF_LNKO_1 + 790, 2), vfileOffset, vfileLength, new Reference(_MF_WSBLOCK, 1464, 21, -1207959552));
+			vp = (uint)HeapAPI.CBL_READ_VFILE((ushort)Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 790, 2), wa, wb, new Reference(_MF_WSBLOCK, 1464, 21, -1207959552));
 			if (128u == (128u & Comp5.Load32bitU(_MF_WSBLOCK, 332, 4)) || 2048u == (2048u & Comp5.Load32bitU(_MF_WSBLOCK, 332, 4)))
 			{
 				if (0u >= Comp5.Load32bitU(_MF_WSBLOCK, 328, 4))
 				{
-					traceCode = 0u;
-					traceLevel = 31u;
-					Display.Store32bitLSE((int)vfileStatus % 1000000000, _MF_WSBLOCK, 1058, 9);
+					wm = 0u;
+					wl = 31u;
+					Display.Store32bitLSE((int)vp % 1000000000, _MF_WSBLOCK, 1058, 9);
 					Edited.Store32bitNumericEditedE((int)Comp5.Load32bitU(_MF_WSBLOCK, 1464, 4) % 1000000000, _MF_WSBLOCK, 1014, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
 					Edited.Store32bitNumericEditedE(_MF_WSBLOCK[1468] % 100, _MF_WSBLOCK, 992, 2, _MF_LITBLOCK, 877, 2, _MF_LITBLOCK, 89);
 					Edited.Store32bitNumericEditedE(((((_MF_WSBLOCK[1469] << 8) + _MF_WSBLOCK[1470] << 8) + _MF_WSBLOCK[1471] << 8) + _MF_WSBLOCK[1472]) % 1000000000, _MF_WSBLOCK, 1023, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
@@ -160,7 +160,7 @@ public partial class CEEGTST : IObjectControl
 			}
 			// When the header read fails, the feedback code is set and the loop is left. Nothing
 			// runs after the loop, so this ends the call just like the returns further down.
-			if (0u != vfileStatus)
+			if (0u != vp)
 			{
 				Alphanumeric.CopyBlock(_MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC, _MF_LITBLOCK, 1386, 2);
 				Alphanumeric.CopyBlock(_MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC + 2, _MF_LITBLOCK, 1388, 2);
@@ -173,13 +173,13 @@ public partial class CEEGTST : IObjectControl
 			}
 			// The next-block offset is taken before any checks. That way every "continue" in the
 			// block loop moves on to the following block rather than re-reading the current one.
-			blockRecord = Comp5.Load32bitU(_MF_WSBLOCK, 1464, 4);
-			// Only blocks whose type byte at 1468 equals blockType are searched. Other blocks are
+			vr = Comp5.Load32bitU(_MF_WSBLOCK, 1464, 4);
+			// Only blocks whose type byte at 1468 equals vn are searched. Other blocks are
 			// skipped.
-			if (_MF_WSBLOCK[1468] == blockType)
+			if (_MF_WSBLOCK[1468] == vn)
 			{
-				byte[] sizeBlock = _MF_LCDATA._MF_LINK_4;
-				int position = _MF_LCDATA._MF_LNKO_4;
+				byte[] sizeBlock = _MF_LCDATA.size;
+				int position = _MF_LCDATA.sizeOffset;
 				int end = position + 3;
 				// The requested size is a 4-byte big-endian signed value. Only its first byte is
 				// sign-extended. For example, bytes 00 00 01 10 give 272.
@@ -202,21 +202,21 @@ public partial class CEEGTST : IObjectControl
 				}
 				// Elements are chained from the offset at 1481 in the block header. A zero offset
 				// means the block has no elements, and the search continues with the next block.
-				elementRecord = Comp5.Load32bitU(_MF_WSBLOCK, 1481, 4);
-				while (elementRecord != 0u)
+				vw = Comp5.Load32bitU(_MF_WSBLOCK, 1481, 4);
+				while (vw != 0u)
 				{
-					vfileOffset = elementRecord;
-					vfileLength = 21u;
+					wa = vw;
+					wb = 21u;
 					if (128u == (128u & Comp5.Load32bitU(_MF_WSBLOCK, 332, 4)) || 2048u == (2048u & Comp5.Load32bitU(_MF_WSBLOCK, 332, 4)))
 					{
 						if (0u >= Comp5.Load32bitU(_MF_WSBLOCK, 328, 4))
 						{
-							traceCode = 0u;
-							traceLevel = 31u;
+							wm = 0u;
+							wl = 31u;
 							Alphanumeric.InitBlock(_MF_WSBLOCK, 1672, (byte)64, 1000);
-							Edited.Store32bitNumericEditedE((int)Comp5.Load32bitU(_MF_LCDATA._MF_LINK_1, _MF_LCDATA._MF_LNKO_1 + 790, 2) % 10000, _MF_WSBLOCK, 1050, 4, _MF_LITBLOCK, 820, 2, _MF_LITBLOCK, 89);
-							Edited.Store32bitNumericEditedE((int)vfileOffset % 1000000000, _MF_WSBLOCK, 996, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
-							Edited.Store32bitNumericEditedE((int)vfileLength % 1000000000, _MF_WSBLOCK, 1005, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
+							Edited.Store32bitNumericEditedE((int)Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 790, 2) % 10000, _MF_WSBLOCK, 1050, 4, _MF_LITBLOCK, 820, 2, _MF_LITBLOCK, 89);
+							Edited.Store32bitNumericEditedE((int)wa % 1000000000, _MF_WSBLOCK, 996, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
+							Edited.Store32bitNumericEditedE((int)wb % 1000000000, _MF_WSBLOCK, 1005, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
 							{
 								byte[] line = _MF_WSBLOCK;
 								int o = 1672;
@@ -233,15 +233,15 @@ public partial class CEEGTST : IObjectControl
 					}
 					// Element records are also 21 bytes each. They are read into 1488, which keeps
 					// the block header at 1464 intact while the elements are walked.
-					vfileStatus = (uint)HeapAPI.CBL_READ_VFILE((ushort)Comp5.Load32bitU(_MF_LCDATA._MF_LINK_1, _MF_LCDATA._MF_LNKO_1 + 790, 2), vfileOffset, vfileLength, new Reference(_MF_WSBLOCK, 1488, 21, -1207959552));
+					vp = (uint)HeapAPI.CBL_READ_VFILE((ushort)Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 790, 2), wa, wb, new Reference(_MF_WSBLOCK, 1488, 21, -1207959552));
 					if (128u == (128u & Comp5.Load32bitU(_MF_WSBLOCK, 332, 4)) || 2048u == (2048u & Comp5.Load32bitU(_MF_WSBLOCK, 332, 4)))
 					{
 						if (0u >= Comp5.Load32bitU(_MF_WSBLOCK, 328, 4))
 						{
-							traceCode = 0u;
-							traceLevel = 31u;
+							wm = 0u;
+							wl = 31u;
 							Alphanumeric.InitBlock(_MF_WSBLOCK, 1672, (byte)64, 1000);
-							Display.Store32bitLSE((int)vfileStatus % 1000000000, _MF_WSBLOCK, 1058, 9);
+							Display.Store32bitLSE((int)vp % 1000000000, _MF_WSBLOCK, 1058, 9);
 							Edited.Store32bitNumericEditedE((int)Comp5.Load32bitU(_MF_WSBLOCK, 1488, 4) % 1000000000, _MF_WSBLOCK, 1014, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
 							Edited.Store32bitNumericEditedE(_MF_WSBLOCK[1492] % 100, _MF_WSBLOCK, 992, 2, _MF_LITBLOCK, 877, 2, _MF_LITBLOCK, 89);
 							Edited.Store32bitNumericEditedE(((((_MF_WSBLOCK[1493] << 8) + _MF_WSBLOCK[1494] << 8) + _MF_WSBLOCK[1495] << 8) + _MF_WSBLOCK[1496]) % 1000000000, _MF_WSBLOCK, 1023, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
@@ -294,7 +294,7 @@ public partial class CEEGTST : IObjectControl
 							_MF_PERFORM_169_4(ref _MF_LCDATA);
 						}
 					}
-					if (0u != vfileStatus)
+					if (0u != vp)
 					{
 						Alphanumeric.CopyBlock(_MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC, _MF_LITBLOCK, 1386, 2);
 						Alphanumeric.CopyBlock(_MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC + 2, _MF_LITBLOCK, 1388, 2);
@@ -308,7 +308,7 @@ public partial class CEEGTST : IObjectControl
 					// over.
 					if (1 == _MF_WSBLOCK[1492])
 					{
-						elementRecord = Comp5.Load32bitU(_MF_WSBLOCK, 1488, 4);
+						vw = Comp5.Load32bitU(_MF_WSBLOCK, 1488, 4);
 						// While stepping over used elements, the first non-zero pointer found at
 						// 1497 is remembered in 1432, but only if 1432 is still zero.
 						if (0u == Comp5.Load32bitU(_MF_WSBLOCK, 1432, 4) && 0u != Comp5.Load32bitU(_MF_WSBLOCK, 1497, 4))
@@ -318,8 +318,8 @@ public partial class CEEGTST : IObjectControl
 					}
 					else
 					{
-						sizeBlock = _MF_LCDATA._MF_LINK_4;
-						position = _MF_LCDATA._MF_LNKO_4;
+						sizeBlock = _MF_LCDATA.size;
+						position = _MF_LCDATA.sizeOffset;
 						end = position + 3;
 						requestedSize = (sbyte)sizeBlock[position];
 						do
@@ -336,7 +336,7 @@ public partial class CEEGTST : IObjectControl
 						{
 							// The next-element offset must be loaded before "continue". Otherwise
 							// the same element would be read again forever.
-							elementRecord = Comp5.Load32bitU(_MF_WSBLOCK, 1488, 4);
+							vw = Comp5.Load32bitU(_MF_WSBLOCK, 1488, 4);
 							continue;
 						}
 						// The element is marked in use in the buffer at this point. Nothing is
@@ -349,8 +349,8 @@ public partial class CEEGTST : IObjectControl
 						Comp5.Store32bit((int)Comp5.Load32bitU(_MF_WSBLOCK, 1473, 4), _MF_WSBLOCK, 1497);
 						if (128u == (128u & Comp5.Load32bitU(_MF_WSBLOCK, 332, 4)) && 0u >= Comp5.Load32bitU(_MF_WSBLOCK, 328, 4))
 						{
-							traceCode = 0u;
-							traceLevel = 10u;
+							wm = 0u;
+							wl = 10u;
 							Alphanumeric.InitBlock(_MF_WSBLOCK, 1672, (byte)64, 1000);
 							Comp5.Store32bit((int)Comp5.Load32bitU(_MF_WSBLOCK, 1497, 4), _MF_WSBLOCK, 2772);
 							_MF_PERFORM_169_3(ref _MF_LCDATA);
@@ -378,8 +378,8 @@ public partial class CEEGTST : IObjectControl
 						Comp5.Store32bit((int)Comp5.Load32bitU(_MF_WSBLOCK, 1473, 4), _MF_WSBLOCK, 1432);
 						if (128u == (128u & Comp5.Load32bitU(_MF_WSBLOCK, 332, 4)) && 0u >= Comp5.Load32bitU(_MF_WSBLOCK, 328, 4))
 						{
-							traceCode = 0u;
-							traceLevel = 10u;
+							wm = 0u;
+							wl = 10u;
 							Alphanumeric.InitBlock(_MF_WSBLOCK, 1672, (byte)64, 1000);
 							Edited.Store32bitNumericEditedE((int)Comp5.Load32bitU(_MF_WSBLOCK, 1505, 4) % 1000000000, _MF_WSBLOCK, 996, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
 							Comp5.Store32bit((int)Comp5.Load32bitU(_MF_WSBLOCK, 1497, 4), _MF_WSBLOCK, 2772);
@@ -410,8 +410,8 @@ public partial class CEEGTST : IObjectControl
 						}
 						if (128u == (128u & Comp5.Load32bitU(_MF_WSBLOCK, 332, 4)) && 0u >= Comp5.Load32bitU(_MF_WSBLOCK, 328, 4))
 						{
-							traceCode = 0u;
-							traceLevel = 5u;
+							wm = 0u;
+							wl = 5u;
 							Alphanumeric.InitBlock(_MF_WSBLOCK, 1672, (byte)64, 1000);
 							Edited.Store32bitNumericEditedE((((_MF_WSBLOCK[1560] << 8) + _MF_WSBLOCK[1561]) % 10000), _MF_WSBLOCK, 1050, 4, _MF_LITBLOCK, 820, 2, _MF_LITBLOCK, 89);
 							{
@@ -426,13 +426,13 @@ public partial class CEEGTST : IObjectControl
 						// the address conversion. It is switched back using 1552 after the
 						// conversion. The conversion status is checked only after that second
 						// switch, so the mode is restored even when the conversion fails.
-						amodeResult = MfpmAPI.CBL_MF_SET_AMODE(new Reference(_MF_WSBLOCK, 1560, 2, 168017921));
+						wv = MfpmAPI.CBL_MF_SET_AMODE(new Reference(_MF_WSBLOCK, 1560, 2, 168017921));
 						if (128u == (128u & Comp5.Load32bitU(_MF_WSBLOCK, 332, 4)) && 0u >= Comp5.Load32bitU(_MF_WSBLOCK, 328, 4))
 						{
-							traceCode = 0u;
-							traceLevel = 5u;
+							wm = 0u;
+							wl = 5u;
 							Alphanumeric.InitBlock(_MF_WSBLOCK, 1672, (byte)64, 1000);
-							Display.Store32bitLSE(amodeResult % 1000000000, _MF_WSBLOCK, 1058, 9);
+							Display.Store32bitLSE(wv % 1000000000, _MF_WSBLOCK, 1058, 9);
 							{
 								byte[] line = _MF_WSBLOCK;
 								int o = 1672;
@@ -447,8 +447,8 @@ public partial class CEEGTST : IObjectControl
 						Buffer.BlockCopy(_MF_WSBLOCK, 1497, _MF_WSBLOCK, 1501, 4);
 						if (128u == (128u & Comp5.Load32bitU(_MF_WSBLOCK, 332, 4)) && 0u >= Comp5.Load32bitU(_MF_WSBLOCK, 328, 4))
 						{
-							traceCode = 0u;
-							traceLevel = 5u;
+							wm = 0u;
+							wl = 5u;
 							Alphanumeric.InitBlock(_MF_WSBLOCK, 1672, (byte)64, 1000);
 							Edited.Store32bitNumericEditedE(((((_MF_WSBLOCK[1501] << 8) + _MF_WSBLOCK[1502] << 8) + _MF_WSBLOCK[1503] << 8) + _MF_WSBLOCK[1504]) % 1000000000, _MF_WSBLOCK, 996, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
 							Comp5.Store32bit((int)Comp5.Load32bitU(_MF_WSBLOCK, 1497, 4), _MF_WSBLOCK, 2772);
@@ -477,15 +477,15 @@ public partial class CEEGTST : IObjectControl
 							}
 							_MF_PERFORM_169_4(ref _MF_LCDATA);
 						}
-						// The conversion status reuses vfileStatus, so the failure check below
+						// The conversion status reuses vp, so the failure check below
 						// covers the conversion and not the earlier file read.
-						vfileStatus = (uint)MfpmAPI.CBL_MF_NATIVE_TO_MF(new Reference(_MF_WSBLOCK, 1501, 4, 34127875));
+						vp = (uint)MfpmAPI.CBL_MF_NATIVE_TO_MF(new Reference(_MF_WSBLOCK, 1501, 4, 34127875));
 						if (128u == (128u & Comp5.Load32bitU(_MF_WSBLOCK, 332, 4)) && 0u >= Comp5.Load32bitU(_MF_WSBLOCK, 328, 4))
 						{
-							traceCode = 0u;
-							traceLevel = 5u;
+							wm = 0u;
+							wl = 5u;
 							Alphanumeric.InitBlock(_MF_WSBLOCK, 1672, (byte)64, 1000);
-							Display.Store32bitLSE((int)vfileStatus % 1000000000, _MF_WSBLOCK, 1058, 9);
+							Display.Store32bitLSE((int)vp % 1000000000, _MF_WSBLOCK, 1058, 9);
 							Edited.Store32bitNumericEditedE(((((_MF_WSBLOCK[1501] << 8) + _MF_WSBLOCK[1502] << 8) + _MF_WSBLOCK[1503] << 8) + _MF_WSBLOCK[1504]) % 1000000000, _MF_WSBLOCK, 996, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
 							Comp5.Store32bit((int)Comp5.Load32bitU(_MF_WSBLOCK, 1497, 4), _MF_WSBLOCK, 2772);
 							_MF_PERFORM_169_3(ref _MF_LCDATA);
@@ -519,8 +519,8 @@ public partial class CEEGTST : IObjectControl
 						}
 						if (128u == (128u & Comp5.Load32bitU(_MF_WSBLOCK, 332, 4)) && 0u >= Comp5.Load32bitU(_MF_WSBLOCK, 328, 4))
 						{
-							traceCode = 0u;
-							traceLevel = 5u;
+							wm = 0u;
+							wl = 5u;
 							Alphanumeric.InitBlock(_MF_WSBLOCK, 1672, (byte)64, 1000);
 							Edited.Store32bitNumericEditedE((((_MF_WSBLOCK[1552] << 8) + _MF_WSBLOCK[1553]) % 10000), _MF_WSBLOCK, 1050, 4, _MF_LITBLOCK, 820, 2, _MF_LITBLOCK, 89);
 							{
@@ -531,13 +531,13 @@ public partial class CEEGTST : IObjectControl
 							}
 							_MF_PERFORM_169_4(ref _MF_LCDATA);
 						}
-						amodeResult = MfpmAPI.CBL_MF_SET_AMODE(new Reference(_MF_WSBLOCK, 1552, 2, 168017921));
+						wv = MfpmAPI.CBL_MF_SET_AMODE(new Reference(_MF_WSBLOCK, 1552, 2, 168017921));
 						if (128u == (128u & Comp5.Load32bitU(_MF_WSBLOCK, 332, 4)) && 0u >= Comp5.Load32bitU(_MF_WSBLOCK, 328, 4))
 						{
-							traceCode = 0u;
-							traceLevel = 5u;
+							wm = 0u;
+							wl = 5u;
 							Alphanumeric.InitBlock(_MF_WSBLOCK, 1672, (byte)64, 1000);
-							Display.Store32bitLSE(amodeResult % 1000000000, _MF_WSBLOCK, 1058, 9);
+							Display.Store32bitLSE(wv % 1000000000, _MF_WSBLOCK, 1058, 9);
 							{
 								byte[] line = _MF_WSBLOCK;
 								int o = 1672;
@@ -546,7 +546,7 @@ public partial class CEEGTST : IObjectControl
 							}
 							_MF_PERFORM_169_4(ref _MF_LCDATA);
 						}
-						if (0u != vfileStatus)
+						if (0u != vp)
 						{
 							Alphanumeric.CopyBlock(_MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC, _MF_LITBLOCK, 1386, 2);
 							Alphanumeric.CopyBlock(_MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC + 2, _MF_LITBLOCK, 1388, 2);
@@ -559,14 +559,14 @@ public partial class CEEGTST : IObjectControl
 						// value.
 						if (0 != @this.amode_00011D43)
 						{
-							Buffer.BlockCopy(_MF_WSBLOCK, 1501, _MF_LCDATA._MF_LINK_2, _MF_LCDATA._MF_LNKO_2, 4);
+							Buffer.BlockCopy(_MF_WSBLOCK, 1501, _MF_LCDATA.address, _MF_LCDATA.addressOffset, 4);
 						}
 						else
 						{
-							Comp5.Store32bit((int)Comp5.Load32bitU(_MF_WSBLOCK, 1497, 4), _MF_LCDATA._MF_LINK_2, _MF_LCDATA._MF_LNKO_2);
+							Comp5.Store32bit((int)Comp5.Load32bitU(_MF_WSBLOCK, 1497, 4), _MF_LCDATA.address, _MF_LCDATA.addressOffset);
 						}
-						sizeBlock = _MF_LCDATA._MF_LINK_4;
-						position = _MF_LCDATA._MF_LNKO_4;
+						sizeBlock = _MF_LCDATA.size;
+						position = _MF_LCDATA.sizeOffset;
 						end = position + 3;
 						requestedSize = (sbyte)sizeBlock[position];
 						do
@@ -577,31 +577,31 @@ public partial class CEEGTST : IObjectControl
 						while (position != end);
 						// The request is rounded up to whole 8-byte doublewords. For example, 13
 						// bytes gives quotient 1 and remainder 5, so 2 doublewords and an
-						// allocLength of 16. A request of 16 stays at 16, and a request of 0 gives
+						// vo of 16. A request of 16 stays at 16, and a request of 0 gives
 						// 0.
 						int quotient = requestedSize / 8;
-						@this.doublewordCount = (uint)quotient;
+						@this.vq = (uint)quotient;
 						@this.rem_00012223 = (ushort)(requestedSize - quotient * 8);
-						if (0 != @this.rem_00012223) @this.doublewordCount++;
-						@this.allocLength = (uint)(8L * @this.doublewordCount);
+						if (0 != @this.rem_00012223) @this.vq++;
+						@this.vo = (uint)(8L * @this.vq);
 						// The element is split only when the rounded length is strictly smaller
 						// than the element size. An exact fit, or an element that is smaller after
 						// rounding, is handed out whole with its size unchanged.
-						if (@this.allocLength < (uint)((((_MF_WSBLOCK[1493] << 8) + _MF_WSBLOCK[1494] << 8) + _MF_WSBLOCK[1495] << 8) + _MF_WSBLOCK[1496]))
+						if (@this.vo < (uint)((((_MF_WSBLOCK[1493] << 8) + _MF_WSBLOCK[1494] << 8) + _MF_WSBLOCK[1495] << 8) + _MF_WSBLOCK[1496]))
 						{
 							// The 21-byte element image is saved at 1512 and restored after
 							// _MF_PERFORM_169_11. That way whatever that step leaves in the buffer
 							// at 1488 does not reach the write below.
 							Buffer.BlockCopy(_MF_WSBLOCK, 1488, _MF_WSBLOCK, 1512, 21);
-							@this.savedElementRecord = Comp5.Load32bitU(_MF_WSBLOCK, 1488, 4);
+							@this.vr = Comp5.Load32bitU(_MF_WSBLOCK, 1488, 4);
 							// The remainder gets what is left after the allocation, placed
 							// directly after the allocated bytes. For example, with size 64,
-							// allocLength 16 and address 1000, the remainder is 48 bytes at
+							// vo 16 and address 1000, the remainder is 48 bytes at
 							// address 1016.
-							@this.remainderLength = ((((uint)_MF_WSBLOCK[1493] << 8) + _MF_WSBLOCK[1494] << 8) + _MF_WSBLOCK[1495] << 8) + _MF_WSBLOCK[1496];
-							@this.remainderLength -= @this.allocLength;
-							@this.remainderAddress = Comp5.Load32bitU(_MF_WSBLOCK, 1505, 4);
-							@this.remainderAddress += @this.allocLength;
+							@this.vs = ((((uint)_MF_WSBLOCK[1493] << 8) + _MF_WSBLOCK[1494] << 8) + _MF_WSBLOCK[1495] << 8) + _MF_WSBLOCK[1496];
+							@this.vs -= @this.vo;
+							@this.vt = Comp5.Load32bitU(_MF_WSBLOCK, 1505, 4);
+							@this.vt += @this.vo;
 							_MF_PERFORM_169_11(ref _MF_LCDATA);
 							// Any feedback code other than the literal at 1260 after the remainder
 							// step makes the call return. In that case the element is not written
@@ -612,11 +612,11 @@ public partial class CEEGTST : IObjectControl
 							}
 							Buffer.BlockCopy(_MF_WSBLOCK, 1512, _MF_WSBLOCK, 1488, 21);
 							// The restored element is linked to the new remainder record through
-							// its next-offset field. Its size is then cut to allocLength and
+							// its next-offset field. Its size is then cut to vo and
 							// stored big-endian in 1493–1496.
-							Comp5.Store32bit((int)@this.remainderRecord, _MF_WSBLOCK, 1488);
+							Comp5.Store32bit((int)@this.vu, _MF_WSBLOCK, 1488);
 							{
-								int value = (int)@this.allocLength;
+								int value = (int)@this.vo;
 								_MF_WSBLOCK[1496] = (byte)value;
 								_MF_WSBLOCK[1495] = (byte)(value = value >> 8);
 								_MF_WSBLOCK[1494] = (byte)(value = value >> 8);
@@ -625,18 +625,18 @@ public partial class CEEGTST : IObjectControl
 						}
 						// The element is written back to the offset it was read from, with the
 						// same 21-byte length, so the record layout in the file is preserved.
-						vfileOffset = elementRecord;
-						vfileLength = 21u;
+						wa = vw;
+						wb = 21u;
 						if (128u == (128u & Comp5.Load32bitU(_MF_WSBLOCK, 332, 4)) || 2048u == (2048u & Comp5.Load32bitU(_MF_WSBLOCK, 332, 4)))
 						{
 							if (0u >= Comp5.Load32bitU(_MF_WSBLOCK, 328, 4))
 							{
-								traceCode = 0u;
-								traceLevel = 32u;
+								wm = 0u;
+								wl = 32u;
 								Alphanumeric.InitBlock(_MF_WSBLOCK, 1672, (byte)64, 1000);
-								Edited.Store32bitNumericEditedE((int)Comp5.Load32bitU(_MF_LCDATA._MF_LINK_1, _MF_LCDATA._MF_LNKO_1 + 790, 2) % 10000, _MF_WSBLOCK, 1050, 4, _MF_LITBLOCK, 820, 2, _MF_LITBLOCK, 89);
-								Edited.Store32bitNumericEditedE((int)vfileOffset % 1000000000, _MF_WSBLOCK, 996, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
-								Edited.Store32bitNumericEditedE((int)vfileLength % 1000000000, _MF_WSBLOCK, 1005, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
+								Edited.Store32bitNumericEditedE((int)Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 790, 2) % 10000, _MF_WSBLOCK, 1050, 4, _MF_LITBLOCK, 820, 2, _MF_LITBLOCK, 89);
+								Edited.Store32bitNumericEditedE((int)wa % 1000000000, _MF_WSBLOCK, 996, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
+								Edited.Store32bitNumericEditedE((int)wb % 1000000000, _MF_WSBLOCK, 1005, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
 								Edited.Store32bitNumericEditedE((int)Comp5.Load32bitU(_MF_WSBLOCK, 1488, 4) % 1000000000, _MF_WSBLOCK, 1014, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
 								Edited.Store32bitNumericEditedE(_MF_WSBLOCK[1492] % 100, _MF_WSBLOCK, 992, 2, _MF_LITBLOCK, 877, 2, _MF_LITBLOCK, 89);
 								Edited.Store32bitNumericEditedE(((((_MF_WSBLOCK[1493] << 8) + _MF_WSBLOCK[1494] << 8) + _MF_WSBLOCK[1495] << 8) + _MF_WSBLOCK[1496]) % 1000000000, _MF_WSBLOCK, 1023, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
@@ -697,18 +697,18 @@ public partial class CEEGTST : IObjectControl
 								_MF_PERFORM_169_4(ref _MF_LCDATA);
 							}
 						}
-						vfileStatus = (uint)HeapAPI.CBL_WRITE_VFILE((ushort)Comp5.Load32bitU(_MF_LCDATA._MF_LINK_1, _MF_LCDATA._MF_LNKO_1 + 790, 2), vfileOffset, vfileLength, new Reference(_MF_WSBLOCK, 1488, 21, -1207959552));
+						vp = (uint)HeapAPI.CBL_WRITE_VFILE((ushort)Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 790, 2), wa, wb, new Reference(_MF_WSBLOCK, 1488, 21, -1207959552));
 						if (128u == (128u & Comp5.Load32bitU(_MF_WSBLOCK, 332, 4)) || 2048u == (2048u & Comp5.Load32bitU(_MF_WSBLOCK, 332, 4)))
 						{
 							if (0u >= Comp5.Load32bitU(_MF_WSBLOCK, 328, 4))
 							{
-								traceCode = 0u;
-								traceLevel = 32u;
+								wm = 0u;
+								wl = 32u;
 								Alphanumeric.InitBlock(_MF_WSBLOCK, 1672, (byte)64, 1000);
-								Display.Store32bitLSE((int)vfileStatus % 1000000000, _MF_WSBLOCK, 1058, 9);
-								Edited.Store32bitNumericEditedE((int)Comp5.Load32bitU(_MF_LCDATA._MF_LINK_1, _MF_LCDATA._MF_LNKO_1 + 790, 2) % 10000, _MF_WSBLOCK, 1050, 4, _MF_LITBLOCK, 820, 2, _MF_LITBLOCK, 89);
-								Edited.Store32bitNumericEditedE((int)vfileOffset % 1000000000, _MF_WSBLOCK, 996, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
-								Edited.Store32bitNumericEditedE((int)vfileLength % 1000000000, _MF_WSBLOCK, 1005, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
+								Display.Store32bitLSE((int)vp % 1000000000, _MF_WSBLOCK, 1058, 9);
+								Edited.Store32bitNumericEditedE((int)Comp5.Load32bitU(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 790, 2) % 10000, _MF_WSBLOCK, 1050, 4, _MF_LITBLOCK, 820, 2, _MF_LITBLOCK, 89);
+								Edited.Store32bitNumericEditedE((int)wa % 1000000000, _MF_WSBLOCK, 996, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
+								Edited.Store32bitNumericEditedE((int)wb % 1000000000, _MF_WSBLOCK, 1005, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
 								Edited.Store32bitNumericEditedE((int)Comp5.Load32bitU(_MF_WSBLOCK, 1488, 4) % 1000000000, _MF_WSBLOCK, 1014, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
 								Edited.Store32bitNumericEditedE(_MF_WSBLOCK[1492] % 100, _MF_WSBLOCK, 992, 2, _MF_LITBLOCK, 877, 2, _MF_LITBLOCK, 89);
 								Edited.Store32bitNumericEditedE(((((_MF_WSBLOCK[1493] << 8) + _MF_WSBLOCK[1494] << 8) + _MF_WSBLOCK[1495] << 8) + _MF_WSBLOCK[1496]) % 1000000000, _MF_WSBLOCK, 1023, 9, _MF_LITBLOCK, 87, 2, _MF_LITBLOCK, 89);
@@ -773,7 +773,7 @@ public partial class CEEGTST : IObjectControl
 								_MF_PERFORM_169_4(ref _MF_LCDATA);
 							}
 						}
-						if (0u != vfileStatus)
+						if (0u != vp)
 						{
 							Alphanumeric.CopyBlock(_MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC, _MF_LITBLOCK, 1386, 2);
 							Alphanumeric.CopyBlock(_MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC + 2, _MF_LITBLOCK, 1388, 2);
@@ -784,10 +784,10 @@ public partial class CEEGTST : IObjectControl
 						// The usage counters chosen depend on whether the 4-byte argument matches
 						// the literal at 1208. A match updates the pair at +754 (current) and +734
 						// (peak). Any other value updates +786 and +766.
-						if (0 == Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA._MF_LINK_3, _MF_LCDATA._MF_LNKO_3, _MF_LITBLOCK, 1208, 4))
+						if (0 == Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA.heapId, _MF_LCDATA.heapIdOffset, _MF_LITBLOCK, 1208, 4))
 						{
-							byte[] statBlock = _MF_LCDATA._MF_LINK_1;
-							position = _MF_LCDATA._MF_LNKO_1 + 754;
+							byte[] statBlock = _MF_LCDATA.leExternal;
+							position = _MF_LCDATA.leExternalOffset + 754;
 							end = position + 3;
 							int inUse = statBlock[position];
 							do
@@ -799,9 +799,9 @@ public partial class CEEGTST : IObjectControl
 							// The current total is a 4-byte big-endian value. It is increased by
 							// the rounded length, not by the requested size, and written back
 							// big-endian. Going past 32 bits wraps around.
-							uint newInUse = (uint)inUse + @this.allocLength;
+							uint newInUse = (uint)inUse + @this.vo;
 							{
-								int start = _MF_LCDATA._MF_LNKO_1 + 754;
+								int start = _MF_LCDATA.leExternalOffset + 754;
 								int index = start + 4;
 								int value = (int)newInUse;
 								do
@@ -814,7 +814,7 @@ public partial class CEEGTST : IObjectControl
 							}
 							// The total is read back after the store, so the peak comparison sees
 							// the value exactly as stored.
-							position = _MF_LCDATA._MF_LNKO_1 + 754;
+							position = _MF_LCDATA.leExternalOffset + 754;
 							end = position + 3;
 							int current = statBlock[position];
 							do
@@ -823,7 +823,7 @@ public partial class CEEGTST : IObjectControl
 								current = (current << 8) + statBlock[position];
 							}
 							while (position != end);
-							position = _MF_LCDATA._MF_LNKO_1 + 734;
+							position = _MF_LCDATA.leExternalOffset + 734;
 							end = position + 3;
 							int peak = statBlock[position];
 							do
@@ -836,13 +836,13 @@ public partial class CEEGTST : IObjectControl
 							// as larger. The peak only ever rises.
 							if ((uint)current > (uint)peak)
 							{
-								Buffer.BlockCopy(_MF_LCDATA._MF_LINK_1, _MF_LCDATA._MF_LNKO_1 + 754, _MF_LCDATA._MF_LINK_1, _MF_LCDATA._MF_LNKO_1 + 734, 4);
+								Buffer.BlockCopy(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 754, _MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 734, 4);
 							}
 						}
 						else
 						{
-							byte[] statBlock = _MF_LCDATA._MF_LINK_1;
-							position = _MF_LCDATA._MF_LNKO_1 + 786;
+							byte[] statBlock = _MF_LCDATA.leExternal;
+							position = _MF_LCDATA.leExternalOffset + 786;
 							end = position + 3;
 							int inUse = statBlock[position];
 							do
@@ -851,9 +851,9 @@ public partial class CEEGTST : IObjectControl
 								inUse = (inUse << 8) + statBlock[position];
 							}
 							while (position != end);
-							uint newInUse = (uint)inUse + @this.allocLength;
+							uint newInUse = (uint)inUse + @this.vo;
 							{
-								int start = _MF_LCDATA._MF_LNKO_1 + 786;
+								int start = _MF_LCDATA.leExternalOffset + 786;
 								int index = start + 4;
 								int value = (int)newInUse;
 								do
@@ -864,7 +864,7 @@ public partial class CEEGTST : IObjectControl
 								}
 								while (index != start);
 							}
-							position = _MF_LCDATA._MF_LNKO_1 + 786;
+							position = _MF_LCDATA.leExternalOffset + 786;
 							end = position + 3;
 							int current = statBlock[position];
 							do
@@ -873,7 +873,7 @@ public partial class CEEGTST : IObjectControl
 								current = (current << 8) + statBlock[position];
 							}
 							while (position != end);
-							position = _MF_LCDATA._MF_LNKO_1 + 766;
+							position = _MF_LCDATA.leExternalOffset + 766;
 							end = position + 3;
 							int peak = statBlock[position];
 							do
@@ -884,7 +884,7 @@ public partial class CEEGTST : IObjectControl
 							while (position != end);
 							if ((uint)current > (uint)peak)
 							{
-								Buffer.BlockCopy(_MF_LCDATA._MF_LINK_1, _MF_LCDATA._MF_LNKO_1 + 786, _MF_LCDATA._MF_LINK_1, _MF_LCDATA._MF_LNKO_1 + 766, 4);
+								Buffer.BlockCopy(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 786, _MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 766, 4);
 							}
 						}
 						// The first fitting element ends the whole search. Only one element is

@@ -1,10 +1,12 @@
 using System;
 using System.Runtime.CompilerServices;
 using QuabeVex.COBOL.Program;
+using QuabeVex.COBOL.Runtime;
 
 /// <summary>
 /// Program a's literal pool and the paragraphs that were missing: the trace set-up (169_0), the
-/// trace writer (169_1), the run-time option message (169_29) and the close procedure (169_45).
+/// trace writer (169_1), the heap set-up (169_17), the run-time option message (169_29) and the close
+/// procedure (169_45).
 /// </summary>
 public partial class a
 {
@@ -292,12 +294,27 @@ public partial class a
 	}
 
 	/// <summary>
-	/// Heap and option step between 169_16 and 169_18: nothing in the files tells what it sets
-	/// (see the handoff); it does nothing.
+	/// Heap set-up, as the heap services (CEEGTST, CEEFRST, CEECRHP) read it: opens the virtual
+	/// file of heap records (handle at +790) and registers heap 0 (count +806, the 24-byte row at
+	/// +821: id 0, sizes 0 so that CEEGTST takes the HEAP option's, options 00 so that location
+	/// and KEEP/FREE follow the HEAP option, no block yet). Records start at offset 21 (+794),
+	/// because an offset of 0 ends every chain the services walk.
 	/// </summary>
 	[SpecialName]
 	private void _MF_PERFORM_169_17(ref _MF_LCTYPE_1 _MF_LCDATA)
 	{
+		byte[] le = _MF_LCDATA.awa;
+		int at = _MF_LCDATA.awb;
+		ushort vfile = 0;
+		if (HeapAPI.CBL_OPEN_VFILE(ref vfile, new Reference(new byte[2], 0, 2, -1207959552)) != 0)
+		{
+			return;
+		}
+		Comp5.Store16bit((short)vfile, le, at + 790);
+		Comp5.Store32bit(21, le, at + 794);
+		PackedDecimal.Store32bitS(1, le, at + 806, 3);
+		Alphanumeric.InitBlock(le, at + 821, (byte)0, 24);
+		Display.Store32bitUE(0, le, at + 833, 2);
 	}
 
 	/// <summary>

@@ -10,7 +10,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal
     [CharsetAttribute("ASCII")]
     [SettingsAttribute(49155, 7684, 0)]
     [CallableAttribute]
-    public class quadaro_runner_timeout : IObjectControl
+    public partial class quadaro_runner_timeout : IObjectControl
     {
         private uint threadParamSize;
         private uint threadFlags;
