@@ -47,7 +47,7 @@ public partial class CEEMGET : IObjectControl
     /// caller runs in ASCII, the 80-byte message area and parts of the token are converted.
     /// </summary>
     [CallableAttribute()]
-    public int aly(Reference cobolAddress1,
+    public int _CEEMGET(Reference cobolAddress1,
          Reference cobolAddress2,
          Reference cobolAddress3,
          Reference FC)

@@ -136,7 +136,7 @@ public partial class CEEMOUT : IObjectControl
     }
 
     [CallableAttribute()]
-    public int amo(Reference cobolAddress1,
+    public int _CEEMOUT(Reference cobolAddress1,
          Reference cobolAddress2,
          Reference FC)
     {
@@ -233,6 +233,12 @@ public partial class CEEMOUT : IObjectControl
     {
         if (_MF_FIRST_TIME_1 != 0)
         {
+            // An open message file (FCD +7 below 128) is closed, so its records reach the file.
+            if (128U > _MF_WSBLOCK[472 + 7])
+            {
+                _MF_LCTYPE_1 _MF_LCDATA = default(_MF_LCTYPE_1);
+                callFileHandler(128, ref _MF_LCDATA);
+            }
             _MF_FIRST_TIME_1 = 0;
         }
     }

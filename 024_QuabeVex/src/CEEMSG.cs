@@ -165,7 +165,7 @@ public partial class CEEMSG : QuabeVex.COBOL.Program.IObjectControl
     #region Callable methods
 
     [Callable]
-    public Int32 ceemsg(Reference Condition_Token_Value, Reference SEVERITY, Reference FC)
+    public Int32 _CEEMSG(Reference Condition_Token_Value, Reference SEVERITY, Reference FC)
     {
         Boolean b2tmp = true;
         _MF_LCTYPE_1 _MF_LCDATA = new _MF_LCTYPE_1();

@@ -90,7 +90,7 @@ public class LESSOUTA : IObjectControl
     }
 
     [CallableAttribute]
-    public short aij(Reference _MF_PARAM_SIZE, Reference _MF_PARAM_INT, Reference _MF_PARAM_CHAR2)
+    public short _LESSOUTA(Reference _MF_PARAM_SIZE, Reference _MF_PARAM_INT, Reference _MF_PARAM_CHAR2)
     {
         LESSOUTA._MF_LCTYPE_1 _mF_LCTYPE_1 = new LESSOUTA._MF_LCTYPE_1();
         RunUnitThread runUnitThread = default(RunUnitThread);
@@ -456,6 +456,25 @@ public class LESSOUTA : IObjectControl
             gardelio1.EXTFH(new Reference(this._MF_WSBLOCK, unchecked (280 + 68), 2), new Reference(this._MF_WSBLOCK, 280, 216));
         }
         this._MF_FIRST_TIME_1 = 0;
+    }
+
+    static LESSOUTA()
+    {
+        byte[] lit = new byte[219];
+        // 0 the status "05" of an OPEN EXTEND that created the file; 2 the status byte that then
+        // sends it to the OPEN OUTPUT
+        lit[0] = (byte) '0'; lit[1] = (byte) '5';
+        lit[2] = (byte) '9';
+        // 3 the FCD: FCD3 (length 216, version 1), line sequential, sequential access, closed
+        // (128); the current and largest record length are the 121-byte print line.
+        lit[3 + 3] = 216;
+        lit[3 + 4] = 1;
+        lit[3 + 7] = 128;
+        // the name is the 8-byte field at WS 264
+        lit[3 + 55] = 8;
+        lit[3 + 91] = 121;
+        lit[3 + 99] = 121;
+        LESSOUTA._MF_LITBLOCK = lit;
     }
 
     public LESSOUTA()

@@ -99,7 +99,7 @@ public class LESSOUTE : IObjectControl
 	/// Any other value does nothing, and 0 is always returned.
 	/// </summary>
 	[Callable]
-	public short Execute(Reference operation, Reference length, Reference data)
+	public short _LESSOUTE(Reference operation, Reference length, Reference data)
 	{
 		_MF_LCTYPE_1 value = default(_MF_LCTYPE_1);
 		RunUnitThread runUnitThread = default(RunUnitThread);
@@ -318,6 +318,25 @@ public class LESSOUTE : IObjectControl
 			fileHandler.EXTFH(new Reference(_MF_WSBLOCK, 280 + 68, 2), new Reference(_MF_WSBLOCK, 280, 216));
 		}
 		_MF_FIRST_TIME_1 = 0;
+	}
+
+	static LESSOUTE()
+	{
+		byte[] lit = new byte[219];
+		// 0 the status "05" (EBCDIC) of an OPEN EXTEND that created the file; 2 the status byte
+		// that then sends it to the OPEN OUTPUT
+		lit[0] = 0xF0; lit[1] = 0xF5;
+		lit[2] = 0xF9;
+		// 3 the FCD: FCD3 (length 216, version 1), line sequential, sequential access, closed
+		// (128); the current and largest record length are the 121-byte print line.
+		lit[3 + 3] = 216;
+		lit[3 + 4] = 1;
+		lit[3 + 7] = 128;
+		// the name is the 8-byte field at WS 264
+		lit[3 + 55] = 8;
+		lit[3 + 91] = 121;
+		lit[3 + 99] = 121;
+		_MF_LITBLOCK = lit;
 	}
 
 	public LESSOUTE()

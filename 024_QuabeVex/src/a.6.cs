@@ -17,6 +17,8 @@ public partial class a
 		Alphanumeric.InitBlock(lit, 0, (byte)64, lit.Length);
 		// 0 the zero left when a hex number has no significant digit (169_38)
 		Text(lit, 0, "0");
+		// 43 the default MSGFILE ddname (169_16)
+		Text(lit, 43, "SYSOUT");
 		// 49 the blank that ends the option text; 50 the zero byte of the X91 call block
 		lit[50] = 0;
 		// 236 edit descriptor ZZZ9 of the four-digit trace number; 238 decimal point and comma

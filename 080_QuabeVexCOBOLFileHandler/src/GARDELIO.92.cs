@@ -404,6 +404,10 @@ private void _MF_PERFORM_802794_207(ref _MF_LCTYPE_3 _MF_LCDATA)
     Alphanumeric.CopyBlock(addNeighbor, 0xfda0, _MF_LITBLOCK, 0x0, 4);
     Comp5.Store32bit(0x4, addNeighbor, 0xfda4);
     addNeighbor[0xfe37] = 0x01;
+    // The size limits of the data and index files (0xfc90, 0xfc98) that 143 and 144 check
+    // follow the offset width at 0xfd90: 6 bytes reach 2^48, 8 bytes have no limit.
+    Comp5.Store64bit(Comp5.Load32bitU(addNeighbor, 0xfd90, 4) == 0x08 ? -1L : 1L << 48, addNeighbor, 0xfc90);
+    Buffer.BlockCopy(addNeighbor, 0xfc90, addNeighbor, 0xfc98, 8);
 }
 
 [System.Runtime.CompilerServices.SpecialName]

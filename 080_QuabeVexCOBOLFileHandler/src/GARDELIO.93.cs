@@ -449,6 +449,10 @@ namespace QuabeVex.COBOL.FileHandler
             QuabeVex.COBOL.Program.Comp5.Store32bit(6, _MF_LCWS, 64924);
             QuabeVex.COBOL.Program.Comp5.Store32bit(2, _MF_LCWS, 64928);
             QuabeVex.COBOL.Program.Comp5.Store32bit(2, _MF_LCWS, 64932);
+            // Offsets are 4 bytes wide (64912), so the data and index files may grow to 4 GB: the
+            // limits that 143 and 144 hold the end positions (64672, 64688) below.
+            QuabeVex.COBOL.Program.Comp5.Store64bit(0x100000000L, _MF_LCWS, 64656);
+            QuabeVex.COBOL.Program.Comp5.Store64bit(0x100000000L, _MF_LCWS, 64664);
         }
         [System.Runtime.CompilerServices.SpecialName]
         private void _MF_PERFORM_802794_879(ref _MF_LCTYPE_3 _MF_LCDATA)

@@ -59,6 +59,20 @@ namespace QuabeVex.COBOL.FileHandler
         /// TLOGDELF), so DELETE FILE (248) is 8; classes 11 and 12 close the file (703 through
         /// 736, 690 and 63), so CLOSE (128) is 11 and CLOSE WITH LOCK (129) 12. The other
         /// functions are not worked out yet.
+        /// 2885-2886: file status "30", permanent error: 802794_143 and 144 set it when a file's
+        /// end position has reached the size limit its offset width allows (64656, 64664).
+        /// 1196-1197: file status "23", no such record: a keyed read or a position that finds no
+        /// key (552, 684 and 55 through the key search, 316, 336), a relative key of 0 (721)
+        /// and a slot marked deleted on a read by position (784's 338 loop, 37082 = 32).
+        /// 328-329: file status "48", a write to a file that is not open for it: 685, 743 and
+        /// 804 set it when 64585 (set by 126 for output, extend, and i-o opens) is 0.
+        /// 2993-2994: x"0A00", 2997-2998: x"0D0A" and 2999-3000: x"0D00", the record marks that
+        /// 802794_701 and 203 put at 64960 (the mark after each record, 64936 bytes long: line
+        /// feed alone when the mark is one byte, carriage return and line feed when it is two)
+        /// and at 64962 (the mark of a deleted slot, which 883 and 96's 482 test: x"00" from 696
+        /// for one byte, carriage return and x"00" for two). The line writer (88's 629) ends a
+        /// line with the bytes at 64960, and the line reader (95) ends it on 64966 (line feed,
+        /// set by 701) after the optional 64967 (carriage return).
         /// 5200-5215: the hexadecimal digits. 13320 is indexed by a nibble plus one when the
         /// trace prints a status byte.
         /// The other offsets (opcodes, statuses, configuration keywords and the initial values of
@@ -108,6 +122,13 @@ namespace QuabeVex.COBOL.FileHandler
             {
                 _MF_LIT[4065 + _MF_i] = (byte)(_MF_i - 240);
             }
+            _MF_copyLit(_MF_LIT, 328, "48");
+            _MF_copyLit(_MF_LIT, 1196, "23");
+            _MF_copyLit(_MF_LIT, 2885, "30");
+            _MF_LIT[2993] = 10;
+            _MF_LIT[2997] = 13;
+            _MF_LIT[2998] = 10;
+            _MF_LIT[2999] = 13;
             _MF_copyLit(_MF_LIT, 5200, "0123456789ABCDEF");
             _MF_LITBLOCK = _MF_LIT;
         }

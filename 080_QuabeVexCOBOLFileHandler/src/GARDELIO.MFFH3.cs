@@ -45,12 +45,52 @@ namespace QuabeVex.COBOL.FileHandler
             ws[35690] = 1;
         }
 
-        // Open of a record-sequential or relative file: the same steps as the indexed open
-        // (689): the request decides between open and create and 697 does it.
+        // Open of an indexed file (dispatcher 3), in the shape of 689/697: the request decides
+        // between open and create (37084) and 116 checks it; the entry is sized with the key
+        // area (190 loads the key definitions, 121 allocates), the format settings and index
+        // buffers follow (132/201, 138), 698 creates or opens the file, 699 reads its header and
+        // 135 takes the record area.
         [SpecialName]
         private void _MF_PERFORM_802794_61(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
-            _MF_PERFORM_802794_689(ref _MF_LCDATA);
+            byte[] ws = _MF_WSBLOCK;
+            ws[37084] = (byte)(Alphanumeric.CompareAlphaToAlpha(ws, 37078, _MF_LITBLOCK, 490, 2) == 0 ? 1 : 0);
+            ws[37085] = 0;
+            _MF_PERFORM_802794_116(ref _MF_LCDATA);
+            if (ws[35296] == 48)
+            {
+                _MF_PERFORM_802794_190(ref _MF_LCDATA);
+            }
+            if (ws[35296] == 48)
+            {
+                _MF_PERFORM_802794_121(ref _MF_LCDATA);
+            }
+            if (ws[35296] == 48 && Comp5.Load32bitU(ws, 64864, 4) == 0)
+            {
+                ws[64979] = ws[37441];
+                _MF_PERFORM_802794_132(ref _MF_LCDATA);
+                _MF_PERFORM_802794_201(ref _MF_LCDATA);
+                _MF_PERFORM_802794_138(ref _MF_LCDATA);
+            }
+            if (ws[35296] == 48)
+            {
+                _MF_PERFORM_802794_698(ref _MF_LCDATA);
+            }
+            if (ws[35296] == 48 && Comp5.Load32bitU(ws, 64864, 4) == 0)
+            {
+                _MF_PERFORM_802794_699(ref _MF_LCDATA);
+            }
+            if (ws[35296] == 48)
+            {
+                Buffer.BlockCopy(ws, 64800, ws, 35396, 4);
+                _MF_PERFORM_802794_135(ref _MF_LCDATA);
+            }
+            if (ws[35296] == 48)
+            {
+                _MF_PERFORM_802794_125(ref _MF_LCDATA);
+                _MF_PERFORM_802794_126(ref _MF_LCDATA);
+            }
+            _MF_PERFORM_802794_702(ref _MF_LCDATA);
         }
 
         // Before a keyed or positioned read (281 then checks the key of reference), the record

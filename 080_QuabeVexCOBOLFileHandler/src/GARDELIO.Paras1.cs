@@ -45,7 +45,14 @@ namespace QuabeVex.COBOL.FileHandler
                 _MF_PERFORM_802794_35(ref locals);
                 qq = locals.aql;
                 qr = locals.aqm;
+                // The platform byte that 802794_701 reads: 128 where a text line ends in a line
+                // feed alone, so a record mark is one byte (x"0A") unless the FCD flag at 37440
+                // (8) asks for the other form; elsewhere two (carriage return, line feed).
+                _MF_WSBLOCK[35634] = (byte)(Environment.NewLine == "\n" ? 128 : 0);
             }
+            // The record area (135) belongs to the handler, not to one request: it is taken up
+            // again from qg/qh (140), as the requests after the first expect it in art.
+            _MF_PERFORM_802794_140(ref locals);
             locals.apd = opcode.Bytes;
             locals.ape = opcode.Index;
             locals.apf = fcd.Bytes;

@@ -162,6 +162,30 @@ namespace QuabeVex.COBOL.Tests
         }
 
         [Fact]
+        public void StopRunClosesAFileLeftOpen()
+        {
+            RuntimeSessionManager session = new RuntimeSessionManager(false);
+            string path = Path.Combine(Path.GetTempPath(), "k02_" + Guid.NewGuid().ToString("N") + ".dat");
+            Reference count = new Reference(4);
+            count.Put4CompX(5u);
+            using (session.Enter())
+            {
+                Reference handle = new Reference(4);
+                Assert.Equal(0, session.Execute("CBL_CREATE_FILE", new object[] { Text(path + " "), (byte)2, (byte)0, (byte)0, handle }));
+                Assert.Equal(0, session.Execute("CBL_WRITE_FILE", new object[] { handle, new Reference(8), count, (byte)0, Text("HELLO") }));
+            }
+            session.StopRun(0);
+            try
+            {
+                Assert.Equal("HELLO", File.ReadAllText(path));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
         public void CallOfAnUnknownNameRaisesProgramNotFound()
         {
             RuntimeSessionManager session = new RuntimeSessionManager(false);

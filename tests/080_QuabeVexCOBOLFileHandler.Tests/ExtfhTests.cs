@@ -47,6 +47,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
                     Assert.Equal("00", Call(session, fcd, 0xF3));
                 }
                 Assert.Equal("00", Call(session, fcd, 0x80));
+                Assert.Equal("FIRST LINE" + Environment.NewLine + "LINE 2" + Environment.NewLine, File.ReadAllText(path));
                 Assert.Equal("00", Call(session, fcd, 0x00));
                 Assert.Equal("00", Call(session, fcd, 0xF5));
                 Assert.Equal("FIRST LINE", Encoding.ASCII.GetString(record, 0, fcd[91]));

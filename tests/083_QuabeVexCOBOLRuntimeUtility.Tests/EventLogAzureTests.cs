@@ -35,7 +35,10 @@ namespace QuabeVex.COBOL.Runtime.Utility.Tests
                 {
                     table.CreateIfNotExists();
                     table.Execute(TableOperation.InsertOrReplace(row));
-                    return rowKey;
+                    // A table being dropped can still take the row and then vanish: write again until it stays.
+                    if (table.Exists() || i >= 30)
+                        return rowKey;
+                    System.Threading.Thread.Sleep(1000);
                 }
                 catch (StorageException e) when (i < 30 && e.RequestInformation.HttpStatusCode == 409)
                 {

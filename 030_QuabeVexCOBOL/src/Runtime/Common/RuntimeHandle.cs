@@ -117,9 +117,16 @@ namespace QuabeVex.COBOL.Runtime.Common
             lock (sync) slots.Remove(handle);
         }
 
+        /// <summary>
+        /// Frees every handle at STOP RUN, then tells each object that needs cleaning then
+        /// (IStopRunCleanable).
+        /// </summary>
         internal void Clear()
         {
-            lock (sync) slots.Clear();
+            List<Slot> all;
+            lock (sync) { all = new List<Slot>(slots.Values); slots.Clear(); }
+            foreach (Slot slot in all)
+                (slot.value as IStopRunCleanable)?.Cleanup();
         }
 
         /// <summary>Frees the handles allocated for the link level that is ending.</summary>

@@ -167,7 +167,7 @@ namespace QuabeVex.COBOL.Runtime.Common.ByteStream
         /// <summary>
         /// Represents a file that allows locking operations
         /// </summary>
-        protected class CobolFileInfo
+        protected class CobolFileInfo : IStopRunCleanable
         {
             private System.IO.Stream _stream;
             private ICobolStreamLocker _streamLocker;
@@ -242,6 +242,16 @@ namespace QuabeVex.COBOL.Runtime.Common.ByteStream
                 }
             }
             internal bool CanSeek = true;
+
+            /// <summary>
+            /// A file still open when the run unit ends is closed as CBL_CLOSE_FILE closes it, so
+            /// its buffered output reaches the file.
+            /// </summary>
+            void IStopRunCleanable.Cleanup()
+            {
+                RemoveAllLocks();
+                stream.Close();
+            }
 
             /// <summary>
             /// Initialises the structure
