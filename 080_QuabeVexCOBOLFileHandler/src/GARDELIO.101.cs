@@ -709,9 +709,20 @@ namespace QuabeVex.COBOL.FileHandler
         /// <summary>
         /// Acts only when area 1 was set up. It cancels areas 2 and 3, and area 3 in turn cancels
         /// area 4. All first-time flags then end cleared, so the next call rebuilds everything.
+        /// Files still open (FCD open mode not 128) are first closed as a CLOSE request closes
+        /// them, so records still in the engine's buffers reach the file. MFFH enters the run
+        /// unit again, as the byte-stream calls of the close look up their handles in it.
         /// </summary>
         public void _MF_CANCEL()
         {
+            foreach (Reference fcd in engineFcds.ToArray())
+            {
+                if (fcd.Bytes[fcd.Index + 7] != 128)
+                {
+                    MFFH(new Reference(new byte[] { 0xFA, 0x80 }, 0, 2), fcd);
+                }
+            }
+            engineFcds.Clear();
             if (_MF_FIRST_TIME_1 != 0)
             {
                 _MF_CANCEL2();

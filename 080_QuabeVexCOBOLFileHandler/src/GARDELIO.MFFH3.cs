@@ -48,8 +48,8 @@ namespace QuabeVex.COBOL.FileHandler
         // Open of an indexed file (dispatcher 3), in the shape of 689/697: the request decides
         // between open and create (37084) and 116 checks it; the entry is sized with the key
         // area (190 loads the key definitions, 121 allocates), the format settings and index
-        // buffers follow (132/201, 138), 698 creates or opens the file, 699 reads its header and
-        // 135 takes the record area.
+        // buffers follow (132/201, 138), 698 creates or opens the file, 699 reads its header (a
+        // new file has its header written by 213) and 135 takes the record area.
         [SpecialName]
         private void _MF_PERFORM_802794_61(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
@@ -79,6 +79,15 @@ namespace QuabeVex.COBOL.FileHandler
             if (ws[35296] == 48 && Comp5.Load32bitU(ws, 64864, 4) == 0)
             {
                 _MF_PERFORM_802794_699(ref _MF_LCDATA);
+            }
+            // A new file gets its index header (213, as 78 runs it after the create): 213 builds
+            // it in a header area of 16384 bytes (219, 212 and 48 clear that much of art), and the
+            // data then starts after it (hv).
+            if (ws[35296] == 48 && ws[37084] != 0)
+            {
+                Comp5.Store32bit(16384, ws, 35396);
+                _MF_PERFORM_802794_135(ref _MF_LCDATA);
+                _MF_PERFORM_802794_213(ref _MF_LCDATA);
             }
             if (ws[35296] == 48)
             {

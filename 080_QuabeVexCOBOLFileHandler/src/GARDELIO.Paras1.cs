@@ -28,6 +28,9 @@ namespace QuabeVex.COBOL.FileHandler
             }
         }
 
+        /// <summary>The FCDs the engine has seen, so that _MF_CANCEL can close those still open.</summary>
+        private readonly System.Collections.Generic.List<Reference> engineFcds = new System.Collections.Generic.List<Reference>();
+
         /// <summary>MFFH's body, also run by 346_29 inside an EXTFH call that has already entered.</summary>
         private int _MF_RUN_MFFH(Reference opcode, Reference fcd)
         {
@@ -53,6 +56,10 @@ namespace QuabeVex.COBOL.FileHandler
             // The record area (135) belongs to the handler, not to one request: it is taken up
             // again from qg/qh (140), as the requests after the first expect it in art.
             _MF_PERFORM_802794_140(ref locals);
+            if (fcd.Bytes != null && !engineFcds.Exists(f => f.Bytes == fcd.Bytes && f.Index == fcd.Index))
+            {
+                engineFcds.Add(fcd);
+            }
             locals.apd = opcode.Bytes;
             locals.ape = opcode.Index;
             locals.apf = fcd.Bytes;

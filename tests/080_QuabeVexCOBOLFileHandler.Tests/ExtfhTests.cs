@@ -58,5 +58,28 @@ namespace QuabeVex.COBOL.FileHandler.Tests
             }
             File.Delete(path);
         }
+
+        [Fact]
+        public void FileLeftOpenIsClosedAtRunUnitEnd()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "k05i_" + Guid.NewGuid().ToString("N") + ".txt");
+            RuntimeSessionManager session = new RuntimeSessionManager(false);
+            using (session.Enter())
+            {
+                byte[] record = Encoding.ASCII.GetBytes("KEPT LINE");
+                byte[] name = Encoding.ASCII.GetBytes(path);
+                byte[] fcd = new byte[216];
+                IObjectControl handler = Control.Load(typeof(GARDELIO).TypeHandle, (IObjectControl)null);
+                fcd[3] = 216; fcd[4] = 1; fcd[7] = 128;
+                fcd[55] = (byte)name.Length; fcd[99] = 80; fcd[91] = (byte)record.Length;
+                Comp5.Store64bit(Reference.GetPointer64(record, 0, 0, handler), fcd, 160);
+                Comp5.Store64bit(Reference.GetPointer64(name, 0, 0, handler), fcd, 168);
+                Assert.Equal("00", Call(session, fcd, 0x01));
+                Assert.Equal("00", Call(session, fcd, 0xF3));
+                session.StopRun(0);
+            }
+            Assert.Equal("KEPT LINE" + Environment.NewLine, File.ReadAllText(path));
+            File.Delete(path);
+        }
     }
 }
