@@ -261,6 +261,85 @@ namespace MITADOR.OTHERS
         }
 
         /// <summary>
+        /// Splits sParam ("name-code-programparameters", as DelFavorite) into the buffer DelFavorite
+        /// uses and hands the favourite of the session user to BOMENMAEFA: iAccion 0 adds it last,
+        /// 1 moves it to the top, 2 one place up, 3 one place down.
+        /// </summary>
+        private static bool _MF_PERFORM_FAVORITO(string sParam, int iAccion)
+        {
+            MITADOR.TELTETIA.BOMENMAEFA oBOMENMAEFA;
+            byte[] rLocalStorage;
+            bool bResult;
+            QuabeVex.COBOL.Program.RunUnitThread _MF_THREAD_STORAGE = default(QuabeVex.COBOL.Program.RunUnitThread);
+            try
+            {
+                _MF_THREAD_STORAGE = QuabeVex.COBOL.Program.Control.ProgramEnter(typeof(FENSATIXLauncher).TypeHandle);
+                rLocalStorage = QuabeVex.COBOL.Program.Control.AllocateLocalStorage(_MF_THREAD_STORAGE, 336);
+                QuabeVex.COBOL.Program.Helper.MoveStringToAlpha(rLocalStorage, 0, 8, WELTETEC.SESSION.FENSATIXSession.FindKey("CLAVES"), null);
+                int iPointer = 1;
+                string[] sArrayParam = new string[3];
+                QuabeVex.COBOL.Program.Helper.Unstring(sParam, new[] { '-' }, (bool[])null, ref iPointer, sArrayParam, (char[])null);
+                QuabeVex.COBOL.Program.Helper.MoveStringToAlpha(rLocalStorage, 8, 100, sArrayParam[0] ?? " ", null);
+                QuabeVex.COBOL.Program.Helper.MoveStringToAlpha(rLocalStorage, 312, 20, sArrayParam[1] ?? " ", null);
+                QuabeVex.COBOL.Program.Helper.MoveStringToAlpha(rLocalStorage, 112, 200, sArrayParam[2] ?? " ", null);
+                oBOMENMAEFA = new MITADOR.TELTETIA.BOMENMAEFA();
+                if (iAccion == 0)
+                    bResult = oBOMENMAEFA.Add(new QuabeVex.COBOL.Program.Reference(rLocalStorage, 312, 20, -1744830464),
+                        new QuabeVex.COBOL.Program.Reference(rLocalStorage, 0, 8, -1744830464),
+                        new QuabeVex.COBOL.Program.Reference(rLocalStorage, 8, 100, -1744830464),
+                        new QuabeVex.COBOL.Program.Reference(rLocalStorage, 112, 12, -1744830464));
+                else
+                    bResult = oBOMENMAEFA.Mover(new QuabeVex.COBOL.Program.Reference(rLocalStorage, 312, 20, -1744830464),
+                        new QuabeVex.COBOL.Program.Reference(rLocalStorage, 0, 8, -1744830464), iAccion);
+            }
+            finally
+            {
+                QuabeVex.COBOL.Program.Control.ProgramExit(_MF_THREAD_STORAGE);
+            }
+
+            return bResult;
+        }
+
+        /// <summary>Adds the menu option in sParam last among the user's favourites.</summary>
+        public static bool addFavorite(string sParam)
+        {
+            return _MF_PERFORM_FAVORITO(sParam, 0);
+        }
+
+        public static bool TopFavorite(string sParam)
+        {
+            return _MF_PERFORM_FAVORITO(sParam, 1);
+        }
+
+        public static bool UpFavorite(string sParam)
+        {
+            return _MF_PERFORM_FAVORITO(sParam, 2);
+        }
+
+        public static bool DownFavorite(string sParam)
+        {
+            return _MF_PERFORM_FAVORITO(sParam, 3);
+        }
+
+        /// <summary>
+        /// "S" when sUsuario is a user of the company's TBL file and sClave its password, else
+        /// "N". The third argument is not read (the login passes " ").
+        /// </summary>
+        public static string ValidarUsuarioPassword(string sUsuario, string sClave, string sParam)
+        {
+            return new MITADOR.TELTETIA.BOTBL_K_1().ValidarClave(sUsuario, sClave);
+        }
+
+        /// <summary>
+        /// The cloud login: the password comes third (the second is " "); checked as
+        /// ValidarUsuarioPassword does.
+        /// </summary>
+        public static string ValidarUsuarioPasswordNube(string sUsuario, string sParam, string sClave)
+        {
+            return new MITADOR.TELTETIA.BOTBL_K_1().ValidarClave(sUsuario, sClave);
+        }
+
+        /// <summary>
         /// Reloads the company configuration into the session without building a list.
         /// </summary>
         [QuabeVex.COBOL.Info.DebugNameIDAttribute("0000054D")]

@@ -53,6 +53,62 @@ namespace MITADOR.TELTETIA
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         private byte[] _MF_OSBLOCK;
+
+        /// <summary>
+        /// The literal pool: the menu file's name (0 to 59) and the record's defaults that
+        /// Inicializar copies to 120 (60 to 136): icon number and parent in zeros, program,
+        /// parameters, module, serial and the two show flags in spaces, the sort key in zeros.
+        /// </summary>
+        static BOMEN()
+        {
+            _MF_LITBLOCK = System.Text.Encoding.ASCII.GetBytes("MENU".PadRight(60) + "0000000000000" + new string(' ', 44) + new string('0', 20));
+        }
+
+        /// <summary>
+        /// The block: the 197-byte menu record (0 to 196; bytes 133 to 138 hold the program the
+        /// option runs), the file status at 464 and the FCD from 472.
+        /// </summary>
+        public BOMEN()
+        {
+            _MF_OSBLOCK = new byte[472 + MITADOR.TELTETIA.FCD.Tamano];
+        }
+
+        /// <summary>
+        /// Reads the whole menu file in the order of the unique key. Each option gives
+        /// "key:description:program+parameters" (20, 100 and 6+6 characters); the array keeps one
+        /// empty slot behind the last option, so an empty menu has a null first slot.
+        /// </summary>
+        [QuabeVex.COBOL.Info.DebugNameIDAttribute("000000E8")]
+        public virtual string[] CargarTodos()
+        {
+            string[] btnResult = new string[1];
+            int i = 0;
+            QuabeVex.COBOL.Program.RunUnitThread _MF_THREAD_STORAGE = default(QuabeVex.COBOL.Program.RunUnitThread);
+            try
+            {
+                _MF_THREAD_STORAGE = QuabeVex.COBOL.Program.Control.ProgramEnter((QuabeVex.COBOL.Program.IObjectControl)this);
+                MITADOR.TELTETIA.FCD.Preparar(_MF_OSBLOCK, 472, 0, 197, 2, 20,
+                    MITADOR.TELTETIA.FCD.Ruta(QuabeVex.COBOL.Program.Helper.MoveAlphaToString(_MF_LITBLOCK, 0, 60, this), false, 0), this);
+                _MF_CALLFH_MENU_0000000A(0x00);
+                if (MITADOR.TELTETIA.FCD.Ok(_MF_OSBLOCK, 464))
+                {
+                    for (_MF_CALLFH_MENU_0000000A(0xF5); MITADOR.TELTETIA.FCD.Ok(_MF_OSBLOCK, 464); _MF_CALLFH_MENU_0000000A(0xF5))
+                    {
+                        btnResult[i] = QuabeVex.COBOL.Program.Helper.MoveAlphaToString(_MF_OSBLOCK, 0, 20, this) + ":"
+                            + QuabeVex.COBOL.Program.Helper.MoveAlphaToString(_MF_OSBLOCK, 20, 100, this) + ":"
+                            + QuabeVex.COBOL.Program.Helper.MoveAlphaToString(_MF_OSBLOCK, 133, 12, this);
+                        i = i + 1;
+                        Array.Resize(ref btnResult, i + 1);
+                    }
+                    _MF_CALLFH_MENU_0000000A(0x80);
+                }
+            }
+            finally
+            {
+                QuabeVex.COBOL.Program.Control.ProgramExit(_MF_THREAD_STORAGE);
+            }
+            return btnResult;
+        }
         [QuabeVex.COBOL.Info.DebugNameIDAttribute("00000048")]
         public virtual void InstanceMethod()
         {

@@ -64,6 +64,45 @@ namespace MITADOR.TELTETIA {
             }
         }
         
+        /// <summary>The literal pool: the routes file's name.</summary>
+        static BORUTA() {
+            _MF_LITBLOCK = global::System.Text.Encoding.ASCII.GetBytes("TRUTAS");
+        }
+
+        /// <summary>
+        /// The block: the 55-byte route record (code 0 to 4, route 5 to 54), the file status at
+        /// 456 and the FCD from 464.
+        /// </summary>
+        public BORUTA() {
+            this._MF_OSBLOCK = new byte[464 + FCD.Tamano];
+        }
+
+        /// <summary>
+        /// The route (50 characters) stored under the page code iCodigo (five digits) in the routes
+        /// file of the root folder; all spaces when there is none.
+        /// </summary>
+        [DebugNameIDAttribute("00000070")]
+        public virtual string ObtenerURLporCodigo(uint iCodigo) {
+            RunUnitThread _MF_PrgHandle = default(RunUnitThread);
+            try {
+                _MF_PrgHandle = Control.ProgramEnter(this);
+                Alphanumeric.InitBlock(this._MF_OSBLOCK, 5, (byte)32, 50);
+                Display.Store32bitUAlpha(iCodigo, this._MF_OSBLOCK, 0, 5, 5);
+                FCD.Preparar(this._MF_OSBLOCK, 464, 0, 55, 2, 5, FCD.Ruta(Helper.MoveAlphaToString(_MF_LITBLOCK, 0, 6, this), false, 0), this);
+                this._MF_CALLFH_TRUTAS_0000000A(0x00);
+                if (FCD.Ok(this._MF_OSBLOCK, 456)) {
+                    this._MF_CALLFH_TRUTAS_0000000A(0xF6);
+                    if (!FCD.Ok(this._MF_OSBLOCK, 456))
+                        Alphanumeric.InitBlock(this._MF_OSBLOCK, 5, (byte)32, 50);
+                    this._MF_CALLFH_TRUTAS_0000000A(0x80);
+                }
+            }
+            finally {
+                Control.ProgramExit(_MF_PrgHandle);
+            }
+            return Helper.MoveAlphaToString(this._MF_OSBLOCK, 5, 50, this);
+        }
+
         [DebugNameIDAttribute("0000005E")]
         public virtual void Inicializar(ref DTOTRUTAS oDTOTRUTAS) {
             RunUnitThread _MF_PrgHandle = default(RunUnitThread);

@@ -70,6 +70,66 @@ namespace MITADOR.TELTETIA {
             Helper.MoveStatus(this._MF_OSBLOCK, 4304, this._MF_OSBLOCK, 4296);
         }
         
+        /// <summary>
+        /// The literal pool (787 bytes) that Inicializar copies from: the file name at 2, zeros
+        /// for the company count and number (35), the invoicing code (675) and spaces elsewhere.
+        /// The lease (482) and free-edition (560) flags default to "S", so a company whose record
+        /// cannot be read keeps both checks (VALARR, VALGRA) on.
+        /// </summary>
+        static BOTBL_Q_1() {
+            char[] lit = new string(' ', 787).ToCharArray();
+            "TBL".CopyTo(0, lit, 2, 3);
+            "0000".CopyTo(0, lit, 35, 4);
+            lit[482] = 'S';
+            lit[560] = 'S';
+            "00".CopyTo(0, lit, 675, 2);
+            _MF_LITBLOCK = global::System.Text.Encoding.ASCII.GetBytes(lit);
+        }
+
+        /// <summary>
+        /// The block: the 4096-byte TBL record (key "Q1" at 0 for 10), the file status at 4296 and
+        /// the FCD from 4304.
+        /// </summary>
+        public BOTBL_Q_1() {
+            this._MF_OSBLOCK = new byte[4304 + FCD.Tamano];
+        }
+
+        /// <summary>
+        /// Reads the company record ("Q1") of the TBL file in the session's company folder, or in
+        /// the folder of the company set by ForceNumEnterprise. A record that cannot be read gives
+        /// the defaults of Inicializar (blank name, no companies).
+        /// </summary>
+        [DebugNameIDAttribute("00000C5E")]
+        public virtual DTOTBL_Q_1 Cargar() {
+            DTOTBL_Q_1 l = new DTOTBL_Q_1();
+            RunUnitThread _MF_PrgHandle = default(RunUnitThread);
+            try {
+                _MF_PrgHandle = Control.ProgramEnter(this);
+                this.Inicializar(ref l);
+                Helper.MoveStringToAlpha(this._MF_OSBLOCK, 0, 10, "Q1", this);
+                FCD.Preparar(this._MF_OSBLOCK, 4304, 0, 4096, 2, 10, FCD.Ruta(Helper.MoveAlphaToString(_MF_LITBLOCK, 2, 29, this), true, this.iForceEnterprise_00000C0D), this);
+                this._MF_CALLFH_TBL_0000000A(0x00);
+                if (FCD.Ok(this._MF_OSBLOCK, 4296)) {
+                    this._MF_CALLFH_TBL_0000000A(0xF6);
+                    if (FCD.Ok(this._MF_OSBLOCK, 4296)) {
+                        l.setNombreEmpresa(new Reference(this._MF_OSBLOCK, 82, 50, -1744830464));
+                        l.setSerialEmpresa(new Reference(this._MF_OSBLOCK, 132, 15, -1744830464));
+                        l.setCantidadEmpresa(new Reference(this._MF_OSBLOCK, 161, 2, 302071808));
+                        l.setNumeroEmpresa(new Reference(this._MF_OSBLOCK, 163, 2, 302071808));
+                        l.setFechaIniNIIF(new Reference(this._MF_OSBLOCK, 100, 8, -1744830464));
+                        l.setFENSATIXArriendo(new Reference(this._MF_OSBLOCK, 1600, 1, -1744830464));
+                        l.setFENSATIXGratuito(new Reference(this._MF_OSBLOCK, 2097, 1, -1744830464));
+                        l.setFacElecVP(new Reference(this._MF_OSBLOCK, 2252, 2, 302071808));
+                    }
+                    this._MF_CALLFH_TBL_0000000A(0x80);
+                }
+            }
+            finally {
+                Control.ProgramExit(_MF_PrgHandle);
+            }
+            return l;
+        }
+
         [DebugNameIDAttribute("00000C15")]
         public virtual void ForceNumEnterprise(global::System.Int32 iEnterprise) {
             RunUnitThread _MF_PrgHandle = default(RunUnitThread);

@@ -53,6 +53,43 @@ public class BOLLA : IObjectControl
         // returns.
         Helper.MoveStatus(_MF_OSBLOCK, 3288, _MF_OSBLOCK, 3280);
     }
+    /// <summary>
+    /// The block: the 3072-byte call record (0 to 3071), the file status at 3280 and the FCD from
+    /// 3288.
+    /// </summary>
+    public BOLLA()
+    {
+        _MF_OSBLOCK = new byte[3288 + FCD.Tamano];
+    }
+    /// <summary>
+    /// Reads the call record (one line of up to 3072 characters) from the line-sequential file
+    /// sPath that the caller hands over; all spaces when the file cannot be read.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    [DebugNameID("000000D2")]
+    public virtual string CargarLlamadoDesdePath(string sPath)
+    {
+        RunUnitThread l = default;
+        try
+        {
+            l = Control.ProgramEnter(this);
+            Alphanumeric.InitBlock(_MF_OSBLOCK, 0, (byte)32, 3072);
+            FCD.Preparar(_MF_OSBLOCK, 3288, 0, 3072, 0, 0, sPath.Trim(), this);
+            _MF_CALLFH_LLA_0000000A(0x00);
+            if (FCD.Ok(_MF_OSBLOCK, 3280))
+            {
+                _MF_CALLFH_LLA_0000000A(0xF5);
+                if (!FCD.Ok(_MF_OSBLOCK, 3280))
+                    Alphanumeric.InitBlock(_MF_OSBLOCK, 0, (byte)32, 3072);
+                _MF_CALLFH_LLA_0000000A(0x80);
+            }
+        }
+        finally
+        {
+            Control.ProgramExit(l);
+        }
+        return Helper.MoveAlphaToString(_MF_OSBLOCK, 0, 3072, this);
+    }
     [MethodImpl(MethodImplOptions.NoInlining)]
     [DebugNameID("000000C6")]
     public virtual void InstanceMethod()
