@@ -381,9 +381,11 @@ namespace QuabeVex.COBOL.FileHandler
 			else
 			{
 				Buffer.BlockCopy(__BLOCK_11,35296,__BLOCK_11,37096,2);
-				// The previous status is kept in 37096 before _760 overwrites 35296.
+				// The previous status is kept in 37096 before _760 overwrites 35296, and is the
+				// status of the failed open once _760 has closed up.
 				Buffer.BlockCopy(_MF_LITBLOCK,69,__BLOCK_11,37078,2);
 				_MF_PERFORM_802794_760(ref _MF_LCDATA);
+				Buffer.BlockCopy(__BLOCK_11,37096,__BLOCK_11,35296,2);
 			}
 		}
 		[System.Runtime.CompilerServices.SpecialName]

@@ -506,6 +506,8 @@ namespace QuabeVex.COBOL.FileHandler
 				System.Buffer.BlockCopy(_MF_LCDATA.apj, _MF_LCDATA.apk, _MF_WSL, 39912, 14);
 				System.Buffer.BlockCopy(_MF_WSL, 39912, _MF_WSL, 64836, 14);
 			}
+			// 37035 marks a request in the x"01" form (970 sets it); it is cleared for every other.
+			_MF_WSL[37035] = 0;
 			switch(_MF_WSL[37078])
 			{
 				case 250:

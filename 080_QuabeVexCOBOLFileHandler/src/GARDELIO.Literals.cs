@@ -22,6 +22,9 @@ namespace QuabeVex.COBOL.FileHandler
         /// 708-709: file status "35", file not found: the engine's open (802794_873) sets it when
         /// the byte-stream open finds no file, which the create path answers, and the front
         /// (346_41) retries an open of organisation 25 as indexed on it.
+        /// 662-663: file status "35" as the open reports it: 762 turns a failed open (708 or
+        /// 2977) into it, 698 answers it for an optional input file with "05" (602) or by creating
+        /// the file, and 982 gives it when no data file handle was got.
         /// 715-716: file status "41". 346_38 writes it when an open arrives for an FCD whose
         /// open-mode byte (+7) is not 128, that is, a file that is already open.
         /// 735-736: file status "39", the file's fixed attributes conflict with the FCD: the
@@ -73,6 +76,12 @@ namespace QuabeVex.COBOL.FileHandler
         /// for one byte, carriage return and x"00" for two). The line writer (88's 629) ends a
         /// line with the bytes at 64960, and the line reader (95) ends it on 64966 (line feed,
         /// set by 701) after the optional 64967 (carriage return).
+        /// 368-431: the initial configuration options that _MF_INITDAT copies to 695-758. An option
+        /// that no configuration sets is HIGH-VALUE (the readers of 699, 700, 711, 713 and 716
+        /// test for it); 346_100 (XEVAL-SET) leaves the file's flag bit alone for it. So 712, 719
+        /// and 720 (bits 16, 32 and 64 of the FCD flags at +40, which the engine reads at 37440:
+        /// 32 keeps the trailing spaces of a line-sequential write, 64 stops the space padding of
+        /// a short record read) are 255; as zeros they set all three bits on every open.
         /// 5200-5215: the hexadecimal digits. 13320 is indexed by a nibble plus one when the
         /// trace prints a status byte.
         /// The other offsets (opcodes, statuses, configuration keywords and the initial values of
@@ -85,6 +94,7 @@ namespace QuabeVex.COBOL.FileHandler
             _MF_LIT[444] = 32;
             _MF_LIT[651] = 32;
             _MF_copyLit(_MF_LIT, 708, "35");
+            _MF_copyLit(_MF_LIT, 662, "35");
             _MF_copyLit(_MF_LIT, 715, "41");
             _MF_copyLit(_MF_LIT, 735, "39");
             _MF_copyLit(_MF_LIT, 1087, "10");
@@ -129,6 +139,9 @@ namespace QuabeVex.COBOL.FileHandler
             _MF_LIT[2997] = 13;
             _MF_LIT[2998] = 10;
             _MF_LIT[2999] = 13;
+            _MF_LIT[368 + 712 - 695] = 255;
+            _MF_LIT[368 + 719 - 695] = 255;
+            _MF_LIT[368 + 720 - 695] = 255;
             _MF_copyLit(_MF_LIT, 5200, "0123456789ABCDEF");
             _MF_LITBLOCK = _MF_LIT;
         }

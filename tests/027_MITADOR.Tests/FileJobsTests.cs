@@ -12,6 +12,7 @@ namespace MITADOR.Tests
 {
     // The business objects' data files, written through GARDELIO.EXTFH in their record layouts,
     // under a session whose RAIZA is a fresh folder and whose company folder (EMP) is "01\".
+    [Collection("FENSATIXSession")] // the session is static: one class at a time
     public class FileJobsTests : IDisposable
     {
         private readonly string raiz = Path.Combine(Path.GetTempPath(), "k21_" + Guid.NewGuid().ToString("N")) + "/";

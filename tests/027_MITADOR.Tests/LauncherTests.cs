@@ -24,6 +24,7 @@ namespace MITADOR.Tests
         }
     }
 
+    [Collection("FENSATIXSession")] // the session is static: one class at a time
     public class LauncherTests
     {
         [Fact]

@@ -41,9 +41,8 @@ namespace QuabeVex.COBOL.FileHandler.Tests
                 Assert.Equal("00", Call(session, fcd, 0x01));
                 foreach (string line in new[] { "FIRST LINE", "LINE 2" })
                 {
-                    Array.Clear(record, 0, 80);
-                    Encoding.ASCII.GetBytes(line).CopyTo(record, 0);
-                    fcd[91] = (byte)line.Length;
+                    Encoding.ASCII.GetBytes(line.PadRight(80)).CopyTo(record, 0);
+                    fcd[91] = 80;   // the trailing spaces are not written
                     Assert.Equal("00", Call(session, fcd, 0xF3));
                 }
                 Assert.Equal("00", Call(session, fcd, 0x80));
@@ -51,8 +50,10 @@ namespace QuabeVex.COBOL.FileHandler.Tests
                 Assert.Equal("00", Call(session, fcd, 0x00));
                 Assert.Equal("00", Call(session, fcd, 0xF5));
                 Assert.Equal("FIRST LINE", Encoding.ASCII.GetString(record, 0, fcd[91]));
+                Array.Clear(record, 0, 80);
                 Assert.Equal("00", Call(session, fcd, 0xF5));
                 Assert.Equal("LINE 2", Encoding.ASCII.GetString(record, 0, fcd[91]));
+                Assert.Equal("LINE 2".PadRight(80), Encoding.ASCII.GetString(record));
                 Assert.Equal("10", Call(session, fcd, 0xF5));
                 Assert.Equal("00", Call(session, fcd, 0x80));
             }
@@ -66,7 +67,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
             {
-                byte[] record = Encoding.ASCII.GetBytes("KEPT LINE");
+                byte[] record = Encoding.ASCII.GetBytes("KEPT LINE".PadRight(80));
                 byte[] name = Encoding.ASCII.GetBytes(path);
                 byte[] fcd = new byte[216];
                 IObjectControl handler = Control.Load(typeof(GARDELIO).TypeHandle, (IObjectControl)null);
@@ -80,6 +81,27 @@ namespace QuabeVex.COBOL.FileHandler.Tests
             }
             Assert.Equal("KEPT LINE" + Environment.NewLine, File.ReadAllText(path));
             File.Delete(path);
+        }
+
+        [Fact]
+        public void OpenInputOfMissingFileGivesStatus35()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "k05j_" + Guid.NewGuid().ToString("N") + ".txt");
+            RuntimeSessionManager session = new RuntimeSessionManager(false);
+            using (session.Enter())
+            {
+                byte[] record = new byte[80];
+                byte[] name = Encoding.ASCII.GetBytes(path);
+                byte[] fcd = new byte[216];
+                IObjectControl handler = Control.Load(typeof(GARDELIO).TypeHandle, (IObjectControl)null);
+                fcd[3] = 216; fcd[4] = 1; fcd[7] = 128;
+                fcd[55] = (byte)name.Length; fcd[99] = 80;
+                Comp5.Store64bit(Reference.GetPointer64(record, 0, 0, handler), fcd, 160);
+                Comp5.Store64bit(Reference.GetPointer64(name, 0, 0, handler), fcd, 168);
+                Assert.Equal("35", Call(session, fcd, 0x00));
+                Assert.Equal(128, fcd[7]);
+            }
+            Assert.False(File.Exists(path));
         }
     }
 }
