@@ -1,4 +1,3 @@
-[assembly: System.Runtime.Versioning.TargetFramework(".NETFramework,Version=v4.7.2", FrameworkDisplayName = ".NET Framework 4.7.2")]
 [assembly: System.Reflection.AssemblyVersion("4.0.0.0")]
 
 [QuabeVex.COBOL.Info.SettingsAttribute(49155, 6148, 0)]

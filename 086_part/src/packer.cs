@@ -11,7 +11,7 @@ public partial class packer : IObjectControl
     internal long Offset;
 
     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-    private ObjectControl _MF_control = null;
+    private ObjectControl _MF_control;
 
     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
     protected internal IObjectControl _MF_CIPTR_1 = null;

@@ -200,14 +200,27 @@ namespace QuabeVex.COBOL.AcceptDisplay
 
         static ADIS()
         {
-            // The pool holds the initial values that INITDAT copies (offsets 65 to 868). Their
-            // contents are not named anywhere else, so they are the working storage's own
-            // initial value, spaces, except the two-byte words at 0 and 8 (offsets 134 and 65),
-            // which start at 0 like the other counters.
+            // The pool holds the initial values that INITDAT copies (offsets 65 to 868). Where no
+            // paragraph reads a value, it is the working storage's own initial value, spaces,
+            // except the two-byte words at 0 and 8 (offsets 134 and 65), which start at 0 like the
+            // other counters; the values that the paragraphs' calls show are set below.
             byte[] pool = new byte[869];
             Alphanumeric.InitBlock(pool, 0, (byte)32, 869);
             pool[65] = pool[66] = 0;
             pool[134] = pool[135] = 0;
+            // 461 (WS 2040) the CBL_XF6 functions of 163: 0 packs (2040), 1 unpacks (2041); 1 is
+            // also CBL_XA1's function in 100.
+            pool[461] = 0;
+            pool[462] = 1;
+            // 481 (WS 2066) CBL_XB9's indicator in 94: linkage data (10, high nibble), kept as the
+            // target (low nibble) of the de-editing move (184) that follows.
+            pool[481] = 0xA1;
+            // 495 (WS 2082) and 505 (WS 2092) the CBL_XF6 formats of 163: from offset 0, eight
+            // elements, one bit each for the byte at 181 and two bits each for the word at 3614.
+            byte[] bits = { 0, 8, 1, 1, 1, 1, 1, 1, 1, 1 };
+            byte[] pairs = { 0, 8, 2, 2, 2, 2, 2, 2, 2, 2 };
+            System.Array.Copy(bits, 0, pool, 495, 10);
+            System.Array.Copy(pairs, 0, pool, 505, 10);
             _MF_LITBLOCK = pool;
         }
     }
