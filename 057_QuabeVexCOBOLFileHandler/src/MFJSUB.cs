@@ -1734,7 +1734,7 @@ namespace QuabeVex.COBOL.FileHandler {
         }
         
         /// <summary>
-        /// The db entry only sets parmFlag to 1 and parses nothing. Later calls that do not set
+        /// The main entry (CALL "MFJSUB") only sets parmFlag to 1 and parses nothing. Later calls that do not set
         /// parmFlag again see this value.
         /// </summary>
         [global::System.Runtime.CompilerServices.SpecialName]
@@ -1751,7 +1751,7 @@ namespace QuabeVex.COBOL.FileHandler {
         /// The result is whatever returnCode holds.
         /// </summary>
         [global::QuabeVex.COBOL.Info.CallableAttribute()]
-        public int db() {
+        public int _MFJSUB() {
             _MF_LCTYPE_1 _MF_LCDATA = default(_MF_LCTYPE_1);
             global::QuabeVex.COBOL.Program.RunUnitThread _MF_RUIDT = default(global::QuabeVex.COBOL.Program.RunUnitThread);
             try {

@@ -21,12 +21,13 @@ namespace QuabeVex.COBOL.FileHandler
             _MF_WSBLOCK = new byte[54576];
         }
         /// <summary>
-        /// Entry point called with no parameters. Every parameter slot pair in the local data is
+        /// Entry point called with no parameters (the program's main entry, CALL "mfjtool": the
+        /// TOOLIN run). Every parameter slot pair in the local data is
         /// cleared, so shared paragraphs see null buffers rather than stale references. The result
         /// of the main paragraph is discarded; the caller only gets the condition code in ic.
         /// </summary>
         [Callable]
-        public int il() {
+        public int _mfjtool() {
             _MF_LCTYPE_1 _MF_LCDATA = default(_MF_LCTYPE_1);
             RunUnitThread _MF_THREAD = default(RunUnitThread);
             bool _MF_LOCKED = false;
