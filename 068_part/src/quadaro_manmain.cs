@@ -28,7 +28,7 @@ public class quadaro_manmain : IObjectControl
       }
       // The runner's result becomes this program's return value; z is never set in this method, so
       // the load-failure message here never prints.
-      this.returnValue = (int)((quadaro_main)runner).quadaro_main(); if (z!=0) {ConsoleIO.WriteLine("mfurunil: Unable to load QuabeVex.COBOL.QUADARO");}
+      this.returnValue = (int)((quadaro_main)runner)._quadaro_main(); if (z!=0) {ConsoleIO.WriteLine("mfurunil: Unable to load QuabeVex.COBOL.QUADARO");}
     ;
     }
     finally{Control.ProgramExit(thread);}

@@ -127,7 +127,7 @@ bufferBLength
 		}
 		#region ObjectControl
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		private ObjectControl _MF_control = null;
+		private ObjectControl _MF_control;
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		public virtual ObjectControl _MF_CONTROL {
 		get { return this._MF_control; }

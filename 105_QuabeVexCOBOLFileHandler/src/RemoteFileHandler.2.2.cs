@@ -12,7 +12,7 @@ partial class RemoteFileHandler : IObjectControl {
 	/// </summary>
 	[Callable]
 	public int FS_CHECK_FILE_EXIST(Reference pParameterBlock, Reference pFileName) {
-		LocalContext context = default;
+		_MF_LCTYPE_1 context = default;
 		RunUnitThread runUnit = default;
 		bool lockTaken = false;
 		// Locking on this instance serializes every entry point on the same handler object, so two
@@ -22,11 +22,11 @@ partial class RemoteFileHandler : IObjectControl {
 			runUnit = Control.ProgramEnter(this);
 			context = CreateLocalContext(runUnit, pParameterBlock);
 			// The file name must be bound after CreateLocalContext, because ClearLinkage there
-			// nulls CheckFileNameBytes and zeroes its index.
-			context.CheckFileNameBytes = pFileName.Bytes;
-			context.CheckFileNameIndex = pFileName.Index;
-			// LocalContext is a struct, since it starts as default and has fields assigned
-			// directly. It is passed by ref so the ReturnCode set inside is visible here.
+			// nulls bzc and zeroes bzd.
+			context.bzc = pFileName.Bytes;
+			context.bzd = pFileName.Index;
+			// _MF_LCTYPE_1 is a struct, since it starts as default and has fields assigned
+			// directly. It is passed by ref so the _MF_RETTEMP set inside is visible here.
 			PerformCheckFileExist(ref context);
 		} finally {
 			// The lock is released only when Monitor.Enter actually took it, so an interrupted
@@ -38,22 +38,22 @@ partial class RemoteFileHandler : IObjectControl {
 		}
 		// This is reached only when no exception escapes the try. Otherwise the exception
 		// propagates and no status code is returned.
-		return context.ReturnCode;
+		return context._MF_RETTEMP;
 	}
 
 	[Callable]
 	public int FS_RENAME_FILE(Reference pParameterBlock, Reference pNewName) {
-		LocalContext context = default;
+		_MF_LCTYPE_1 context = default;
 		RunUnitThread runUnit = default;
 		bool lockTaken = false;
 		Monitor.Enter(this, ref lockTaken);
 		try {
 			runUnit = Control.ProgramEnter(this);
 			context = CreateLocalContext(runUnit, pParameterBlock);
-			// Rename, copy and FS_AR_COPY all pass their name through the same NameArgument slot.
+			// Rename, copy and FS_AR_COPY all pass their name through the same bye/byf slot.
 			// Each call gets a new context, so the slot is never shared across calls.
-			context.NameArgumentBytes = pNewName.Bytes;
-			context.NameArgumentIndex = pNewName.Index;
+			context.bye = pNewName.Bytes;
+			context.byf = pNewName.Index;
 			PerformRenameFile(ref context);
 		} finally {
 			if (lockTaken) {
@@ -61,20 +61,20 @@ partial class RemoteFileHandler : IObjectControl {
 			}
 			Control.ProgramExit(runUnit);
 		}
-		return context.ReturnCode;
+		return context._MF_RETTEMP;
 	}
 
 	[Callable]
 	public int FS_COPY_FILE(Reference pParameterBlock, Reference pTargetName) {
-		LocalContext context = default;
+		_MF_LCTYPE_1 context = default;
 		RunUnitThread runUnit = default;
 		bool lockTaken = false;
 		Monitor.Enter(this, ref lockTaken);
 		try {
 			runUnit = Control.ProgramEnter(this);
 			context = CreateLocalContext(runUnit, pParameterBlock);
-			context.NameArgumentBytes = pTargetName.Bytes;
-			context.NameArgumentIndex = pTargetName.Index;
+			context.bye = pTargetName.Bytes;
+			context.byf = pTargetName.Index;
 			PerformCopyFile(ref context);
 		} finally {
 			if (lockTaken) {
@@ -82,20 +82,20 @@ partial class RemoteFileHandler : IObjectControl {
 			}
 			Control.ProgramExit(runUnit);
 		}
-		return context.ReturnCode;
+		return context._MF_RETTEMP;
 	}
 
 	[Callable]
 	public int FS_AR_FILEINFO(Reference pParameterBlock, Reference pDataArea) {
-		LocalContext context = default;
+		_MF_LCTYPE_1 context = default;
 		RunUnitThread runUnit = default;
 		bool lockTaken = false;
 		Monitor.Enter(this, ref lockTaken);
 		try {
 			runUnit = Control.ProgramEnter(this);
 			context = CreateLocalContext(runUnit, pParameterBlock);
-			context.DataAreaBytes = pDataArea.Bytes;
-			context.DataAreaIndex = pDataArea.Index;
+			context.bzt = pDataArea.Bytes;
+			context.bzu = pDataArea.Index;
 			PerformArFileInfo(ref context);
 		} finally {
 			if (lockTaken) {
@@ -103,7 +103,7 @@ partial class RemoteFileHandler : IObjectControl {
 			}
 			Control.ProgramExit(runUnit);
 		}
-		return context.ReturnCode;
+		return context._MF_RETTEMP;
 	}
 
 	/// <summary>
@@ -112,19 +112,19 @@ partial class RemoteFileHandler : IObjectControl {
 	/// </summary>
 	[Callable]
 	public int FS_AR_COPY(Reference pParameterBlock, Reference pFileName, ref byte pDataArea, ref byte pDataAreaLength) {
-		LocalContext context = default;
+		_MF_LCTYPE_1 context = default;
 		RunUnitThread runUnit = default;
 		bool lockTaken = false;
 		Monitor.Enter(this, ref lockTaken);
 		try {
 			runUnit = Control.ProgramEnter(this);
 			context = CreateLocalContext(runUnit, pParameterBlock);
-			context.NameArgumentBytes = pFileName.Bytes;
-			context.NameArgumentIndex = pFileName.Index;
+			context.bye = pFileName.Bytes;
+			context.byf = pFileName.Index;
 			// These bytes are copies. Changes made during PerformArCopy reach the caller only
 			// through the write-back after the finally block.
-			context.DataAreaByte = pDataArea;
-			context.DataAreaLengthByte = pDataAreaLength;
+			context.ar_len = pDataArea;
+			context.ar_options = pDataAreaLength;
 			PerformArCopy(ref context);
 		} finally {
 			if (lockTaken) {
@@ -134,186 +134,186 @@ partial class RemoteFileHandler : IObjectControl {
 		}
 		// The write-back runs after the lock is released, and only if no exception was thrown. On
 		// an exception the caller's bytes stay as they were.
-		pDataArea = context.DataAreaByte;
-		pDataAreaLength = context.DataAreaLengthByte;
-		return context.ReturnCode;
+		pDataArea = context.ar_len;
+		pDataAreaLength = context.ar_options;
+		return context._MF_RETTEMP;
 	}
 
 	/// <summary>
 	/// Builds the per-call context. Steps run in this order: local storage, local data, linkage
 	/// reset, then parameter block.
 	/// </summary>
-	private LocalContext CreateLocalContext(RunUnitThread runUnit, Reference parameterBlock) {
-		LocalContext context = default;
+	private _MF_LCTYPE_1 CreateLocalContext(RunUnitThread runUnit, Reference parameterBlock) {
+		_MF_LCTYPE_1 context = default;
 		// Each call allocates 1920 bytes of local storage from the run unit. Nothing is carried
 		// over between calls.
-		context.LocalStorage = Control.AllocateLocalStorage(runUnit, 1920);
-		InitializeLocalData(ref context);
+		context._MF_LCBLOCK = Control.AllocateLocalStorage(runUnit, 1920);
+		_MF_INITDAT_0000056A(ref context);
 		// This runs before any argument is bound, so callers must set their own linkage fields
 		// only after this method returns.
 		ClearLinkage(ref context);
-		context.ParameterBlockBytes = parameterBlock.Bytes;
-		context.ParameterBlockIndex = parameterBlock.Index;
+		context.byc = parameterBlock.Bytes;
+		context.byd = parameterBlock.Index;
 		return context;
 	}
 
 	/// <summary>
 	/// Resets every linkage reference to null with index 0, leaving only the fields the entry point
-	/// binds afterwards in use for this call. ParameterBlock is not touched here.
+	/// binds afterwards in use for this call. The parameter block (byc/byd) is not touched here.
 	/// </summary>
-	private static void ClearLinkage(ref LocalContext context) {
-		context.LinkageItem01Bytes = null;
-		context.LinkageItem01Index = 0;
-		context.LinkageItem02Bytes = null;
-		context.LinkageItem02Index = 0;
-		context.LinkageItem03Bytes = null;
-		context.LinkageItem03Index = 0;
-		context.LinkageItem04Bytes = null;
-		context.LinkageItem04Index = 0;
-		context.LinkageItem05Bytes = null;
-		context.LinkageItem05Index = 0;
-		context.LinkageItem06Bytes = null;
-		context.LinkageItem06Index = 0;
-		context.LinkageItem07Bytes = null;
-		context.LinkageItem07Index = 0;
-		context.LinkageItem08Bytes = null;
-		context.LinkageItem08Index = 0;
-		context.LinkageItem09Bytes = null;
-		context.LinkageItem09Index = 0;
-		context.LinkageItem10Bytes = null;
-		context.LinkageItem10Index = 0;
-		context.LinkageItem11Bytes = null;
-		context.LinkageItem11Index = 0;
-		context.LinkageItem12Bytes = null;
-		context.LinkageItem12Index = 0;
-		context.LinkageItem13Bytes = null;
-		context.LinkageItem13Index = 0;
-		context.LinkageItem14Bytes = null;
-		context.LinkageItem14Index = 0;
-		context.LinkageItem15Bytes = null;
-		context.LinkageItem15Index = 0;
-		context.LinkageItem16Bytes = null;
-		context.LinkageItem16Index = 0;
-		context.LinkageItem17Bytes = null;
-		context.LinkageItem17Index = 0;
-		context.LinkageItem18Bytes = null;
-		context.LinkageItem18Index = 0;
-		context.LinkageItem19Bytes = null;
-		context.LinkageItem19Index = 0;
-		context.LinkageItem20Bytes = null;
-		context.LinkageItem20Index = 0;
-		context.LinkageItem21Bytes = null;
-		context.LinkageItem21Index = 0;
-		context.LinkageItem22Bytes = null;
-		context.LinkageItem22Index = 0;
-		context.LinkageItem23Bytes = null;
-		context.LinkageItem23Index = 0;
-		context.LinkageItem24Bytes = null;
-		context.LinkageItem24Index = 0;
-		context.LinkageItem25Bytes = null;
-		context.LinkageItem25Index = 0;
-		context.LinkageItem26Bytes = null;
-		context.LinkageItem26Index = 0;
-		context.LinkageItem27Bytes = null;
-		context.LinkageItem27Index = 0;
-		context.LinkageItem28Bytes = null;
-		context.LinkageItem28Index = 0;
-		context.LinkageItem29Bytes = null;
-		context.LinkageItem29Index = 0;
-		context.LinkageItem30Bytes = null;
-		context.LinkageItem30Index = 0;
-		context.LinkageItem31Bytes = null;
-		context.LinkageItem31Index = 0;
-		context.LinkageItem32Bytes = null;
-		context.LinkageItem32Index = 0;
-		context.LinkageItem33Bytes = null;
-		context.LinkageItem33Index = 0;
-		context.LinkageItem34Bytes = null;
-		context.LinkageItem34Index = 0;
-		context.LinkageItem35Bytes = null;
-		context.LinkageItem35Index = 0;
-		context.LinkageItem36Bytes = null;
-		context.LinkageItem36Index = 0;
-		context.LinkageItem37Bytes = null;
-		context.LinkageItem37Index = 0;
-		context.LinkageItem38Bytes = null;
-		context.LinkageItem38Index = 0;
-		context.LinkageItem39Bytes = null;
-		context.LinkageItem39Index = 0;
-		context.LinkageItem40Bytes = null;
-		context.LinkageItem40Index = 0;
-		context.CallTableBytes = null;
-		context.CallTableIndex = 0;
-		context.NameArgumentBytes = null;
-		context.NameArgumentIndex = 0;
-		context.LinkageItem41Bytes = null;
-		context.LinkageItem41Index = 0;
-		context.LinkageItem42Bytes = null;
-		context.LinkageItem42Index = 0;
-		context.LinkageItem43Bytes = null;
-		context.LinkageItem43Index = 0;
-		context.LinkageItem44Bytes = null;
-		context.LinkageItem44Index = 0;
-		context.LinkageItem45Bytes = null;
-		context.LinkageItem45Index = 0;
-		context.LinkageItem46Bytes = null;
-		context.LinkageItem46Index = 0;
-		context.LinkageItem47Bytes = null;
-		context.LinkageItem47Index = 0;
-		context.LinkageItem48Bytes = null;
-		context.LinkageItem48Index = 0;
-		context.LinkageItem49Bytes = null;
-		context.LinkageItem49Index = 0;
-		context.CheckFileNameBytes = null;
-		context.CheckFileNameIndex = 0;
-		context.LinkageItem50Bytes = null;
-		context.LinkageItem50Index = 0;
-		context.LinkageItem51Bytes = null;
-		context.LinkageItem51Index = 0;
-		context.LinkageItem52Bytes = null;
-		context.LinkageItem52Index = 0;
-		context.LinkageItem53Bytes = null;
-		context.LinkageItem53Index = 0;
-		context.DataAreaBytes = null;
-		context.DataAreaIndex = 0;
-		context.LinkageItem54Bytes = null;
-		context.LinkageItem54Index = 0;
-		context.LinkageItem55Bytes = null;
-		context.LinkageItem55Index = 0;
-		context.LinkageItem56Bytes = null;
-		context.LinkageItem56Index = 0;
-		context.LinkageItem57Bytes = null;
-		context.LinkageItem57Index = 0;
-		context.LinkageItem58Bytes = null;
-		context.LinkageItem58Index = 0;
-		context.LinkageItem59Bytes = null;
-		context.LinkageItem59Index = 0;
-		context.LinkageItem60Bytes = null;
-		context.LinkageItem60Index = 0;
-		context.LinkageItem61Bytes = null;
-		context.LinkageItem61Index = 0;
-		context.LinkageItem62Bytes = null;
-		context.LinkageItem62Index = 0;
-		context.LinkageItem63Bytes = null;
-		context.LinkageItem63Index = 0;
-		context.LinkageItem64Bytes = null;
-		context.LinkageItem64Index = 0;
-		context.LinkageItem65Bytes = null;
-		context.LinkageItem65Index = 0;
-		context.LinkageItem66Bytes = null;
-		context.LinkageItem66Index = 0;
-		context.LinkageItem67Bytes = null;
-		context.LinkageItem67Index = 0;
-		context.LinkageItem68Bytes = null;
-		context.LinkageItem68Index = 0;
-		context.LinkageItem69Bytes = null;
-		context.LinkageItem69Index = 0;
-		context.LinkageItem70Bytes = null;
-		context.LinkageItem70Index = 0;
-		context.LinkageItem71Bytes = null;
-		context.LinkageItem71Index = 0;
-		context.LinkageItem72Bytes = null;
-		context.LinkageItem72Index = 0;
+	private static void ClearLinkage(ref _MF_LCTYPE_1 context) {
+		context.buv = null;
+		context.buw = 0;
+		context.bva = null;
+		context.bvb = 0;
+		context.bvc = null;
+		context.bvd = 0;
+		context.bve = null;
+		context.bvf = 0;
+		context.bvg = null;
+		context.bvh = 0;
+		context.bvi = null;
+		context.bvj = 0;
+		context.bvk = null;
+		context.bvl = 0;
+		context.bvm = null;
+		context.bvn = 0;
+		context.bvo = null;
+		context.bvp = 0;
+		context.bvq = null;
+		context.bvr = 0;
+		context.bvs = null;
+		context.bvt = 0;
+		context.bvu = null;
+		context.bvv = 0;
+		context.bvw = null;
+		context.bvx = 0;
+		context.bvy = null;
+		context.bvz = 0;
+		context.bwa = null;
+		context.bwb = 0;
+		context.bwc = null;
+		context.bwd = 0;
+		context.bwe = null;
+		context.bwf = 0;
+		context.bwg = null;
+		context.bwh = 0;
+		context.bwi = null;
+		context.bwj = 0;
+		context.bwk = null;
+		context.bwl = 0;
+		context.bwm = null;
+		context.bwn = 0;
+		context.bwo = null;
+		context.bwp = 0;
+		context.bwq = null;
+		context.bwr = 0;
+		context.bws = null;
+		context.bwt = 0;
+		context.bwu = null;
+		context.bwv = 0;
+		context.bww = null;
+		context.bwx = 0;
+		context.bwy = null;
+		context.bwz = 0;
+		context.bxa = null;
+		context.bxb = 0;
+		context.bxc = null;
+		context.bxd = 0;
+		context.bxe = null;
+		context.bxf = 0;
+		context.bxg = null;
+		context.bxh = 0;
+		context.bxi = null;
+		context.bxj = 0;
+		context.bxk = null;
+		context.bxl = 0;
+		context.bxm = null;
+		context.bxn = 0;
+		context.bxo = null;
+		context.bxp = 0;
+		context.bxq = null;
+		context.bxr = 0;
+		context.bxs = null;
+		context.bxt = 0;
+		context.bxw = null;
+		context.bxx = 0;
+		context.bxy = null;
+		context.bxz = 0;
+		context.bya = null;
+		context.byb = 0;
+		context._MF_LINK_CALTAB = null;
+		context._MF_LNKO_CALTAB = 0;
+		context.bye = null;
+		context.byf = 0;
+		context.byg = null;
+		context.byh = 0;
+		context.byi = null;
+		context.byj = 0;
+		context.byk = null;
+		context.byl = 0;
+		context.byp = null;
+		context.byq = 0;
+		context.byr = null;
+		context.bys = 0;
+		context.byt = null;
+		context.byu = 0;
+		context.byv = null;
+		context.byw = 0;
+		context.byx = null;
+		context.byy = 0;
+		context.byz = null;
+		context.bza = 0;
+		context.bzc = null;
+		context.bzd = 0;
+		context.bze = null;
+		context.bzf = 0;
+		context.bzh = null;
+		context.bzi = 0;
+		context.bzl = null;
+		context.bzm = 0;
+		context.bzr = null;
+		context.bzs = 0;
+		context.bzt = null;
+		context.bzu = 0;
+		context.bzw = null;
+		context.bzx = 0;
+		context.bzy = null;
+		context.bzz = 0;
+		context.caa = null;
+		context.cab = 0;
+		context.cac = null;
+		context.cad = 0;
+		context.cae = null;
+		context.caf = 0;
+		context.cag = null;
+		context.cah = 0;
+		context.cai = null;
+		context.caj = 0;
+		context.cak = null;
+		context.cal = 0;
+		context.cam = null;
+		context.can = 0;
+		context.cao = null;
+		context.cap = 0;
+		context.caq = null;
+		context.car = 0;
+		context.cas = null;
+		context.cat = 0;
+		context.cau = null;
+		context.cav = 0;
+		context.cax = null;
+		context.cay = 0;
+		context.caz = null;
+		context.cba = 0;
+		context.cbb = null;
+		context.cbc = 0;
+		context.cbd = null;
+		context.cbe = 0;
+		context.cbf = null;
+		context.cbg = 0;
+		context.cbh = null;
+		context.cbi = 0;
 	}
 }
 #pragma warning restore

@@ -31,88 +31,88 @@ public int fhr_cm(Program.Reference firstParameter, Program.Reference secondPara
 		_MF_INITDAT_0000056A(ref _MF_LCDATA);
 		// Every linkage slot starts out null with offset zero, so only the slots bound from this
 		// call's parameters point at caller memory.
-		_MF_LCDATA.Link01 = null; _MF_LCDATA.Link01Offset = 0;
-		_MF_LCDATA.Link02 = null; _MF_LCDATA.Link02Offset = 0;
-		_MF_LCDATA.Link03 = null; _MF_LCDATA.Link03Offset = 0;
-		_MF_LCDATA.Link04 = null; _MF_LCDATA.Link04Offset = 0;
-		_MF_LCDATA.Link05 = null; _MF_LCDATA.Link05Offset = 0;
-		_MF_LCDATA.Link06 = null; _MF_LCDATA.Link06Offset = 0;
-		_MF_LCDATA.Link07 = null; _MF_LCDATA.Link07Offset = 0;
-		_MF_LCDATA.Link08 = null; _MF_LCDATA.Link08Offset = 0;
-		_MF_LCDATA.Link09 = null; _MF_LCDATA.Link09Offset = 0;
-		_MF_LCDATA.Link10 = null; _MF_LCDATA.Link10Offset = 0;
-		_MF_LCDATA.Link11 = null; _MF_LCDATA.Link11Offset = 0;
-		_MF_LCDATA.Link12 = null; _MF_LCDATA.Link12Offset = 0;
-		_MF_LCDATA.Link13 = null; _MF_LCDATA.Link13Offset = 0;
-		_MF_LCDATA.Link14 = null; _MF_LCDATA.Link14Offset = 0;
-		_MF_LCDATA.Link15 = null; _MF_LCDATA.Link15Offset = 0;
-		_MF_LCDATA.Link16 = null; _MF_LCDATA.Link16Offset = 0;
-		_MF_LCDATA.Link17 = null; _MF_LCDATA.Link17Offset = 0;
-		_MF_LCDATA.Link18 = null; _MF_LCDATA.Link18Offset = 0;
-		_MF_LCDATA.Link19 = null; _MF_LCDATA.Link19Offset = 0;
-		_MF_LCDATA.Link20 = null; _MF_LCDATA.Link20Offset = 0;
-		_MF_LCDATA.Link21 = null; _MF_LCDATA.Link21Offset = 0;
-		_MF_LCDATA.Link22 = null; _MF_LCDATA.Link22Offset = 0;
-		_MF_LCDATA.Link23 = null; _MF_LCDATA.Link23Offset = 0;
-		_MF_LCDATA.Link24 = null; _MF_LCDATA.Link24Offset = 0;
-		_MF_LCDATA.Link25 = null; _MF_LCDATA.Link25Offset = 0;
-		_MF_LCDATA.Link26 = null; _MF_LCDATA.Link26Offset = 0;
-		_MF_LCDATA.Link27 = null; _MF_LCDATA.Link27Offset = 0;
-		_MF_LCDATA.Link28 = null; _MF_LCDATA.Link28Offset = 0;
-		_MF_LCDATA.Link29 = null; _MF_LCDATA.Link29Offset = 0;
-		_MF_LCDATA.Link30 = null; _MF_LCDATA.Link30Offset = 0;
-		_MF_LCDATA.Link31 = null; _MF_LCDATA.Link31Offset = 0;
-		_MF_LCDATA.Link32 = null; _MF_LCDATA.Link32Offset = 0;
-		_MF_LCDATA.Link33 = null; _MF_LCDATA.Link33Offset = 0;
-		_MF_LCDATA.Link34 = null; _MF_LCDATA.Link34Offset = 0;
-		_MF_LCDATA.Link35 = null; _MF_LCDATA.Link35Offset = 0;
-		_MF_LCDATA.Link36 = null; _MF_LCDATA.Link36Offset = 0;
-		_MF_LCDATA.Link37 = null; _MF_LCDATA.Link37Offset = 0;
-		_MF_LCDATA.Link38 = null; _MF_LCDATA.Link38Offset = 0;
-		_MF_LCDATA.Link39 = null; _MF_LCDATA.Link39Offset = 0;
-		_MF_LCDATA.Link40 = null; _MF_LCDATA.Link40Offset = 0;
+		_MF_LCDATA.buv = null; _MF_LCDATA.buw = 0;
+		_MF_LCDATA.bva = null; _MF_LCDATA.bvb = 0;
+		_MF_LCDATA.bvc = null; _MF_LCDATA.bvd = 0;
+		_MF_LCDATA.bve = null; _MF_LCDATA.bvf = 0;
+		_MF_LCDATA.bvg = null; _MF_LCDATA.bvh = 0;
+		_MF_LCDATA.bvi = null; _MF_LCDATA.bvj = 0;
+		_MF_LCDATA.bvk = null; _MF_LCDATA.bvl = 0;
+		_MF_LCDATA.bvm = null; _MF_LCDATA.bvn = 0;
+		_MF_LCDATA.bvo = null; _MF_LCDATA.bvp = 0;
+		_MF_LCDATA.bvq = null; _MF_LCDATA.bvr = 0;
+		_MF_LCDATA.bvs = null; _MF_LCDATA.bvt = 0;
+		_MF_LCDATA.bvu = null; _MF_LCDATA.bvv = 0;
+		_MF_LCDATA.bvw = null; _MF_LCDATA.bvx = 0;
+		_MF_LCDATA.bvy = null; _MF_LCDATA.bvz = 0;
+		_MF_LCDATA.bwa = null; _MF_LCDATA.bwb = 0;
+		_MF_LCDATA.bwc = null; _MF_LCDATA.bwd = 0;
+		_MF_LCDATA.bwe = null; _MF_LCDATA.bwf = 0;
+		_MF_LCDATA.bwg = null; _MF_LCDATA.bwh = 0;
+		_MF_LCDATA.bwi = null; _MF_LCDATA.bwj = 0;
+		_MF_LCDATA.bwk = null; _MF_LCDATA.bwl = 0;
+		_MF_LCDATA.bwm = null; _MF_LCDATA.bwn = 0;
+		_MF_LCDATA.bwo = null; _MF_LCDATA.bwp = 0;
+		_MF_LCDATA.bwq = null; _MF_LCDATA.bwr = 0;
+		_MF_LCDATA.bws = null; _MF_LCDATA.bwt = 0;
+		_MF_LCDATA.bwu = null; _MF_LCDATA.bwv = 0;
+		_MF_LCDATA.bww = null; _MF_LCDATA.bwx = 0;
+		_MF_LCDATA.bwy = null; _MF_LCDATA.bwz = 0;
+		_MF_LCDATA.bxa = null; _MF_LCDATA.bxb = 0;
+		_MF_LCDATA.bxc = null; _MF_LCDATA.bxd = 0;
+		_MF_LCDATA.bxe = null; _MF_LCDATA.bxf = 0;
+		_MF_LCDATA.bxg = null; _MF_LCDATA.bxh = 0;
+		_MF_LCDATA.bxi = null; _MF_LCDATA.bxj = 0;
+		_MF_LCDATA.bxk = null; _MF_LCDATA.bxl = 0;
+		_MF_LCDATA.bxm = null; _MF_LCDATA.bxn = 0;
+		_MF_LCDATA.bxo = null; _MF_LCDATA.bxp = 0;
+		_MF_LCDATA.bxq = null; _MF_LCDATA.bxr = 0;
+		_MF_LCDATA.bxs = null; _MF_LCDATA.bxt = 0;
+		_MF_LCDATA.bxw = null; _MF_LCDATA.bxx = 0;
+		_MF_LCDATA.bxy = null; _MF_LCDATA.bxz = 0;
+		_MF_LCDATA.bya = null; _MF_LCDATA.byb = 0;
 		_MF_LCDATA._MF_LINK_CALTAB = null; _MF_LCDATA._MF_LNKO_CALTAB = 0;
-		_MF_LCDATA.Link41 = null; _MF_LCDATA.Link41Offset = 0;
-		_MF_LCDATA.Link42 = null; _MF_LCDATA.Link42Offset = 0;
-		_MF_LCDATA.Link43 = null; _MF_LCDATA.Link43Offset = 0;
-		_MF_LCDATA.Link44 = null; _MF_LCDATA.Link44Offset = 0;
-		_MF_LCDATA.Link45 = null; _MF_LCDATA.Link45Offset = 0;
-		_MF_LCDATA.Link46 = null; _MF_LCDATA.Link46Offset = 0;
-		_MF_LCDATA.Link47 = null; _MF_LCDATA.Link47Offset = 0;
-		_MF_LCDATA.Link48 = null; _MF_LCDATA.Link48Offset = 0;
-		_MF_LCDATA.Link49 = null; _MF_LCDATA.Link49Offset = 0;
-		_MF_LCDATA.Link50 = null; _MF_LCDATA.Link50Offset = 0;
-		_MF_LCDATA.Link51 = null; _MF_LCDATA.Link51Offset = 0;
-		_MF_LCDATA.Link52 = null; _MF_LCDATA.Link52Offset = 0;
-		_MF_LCDATA.Link53 = null; _MF_LCDATA.Link53Offset = 0;
-		_MF_LCDATA.Link54 = null; _MF_LCDATA.Link54Offset = 0;
-		_MF_LCDATA.Link55 = null; _MF_LCDATA.Link55Offset = 0;
-		_MF_LCDATA.Link56 = null; _MF_LCDATA.Link56Offset = 0;
-		_MF_LCDATA.Link57 = null; _MF_LCDATA.Link57Offset = 0;
-		_MF_LCDATA.Link58 = null; _MF_LCDATA.Link58Offset = 0;
-		_MF_LCDATA.Link59 = null; _MF_LCDATA.Link59Offset = 0;
-		_MF_LCDATA.Link60 = null; _MF_LCDATA.Link60Offset = 0;
-		_MF_LCDATA.Link61 = null; _MF_LCDATA.Link61Offset = 0;
-		// Only Link62 and Link63 are bound here, to the caller's first and second parameters. They
+		_MF_LCDATA.byc = null; _MF_LCDATA.byd = 0;
+		_MF_LCDATA.bye = null; _MF_LCDATA.byf = 0;
+		_MF_LCDATA.byg = null; _MF_LCDATA.byh = 0;
+		_MF_LCDATA.byi = null; _MF_LCDATA.byj = 0;
+		_MF_LCDATA.byk = null; _MF_LCDATA.byl = 0;
+		_MF_LCDATA.byp = null; _MF_LCDATA.byq = 0;
+		_MF_LCDATA.byr = null; _MF_LCDATA.bys = 0;
+		_MF_LCDATA.byt = null; _MF_LCDATA.byu = 0;
+		_MF_LCDATA.byv = null; _MF_LCDATA.byw = 0;
+		_MF_LCDATA.byx = null; _MF_LCDATA.byy = 0;
+		_MF_LCDATA.byz = null; _MF_LCDATA.bza = 0;
+		_MF_LCDATA.bzc = null; _MF_LCDATA.bzd = 0;
+		_MF_LCDATA.bze = null; _MF_LCDATA.bzf = 0;
+		_MF_LCDATA.bzh = null; _MF_LCDATA.bzi = 0;
+		_MF_LCDATA.bzl = null; _MF_LCDATA.bzm = 0;
+		_MF_LCDATA.bzr = null; _MF_LCDATA.bzs = 0;
+		_MF_LCDATA.bzt = null; _MF_LCDATA.bzu = 0;
+		_MF_LCDATA.bzw = null; _MF_LCDATA.bzx = 0;
+		_MF_LCDATA.bzy = null; _MF_LCDATA.bzz = 0;
+		_MF_LCDATA.caa = null; _MF_LCDATA.cab = 0;
+		_MF_LCDATA.cac = null; _MF_LCDATA.cad = 0;
+		// Only cae/caf and cag/cah are bound here, to the caller's first and second parameters. They
 		// alias the caller's byte arrays at the given index, so writes through them are seen by
 		// the caller.
 		Program.Reference _MF_TEMPBY = firstParameter;
-		_MF_LCDATA.Link62 = _MF_TEMPBY.Bytes; _MF_LCDATA.Link62Offset = _MF_TEMPBY.Index;
+		_MF_LCDATA.cae = _MF_TEMPBY.Bytes; _MF_LCDATA.caf = _MF_TEMPBY.Index;
 		_MF_TEMPBY = secondParameter;
-		_MF_LCDATA.Link63 = _MF_TEMPBY.Bytes; _MF_LCDATA.Link63Offset = _MF_TEMPBY.Index;
-		_MF_LCDATA.Link64 = null; _MF_LCDATA.Link64Offset = 0;
-		_MF_LCDATA.Link65 = null; _MF_LCDATA.Link65Offset = 0;
-		_MF_LCDATA.Link66 = null; _MF_LCDATA.Link66Offset = 0;
-		_MF_LCDATA.Link67 = null; _MF_LCDATA.Link67Offset = 0;
-		_MF_LCDATA.Link68 = null; _MF_LCDATA.Link68Offset = 0;
-		_MF_LCDATA.Link69 = null; _MF_LCDATA.Link69Offset = 0;
-		_MF_LCDATA.Link70 = null; _MF_LCDATA.Link70Offset = 0;
-		_MF_LCDATA.Link71 = null; _MF_LCDATA.Link71Offset = 0;
-		_MF_LCDATA.Link72 = null; _MF_LCDATA.Link72Offset = 0;
-		_MF_LCDATA.Link73 = null; _MF_LCDATA.Link73Offset = 0;
-		_MF_LCDATA.Link74 = null; _MF_LCDATA.Link74Offset = 0;
-		_MF_LCDATA.Link75 = null; _MF_LCDATA.Link75Offset = 0;
-		_MF_LCDATA.Link76 = null; _MF_LCDATA.Link76Offset = 0;
+		_MF_LCDATA.cag = _MF_TEMPBY.Bytes; _MF_LCDATA.cah = _MF_TEMPBY.Index;
+		_MF_LCDATA.cai = null; _MF_LCDATA.caj = 0;
+		_MF_LCDATA.cak = null; _MF_LCDATA.cal = 0;
+		_MF_LCDATA.cam = null; _MF_LCDATA.can = 0;
+		_MF_LCDATA.cao = null; _MF_LCDATA.cap = 0;
+		_MF_LCDATA.caq = null; _MF_LCDATA.car = 0;
+		_MF_LCDATA.cas = null; _MF_LCDATA.cat = 0;
+		_MF_LCDATA.cau = null; _MF_LCDATA.cav = 0;
+		_MF_LCDATA.cax = null; _MF_LCDATA.cay = 0;
+		_MF_LCDATA.caz = null; _MF_LCDATA.cba = 0;
+		_MF_LCDATA.cbb = null; _MF_LCDATA.cbc = 0;
+		_MF_LCDATA.cbd = null; _MF_LCDATA.cbe = 0;
+		_MF_LCDATA.cbf = null; _MF_LCDATA.cbg = 0;
+		_MF_LCDATA.cbh = null; _MF_LCDATA.cbi = 0;
 		// The return value comes from whatever this PERFORM stores in _MF_RETTEMP. If it throws,
 		// the finally block still releases the lock and the run unit.
 		_MF_PERFORM_1386_230(ref _MF_LCDATA);
@@ -140,90 +140,90 @@ public int fs_commserr(Program.Reference callerArea, uint errorCode, ref uint re
 		_MF_RUNUNIT = Program.Control.ProgramEnter((Program.IObjectControl)this);
 		_MF_LCDATA._MF_LCBLOCK = Program.Control.AllocateLocalStorage(_MF_RUNUNIT, 1920);
 		_MF_INITDAT_0000056A(ref _MF_LCDATA);
-		_MF_LCDATA.Link01 = null; _MF_LCDATA.Link01Offset = 0;
-		_MF_LCDATA.Link02 = null; _MF_LCDATA.Link02Offset = 0;
-		_MF_LCDATA.Link03 = null; _MF_LCDATA.Link03Offset = 0;
-		_MF_LCDATA.Link04 = null; _MF_LCDATA.Link04Offset = 0;
-		_MF_LCDATA.Link05 = null; _MF_LCDATA.Link05Offset = 0;
-		_MF_LCDATA.Link06 = null; _MF_LCDATA.Link06Offset = 0;
-		_MF_LCDATA.Link07 = null; _MF_LCDATA.Link07Offset = 0;
-		_MF_LCDATA.Link08 = null; _MF_LCDATA.Link08Offset = 0;
-		_MF_LCDATA.Link09 = null; _MF_LCDATA.Link09Offset = 0;
-		_MF_LCDATA.Link10 = null; _MF_LCDATA.Link10Offset = 0;
-		_MF_LCDATA.Link11 = null; _MF_LCDATA.Link11Offset = 0;
-		_MF_LCDATA.Link12 = null; _MF_LCDATA.Link12Offset = 0;
-		_MF_LCDATA.Link13 = null; _MF_LCDATA.Link13Offset = 0;
-		_MF_LCDATA.Link14 = null; _MF_LCDATA.Link14Offset = 0;
-		_MF_LCDATA.Link15 = null; _MF_LCDATA.Link15Offset = 0;
-		_MF_LCDATA.Link16 = null; _MF_LCDATA.Link16Offset = 0;
-		_MF_LCDATA.Link17 = null; _MF_LCDATA.Link17Offset = 0;
-		_MF_LCDATA.Link18 = null; _MF_LCDATA.Link18Offset = 0;
-		_MF_LCDATA.Link19 = null; _MF_LCDATA.Link19Offset = 0;
-		_MF_LCDATA.Link20 = null; _MF_LCDATA.Link20Offset = 0;
-		_MF_LCDATA.Link21 = null; _MF_LCDATA.Link21Offset = 0;
-		_MF_LCDATA.Link22 = null; _MF_LCDATA.Link22Offset = 0;
-		_MF_LCDATA.Link23 = null; _MF_LCDATA.Link23Offset = 0;
-		_MF_LCDATA.Link24 = null; _MF_LCDATA.Link24Offset = 0;
-		_MF_LCDATA.Link25 = null; _MF_LCDATA.Link25Offset = 0;
-		_MF_LCDATA.Link26 = null; _MF_LCDATA.Link26Offset = 0;
-		_MF_LCDATA.Link27 = null; _MF_LCDATA.Link27Offset = 0;
-		_MF_LCDATA.Link28 = null; _MF_LCDATA.Link28Offset = 0;
-		_MF_LCDATA.Link29 = null; _MF_LCDATA.Link29Offset = 0;
-		_MF_LCDATA.Link30 = null; _MF_LCDATA.Link30Offset = 0;
-		_MF_LCDATA.Link31 = null; _MF_LCDATA.Link31Offset = 0;
-		_MF_LCDATA.Link32 = null; _MF_LCDATA.Link32Offset = 0;
-		_MF_LCDATA.Link33 = null; _MF_LCDATA.Link33Offset = 0;
-		_MF_LCDATA.Link34 = null; _MF_LCDATA.Link34Offset = 0;
-		_MF_LCDATA.Link35 = null; _MF_LCDATA.Link35Offset = 0;
-		_MF_LCDATA.Link36 = null; _MF_LCDATA.Link36Offset = 0;
-		_MF_LCDATA.Link37 = null; _MF_LCDATA.Link37Offset = 0;
-		// Only Link38 is bound here, to the caller's area. Every other linkage slot stays null for
+		_MF_LCDATA.buv = null; _MF_LCDATA.buw = 0;
+		_MF_LCDATA.bva = null; _MF_LCDATA.bvb = 0;
+		_MF_LCDATA.bvc = null; _MF_LCDATA.bvd = 0;
+		_MF_LCDATA.bve = null; _MF_LCDATA.bvf = 0;
+		_MF_LCDATA.bvg = null; _MF_LCDATA.bvh = 0;
+		_MF_LCDATA.bvi = null; _MF_LCDATA.bvj = 0;
+		_MF_LCDATA.bvk = null; _MF_LCDATA.bvl = 0;
+		_MF_LCDATA.bvm = null; _MF_LCDATA.bvn = 0;
+		_MF_LCDATA.bvo = null; _MF_LCDATA.bvp = 0;
+		_MF_LCDATA.bvq = null; _MF_LCDATA.bvr = 0;
+		_MF_LCDATA.bvs = null; _MF_LCDATA.bvt = 0;
+		_MF_LCDATA.bvu = null; _MF_LCDATA.bvv = 0;
+		_MF_LCDATA.bvw = null; _MF_LCDATA.bvx = 0;
+		_MF_LCDATA.bvy = null; _MF_LCDATA.bvz = 0;
+		_MF_LCDATA.bwa = null; _MF_LCDATA.bwb = 0;
+		_MF_LCDATA.bwc = null; _MF_LCDATA.bwd = 0;
+		_MF_LCDATA.bwe = null; _MF_LCDATA.bwf = 0;
+		_MF_LCDATA.bwg = null; _MF_LCDATA.bwh = 0;
+		_MF_LCDATA.bwi = null; _MF_LCDATA.bwj = 0;
+		_MF_LCDATA.bwk = null; _MF_LCDATA.bwl = 0;
+		_MF_LCDATA.bwm = null; _MF_LCDATA.bwn = 0;
+		_MF_LCDATA.bwo = null; _MF_LCDATA.bwp = 0;
+		_MF_LCDATA.bwq = null; _MF_LCDATA.bwr = 0;
+		_MF_LCDATA.bws = null; _MF_LCDATA.bwt = 0;
+		_MF_LCDATA.bwu = null; _MF_LCDATA.bwv = 0;
+		_MF_LCDATA.bww = null; _MF_LCDATA.bwx = 0;
+		_MF_LCDATA.bwy = null; _MF_LCDATA.bwz = 0;
+		_MF_LCDATA.bxa = null; _MF_LCDATA.bxb = 0;
+		_MF_LCDATA.bxc = null; _MF_LCDATA.bxd = 0;
+		_MF_LCDATA.bxe = null; _MF_LCDATA.bxf = 0;
+		_MF_LCDATA.bxg = null; _MF_LCDATA.bxh = 0;
+		_MF_LCDATA.bxi = null; _MF_LCDATA.bxj = 0;
+		_MF_LCDATA.bxk = null; _MF_LCDATA.bxl = 0;
+		_MF_LCDATA.bxm = null; _MF_LCDATA.bxn = 0;
+		_MF_LCDATA.bxo = null; _MF_LCDATA.bxp = 0;
+		_MF_LCDATA.bxq = null; _MF_LCDATA.bxr = 0;
+		_MF_LCDATA.bxs = null; _MF_LCDATA.bxt = 0;
+		// Only bxw/bxx is bound here, to the caller's area. Every other linkage slot stays null for
 		// this entry point.
 		Program.Reference _MF_TEMPBY = callerArea;
-		_MF_LCDATA.Link38 = _MF_TEMPBY.Bytes; _MF_LCDATA.Link38Offset = _MF_TEMPBY.Index;
-		_MF_LCDATA.Link39 = null; _MF_LCDATA.Link39Offset = 0;
-		_MF_LCDATA.Link40 = null; _MF_LCDATA.Link40Offset = 0;
+		_MF_LCDATA.bxw = _MF_TEMPBY.Bytes; _MF_LCDATA.bxx = _MF_TEMPBY.Index;
+		_MF_LCDATA.bxy = null; _MF_LCDATA.bxz = 0;
+		_MF_LCDATA.bya = null; _MF_LCDATA.byb = 0;
 		_MF_LCDATA._MF_LINK_CALTAB = null; _MF_LCDATA._MF_LNKO_CALTAB = 0;
-		_MF_LCDATA.Link41 = null; _MF_LCDATA.Link41Offset = 0;
-		_MF_LCDATA.Link42 = null; _MF_LCDATA.Link42Offset = 0;
-		_MF_LCDATA.Link43 = null; _MF_LCDATA.Link43Offset = 0;
-		_MF_LCDATA.Link44 = null; _MF_LCDATA.Link44Offset = 0;
-		_MF_LCDATA.Link45 = null; _MF_LCDATA.Link45Offset = 0;
-		_MF_LCDATA.Link46 = null; _MF_LCDATA.Link46Offset = 0;
-		_MF_LCDATA.Link47 = null; _MF_LCDATA.Link47Offset = 0;
-		_MF_LCDATA.Link48 = null; _MF_LCDATA.Link48Offset = 0;
-		_MF_LCDATA.Link49 = null; _MF_LCDATA.Link49Offset = 0;
-		_MF_LCDATA.Link50 = null; _MF_LCDATA.Link50Offset = 0;
-		_MF_LCDATA.Link51 = null; _MF_LCDATA.Link51Offset = 0;
-		_MF_LCDATA.Link52 = null; _MF_LCDATA.Link52Offset = 0;
-		_MF_LCDATA.Link53 = null; _MF_LCDATA.Link53Offset = 0;
-		_MF_LCDATA.Link54 = null; _MF_LCDATA.Link54Offset = 0;
-		_MF_LCDATA.Link55 = null; _MF_LCDATA.Link55Offset = 0;
-		_MF_LCDATA.Link56 = null; _MF_LCDATA.Link56Offset = 0;
-		_MF_LCDATA.Link57 = null; _MF_LCDATA.Link57Offset = 0;
-		_MF_LCDATA.Link58 = null; _MF_LCDATA.Link58Offset = 0;
-		_MF_LCDATA.Link59 = null; _MF_LCDATA.Link59Offset = 0;
-		_MF_LCDATA.Link60 = null; _MF_LCDATA.Link60Offset = 0;
-		_MF_LCDATA.Link61 = null; _MF_LCDATA.Link61Offset = 0;
-		_MF_LCDATA.Link62 = null; _MF_LCDATA.Link62Offset = 0;
-		_MF_LCDATA.Link63 = null; _MF_LCDATA.Link63Offset = 0;
-		_MF_LCDATA.Link64 = null; _MF_LCDATA.Link64Offset = 0;
-		_MF_LCDATA.Link65 = null; _MF_LCDATA.Link65Offset = 0;
-		_MF_LCDATA.Link66 = null; _MF_LCDATA.Link66Offset = 0;
-		_MF_LCDATA.Link67 = null; _MF_LCDATA.Link67Offset = 0;
-		_MF_LCDATA.Link68 = null; _MF_LCDATA.Link68Offset = 0;
-		_MF_LCDATA.Link69 = null; _MF_LCDATA.Link69Offset = 0;
-		_MF_LCDATA.Link70 = null; _MF_LCDATA.Link70Offset = 0;
-		_MF_LCDATA.Link71 = null; _MF_LCDATA.Link71Offset = 0;
-		_MF_LCDATA.Link72 = null; _MF_LCDATA.Link72Offset = 0;
-		_MF_LCDATA.Link73 = null; _MF_LCDATA.Link73Offset = 0;
-		_MF_LCDATA.Link74 = null; _MF_LCDATA.Link74Offset = 0;
-		_MF_LCDATA.Link75 = null; _MF_LCDATA.Link75Offset = 0;
-		_MF_LCDATA.Link76 = null; _MF_LCDATA.Link76Offset = 0;
-		_MF_LCDATA.ErrorCode = errorCode;
-		// The incoming value of result is seeded into ErrorResult, so the body sees what the
+		_MF_LCDATA.byc = null; _MF_LCDATA.byd = 0;
+		_MF_LCDATA.bye = null; _MF_LCDATA.byf = 0;
+		_MF_LCDATA.byg = null; _MF_LCDATA.byh = 0;
+		_MF_LCDATA.byi = null; _MF_LCDATA.byj = 0;
+		_MF_LCDATA.byk = null; _MF_LCDATA.byl = 0;
+		_MF_LCDATA.byp = null; _MF_LCDATA.byq = 0;
+		_MF_LCDATA.byr = null; _MF_LCDATA.bys = 0;
+		_MF_LCDATA.byt = null; _MF_LCDATA.byu = 0;
+		_MF_LCDATA.byv = null; _MF_LCDATA.byw = 0;
+		_MF_LCDATA.byx = null; _MF_LCDATA.byy = 0;
+		_MF_LCDATA.byz = null; _MF_LCDATA.bza = 0;
+		_MF_LCDATA.bzc = null; _MF_LCDATA.bzd = 0;
+		_MF_LCDATA.bze = null; _MF_LCDATA.bzf = 0;
+		_MF_LCDATA.bzh = null; _MF_LCDATA.bzi = 0;
+		_MF_LCDATA.bzl = null; _MF_LCDATA.bzm = 0;
+		_MF_LCDATA.bzr = null; _MF_LCDATA.bzs = 0;
+		_MF_LCDATA.bzt = null; _MF_LCDATA.bzu = 0;
+		_MF_LCDATA.bzw = null; _MF_LCDATA.bzx = 0;
+		_MF_LCDATA.bzy = null; _MF_LCDATA.bzz = 0;
+		_MF_LCDATA.caa = null; _MF_LCDATA.cab = 0;
+		_MF_LCDATA.cac = null; _MF_LCDATA.cad = 0;
+		_MF_LCDATA.cae = null; _MF_LCDATA.caf = 0;
+		_MF_LCDATA.cag = null; _MF_LCDATA.cah = 0;
+		_MF_LCDATA.cai = null; _MF_LCDATA.caj = 0;
+		_MF_LCDATA.cak = null; _MF_LCDATA.cal = 0;
+		_MF_LCDATA.cam = null; _MF_LCDATA.can = 0;
+		_MF_LCDATA.cao = null; _MF_LCDATA.cap = 0;
+		_MF_LCDATA.caq = null; _MF_LCDATA.car = 0;
+		_MF_LCDATA.cas = null; _MF_LCDATA.cat = 0;
+		_MF_LCDATA.cau = null; _MF_LCDATA.cav = 0;
+		_MF_LCDATA.cax = null; _MF_LCDATA.cay = 0;
+		_MF_LCDATA.caz = null; _MF_LCDATA.cba = 0;
+		_MF_LCDATA.cbb = null; _MF_LCDATA.cbc = 0;
+		_MF_LCDATA.cbd = null; _MF_LCDATA.cbe = 0;
+		_MF_LCDATA.cbf = null; _MF_LCDATA.cbg = 0;
+		_MF_LCDATA.cbh = null; _MF_LCDATA.cbi = 0;
+		_MF_LCDATA.bxu = errorCode;
+		// The incoming value of result is seeded into bxv, so the body sees what the
 		// caller passed and may overwrite it.
-		_MF_LCDATA.ErrorResult = result;
+		_MF_LCDATA.bxv = result;
 		_MF_PERFORM_1386_229(ref _MF_LCDATA);
 		} finally {
 		if (_MF_TAKEN) { Monitor.Exit(this); }
@@ -231,7 +231,7 @@ public int fs_commserr(Program.Reference callerArea, uint errorCode, ref uint re
 	}
 	// result is written back after the finally block. If the body throws, the caller's result is
 	// left unchanged.
-	result = _MF_LCDATA.ErrorResult;
+	result = _MF_LCDATA.bxv;
 	return _MF_LCDATA._MF_RETTEMP;
 }
 
@@ -543,7 +543,7 @@ private void _MF_INITDAT_0000056A(ref _MF_LCTYPE_1 _MF_LCDATA) {
 	// These local-storage defaults are refreshed on every call, even after working storage has
 	// been set up.
 	Program.Alphanumeric.CopyBlock(_MF_LCDATA._MF_LCBLOCK, 800, _MF_LITBLOCK, 2451, 2);
-	_MF_LCDATA.Value5 = 0U;
+	_MF_LCDATA.cbp = 0U;
 	Program.Alphanumeric.CopyBlock(_MF_LCDATA._MF_LCBLOCK, 1132, _MF_LITBLOCK, 136, 2);
 }
 
@@ -572,193 +572,200 @@ public RemoteFileHandler() {
 /// </summary>
 [StructLayout(LayoutKind.Auto)]
 private struct _MF_LCTYPE_1 {
-	public byte[] Link01;
-	public int Link01Offset;
-	public int Work1;
-	public int Work2;
-	public int Work3;
-	public byte[] Link02;
-	public int Link02Offset;
-	public byte[] Link03;
-	public int Link03Offset;
-	public byte[] Link04;
-	public int Link04Offset;
-	public byte[] Link05;
-	public int Link05Offset;
-	public byte[] Link06;
-	public int Link06Offset;
-	public byte[] Link07;
-	public int Link07Offset;
-	public byte[] Link08;
-	public int Link08Offset;
-	public byte[] Link09;
-	public int Link09Offset;
-	public byte[] Link10;
-	public int Link10Offset;
-	public byte[] Link11;
-	public int Link11Offset;
-	public byte[] Link12;
-	public int Link12Offset;
-	public byte[] Link13;
-	public int Link13Offset;
-	public byte[] Link14;
-	public int Link14Offset;
-	public byte[] Link15;
-	public int Link15Offset;
-	public byte[] Link16;
-	public int Link16Offset;
-	public byte[] Link17;
-	public int Link17Offset;
-	public byte[] Link18;
-	public int Link18Offset;
-	public byte[] Link19;
-	public int Link19Offset;
-	public byte[] Link20;
-	public int Link20Offset;
-	public byte[] Link21;
-	public int Link21Offset;
-	public byte[] Link22;
-	public int Link22Offset;
-	public byte[] Link23;
-	public int Link23Offset;
-	public byte[] Link24;
-	public int Link24Offset;
-	public byte[] Link25;
-	public int Link25Offset;
-	public byte[] Link26;
-	public int Link26Offset;
-	public byte[] Link27;
-	public int Link27Offset;
-	public byte[] Link28;
-	public int Link28Offset;
-	public byte[] Link29;
-	public int Link29Offset;
-	public byte[] Link30;
-	public int Link30Offset;
-	public byte[] Link31;
-	public int Link31Offset;
-	public byte[] Link32;
-	public int Link32Offset;
-	public byte[] Link33;
-	public int Link33Offset;
-	public byte[] Link34;
-	public int Link34Offset;
-	public byte[] Link35;
-	public int Link35Offset;
-	public byte[] Link36;
-	public int Link36Offset;
-	public byte[] Link37;
-	public int Link37Offset;
+	public byte[] buv; // arcname
+	public int buw;
+	public int bux;
+	public int buy;
+	public int buz;
+	public byte[] bva; // xa_open_name
+	public int bvb;
+	public byte[] bvc; // xa_close_name
+	public int bvd;
+	public byte[] bve; // plt_entry
+	public int bvf;
+	public byte[] bvg; // plt_numkeys
+	public int bvh;
+	public byte[] bvi; // plt_rec
+	public int bvj;
+	public byte[] bvk; // plt_record_length
+	public int bvl;
+	public byte[] bvm; // plt_recordlen
+	public int bvn;
+	public byte[] bvo; // plt_status
+	public int bvp;
+	public byte[] bvq; // plt_target
+	public int bvr;
+	public byte[] bvs; // tmpsys
+	public int bvt;
+	public byte[] bvu; // rtblk
+	public int bvv;
+	public byte[] bvw; // numks
+	public int bvx;
+	public byte[] bvy; // recklen
+	public int bvz;
+	public byte[] bwa; // reclen0
+	public int bwb;
+	public byte[] bwc; // reclen1
+	public int bwd;
+	public byte[] bwe; // reclen2
+	public int bwf;
+	public byte[] bwg; // reclen3
+	public int bwh;
+	public byte[] bwi; // mfiname
+	public int bwj;
+	public byte[] bwk; // fname
+	public int bwl;
+	public byte[] bwm; // cfname
+	public int bwn;
+	public byte[] bwo; // ixname
+	public int bwp;
+	public byte[] bwq; // rtflen
+	public int bwr;
+	public byte[] bws; // rtfname
+	public int bwt;
+	public byte[] bwu; // seqno
+	public int bwv;
+	public byte[] bww; // oldseqno
+	public int bwx;
+	public byte[] bwy; // fnptr
+	public int bwz;
+	public byte[] bxa; // locks
+	public int bxb;
+	public byte[] bxc; // serofs
+	public int bxd;
+	public byte[] bxe; // seredl
+	public int bxf;
+	public byte[] bxg; // srecnos
+	public int bxh;
+	public byte[] bxi; // st1
+	public int bxj;
+	public byte[] bxk; // localtmp
+	public int bxl;
+	public byte[] bxm; // XFH
+	public int bxn;
+	public byte[] bxo; // env
+	public int bxp;
+	public byte[] bxq; // target
+	public int bxr;
+	public byte[] bxs; // plt_filename
+	public int bxt;
 	/// <summary>
-	/// ErrorCode and ErrorResult are only filled by fs_commserr. For fhr_cm they keep their default
+	/// bxu (the error code) and bxv (the result) are only filled by fs_commserr. For fhr_cm they keep their default
 	/// of zero.
 	/// </summary>
-	public uint ErrorCode;
-	public uint ErrorResult;
-	public byte[] Link38;
-	public int Link38Offset;
-	public byte[] Link39;
-	public int Link39Offset;
-	public byte[] Link40;
-	public int Link40Offset;
+	public uint bxu;
+	public uint bxv;
+	public byte[] bxw; // plext
+	public int bxx;
+	public byte[] bxy; // spare_area1
+	public int bxz;
+	public byte[] bya; // spare_area2
+	public int byb;
 	public byte[] _MF_LINK_CALTAB;
 	public int _MF_LNKO_CALTAB;
-	public byte[] Link41;
-	public int Link41Offset;
-	public byte[] Link42;
-	public int Link42Offset;
-	public byte[] Link43;
-	public int Link43Offset;
-	public byte[] Link44;
-	public int Link44Offset;
-	public byte[] Link45;
-	public int Link45Offset;
-	public byte Flag1;
-	public byte Flag2;
-	public byte Flag3;
-	public byte[] Link46;
-	public int Link46Offset;
-	public byte[] Link47;
-	public int Link47Offset;
-	public byte[] Link48;
-	public int Link48Offset;
-	public byte[] Link49;
-	public int Link49Offset;
-	public byte[] Link50;
-	public int Link50Offset;
-	public byte[] Link51;
-	public int Link51Offset;
-	public byte Flag4;
-	public byte[] Link52;
-	public int Link52Offset;
-	public byte[] Link53;
-	public int Link53Offset;
-	public byte Flag5;
-	public byte[] Link54;
-	public int Link54Offset;
-	public byte Flag6;
-	public byte Flag7;
-	public byte[] Link55;
-	public int Link55Offset;
-	public byte Flag8;
-	public byte Flag9;
-	public byte Flag10;
-	public byte Flag11;
-	public byte[] Link56;
-	public int Link56Offset;
-	public byte[] Link57;
-	public int Link57Offset;
-	public byte Flag12;
-	public byte[] Link58;
-	public int Link58Offset;
-	public byte[] Link59;
-	public int Link59Offset;
-	public byte[] Link60;
-	public int Link60Offset;
-	public byte[] Link61;
-	public int Link61Offset;
-	public byte[] Link62;
-	public int Link62Offset;
-	public byte[] Link63;
-	public int Link63Offset;
-	public byte[] Link64;
-	public int Link64Offset;
-	public byte[] Link65;
-	public int Link65Offset;
-	public byte[] Link66;
-	public int Link66Offset;
-	public byte[] Link67;
-	public int Link67Offset;
-	public byte[] Link68;
-	public int Link68Offset;
-	public byte[] Link69;
-	public int Link69Offset;
-	public byte[] Link70;
-	public int Link70Offset;
-	public byte Flag13;
-	public byte[] Link71;
-	public int Link71Offset;
-	public byte[] Link72;
-	public int Link72Offset;
-	public byte[] Link73;
-	public int Link73Offset;
-	public byte[] Link74;
-	public int Link74Offset;
-	public byte[] Link75;
-	public int Link75Offset;
-	public byte[] Link76;
-	public int Link76Offset;
-	public uint Value1;
-	public uint Value2;
-	public uint Value3;
-	public byte Flag14;
-	public uint Value4;
-	public byte Flag15;
-	public uint Value5;
-	public byte Flag16;
-	public ushort Short1;
-	public uint Value6;
-	public uint Value7;
+	public byte[] byc; // a_name
+	public int byd;
+	public byte[] bye; // b_name
+	public int byf;
+	public byte[] byg; // c_name
+	public int byh;
+	public byte[] byi; // d_name
+	public int byj;
+	public byte[] byk; // filename
+	public int byl;
+	public byte bym;
+	public byte byn;
+	public byte byo;
+	public byte[] byp; // isname
+	public int byq;
+	public byte[] byr; // recreate
+	public int bys;
+	public byte[] byt; // addmess
+	public int byu;
+	public byte[] byv; // pportmess
+	public int byw;
+	public byte[] byx; // nextmess
+	public int byy;
+	public byte[] byz; // displaymess
+	public int bza;
+	public byte bzb;
+	public byte[] bzc; // mess1
+	public int bzd;
+	public byte[] bze; // messln
+	public int bzf;
+	public byte bzg;
+	public byte[] bzh; // message
+	public int bzi;
+	public byte bzj;
+	public byte bzk;
+	public byte[] bzl; // tst
+	public int bzm;
+	public byte bzn;
+	public byte bzo;
+	public byte bzp;
+	public byte bzq;
+	public byte[] bzr; // sysdir
+	public int bzs;
+	public byte[] bzt; // xtst
+	public int bzu;
+	public byte bzv;
+	public byte[] bzw; // cmd
+	public int bzx;
+	public byte[] bzy; // fhostname
+	public int bzz;
+	public byte[] caa; // link_area01
+	public int cab;
+	public byte[] cac; // link_area02
+	public int cad;
+	public byte[] cae; // link_area03
+	public int caf;
+	public byte[] cag; // link_area04
+	public int cah;
+	public byte[] cai; // link_area05
+	public int caj;
+	public byte[] cak; // link_area06
+	public int cal;
+	public byte[] cam; // link_area07
+	public int can;
+	public byte[] cao; // link_area08
+	public int cap;
+	public byte[] caq; // link_area09
+	public int car;
+	public byte[] cas; // link_area10
+	public int cat;
+	public byte[] cau; // link_area11
+	public int cav;
+	public byte caw;
+	public byte[] cax; // link_area12
+	public int cay;
+	public byte[] caz; // link_area13
+	public int cba;
+	public byte[] cbb; // link_area14
+	public int cbc;
+	public byte[] cbd; // link_area15
+	public int cbe;
+	public byte[] cbf; // link_area16
+	public int cbg;
+	public byte[] cbh; // link_area17
+	public int cbi;
+	public uint cbj;
+	public uint cbk;
+	public uint cbl;
+	public byte cbm;
+	public uint cbn;
+	public byte cbo;
+	public uint cbp;
+	public byte cbq;
+	public ushort cbr;
+	public uint cbs;
+	public uint cbt;
+	/// <summary>
+	/// The two in-out bytes of the archive entries (FS_AR_DELETE, FS_AR_RENAME, FS_AR_COPY). No rendering
+	/// shows which of the byte slots above they are, so they stand under the names RemoteFileHandler.3.cs
+	/// gives them.
+	/// </summary>
+	public byte ar_len;
+	public byte ar_options;
 	public byte[] _MF_LCBLOCK;
 	/// <summary>
 	/// This holds the int value that the entry points return after the PERFORM body sets it. It is

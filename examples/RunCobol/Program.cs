@@ -15,7 +15,8 @@ namespace RunCobol
     /// An ARG "u:N" is passed as an unsigned 4-byte number, "b:N" as a 1-byte one, "xL:N" BY
     /// REFERENCE as an L-byte COMP-X item holding N, any other ARG BY REFERENCE as an
     /// alphanumeric item holding its text; "d:N" is passed as a double (COMP-2), "v:TEXT" BY REFERENCE as
-    /// a host VSTRING (2-byte big-endian length, then TEXT in EBCDIC, code page 37).
+    /// a host VSTRING (2-byte big-endian length, then TEXT in EBCDIC, code page 37). The ARGs are
+    /// also the run unit's command line (ACCEPT FROM COMMAND-LINE), as a launched program reads them.
     /// </summary>
     internal static class Program
     {
@@ -33,6 +34,7 @@ namespace RunCobol
 
             using (RunUnit runUnit = new RunUnit())
             {
+                runUnit.CommandLine = string.Join(" ", Array.ConvertAll(args, a => a.Contains(" ") ? "\"" + a + "\"" : a), 1, args.Length - 1);
                 int returnCode;
                 try
                 {

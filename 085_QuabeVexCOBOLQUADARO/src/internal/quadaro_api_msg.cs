@@ -190,6 +190,20 @@ namespace QuabeVex.COBOL.QUADARO.@internal
             if (fail)
             {
                 _MF_LCDATA.testResultsBytes[row + 8571] = 51;
+                // A failure also adds a line to the test's failure text (76241, 8000 bytes; the
+                // bytes used at 76237, the line count at 84241), which every result writer reads.
+                int used = (int)Comp5.Load32bitU(_MF_LCDATA.testResultsBytes, row + 76237, 4);
+                if (Comp5.Load32bitU(_MF_LCDATA.testResultsBytes, row + 84241, 4) == 0u)
+                {
+                    used = 0;
+                }
+                if (used + length + 1 <= 8000)
+                {
+                    Alphanumeric.CopyBlock(_MF_LCDATA.testResultsBytes, row + 76241 + used, _MF_LCDATA.textBytes, _MF_LCDATA.textIndex, length);
+                    _MF_LCDATA.testResultsBytes[row + 76241 + used + length] = 10;
+                    Comp5.Store32bit(used + length + 1, _MF_LCDATA.testResultsBytes, row + 76237);
+                    Comp5.Store32bit((int)Comp5.Load32bitU(_MF_LCDATA.testResultsBytes, row + 84241, 4) + 1, _MF_LCDATA.testResultsBytes, row + 84241);
+                }
             }
             this.returnValue = 0;
             _MF_LCDATA._MF_RETTEMP = this.returnValue;

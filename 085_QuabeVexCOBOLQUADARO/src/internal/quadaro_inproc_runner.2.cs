@@ -62,6 +62,8 @@ namespace QuabeVex.COBOL.QUADARO.@internal
         {
             byte[] _MF_WS = _MF_WSBLOCK;
             _MF_LCDATA.tempDouble1 = DateTime.Now.Ticks / 10000.0;
+            // The start time (results 85084), which the reports show as the test's timestamp.
+            Helper.MoveStringToAlpha(_MF_LCDATA.metadataBytes, _MF_LCDATA.metadataIndex + 76518, 19, DateTime.Now.ToString("yyyy-MM-dd'T'HH:mm:ss"), this);
             _MF_PERFORM_1270235_21(ref _MF_LCDATA);
             _MF_PERFORM_1270235_18(ref _MF_LCDATA);
             _MF_PERFORM_1270235_23(ref _MF_LCDATA);
@@ -81,7 +83,11 @@ namespace QuabeVex.COBOL.QUADARO.@internal
             }
             _MF_PERFORM_1270235_7(ref _MF_LCDATA);
             _MF_PERFORM_1270235_14(ref _MF_LCDATA);
-            _MF_PERFORM_1270235_4(ref _MF_LCDATA);
+            // The failure text of a test that is expected to fail (results 85206) is shown as ignored.
+            if (_MF_LCDATA.metadataBytes[_MF_LCDATA.metadataIndex + 76640] == 121)
+            {
+                _MF_PERFORM_1270235_4(ref _MF_LCDATA);
+            }
             _MF_LCDATA.tempDouble2 = DateTime.Now.Ticks / 10000.0;
             BigDecimal.StoreDouble(_MF_LCDATA.tempDouble2 - _MF_LCDATA.tempDouble1, _MF_LCDATA.metadataBytes, _MF_LCDATA.metadataIndex + 76632);
         }
