@@ -56,7 +56,7 @@ public partial class CEE3CIB : IObjectControl
 	    // CODESET is loaded once on first use and cached for later calls.
 	    if (this._MF_CIPTR_1 == null)
 	      this._MF_CIPTR_1 = Control.Load(typeof(CODESET).TypeHandle, this);
-	    // The CODESET result becomes the value fz returns; when the parent is not ASCII,
+	    // The CODESET result becomes the value _CEE3CIB returns; when the parent is not ASCII,
 	    // resultValue keeps whatever it held before.
 	    resultValue = ((CODESET)this._MF_CIPTR_1)._CODESET(ref codesetMode, new Reference(_MF_WSBLOCK, 16, 4, 168345603), new Reference(_MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC + 5, 3, -1207959552));
 	  }
@@ -67,7 +67,7 @@ public partial class CEE3CIB : IObjectControl
 	}
 
 	[Callable]
-	public Int32 fz(Reference ccsid, Reference containerType, Reference FC) {
+	public Int32 _CEE3CIB(Reference ccsid, Reference containerType, Reference FC) {
 	  bool debugging = true;
 	  _MF_LCTYPE_1 _MF_LCDATA = new _MF_LCTYPE_1();
 	  RunUnitThread _MF_CALLER_LUID = null;

@@ -202,7 +202,7 @@ public partial class CEE3CTY : IObjectControl
 
     }
     [Callable]
-    public int gu(Reference Func, Reference CountryCode, Reference FC)
+    public int _CEE3CTY(Reference Func, Reference CountryCode, Reference FC)
     {
         _MF_LCTYPE_1 _MF_LCDATA = default(_MF_LCTYPE_1);
         RunUnitThread _MF_OCthread = default(RunUnitThread);

@@ -152,7 +152,7 @@ public partial class CEE3DMP
 		Alphanumeric.CopyBlock(_MF_ADDR, 16, _MF_LITBLOCK, 7, 4);
 		// Only bytes 5-7 of the feedback code are converted. The result becomes this call's return
 		// value and stays in WS_TMP for later calls until another conversion or a reset.
-		WS_TMP = ((CODESET)(_MF_CIPTR_1 ?? (_MF_CIPTR_1 = Control.Load(typeof(CODESET).TypeHandle, this)))._CODESET(ref WS_CALL_PARENT_ASCII, new Reference(_MF_ADDR, 16, 4, 168345603), new Reference(_MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC + 5, 3, -1207959552)));
+		WS_TMP = ((CODESET)(_MF_CIPTR_1 ?? (_MF_CIPTR_1 = Control.Load(typeof(CODESET).TypeHandle, this))))._CODESET(ref WS_CALL_PARENT_ASCII, new Reference(_MF_ADDR, 16, 4, 168345603), new Reference(_MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC + 5, 3, -1207959552));
 	  }
 	}
 
@@ -163,7 +163,7 @@ public partial class CEE3DMP
 	Callable
   ]
 
-  public int _MF_CEE3DMP(Reference lrc, Reference Options, Reference FC)
+  public int _CEE3DMP(Reference lrc, Reference Options, Reference FC)
 	{
 	  bool _MF_CMP = true;
 	  _MF_LCTYPE_1 _MF_LCDATA = new _MF_LCTYPE_1();

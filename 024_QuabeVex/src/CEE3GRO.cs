@@ -146,7 +146,7 @@ public partial class CEE3GRO
 		Alphanumeric.CopyBlock(_MF_ADDR, 16, _MF_LITBLOCK, 7, 4);
 		// Only bytes 5-7 of the feedback code are converted, using the 4 bytes at working offset
 		// 16. The result stays in WS_TMP and is returned by later calls too.
-		WS_TMP = ((CODESET)(_MF_CIPTR_1 ?? (_MF_CIPTR_1 = Control.Load(typeof(CODESET).TypeHandle, this)))._CODESET(ref WS_CALL_PARENT_ASCII, new Reference(_MF_ADDR, 16, 4, 168345603), new Reference(_MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC + 5, 3, -1207959552)));
+		WS_TMP = ((CODESET)(_MF_CIPTR_1 ?? (_MF_CIPTR_1 = Control.Load(typeof(CODESET).TypeHandle, this))))._CODESET(ref WS_CALL_PARENT_ASCII, new Reference(_MF_ADDR, 16, 4, 168345603), new Reference(_MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC + 5, 3, -1207959552));
 	  }
 	}
 
@@ -157,7 +157,7 @@ public partial class CEE3GRO
 	Callable
   ]
 
-  public int _MF_CEE3GRO(Reference srclc, Reference FC)
+  public int _CEE3GRO(Reference srclc, Reference FC)
 	{
 	  bool _MF_CMP = true;
 	  _MF_LCTYPE_1 _MF_LCDATA = new _MF_LCTYPE_1();

@@ -67,7 +67,7 @@ public partial class CEE3INF
 			IObjectControl codesetProgram = _MF_CIPTR_1;
 			if ( codesetProgram == null )
 			_MF_CIPTR_1 = codesetProgram = Control.Load(typeof(QuabeVex.COBOL.FileHandler.CODESET).TypeHandle, this);
-			// CODESET's result becomes the value QueryInfo returns, replacing the 0 set on first
+			// CODESET's result becomes the value _CEE3INF returns, replacing the 0 set on first
 			// entry.
 			self.returnCode = ((QuabeVex.COBOL.FileHandler.CODESET)codesetProgram)._CODESET(ref codesetFunction, new Reference(_MF_LINKAGE, 16, 4, 168345603), new Reference(_MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC + 5, 3, -1207959552));
 		}
@@ -80,7 +80,7 @@ public partial class CEE3INF
 	}
 	
 	[Callable]
-	public int QueryInfo(Reference sysSubsys, Reference envInfo, Reference memberId, Reference GPID, Reference FC)
+	public int _CEE3INF(Reference sysSubsys, Reference envInfo, Reference memberId, Reference GPID, Reference FC)
 	{
 		bool addressesMatch = true;
 		_MF_LCTYPE_1 _MF_LCDATA = new _MF_LCTYPE_1();

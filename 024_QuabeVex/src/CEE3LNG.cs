@@ -91,7 +91,7 @@ public partial class CEE3LNG
 		Buffer.BlockCopy(_MF_LCDATA._MF_LINK_LeExternal, _MF_LCDATA._MF_LNKO_LeExternal + 338, _MF_LCDATA._MF_LINK_Language, _MF_LCDATA._MF_LNKO_Language, 3);
 		// A count of 0 or 1 is never popped; the feedback code is set instead (byte 4 = 81), so
 		// the stack keeps at least its last entry.
-		if ( Numeric.GetBinary(_MF_LCDATA._MF_LINK_LeExternal, _MF_LCDATA._MF_LNKO_LeExternal + 336, 2) <= 1 )
+		if ( CompX.Load32bitS(_MF_LCDATA._MF_LINK_LeExternal, _MF_LCDATA._MF_LNKO_LeExternal + 336, 2) <= 1 )
 		{
 			Alphanumeric.CopyBlock(_MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC, _MF_LITBLOCK, 4, 2);
 			Alphanumeric.CopyBlock(_MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC + 2, _MF_LITBLOCK, 6, 2);
@@ -103,7 +103,7 @@ public partial class CEE3LNG
 			index = 2;
 			// Shifts every entry up one slot. For example, with a count of 3, entry 2 moves from
 			// 341 to 338 and entry 3 moves from 344 to 341, then the count becomes 2.
-			while ( ! ( index > Numeric.GetBinary(_MF_LCDATA._MF_LINK_LeExternal, _MF_LCDATA._MF_LNKO_LeExternal + 336, 2) ) )
+			while ( ! ( index > CompX.Load32bitS(_MF_LCDATA._MF_LINK_LeExternal, _MF_LCDATA._MF_LNKO_LeExternal + 336, 2) ) )
 			{
 				// The table holds at most 99 entries; subscript 100 or more throws instead of
 				// writing past the table.
@@ -112,7 +112,7 @@ public partial class CEE3LNG
 				Buffer.BlockCopy(_MF_LCDATA._MF_LINK_LeExternal, _MF_LCDATA._MF_LNKO_LeExternal + 338 + (index - 1) * 3, _MF_LCDATA._MF_LINK_LeExternal, _MF_LCDATA._MF_LNKO_LeExternal + 338 + (index - 1 - 1) * 3, 3);
 				index = checked(index + 1);
 			}
-			Numeric.SetBinaryInBounds(checked(Numeric.GetBinary(_MF_LCDATA._MF_LINK_LeExternal, _MF_LCDATA._MF_LNKO_LeExternal + 336, 2) - 1), _MF_LCDATA._MF_LINK_LeExternal, _MF_LCDATA._MF_LNKO_LeExternal + 336, 2);
+			CompX.Store32bitS(checked(CompX.Load32bitS(_MF_LCDATA._MF_LINK_LeExternal, _MF_LCDATA._MF_LNKO_LeExternal + 336, 2) - 1), _MF_LCDATA._MF_LINK_LeExternal, _MF_LCDATA._MF_LNKO_LeExternal + 336, 2);
 		}
 	}
 	
@@ -125,9 +125,9 @@ public partial class CEE3LNG
 			// The count is raised before shifting so the loop starts at the new last slot. For
 			// example, going from 2 to 3, entry 2 moves from 341 to 344 and entry 1 from 338 to
 			// 341, then the new code is written at 338.
-			Numeric.SetBinaryInBounds(Numeric.GetBinary(_MF_LCDATA._MF_LINK_LeExternal, _MF_LCDATA._MF_LNKO_LeExternal + 336, 2) + 1, _MF_LCDATA._MF_LINK_LeExternal, _MF_LCDATA._MF_LNKO_LeExternal + 336, 2);
+			CompX.Store32bitS(CompX.Load32bitS(_MF_LCDATA._MF_LINK_LeExternal, _MF_LCDATA._MF_LNKO_LeExternal + 336, 2) + 1, _MF_LCDATA._MF_LINK_LeExternal, _MF_LCDATA._MF_LNKO_LeExternal + 336, 2);
 			CEE3LNG self = this;
-			self.index = Numeric.GetBinary(_MF_LCDATA._MF_LINK_LeExternal, _MF_LCDATA._MF_LNKO_LeExternal + 336, 2);
+			self.index = CompX.Load32bitS(_MF_LCDATA._MF_LINK_LeExternal, _MF_LCDATA._MF_LNKO_LeExternal + 336, 2);
 			while ( ! ( index < 2 ) )
 			{
 				// If the count reaches 100, this throws after the count has already been
@@ -180,7 +180,7 @@ public partial class CEE3LNG
 		byte[] _MF_LINKAGE = _MF_WSBLOCK;
 		// Any function value other than 1 to 4 does nothing and leaves the feedback code as it
 		// was.
-		switch ( Numeric.GetBinary(_MF_LCDATA._MF_LINK_Func, _MF_LCDATA._MF_LNKO_Func, 4) )
+		switch ( CompX.Load32bitS(_MF_LCDATA._MF_LINK_Func, _MF_LCDATA._MF_LNKO_Func, 4) )
 		{
 			case 1:
 				_MF_PERFORM_169_3(ref _MF_LCDATA);
@@ -198,7 +198,7 @@ public partial class CEE3LNG
 	}
 	
 	[Callable]
-	public int SetLanguage(Reference Func, Reference language, Reference FC)
+	public int _CEE3LNG(Reference Func, Reference language, Reference FC)
 	{
 		_MF_LCTYPE_1 _MF_LCDATA = new _MF_LCTYPE_1();
 		RunUnitThread _MF_THREAD_STATE = default(RunUnitThread);

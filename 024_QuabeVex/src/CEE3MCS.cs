@@ -116,7 +116,7 @@ public partial class CEE3MCS : QuabeVex.COBOL.Program.IObjectControl {
     }
 
     [CallableAttribute]
-    public int jy(Reference countryCode, Reference currencySymbol, Reference LINK_FC) {
+    public int _CEE3MCS(Reference countryCode, Reference currencySymbol, Reference LINK_FC) {
         _MF_LCTYPE_1 _MF_LCDATA = new _MF_LCTYPE_1();
         RunUnitThread _MF_TH_SAVE = default(RunUnitThread);
         try {
@@ -307,7 +307,7 @@ public partial class CEE3MDS : QuabeVex.COBOL.Program.IObjectControl {
     }
 
     [CallableAttribute]
-    public int kk(Reference countryCode, Reference decimalSeparator, Reference LINK_FC) {
+    public int _CEE3MDS(Reference countryCode, Reference decimalSeparator, Reference LINK_FC) {
         _MF_LCTYPE_1 _MF_LCDATA = new _MF_LCTYPE_1();
         RunUnitThread _MF_TH_SAVE = default(RunUnitThread);
         try {
@@ -479,7 +479,7 @@ public partial class CEE3MTS : QuabeVex.COBOL.Program.IObjectControl {
     }
 
     [CallableAttribute]
-    public int kw(Reference countryCode, Reference thousandsSeparator, Reference LINK_FC) {
+    public int _CEE3MTS(Reference countryCode, Reference thousandsSeparator, Reference LINK_FC) {
         _MF_LCTYPE_1 _MF_LCDATA = new _MF_LCTYPE_1();
         RunUnitThread _MF_TH_SAVE = default(RunUnitThread);
         try {

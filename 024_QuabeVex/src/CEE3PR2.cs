@@ -137,7 +137,7 @@ public partial class CEE3PR2 : QuabeVex.COBOL.Program.IObjectControl {
         Buffer.BlockCopy(_MF_LCDATA.externalBytes, _MF_LCDATA.externalOffset + 124, _MF_LCDATA.lengthBytes, _MF_LCDATA.lengthOffset, 4);
     }
     [QuabeVex.COBOL.Info.Callable]
-    public int mi(QuabeVex.COBOL.Program.Reference _MF_PASSED_AS, QuabeVex.COBOL.Program.Reference _MF_PASSED_by, QuabeVex.COBOL.Program.Reference FC) {
+    public int _CEE3PR2(QuabeVex.COBOL.Program.Reference _MF_PASSED_AS, QuabeVex.COBOL.Program.Reference _MF_PASSED_by, QuabeVex.COBOL.Program.Reference FC) {
         _MF_LCTYPE_1 _MF_LCDATA = new _MF_LCTYPE_1();
         QuabeVex.COBOL.Program.RunUnitThread _MF_RUUID = default(QuabeVex.COBOL.Program.RunUnitThread);
         try {

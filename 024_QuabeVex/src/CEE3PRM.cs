@@ -48,7 +48,7 @@ public partial class CEE3PRM : IObjectControl
     }
 
     [Callable]
-    public int lv(Reference parm, Reference FC)
+    public int _CEE3PRM(Reference parm, Reference FC)
     {
         _MF_LCTYPE_1 lcd = default(_MF_LCTYPE_1);
         RunUnitThread runUnitThread = null;

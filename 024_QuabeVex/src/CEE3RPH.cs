@@ -41,7 +41,7 @@ public partial class CEE3RPH : QuabeVex.COBOL.Program.IObjectControl {
         byte[] _MF_AS = _MF_WSBLOCK;
     }
     [QuabeVex.COBOL.Info.Callable]
-    public int mu(QuabeVex.COBOL.Program.Reference _MF_PASSED_AS, QuabeVex.COBOL.Program.Reference FC) {
+    public int _CEE3RPH(QuabeVex.COBOL.Program.Reference _MF_PASSED_AS, QuabeVex.COBOL.Program.Reference FC) {
         bool _MF_R = true;
         _MF_LCTYPE_1 _MF_LCDATA = new _MF_LCTYPE_1();
         QuabeVex.COBOL.Program.RunUnitThread _MF_RUUID = default(QuabeVex.COBOL.Program.RunUnitThread);

@@ -99,7 +99,7 @@ public partial class CEE3SPM : QuabeVex.COBOL.Program.IObjectControl
 	}
 
 	[QuabeVex.COBOL.Info.Callable]
-	public int ne(QuabeVex.COBOL.Program.Reference Action, QuabeVex.COBOL.Program.Reference Mask, QuabeVex.COBOL.Program.Reference FC)
+	public int _CEE3SPM(QuabeVex.COBOL.Program.Reference Action, QuabeVex.COBOL.Program.Reference Mask, QuabeVex.COBOL.Program.Reference FC)
 	{
 		bool expected = true;
 		CEE3SPM._MF_LCTYPE_1 localData = default(CEE3SPM._MF_LCTYPE_1);

@@ -74,7 +74,7 @@ public partial class CEE3SRC : QuabeVex.COBOL.Program.IObjectControl
 	}
 
 	[QuabeVex.COBOL.Info.Callable]
-	public int no(QuabeVex.COBOL.Program.Reference ReturnCode, QuabeVex.COBOL.Program.Reference FC)
+	public int _CEE3SRC(QuabeVex.COBOL.Program.Reference ReturnCode, QuabeVex.COBOL.Program.Reference FC)
 	{
 		bool expected = true;
 		CEE3SRC._MF_LCTYPE_1 localData = default(CEE3SRC._MF_LCTYPE_1);

@@ -74,7 +74,7 @@ public partial class CEE3SRP : QuabeVex.COBOL.Program.IObjectControl
 	}
 
 	[QuabeVex.COBOL.Info.Callable]
-	public int ny(QuabeVex.COBOL.Program.Reference ResumeLabel, QuabeVex.COBOL.Program.Reference FC)
+	public int _CEE3SRP(QuabeVex.COBOL.Program.Reference ResumeLabel, QuabeVex.COBOL.Program.Reference FC)
 	{
 		bool expected = true;
 		CEE3SRP._MF_LCTYPE_1 localData = default(CEE3SRP._MF_LCTYPE_1);

@@ -37,7 +37,7 @@ public partial class CEE3USR : IObjectControl
 	protected internal QuabeVex.COBOL.Program.IObjectControl _MF_CIPTR_3 = null;
 
     [Callable]
-    public int Execute( QuabeVex.COBOL.Program.Reference function, QuabeVex.COBOL.Program.Reference fieldNumber, QuabeVex.COBOL.Program.Reference userValue, QuabeVex.COBOL.Program.Reference FC ) {
+    public int _CEE3USR( QuabeVex.COBOL.Program.Reference function, QuabeVex.COBOL.Program.Reference fieldNumber, QuabeVex.COBOL.Program.Reference userValue, QuabeVex.COBOL.Program.Reference FC ) {
       _MF_LCTYPE_1 _MF_LCDATA = default(_MF_LCTYPE_1);RunUnitThread _MF_RUNUNIT = default(RunUnitThread);
       try {
         _MF_RUNUNIT = Control.ProgramEnter( this );

@@ -91,7 +91,7 @@ public partial class CEECMI : IObjectControl
 	}
 
 	[global::QuabeVex.COBOL.Info.CallableAttribute]
-	public int qw(Reference argument1, Reference argument2, Reference argument3, Reference FC)
+	public int _CEECMI(Reference argument1, Reference argument2, Reference argument3, Reference FC)
 	{
 		bool sameAddress = true;
 		_MF_LCTYPE_1 localData = default(_MF_LCTYPE_1);

@@ -9,7 +9,7 @@ using QuabeVex.COBOL.Program;
 [QuabeVex.COBOL.Info.Charset("ASCII")]
 [QuabeVex.COBOL.Info.Callable]
 [QuabeVex.COBOL.Info.Settings(0, 19620, 0)]
-public class CEEDCOD : QuabeVex.COBOL.Program.IObjectControl
+public partial class CEEDCOD : QuabeVex.COBOL.Program.IObjectControl
 {
     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
     public virtual QuabeVex.COBOL.Program.ObjectControl _MF_CONTROL {get{ return _MF_control;} set{ _MF_control = value;}}
@@ -217,7 +217,7 @@ public class CEEDCOD : QuabeVex.COBOL.Program.IObjectControl
     }
 
    [QuabeVex.COBOL.Info.Callable]
-   public int Decode(QuabeVex.COBOL.Program.Reference conditionToken, QuabeVex.COBOL.Program.Reference c1, QuabeVex.COBOL.Program.Reference c2, QuabeVex.COBOL.Program.Reference Case, QuabeVex.COBOL.Program.Reference Severity, QuabeVex.COBOL.Program.Reference control, QuabeVex.COBOL.Program.Reference facilityId, QuabeVex.COBOL.Program.Reference isInfo, QuabeVex.COBOL.Program.Reference FC)
+   public int _CEEDCOD(QuabeVex.COBOL.Program.Reference conditionToken, QuabeVex.COBOL.Program.Reference c1, QuabeVex.COBOL.Program.Reference c2, QuabeVex.COBOL.Program.Reference Case, QuabeVex.COBOL.Program.Reference Severity, QuabeVex.COBOL.Program.Reference control, QuabeVex.COBOL.Program.Reference facilityId, QuabeVex.COBOL.Program.Reference isInfo, QuabeVex.COBOL.Program.Reference FC)
    {
       _MF_LCTYPE_1 _MF_LC160;
       RunUnitThread _MF_FMWENTRY159;

@@ -104,7 +104,7 @@ public partial class CEEFMDT: IObjectControl // PROGRAM-ID: CEEFMDT
 		return;
 	}
 	[CallableAttribute()]
-	public int abd(Reference countryCode, Reference dateFormat, Reference feedbackCode)
+	public int _CEEFMDT(Reference countryCode, Reference dateFormat, Reference feedbackCode)
 	{
 	    _MF_LCTYPE_1 _MF_LOCAL = default(_MF_LCTYPE_1);
 	    RunUnitThread _MF_RUN_UNIT_EXIT = null;

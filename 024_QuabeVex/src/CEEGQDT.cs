@@ -126,7 +126,7 @@ public partial class CEEGQDT : IObjectControl
     /// Unless the ASCII branch runs, that value stays as it was last set.
     /// </summary>
     [CallableAttribute]
-    public int ahi(Reference _MF_PARAM_LE_TOKEN, Reference _MF_PARAM_TOKEN_FC, Reference _MF_PARAM_FEEDBACK_CODE)
+    public int _CEEGQDT(Reference _MF_PARAM_LE_TOKEN, Reference _MF_PARAM_TOKEN_FC, Reference _MF_PARAM_FEEDBACK_CODE)
     {
         bool flag = true;
         CEEGQDT._MF_LCTYPE_1 _mF_LCTYPE_1 = new CEEGQDT._MF_LCTYPE_1();

@@ -272,7 +272,7 @@ public partial class CEEGTJS : IObjectControl
 	}
 
 	[global::QuabeVex.COBOL.Info.Callable]
-	public int auz(Reference FuncCode, Reference SymbolName, Reference SymbolValue, Reference SymbolLength, Reference FC)
+	public int _CEEGTJS(Reference FuncCode, Reference SymbolName, Reference SymbolValue, Reference SymbolLength, Reference FC)
 	{
 		_MF_LCTYPE_1 _MF_LCDATA = new _MF_LCTYPE_1();
 		RunUnitThread _MF_T = default(RunUnitThread);

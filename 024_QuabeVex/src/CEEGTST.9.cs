@@ -33,8 +33,19 @@ public partial class CEEGTST
 			"CREATE HEAP REQUESTS", "DISCARD HEAP REQUESTS" };
 		for (int i = 0; i < labels.Length; i++)
 			Text(lit, 131 + i * 22, labels[i]);
-		// 1003 the name of the dump file
-		Text(lit, 1003, "CEEDUMP ");
+		// 470..802 the dump's labels (DUMP_HEAP: 169_17 a heap, 169_18 its blocks, 169_19 their
+		// elements, 169_16 the chain of freed heap records at MF-LE-EXTERNAL +798), each named
+		// after the field printed beside it
+		string[] dumpLabels = { "470ELEMENT ", "478NEXT ELEMENT", "491ELEMENT STATE", "504ALLOCATED", "513UNALLOCATED",
+			"525ELEMENT SIZE", "538STORAGE ADDRESS", "559REGISTRATION HANDLE", "583OFFSET IN BLOCK", "598BLOCK",
+			"603NEXT BLOCK", "613BLOCK TYPE", "623BELOW THE LINE", "637ABOVE THE LINE", "651BLOCK SIZE",
+			"661STORAGE ADDRESS", "678REGISTRATION HANDLE", "699FIRST ELEMENT", "736HEAP", "740HEAP SIZE", "749INCREMENT",
+			"758OPTION", "764FIRST HEAP BLOCK", "781NO FREED HEAP RECORDS", "802FREED HEAP RECORDS" };
+		foreach (string label in dumpLabels)
+			Text(lit, int.Parse(label.Substring(0, 3)), label.Substring(3));
+		// 1003 the name of the dump file, in ASCII like every file name the handler opens (only
+		// the record is EBCDIC: _MF_IMPLICIT_1 converts it around each write)
+		System.Text.Encoding.ASCII.GetBytes("CEEDUMP ", 0, 8, lit, 1003);
 		// 1208 NULL, which is also heap 0; 1212 the CODESET length of the facility ID
 		Binary(lit, 1208, 0);
 		Binary(lit, 1212, 3);
@@ -60,14 +71,19 @@ public partial class CEEGTST
 		// 1851 traced for a missing argument
 		Text(lit, 1851, "OMITTED   ");
 		// 1913 and 2129 the file control blocks of the dump file and of the second file: 216
-		// bytes, version 1, line sequential, closed (128 at byte 7)
+		// bytes, version 1, line sequential, closed (128 at byte 7), records of 80 bytes (the
+		// dump line at WS 0, the record at WS 112) at +88 and +96; the dump file's name at WS
+		// 4056 ("CEEDUMP ", +168) is 8 bytes long (+54)
 		foreach (int fcd in new[] { 1913, 2129 })
 		{
 			Alphanumeric.InitBlock(lit, fcd, (byte)0, 216);
 			lit[fcd + 3] = 216;
 			lit[fcd + 4] = 1;
 			lit[fcd + 7] = 128;
+			lit[fcd + 91] = 80;
+			lit[fcd + 99] = 80;
 		}
+		lit[1913 + 55] = 8;
 		// 2345 the name in trace records
 		Text(lit, 2345, "CEEGTST ");
 		// 2353 the hex digits; 2369, 2371 and 2375 binary zeros

@@ -95,7 +95,7 @@ public partial class CEEHDLR : IObjectControl
 				_MF_CIPTR_1 = Control.Load(typeof(CODESET).TypeHandle, (IObjectControl)this);
 				control = _MF_CIPTR_1;
 			}
-			// returnCode keeps the result of the last conversion and is what RegisterHandler
+			// returnCode keeps the result of the last conversion and is what _CEEHDLR
 			// returns, so it stays 0 when no conversion runs.
 			returnCode = ((CODESET)(object)control)._CODESET(ref conversionDirection, new Reference(aj, 16, 4, 168345603), new Reference(_MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC + 5, 3, -1207959552));
 		}
@@ -107,7 +107,7 @@ public partial class CEEHDLR : IObjectControl
 	}
 
 	[Callable]
-	public int RegisterHandler(Reference Routine, Reference Token, Reference FC)
+	public int _CEEHDLR(Reference Routine, Reference Token, Reference FC)
 	{
 		_MF_LCTYPE_1 @as = default(_MF_LCTYPE_1);
 		RunUnitThread by = default(RunUnitThread);

@@ -58,7 +58,7 @@ public partial class CEEHDLU : IObjectControl
             codesetDirection = 0;
             Alphanumeric.CopyBlock(wsBlock, 16, _MF_LITBLOCK, 7, 4);
             // The CODESET instance is loaded on first use and cached in _MF_CIPTR_1, so later
-            // calls reuse it. Its status becomes the value ajq returns.
+            // calls reuse it. Its status becomes the value _CEEHDLU returns.
             returnCode = ((QuabeVex.COBOL.FileHandler.CODESET)(this._MF_CIPTR_1 ?? (this._MF_CIPTR_1 = Control.Load(typeof(QuabeVex.COBOL.FileHandler.CODESET).TypeHandle, this)))).
                 _CODESET(ref codesetDirection, new Reference(wsBlock, 16, 4, 168345603), new Reference(_MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC + 5, 3, -1207959552));
         }
@@ -75,7 +75,7 @@ public partial class CEEHDLU : IObjectControl
     /// only FC is written.
     /// </summary>
     [Callable]
-    public int ajq(Reference Routine, Reference FC)
+    public int _CEEHDLU(Reference Routine, Reference FC)
     {
         bool on = true;
         _MF_LCTYPE_1 _MF_LCDATA = default(_MF_LCTYPE_1);

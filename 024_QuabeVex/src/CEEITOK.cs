@@ -70,7 +70,7 @@ public partial class CEEITOK: IObjectControl
             {
                 _MF_CIPTR_1 = Control.Load(typeof(CODESET).TypeHandle, this);
             }
-            // The second conversion's result overwrites the first, so Run returns only the status
+            // The second conversion's result overwrites the first, so _CEEITOK returns only the status
             // of the call on the address argument.
             returnResult = ((CODESET)_MF_CIPTR_1)._CODESET(ref codesetFlag, new Reference(_MF_WSBLOCK, 16, 4, 168345603), new Reference(_MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC + 5, 3, -1207959552));
             codesetFlag = 0;
@@ -89,7 +89,7 @@ public partial class CEEITOK: IObjectControl
     {
     }
     [Callable]
-    public int Run(Reference @_MF_ADDR, Reference FC)
+    public int _CEEITOK(Reference @_MF_ADDR, Reference FC)
     {
         _MF_LCTYPE_1 _MF_LCDATA = default(_MF_LCTYPE_1);
         RunUnitThread _MF_UNITTHREAD = null;

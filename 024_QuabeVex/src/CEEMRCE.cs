@@ -41,14 +41,11 @@ public partial class CEEMRCE : QuabeVex.COBOL.Program.IObjectControl
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     private Byte[] _MF_WSBLOCK;
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    private static readonly Byte[] _MF_LITBLOCK = new Byte[]       {0x00, 0x02, // 0
-      0x00, 0x02, // 2
-      0x78, 0x80, 0x00, // 4
-      0x01, // 7
-      0x00, // 8
-      0x00, 0x00, // 9
-      0xF5, // 11
-      0x40, 0x40, 0x40, 0x40, 0x40, 0x40, 0x40, 0x40, 0x40, 0x40, 0x40, 0x40
+    private static readonly Byte[] _MF_LITBLOCK = new Byte[]       {0x00, 0x04, // 0 severity 4 (169_2 sets byte 4 to x'60', severity 4)
+      0x0C, 0xDF, // 2 message 3295 (CEE36V): the service is not available here
+      0xC3, 0xC5, 0xC5, // 4 facility ID 'CEE' (EBCDIC)
+      0x00, 0x00, 0x00, 0x03, // 7 CODESET length of the facility ID
+      0x00 // 11 the all-zero feedback code
     };
 
 
@@ -100,7 +97,7 @@ public partial class CEEMRCE : QuabeVex.COBOL.Program.IObjectControl
                 si = this._MF_CIPTR_1;
             }
             // This converts feedback bytes 5 to 7 in place. Its result becomes the status that
-            // ceemrce returns.
+            // _CEEMRCE returns.
             this.CEE3295_MSG_TEXT = ((CODESET)si)._CODESET(ref this.CEE3295_MSG_SEV, new Reference(_MF_WSBLOCK, 16, 4, 168345603), new Reference(_MF_LCDATA._MF_LINK_FC, (_MF_LCDATA._MF_LNKO_FC + 5), 3, -1207959552));
         }
     }
@@ -150,7 +147,7 @@ public partial class CEEMRCE : QuabeVex.COBOL.Program.IObjectControl
 
     [Callable]
 
-    public Int32 ceemrce(Reference Platform_Fault_Id, Reference FC)
+    public Int32 _CEEMRCE(Reference Platform_Fault_Id, Reference FC)
     {
         // This is compared with the address test below to decide whether the feedback reference
         // pointed at working storage.

@@ -28,11 +28,12 @@ public partial class CEEMGET
 {
     static CEEMGET()
     {
-        // The feedback code's parts are CEEMSG's (the sibling service that 169_2 mirrors).
+        // The feedback code's parts are CEEMSG's (the sibling service that 169_2 mirrors): the
+        // service is not available here, severity 4, message 3295 (CEE36V).
         _MF_LITBLOCK = new byte[] {
-            0x00, 0x02,             // 0 severity
-            0x00, 0x02,             // 2 message number
-            0x78, 0x80, 0x00,       // 4 facility bytes
+            0x00, 0x04,             // 0 severity
+            0x0C, 0xDF,             // 2 message number
+            0xC3, 0xC5, 0xC5,       // 4 facility ID 'CEE' (EBCDIC)
             0x00, 0x00, 0x00, 0x03, // 7 CODESET length of the facility ID
             0x00, 0x00, 0x00, 0x50, // 11 CODESET length of the 80-byte message area
             0x00                    // 15 the all-zero feedback code

@@ -45,14 +45,11 @@ public partial class CEEMSG : QuabeVex.COBOL.Program.IObjectControl
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     private Byte[] _MF_WSBLOCK;
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    private static readonly Byte[] _MF_LITBLOCK = new Byte[]       {0x00, 0x02, // 0
-      0x00, 0x02, // 2
-      0x78, 0x80, 0x00, // 4
-      0x01, // 7
-      0x00, // 8
-      0x00, 0x00, // 9
-      0x00, // 11
-      0x40, 0x40, 0x40, 0x40, 0x40, 0x40, 0x40, 0x40, 0x40, 0x40, 0x40, 0x40
+    private static readonly Byte[] _MF_LITBLOCK = new Byte[]       {0x00, 0x04, // 0 severity 4 (169_2 sets byte 4 to x'60', severity 4)
+      0x0C, 0xDF, // 2 message 3295 (CEE36V): the service is not available here
+      0xC3, 0xC5, 0xC5, // 4 facility ID 'CEE' (EBCDIC)
+      0x00, 0x00, 0x00, 0x03, // 7 CODESET length of the facility ID
+      0x00 // 11 the all-zero feedback code
     };
 
 

@@ -87,7 +87,7 @@ protected internal IObjectControl _MF_CIPTR_5;
     }
 
     [QuabeVex.COBOL.Info.Callable()]
-    public int CEEITSGL(QuabeVex.COBOL.Program.Reference _LVONAME, 
+    public int _CEESGL(QuabeVex.COBOL.Program.Reference _LVONAME, 
                         QuabeVex.COBOL.Program.Reference _FCODEC, 
                         QuabeVex.COBOL.Program.Reference FC)
     {

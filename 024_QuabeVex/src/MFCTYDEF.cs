@@ -7,7 +7,7 @@ using QuabeVex.COBOL.Program;
 
 [Settings(0, 19620, 0)]
 [Callable]
-public class MFCTYDEF : IObjectControl
+public partial class MFCTYDEF : IObjectControl
 {
 	[StructLayout(LayoutKind.Auto)]
 	private struct _MF_LCTYPE_1
@@ -597,7 +597,7 @@ public class MFCTYDEF : IObjectControl
 	}
 
 	[Callable]
-	public int hc(Reference L0001_LS_RETURN_CODE, Reference L0001_LS_CORRECT_RETURN_CODE, Reference L0001_LS_FDAIF_PARMS)
+	public int _MFCTYDEF(Reference L0001_LS_RETURN_CODE, Reference L0001_LS_CORRECT_RETURN_CODE, Reference L0001_LS_FDAIF_PARMS)
 	{
 		_MF_LCTYPE_1 _MF_LCDATA = default(_MF_LCTYPE_1);
 		RunUnitThread item = default(RunUnitThread);

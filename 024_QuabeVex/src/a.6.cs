@@ -29,8 +29,9 @@ public partial class a
 		Text(lit, 245, " - ");
 		// 285 edit descriptor ZZZZZZZZ9 of a nine-digit return code
 		lit[285] = 0x67; lit[286] = 0x40;
-		// 432 the binary zero halfword of +136 and +336
-		lit[432] = 0; lit[433] = 0;
+		// 432 the binary halfword 1 of +136 and +336: one country and one language on their stacks
+		// (CEE3CTY and CEE3LNG read the current entry at count - 1 and never pop the last one)
+		lit[432] = 0; lit[433] = 1;
 		// the run-time option messages, one 8-byte message ID each (169_29 shows them)
 		Text(lit, 434, "CEE3617I");  // text after a quoted one-character value
 		Text(lit, 560, "CEE3618I");  // a quote that is not closed

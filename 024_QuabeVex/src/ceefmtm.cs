@@ -110,7 +110,7 @@ struct _MF_LCTYPE_1 {
 #region Business Logic
 
     [Callable()]
-    public int GetDefaultTimeFormat(Reference _ADDR_COUNTRY_4, Reference _ADDR_PICTURE_4, Reference _ADDR_FC_4)
+    public int _CEEFMTM(Reference _ADDR_COUNTRY_4, Reference _ADDR_PICTURE_4, Reference _ADDR_FC_4)
     {
         _MF_LCTYPE_1 _MF_LCDATA;
 

@@ -281,11 +281,15 @@ namespace QuabeVex.COBOL.FileHandler
 			ref _MF_LCTYPE_3 lcd = ref _MF_LCDATA;
 			byte[] lik = _MF_LCDATA.apx;
 			int lio = _MF_LCDATA.apy;
-			// Record data begins immediately after the 40-byte entry header.
+			// Record data begins immediately after the 40-byte entry header. It is the node in
+			// use: 235 and 612 write it out through app, the node steps (508, 517, 494 and the
+			// others) read and change it through aqd.
 			int num = (int)QuabeVex.COBOL.Program.Comp5.Load32bitU(wsb, 65096, 4) + 40 + 1 - 1;
 			int offs = lio + num;
 			lcd.app = lik;
 			_MF_LCDATA.apq = offs;
+			_MF_LCDATA.aqd = lik;
+			_MF_LCDATA.aqe = offs;
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]

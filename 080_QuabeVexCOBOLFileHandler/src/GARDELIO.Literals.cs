@@ -82,6 +82,21 @@ namespace QuabeVex.COBOL.FileHandler
         /// and 720 (bits 16, 32 and 64 of the FCD flags at +40, which the engine reads at 37440:
         /// 32 keeps the trailing spaces of a line-sequential write, 64 stops the space padding of
         /// a short record read) are 255; as zeros they set all three bits on every open.
+        /// 600-601: x"0006", return file info: the front (346_24) takes it, like the opens, for a
+        /// file named in the FCD and not open; the engine's request 72 runs 38 for it (the file is
+        /// opened for its header alone, and 243 returns the key definitions), and 52/53 give the
+        /// file's organisation and settings back in the FCD for it.
+        /// 3176-3179: x"307E0000" and 3180-3183: x"3000007C", the first four bytes of the file
+        /// header that 802794_219 builds (3176 for a largest record under 4095 bytes, with the
+        /// 2-byte record headers, 3180 for larger ones). The header check 767 takes a header whose
+        /// first byte is x"30" (or x"33"), whose third byte is zero and whose second or fourth byte
+        /// is not; 219 marks the two forms with the second and the fourth byte.
+        /// 3031-3032: HIGH-VALUE, the status of a node that is not in the node cache: 617 gives it
+        /// at the end of the cache chain, and 455, 513 and the node allocation (Safe.cs) take 255
+        /// in the first status byte as "not cached", where they read the node or make a cache
+        /// entry for it.
+        /// 366-367: file status "22", the record exists: a relative write to a slot that holds a
+        /// record (721) and an index entry that is already there (82, 83, 450).
         /// 5200-5215: the hexadecimal digits. 13320 is indexed by a nibble plus one when the
         /// trace prints a status byte.
         /// The other offsets (opcodes, statuses, configuration keywords and the initial values of
@@ -142,6 +157,15 @@ namespace QuabeVex.COBOL.FileHandler
             _MF_LIT[368 + 712 - 695] = 255;
             _MF_LIT[368 + 719 - 695] = 255;
             _MF_LIT[368 + 720 - 695] = 255;
+            _MF_LIT[600] = 0;
+            _MF_LIT[601] = 6;
+            _MF_LIT[3031] = 255;
+            _MF_LIT[3032] = 255;
+            _MF_copyLit(_MF_LIT, 366, "22");
+            _MF_LIT[3176] = 0x30;
+            _MF_LIT[3177] = 0x7E;
+            _MF_LIT[3180] = 0x30;
+            _MF_LIT[3183] = 0x7C;
             _MF_copyLit(_MF_LIT, 5200, "0123456789ABCDEF");
             _MF_LITBLOCK = _MF_LIT;
         }

@@ -72,12 +72,30 @@ namespace QuabeVex.COBOL.FileHandler
                 _MF_PERFORM_802794_201(ref _MF_LCDATA);
                 _MF_PERFORM_802794_138(ref _MF_LCDATA);
             }
+            // The key walk of 190 (590) leaves uu past the last key; the file starts on its prime
+            // key (64520, which 595 records), as 139 makes it the current key (64512) and 271
+            // selects it (280), so the key checks of a write (439, 127) read a real key entry.
+            // There is no position in it yet (64550 = 255, as 176 marks it when it changes the
+            // current key), so the first search walks from the root (455).
+            if (ws[35296] == 48)
+            {
+                Buffer.BlockCopy(ws, 64520, ws, 64512, 4);
+                ws[64550] = 255;
+                Buffer.BlockCopy(ws, 64520, ws, 35484, 4);
+                _MF_PERFORM_802794_280(ref _MF_LCDATA);
+            }
             if (ws[35296] == 48)
             {
                 _MF_PERFORM_802794_698(ref _MF_LCDATA);
             }
             if (ws[35296] == 48 && Comp5.Load32bitU(ws, 64864, 4) == 0)
             {
+                // An indexed file always starts with the header 213 writes, so 763 is told its
+                // size (as 697 does for a sequential file with a header) and reads it back.
+                if (ws[37084] == 0)
+                {
+                    Comp5.Store32bit(ws[65074] == 1 ? (int)Comp5.Load32bitU(ws, 64784, 4) : 128, ws, 64772);
+                }
                 _MF_PERFORM_802794_699(ref _MF_LCDATA);
             }
             // A new file gets its index header (213, as 78 runs it after the create): 213 builds
@@ -310,18 +328,21 @@ namespace QuabeVex.COBOL.FileHandler
             Buffer.BlockCopy(count, 0, ws, 35396, 4);
         }
 
-        // Rewrites the current record (37296) in place with the caller's data (apj, 37388).
+        // The new record's keys of the class without duplicates (40262 clear, 64904 the last of
+        // them, as 597 records it) get their index entries, as 449 does for the keys with
+        // duplicates (64908): 450 adds them, and va keeps the last key added, which 444 takes
+        // back (405) when a later key fails.
         [SpecialName]
         private void _MF_PERFORM_802794_448(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             byte[] ws = _MF_WSBLOCK;
-            Comp5.Store64bit((long)(Comp5.Load64bitU(ws, 37296, 8) + Comp5.Load32bitU(ws, 64952, 4)), ws, 35320);
-            Buffer.BlockCopy(ws, 37388, ws, 35396, 4);
-            _MF_LCDATA._MF_LINK_FILEBUFFER = _MF_LCDATA.apj;
-            _MF_LCDATA._MF_LNKO_FILEBUFFER = _MF_LCDATA.apk;
-            Buffer.BlockCopy(ws, 64816, ws, 35460, 4);
-            _MF_PERFORM_802794_613(ref _MF_LCDATA);
-            Buffer.BlockCopy(ws, 37296, ws, 35320, 8);
+            if (Comp5.Load32bitU(ws, 64904, 4) != uint.MaxValue)
+            {
+                vc = Comp5.Load32bitU(ws, 64904, 4);
+                vh = 0;
+                _MF_PERFORM_802794_450(ref _MF_LCDATA);
+                va = ve;
+            }
         }
 
         // End of file on a read: the status is the end-of-file literal (as 80 sets it) and the
@@ -436,20 +457,21 @@ namespace QuabeVex.COBOL.FileHandler
             Buffer.BlockCopy(ws, 44612, ws, 40520, (int)Comp5.Load32bitU(ws, 40216, 4));
         }
 
-        // The next 76-byte key descriptor (230 loads it at 40200); the walk ends (40200 = 0) at
-        // the end of the descriptor area (65064, worked out by 190).
+        // The next key: uu moves on and its 76-byte descriptor is loaded at 40200 (127, through
+        // 242 and 230); past the last key (64900) the descriptor's link (40200) is cleared. The
+        // key walks (405, 422, 601, 668) stop on uu reaching 64900 or on that link.
         [SpecialName]
         private void _MF_PERFORM_802794_231(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             byte[] ws = _MF_WSBLOCK;
-            Comp5.Store32bit((int)(Comp5.Load32bitU(ws, 35476, 4) + 76), ws, 35476);
-            if (Comp5.Load32bitU(ws, 35476, 4) + 76 > Comp5.Load32bitU(ws, 65064, 4) || _MF_LCDATA.apx == null)
+            uu = uu + 1;
+            if (uu >= Comp5.Load32bitU(ws, 64900, 4) || _MF_LCDATA.apx == null)
             {
                 Alphanumeric.CopyBlock(ws, 40200, _MF_LITBLOCK, 2590, 8);
             }
             else
             {
-                _MF_PERFORM_802794_230(ref _MF_LCDATA);
+                _MF_PERFORM_802794_127(ref _MF_LCDATA);
             }
         }
 

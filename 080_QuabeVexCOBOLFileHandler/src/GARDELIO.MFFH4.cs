@@ -215,11 +215,12 @@ namespace QuabeVex.COBOL.FileHandler
             _MF_PERFORM_802794_90(ref _MF_LCDATA);
         }
 
-        // The descriptor of key uu (242 finds it, 230 loads it at 40200).
+        // The descriptor of key uu (242 finds it, 230 loads it at 40200). A key walk (590, 141)
+        // leaves uu at the key count: there is no descriptor past the last key (64900).
         [SpecialName]
         private void _MF_PERFORM_802794_127(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
-            if (_MF_LCDATA.apx == null || uu == uint.MaxValue)
+            if (_MF_LCDATA.apx == null || uu >= Comp5.Load32bitU(_MF_WSBLOCK, 64900, 4))
             {
                 return;
             }
@@ -376,11 +377,71 @@ namespace QuabeVex.COBOL.FileHandler
             ws[37044] = 1;
         }
 
-        // The record position found (vc, from 64908) becomes the one to go on with.
+        // Adds the index entries of the record at 40304 for the keys of one class (vh 1: the
+        // keys with duplicates, 40262 set; vh 0: the others), from the first key up to vc, the
+        // last of the class. Each key is added as 82 adds one: its value (283) is looked up
+        // (292); an equal key is a duplicate ("22", literal 366), otherwise the entry goes in
+        // where the search stopped (462). A key with duplicates carries a counter after its value
+        // (40248 bytes, filled with HIGH-VALUE so the search stops after the last duplicate; 460
+        // then numbers the new one). ve is the last key added (all ones when none was), for the
+        // callers to take the entries back (444) when a later key fails.
         [SpecialName]
         private void _MF_PERFORM_802794_450(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
-            ve = vc;
+            byte[] ws = _MF_WSBLOCK;
+            ve = uint.MaxValue;
+            vf = 0;
+            Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 324, 2);
+            _MF_PERFORM_802794_228(ref _MF_LCDATA);
+            while (uu <= vc && uu < Comp5.Load32bitU(ws, 64900, 4))
+            {
+                if ((ws[40262] != 0) == (vh == 1))
+                {
+                    _MF_PERFORM_802794_283(ref _MF_LCDATA);
+                    ws[35296] = 1;
+                    if (ws[40263] != 0)
+                    {
+                        _MF_PERFORM_802794_454(ref _MF_LCDATA);
+                    }
+                    if (ws[35296] != 48)
+                    {
+                        Alphanumeric.CopyBlock(ws, 37056, _MF_LITBLOCK, 0, 4);
+                        uy = 1;
+                        if (ws[40262] != 0)
+                        {
+                            if (ws[65075] == 0)
+                            {
+                                uy = 11;
+                                ux = Comp5.Load32bitU(ws, 40216, 4);
+                                Alphanumeric.InitBlock(ws, 40520 + (int)Comp5.Load32bitU(ws, 40212, 4), 255, (int)Comp5.Load32bitU(ws, 40248, 4));
+                            }
+                            else
+                            {
+                                _MF_PERFORM_802794_410(ref _MF_LCDATA);
+                            }
+                        }
+                        _MF_PERFORM_802794_292(ref _MF_LCDATA);
+                        if (ws[35296] == 0)
+                        {
+                            Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 366, 2);
+                        }
+                        if (ws[65075] == 0 && Comp5.Load32bitU(ws, 40248, 4) != 0 && ws[35296] <= 2)
+                        {
+                            _MF_PERFORM_802794_460(ref _MF_LCDATA);
+                        }
+                        if (ws[35296] <= 2)
+                        {
+                            _MF_PERFORM_802794_462(ref _MF_LCDATA);
+                        }
+                    }
+                    if (ws[35296] != 48)
+                    {
+                        break;
+                    }
+                    ve = uu;
+                }
+                _MF_PERFORM_802794_231(ref _MF_LCDATA);
+            }
         }
 
         // Keys compared as text (40263 set) are not equal unless the search says so: the status

@@ -42,7 +42,7 @@ namespace QuabeVex.COBOL.RuntimeServices.Tests
             RunUnit runUnit = new RunUnit();
             using (runUnit.Enter())
             {
-                COBOLRuntimeException e = Assert.Throws<COBOLRuntimeException>(() => runUnit.Call("NOSUCHPROGRAM"));
+                COBOLRuntimeException e = Assert.Throws<QuabeVex.COBOL.Program.COBOLProgramNotFound>(() => runUnit.Call("NOSUCHPROGRAM"));
                 Assert.Equal(173, e.ErrorNumber);
             }
             runUnit.StopRun();

@@ -39,7 +39,7 @@ namespace MITADOR.Tests
         [Fact]
         public void ExecuteCallOfUnknownProgramFails()
         {
-            var e = Assert.Throws<COBOLRuntimeException>(() => FENSATIXLauncher.ExecuteCall("NOSUCHPROG", "000000", "0"));
+            var e = Assert.Throws<COBOLProgramNotFound>(() => FENSATIXLauncher.ExecuteCall("NOSUCHPROG", "000000", "0"));
             Assert.Equal(173, e.ErrorNumber);
         }
     }

@@ -191,7 +191,7 @@ namespace QuabeVex.COBOL.Tests
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
             {
-                COBOLRuntimeException e = Assert.Throws<COBOLRuntimeException>(() => session.Execute("NOSUCHPROGRAM", new object[0]));
+                COBOLRuntimeException e = Assert.Throws<COBOLProgramNotFound>(() => session.Execute("NOSUCHPROGRAM", new object[0]));
                 Assert.Equal(173, e.ErrorNumber);
             }
         }

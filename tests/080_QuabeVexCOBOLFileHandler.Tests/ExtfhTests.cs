@@ -103,5 +103,33 @@ namespace QuabeVex.COBOL.FileHandler.Tests
             }
             Assert.False(File.Exists(path));
         }
+
+        [Fact]
+        public void RelativeWriteToRecordThatExistsGivesStatus22()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "k05k_" + Guid.NewGuid().ToString("N") + ".dat");
+            RuntimeSessionManager session = new RuntimeSessionManager(false);
+            using (session.Enter())
+            {
+                byte[] record = new byte[80];   // the write puts the record mark after the record
+                byte[] name = Encoding.ASCII.GetBytes(path);
+                byte[] fcd = new byte[216];
+                IObjectControl handler = Control.Load(typeof(GARDELIO).TypeHandle, (IObjectControl)null);
+                fcd[3] = 216; fcd[4] = 1; fcd[5] = 3; fcd[6] = 8; fcd[7] = 128;   // relative, dynamic access
+                fcd[55] = (byte)name.Length; fcd[91] = 20; fcd[95] = 20; fcd[99] = 20;
+                Comp5.Store64bit(Reference.GetPointer64(record, 0, 0, handler), fcd, 160);
+                Comp5.Store64bit(Reference.GetPointer64(name, 0, 0, handler), fcd, 168);
+                Assert.Equal("00", Call(session, fcd, 0x01));
+                foreach (var write in new[] { Tuple.Create(1, "ONE", "00"), Tuple.Create(2, "TWO", "00"), Tuple.Create(1, "AGAIN", "22") })
+                {
+                    Encoding.ASCII.GetBytes(write.Item2.PadRight(20)).CopyTo(record, 0);
+                    fcd[151] = (byte)write.Item1;   // relative record number (FCD +144, 8 bytes)
+                    Assert.Equal(write.Item3, Call(session, fcd, 0xF3));
+                }
+                Assert.Equal("00", Call(session, fcd, 0x80));
+            }
+            Assert.StartsWith("ONE ", File.ReadAllText(path));
+            File.Delete(path);
+        }
     }
 }

@@ -57,7 +57,7 @@ namespace COB {
             }
         }
         [QuabeVex.COBOL.Info.Callable()]
-        public int Run(Reference country,Reference pictureString,Reference FC) {
+        public int _CEEFMDA(Reference country,Reference pictureString,Reference FC) {
             var _MF_LCDATA = new _MF_LCTYPE_1();
             var _MF_THREAD = default(RunUnitThread);
             try {

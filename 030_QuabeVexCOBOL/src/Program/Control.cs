@@ -201,7 +201,12 @@ namespace QuabeVex.COBOL.Program
             Array.Copy(args ?? ZeroLengthArray, parms, Math.Min(parms.Length, args == null ? 0 : args.Length));
             try
             {
-                return method.Invoke(instance, parms);
+                object result = method.Invoke(instance, parms);
+                // A by-reference argument hands its value back to the caller's array.
+                for (int i = 0; i < Math.Min(parms.Length, args == null ? 0 : args.Length); i++)
+                    if (pis[i].ParameterType.IsByRef)
+                        args[i] = parms[i];
+                return result;
             }
             catch (TargetInvocationException e) when (e.InnerException != null)
             {

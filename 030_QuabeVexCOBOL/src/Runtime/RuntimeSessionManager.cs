@@ -124,7 +124,7 @@ namespace QuabeVex.COBOL.Runtime
 			// Trailing spaces and NULs are cut, so fixed-width blank-padded names resolve.
 			MethodInfo mi = runUnit.GetLoadedOrNewProgram(program.TrimEnd(trimWhiteSpace), out obj);
 			if (mi == null)
-				throw new COBOLRuntimeException(runUnit, ErrorCode.RTS173_PROGRAMNOTFOUND, program);
+				throw new COBOLProgramNotFound(runUnit, program);
 			ParameterInfo[] pis = mi.GetParameters();
 			int n;
 			object[] p2;

@@ -1586,9 +1586,8 @@ namespace QuabeVex.COBOL.Runtime
                     lenC1.Put4Comp5((uint)Args[2].Length);
                     paramsArray4[2] = lenC1;
                     Reference num = new Reference(4);
-                    // Slot 3 gets a copy of the numeric value of Args[2], and slot 2 gets that
-                    // item's size.
-                    num.Put4Comp5(Args[2].UInt32);
+                    // Slot 3 gets a copy of the key number, Args[3].
+                    num.Put4Comp5(Args[3].UInt32);
                     paramsArray4[3] = num;
                     return (long)QuabeVex.COBOL.Runtime.Common.ARUtils.GetSLRFunction(40).call(0, paramsArray4);
                 case 6:

@@ -472,7 +472,7 @@ namespace QuabeVex.COBOL.Runtime.Common
 			RunUnitThread ruThread = GetCurrentRunUnitThread();
 			if (ruThread != null)
 			{
-				return (SaveArea)this.progHashTable[ruThread.PeekCallStackType()];
+				return GetCurrentProgramSaveArea(ruThread);
 			}
 
 			return null;

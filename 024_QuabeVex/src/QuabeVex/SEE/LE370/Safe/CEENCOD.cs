@@ -12,7 +12,7 @@ namespace QuabeVex.SEE.LE370.Safe
     [global::QuabeVex.COBOL.Info.SettingsAttribute(0, 19620, 0)]
     [global::QuabeVex.COBOL.Info.CharsetAttribute("ASCII")]
     [global::QuabeVex.COBOL.Info.CallableAttribute()]
-    public class CEENCOD : global::QuabeVex.COBOL.Program.IObjectControl
+    public partial class CEENCOD : global::QuabeVex.COBOL.Program.IObjectControl
     {
         /// <summary>
         /// Loop counter over the three facility-id characters. It runs from 1 to 3 and is reset to
@@ -223,7 +223,7 @@ namespace QuabeVex.SEE.LE370.Safe
             // Asks the runtime for class information, passing class id 2 in a 2-byte buffer. The
             // buffer is read back afterwards, and a result of 3 switches on codeset conversion for
             // this call.
-            this.L_CODESET = ((CGPIINFO)((this._MF_CIPTR_4 != null) ? this._MF_CIPTR_4 : (this._MF_CIPTR_4 = global::QuabeVex.COBOL.Program.Control.Load(typeof(CGPIINFO).TypeHandle, this)))).CGPIINFOFunc(new Reference(classIdBuffer, 0, 2, 184664065));
+            this.L_CODESET = ((CGPIINFO)((this._MF_CIPTR_4 != null) ? this._MF_CIPTR_4 : (this._MF_CIPTR_4 = global::QuabeVex.COBOL.Program.Control.Load(typeof(CGPIINFO).TypeHandle, this)))).go(new Reference(classIdBuffer, 0, 2, 184664065));
             this.LS_CLASS_ID = ((ushort)(Comp5.Load32bitU(classIdBuffer, 0, 2)));
             if ((this.LS_CLASS_ID == 3))
             {
@@ -239,7 +239,7 @@ namespace QuabeVex.SEE.LE370.Safe
                 this.L_CODESET = ((global::QuabeVex.COBOL.FileHandler.CODESET)((this._MF_CIPTR_6 != null) ? this._MF_CIPTR_6 : (this._MF_CIPTR_6 = global::QuabeVex.COBOL.Program.Control.Load(typeof(global::QuabeVex.COBOL.FileHandler.CODESET).TypeHandle, this))))._CODESET(ref this.LS_FUNCTION_RESULT, new Reference(_MF_ADDR, 16, 4, 168345603), new Reference(_MF_LCDATA.LS_FACILITY_ADDR, _MF_LCDATA.LS_FACILITY_ADDRO, 3, -1207959552));
             }
             // The feedback code starts as 12 zero bytes. Any failing check below overwrites it,
-            // and Execute builds the token only while it still matches the all-same literal.
+            // and _CEENCOD builds the token only while it still matches the all-same literal.
             Alphanumeric.InitBlock(_MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC, (byte)0, 12);
             // Case must equal the 2-byte literal at offset 6. Any other value fails before control
             // or severity is looked at.
@@ -308,7 +308,7 @@ namespace QuabeVex.SEE.LE370.Safe
         }
         
         [global::QuabeVex.COBOL.Info.CallableAttribute()]
-        public int Execute(Reference c1, Reference c2, Reference Case, Reference Severity, Reference control, Reference facilityId, Reference isInfo, Reference newCondition, Reference FC)
+        public int _CEENCOD(Reference c1, Reference c2, Reference Case, Reference Severity, Reference control, Reference facilityId, Reference isInfo, Reference newCondition, Reference FC)
         {
             _MF_LCTYPE_1 _MF_LCDATA = new _MF_LCTYPE_1();
             RunUnitThread _MF_THREAD = default(RunUnitThread);

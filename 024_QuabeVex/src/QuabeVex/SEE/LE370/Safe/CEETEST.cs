@@ -97,7 +97,7 @@ namespace QuabeVex.SEE.LE370.Safe
         };
 
         [Callable()]
-        public int Run(
+        public int _CEETEST(
             Reference ATS,
             Reference FC
             )

@@ -1,0 +1,81 @@
+using System;
+using System.Runtime.CompilerServices;
+using QuabeVex.COBOL.FileHandler;
+using QuabeVex.COBOL.Program;
+
+/// <summary>
+/// CEE3MCS's set-up and main paragraphs and its literal pool: the currency symbol of a country (the current
+/// country, MF-LE-EXTERNAL +138 at the stack count +136, when the code is blank) from MFCTYDEF's table.
+/// </summary>
+public partial class CEE3MCS
+{
+	static CEE3MCS()
+	{
+		_MF_LITBLOCK = new byte[] {
+			0x00, 0x00, 0x00, 0x03, // 0 CODESET length of the facility ID
+			0x00, 0x00, 0x00, 0x02, // 4 CODESET length of the country code
+			0x00, 0x00, 0x00, 0x04, // 8 CODESET length of the currency symbol
+			0x00, 0x03, // 12 severity 3
+			0x0D, 0x7C, // 14 message 3452 (CEE3BS): the country code is not in the country table
+			0xC3, 0xC5, 0xC5, // 16 facility ID 'CEE' (EBCDIC)
+			0x40, // 19 the blank of an omitted country code
+			0x00 // 20 the all-zero feedback code
+		};
+	}
+
+	/// <summary>
+	/// Finds whether the caller is an ASCII program (CGPIINFO answers 3) and then turns its country
+	/// code into EBCDIC (169_2 turns it back), and clears the feedback code.
+	/// </summary>
+	[SpecialName]
+	private void _MF_PERFORM_169_0(ref _MF_LCTYPE_1 _MF_LCDATA)
+	{
+		byte[] ws = _MF_WSBLOCK;
+		parentIsAsciiFlag = 0;
+		reservedWord = 2;
+		byte[] query = new byte[2];
+		Comp5.Store16bit((short)reservedWord, query, 0);
+		returnCode = ((CGPIINFO)(_MF_CIPTR_4 ?? (_MF_CIPTR_4 = Control.Load(typeof(CGPIINFO).TypeHandle, this)))).go(new Reference(query, 0, 2, 184664065));
+		reservedWord = (ushort)Comp5.Load32bitU(query, 0, 2);
+		if (reservedWord == 3)
+		{
+			parentIsAsciiFlag = 1;
+			codesetFlag = 1;
+			Alphanumeric.CopyBlock(ws, 104, _MF_LITBLOCK, 4, 4);
+			returnCode = ((CODESET)(_MF_CIPTR_5 ?? (_MF_CIPTR_5 = Control.Load(typeof(CODESET).TypeHandle, this))))._CODESET(ref codesetFlag, new Reference(ws, 104, 4, 168345603), new Reference(_MF_LCDATA.countryCode, _MF_LCDATA.countryCodeOffset, 2, -1207959552));
+		}
+		Alphanumeric.InitBlock(_MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC, (byte)0, 12);
+	}
+
+	/// <summary>
+	/// Looks the country up in MFCTYDEF (WS 16 the code, WS 18 the column, WS 20 the 80-byte answer,
+	/// x'FF' for a code that is not in the table) and hands the currency symbol back.
+	/// </summary>
+	[SpecialName]
+	private void _MF_PERFORM_169_1(ref _MF_LCTYPE_1 _MF_LCDATA)
+	{
+		byte[] ws = _MF_WSBLOCK;
+		if (Alphanumeric.CompareAlphaToAllAlpha(_MF_LCDATA.countryCode, _MF_LCDATA.countryCodeOffset, _MF_LITBLOCK, 19, 2, 1) == 0)
+		{
+			int current = CompX.Load32bitS(_MF_LCDATA.externalData, _MF_LCDATA.externalOffset + 136, 2);
+			Buffer.BlockCopy(_MF_LCDATA.externalData, _MF_LCDATA.externalOffset + 138 + (current > 1 ? current - 1 : 0) * 2, ws, 16, 2);
+		}
+		else
+		{
+			byte[] upper = Intrinsic.ToUpperE(_MF_LCDATA.countryCode, _MF_LCDATA.countryCodeOffset, 2);
+			Alphanumeric.MoveAlphaToAlphaE(upper, 0, ws, 16, upper.Length, 2);
+		}
+		((MFCTYDEF)(_MF_CIPTR_6 ?? (_MF_CIPTR_6 = Control.Load(typeof(MFCTYDEF).TypeHandle, this))))._MFCTYDEF(new Reference(ws, 16, 2, -1207959552), new Reference(ws, 18, 1, -1207959552), new Reference(ws, 20, 80, -1207959552));
+		if (ws[20] == 0xFF)
+		{
+			Alphanumeric.CopyBlock(_MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC, _MF_LITBLOCK, 12, 2);
+			Alphanumeric.CopyBlock(_MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC + 2, _MF_LITBLOCK, 14, 2);
+			Buffer.BlockCopy(_MF_LITBLOCK, 16, _MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC + 5, 3);
+			_MF_LCDATA._MF_LINK_FC[_MF_LCDATA._MF_LNKO_FC + 4] = 89;
+		}
+		else
+		{
+			Buffer.BlockCopy(ws, 20, _MF_LCDATA.currencySymbol, _MF_LCDATA.currencySymbolOffset, 4);
+		}
+	}
+}

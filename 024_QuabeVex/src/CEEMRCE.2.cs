@@ -1,0 +1,23 @@
+using System.Runtime.CompilerServices;
+using QuabeVex.COBOL.Program;
+
+/// <summary>CEEMRCE's set-up paragraph.</summary>
+public partial class CEEMRCE
+{
+	/// <summary>Finds whether the caller is an ASCII program (CGPIINFO answers 3) and clears the feedback code.</summary>
+	[SpecialName]
+	private void _MF_PERFORM_169_0(ref _MF_LCTYPE_1 _MF_LCDATA)
+	{
+		CEE3295_MSG_REFNO = 0;
+		CEE3295_MSG_NO = 2;
+		byte[] query = new byte[2];
+		Comp5.Store16bit((short)CEE3295_MSG_NO, query, 0);
+		CEE3295_MSG_TEXT = ((CGPIINFO)(_MF_CIPTR_2 ?? (_MF_CIPTR_2 = Control.Load(typeof(CGPIINFO).TypeHandle, this)))).go(new Reference(query, 0, 2, 184664065));
+		CEE3295_MSG_NO = (ushort)Comp5.Load32bitU(query, 0, 2);
+		if (CEE3295_MSG_NO == 3)
+		{
+			CEE3295_MSG_REFNO = 1;
+		}
+		Alphanumeric.InitBlock(_MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC, (byte)0, 12);
+	}
+}
