@@ -466,10 +466,12 @@ public class LESSOUTA : IObjectControl
         lit[0] = (byte) '0'; lit[1] = (byte) '5';
         lit[2] = (byte) '9';
         // 3 the FCD: FCD3 (length 216, version 1), line sequential, sequential access, closed
-        // (128); the current and largest record length are the 121-byte print line.
+        // (128); the current and largest record length are the 121-byte print line. The
+        // record area is the handler's (+26 bit 128): the open puts its address at +160.
         lit[3 + 3] = 216;
         lit[3 + 4] = 1;
         lit[3 + 7] = 128;
+        lit[3 + 26] = 128;
         // the name is the 8-byte field at WS 264
         lit[3 + 55] = 8;
         lit[3 + 91] = 121;

@@ -143,6 +143,18 @@ namespace QuabeVex.COBOL.FileHandler
             }
             _MF_LIT[4065 + 128] = 11;
             _MF_LIT[4065 + 129] = 12;
+            // The write with advancing (802794_2): x"E1" to x"E3" write before (class 15: the
+            // lines, page or tab after the record), x"E5" to x"E7" after (class 25: before it).
+            // 805 picks the control from the opcode: 233/3120 lines (before/after), 3122/235
+            // page, 3128/3130 tab; case 3 turns a plain write into 3120, one line after.
+            for (int _MF_i = 0xE1; _MF_i <= 0xE3; _MF_i++)
+            {
+                _MF_LIT[4065 + _MF_i] = 15;
+                _MF_LIT[4065 + _MF_i + 4] = 25;
+            }
+            _MF_LIT[233] = 250; _MF_LIT[234] = 0xE1; _MF_LIT[3120] = 250; _MF_LIT[3121] = 0xE5;
+            _MF_LIT[3122] = 250; _MF_LIT[3123] = 0xE2; _MF_LIT[235] = 250; _MF_LIT[236] = 0xE6;
+            _MF_LIT[3128] = 250; _MF_LIT[3129] = 0xE3; _MF_LIT[3130] = 250; _MF_LIT[3131] = 0xE7;
             for (int _MF_i = 243; _MF_i <= 248; _MF_i++)
             {
                 _MF_LIT[4065 + _MF_i] = (byte)(_MF_i - 240);

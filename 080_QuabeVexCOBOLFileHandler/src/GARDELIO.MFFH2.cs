@@ -470,13 +470,13 @@ namespace QuabeVex.COBOL.FileHandler
         }
 
         // 64880 is the size of the line buffer (aqb) while one is in use. Data written into it
-        // (35303 set, 64888 bytes) goes out to the file (843) before the file is closed or
+        // (64976 set, 64888 bytes) goes out to the file (843) before the file is closed or
         // another kind of request uses the buffer.
         [SpecialName]
         private void _MF_PERFORM_802794_90(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             byte[] ws = _MF_WSBLOCK;
-            if (ws[35303] != 0 && Comp5.Load32bitU(ws, 64888, 4) != 0)
+            if (ws[64976] != 0 && Comp5.Load32bitU(ws, 64888, 4) != 0)
             {
                 // aqb is a local of the request; the buffer itself is kept at 64612.
                 _MF_MFFH_LINEBUFFER(ref _MF_LCDATA);
@@ -484,6 +484,7 @@ namespace QuabeVex.COBOL.FileHandler
                 _MF_PERFORM_802794_843(ref _MF_LCDATA);
             }
             ws[35303] = 0;
+            ws[64976] = 0;
             Alphanumeric.CopyBlock(ws, 64888, _MF_LITBLOCK, 0, 4);
             Alphanumeric.CopyBlock(ws, 64892, _MF_LITBLOCK, 0, 4);
         }

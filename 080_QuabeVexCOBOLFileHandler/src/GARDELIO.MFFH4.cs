@@ -7,8 +7,9 @@ using QuabeVex.COBOL.Info;
 namespace QuabeVex.COBOL.FileHandler
 {
     // MFFH engine (802794_*): the line buffer of line-sequential files (aqb, 64880 bytes at
-    // file position 64752; 64888 is the index in it, 64892 what it holds, 35303 set while
-    // writing), the key descriptors (76 bytes each, 242 finds them, 230 loads one at 40200) and
+    // file position 64752; 64888 is the index in it, 64892 what it holds, 64976 set while it
+    // holds written data: these are the file's own, 924 swaps them; 35303 is the request's),
+    // the key descriptors (76 bytes each, 242 finds them, 230 loads one at 40200) and
     // the remaining steps of the index and lock code.
     public partial class GARDELIO : IObjectControl
     {
@@ -64,7 +65,7 @@ namespace QuabeVex.COBOL.FileHandler
             byte[] ws = _MF_WSBLOCK;
             Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 324, 2);
             ulong start = Comp5.Load64bitU(ws, 64752, 8);
-            if (ws[35303] != 0)
+            if (ws[64976] != 0)
             {
                 if (Comp5.Load32bitU(ws, 64892, 4) != 0)
                 {
@@ -139,9 +140,9 @@ namespace QuabeVex.COBOL.FileHandler
                 return;
             }
             ulong at = Comp5.Load64bitU(ws, 35320, 8);
-            if (Comp5.Load64bitU(ws, 64752, 8) + Comp5.Load32bitU(ws, 64888, 4) != at || ws[35303] == 0)
+            if (Comp5.Load64bitU(ws, 64752, 8) + Comp5.Load32bitU(ws, 64888, 4) != at || ws[64976] == 0)
             {
-                if (ws[35303] != 0 && Comp5.Load32bitU(ws, 64888, 4) != 0)
+                if (ws[64976] != 0 && Comp5.Load32bitU(ws, 64888, 4) != 0)
                 {
                     Buffer.BlockCopy(ws, 64888, ws, 64892, 4);
                     _MF_PERFORM_802794_843(ref _MF_LCDATA);
@@ -162,10 +163,7 @@ namespace QuabeVex.COBOL.FileHandler
         private void _MF_PERFORM_802794_779(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             byte[] ws = _MF_WSBLOCK;
-            if (ws[35303] != 0)
-            {
-                _MF_PERFORM_802794_90(ref _MF_LCDATA);
-            }
+            _MF_PERFORM_802794_90(ref _MF_LCDATA);
             _MF_MFFH_LINEBUFFER(ref _MF_LCDATA);
             if (_MF_LCDATA.aqb == null)
             {

@@ -160,22 +160,59 @@ namespace QuabeVex.COBOL.QUADARO.@internal
                 line += " (" + Helper.MoveAlphaToString(_MF_LCDATA.resultsBytes, TestEntryOffset(_MF_LCDATA.resultsOffset + 84245, index), Math.Min(messageLength, 325)) + ")";
             }
             ConsoleIO.WriteLine(line);
+            // Event 101, a test ended (the layout the console and JSON log handlers read): its
+            // number, result (8571) and state (8572), name, message and time (ms, 4 decimals).
+            byte[] payload = NewEventData();
+            Display.Store64bitUU((ulong)_MF_LCDATA.testNumber, payload, 0, 18);
+            payload[18] = state;
+            payload[472] = 48;
+            payload[19] = _MF_LCDATA.resultsBytes[TestEntryOffset(_MF_LCDATA.resultsOffset + 8572, index)];
+            Alphanumeric.CopyBlock(payload, 20, _MF_LCDATA.resultsBytes, TestEntryOffset(_MF_LCDATA.resultsOffset + 8589, index), 80);
+            Alphanumeric.CopyBlock(payload, 109, _MF_LCDATA.resultsBytes, TestEntryOffset(_MF_LCDATA.resultsOffset + 84245, index), Math.Min(messageLength, 325));
+            BigDecimal.StoreDisplayU(BigDecimal.LoadDouble(Math.Round(milliseconds * 10000d)), payload, 434, 38, 0);
+            SendEvent(101, payload);
             _MF_LCDATA._MF_RETTEMP = 0;
         }
 
+        /// <summary>A blank 4096-byte event payload whose numeric fields (the test number at 0, and 473 and 492 of event 101) are zero.</summary>
+        private static byte[] NewEventData()
+        {
+            byte[] payload = new byte[4096];
+            Alphanumeric.InitBlock(payload, 0, 32, 4096);
+            foreach (int field in new[] { 0, 473, 492 })
+            {
+                Alphanumeric.InitBlock(payload, field, 48, field == 492 ? 10 : 18);
+            }
+            return payload;
+        }
+
+        /// <summary>Hands one run event to the registered event handlers (quadaro_event, QUADARO_API_EVENTS).</summary>
+        private void SendEvent(int eventId, byte[] payload)
+        {
+            quadaro_event events = (quadaro_event)Control.Load(typeof(quadaro_event).TypeHandle, this);
+            events.QUADARO_API_EVENTS(eventId, 0, new Reference(payload, 0, 4096, -1744830464));
+        }
+
         /// <summary>
-        /// quadaro_send_endtestrun: the run's end. Its event goes to the handlers registered by
-        /// quadaro_initevhandlers; those handler programs are left out of the build, so the end is
-        /// shown on the console as the summary of the run.
+        /// quadaro_send_endtestrun: the run's end. Its event (5) goes to the handlers registered by
+        /// quadaro_initevhandlers; the console handler (quadaro_ev_console) shows it as the summary of the run.
         /// </summary>
         [SpecialName]
         private void _MF_PERFORM_1370233_27(ref _MF_LCTYPE_1 _MF_LCDATA)
         {
-            ConsoleIO.WriteLine(NlsText(ref _MF_LCDATA, 6));
-            foreach (int[] counter in new[] { new[] { 15, 8494 }, new[] { 16, 8502 }, new[] { 19, 8526 }, new[] { 12, 8534 }, new[] { 18, 8510 } })
+            // Event 5, the run ended (the layout that the console and JSON log handlers read): tests
+            // run, passed, failed, in error, inconclusive, skipped (18 digits each, from 18) and the
+            // seconds (38 digits, 4 decimals, at 126).
+            byte[] payload = NewEventData();
+            int position = 18;
+            foreach (int counter in new[] { 8494, 8502, 8526, 8534, 8518, 8510 })
             {
-                ConsoleIO.WriteLine("  " + NlsText(ref _MF_LCDATA, counter[0]) + " " + Comp5.Load64bitU(_MF_LCDATA.resultsBytes, _MF_LCDATA.resultsOffset + counter[1], 8));
+                Display.Store64bitUU(Comp5.Load64bitU(_MF_LCDATA.resultsBytes, _MF_LCDATA.resultsOffset + counter, 8), payload, position, 18);
+                position += 18;
             }
+            BigDecimal.StoreDisplayU(BigDecimal.LoadDouble(Math.Round(BigDecimal.LoadDouble(_MF_LCDATA.resultsBytes, _MF_LCDATA.resultsOffset + 8558) * 10000d)), payload, 126, 38, 0);
+            Alphanumeric.InitBlock(payload, 165, 48, 18);
+            SendEvent(5, payload);
             _MF_LCDATA._MF_RETTEMP = 0;
         }
 
@@ -219,12 +256,38 @@ namespace QuabeVex.COBOL.QUADARO.@internal
             {
                 ConsoleIO.WriteLine(NlsText(ref _MF_LCDATA, 72) + ": " + NlsText(ref _MF_LCDATA, 5));
             }
+            // Event 1, the run starts (the layout the JSON log handler reads): the fixture (7), the
+            // current directory (262), the number of tests (772, 18 digits) and the machine name (808).
+            byte[] payload = NewEventData();
+            Alphanumeric.InitBlock(payload, 0, 48, 3);
+            Alphanumeric.InitBlock(payload, 772, 48, 36);
+            Alphanumeric.InitBlock(payload, 975, 48, 6);
+            Alphanumeric.CopyBlock(payload, 7, _MF_LCDATA.resultsBytes, _MF_LCDATA.resultsOffset + 5609, 255);
+            Alphanumeric.CopyBlock(payload, 262, _MF_LCDATA.resultsBytes, _MF_LCDATA.resultsOffset + 462, 255);
+            Display.Store64bitUU(Comp5.Load32bitU(_MF_LCDATA.resultsBytes, _MF_LCDATA.resultsOffset + 8466, 4), payload, 772, 18);
+            Alphanumeric.CopyBlock(payload, 808, _MF_LCDATA.resultsBytes, _MF_LCDATA.resultsOffset + 4971, 128);
+            SendEvent(1, payload);
             this._MF_PERFORM_1370233_12(ref _MF_LCDATA);
             this._MF_PERFORM_1370233_1(ref _MF_LCDATA);
             if (this.IsOption1552Yes(_MF_LCDATA.resultsBytes, _MF_LCDATA.resultsOffset))
             {
                 quadaro_markdown markdown = (quadaro_markdown)(this._MF_CIPTR_2 ?? (this._MF_CIPTR_2 = Control.Load(typeof(quadaro_markdown).TypeHandle, this)));
                 this.returnCode = markdown.quadaro_markdown_results(new Reference(_MF_LCDATA.resultsBytes, _MF_LCDATA.resultsOffset, 79365058, -1744830464));
+            }
+            if (this.IsOption1553Yes(_MF_LCDATA.resultsBytes, _MF_LCDATA.resultsOffset))
+            {
+                quadaro_timings timings = (quadaro_timings)Control.Load(typeof(quadaro_timings).TypeHandle, this);
+                this.returnCode = timings.quadaro_timings_results(new Reference(_MF_LCDATA.resultsBytes, _MF_LCDATA.resultsOffset, 79365058, -1744830464));
+            }
+            if (this.IsOption1554Yes(_MF_LCDATA.resultsBytes, _MF_LCDATA.resultsOffset))
+            {
+                quadaro_report report = (quadaro_report)Control.Load(typeof(quadaro_report).TypeHandle, this);
+                this.returnCode = report.aup(new Reference(_MF_LCDATA.resultsBytes, _MF_LCDATA.resultsOffset, 79365058, -1744830464));
+            }
+            if (this.IsOption1555Yes(_MF_LCDATA.resultsBytes, _MF_LCDATA.resultsOffset))
+            {
+                quadaro_silkcent_results silkcent = (quadaro_silkcent_results)Control.Load(typeof(quadaro_silkcent_results).TypeHandle, this);
+                this.returnCode = silkcent.quadaro_silkcent_result(new Reference(_MF_LCDATA.resultsBytes, _MF_LCDATA.resultsOffset, 79365058, -1744830464));
             }
             if ((this.IsFlag3160Set(_MF_LCDATA.resultsBytes, _MF_LCDATA.resultsOffset) || this.IsFlag3161Set(_MF_LCDATA.resultsBytes, _MF_LCDATA.resultsOffset))
                 && Alphanumeric.CompareAlphaToAllAlpha(_MF_LCDATA.resultsBytes, _MF_LCDATA.resultsOffset + 4461, _MF_LITBLOCK, 27, 255, 1) != 0)

@@ -7,12 +7,12 @@ namespace QuabeVex.COBOL.QUADARO.@internal
     /// <summary>
     /// The paragraphs of quadaro_cmdline that no file held, and its literal pool. The option names
     /// are written nowhere in the repo: each one below is chosen to fit the field that it fills
-    /// (-junit, -markdown, -results, -outdir:DIR, -timeout:N[s|ms]; the README's QUADARO line shows them).
+    /// (-junit, -markdown, -timings, -report, -silkcent, -results, -outdir:DIR, -timeout:N[s|ms], -tcp:HOST:PORT, -pipe:NAME, -jsonlog:FILE; the README's QUADARO line shows them).
     /// </summary>
     public partial class quadaro_cmdline
     {
         // Pool offsets of the option names (lower case; _24 compares the lower-cased argument).
-        private const int OptJunit = 547, OptMarkdown = 553, OptOutdir = 562, OptTimeout = 570, OptResults = 579;
+        private const int OptJunit = 547, OptMarkdown = 553, OptOutdir = 562, OptTimeout = 570, OptResults = 579, OptTimings = 588, OptTcp = 597, OptReport = 603, OptSilkcent = 611, OptPipe = 621, OptJsonLog = 628;
 
         static quadaro_cmdline()
         {
@@ -40,6 +40,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal
             Put(pool, 546, ":");
             Put(pool, OptJunit, "-junit"); Put(pool, OptMarkdown, "-markdown");
             Put(pool, OptOutdir, "-outdir:"); Put(pool, OptTimeout, "-timeout:"); Put(pool, OptResults, "-results");
+            Put(pool, OptTimings, "-timings"); Put(pool, OptTcp, "-tcp:"); Put(pool, OptReport, "-report"); Put(pool, OptSilkcent, "-silkcent"); Put(pool, OptPipe, "-pipe:"); Put(pool, OptJsonLog, "-jsonlog:");
             Put(pool, 3062, ".list"); Put(pool, 3067, ".gnt"); Put(pool, 3071, ".int"); Put(pool, 3075, ".jcl");
             Put(pool, 3079, ".idy"); Put(pool, 3083, ".settings"); Put(pool, 3092, "type:"); Put(pool, 3097, "mfu:");
             Put(pool, 3101, "@");
@@ -131,21 +132,56 @@ namespace QuabeVex.COBOL.QUADARO.@internal
             return false;
         }
 
+        // Set by the -tcp:, -pipe: and -jsonlog: options; _20 registers those event streams once. _7 registers the console handler once.
+        private bool tcpEventsAsked, pipeEventsAsked, jsonEventsAsked, consoleEventsAdded;
+
         /// <summary>
-        /// The two event-handler steps of quadaro_initevhandlers. The handler programs they would
-        /// register (quadaro_ev_console, quadaro_ev_trace) are left out of the build, so there is
-        /// nothing to register; false means no error.
+        /// The two event-handler steps of quadaro_initevhandlers. _7 registers the console handler
+        /// (quadaro_ev_console's bwk); _20 registers the TCP event stream
+        /// (quadaro_ev_tcp's cag) when -tcp: named it, the named-pipe stream (quadaro_ev_dnpipe's bzq) when -pipe: did, and the JSON log (quadaro_ev_logjson's bxk) when -jsonlog: did. A handler is a procedure pointer in the first free
+        /// one of the 16 slots at MFU-GLOBALS+2307, where quadaro_event (QUADARO_API_EVENTS) calls it.
+        /// False means no error.
         /// </summary>
         [SpecialName]
         private bool _MF_PERFORM_1261562_7(ref _MF_LCTYPE_1 _MF_LCDATA)
         {
             mw = 0;
+            if (!consoleEventsAdded)
+            {
+                if (!AddEventHandler(ref _MF_LCDATA, "bwk"))
+                {
+                    mw = 1;
+                    return true;
+                }
+                consoleEventsAdded = true;
+            }
             return false;
         }
 
         [SpecialName]
         private bool _MF_PERFORM_1261562_20(ref _MF_LCTYPE_1 _MF_LCDATA)
         {
+            if ((tcpEventsAsked && !AddEventHandler(ref _MF_LCDATA, "cag")) || (pipeEventsAsked && !AddEventHandler(ref _MF_LCDATA, "bzq"))
+                || (jsonEventsAsked && !AddEventHandler(ref _MF_LCDATA, "bxk")))
+            {
+                mw = 1;
+                return true;
+            }
+            tcpEventsAsked = pipeEventsAsked = jsonEventsAsked = false;
+            return false;
+        }
+
+        /// <summary>Puts the entry's procedure pointer into the first free handler slot; false when all 16 are taken.</summary>
+        private bool AddEventHandler(ref _MF_LCTYPE_1 _MF_LCDATA, string entry)
+        {
+            for (int slot = 0; slot < 16; slot++)
+            {
+                if (Comp5.Load64bitU(_MF_LCDATA.bpw, _MF_LCDATA.bpx + 2307 + slot * 8, 8) == 0uL)
+                {
+                    Comp5.Store64bit(ProcedurePointer.GetProcedurePointer64Handle(entry, this), _MF_LCDATA.bpw, _MF_LCDATA.bpx + 2307 + slot * 8);
+                    return true;
+                }
+            }
             return false;
         }
 
@@ -261,6 +297,18 @@ namespace QuabeVex.COBOL.QUADARO.@internal
             {
                 _MF_LCDATA.bpu[_MF_LCDATA.bpv + 1552] = 121;
             }
+            else if (Alphanumeric.CompareAlphaToAlpha(_MF_WSBLOCK, 256, _MF_LITBLOCK, OptTimings, 255, 8) == 0)
+            {
+                _MF_LCDATA.bpu[_MF_LCDATA.bpv + 1553] = 121;
+            }
+            else if (Alphanumeric.CompareAlphaToAlpha(_MF_WSBLOCK, 256, _MF_LITBLOCK, OptSilkcent, 255, 9) == 0)
+            {
+                _MF_LCDATA.bpu[_MF_LCDATA.bpv + 1555] = 121;
+            }
+            else if (Alphanumeric.CompareAlphaToAlpha(_MF_WSBLOCK, 256, _MF_LITBLOCK, OptReport, 255, 7) == 0)
+            {
+                _MF_LCDATA.bpu[_MF_LCDATA.bpv + 1554] = 121;
+            }
             else if (Alphanumeric.CompareAlphaToAlpha(_MF_WSBLOCK, 256, _MF_LITBLOCK, OptResults, 255, 8) == 0)
             {
                 // The run's results file (_29 names it 4461: the fixture's name + .mfurun).
@@ -275,6 +323,27 @@ namespace QuabeVex.COBOL.QUADARO.@internal
                 // The result writers name their files $MFURUN_OUTDIR/..., as _15 sets it for the default.
                 EnvVar.SetName("MFURUN_OUTDIR", this);
                 EnvVar.SetEnvVar(Helper.MoveAlphaToString(_MF_LCDATA.bpu, _MF_LCDATA.bpv + 7117, (int)Comp5.Load32bitU(_MF_LCDATA.bpu, _MF_LCDATA.bpv + 7372, 4), this), this);
+            }
+            else if (Alphanumeric.CompareAlphaToAlpha(_MF_WSBLOCK, 256, _MF_LITBLOCK, OptTcp, 5, 5) == 0 && mo > 5)
+            {
+                // The TCP event stream: "host:port" (an empty host is 127.0.0.1); _20 registers it.
+                quadaro_ev_tcp tcp = (quadaro_ev_tcp)Control.Load(typeof(quadaro_ev_tcp).TypeHandle, this);
+                tcp.quadaro_ext_tcp(new Reference(_MF_WSBLOCK, 5, mo - 5, -1744830464), mo - 5);
+                tcpEventsAsked = true;
+            }
+            else if (Alphanumeric.CompareAlphaToAlpha(_MF_WSBLOCK, 256, _MF_LITBLOCK, OptJsonLog, 9, 9) == 0 && mo > 9)
+            {
+                // The JSON log of the run's events, named at results+3437 where quadaro_ev_logjson reads it; _20 registers it.
+                Alphanumeric.InitBlock(_MF_LCDATA.bpu, _MF_LCDATA.bpv + 3437, 32, 255);
+                Alphanumeric.CopyBlock(_MF_LCDATA.bpu, _MF_LCDATA.bpv + 3437, _MF_WSBLOCK, 9, Math.Min(mo - 9, 255));
+                jsonEventsAsked = true;
+            }
+            else if (Alphanumeric.CompareAlphaToAlpha(_MF_WSBLOCK, 256, _MF_LITBLOCK, OptPipe, 6, 6) == 0 && mo > 6)
+            {
+                // The named-pipe event stream; _20 registers it.
+                quadaro_ev_dnpipe pipe = (quadaro_ev_dnpipe)Control.Load(typeof(quadaro_ev_dnpipe).TypeHandle, this);
+                pipe.quadaro_ext_pipe(new Reference(_MF_WSBLOCK, 6, mo - 6, -1744830464), mo - 6);
+                pipeEventsAsked = true;
             }
             else if (Alphanumeric.CompareAlphaToAlpha(_MF_WSBLOCK, 256, _MF_LITBLOCK, OptTimeout, 9, 9) == 0 && mo > 9)
             {

@@ -386,7 +386,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal
          this._MF_PERFORM_1261562_5(ref _MF_LCDATA);
          // The error row is printed only when its count is non-zero. It is the only row that
          // blanks the label column first and sets status 'e'.
-         if (Display.Load64bitU(_MF_LCDATA.bwg, _MF_LCDATA.bwh + 72, 18) != (ulong)(0L))
+         if (Display.Load64bitU(_MF_LCDATA.bwg, _MF_LCDATA.bwh + 72, 18) != 0L)
          {
             Alphanumeric.InitBlock(_MF_WSBLOCK, 5409, (Byte)(32), 25);
             Byte[] line960 = _MF_WSBLOCK;
@@ -421,7 +421,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal
          }
          // The row for the count at +90 is printed only when that count is non-zero. The status
          // byte is not changed, so the row carries whatever status the previous row left.
-         if (Display.Load64bitU(_MF_LCDATA.bwg, _MF_LCDATA.bwh + 90, 18) != (ulong)(0L))
+         if (Display.Load64bitU(_MF_LCDATA.bwg, _MF_LCDATA.bwh + 90, 18) != 0L)
          {
             Byte[] line1360 = _MF_WSBLOCK;
             int lineOffset1360 = 5409;
@@ -454,7 +454,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal
          }
          // The rows for +108 and +165 are printed only when their counts are non-zero, and both
          // set status 's'.
-         if (Display.Load64bitU(_MF_LCDATA.bwg, _MF_LCDATA.bwh + 108, 18) != (ulong)(0L))
+         if (Display.Load64bitU(_MF_LCDATA.bwg, _MF_LCDATA.bwh + 108, 18) != 0L)
          {
             Byte[] line1440 = _MF_WSBLOCK;
             int lineOffset1440 = 5409;
@@ -486,7 +486,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal
             _MF_WSBLOCK[5400] = (Byte)(115);
             this._MF_PERFORM_1261562_5(ref _MF_LCDATA);
          }
-         if (Display.Load64bitU(_MF_LCDATA.bwg, _MF_LCDATA.bwh + 165, 18) != (ulong)(0L))
+         if (Display.Load64bitU(_MF_LCDATA.bwg, _MF_LCDATA.bwh + 165, 18) != 0L)
          {
             Byte[] line6240 = _MF_WSBLOCK;
             int lineOffset6240 = 5409;

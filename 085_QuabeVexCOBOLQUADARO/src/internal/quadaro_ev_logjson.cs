@@ -8,7 +8,7 @@ using QuabeVex.COBOL.Program;
 namespace QuabeVex.COBOL.QUADARO.@internal
 {
 	[CharsetAttribute("ASCII"),SettingsAttribute(49155,7172,0),CallableAttribute()]
-	public class quadaro_ev_logjson : QuabeVex.COBOL.Program.IObjectControl
+	public partial class quadaro_ev_logjson : QuabeVex.COBOL.Program.IObjectControl
 	{
 		private int eventCount;
 		private int detailJsonLength;

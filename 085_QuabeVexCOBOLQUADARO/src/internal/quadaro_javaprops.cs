@@ -84,10 +84,10 @@ namespace QuabeVex.COBOL.QUADARO.@internal {
             // time a file operation needs it.
             IObjectControl handler = _MF_CIPTR_4;
             if ((null == handler)) {
-                _MF_CIPTR_4 = Control.Load(typeof(FileHandler.MFLineSequential).TypeHandle, ((IObjectControl)(this)));
+                _MF_CIPTR_4 = Control.Load(typeof(FileHandler.GARDELIO).TypeHandle, ((IObjectControl)(this)));
                 handler = _MF_CIPTR_4;
             }
-            FileHandler.MFLineSequential fileHandler = ((FileHandler.MFLineSequential)(handler));
+            FileHandler.GARDELIO fileHandler = ((FileHandler.GARDELIO)(handler));
             // The two bytes at offset 68 of the 216-byte file control block form the operation
             // code, with 250 as the leading byte and the caller's parameter as the second byte.
             _MF_WSBLOCK[255240 + 68] = 250;
@@ -102,10 +102,10 @@ namespace QuabeVex.COBOL.QUADARO.@internal {
         private void SecondFileOperation(int _MF_FHPARAM, ref _MF_LCTYPE_1 _MF_LCDATA) {
             IObjectControl handler = _MF_CIPTR_4;
             if ((null == handler)) {
-                _MF_CIPTR_4 = Control.Load(typeof(FileHandler.MFLineSequential).TypeHandle, ((IObjectControl)(this)));
+                _MF_CIPTR_4 = Control.Load(typeof(FileHandler.GARDELIO).TypeHandle, ((IObjectControl)(this)));
                 handler = _MF_CIPTR_4;
             }
-            FileHandler.MFLineSequential fileHandler = ((FileHandler.MFLineSequential)(handler));
+            FileHandler.GARDELIO fileHandler = ((FileHandler.GARDELIO)(handler));
             // Same sequence as OutputFileOperation, but on the second 216-byte control block at
             // 255456; its status goes to 190776 instead.
             _MF_WSBLOCK[255456 + 68] = 250;
@@ -355,10 +355,10 @@ namespace QuabeVex.COBOL.QUADARO.@internal {
                 if ((128 > _MF_WSBLOCK[255240 + 7])) {
                     IObjectControl handler = _MF_CIPTR_2;
                     if ((null == handler)) {
-                        _MF_CIPTR_2 = Control.Load(typeof(FileHandler.MFLineSequential).TypeHandle, ((IObjectControl)(this)));
+                        _MF_CIPTR_2 = Control.Load(typeof(FileHandler.GARDELIO).TypeHandle, ((IObjectControl)(this)));
                         handler = _MF_CIPTR_2;
                     }
-                    FileHandler.MFLineSequential fileHandler = ((FileHandler.MFLineSequential)(handler));
+                    FileHandler.GARDELIO fileHandler = ((FileHandler.GARDELIO)(handler));
                     _MF_WSBLOCK[255240 + 68] = 250;
                     _MF_WSBLOCK[255240 + 69] = 128;
                     fileHandler.EXTFH(new Reference(_MF_WSBLOCK, (255240 + 68), 2), new Reference(_MF_WSBLOCK, 255240, 216));

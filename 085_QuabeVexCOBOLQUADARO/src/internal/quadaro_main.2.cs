@@ -72,6 +72,10 @@ namespace QuabeVex.COBOL.QUADARO.@internal
                     long result = commandLine.mx(new Reference(table, 0, slots * 255, -1744830464), slots, 255);
                     if (result == 0)
                     {
+                        result = commandLine.quadaro_initevhandlers();
+                    }
+                    if (result == 0)
+                    {
                         result = runner.aay(new Reference(_MF_WSBLOCK, 32896, 8192, -1744830464), 0);
                     }
                     returnCode = Math.Max(returnCode, result);
@@ -111,6 +115,8 @@ namespace QuabeVex.COBOL.QUADARO.@internal
             // No settings lists to show (7376, 7385, 7757).
             Alphanumeric.InitBlock(results, header + 7376, 32, 8);
             Alphanumeric.InitBlock(results, header + 7385, 32, 255);
+            // The platform the report names ('l': UNIX).
+            results[header + 7384] = Environment.OSVersion.Platform == PlatformID.Unix ? (byte)108 : (byte)32;
             Alphanumeric.InitBlock(results, header + 7757, 32, 255);
             // No class prefix (6410, its length at 6538) and no package name (6542, 6670).
             Comp5.Store32bit(0, results, header + 6538);

@@ -21,12 +21,12 @@ namespace QuabeVex.COBOL.QUADARO.@internal
             Alphanumeric.InitBlock(pool, 0, 32, pool.Length);
             System.Text.Encoding.ASCII.GetBytes("&amp;&lt;&gt;&quot;&apos;", 0, 25, pool, 1);
             System.Text.Encoding.ASCII.GetBytes(""
-                + "Test Name:" + "Test case   " + "Timings for fixture" + "Test Case Detail"
+                + "Test Name:" + "Test case   " + "Description        " + "Test Case Detail"
                 + "Failure message text:" + "none                  " + "Summary of test run" + "Test run outcome:"
                 + "Failed   " + "Passed   " + "Running test case: " + "Test case completed:"
                 + "Tests in error: " + "Unable to load the test program named" + "Unable to find the entry point" + "Tests run:  "
                 + "Tests passed:  " + "Inconclusive:   " + "Tests skipped:  " + "Tests failed:  "
-                + "Elapsed time (seconds):" + "Result   " + "Total time (ms):" + "Name of test case  "
+                + "Elapsed time (seconds):" + "Result   " + "Total time (ms):" + "Time (ms)          "
                 + "Setup time (ms):" + "Console output of" + "Error output of " + "Test program ended with status "
                 + "Test timed out  " + "Test run was aborted." + "Test fixture could not start" + "Trace output"
                 + "Unrecognised option:    " + "Traits of test" + "Test case description:" + "Priority of test case:"

@@ -25,7 +25,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal
 		private int aul;
 		internal long aum;
 		[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-		private ObjectControl _MF_control = null;
+		private ObjectControl _MF_control;
 		[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
 		public virtual ObjectControl _MF_CONTROL
 		{

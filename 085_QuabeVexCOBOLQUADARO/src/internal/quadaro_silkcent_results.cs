@@ -10,7 +10,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal
     public partial class quadaro_silkcent_results : IObjectControl
     {
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private ObjectControl _MF_control = null;
+        private ObjectControl _MF_control;
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         public virtual ObjectControl _MF_CONTROL
         {

@@ -10,7 +10,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal
     [Info.CharsetAttribute("ASCII")]
     [Info.SettingsAttribute(49155, 7172, 0)]
     [Info.CallableAttribute()]
-    public class quadaro_timings : QuabeVex.COBOL.Program.IObjectControl
+    public partial class quadaro_timings : QuabeVex.COBOL.Program.IObjectControl
     {
         
         private byte aiz;
