@@ -13,7 +13,7 @@ namespace QuabeVex.COBOL.FileHandler
     [Charset("ASCII")]
     [Callable]
     [Settings(16387, 7172, 0)]
-    public class hoststat : IObjectControl
+    public partial class hoststat : IObjectControl
     {
         private ushort i;
         [DebuggerBrowsable (DebuggerBrowsableState.Never)]

@@ -110,6 +110,7 @@ namespace QuabeVex.COBOL.FileHandler
             _MF_LIT[651] = 32;
             _MF_copyLit(_MF_LIT, 708, "35");
             _MF_copyLit(_MF_LIT, 662, "35");
+            _MF_copyLit(_MF_LIT, 602, "05");
             _MF_copyLit(_MF_LIT, 715, "41");
             _MF_copyLit(_MF_LIT, 735, "39");
             _MF_copyLit(_MF_LIT, 1087, "10");

@@ -14,7 +14,8 @@ namespace QuabeVex.COBOL.FileHandler
         // caller's FCD into working storage (19); the file's entry is found and the function
         // code (37081) worked out (1); the function runs in the dispatcher of the file's
         // organisation (2 line sequential, 3 indexed with its keys, 4 the others by position;
-        // 5 when the file is not open yet and the request is no open); 7 ends it and 8 returns
+        // 5 when the file is not open yet and the request is neither an open nor delete file,
+        // which 62 runs on a closed file only); 7 ends it and 8 returns
         // the FCD. The codes that 10 handles itself (461, 463, 465, 467, 575) concern no file
         // and are left to it. 10 then sets up to 0, so its own 8 only returns the status.
         [SpecialName]
@@ -45,7 +46,7 @@ namespace QuabeVex.COBOL.FileHandler
             _MF_PERFORM_802794_1(ref _MF_LCDATA);
             if (ws[35296] == 48)
             {
-                if (ws[37427] >= 128 && ws[37081] != 1)
+                if (ws[37427] >= 128 && ws[37081] != 1 && ws[37081] != 8)
                 {
                     _MF_PERFORM_802794_5(ref _MF_LCDATA);
                 }

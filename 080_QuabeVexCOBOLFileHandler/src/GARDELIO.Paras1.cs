@@ -48,6 +48,10 @@ namespace QuabeVex.COBOL.FileHandler
                 _MF_PERFORM_802794_35(ref locals);
                 qq = locals.aql;
                 qr = locals.aqm;
+                // The record area that 140 hands to each request: a request before the first open
+                // (delete file 62, file info 5, both through 38) reads the file header into it (43).
+                Comp5.Store32bit(16384, _MF_WSBLOCK, 35396);
+                _MF_PERFORM_802794_135(ref locals);
                 // The platform byte that 802794_701 reads: 128 where a text line ends in a line
                 // feed alone, so a record mark is one byte (x"0A") unless the FCD flag at 37440
                 // (8) asks for the other form; elsewhere two (carriage return, line feed).

@@ -9,7 +9,7 @@ namespace QuabeVex.COBOL.FileHandler
     [SettingsAttribute(16387, 7172, 0)]
     [Callable]
     [CharsetAttribute("ASCII")]
-    public class msstat : IObjectControl
+    public partial class msstat : IObjectControl
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public virtual ObjectControl _MF_CONTROL

@@ -9,7 +9,7 @@ namespace QuabeVex.COBOL.FileHandler
     [CharsetAttribute("ASCII")]
     [SettingsAttribute(16387, 7172, 0)]
     [Callable]
-    public class rmstat : IObjectControl
+    public partial class rmstat : IObjectControl
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public virtual ObjectControl _MF_CONTROL

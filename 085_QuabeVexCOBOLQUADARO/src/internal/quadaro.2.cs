@@ -289,6 +289,12 @@ namespace QuabeVex.COBOL.QUADARO.@internal
                 quadaro_silkcent_results silkcent = (quadaro_silkcent_results)Control.Load(typeof(quadaro_silkcent_results).TypeHandle, this);
                 this.returnCode = silkcent.quadaro_silkcent_result(new Reference(_MF_LCDATA.resultsBytes, _MF_LCDATA.resultsOffset, 79365058, -1744830464));
             }
+            if (this.IsOption1556Yes(_MF_LCDATA.resultsBytes, _MF_LCDATA.resultsOffset))
+            {
+                quadaro_trx_results trx = (quadaro_trx_results)Control.Load(typeof(quadaro_trx_results).TypeHandle, this);
+                trx.quadaro_trx_prepare(new Reference(_MF_LCDATA.resultsBytes, _MF_LCDATA.resultsOffset, 79365058, -1744830464));
+                this.returnCode = trx.aob(new Reference(_MF_LCDATA.resultsBytes, _MF_LCDATA.resultsOffset, 79365058, -1744830464));
+            }
             if ((this.IsFlag3160Set(_MF_LCDATA.resultsBytes, _MF_LCDATA.resultsOffset) || this.IsFlag3161Set(_MF_LCDATA.resultsBytes, _MF_LCDATA.resultsOffset))
                 && Alphanumeric.CompareAlphaToAllAlpha(_MF_LCDATA.resultsBytes, _MF_LCDATA.resultsOffset + 4461, _MF_LITBLOCK, 27, 255, 1) != 0)
             {

@@ -7,12 +7,12 @@ namespace QuabeVex.COBOL.QUADARO.@internal
     /// <summary>
     /// The paragraphs of quadaro_cmdline that no file held, and its literal pool. The option names
     /// are written nowhere in the repo: each one below is chosen to fit the field that it fills
-    /// (-junit, -markdown, -timings, -report, -silkcent, -results, -outdir:DIR, -timeout:N[s|ms], -tcp:HOST:PORT, -pipe:NAME, -jsonlog:FILE; the README's QUADARO line shows them).
+    /// (-junit, -markdown, -timings, -report, -silkcent, -results, -outdir:DIR, -timeout:N[s|ms], -tcp:HOST:PORT, -pipe:NAME, -jsonlog:FILE, -trx; the README's QUADARO line shows them).
     /// </summary>
     public partial class quadaro_cmdline
     {
         // Pool offsets of the option names (lower case; _24 compares the lower-cased argument).
-        private const int OptJunit = 547, OptMarkdown = 553, OptOutdir = 562, OptTimeout = 570, OptResults = 579, OptTimings = 588, OptTcp = 597, OptReport = 603, OptSilkcent = 611, OptPipe = 621, OptJsonLog = 628;
+        private const int OptJunit = 547, OptMarkdown = 553, OptOutdir = 562, OptTimeout = 570, OptResults = 579, OptTimings = 588, OptTcp = 597, OptReport = 603, OptSilkcent = 611, OptPipe = 621, OptJsonLog = 628, OptTrx = 637;
 
         static quadaro_cmdline()
         {
@@ -41,6 +41,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal
             Put(pool, OptJunit, "-junit"); Put(pool, OptMarkdown, "-markdown");
             Put(pool, OptOutdir, "-outdir:"); Put(pool, OptTimeout, "-timeout:"); Put(pool, OptResults, "-results");
             Put(pool, OptTimings, "-timings"); Put(pool, OptTcp, "-tcp:"); Put(pool, OptReport, "-report"); Put(pool, OptSilkcent, "-silkcent"); Put(pool, OptPipe, "-pipe:"); Put(pool, OptJsonLog, "-jsonlog:");
+            Put(pool, OptTrx, "-trx");
             Put(pool, 3062, ".list"); Put(pool, 3067, ".gnt"); Put(pool, 3071, ".int"); Put(pool, 3075, ".jcl");
             Put(pool, 3079, ".idy"); Put(pool, 3083, ".settings"); Put(pool, 3092, "type:"); Put(pool, 3097, "mfu:");
             Put(pool, 3101, "@");
@@ -304,6 +305,11 @@ namespace QuabeVex.COBOL.QUADARO.@internal
             else if (Alphanumeric.CompareAlphaToAlpha(_MF_WSBLOCK, 256, _MF_LITBLOCK, OptSilkcent, 255, 9) == 0)
             {
                 _MF_LCDATA.bpu[_MF_LCDATA.bpv + 1555] = 121;
+            }
+            else if (Alphanumeric.CompareAlphaToAlpha(_MF_WSBLOCK, 256, _MF_LITBLOCK, OptTrx, 255, 4) == 0)
+            {
+                // The trx (Visual Studio test results) file; aay writes it when 1556 is 'y'.
+                _MF_LCDATA.bpu[_MF_LCDATA.bpv + 1556] = 121;
             }
             else if (Alphanumeric.CompareAlphaToAlpha(_MF_WSBLOCK, 256, _MF_LITBLOCK, OptReport, 255, 7) == 0)
             {

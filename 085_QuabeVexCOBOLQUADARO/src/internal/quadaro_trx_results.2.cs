@@ -325,12 +325,12 @@ namespace QuabeVex.COBOL.QUADARO.@internal
         {
             // Working storage holds both the status field and the counters that the builders read.
             byte[] _MF_BasedArea = this._MF_WSBLOCK;
-            // Chooses the run status from two unsigned 64-bit values at offsets 8526 and 8534 in
-            // the local data. If either one is zero, the 9-byte literal is stored; only when both
-            // are non-zero is the 6-byte literal stored. Both moves pad the 80-byte status field
+            // Chooses the run status from the failed (8526) and in-error (8534) counts of the
+            // results. When both are zero, the 9-byte literal ("Completed") is stored; when either
+            // is non-zero, the 6-byte literal ("Failed"). Both moves pad the 80-byte status field
             // with spaces, so the field never holds only the fill character and the status element
             // is always attempted.
-            if (QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_LCDATA.cjs, _MF_LCDATA.cjt + 8526, 8) == 0UL || QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_LCDATA.cjs, _MF_LCDATA.cjt + 8534, 8) == 0UL)
+            if (QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_LCDATA.cjs, _MF_LCDATA.cjt + 8526, 8) == 0UL && QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_LCDATA.cjs, _MF_LCDATA.cjt + 8534, 8) == 0UL)
                 QuabeVex.COBOL.Program.Alphanumeric.MoveAlphaToAlpha(_MF_LITBLOCK, 292, _MF_BasedArea, 259616, 9, 80);
             else
                 QuabeVex.COBOL.Program.Alphanumeric.MoveAlphaToAlpha(_MF_LITBLOCK, 301, _MF_BasedArea, 259616, 6, 80);

@@ -17,15 +17,15 @@ namespace QuabeVex.COBOL.QUADARO.@internal {
 			amz = 0;
 			// The whole XML output area is cleared to spaces first, so no text from a previous
 			// section can remain beyond the new length.
-			Alphanumeric.InitBlock(byteArray: _MF_WSBLOCK, offset: 132080, value: unchecked((byte)(0x20)), length: 63488);
+			Alphanumeric.InitBlock(_MF_WSBLOCK, 132080, unchecked((byte)(0x20)), 63488);
 			byte[] outputSource = _MF_LCDATA.cjs;
 			int outputOffset = _MF_LCDATA.cjt + 6132;
 			int count = (int)(Comp5.Load32bitU(_MF_LCDATA.cjs, _MF_LCDATA.cjt + 6387, 4));
 			// At most 1024 bytes of output are copied, whatever count is stored.
-			Alphanumeric.MoveAlphaToAlpha(sourceArray: outputSource,sourceIndex: outputOffset,destinationArray: _MF_WSBLOCK,destinationIndex: 261480,count: count,maxCount: 1024);
+			Alphanumeric.MoveAlphaToAlpha(outputSource,outputOffset,_MF_WSBLOCK,261480,count,1024);
 			// The name field is cleared to spaces because MoveAlphaToAlpha copies at most 80 bytes
 			// and a shorter source would otherwise leave the earlier name behind.
-			Alphanumeric.InitBlock(byteArray: _MF_WSBLOCK, offset: 262504, value: unchecked((byte)(0x20)), length: 80);
+			Alphanumeric.InitBlock(_MF_WSBLOCK, 262504, unchecked((byte)(0x20)), 80);
 			byte[] entrySource = _MF_LCDATA.cjs;
 			int entryBase = _MF_LCDATA.cjt + 8757;
 			// cka is a 1-based test number; the 0-based index must stay within the 1024 entries of
@@ -75,19 +75,19 @@ namespace QuabeVex.COBOL.QUADARO.@internal {
 					throw new global::QuabeVex.COBOL.Program.COBOLSubscriptOverflowException();
 				}
 				count = (int)(Comp5.Load32bitU(programLengthSource, programLengthBase + index * 1284, 4));
-				Alphanumeric.MoveAlphaToAlpha(sourceArray: programSource,sourceIndex: programOffset,destinationArray: _MF_WSBLOCK,destinationIndex: 262504,count: count,maxCount: 80);
+				Alphanumeric.MoveAlphaToAlpha(programSource,programOffset,_MF_WSBLOCK,262504,count,80);
 			}
 			else if (Comp5.Load32bitU(_MF_LCDATA.cjs, _MF_LCDATA.cjt + 6670, 4) == 0) {
 				byte[] formalSource = _MF_LCDATA.cjs;
 				int formalOffset = _MF_LCDATA.cjt + 5609;
 				count = (int)(Comp5.Load32bitU(_MF_LCDATA.cjs, _MF_LCDATA.cjt + 5868, 4));
-				Alphanumeric.MoveAlphaToAlpha(sourceArray: formalSource,sourceIndex: formalOffset,destinationArray: _MF_WSBLOCK,destinationIndex: 262504,count: count,maxCount: 80);
+				Alphanumeric.MoveAlphaToAlpha(formalSource,formalOffset,_MF_WSBLOCK,262504,count,80);
 			}
 			else {
 				byte[] configSource = _MF_LCDATA.cjs;
 				int configOffset = _MF_LCDATA.cjt + 6542;
 				count = (int)(Comp5.Load32bitU(_MF_LCDATA.cjs, _MF_LCDATA.cjt + 6670, 4));
-				Alphanumeric.MoveAlphaToAlpha(sourceArray: configSource,sourceIndex: configOffset,destinationArray: _MF_WSBLOCK,destinationIndex: 262504,count: count,maxCount: 80);
+				Alphanumeric.MoveAlphaToAlpha(configSource,configOffset,_MF_WSBLOCK,262504,count,80);
 			}
 			byte[] messageSource = _MF_LCDATA.cjs;
 			int messageBase = _MF_LCDATA.cjt + 8589;
@@ -105,7 +105,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal {
 				throw new global::QuabeVex.COBOL.Program.COBOLSubscriptOverflowException();
 			}
 			count = (int)(Comp5.Load32bitU(messageLengthSource, messageLengthBase + index * 77336, 4));
-			Alphanumeric.MoveAlphaToAlpha(sourceArray: messageSource,sourceIndex: messageOffset,destinationArray: _MF_WSBLOCK,destinationIndex: 262584,count: count,maxCount: 80);
+			Alphanumeric.MoveAlphaToAlpha(messageSource,messageOffset,_MF_WSBLOCK,262584,count,80);
 			// The checker is loaded only on first use and then cached in _MF_CIPTR_6; every call
 			// below repeats this null check.
 			IObjectControl checker = this._MF_CIPTR_6;
@@ -125,7 +125,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal {
 			((global::QuabeVex.COBOL.Xmlgen.xmlchk)checker).MFCHK_XMLGENERATE(new Reference(_MF_LITBLOCK,984,10), Reference.getNull(), new Reference(_MF_WSBLOCK,132080,63488), ref xmlLength, options, ref anb);
 			// Every later step runs only while anb is 0, so the first generation error stops the
 			// rest of the section and anb keeps that status for the caller.
-			if (anb == 0 && Alphanumeric.CompareAllAlphaToAlpha(byteArray1: _MF_LITBLOCK,offset1: 258,byteArray2: _MF_WSBLOCK,offset2: 261480,count1: 1,count2: 1024) != 0) {
+			if (anb == 0 && Alphanumeric.CompareAllAlphaToAlpha(_MF_LITBLOCK,258,_MF_WSBLOCK,261480,1,1024) != 0) {
 				options = 72;
 				checker = this._MF_CIPTR_6;
 				if ((checker == null)) {
@@ -137,7 +137,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal {
 			// An element is written only when its field is not entirely the single literal
 			// character, so a field left as all spaces by InitBlock produces no element; the same
 			// rule guards each optional element below.
-			if (anb == 0 && Alphanumeric.CompareAllAlphaToAlpha(byteArray1: _MF_LITBLOCK,offset1: 258,byteArray2: _MF_WSBLOCK,offset2: 262504,count1: 1,count2: 80) != 0) {
+			if (anb == 0 && Alphanumeric.CompareAllAlphaToAlpha(_MF_LITBLOCK,258,_MF_WSBLOCK,262504,1,80) != 0) {
 				options = 72;
 				checker = this._MF_CIPTR_6;
 				if ((checker == null)) {
@@ -146,7 +146,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal {
 				}
 				((global::QuabeVex.COBOL.Xmlgen.xmlchk)checker).MFCHK_XMLGENERATE(new Reference(_MF_LITBLOCK,1002,9), new Reference(_MF_WSBLOCK,262504,80), new Reference(_MF_WSBLOCK,132080,63488), ref xmlLength, options, ref anb);
 			}
-			if (anb == 0 && Alphanumeric.CompareAllAlphaToAlpha(byteArray1: _MF_LITBLOCK,offset1: 258,byteArray2: _MF_WSBLOCK,offset2: 262584,count1: 1,count2: 80) != 0) {
+			if (anb == 0 && Alphanumeric.CompareAllAlphaToAlpha(_MF_LITBLOCK,258,_MF_WSBLOCK,262584,1,80) != 0) {
 				options = 72;
 				checker = this._MF_CIPTR_6;
 				if ((checker == null)) {
@@ -155,7 +155,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal {
 				}
 				((global::QuabeVex.COBOL.Xmlgen.xmlchk)checker).MFCHK_XMLGENERATE(new Reference(_MF_LITBLOCK,854,4), new Reference(_MF_WSBLOCK,262584,80), new Reference(_MF_WSBLOCK,132080,63488), ref xmlLength, options, ref anb);
 			}
-			if (anb == 0 && Alphanumeric.CompareAllAlphaToAlpha(byteArray1: _MF_LITBLOCK,offset1: 258,byteArray2: _MF_WSBLOCK,offset2: 262664,count1: 1,count2: 80) != 0) {
+			if (anb == 0 && Alphanumeric.CompareAllAlphaToAlpha(_MF_LITBLOCK,258,_MF_WSBLOCK,262664,1,80) != 0) {
 				options = 72;
 				checker = this._MF_CIPTR_6;
 				if ((checker == null)) {
@@ -166,7 +166,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal {
 			}
 			// This field is not filled anywhere in this method, so it is written only if a value
 			// remains from earlier code.
-			if (anb == 0 && Alphanumeric.CompareAllAlphaToAlpha(byteArray1: _MF_LITBLOCK,offset1: 258,byteArray2: _MF_WSBLOCK,offset2: 262744,count1: 1,count2: 80) != 0) {
+			if (anb == 0 && Alphanumeric.CompareAllAlphaToAlpha(_MF_LITBLOCK,258,_MF_WSBLOCK,262744,1,80) != 0) {
 				options = 64;
 				checker = this._MF_CIPTR_6;
 				if ((checker == null)) {
@@ -198,7 +198,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal {
 			int xmlLength = 0;
 			byte[] _MF_WSBLOCK = this._MF_WSBLOCK;
 			amz = 0;
-			Alphanumeric.InitBlock(byteArray: _MF_WSBLOCK, offset: 132080, value: unchecked((byte)(0x20)), length: 63488);
+			Alphanumeric.InitBlock(_MF_WSBLOCK, 132080, unchecked((byte)(0x20)), 63488);
 			byte[] idSource = _MF_LCDATA.cjs;
 			int idBase = _MF_LCDATA.cjt + 8797;
 			int index = (int)(_MF_LCDATA.cka - 1);
@@ -222,7 +222,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal {
 				checker = this._MF_CIPTR_6;
 			}
 			((global::QuabeVex.COBOL.Xmlgen.xmlchk)checker).MFCHK_XMLGENERATE(new Reference(_MF_LITBLOCK,1044,9), Reference.getNull(), new Reference(_MF_WSBLOCK,132080,63488), ref xmlLength, options, ref anb);
-			if (anb == 0 && Alphanumeric.CompareAllAlphaToAlpha(byteArray1: _MF_LITBLOCK,offset1: 258,byteArray2: _MF_WSBLOCK,offset2: 261440,count1: 1,count2: 36) != 0) {
+			if (anb == 0 && Alphanumeric.CompareAllAlphaToAlpha(_MF_LITBLOCK,258,_MF_WSBLOCK,261440,1,36) != 0) {
 				options = 64;
 				checker = this._MF_CIPTR_6;
 				if ((checker == null)) {
@@ -252,7 +252,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal {
 		private void _MF_PERFORM_1261562_23(ref _MF_LCTYPE_1 _MF_LCDATA) {
 			byte[] _MF_WSBLOCK = this._MF_WSBLOCK;
 			amz = 0;
-			Alphanumeric.InitBlock(byteArray: _MF_WSBLOCK, offset: 132080, value: unchecked((byte)(0x20)), length: 63488);
+			Alphanumeric.InitBlock(_MF_WSBLOCK, 132080, unchecked((byte)(0x20)), 63488);
 			IObjectControl checker = this._MF_CIPTR_6;
 			if ((checker == null)) {
 				this._MF_CIPTR_6 = global::QuabeVex.COBOL.Program.Control.Load(typeof(global::QuabeVex.COBOL.Xmlgen.xmlchk).TypeHandle, this);
@@ -279,10 +279,10 @@ namespace QuabeVex.COBOL.QUADARO.@internal {
 			int xmlLength = 0;
 			byte[] _MF_WSBLOCK = this._MF_WSBLOCK;
 			amz = 0;
-			Alphanumeric.InitBlock(byteArray: _MF_WSBLOCK, offset: 132080, value: unchecked((byte)(0x20)), length: 63488);
+			Alphanumeric.InitBlock(_MF_WSBLOCK, 132080, unchecked((byte)(0x20)), 63488);
 			// The UTF-8 target is cleared so that a shorter conversion leaves only trailing
 			// spaces, which the blank test below can find.
-			Alphanumeric.InitBlock(byteArray: _MF_WSBLOCK, offset: 391464, value: unchecked((byte)(0x20)), length: 128);
+			Alphanumeric.InitBlock(_MF_WSBLOCK, 391464, unchecked((byte)(0x20)), 128);
 			IObjectControl nlsControl = this._MF_CIPTR_25;
 			if ((nlsControl == null)) {
 				this._MF_CIPTR_25 = global::QuabeVex.COBOL.Program.Control.Load(typeof(global::QuabeVex.COBOL.QUADARO.@internal.quadaro_nls).TypeHandle, this);
@@ -320,7 +320,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal {
 				checker = this._MF_CIPTR_6;
 			}
 			((global::QuabeVex.COBOL.Xmlgen.xmlchk)checker).MFCHK_XMLGENERATE(new Reference(_MF_LITBLOCK,1156,5), Reference.getNull(), new Reference(_MF_WSBLOCK,132080,63488), ref xmlLength, options, ref anb);
-			if (anb == 0 && Alphanumeric.CompareAllAlphaToAlpha(byteArray1: _MF_LITBLOCK,offset1: 258,byteArray2: _MF_WSBLOCK,offset2: 391464,count1: 1,count2: 128) != 0) {
+			if (anb == 0 && Alphanumeric.CompareAllAlphaToAlpha(_MF_LITBLOCK,258,_MF_WSBLOCK,391464,1,128) != 0) {
 				options = 64;
 				checker = this._MF_CIPTR_6;
 				if ((checker == null)) {
