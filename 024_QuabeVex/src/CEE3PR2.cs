@@ -54,7 +54,7 @@ public partial class CEE3PR2 : QuabeVex.COBOL.Program.IObjectControl {
     {
         byte[] _MF_AS = _MF_WSBLOCK;
         byte[] _MF_TBY; int _MF_TDO, _MF_TIF, _MF_TIN;
-        // The command line is captured only when the saved area still compares at or above the
+        // The command line is captured only when the saved area still compares at or below the
         // repeated fill literal. Later calls reuse the text and count already in the shared block.
         if ((QuabeVex.COBOL.Program.Alphanumeric.CompareAlphaToAllAlpha(_MF_LCDATA.externalBytes, _MF_LCDATA.externalOffset + 24, _MF_LITBLOCK, 4, 100, 1) >= 0)) {
             QuabeVex.COBOL.Program.Helper.MoveStringToAlphaE(_MF_LCDATA.externalBytes, _MF_LCDATA.externalOffset + 24, 100, QuabeVex.COBOL.Program.CommandLine.GetCommandLine( this), this);

@@ -123,7 +123,7 @@ public partial class CEE3PRM : IObjectControl
     private void _MF_PERFORM_169_1(ref _MF_LCTYPE_1 lcd)
     {
         // The command line is loaded into the shared external area only when the 100-byte slot at
-        // offset 24 is not already below the fill pattern. The string is then written back, so
+        // offset 24 is not already above the fill pattern. The string is then written back, so
         // both hold the same converted text.
         if (Alphanumeric.CompareAlphaToAllAlpha(lcd.externalBytes, lcd.externalOffset + 24, _MF_LITBLOCK, 20, 100, 1) >= 0)
         {

@@ -663,7 +663,7 @@ public partial class CEECBLDY: IObjectControl {
 				// Two-digit years are windowed. From the 2 bytes at external +644 (the year the
 				// window starts) on, the century comes from +646; below that, the century + 1 is
 				// used. With window start 50 and century 19, input 51 gives 19 and input 49 gives 20.
-				if (Alphanumeric.CompareAlphaToAlphaE(_MF_WSPTR, (824 + nn2), _MF_LCDATA.leExternal, (_MF_LCDATA.leExternalOffset + 644), (nn3), 2) >= 0) {
+				if (Alphanumeric.CompareAlphaToAlphaE(_MF_WSPTR, (824 + nn2), _MF_LCDATA.leExternal, (_MF_LCDATA.leExternalOffset + 644), (nn3), 2) <= 0) {
 					Buffer.BlockCopy(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 646, this.pg, this.ph, 2);
 				} else {
 					Buffer.BlockCopy(_MF_LCDATA.leExternal, _MF_LCDATA.leExternalOffset + 646, this.pg, this.ph, 2);

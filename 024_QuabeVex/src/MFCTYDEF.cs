@@ -178,9 +178,8 @@ public partial class MFCTYDEF : IObjectControl
 	[SpecialName]
 	private void _MF_PERFORM_169_1(ref _MF_LCTYPE_1 _MF_LCDATA)
 	{
-		// Binary search over rows 1..tableCount against the caller's 2-byte code. Because the
-		// table is sorted descending, a positive compare (row code greater) moves the low bound up
-		// rather than down.
+		// Binary search over rows 1..tableCount against the caller's 2-byte code. The table is
+		// sorted ascending, so a positive compare (row code lower) moves the low bound up.
 		byte[] wSBLOCK = _MF_WSBLOCK;
 		int high = tableCount;
 		int low = 1;
@@ -579,8 +578,8 @@ public partial class MFCTYDEF : IObjectControl
 				int k = i - gap;
 				while (gap < j)
 				{
-					// The loop stops shifting when the earlier row's code is greater or equal, so
-					// rows end up in descending code order; the search in _MF_PERFORM_169_1 relies
+					// The loop stops shifting when the earlier row's code is lower or equal, so
+					// rows end up in ascending code order; the search in _MF_PERFORM_169_1 relies
 					// on that order.
 					if (Alphanumeric.CompareAlphaToAlpha(wSBLOCK, 20 + RowOffset(k), entry, 20, 2) >= 0)
 					{

@@ -111,7 +111,7 @@ public partial class a
       string envValue = EnvVar.GetEnvVar(this);
       if (!EnvVar.IsOnException(this))
         Helper.MoveStringToAlphaE(target, targetOffset, targetLength, envValue, this);
-      // Nothing changes when all 80 bytes compare at or above a run of the literal byte at 49.
+      // Nothing changes when all 80 bytes compare at or below a run of the literal byte at 49.
       if (Alphanumeric.CompareAlphaToAllAlpha(ags, 2056, ProjectLauncher._MF_LITBLOCK, 49, 80, 1) >= 0)
         return;
       // The value is parsed only when its first 7 bytes differ from the literal at 2683.

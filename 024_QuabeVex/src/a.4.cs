@@ -88,8 +88,8 @@ public partial class a : IObjectControl
 				{
 					Helper.MoveStringToAlphaE(target, targetOffset, targetLength, value, this);
 				}
-				// Below the all-literal comparison, the environment value is replaced from the
-				// table only when it equals the second literal. At or above it, the table value
+				// Above the all-literal comparison, the environment value is replaced from the
+				// table only when it equals the second literal. At or below it, the table value
 				// always replaces it.
 				if (Alphanumeric.CompareAlphaToAllAlpha(_MF_LCDATA.awa, _MF_LCDATA.awb + 133 + 5, _MF_LITBLOCK, 49, 2, 1) < 0)
 				{

@@ -41,7 +41,7 @@ byte[] _MF_WSBLOCK = this._MF_WSBLOCK;
                   int _t7 = _t5.Index + 8;
                   int _t8 = ((int)Comp5.Load32bitU(_MF_WSBLOCK, 5400, 4));
                   // The key starts 8 bytes into each record, and both sides use the length at
-                  // 5400. The pair is reordered only when the first key is not greater than the
+                  // 5400. The pair is reordered only when the first key is not lower than the
                   // second.
                   if ((Alphanumeric.CompareAlphaToAlpha(_t2, _t3, _t6, _t7, _t4, _t8) <= 0))
                   {

@@ -247,7 +247,7 @@ namespace QuabeVex.COBOL.FileHandler {
 					} else if ((_WSBLOCK[37092]==0)) {
 						_MF_PERFORM_802794_557(ref _MF_LCDATA);
 					} else {
-						// When the key stored in the record is greater than the current key, the
+						// When the key stored in the record is lower than the current key, the
 						// position goes back to the entry at 65120 and status 2 is set.
 						if ((Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA.apv,(_MF_LCDATA.apw)+496,_WSBLOCK,40520,(int)(Comp5.Load32bitU(_WSBLOCK,40216,4)))>0)) {
 							_WSBLOCK[35296]=2;

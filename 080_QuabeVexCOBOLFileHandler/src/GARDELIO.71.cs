@@ -18,7 +18,7 @@ if (global::QuabeVex.COBOL.Program.Comp5.Load32bitU(_MF_WSBLOCK, 40244, 4) == 1 
 _MF_WSBLOCK[35296] = 2;
 #line 1178 "GARDELIO.cbl"
 // The key of length 40212, taken at offset 40224 into apj, is compared with the one saved at
-// apv+496 by 728. Only a greater result moves the marker from 2 to 1.
+// apv+496 by 728. Only a key below the saved one moves the marker from 2 to 1.
 if (global::QuabeVex.COBOL.Program.Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA.apj, _MF_LCDATA.apk + ((int)global::QuabeVex.COBOL.Program.Comp5.Load32bitU(_MF_WSBLOCK, 40224, 4) + 1 - 1), _MF_LCDATA.apv, _MF_LCDATA.apw + 496, (int)global::QuabeVex.COBOL.Program.Comp5.Load32bitU(_MF_WSBLOCK, 40212, 4)) > 0)
 {
 #line 1179 "GARDELIO.cbl"

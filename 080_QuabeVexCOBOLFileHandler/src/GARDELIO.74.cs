@@ -72,8 +72,10 @@ namespace QuabeVex.COBOL.FileHandler
                 byte[] SRC2 = Block;
                 int offsetAddress = 40520;
                 int SRC2_LEN = (int)ux;
-                // Both the entry and the search key at 40520 are compared over ux bytes. An entry
-                // that compares greater moves the low bound above the midpoint.
+                // Both the entry and the search key at 40520 are compared over ux bytes. The
+                // entries are in ascending order (573 scans them so, and the next read walks them
+                // forward): an entry below the key (a positive compare) moves the low bound above
+                // the midpoint.
                 if (Alphanumeric.CompareAlphaToAlpha(BASE, IX5VAL, SRC2, offsetAddress, LENGTH, SRC2_LEN) > 0)
                 {
                     Comp5.Store32bit(
@@ -87,7 +89,7 @@ namespace QuabeVex.COBOL.FileHandler
                     SRC2 = Block;
                     offsetAddress = 40520;
                     SRC2_LEN = (int)ux;
-                    // An entry below the key pulls the high bound to mid - 1.
+                    // An entry above the key pulls the high bound to mid - 1.
                     if (Alphanumeric.CompareAlphaToAlpha(BASE_ADDR, IX5VAL, SRC2, offsetAddress, LENGTH, SRC2_LEN) < 0)
                     {
                         Comp5.Store32bit(
@@ -149,7 +151,7 @@ namespace QuabeVex.COBOL.FileHandler
                     int IX_5 = _MF_LCDATA.aqe;
                     offsetIndex = (int)(Comp5.Load32bitU(Block, 40288, 4) + Comp5.Load32bitU(Block, 40380, 4)) + 1 - 1;
                     int LENGTH_5 = (int)ux;
-                    // The first entry that is not greater than the key ends the scan. The entry is
+                    // The first entry that is not below the key ends the scan. The entry is
                     // compared at the offset from 40380, while its position stays at the entry
                     // start.
                     if (Alphanumeric.CompareAlphaToAlpha(CB_5, IX_5 + offsetIndex, Block, 40520, LENGTH_5) <= 0)
@@ -159,8 +161,8 @@ namespace QuabeVex.COBOL.FileHandler
                         int IX5VAL = 44612;
                         LENGTH_5 = (int)ux;
                         // The result is 1 only when the value at 44612, which
-                        // _MF_PERFORM_802794_304 left there, is below the search key. Otherwise it
-                        // is 0.
+                        // _MF_PERFORM_802794_304 left there, is above the search key (as 573
+                        // answers it). Otherwise it is 0.
                         if (Alphanumeric.CompareAlphaToAlpha(BASE_ADDR, IX5VAL, Block, 40520, LENGTH_5) < 0)
                         {
                             Block[35296] = (byte)1;
@@ -527,8 +529,8 @@ namespace QuabeVex.COBOL.FileHandler
                         byte[] SRC2 = Block;
                         int offsetAddress = 40520;
                         offsetIndex = (int)Comp5.Load32bitU(Block, 40212, 4) + 1 - 1;
-                        // The first trailer at or below the key's trailer ends the scan. It is
-                        // status 1 if lower and keeps the previous status if equal.
+                        // The first trailer at or above the key's trailer ends the scan. It is
+                        // status 1 if higher and keeps the previous status if equal.
                         if (Alphanumeric.CompareAlphaToAlpha(BASE_ADDR, IX7VAL, SRC2, offsetAddress + offsetIndex, LENGTH2) <= 0)
                         {
                             BASE_ADDR = Block;

@@ -164,7 +164,7 @@ namespace QuabeVex.COBOL.FileHandler {
 
 		/// <summary>
 		/// Compares the current segment of the search key (40520) with the block key (44612) at the
-		/// same offset and length. The result goes to 35296: 2 if less, 1 if greater, 0 if equal.
+		/// same offset and length. The result goes to 35296: 2 if greater, 1 if less, 0 if equal.
 		/// Zero length compares as equal.
 		/// </summary>
 		[SpecialName]

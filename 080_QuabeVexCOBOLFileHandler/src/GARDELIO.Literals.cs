@@ -36,13 +36,18 @@ namespace QuabeVex.COBOL.FileHandler
         /// as the opens). It is the open that 346_190's caller issues itself when a file entry
         /// holds no opcode of its own, and 346_189 and 346_54 count it among the input opens. The
         /// trace (346_324) names the open range that starts there "OPEN" (65-68).
+        /// 63-64: x"FA08", OPEN INPUT REVERSED, the last open: 61 to 63 is the open range of the
+        /// trace and of 802794_21 (a compare is positive when the item is lower, so a range test
+        /// reads its low bound first). 658-659: x"FA08" too: 802794_116 answers a request above
+        /// the opens with the status at 700.
         /// 490-491: x"FA01", OPEN OUTPUT, and 660-661: x"FA05", OPEN OUTPUT NO REWIND: the engine's
         /// open (802794_735) creates the file for these two and carries on with 490.
         /// 604-605: x"FA04", OPEN INPUT NO REWIND, which 802794_735 turns into 61; 606-607: x"FA08",
         /// OPEN INPUT REVERSED, which it turns into 61 with the reverse flag 64573 set. With 61
         /// these are the input opens that 346_189 and 346_54 list together.
         /// 69-70: x"FA80", CLOSE (function 128), the close that 346_190 issues before it opens the
-        /// next data set; the trace range that starts there is named "CLOSE" (73-77).
+        /// next data set; the trace range that starts there is named "CLOSE" (73-77). 71-72:
+        /// x"FA81", CLOSE WITH LOCK (129), the end of that range.
         /// 231-232: x"FAF3", WRITE: with REWRITE (250) it is the request for which 802794_725
         /// picks the line-sequential record terminator, and it is the single code of the trace
         /// group named "WRITE" (245-249).
@@ -125,8 +130,14 @@ namespace QuabeVex.COBOL.FileHandler
             _MF_LIT[660] = 250;
             _MF_LIT[661] = 5;
             _MF_copyLit(_MF_LIT, 65, "OPEN");
+            _MF_LIT[63] = 250;
+            _MF_LIT[64] = 8;
+            _MF_LIT[658] = 250;
+            _MF_LIT[659] = 8;
             _MF_LIT[69] = 250;
             _MF_LIT[70] = 128;
+            _MF_LIT[71] = 250;
+            _MF_LIT[72] = 129;
             _MF_copyLit(_MF_LIT, 73, "CLOSE");
             _MF_LIT[231] = 250;
             _MF_LIT[232] = 243;

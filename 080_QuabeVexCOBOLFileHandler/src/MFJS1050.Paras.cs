@@ -45,8 +45,8 @@ namespace QuabeVex.COBOL.FileHandler
 
         /// <summary>
         /// Fields of different length or type (346_3's third case): compared as characters, the
-        /// shorter padded with spaces; 5096 = 0 equal, 1 left higher, 2 left lower (346_16's
-        /// result codes).
+        /// shorter padded with spaces; 5096 = 0 equal, 1 left lower, 2 left higher (the codes
+        /// 346_4 sets from the same compare).
         /// </summary>
         private void _MF_PERFORM_346_17(ref _MF_LCTYPE_1 _MF_LCDATA)
         {

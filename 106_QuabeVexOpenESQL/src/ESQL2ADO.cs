@@ -156,9 +156,9 @@ namespace QuabeVex.OpenESQL {
           {
             IXLETEC.AutoCommit = false;
           }
-          // Takes the three-byte cache field as it is only when it compares lower than the
-          // literal. Otherwise the literal's bytes are written over the caller's field first, so
-          // the caller also sees the value that was used.
+          // Takes the three-byte cache field as it is only when it compares higher than the
+          // literal, a blank. Otherwise the literal's bytes are written over the caller's field
+          // first, so the caller also sees the value that was used.
           if(Alphanumeric.CompareAlphaToAlpha(optionsBlock,optionsOffset+108,_MF_LITBLOCK,0,3,1) < 0)
           {
             IXLETEC.StatementCache = Helper.MoveAlphaToString(optionsBlock,optionsOffset+108,3);

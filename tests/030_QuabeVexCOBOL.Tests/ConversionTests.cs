@@ -89,7 +89,7 @@ namespace QuabeVex.COBOL.Tests
             Assert.Equal("   AB", Ascii(t));
             byte[] a = Encoding.ASCII.GetBytes("AB  AC***");
             Assert.Equal(0, Alphanumeric.CompareAlphaToAlpha(a, 0, a, 0, 2, 4));     // shorter padded with spaces
-            Assert.True(Alphanumeric.CompareAlphaToAlpha(a, 0, a, 4, 2, 2) < 0);
+            Assert.True(Alphanumeric.CompareAlphaToAlpha(a, 0, a, 4, 2, 2) > 0);      // positive: "AB" is lower
             Assert.Equal(0, Alphanumeric.CompareAlphaToAllAlpha(a, 6, a, 6, 3, 1)); // = ALL "*"
         }
 

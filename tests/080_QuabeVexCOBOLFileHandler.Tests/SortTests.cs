@@ -23,12 +23,12 @@ namespace QuabeVex.COBOL.FileHandler.Tests
             return Encoding.ASCII.GetString(fcd, 0, 2);
         }
 
-        // 10-byte records, one key: 3 bytes at offset 2. The engine's tree hands back the highest
-        // key first, so a component with flag x"40" (its bytes inverted by 346_132) comes back
-        // ascending and one without it descending; equal keys keep their release order.
+        // 10-byte records, one key: 3 bytes at offset 2. A component without flag comes back
+        // ascending and one with flag x"40" (its bytes inverted by 346_132) descending; equal keys
+        // keep their release order.
         [Theory]
-        [InlineData(0x40, "CCAAA1,AABBB2,BBCCC3,DDCCC4")]
-        [InlineData(0x00, "BBCCC3,DDCCC4,AABBB2,CCAAA1")]
+        [InlineData(0x00, "CCAAA1,AABBB2,BBCCC3,DDCCC4")]
+        [InlineData(0x40, "BBCCC3,DDCCC4,AABBB2,CCAAA1")]
         public void RecordsComeBackInKeyOrder(byte flags, string expected)
         {
             RuntimeSessionManager session = new RuntimeSessionManager(false);
@@ -77,7 +77,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
                 byte[] keys = new byte[40];
                 keys[7] = 1;
                 keys[14 + 1] = 1; keys[14 + 3] = 30;
-                keys[30] = 0x40; keys[30 + 9] = 6;
+                keys[30 + 9] = 6;
                 byte[] fcd = new byte[216];
                 fcd[3] = 216; fcd[4] = 1; fcd[99] = 10; fcd[95] = 10;
                 Comp5.Store64bit(Reference.GetPointer64(record, 0, 0, owner), fcd, 160);
@@ -131,7 +131,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
                 byte[] keys = new byte[40];
                 keys[7] = 1;
                 keys[14 + 1] = 1; keys[14 + 3] = 30;
-                keys[30] = 0x40; keys[30 + 5] = 2; keys[30 + 9] = 3;
+                keys[30 + 5] = 2; keys[30 + 9] = 3;
                 byte[] inName = Encoding.ASCII.GetBytes(input), outName = Encoding.ASCII.GetBytes(output);
                 byte[] inFcd = FileFcd(owner, inName, inRecord), outFcd = FileFcd(owner, outName, outRecord);
                 byte[] files = new byte[16];

@@ -272,7 +272,7 @@
                 }
 
                 #line 317 "OO-Helper.cbl"
-                // Anything comparing above the repeated literal at 49 is cleared to the fill byte
+                // Anything comparing below the repeated literal at 49 is cleared to the fill byte
                 // 64 before parsing.
                 if (QuabeVex.COBOL.Program.Alphanumeric.CompareAlphaToAllAlpha(_MF_WSBLOCK, 2056, _MF_LITBLOCK, 49, 80, 1) > 0)
                 {

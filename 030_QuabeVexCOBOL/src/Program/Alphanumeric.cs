@@ -117,13 +117,13 @@ namespace QuabeVex.COBOL.Program
                 int y = bAll ? b[boff + i % blen] : (i < blen ? b[boff + i] : space);
                 if (x != y)
                 {
-                    return x < y ? -1 : 1;
+                    return x < y ? 1 : -1;
                 }
             }
             return 0;
         }
 
-        /// <summary>Compares two items of len bytes: negative, 0 or positive.</summary>
+        /// <summary>Compares two items of len bytes: positive when a is lower, 0, negative when higher.</summary>
         public static int CompareAlphaToAlpha(byte[] a, int aoff, byte[] b, int boff, int len)
         {
             return Compare(a, aoff, len, false, b, boff, len, false, AsciiSpace);

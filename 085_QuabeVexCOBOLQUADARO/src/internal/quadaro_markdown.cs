@@ -770,7 +770,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal
 		
 		/// <summary>
 		/// Same stripping as for counts, but for the 35-byte edited time. The step back by one
-		/// happens when the field compares greater than the literal at 44.
+		/// happens when the field compares lower than the literal at 44.
 		/// </summary>
 		private void _MF_PERFORM_1270235_9(ref _MF_LCTYPE_1 _MF_LCDATA)
 		{
