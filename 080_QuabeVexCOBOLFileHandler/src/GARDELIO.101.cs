@@ -152,6 +152,14 @@ namespace QuabeVex.COBOL.FileHandler
                 qq = null;
                 qr = 0;
                 Alphanumeric.CopyBlock(_MF_WSSEC, 29992, _MF_LITSEC, 4345, 20);
+                // The work buffer for a record being replaced (295 allocates it, 987 frees it):
+                // no pointer (30024) and no size (30032) yet, as 987 leaves them.
+                Alphanumeric.InitBlock(_MF_WSSEC, 30024, (byte)0, 12);
+                // TO-NEXTBLOCK-NO (37040, as 946 names it): no record read yet lies in more than
+                // one slot (884 sets 1 for one that does; 180 frees by 404 then, else by 403).
+                _MF_WSSEC[37040] = 0;
+                // lock-error-noplockmsg (37043): raised only during 148's lock evaluation.
+                _MF_WSSEC[37043] = 0;
                 qs = 0;
                 qt = 0;
                 qu = 0;

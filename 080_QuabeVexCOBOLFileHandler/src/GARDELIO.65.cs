@@ -1010,6 +1010,9 @@ namespace QuabeVex.COBOL.FileHandler
 			Alphanumeric.CopyBlock(_MF_L_LCLBLOCK, 35500, _MF_LITBLOCK, 0, 4);
 			Alphanumeric.CopyBlock(_MF_L_LCLBLOCK, 35508, _MF_LITBLOCK, 0, 4);
 			Alphanumeric.CopyBlock(_MF_L_LCLBLOCK, 65068, _MF_LITBLOCK, 0, 4);
+			// No key of either class is recorded yet (597 sets the last one, 64904 without and
+			// 64908 with duplicates; HIGH-VALUE is "none", as 448, 449 and 405 test it).
+			Alphanumeric.InitBlock(_MF_L_LCLBLOCK, 64904, (byte)255, 8);
 			// tz equal to 1 takes the block walk in _589; otherwise the byte at 37035 chooses
 			// between _590 and _591.
 			if (1          == tz)

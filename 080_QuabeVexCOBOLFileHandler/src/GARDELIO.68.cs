@@ -179,15 +179,15 @@ namespace QuabeVex.COBOL.FileHandler
                 byte[] source;
                 source = ws;
                 int sourceOffset;
-                sourceOffset = (int)Comp5.Load32bitU(ws, 65044, 4)+(int)61244;
+                // The keys of the record as read (61288) are kept at 62312, where 444 and 67.cs
+                // take them back from when the rewrite fails (the same 65056 bytes).
+                sourceOffset = 61288;
                 byte[] target;
                 target = ws;
                 int targetOffset;
-                targetOffset = (int)Comp5.Load32bitU(ws, 65048, 4)+(int)61248;
+                targetOffset = 62312;
                 int value;
                 value = (int)Comp5.Load32bitU(ws, 65056, 4);
-                // The offsets come from stored values plus fixed bases. A length or offset running
-                // past the buffer makes Buffer.BlockCopy throw.
                 System.Buffer.BlockCopy(source, sourceOffset, target, targetOffset, value);
                 System.Buffer.BlockCopy(ws, 37418, ws, 37416, 2);
                 _MF_PERFORM_802794_418(ref _MF_LCDATA);

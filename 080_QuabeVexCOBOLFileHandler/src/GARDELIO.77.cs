@@ -356,6 +356,11 @@ namespace QuabeVex.COBOL.FileHandler {
 					long _MF_tmp36 = (long)Comp5.Load32bitU(_MF_WSBLOCK, 40292, 4) - (long)Comp5.Load32bitU(_MF_WSBLOCK, 40288, 4);
 					long _MF_tmp35 = Comp5.Load32bitU(_MF_WSBLOCK, 35396, 4);
 					if (_MF_tmp35 < 0 || _MF_tmp36 < _MF_tmp35) {
+						// The spare buffer (aqh) holds at most a node; nothing else sets it.
+						if (_MF_LCDATA.aqh == null || _MF_LCDATA.aqh.Length < _MF_tmp35) {
+							_MF_LCDATA.aqh = new byte[Math.Max(_MF_tmp35, Comp5.Load32bitU(_MF_WSBLOCK, 64784, 4))];
+							_MF_LCDATA.aqi = 0;
+						}
 						byte[] _MF_cobData20 = _MF_LCDATA.aqd;
 						int _MF_cobOff17 = _MF_LCDATA.aqe;
 						_MF_inst = (int)(Comp5.Load32bitU(_MF_WSBLOCK, 40292, 4) + 1) - 1;

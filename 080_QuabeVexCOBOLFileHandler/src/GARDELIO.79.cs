@@ -213,8 +213,8 @@ namespace QuabeVex.COBOL.FileHandler
 			this.tv = QuabeVex.COBOL.Program.Comp5.Load64bitU(wsb, 35320, 8);
 			this.tx = QuabeVex.COBOL.Program.Comp5.Load32bitU(wsb, 35396, 4);
 			ref _MF_LCTYPE_3 lcd = ref _MF_LCDATA;
-			byte[] lik = _MF_LCDATA.app;
-			int lio = _MF_LCDATA.apq;
+			byte[] lik = _MF_LCDATA.aqd;
+			int lio = _MF_LCDATA.aqe;
 			lcd._MF_LINK_FILEBUFFER = lik;
 			_MF_LCDATA._MF_LNKO_FILEBUFFER = lio;
 			System.Buffer.BlockCopy(wsb, 64816, wsb, 35460, 4);
@@ -246,7 +246,7 @@ namespace QuabeVex.COBOL.FileHandler
 				}
 				// The 1-based value at 64920 loses 2 here, one more than the 1-based to 0-based
 				// shift. The two bytes therefore start one position before that field.
-				System.Buffer.BlockCopy(wsb, 35298, _MF_LCDATA.app, _MF_LCDATA.apq + ((int)QuabeVex.COBOL.Program.Comp5.Load32bitU(wsb, 64920, 4) - 1 - 1), 2);
+				System.Buffer.BlockCopy(wsb, 35298, _MF_LCDATA.aqd, _MF_LCDATA.aqe + ((int)QuabeVex.COBOL.Program.Comp5.Load32bitU(wsb, 64920, 4) - 1 - 1), 2);
 				// Unlike the pair above, these two bytes each take only the low byte of their own
 				// 32-bit field.
 				wsb[35298] = (byte)QuabeVex.COBOL.Program.Comp5.Load32bitU(wsb, 65124, 4);
@@ -255,7 +255,7 @@ namespace QuabeVex.COBOL.FileHandler
 				{
 					wsb[35299] = (byte)(wsb[35299] + wsb[65133]);
 				}
-				System.Buffer.BlockCopy(wsb, 35298, _MF_LCDATA.app, _MF_LCDATA.apq + ((int)QuabeVex.COBOL.Program.Comp5.Load32bitU(wsb, 64776, 4) + 1 - 1), 2);
+				System.Buffer.BlockCopy(wsb, 35298, _MF_LCDATA.aqd, _MF_LCDATA.aqe + ((int)QuabeVex.COBOL.Program.Comp5.Load32bitU(wsb, 64776, 4) + 1 - 1), 2);
 				// 612 saves the values at 35320 and 35396 into tv and tx before overwriting them.
 				// 614 puts them back after 613. The three calls must stay together and in this
 				// order, or those fields are left holding 613's inputs.
@@ -282,13 +282,11 @@ namespace QuabeVex.COBOL.FileHandler
 			byte[] lik = _MF_LCDATA.apx;
 			int lio = _MF_LCDATA.apy;
 			// Record data begins immediately after the 40-byte entry header. It is the node in
-			// use: 235 and 612 write it out through app, the node steps (508, 517, 494 and the
-			// others) read and change it through aqd.
+			// use: the node steps (508, 517, 494 and the others) read and change it through aqd,
+			// and 235 and 612 write it out from there (485 points aqd back at a node by itself).
 			int num = (int)QuabeVex.COBOL.Program.Comp5.Load32bitU(wsb, 65096, 4) + 40 + 1 - 1;
 			int offs = lio + num;
-			lcd.app = lik;
-			_MF_LCDATA.apq = offs;
-			_MF_LCDATA.aqd = lik;
+			lcd.aqd = lik;
 			_MF_LCDATA.aqe = offs;
 		}
 

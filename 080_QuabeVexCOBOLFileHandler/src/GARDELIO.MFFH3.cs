@@ -70,25 +70,60 @@ namespace QuabeVex.COBOL.FileHandler
                 ws[64979] = ws[37441];
                 _MF_PERFORM_802794_132(ref _MF_LCDATA);
                 _MF_PERFORM_802794_201(ref _MF_LCDATA);
-                _MF_PERFORM_802794_138(ref _MF_LCDATA);
-            }
-            // The key walk of 190 (590) leaves uu past the last key; the file starts on its prime
-            // key (64520, which 595 records), as 139 makes it the current key (64512) and 271
-            // selects it (280), so the key checks of a write (439, 127) read a real key entry.
-            // There is no position in it yet (64550 = 255, as 176 marks it when it changes the
-            // current key), so the first search walks from the root (455).
-            if (ws[35296] == 48)
-            {
-                Buffer.BlockCopy(ws, 64520, ws, 64512, 4);
-                ws[64550] = 255;
-                Buffer.BlockCopy(ws, 64520, ws, 35484, 4);
-                _MF_PERFORM_802794_280(ref _MF_LCDATA);
+                // The entries of a node of these formats start past a record header (64952), as
+                // 245 reads the layout back from the header.
+                if (ws[37084] != 0 && (ws[64979] == 8 || ws[64979] == 9 || ws[64979] == 12 || ws[64979] == 16))
+                {
+                    Comp5.Store32bit((int)(Comp5.Load32bitU(ws, 64920, 4) + Comp5.Load32bitU(ws, 64952, 4)), ws, 64920);
+                    Comp5.Store32bit((int)(Comp5.Load32bitU(ws, 64924, 4) + Comp5.Load32bitU(ws, 64952, 4)), ws, 64924);
+                }
+                // A new file has no header to take the node size from yet: it gets the 512 bytes
+                // the header reads use (48, 83.cs), stored as 245 and 244 read it back (header
+                // bytes 172-175 hold 64780 = 64784 - 2, and the node ends 2 bytes before that,
+                // 64776, as 212 sets it). 138 sizes the node cache with it.
+                if (ws[37084] != 0)
+                {
+                    Comp5.Store32bit(512, ws, 64784);
+                    Comp5.Store32bit(510, ws, 64780);
+                    Comp5.Store32bit(508, ws, 64776);
+                }
+                if (ws[37084] != 0 || ws[65074] != 1)
+                {
+                    _MF_PERFORM_802794_138(ref _MF_LCDATA);
+                }
             }
             if (ws[35296] == 48)
             {
                 _MF_PERFORM_802794_698(ref _MF_LCDATA);
             }
-            if (ws[35296] == 48 && Comp5.Load32bitU(ws, 64864, 4) == 0)
+            // An existing file that holds its index (65074 = 1) gives its layout in its header,
+            // read as the file information request reads it (48: end of data 44, header 52 with a
+            // 512-byte block, 245 for these formats): the node size (64784, with its used end
+            // 64780 and 64776 as on create) before 138 sizes the node cache, and the first
+            // key-information block (35368), where 141 finds the keys.
+            bool indexHeader = ws[37084] == 0 && ws[65074] == 1 && Comp5.Load32bitU(ws, 64864, 4) == 0;
+            if (ws[35296] == 48 && indexHeader)
+            {
+                Comp5.Store32bit(16384, ws, 35396);
+                _MF_PERFORM_802794_135(ref _MF_LCDATA);
+                Comp5.Store32bit(512, ws, 64784);
+                _MF_PERFORM_802794_44(ref _MF_LCDATA);
+                _MF_PERFORM_802794_52(ref _MF_LCDATA);
+                if (ws[35296] == 48)
+                {
+                    _MF_PERFORM_802794_132(ref _MF_LCDATA);
+                    _MF_PERFORM_802794_245(ref _MF_LCDATA);
+                    // The header's end-of-data positions (+128, +120), as 202 loads them on its path.
+                    Comp5.Store64bit(LoadBigEndian64(_MF_LCDATA.art, _MF_LCDATA.aru + 128), ws, 64672);
+                    Comp5.Store64bit(LoadBigEndian64(_MF_LCDATA.art, _MF_LCDATA.aru + 120), ws, 64688);
+                    Comp5.Store32bit((int)Comp5.Load32bitU(ws, 64784, 4) - 2, ws, 64780);
+                    Comp5.Store32bit((int)Comp5.Load32bitU(ws, 64784, 4) - 4, ws, 64776);
+                    ws[64979] = ws[37441];
+                    Buffer.BlockCopy(ws, 35368, ws, 65008, 8);
+                    _MF_PERFORM_802794_138(ref _MF_LCDATA);
+                }
+            }
+            if (ws[35296] == 48 && Comp5.Load32bitU(ws, 64864, 4) == 0 && !indexHeader)
             {
                 // An indexed file always starts with the header 213 writes, so 763 is told its
                 // size (as 697 does for a sequential file with a header) and reads it back.
@@ -96,7 +131,14 @@ namespace QuabeVex.COBOL.FileHandler
                 {
                     Comp5.Store32bit(ws[65074] == 1 ? (int)Comp5.Load32bitU(ws, 64784, 4) : 128, ws, 64772);
                 }
+                bool nodeCache = ws[37084] != 0 || ws[65074] != 1;
                 _MF_PERFORM_802794_699(ref _MF_LCDATA);
+                // 699 takes a new entry block (164) in place of the one 138 chained the node
+                // cache in: the chain (166) is built again in the block now in use.
+                if (nodeCache && ws[35296] == 48)
+                {
+                    _MF_PERFORM_802794_166(ref _MF_LCDATA);
+                }
             }
             // A new file gets its index header (213, as 78 runs it after the create): 213 builds
             // it in a header area of 16384 bytes (219, 212 and 48 clear that much of art), and the
@@ -105,7 +147,50 @@ namespace QuabeVex.COBOL.FileHandler
             {
                 Comp5.Store32bit(16384, ws, 35396);
                 _MF_PERFORM_802794_135(ref _MF_LCDATA);
+                // In a file that holds its index (65074 = 1) the header is a whole node, the
+                // nodes follow it (hv), the first of them the key-information block (65008, which
+                // 213 records in the header and 149 fills).
+                if (ws[65074] == 1)
+                {
+                    Buffer.BlockCopy(ws, 64784, ws, 64672, 4);
+                    _MF_PERFORM_802794_233(ref _MF_LCDATA);
+                    Buffer.BlockCopy(ws, 35320, ws, 65008, 8);
+                }
                 _MF_PERFORM_802794_213(ref _MF_LCDATA);
+            }
+            if (ws[35296] == 48 && ws[37084] != 0 && ws[65074] == 1)
+            {
+                _MF_PERFORM_802794_214(ref _MF_LCDATA);
+            }
+            // As 139 starts an open: 141 loads the key descriptors into the key table (the
+            // sizing walk of 190 ran before 138 made the table; for an existing file with its
+            // index the descriptors and their roots come from the key-information blocks, 589
+            // with tz = 1), and the prime key (64520, which 595 records) becomes the current key
+            // (64512). A new file then gets a root node per key (149, from the first key on), an
+            // existing one its stored key count (122). The prime key is selected (280) with no
+            // position in it yet (64550 = 255, as 176 marks it), so the first search walks from
+            // the root (455).
+            if (ws[35296] == 48)
+            {
+                tz = indexHeader ? 1 : 0;
+                _MF_PERFORM_802794_141(ref _MF_LCDATA);
+                tz = 0;
+                Buffer.BlockCopy(ws, 64520, ws, 64512, 4);
+            }
+            if (ws[35296] == 48 && ws[37084] != 0 && ws[65074] == 1)
+            {
+                uu = 0;
+                _MF_PERFORM_802794_149(ref _MF_LCDATA);
+            }
+            else if (ws[35296] == 48 && ws[37084] == 0)
+            {
+                _MF_PERFORM_802794_122(ref _MF_LCDATA);
+            }
+            if (ws[35296] == 48)
+            {
+                ws[64550] = 255;
+                Buffer.BlockCopy(ws, 64520, ws, 35484, 4);
+                _MF_PERFORM_802794_280(ref _MF_LCDATA);
             }
             if (ws[35296] == 48)
             {
@@ -299,7 +384,9 @@ namespace QuabeVex.COBOL.FileHandler
         }
 
         // Frees the slot at 35320 of 40344 bytes (a rewritten record that moved, or a deleted
-        // one): its header gets type 32 (deleted) and the slot's data length.
+        // one): its header gets type 32 (deleted) and the slot's data length. A good write keeps
+        // the status the caller has: 444 frees the slot of a write whose key failed after it
+        // put that status back.
         [SpecialName]
         private void _MF_PERFORM_802794_403(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
@@ -307,9 +394,9 @@ namespace QuabeVex.COBOL.FileHandler
             int size = (int)Comp5.Load32bitU(ws, 64952, 4);
             if (size == 0)
             {
-                Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 324, 2);
                 return;
             }
+            byte[] status = { ws[35296], ws[35297] };
             byte[] header = new byte[size];
             uint length = Comp5.Load32bitU(ws, 40344, 4);
             for (int i = size - 1; i >= 0; i--)
@@ -326,6 +413,10 @@ namespace QuabeVex.COBOL.FileHandler
             Comp5.Store32bit(size, ws, 35396);
             _MF_PERFORM_802794_613(ref _MF_LCDATA);
             Buffer.BlockCopy(count, 0, ws, 35396, 4);
+            if (ws[35296] == 48)
+            {
+                Buffer.BlockCopy(status, 0, ws, 35296, 2);
+            }
         }
 
         // The new record's keys of the class without duplicates (40262 clear, 64904 the last of
@@ -369,12 +460,17 @@ namespace QuabeVex.COBOL.FileHandler
             Comp5.Store64bit((long)start, ws, 35320);
         }
 
-        // Reads the record at 35320 (its header, 542) for the callers that then test the type
-        // (32: deleted).
+        // Reads the record at 35320: its header (353; the callers test the type, 32: deleted)
+        // and, for a data record, its data into the record area (354), as 340 hands it on for
+        // the records kept in the index (320, 709).
         [SpecialName]
         private void _MF_PERFORM_802794_338(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             _MF_PERFORM_802794_353(ref _MF_LCDATA);
+            if (_MF_WSBLOCK[35296] == 48 && (_MF_WSBLOCK[37082] == 64 || _MF_WSBLOCK[37082] == 80))
+            {
+                _MF_PERFORM_802794_354(ref _MF_LCDATA);
+            }
         }
 
         // Reads the whole slot at 35320 (64800 bytes) into the record area.
@@ -433,20 +529,31 @@ namespace QuabeVex.COBOL.FileHandler
             _MF_PERFORM_802794_761(ref _MF_LCDATA);
         }
 
-        // The key entry at 40288 of the index block (aqd) is taken into the key area at 44612.
+        // A step down the index (555, 372, 576): the place reached in the node (40280-40303,
+        // with the node's used end 65120 as 40296) goes onto the path at 60992, 24 bytes a level,
+        // at the level 373 took it back from (40352); 60984 keeps the levels for 461 and 301. The
+        // expected level (40348, which 373 raises again) goes one down. Above the leaves (65128,
+        // the node's level, not 0) the entry's child link is taken into vr (305) for the step
+        // down.
         [SpecialName]
         private void _MF_PERFORM_802794_349(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             byte[] ws = _MF_WSBLOCK;
-            int length = (int)Comp5.Load32bitU(ws, 40216, 4);
-            int at = _MF_LCDATA.aqe + (int)Comp5.Load32bitU(ws, 40288, 4);
-            if (_MF_LCDATA.aqd == null || length <= 0 || at + length > _MF_LCDATA.aqd.Length)
+            uint depth = Comp5.Load32bitU(ws, 40352, 4);
+            Buffer.BlockCopy(ws, 65120, ws, 40296, 4);
+            if (depth < 12)
             {
-                Comp5.Store32bit(0, ws, 65128);
-                return;
+                Buffer.BlockCopy(ws, 40280, ws, 60992 + (int)depth * 24, 24);
+                Comp5.Store32bit((int)depth + 1, ws, 60984);
+                Comp5.Store32bit((int)depth + 1, ws, 40352);
             }
-            Buffer.BlockCopy(_MF_LCDATA.aqd, at, ws, 44612, length);
-            Comp5.Store32bit(length, ws, 65128);
+            Comp5.Store32bit((int)Comp5.Load32bitU(ws, 40348, 4) - 1, ws, 40348);
+            if (Comp5.Load32bitU(ws, 65128, 4) != 0)
+            {
+                // 305 takes the link that ends the entry, as 576 hands it the entry's end (40292).
+                Buffer.BlockCopy(ws, 40292, ws, 40288, 4);
+                _MF_PERFORM_802794_305(ref _MF_LCDATA);
+            }
         }
 
         // The key found (44612) becomes the current key (40520).

@@ -213,17 +213,23 @@ namespace QuabeVex.COBOL.FileHandler
             _MF_PERFORM_802794_90(ref _MF_LCDATA);
         }
 
-        // The descriptor of key uu (242 finds it, 230 loads it at 40200). A key walk (590, 141)
-        // leaves uu at the key count: there is no descriptor past the last key (64900).
+        // The descriptor of key uu is loaded at 40200 from the key table (242 finds it; 230 is
+        // the way back, after the descriptor changed). A key walk (590, 141, 405, 450) leaves uu
+        // at the key count, past the last key (64900): the requests that then start with 127
+        // (316, 439, 141) work on the key of reference (64512), which is taken instead.
         [SpecialName]
         private void _MF_PERFORM_802794_127(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
+            if (uu >= Comp5.Load32bitU(_MF_WSBLOCK, 64900, 4))
+            {
+                uu = Comp5.Load32bitU(_MF_WSBLOCK, 64512, 4);
+            }
             if (_MF_LCDATA.apx == null || uu >= Comp5.Load32bitU(_MF_WSBLOCK, 64900, 4))
             {
                 return;
             }
             _MF_PERFORM_802794_242(ref _MF_LCDATA);
-            _MF_PERFORM_802794_230(ref _MF_LCDATA);
+            Buffer.BlockCopy(_MF_LCDATA.apx, _MF_LCDATA.apy + (int)Comp5.Load32bitU(_MF_WSBLOCK, 35476, 4), _MF_WSBLOCK, 40200, 76);
         }
 
         // Selects the key numbered at 35484 and loads its descriptor.
@@ -245,8 +251,8 @@ namespace QuabeVex.COBOL.FileHandler
             ws[35296] = 1;
         }
 
-        // Looks the record's key uu up in the index (292): a raw 0 at 35296 means it is not
-        // there.
+        // Looks the record's key uu up in the index (292): a raw 0 at 35296 means it is there
+        // (557, 565).
         [SpecialName]
         private void _MF_PERFORM_802794_417(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
@@ -261,9 +267,11 @@ namespace QuabeVex.COBOL.FileHandler
             _MF_PERFORM_802794_292(ref _MF_LCDATA);
         }
 
-        // End of an exact search (292 clears 37092): the key of the entry the walk stopped at
-        // (apv + 496, where 455 compares it too) is compared with the search key (40520). 1 at
-        // 35296 means found, 0 not found (83 turns 0 into "record not found").
+        // End of an exact search (292 clears 37092) on the short path of 455: the current
+        // record's key (apv + 496, where 455 compares it too) is the search key (40520) only
+        // when the same record is asked for again, 0 at 35296 (found), as 565 answers an equal
+        // entry and 82, 83 and 409 take it. Any other key may lie in another node, so the
+        // walk starts again from the root (562, 555).
         [SpecialName]
         private void _MF_PERFORM_802794_557(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
@@ -272,11 +280,12 @@ namespace QuabeVex.COBOL.FileHandler
             if (_MF_LCDATA.apv != null && length > 0
                 && Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA.apv, _MF_LCDATA.apw + 496, ws, 40520, length) == 0)
             {
-                ws[35296] = 1;
+                ws[35296] = 0;
             }
             else
             {
-                ws[35296] = 0;
+                _MF_PERFORM_802794_562(ref _MF_LCDATA);
+                _MF_PERFORM_802794_555(ref _MF_LCDATA);
             }
         }
 
@@ -334,13 +343,18 @@ namespace QuabeVex.COBOL.FileHandler
             }
         }
 
-        // The block of the key walk is set from the position kept in vi.
+        // A key-information block is started at the position kept in vi: the block is built in
+        // art (cleared to the node size), its entries start at 64924 (vl, as 252 reads them back
+        // from vk) and it has no next block yet (vj, which 232 writes at 64920).
         [SpecialName]
         private void _MF_PERFORM_802794_222(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             byte[] ws = _MF_WSBLOCK;
             Comp5.Store64bit((long)vi, ws, 35320);
             Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 324, 2);
+            Alphanumeric.InitBlock(_MF_LCDATA.art, _MF_LCDATA.aru, 0, (int)Comp5.Load32bitU(ws, 64784, 4));
+            vl = Comp5.Load32bitU(ws, 64924, 4);
+            vj = 0;
         }
 
         [SpecialName]
@@ -405,6 +419,7 @@ namespace QuabeVex.COBOL.FileHandler
                     {
                         Alphanumeric.CopyBlock(ws, 37056, _MF_LITBLOCK, 0, 4);
                         uy = 1;
+                        ux = Comp5.Load32bitU(ws, 40216, 4);
                         if (ws[40262] != 0)
                         {
                             if (ws[65075] == 0)

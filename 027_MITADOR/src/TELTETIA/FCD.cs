@@ -26,6 +26,10 @@ namespace MITADOR.TELTETIA {
             os[fcd + 5] = org;
             os[fcd + 6] = (byte)((org == 2) ? 8 : 0);
             os[fcd + 7] = 128;
+            // File format 8: the index lives in the data file (GARDELIO creates no separate index
+            // file for format 0).
+            if (org == 2)
+                os[fcd + 9] = 8;
             byte[] bName = Encoding.ASCII.GetBytes(fileName);
             Array.Copy(bName, 0, os, name, Math.Min(bName.Length, 256));
             os[fcd + 54] = (byte)(Math.Min(bName.Length, 256) >> 8);
