@@ -1216,9 +1216,9 @@ namespace QuabeVex.COBOL.FileHandler
                 {
                     throw new COBOLRefModOverflowException();
                 }
-                // Only years that are not blank get a century digit. For example, with pivot 50, a
-                // constant year of 49 is greater than neither and keeps its century, while 51 gets
-                // the literal century byte just before it.
+                // Only years that are not all zeros get a century digit. For example, with pivot 50, a
+                // constant year of 49 (below the pivot) or 99 gets the literal century byte just
+                // before it, while 51 keeps its century.
                 if (Alphanumeric.CompareAlphaToAllAlpha(_MF_WSBLOCK, (5078) + yearOffset, _MF_LITBLOCK, (37), remaining, 1) != 0)
                 {
                     if (Alphanumeric.CompareAlphaToAllAlpha(_MF_WSBLOCK, (5078) + yearOffset, _MF_LITBLOCK, (44), remaining, 1) == 0)

@@ -10,7 +10,7 @@ namespace QuabeVex.COBOL.FileHandler
 	[SettingsAttribute(16387, 7172, 0)]
 	[CallableAttribute]
 	[CharsetAttribute("ASCII")]
-	public class
+	public partial class
  		mfjs1500
 		: IObjectControl
 	{

@@ -1,0 +1,52 @@
+namespace QuabeVex.COBOL.FileHandler
+{
+    public partial class rbldsub
+    {
+        /// <summary>
+        /// The literal pool, 1742 bytes. Worked out from where the code moves or compares it:
+        /// 0 x"00" (the end of a name handed to the byte-stream routines); 11-14 21, 27-30 32 and
+        /// 31-34 0 (the run's status at bbo+28, big-endian: a read failed, a write failed, done);
+        /// 15-22 an 8-byte zero (offsets); 23-26 4080, the copy chunk; 35 "0" (a handle that is
+        /// not open, as INITDAT fills 4624/4632); 291-292 the value 1 (the message set, the
+        /// first position of a name); 483 the text shown when the message file cannot be read;
+        /// 1616/1624/1628 the message file (rbldmain's: the two programs are one utility), its
+        /// extension and the longest message, 280. The five FCD templates are FCD3 blocks of
+        /// 216 bytes, version 1, closed, as the rest of 080 builds them (536: the recovered-file
+        /// and compare-file FCDs, 752: the sort FCD, with a 5-byte name (196), 968 and 1184: the
+        /// two work FCDs, 1400: an FCD with an 11-byte name (375); the names are not worked out); the
+        /// record, name and key pointers are set by INITDAT and the paragraphs. 1730-1741 are the
+        /// run modes of bat..bay (rbldmain's codes: convert 42, skip 115, check 295, upgrade 309,
+        /// to indexed 64, to relative 127). Not worked out, and left zero: the file-handler
+        /// request codes the paragraphs put at 2560/2604-2612 (1, 44, 54, 103-107, 147-157,
+        /// 275, 305-341, 367-371, 419-438, 465-471, 526), the message numbers, and the values
+        /// INITDAT copies to 4796 and 5024-5097 and 31768 (1630-1729).
+        /// </summary>
+        static rbldsub()
+        {
+            byte[] lit = new byte[1742];
+            lit[14] = 21;
+            lit[25] = 0x0F; lit[26] = 0xF0;
+            lit[30] = 32;
+            lit[35] = 48;
+            lit[292] = 1;
+            System.Text.Encoding.ASCII.GetBytes(" Message not found in the catalogue").CopyTo(lit, 483);
+            foreach (int template in new[] { 536, 752, 968, 1184, 1400 })
+            {
+                lit[template + 3] = 216;
+                lit[template + 4] = 1;
+                lit[template + 7] = 128;
+            }
+            lit[752 + 55] = 5;
+            lit[1400 + 55] = 11;
+            System.Text.Encoding.ASCII.GetBytes("rbldmainlng ").CopyTo(lit, 1616);
+            lit[1628] = 0x01; lit[1629] = 0x18;
+            int[] modes = { 42, 115, 295, 309, 64, 127 };
+            for (int i = 0; i < modes.Length; i++)
+            {
+                lit[1730 + 2 * i] = (byte)(modes[i] >> 8);
+                lit[1731 + 2 * i] = (byte)modes[i];
+            }
+            _MF_LITBLOCK = lit;
+        }
+    }
+}

@@ -1,0 +1,149 @@
+using System.Runtime.CompilerServices;
+using QuabeVex.COBOL.Program;
+using QuabeVex.COBOL.Runtime;
+namespace QuabeVex.COBOL.FileHandler
+{
+    public partial class rbldsub
+    {
+        // The run modes: the two-byte code at bbo+0 is rbldmain's mode field (WS 10352), and the
+        // codes are the ones rbldmain's literal pool holds for them (see rbldsub.Literals.cs).
+
+        /// <summary>Convert: the file is copied into a new format (rbldmain's modeConvert).</summary>
+        [SpecialName]
+        private static bool bat(byte[] area, int offset)
+        {
+            return Alphanumeric.CompareAlphaToAlpha(area, offset, _MF_LITBLOCK, 1730, 2) == 0;
+        }
+
+        /// <summary>Skip: the index is left alone and only the flags are reset (modeSkip).</summary>
+        [SpecialName]
+        private bool bau(byte[] area, int offset)
+        {
+            return Alphanumeric.CompareAlphaToAlpha(area, offset, _MF_LITBLOCK, 1732, 2) == 0;
+        }
+
+        /// <summary>Check: the file is read and listed, nothing is written (modeCheck).</summary>
+        [SpecialName]
+        private bool bav(byte[] area, int offset)
+        {
+            return Alphanumeric.CompareAlphaToAlpha(area, offset, _MF_LITBLOCK, 1734, 2) == 0;
+        }
+
+        /// <summary>Upgrade: the header is brought up to date in place (modeUpgrade).</summary>
+        [SpecialName]
+        private bool baw(byte[] area, int offset)
+        {
+            return Alphanumeric.CompareAlphaToAlpha(area, offset, _MF_LITBLOCK, 1736, 2) == 0;
+        }
+
+        /// <summary>Convert to an indexed file (modeConvertIndexed).</summary>
+        [SpecialName]
+        private bool bax(byte[] area, int offset)
+        {
+            return Alphanumeric.CompareAlphaToAlpha(area, offset, _MF_LITBLOCK, 1738, 2) == 0;
+        }
+
+        /// <summary>Convert to a relative file (modeConvertRelative).</summary>
+        [SpecialName]
+        private bool bay(byte[] area, int offset)
+        {
+            return Alphanumeric.CompareAlphaToAlpha(area, offset, _MF_LITBLOCK, 1740, 2) == 0;
+        }
+
+        /// <summary>
+        /// The successful end when the rebuilt files were written under their own names: the
+        /// new files that 346_18 created (handles 4624/4632) are closed, and the work files
+        /// (4048, and 4304 when 491 is 2) are removed; 346_29 is the other end, which copies
+        /// the work files into the new files first.
+        /// </summary>
+        [SpecialName]
+        private void _MF_PERFORM_346_30(ref _MF_LCTYPE_1 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            object[] callArgs;
+            if (Alphanumeric.CompareAlphaToAllAlpha(ws, 4624, _MF_LITBLOCK, 35, 4, 1) != 0)
+            {
+                callArgs = new object[1];
+                callArgs[0] = new Reference(ws, 4624, 4, -1744830464);
+                baj = (int)Control.Call(_MF_NESTED_1, 0, "FS_CLOSE_FILE", callArgs, this);
+                Alphanumeric.InitBlock(ws, 4624, 48, 4);
+            }
+            if (Alphanumeric.CompareAlphaToAllAlpha(ws, 4632, _MF_LITBLOCK, 35, 4, 1) != 0)
+            {
+                callArgs = new object[1];
+                callArgs[0] = new Reference(ws, 4632, 4, -1744830464);
+                baj = (int)Control.Call(_MF_NESTED_1, 0, "FS_CLOSE_FILE", callArgs, this);
+                Alphanumeric.InitBlock(ws, 4632, 48, 4);
+            }
+            _MF_PERFORM_346_27(ref _MF_LCDATA);
+            // The status of the rebuild stays the answer; a clean-up delete does not change it.
+            baj = LoadBigEndianSigned(_MF_LCDATA.bbo, _MF_LCDATA.bbp + 28, 4);
+        }
+
+        /// <summary>
+        /// Removes the first work file, the one named at 4048 (346_27 removes the second).
+        /// </summary>
+        [SpecialName]
+        private void _MF_PERFORM_346_35(ref _MF_LCTYPE_1 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            if (ws[4048] != 32)
+            {
+                baj = FileAPI.CBL_DELETE_FILE(new Reference(ws, 4048, 256, -1744830464));
+            }
+        }
+
+        /// <summary>
+        /// Names a work file and points the output FCD (bbs) at it: the data work file at 4048
+        /// while 491 is 0, else the index work file at 4304 (FCD +176/+56). The file goes in the
+        /// FHTEMP directory when one is set, else beside the output file, as "RB" with the
+        /// output name's last characters and the extension ".TMP" (".IDX" for the index), so the
+        /// rebuild never writes over a file it still reads. A caller that needs the output name
+        /// again keeps it first (346_43 at 3792, length aza); 346_29 copies the work files into place.
+        /// </summary>
+        [SpecialName]
+        private void _MF_PERFORM_346_57(ref _MF_LCTYPE_1 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
+            int target = ws[491] == 0 ? 4048 : 4304;
+            int nameLength = LoadBigEndianUnsigned(_MF_LCDATA.bbs, _MF_LCDATA.bbt + 54, 2);
+            Reference name = Reference.GetReference((long)Comp5.Load64bitU(_MF_LCDATA.bbs, _MF_LCDATA.bbt + 168, 8), 0, this);
+            string outputName = nameLength > 0 && name.Bytes != null
+                ? System.Text.Encoding.ASCII.GetString(name.Bytes, name.Index, System.Math.Min(nameLength, 256)).TrimEnd(' ', '\0')
+                : "";
+            EnvVar.SetName("FHTEMP", this);
+            string directory = EnvVar.GetEnvVar(this);
+            if (EnvVar.IsOnException(this) || directory == null || directory.Trim().Length == 0)
+                directory = System.IO.Path.GetDirectoryName(outputName);
+            string baseName = System.IO.Path.GetFileNameWithoutExtension(outputName);
+            if (baseName.Length > 6)
+                baseName = baseName.Substring(baseName.Length - 6);
+            string workName = System.IO.Path.Combine(directory ?? "", "RB" + baseName + (target == 4048 ? ".TMP" : ".IDX"));
+            Alphanumeric.InitBlock(ws, target, 32, 256);
+            Helper.MoveStringToAlpha(ws, target, 256, workName, this);
+            int workLength = System.Math.Min(workName.Length, 256);
+            if (target == 4048)
+            {
+                StoreBigEndian(workLength, _MF_LCDATA.bbs, _MF_LCDATA.bbt + 54, 2);
+                Comp5.Store64bit(Reference.GetPointer64(ws, 4048, 0, this), _MF_LCDATA.bbs, _MF_LCDATA.bbt + 168);
+            }
+            else
+            {
+                StoreBigEndian(workLength, _MF_LCDATA.bbs, _MF_LCDATA.bbt + 56, 2);
+                Comp5.Store64bit(Reference.GetPointer64(ws, 4304, 0, this), _MF_LCDATA.bbs, _MF_LCDATA.bbt + 176);
+            }
+        }
+
+        /// <summary>
+        /// The request whose opcode is at 2560, on the work FCD bdq (the file of records that
+        /// could not be written, named at 3272).
+        /// </summary>
+        [SpecialName]
+        private void _MF_PERFORM_346_116(ref _MF_LCTYPE_1 _MF_LCDATA)
+        {
+            if (_MF_CIPTR_10 == null)
+                _MF_CIPTR_10 = Control.Load(typeof(GARDELIO).TypeHandle, this);
+            ((GARDELIO)_MF_CIPTR_10).EXTFH(new Reference(_MF_WSBLOCK, 2560, 2), new Reference(_MF_LCDATA.bdq, _MF_LCDATA.bdr, 216));
+        }
+    }
+}

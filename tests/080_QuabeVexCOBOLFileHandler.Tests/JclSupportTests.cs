@@ -1,0 +1,123 @@
+using System;
+using System.IO;
+using System.Text;
+using QuabeVex.COBOL.FileHandler;
+using QuabeVex.COBOL.Program;
+using QuabeVex.COBOL.Runtime;
+using Xunit;
+
+namespace QuabeVex.COBOL.FileHandler.Tests
+{
+    public class JclSupportTests
+    {
+        static JclSupportTests()
+        {
+            GC.KeepAlive(typeof(GARDELIO));
+        }
+
+        // mfjs1500 (the JCL message writer) creates the message file it is given through
+        // GARDELIO.EXTFH (OPEN OUTPUT) and closes it again (CLOSE) at TERM_MESSAGE.
+        [Fact]
+        public void MessageFileIsOpenedThroughTheFileHandler()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "k05r_" + Guid.NewGuid().ToString("N") + ".txt");
+            RuntimeSessionManager session = new RuntimeSessionManager(false);
+            using (session.Enter())
+            {
+                mfjs1500 messages = (mfjs1500)Control.Load(typeof(mfjs1500).TypeHandle, (IObjectControl)null);
+                byte echo = 1;
+                uint width = 0;
+                byte[] name = Encoding.ASCII.GetBytes(path.PadRight(81));
+                Assert.Equal(0, messages.INIT_MESSAGE(ref echo, new Reference(name, 0, 81), ref width));
+                Assert.True(File.Exists(path));
+                Assert.Equal(0, messages.TERM_MESSAGE(ref echo));
+                Assert.Equal("", File.ReadAllText(path));
+            }
+            File.Delete(path);
+        }
+        // MFJS1050 evaluates a sort INCLUDE/OMIT condition on a record: here field 1-3 as zoned
+        // decimal equal to the constant 005, where leading spaces of the field count as zeros.
+        [Theory]
+        [InlineData("  5ABC", 1)]
+        [InlineData("  6ABC", 0)]
+        public void IncludeConditionComparesZonedField(string data, byte expected)
+        {
+            RuntimeSessionManager session = new RuntimeSessionManager(false);
+            using (session.Enter())
+            {
+                MFJS1050 condition = (MFJS1050)Control.Load(typeof(MFJS1050).TypeHandle, (IObjectControl)null);
+                byte[] tree = new byte[8 + 153];
+                tree[0] = 8; tree[4] = 1;                    // root node at 8, evaluate it
+                tree[8] = 20;                                // field EQ constant
+                tree[12] = 1; tree[16] = 3; tree[20] = 192;  // position 1, length 3, zoned decimal
+                tree[28] = 3; tree[32] = 192;
+                Encoding.ASCII.GetBytes("005").CopyTo(tree, 33);
+                byte[] record = Encoding.ASCII.GetBytes(data);
+                uint size = (uint)record.Length;
+                byte ebcdic = 0, result = 9, convert = 0;
+                condition.agy(new Reference(tree, 0, tree.Length), new Reference(record, 0, record.Length), ref size, ref ebcdic, ref result, new Reference(new byte[8], 0, 8), ref convert, new Reference(new byte[32], 0, 32));
+                Assert.Equal(expected, result);
+            }
+        }
+
+        // mfjs1080 builds an output record from its control entries: here one sequence-number
+        // entry (code 130) at column 1, edited to 6 positions.
+        [Fact]
+        public void OutputRecordGetsTheSequenceNumber()
+        {
+            RuntimeSessionManager session = new RuntimeSessionManager(false);
+            using (session.Enter())
+            {
+                mfjs1080 build = (mfjs1080)Control.Load(typeof(mfjs1080).TypeHandle, (IObjectControl)null);
+                byte[] control = new byte[37];
+                control[4] = 37;                                      // control length; entries from 9
+                control[9] = 28; control[13] = 130; control[17] = 1;  // entry length, code, column
+                byte[] output = new byte[20];
+                uint length = 10, maximum = 20, mode = 0, sequence = 42;
+                byte ebcdic = 0, lengthOnly = 0, sign = 0;
+                build.ago(new Reference(control, 0, 37), new Reference(Encoding.ASCII.GetBytes("ABCDEFGHIJ"), 0, 10), new Reference(new byte[20], 0, 20), new Reference(output, 0, 20),
+                    ref length, ref maximum, ref ebcdic, new Reference(new byte[8], 0, 8), ref mode, new Reference(new byte[22], 0, 22), ref sequence,
+                    new Reference(new byte[1], 0, 1), new Reference(new byte[] { 32 }, 0, 1), ref lengthOnly, new Reference(new byte[8], 0, 8), ref sign);
+                Assert.Equal(6u, length);
+                Assert.Equal("    42", Encoding.ASCII.GetString(output, 0, 6));
+            }
+        }
+
+        // ESDSSUB keeps an entry-sequenced file as an indexed file keyed on each record's RBA: an
+        // OPEN OUTPUT creates it with the 4-byte RBA in front of every record, and the caller's FCD
+        // comes back with its own organization and lengths.
+        [Fact]
+        public void EsdsIsCreatedAsAnIndexedFileWithItsRbaKey()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "k05r_" + Guid.NewGuid().ToString("N") + ".dat");
+            RuntimeSessionManager session = new RuntimeSessionManager(false);
+            using (session.Enter())
+            {
+                ESDSSUB esds = (ESDSSUB)Control.Load(typeof(ESDSSUB).TypeHandle, (IObjectControl)null);
+                byte[] record = new byte[20];
+                byte[] name = Encoding.ASCII.GetBytes(path);
+                byte[] fcd = new byte[216];
+                fcd[3] = 216; fcd[4] = 1; fcd[5] = 1; fcd[7] = 128; fcd[9] = 15;   // sequential, ESDS format 15
+                fcd[55] = (byte)name.Length; fcd[95] = 20; fcd[99] = 20; fcd[91] = 20;
+                Comp5.Store64bit(Reference.GetPointer64(record, 0, 0, esds), fcd, 160);
+                Comp5.Store64bit(Reference.GetPointer64(name, 0, 0, esds), fcd, 168);
+                Assert.Equal("00", Esds(esds, fcd, 0x01));
+                Assert.Equal(1, fcd[5]);
+                Assert.Equal(20, fcd[99]);
+                Assert.Equal("00", Esds(esds, fcd, 0x80));
+                byte[] header = File.ReadAllBytes(path);
+                Assert.Equal(2, header[0x27]);    // organization: indexed
+                Assert.Equal(24, header[0x39]);   // longest record: 20 + the 4-byte RBA
+                GC.KeepAlive(name);
+                GC.KeepAlive(record);
+            }
+            File.Delete(path);
+        }
+
+        private static string Esds(ESDSSUB esds, byte[] fcd, int function)
+        {
+            esds.ESDSFH_FUNC(new Reference(new byte[] { 0xFA, (byte)function }, 0, 2), new Reference(fcd, 0, 216));
+            return Encoding.ASCII.GetString(fcd, 0, 2);
+        }
+    }
+}
