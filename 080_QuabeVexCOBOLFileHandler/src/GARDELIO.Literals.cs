@@ -171,6 +171,20 @@ namespace QuabeVex.COBOL.FileHandler
             {
                 _MF_LIT[4065 + _MF_i] = (byte)(_MF_i - 240);
             }
+            // START (class 10, 802794_60): 270 turns the opcode into the condition 37080 that 289
+            // searches by: 0 equal on the prime key (291), then, as the x"00" form numbers them
+            // (970: 54 to 58 give 1 to 5), 1 equal, 2 greater (uy 2), 3 not less (uy 3), 4 less
+            // (not less, then one back: 293) and 5 not greater: x"FAE8", x"FAE9" to x"FAEB",
+            // x"FAFE" and x"FAFF". First and last (6, 7: 218, 220) and 8 (1190) are not worked out.
+            _MF_LIT[214] = 250; _MF_LIT[215] = 0xE8; _MF_LIT[1192] = 250; _MF_LIT[1193] = 0xE9;
+            _MF_LIT[1194] = 250; _MF_LIT[1195] = 0xEA; _MF_LIT[216] = 250; _MF_LIT[217] = 0xEB;
+            _MF_LIT[222] = 250; _MF_LIT[223] = 0xFE; _MF_LIT[224] = 250; _MF_LIT[225] = 0xFF;
+            // The trace names the ranges 214-216 and 222-224 with the five bytes at 226 (346_324).
+            _MF_copyLit(_MF_LIT, 226, "START");
+            foreach (int _MF_i in new[] { 0xE8, 0xE9, 0xEA, 0xEB, 0xFE, 0xFF })
+            {
+                _MF_LIT[4065 + _MF_i] = 10;
+            }
             _MF_copyLit(_MF_LIT, 328, "48");
             _MF_copyLit(_MF_LIT, 1196, "23");
             _MF_copyLit(_MF_LIT, 2885, "30");

@@ -462,10 +462,12 @@ namespace QuabeVex.COBOL.FileHandler
 
         // Reads the record at 35320: its header (353; the callers test the type, 32: deleted)
         // and, for a data record, its data into the record area (354), as 340 hands it on for
-        // the records kept in the index (320, 709).
+        // the records kept in the index (320, 709). The record is not one to pass over (35298 =
+        // 0, as 274 leaves it for the callers' read-again loops, 308 and 60.cs).
         [SpecialName]
         private void _MF_PERFORM_802794_338(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
+            _MF_WSBLOCK[35298] = 0;
             _MF_PERFORM_802794_353(ref _MF_LCDATA);
             if (_MF_WSBLOCK[35296] == 48 && (_MF_WSBLOCK[37082] == 64 || _MF_WSBLOCK[37082] == 80))
             {

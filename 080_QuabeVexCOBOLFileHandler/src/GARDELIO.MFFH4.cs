@@ -260,11 +260,27 @@ namespace QuabeVex.COBOL.FileHandler
             _MF_PERFORM_802794_292(ref _MF_LCDATA);
         }
 
-        // Looks the current key up (292), for the start/read that 294 does.
+        // The step back of 294 (read previous, START less), as 510 is 302's step forward: the
+        // path is taken back (373) to the first node that has an entry before the place reached
+        // (40288 past the node's first entry, 64920): status 0; none left (40352 = 0): status 2.
         [SpecialName]
         private void _MF_PERFORM_802794_560(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
-            _MF_PERFORM_802794_292(ref _MF_LCDATA);
+            byte[] ws = _MF_WSBLOCK;
+            while (true)
+            {
+                _MF_PERFORM_802794_373(ref _MF_LCDATA);
+                if (Comp5.Load32bitU(ws, 40288, 4) > Comp5.Load32bitU(ws, 64920, 4))
+                {
+                    ws[35296] = 0;
+                    break;
+                }
+                if (Comp5.Load32bitU(ws, 40352, 4) == 0)
+                {
+                    ws[35296] = 2;
+                    break;
+                }
+            }
         }
 
         // End of an exact search (292 clears 37092) on the short path of 455: the current

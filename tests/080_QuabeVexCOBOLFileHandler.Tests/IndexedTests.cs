@@ -75,5 +75,93 @@ namespace QuabeVex.COBOL.FileHandler.Tests
             }
             File.Delete(path);
         }
+
+        // The FCD of ExtfhTests' indexed file (format 8, one key at 0 for 5), opened for output;
+        // the name and key block it points at stay with the test.
+        private byte[] name, keys;
+
+        private byte[] NewFile(RuntimeSessionManager session, string path, byte[] record)
+        {
+            name = Encoding.ASCII.GetBytes(path);
+            keys = new byte[34];
+            keys[1] = 34; keys[7] = 1; keys[15] = 1; keys[17] = 24; keys[33] = 5;
+            byte[] fcd = new byte[216];
+            IObjectControl handler = Control.Load(typeof(GARDELIO).TypeHandle, (IObjectControl)null);
+            fcd[3] = 216; fcd[4] = 1; fcd[5] = 2; fcd[6] = 8; fcd[7] = 128; fcd[9] = 8;
+            fcd[55] = (byte)name.Length; fcd[95] = 20; fcd[99] = 20; fcd[91] = 20;
+            Comp5.Store64bit(Reference.GetPointer64(record, 0, 0, handler), fcd, 160);
+            Comp5.Store64bit(Reference.GetPointer64(name, 0, 0, handler), fcd, 168);
+            Comp5.Store64bit(Reference.GetPointer64(keys, 0, 0, handler), fcd, 184);
+            Assert.Equal("00", Call(session, fcd, 0x01));
+            return fcd;
+        }
+
+        [Fact]
+        public void StartPositionsTheNextRead()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "k05s_" + Guid.NewGuid().ToString("N") + ".dat");
+            RuntimeSessionManager session = new RuntimeSessionManager(false);
+            using (session.Enter())
+            {
+                byte[] record = new byte[80];
+                byte[] fcd = NewFile(session, path, record);
+                foreach (string data in new[] { "00003C", "00001A", "00005E", "00002B" })
+                {
+                    Assert.Equal("00", Key(session, fcd, record, data, 0xF3));
+                }
+                Assert.Equal("00", Call(session, fcd, 0x80));
+
+                Assert.Equal("00", Call(session, fcd, 0x00));
+                Assert.Equal("00", Key(session, fcd, record, "00002", 0xEA));  // START greater
+                Assert.Equal("00", Call(session, fcd, 0xF5));
+                Assert.Equal("00003C", Encoding.ASCII.GetString(record, 0, 6));
+                Assert.Equal("00", Call(session, fcd, 0xF5));
+                Assert.Equal("00005E", Encoding.ASCII.GetString(record, 0, 6));
+                Assert.Equal("00", Key(session, fcd, record, "00004", 0xEB));  // START not less
+                Assert.Equal("00", Call(session, fcd, 0xF5));
+                Assert.Equal("00005E", Encoding.ASCII.GetString(record, 0, 6));
+                Assert.Equal("00", Key(session, fcd, record, "00003", 0xFE));  // START less
+                Assert.Equal("00", Call(session, fcd, 0xF5));
+                Assert.Equal("00002B", Encoding.ASCII.GetString(record, 0, 6));
+                Assert.Equal("23", Key(session, fcd, record, "00004", 0xE8));  // START equal
+                Assert.Equal("23", Key(session, fcd, record, "00005", 0xEA));
+                Assert.Equal("00", Call(session, fcd, 0x80));
+            }
+            File.Delete(path);
+        }
+
+        [Fact]
+        public void ManyKeysInRandomOrderReadBackInOrder()
+        {
+            // 200 keys of 11-byte entries overflow a 512-byte node: the index splits into levels.
+            string path = Path.Combine(Path.GetTempPath(), "k05s_" + Guid.NewGuid().ToString("N") + ".dat");
+            RuntimeSessionManager session = new RuntimeSessionManager(false);
+            using (session.Enter())
+            {
+                byte[] record = new byte[80];
+                byte[] fcd = NewFile(session, path, record);
+                Random random = new Random(5);
+                int[] order = new int[200];
+                for (int i = 0; i < order.Length; i++) order[i] = i;
+                for (int i = order.Length - 1; i > 0; i--) { int j = random.Next(i + 1); int t = order[i]; order[i] = order[j]; order[j] = t; }
+                foreach (int k in order)
+                {
+                    Assert.Equal("00", Key(session, fcd, record, k.ToString("D5") + "REC", 0xF3));
+                }
+                Assert.Equal("00", Call(session, fcd, 0x80));
+
+                Assert.Equal("00", Call(session, fcd, 0x00));
+                for (int k = 0; k < order.Length; k++)
+                {
+                    Assert.Equal("00", Call(session, fcd, 0xF5));
+                    Assert.Equal(k.ToString("D5") + "REC", Encoding.ASCII.GetString(record, 0, 8));
+                }
+                Assert.Equal("10", Call(session, fcd, 0xF5));
+                Assert.Equal("00", Key(session, fcd, record, "00123", 0xF6));
+                Assert.Equal("00123REC", Encoding.ASCII.GetString(record, 0, 8));
+                Assert.Equal("00", Call(session, fcd, 0x80));
+            }
+            File.Delete(path);
+        }
     }
 }
