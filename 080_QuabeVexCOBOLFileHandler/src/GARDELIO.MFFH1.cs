@@ -59,13 +59,18 @@ namespace QuabeVex.COBOL.FileHandler
         }
 
         // After a good open the new handle becomes the data file's (64820) and the current one
-        // (64816).
+        // (64816); a data file handle it replaces (243 opens the file 49 has open) is let go.
         [SpecialName]
         private void _MF_PERFORM_802794_878(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             byte[] ws = _MF_WSBLOCK;
             if (ws[35296] == 48)
             {
+                if (Alphanumeric.CompareAlphaToAlpha(ws, 64820, ws, 35460, 4) != 0)
+                {
+                    Buffer.BlockCopy(ws, 64820, ws, 35456, 4);
+                    _MF_PERFORM_802794_869(ref _MF_LCDATA);
+                }
                 Buffer.BlockCopy(ws, 35460, ws, 64820, 4);
                 Buffer.BlockCopy(ws, 35460, ws, 64816, 4);
             }
@@ -94,11 +99,12 @@ namespace QuabeVex.COBOL.FileHandler
             }
         }
 
-        // Closes the handle at 35460.
+        // Closes the handle at 35460. A handle of zero is no open file (46 has let it go), as 869.
         [SpecialName]
         private void _MF_PERFORM_802794_388(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             byte[] ws = _MF_WSBLOCK;
+            if (Alphanumeric.CompareAlphaToAlpha(ws, 35460, _MF_LITBLOCK, 0, 4) == 0) return;
             int rc = ByteStreamAPI.CBL_CLOSE_FILE(new Reference(ws, 35460, 4, 168345603));
             StoreBigEndian32((uint)rc, ws, 15464);
             if (rc == 0)

@@ -28,7 +28,8 @@ namespace QuabeVex.COBOL.FileHandler
         // The file is let go: after its last close (772, when 64864 counts no open left; 263
         // has closed the lock file beside it) and after a header read of a file that was not in
         // use (43, 50, 243). The data file and, when it is another, the current file are closed
-        // as 868 closes them; 35690 records it, so 243 does not close it a second time (53).
+        // as 868 closes them, and their handles are cleared (53 then has none to close). 35690
+        // stays as 38 set it: 49 opens the file again for its header read (file info).
         [SpecialName]
         private void _MF_PERFORM_802794_46(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
@@ -42,7 +43,6 @@ namespace QuabeVex.COBOL.FileHandler
             }
             Alphanumeric.CopyBlock(ws, 64816, _MF_LITBLOCK, 0, 4);
             Alphanumeric.CopyBlock(ws, 64820, _MF_LITBLOCK, 0, 4);
-            ws[35690] = 1;
         }
 
         // Open of an indexed file (dispatcher 3), in the shape of 689/697: the request decides

@@ -16,10 +16,15 @@ namespace QuabeVex.COBOL.FileHandler
         /// two work FCDs, 1400: an FCD with an 11-byte name (375); the names are not worked out); the
         /// record, name and key pointers are set by INITDAT and the paragraphs. 1730-1741 are the
         /// run modes of bat..bay (rbldmain's codes: convert 42, skip 115, check 295, upgrade 309,
-        /// to indexed 64, to relative 127). Not worked out, and left zero: the file-handler
-        /// request codes the paragraphs put at 2560/2604-2612 (1, 44, 54, 103-107, 147-157,
-        /// 275, 305-341, 367-371, 419-438, 465-471, 526), the message numbers, and the values
-        /// INITDAT copies to 4796 and 5024-5097 and 31768 (1630-1729).
+        /// to indexed 64, to relative 127). The EXTFH requests that the uses fix: 153 x"FA00",
+        /// the first request on every file (open input: 346_9, 43, 41, 3); 44 x"FA80", the
+        /// request before each reopen and at the ends (346_9, 47, 48); 307 x"FA01", the open of
+        /// the output when it is written plainly (346_43's last branch, then 2608 = 323 writes);
+        /// 309 x"FAF5", the read at 2604 that 346_65 loops on until it ends; 323 x"FAF3", the
+        /// write at 2608/2612; 325 x"FA80", the request after 346_98's write loop. Not worked
+        /// out, and left zero: the other request codes (1, 54, 103-107, 147-151, 155-157, 275, 305,
+        /// 311-321, 331-341, 367-371, 419-438, 465-471, 526), the message numbers, and the
+        /// values INITDAT copies to 4796 and 5024-5097 and 31768 (1630-1729).
         /// </summary>
         static rbldsub()
         {
@@ -45,6 +50,13 @@ namespace QuabeVex.COBOL.FileHandler
             {
                 lit[1730 + 2 * i] = (byte)(modes[i] >> 8);
                 lit[1731 + 2 * i] = (byte)modes[i];
+            }
+            // EXTFH requests (big-endian opcodes, as GARDELIO takes them).
+            foreach (int[] request in new[] { new[] { 44, 0xFA80 },
+                new[] { 153, 0xFA00 }, new[] { 307, 0xFA01 }, new[] { 309, 0xFAF5 }, new[] { 323, 0xFAF3 }, new[] { 325, 0xFA80 } })
+            {
+                lit[request[0]] = (byte)(request[1] >> 8);
+                lit[request[0] + 1] = (byte)request[1];
             }
             _MF_LITBLOCK = lit;
         }

@@ -53,7 +53,11 @@ public class ChkerrTests
         Assert.Equal(4, counts.Bytes[20]);
 
         // A fatal error stops the check now; a new list starts empty.
-        errors.mfchk_errfatal(Bytes(0, 9, 1), Insert(""));
+        // The run unit finds items by address through weak entries: the arguments stay alive over the call.
+        Reference fatal = Bytes(0, 9, 1), none = Insert("");
+        errors.mfchk_errfatal(fatal, none);
+        System.GC.KeepAlive(fatal);
+        System.GC.KeepAlive(none);
         byte stopType = 0;
         errors.mfchk_getstoptype(ref stopType);
         Assert.Equal(2, stopType);

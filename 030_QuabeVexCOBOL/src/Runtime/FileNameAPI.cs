@@ -78,11 +78,19 @@ namespace QuabeVex.COBOL.Runtime
         /// Converts the name in the source (sourceLength bytes) to this platform's form (its
         /// directory separator) in the target (targetLength bytes, space-filled; with flags 0 a NUL
         /// follows the name). Returns 1 when the name does not fit, else 0, or with flags 1 the
-        /// converted name's length.
+        /// converted name's length. With flags 8 it only scans: the target holds targetLength
+        /// delimiter bytes, and the result is the length of the name in the source up to the first.
         /// </summary>
         [Callable]
         public static int CBL_FILENAME_CONVERT(ref byte flags, Reference source, Reference target, uint sourceLength, uint targetLength)
         {
+            if ((flags & 8) != 0)
+            {
+                int length = 0;
+                while (length < sourceLength && Array.IndexOf(target.Bytes, source.Bytes[source.Index + length], target.Index, (int)targetLength) < 0)
+                    length++;
+                return length;
+            }
             RunUnit runUnit = RunUnit.GetCurrentRunUnit();
             string name = NameIn(source, 0, (int)sourceLength, runUnit);
             name = name.Replace(Path.DirectorySeparatorChar == '/' ? '\\' : '/', Path.DirectorySeparatorChar);
