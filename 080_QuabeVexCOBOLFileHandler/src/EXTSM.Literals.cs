@@ -51,6 +51,11 @@ namespace QuabeVex.COBOL.FileHandler
             lit[201] = 0xFA; lit[202] = 0x02;
             CopyLiteral(lit, 261, "30");
             CopyLiteral(lit, 263, "44");
+            // 269 "Y": the flag of the OUTFIL entry that asks for the entry's own fill byte
+            // (266199, then 266200 repeated by 346_77) and for trailing trimming (266201, 266202),
+            // as mfjs1080 reads the same fill flag with its "Y"; any other flag, the zero of a sort
+            // without OUTFIL entries among them, pads a short record with spaces.
+            lit[269] = (byte)'Y';
             lit[272] = 0xFA; lit[273] = 0xF3;
             CopyLiteral(lit, 288, "21");
             lit[290] = 0xFA; lit[291] = 0x00;

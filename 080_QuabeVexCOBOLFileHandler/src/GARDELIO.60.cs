@@ -94,10 +94,12 @@ namespace QuabeVex.COBOL.FileHandler
             }
             else
             {
-                byte[] _MF_REFBLOCK = _MF_LCDATA.aqt;
-                int _MF_REFOFF = _MF_LCDATA.aqu;
-                byte[] _MF_REFBLOCK_134401 = _MF_LCDATA.aqh;
-                int _MF_REFOFF_134401 = _MF_LCDATA.aqi;
+                // 359 read the whole slot into the file buffer (art); the record goes to the
+                // caller's record area (apj).
+                byte[] _MF_REFBLOCK = _MF_LCDATA.art;
+                int _MF_REFOFF = _MF_LCDATA.aru;
+                byte[] _MF_REFBLOCK_134401 = _MF_LCDATA.apj;
+                int _MF_REFOFF_134401 = _MF_LCDATA.apk;
                 int _MF_RX;
                 _MF_RX = ((int)(Comp5.Load32bitU(_MF_LS, 64792, 4)));
                 // The byte count comes from the 4-byte length at 64792. Both link areas must hold

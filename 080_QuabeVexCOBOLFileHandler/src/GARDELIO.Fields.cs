@@ -152,7 +152,7 @@ namespace QuabeVex.COBOL.FileHandler
         private int[] nn;
         private int no;
         private uint np;
-        private int nq;
+        private byte nq;   // the archive routines' file type: 346_341-343 hand it to FS_AR_* by reference as a byte
         private int nr;
         private uint ns;
         private byte[] nt;

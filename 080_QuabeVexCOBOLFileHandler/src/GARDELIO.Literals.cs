@@ -72,6 +72,9 @@ namespace QuabeVex.COBOL.FileHandler
         /// 1196-1197: file status "23", no such record: a keyed read or a position that finds no
         /// key (552, 684 and 55 through the key search, 316, 336), a relative key of 0 (721)
         /// and a slot marked deleted on a read by position (784's 338 loop, 37082 = 32).
+        /// 326-327: file status "47", a read of a file that is not open input or i-o: 270 and 307
+        /// (a closed file, or one open output or extend).
+        /// 330-331: file status "49", a REWRITE or DELETE on a file that is not open i-o (391, 666).
         /// 328-329: file status "48", a write to a file that is not open for it: 685, 743 and
         /// 804 set it when 64585 (set by 126 for output, extend, and i-o opens) is 0.
         /// 2993-2994: x"0A00", 2997-2998: x"0D0A" and 2999-3000: x"0D00", the record marks that
@@ -102,6 +105,8 @@ namespace QuabeVex.COBOL.FileHandler
         /// entry for it.
         /// 366-367: file status "22", the record exists: a relative write to a slot that holds a
         /// record (721) and an index entry that is already there (82, 83, 450).
+        /// 3118-3119: file status "43", a REWRITE in sequential access that does not follow a
+        /// good READ (391: the last request on the file, 64549 and 64536, was no such read).
         /// 5200-5215: the hexadecimal digits. 13320 is indexed by a nibble plus one when the
         /// trace prints a status byte.
         /// The other offsets (opcodes, statuses, configuration keywords and the initial values of
@@ -175,19 +180,43 @@ namespace QuabeVex.COBOL.FileHandler
             // searches by: 0 equal on the prime key (291), then, as the x"00" form numbers them
             // (970: 54 to 58 give 1 to 5), 1 equal, 2 greater (uy 2), 3 not less (uy 3), 4 less
             // (not less, then one back: 293) and 5 not greater: x"FAE8", x"FAE9" to x"FAEB",
-            // x"FAFE" and x"FAFF". First and last (6, 7: 218, 220) and 8 (1190) are not worked out.
+            // x"FAFE" and x"FAFF". 6 and 7 are first and last (284 starts 6 at the first slot and
+            // scans forward, 7 at the end and scans back; 285 runs 286, the lowest leaf, for 6
+            // and 287, the highest, for 7; the x"00" form's 52 and 53 give them to START, 65 and
+            // 66 to the keyed read): 218 and 220, the second START range of the trace, which the
+            // pool puts between x"FAEB" (216) and x"FAFE" (222): x"FAEC" and x"FAED", the two
+            // codes after the last of the first range. 8 (1190, the wildcard key) is not worked out.
             _MF_LIT[214] = 250; _MF_LIT[215] = 0xE8; _MF_LIT[1192] = 250; _MF_LIT[1193] = 0xE9;
             _MF_LIT[1194] = 250; _MF_LIT[1195] = 0xEA; _MF_LIT[216] = 250; _MF_LIT[217] = 0xEB;
+            _MF_LIT[218] = 250; _MF_LIT[219] = 0xEC; _MF_LIT[220] = 250; _MF_LIT[221] = 0xED;
             _MF_LIT[222] = 250; _MF_LIT[223] = 0xFE; _MF_LIT[224] = 250; _MF_LIT[225] = 0xFF;
-            // The trace names the ranges 214-216 and 222-224 with the five bytes at 226 (346_324).
+            // The trace names the ranges 214-216, 218-220 and 222-224 with the five bytes at 226 (346_324).
             _MF_copyLit(_MF_LIT, 226, "START");
-            foreach (int _MF_i in new[] { 0xE8, 0xE9, 0xEA, 0xEB, 0xFE, 0xFF })
+            foreach (int _MF_i in new[] { 0xE8, 0xE9, 0xEA, 0xEB, 0xEC, 0xED, 0xFE, 0xFF })
             {
                 _MF_LIT[4065 + _MF_i] = 10;
             }
+            // READ PREVIOUS: class 9, which 802794_3 runs through 54 as the next read (5), and
+            // 318 steps back (294) where class 5 steps forward (302); the x"00" form's 68 is it.
+            // x"FAF9": the code 094's I$IO PREVIOUS sends here (beside x"FAF5", next, and x"FAF6").
+            _MF_LIT[4065 + 0xF9] = 9;
             _MF_copyLit(_MF_LIT, 328, "48");
+            _MF_copyLit(_MF_LIT, 326, "47");
+            _MF_copyLit(_MF_LIT, 330, "49");
             _MF_copyLit(_MF_LIT, 1196, "23");
             _MF_copyLit(_MF_LIT, 2885, "30");
+            // 700: 9/100, invalid file operation. The trace shows a 9 status as "9" and the run-time
+            // error number in binary; 346_50 takes 700 as a failure (first byte not "0") and hands
+            // the request to the next handler. It is one status with the reason kept apart (37447,
+            // 37448, 14223): a function with no class (74, 116), a request on a closed file (6), an
+            // FCD of version 0 (346_62), a header that is not this handler's (43) and a key block
+            // above 4080 bytes. It differs from 2881: a zero 700 equalled the zero 2881.
+            _MF_LIT[700] = (byte)'9'; _MF_LIT[701] = 100;
+            // 2881: 9/041, corrupt index file. 7 marks the file (64992) when a request ends with
+            // it and 802794_1 then answers every later request but the close (11, 12) with it
+            // (reason 29), so the file must be closed: the index errors set it with their reason
+            // in 37447 (a node outside the file, 78: 24; no node to take, Safe.cs: 10).
+            _MF_LIT[2881] = (byte)'9'; _MF_LIT[2882] = 41;
             _MF_LIT[2993] = 10;
             _MF_LIT[2997] = 13;
             _MF_LIT[2998] = 10;
@@ -200,6 +229,7 @@ namespace QuabeVex.COBOL.FileHandler
             _MF_LIT[3031] = 255;
             _MF_LIT[3032] = 255;
             _MF_copyLit(_MF_LIT, 366, "22");
+            _MF_copyLit(_MF_LIT, 3118, "43");
             _MF_LIT[3176] = 0x30;
             _MF_LIT[3177] = 0x7E;
             _MF_LIT[3180] = 0x30;

@@ -99,22 +99,12 @@ namespace QuabeVex.COBOL.FileHandler
             }
         }
 
-        // Closes the handle at 35460. A handle of zero is no open file (46 has let it go), as 869.
+        // Closes the handle at 35460 (875) and forgets it (877).
         [SpecialName]
         private void _MF_PERFORM_802794_388(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
-            byte[] ws = _MF_WSBLOCK;
-            if (Alphanumeric.CompareAlphaToAlpha(ws, 35460, _MF_LITBLOCK, 0, 4) == 0) return;
-            int rc = ByteStreamAPI.CBL_CLOSE_FILE(new Reference(ws, 35460, 4, 168345603));
-            StoreBigEndian32((uint)rc, ws, 15464);
-            if (rc == 0)
-            {
-                Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 324, 2);
-            }
-            else
-            {
-                Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 2903, 2);
-            }
+            _MF_PERFORM_802794_875(ref _MF_LCDATA);
+            _MF_PERFORM_802794_877(ref _MF_LCDATA);
         }
 
         // Closes the handle at 35456 (868 closes the data file, then the current one when it is
@@ -167,21 +157,25 @@ namespace QuabeVex.COBOL.FileHandler
             }
         }
 
-        // The 65074 form of the read (616): position and count are taken from 35320/35396.
+        // The 65074 form of the read (616): position and count are taken from 35320/35396, the
+        // handle from the current file (64816), as 331 and 855 only point the buffer.
         [SpecialName]
         private void _MF_PERFORM_802794_631(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             byte[] ws = _MF_WSBLOCK;
+            Buffer.BlockCopy(ws, 64816, ws, 35460, 4);
             Buffer.BlockCopy(ws, 35320, ws, 35312, 8);
             Buffer.BlockCopy(ws, 35396, ws, 35392, 4);
             _MF_PERFORM_802794_630(ref _MF_LCDATA);
         }
 
-        // The 65074 form of the write (613).
+        // The 65074 form of the write (613), to the current file (64816), as 361 and 834 only
+        // point the buffer.
         [SpecialName]
         private void _MF_PERFORM_802794_629(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             byte[] ws = _MF_WSBLOCK;
+            Buffer.BlockCopy(ws, 64816, ws, 35460, 4);
             Buffer.BlockCopy(ws, 35320, ws, 35312, 8);
             Buffer.BlockCopy(ws, 35396, ws, 35392, 4);
             _MF_PERFORM_802794_387(ref _MF_LCDATA);
@@ -196,7 +190,10 @@ namespace QuabeVex.COBOL.FileHandler
         [SpecialName]
         private void _MF_PERFORM_802794_331(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
-            _MF_PERFORM_802794_619(ref _MF_LCDATA);
+            byte[] ws = _MF_WSBLOCK;
+            _MF_LCDATA._MF_LINK_FILEBUFFER = _MF_LCDATA.art;
+            _MF_LCDATA._MF_LNKO_FILEBUFFER = _MF_LCDATA.aru;
+            _MF_PERFORM_802794_631(ref _MF_LCDATA);
         }
 
         // Writes 35396 bytes of the record area (art) at 35320 of the current file.
@@ -206,8 +203,7 @@ namespace QuabeVex.COBOL.FileHandler
             byte[] ws = _MF_WSBLOCK;
             _MF_LCDATA._MF_LINK_FILEBUFFER = _MF_LCDATA.art;
             _MF_LCDATA._MF_LNKO_FILEBUFFER = _MF_LCDATA.aru;
-            Buffer.BlockCopy(ws, 64816, ws, 35460, 4);
-            _MF_PERFORM_802794_613(ref _MF_LCDATA);
+            _MF_PERFORM_802794_629(ref _MF_LCDATA);
         }
 
         // Writes the file buffer the caller pointed at (apj) at 35320 of the current file.

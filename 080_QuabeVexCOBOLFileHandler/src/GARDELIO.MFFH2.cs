@@ -64,6 +64,9 @@ namespace QuabeVex.COBOL.FileHandler
                 }
             }
             _MF_PERFORM_802794_7(ref _MF_LCDATA);
+            // The status stays with the file (64536): 391 lets a REWRITE in sequential access
+            // follow only a good READ (64549 = 5 and 64536 = '0').
+            ws[64536] = ws[35296];
             Buffer.BlockCopy(ws, 35296, ws, 37422, 2);
             _MF_PERFORM_802794_8(ref _MF_LCDATA);
         }
@@ -77,31 +80,16 @@ namespace QuabeVex.COBOL.FileHandler
             ws[34366] = 1;
         }
 
-        // 9 runs this when 37044 is set: the data written in this request is forced out to the
-        // file, and the flag is cleared.
+        // 9 runs this when 37044 is set; it does nothing on this platform.
         [SpecialName]
         private void _MF_PERFORM_802794_22(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
-            byte[] ws = _MF_WSBLOCK;
-            if (Alphanumeric.CompareAlphaToAlpha(ws, 64816, _MF_LITBLOCK, 0, 4) != 0)
-            {
-                int rc = ByteStreamAPI.CBL_FLUSH_FILE(new Reference(ws, 64816, 4, 168345603));
-                StoreBigEndian32((uint)rc, ws, 15464);
-            }
-            ws[37044] = 0;
         }
 
-        // The same for the data file when it is another file than the current one.
+        // The same for the data file; it does nothing on this platform.
         [SpecialName]
         private void _MF_PERFORM_802794_25(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
-            byte[] ws = _MF_WSBLOCK;
-            if (Alphanumeric.CompareAlphaToAlpha(ws, 64820, _MF_LITBLOCK, 0, 4) != 0
-                && Alphanumeric.CompareAlphaToAlpha(ws, 64820, ws, 64816, 4) != 0)
-            {
-                int rc = ByteStreamAPI.CBL_FLUSH_FILE(new Reference(ws, 64820, 4, 168345603));
-                StoreBigEndian32((uint)rc, ws, 15464);
-            }
         }
 
         // 37095 (from 37429) marks a file whose changes go to the transaction log. The request
@@ -298,27 +286,13 @@ namespace QuabeVex.COBOL.FileHandler
             Buffer.BlockCopy(text, 0, ws, 38252, Math.Min(text.Length, 260));
         }
 
-        // Only the last part of the path is kept (the header has 20 bytes for it); 39038 ends
-        // the name.
+        // The name at 38252 is joined again with the parts at 38512 and 38772 (260 bytes each),
+        // into 38252 itself; the 24 bytes at 39032 are the parameter block.
         [SpecialName]
         private void _MF_PERFORM_802794_859(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             byte[] ws = _MF_WSBLOCK;
-            int end = 38252 + 260;
-            while (end > 38252 && (ws[end - 1] == 32 || ws[end - 1] == 0))
-            {
-                end--;
-            }
-            int start = end;
-            while (start > 38252 && ws[start - 1] != (byte)'/' && ws[start - 1] != (byte)'\\')
-            {
-                start--;
-            }
-            int length = end - start;
-            byte[] part = new byte[length];
-            Buffer.BlockCopy(ws, start, part, 0, length);
-            Alphanumeric.InitBlock(ws, 38252, 32, 260);
-            Buffer.BlockCopy(part, 0, ws, 38252, length);
+            FileNameAPI.CBL_JOIN_FILENAME(new Reference(ws, 39032, 24, -1744830464), new Reference(ws, 38252, 260, -1744830464), new Reference(ws, 38252, 260, -1744830464), new Reference(ws, 38512, 260, -1744830464), new Reference(ws, 38772, 260, -1744830464));
         }
 
         // After the file is reached (762/763): a file that does not hold its header yet gets one,
@@ -339,52 +313,24 @@ namespace QuabeVex.COBOL.FileHandler
             }
         }
 
-        // 763 runs this unless the share mode is 6: the size of the file at 64816 becomes the
-        // end mark of the data (64680) when no header says otherwise.
+        // 763 runs this unless the share mode is 6: the end of the data (44); 37037 is set only
+        // after 44 returns.
         [SpecialName]
         private void _MF_PERFORM_802794_186(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             byte[] ws = _MF_WSBLOCK;
-            Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 324, 2);
-            Buffer.BlockCopy(ws, 64816, ws, 35460, 4);
-            _MF_PERFORM_802794_181(ref _MF_LCDATA);
-            if (Alphanumeric.CompareAlphaToAlpha(ws, 15464, _MF_LITBLOCK, 0, 4) != 0)
-            {
-                Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 2977, 2);
-            }
-            else
-            {
-                Buffer.BlockCopy(ws, 35312, ws, 64680, 8);
-                Buffer.BlockCopy(ws, 35312, ws, 64696, 8);
-            }
+            _MF_PERFORM_802794_44(ref _MF_LCDATA);
+            ws[37037] = 1;
         }
 
-        // Open with the mode in 37085 (1 input, 2 output, 3 i-o, 4 extend), as 72 asks for the
-        // open requests it turns into request 656/61. 211 opens the file (41) or creates it
-        // (217); the record settings then come from 212 (sequential organisations) or from the
-        // file header (213), and 210 works out the block sizes.
+        // Open (dispatcher 3, function 1): the mode comes from the request (37085 = 0); 72 runs
+        // the same open (78) with a mode of its own (1 to 4).
         [SpecialName]
-        private void _MF_PERFORM_802794_78(ref _MF_LCTYPE_3 _MF_LCDATA)
+        private void _MF_PERFORM_802794_61(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             byte[] ws = _MF_WSBLOCK;
-            Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 324, 2);
-            _MF_PERFORM_802794_187(ref _MF_LCDATA);
-            _MF_PERFORM_802794_211(ref _MF_LCDATA);
-            if (ws[35296] == 48)
-            {
-                if (ws[64969] <= 1)
-                {
-                    _MF_PERFORM_802794_212(ref _MF_LCDATA);
-                }
-                else
-                {
-                    _MF_PERFORM_802794_213(ref _MF_LCDATA);
-                }
-            }
-            if (ws[35296] == 48)
-            {
-                _MF_PERFORM_802794_210(ref _MF_LCDATA);
-            }
+            ws[37085] = 0;
+            _MF_PERFORM_802794_78(ref _MF_LCDATA);
         }
 
         // Close (request 2576): the file is closed (760) and its entry released.
@@ -440,19 +386,10 @@ namespace QuabeVex.COBOL.FileHandler
             Comp5.Store32bit(0, ws, 37072);
         }
 
-        // The unlock of 189 for files whose locks are kept to the end of the transaction (bit 1
-        // of 37433): only mode 2 gives the file's locks up; a single-record unlock keeps them.
         [SpecialName]
         private void _MF_PERFORM_802794_323(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
-            byte[] ws = _MF_WSBLOCK;
-            Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 324, 2);
-            if (Comp5.Load32bitU(ws, 37072, 4) == 2 && (ws[37433] & 1) == 0)
-            {
-                Alphanumeric.CopyBlock(ws, 30036, _MF_LITBLOCK, 0, 4);
-            }
-            ws[37174] = 0;
-            Comp5.Store32bit(0, ws, 37072);
+            _MF_PERFORM_802794_189(ref _MF_LCDATA);
         }
 
         // Lock of the record at the current position for a caller that holds the file with

@@ -45,17 +45,25 @@ namespace QuabeVex.COBOL.FileHandler
             Alphanumeric.CopyBlock(ws, 64820, _MF_LITBLOCK, 0, 4);
         }
 
-        // Open of an indexed file (dispatcher 3), in the shape of 689/697: the request decides
-        // between open and create (37084) and 116 checks it; the entry is sized with the key
-        // area (190 loads the key definitions, 121 allocates), the format settings and index
-        // buffers follow (132/201, 138), 698 creates or opens the file, 699 reads its header (a
-        // new file has its header written by 213) and 135 takes the record area.
+        // Open of an indexed file (61, or 72 with a mode in 37085), in the shape of 689/697: the
+        // request decides between open and create (37084) and 116 checks it; the entry is sized
+        // with the key area (190 loads the key definitions, 121 allocates), the format settings
+        // and index buffers follow (132/201, 138), 698 creates or opens the file, 699 reads its
+        // header (a new file has its header written by 213) and 135 takes the record area.
         [SpecialName]
-        private void _MF_PERFORM_802794_61(ref _MF_LCTYPE_3 _MF_LCDATA)
+        private void _MF_PERFORM_802794_78(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             byte[] ws = _MF_WSBLOCK;
             ws[37084] = (byte)(Alphanumeric.CompareAlphaToAlpha(ws, 37078, _MF_LITBLOCK, 490, 2) == 0 ? 1 : 0);
-            ws[37085] = 0;
+            // An existing file opened with format 0 (the default) takes the format its header
+            // gives (50 reads it as the file information request does) before the format settings
+            // below use it; a file that is not there is left to 698.
+            if (ws[37084] == 0 && ws[37441] == 0 && Comp5.Load32bitU(ws, 64864, 4) == 0)
+            {
+                ws[35690] = 0;
+                _MF_PERFORM_802794_50(ref _MF_LCDATA);
+                Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 324, 2);
+            }
             _MF_PERFORM_802794_116(ref _MF_LCDATA);
             if (ws[35296] == 48)
             {
@@ -140,7 +148,7 @@ namespace QuabeVex.COBOL.FileHandler
                     _MF_PERFORM_802794_166(ref _MF_LCDATA);
                 }
             }
-            // A new file gets its index header (213, as 78 runs it after the create): 213 builds
+            // A new file gets its index header (213): 213 builds
             // it in a header area of 16384 bytes (219, 212 and 48 clear that much of art), and the
             // data then starts after it (hv).
             if (ws[35296] == 48 && ws[37084] != 0)
@@ -467,11 +475,18 @@ namespace QuabeVex.COBOL.FileHandler
         [SpecialName]
         private void _MF_PERFORM_802794_338(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
+            ulong start = Comp5.Load64bitU(_MF_WSBLOCK, 35320, 8);
             _MF_WSBLOCK[35298] = 0;
             _MF_PERFORM_802794_353(ref _MF_LCDATA);
             if (_MF_WSBLOCK[35296] == 48 && (_MF_WSBLOCK[37082] == 64 || _MF_WSBLOCK[37082] == 80))
             {
                 _MF_PERFORM_802794_354(ref _MF_LCDATA);
+            }
+            // A sequential or relative file has slots of 64800 bytes: its callers (709, 53.cs)
+            // keep 35320 as the record's place, and 894 steps to the next slot.
+            if (_MF_WSBLOCK[64969] != 2)
+            {
+                Comp5.Store64bit((long)start, _MF_WSBLOCK, 35320);
             }
         }
 
@@ -499,7 +514,7 @@ namespace QuabeVex.COBOL.FileHandler
         }
 
         // The open mode allows the read: a closed file (128) or one open output or extend gives
-        // the open-mode status (the literal 391 uses).
+        // the read's open-mode status (326, as 270 gives it).
         [SpecialName]
         private void _MF_PERFORM_802794_307(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
@@ -507,7 +522,7 @@ namespace QuabeVex.COBOL.FileHandler
             Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 324, 2);
             if (ws[64544] >= 128 || ws[64544] == 1 || ws[64544] == 3)
             {
-                Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 330, 2);
+                Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 326, 2);
             }
         }
 
@@ -601,12 +616,17 @@ namespace QuabeVex.COBOL.FileHandler
             ws[37088] = 0;
         }
 
-        // Positions to the key area of the index (64744).
+        // The descriptor of the key is loaded (127); then 64545 goes from 8 to 1 when 35296 is
+        // 48 and 40262 is set, and every other value of 64545 is kept.
         [SpecialName]
         private void _MF_PERFORM_802794_150(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             byte[] ws = _MF_WSBLOCK;
-            Buffer.BlockCopy(ws, 64744, ws, 35320, 8);
+            _MF_PERFORM_802794_127(ref _MF_LCDATA);
+            if (ws[35296] == 48 && ws[64545] == 8 && ws[40262] != 0)
+            {
+                ws[64545] = 1;
+            }
         }
 
         // The index area (apx) is where the key descriptors are read from.

@@ -283,17 +283,18 @@ namespace QuabeVex.COBOL.FileHandler
             }
         }
 
-        // End of an exact search (292 clears 37092) on the short path of 455: the current
+        // End of a search (292 clears 37092) on the short path of 455: the current
         // record's key (apv + 496, where 455 compares it too) is the search key (40520) only
         // when the same record is asked for again, 0 at 35296 (found), as 565 answers an equal
-        // entry and 82, 83 and 409 take it. Any other key may lie in another node, so the
-        // walk starts again from the root (562, 555).
+        // entry and 82, 83 and 409 take it; not for a search for a greater key (uy 2: the next
+        // read after a keyed read, START greater), which steps over equal keys in 494. Any other
+        // key may lie in another node, so the walk starts again from the root (562, 555).
         [SpecialName]
         private void _MF_PERFORM_802794_557(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             byte[] ws = _MF_WSBLOCK;
             int length = (int)Comp5.Load32bitU(ws, 40216, 4);
-            if (_MF_LCDATA.apv != null && length > 0
+            if (_MF_LCDATA.apv != null && length > 0 && uy != 2
                 && Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA.apv, _MF_LCDATA.apw + 496, ws, 40520, length) == 0)
             {
                 ws[35296] = 0;
@@ -566,12 +567,19 @@ namespace QuabeVex.COBOL.FileHandler
             _MF_PERFORM_802794_153(ref _MF_LCDATA);
         }
 
-        // The record count (64704) is what the FCD reports (37304).
+        // The end of the data (64680) is taken again from the size of the file (181) before a
+        // request works from it: 720 writes there, 70's mode 7 reads back from it, and 89 and 802
+        // run it for a file that other users may have made longer.
         [SpecialName]
         private void _MF_PERFORM_802794_722(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             byte[] ws = _MF_WSBLOCK;
-            Buffer.BlockCopy(ws, 64704, ws, 37304, 8);
+            Buffer.BlockCopy(ws, 64816, ws, 35460, 4);
+            _MF_PERFORM_802794_181(ref _MF_LCDATA);
+            if (Alphanumeric.CompareAlphaToAlpha(ws, 15464, _MF_LITBLOCK, 0, 4) == 0)
+            {
+                Buffer.BlockCopy(ws, 35312, ws, 64680, 8);
+            }
         }
 
         // The position is taken again from the last record (64424).
@@ -635,16 +643,38 @@ namespace QuabeVex.COBOL.FileHandler
             }
         }
 
-        // Closes the file of the handle at 35460 (263 puts the third file's handle, 64824,
-        // there) and forgets it.
+        // Closes the handle at 35460 (388's first step). A handle of zero is no open file (46
+        // has let it go), as 869. 263 puts the third file's handle (64824) there and closes it
+        // alone: that handle is forgotten here.
         [SpecialName]
         private void _MF_PERFORM_802794_875(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             byte[] ws = _MF_WSBLOCK;
-            _MF_PERFORM_802794_388(ref _MF_LCDATA);
+            if (Alphanumeric.CompareAlphaToAlpha(ws, 35460, _MF_LITBLOCK, 0, 4) == 0) return;
+            int rc = ByteStreamAPI.CBL_CLOSE_FILE(new Reference(ws, 35460, 4, 168345603));
+            StoreBigEndian32((uint)rc, ws, 15464);
+            if (rc == 0)
+            {
+                Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 324, 2);
+                if (Alphanumeric.CompareAlphaToAlpha(ws, 64824, ws, 35460, 4) == 0)
+                {
+                    Alphanumeric.CopyBlock(ws, 64824, _MF_LITBLOCK, 0, 4);
+                }
+            }
+            else
+            {
+                Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 2903, 2);
+            }
+        }
+
+        // 388's second step: the closed handle is forgotten.
+        [SpecialName]
+        private void _MF_PERFORM_802794_877(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] ws = _MF_WSBLOCK;
             if (ws[35296] == 48)
             {
-                Alphanumeric.CopyBlock(ws, 64824, _MF_LITBLOCK, 0, 4);
+                Alphanumeric.CopyBlock(ws, 35460, _MF_LITBLOCK, 0, 4);
             }
         }
 
@@ -690,11 +720,16 @@ namespace QuabeVex.COBOL.FileHandler
             _MF_PERFORM_802794_189(ref _MF_LCDATA);
         }
 
-        // The index file: data held for it goes out.
+        // 944 runs only for a file with record headers (65078) whose flags at 37449 have the
+        // value-2 bit.
         [SpecialName]
         private void _MF_PERFORM_802794_906(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
-            _MF_PERFORM_802794_22(ref _MF_LCDATA);
+            byte[] ws = _MF_WSBLOCK;
+            if (ws[65078] != 0 && (ws[37449] & 2) != 0)
+            {
+                _MF_PERFORM_802794_944(ref _MF_LCDATA);
+            }
         }
 
         // 914 locks the record that 910 described (handle 35460, position 35320, length 35392)

@@ -5,6 +5,8 @@ namespace QuabeVex.COBOL.FileHandler
         /// <summary>
         /// The literal pool, 483 bytes, each value worked out from where the code moves or
         /// compares it:
+        /// 0-1 x"0006", the file-info request that MAIN sends on the copy of the file's FCD at
+        /// 968 before the options are checked (346_4 reads the format it returns at 977);
         /// 2 a space (ALL compares: no value given, no command); 3-4 "\\" (a name on another
         /// machine; 107 is the position after it, 3); 32-33 a 2-byte zero (no message, no
         /// length) and 34-37 a 4-byte zero; 53 x"00" (the end of the log name for
@@ -32,6 +34,7 @@ namespace QuabeVex.COBOL.FileHandler
         static rbldmain()
         {
             byte[] lit = new byte[483];
+            lit[1] = 6;
             int[] messages = {
                 54, 56, 58, 60, 62, 86, 93, 95, 97, 99, 103, 109, 111, 113, 119, 121, 123, 228, 240,
                 242, 244, 248, 270, 272, 274, 276, 278, 293, 297, 299, 301, 303, 305, 307, 311, 313,

@@ -12,7 +12,8 @@ namespace QuabeVex.COBOL.FileHandler
         /// <item>0, PROCESS-FILE: the rebuild itself, through rbldsub with the option block at
         /// 10352, the file's FCD at 10424 and the FCD of the new file at 10640.</item>
         /// <item>1, MAIN (from <c>ep</c>): takes the 600-byte command, reads the options and the
-        /// names, sets up the FCD, checks the options (346_4, which runs 0 and 4 itself for a
+        /// names, sets up the FCD, asks the file for its attributes (x"0006" through 346_18),
+        /// checks the options (346_4, which runs 0 and 4 itself for a
         /// plain rebuild), checks the keys (346_5), then runs 0 and 4.</item>
         /// <item>3, ERROR-EXIT (346_12, errorLevel 1; 346_16, errorLevel 2): shows the message at
         /// 12042 and ends with errorLevel as the status.</item>
@@ -131,6 +132,31 @@ namespace QuabeVex.COBOL.FileHandler
                 while (newLength > 1 && ws[9706 + newLength - 1] == 32)
                     newLength--;
                 this.newNameLength = (ushort)newLength;
+            }
+
+            // The file's own attributes: the file-info request on a copy of its FCD at 968, with
+            // the key area at 1192, gives its organization, format (977, which 346_4 checks a
+            // given type against), record lengths and keys; the file's FCD takes them when the
+            // file answers. Keys given with -k (kept at keyBlock by 346_52) stay at 1192. A file
+            // that cannot be opened (status "3x": not there, no access) ends the run with its
+            // status, as the open in rbldsub would; a file of an organisation the request does not
+            // serve goes on with the options' attributes.
+            System.Buffer.BlockCopy(ws, 10424, ws, 968, 216);
+            Alphanumeric.InitBlock(ws, 1192, (byte)0, 8000);
+            Comp5.Store64bit(Reference.GetPointer64(ws, 1192, 0, this), ws, 1152);
+            System.Buffer.BlockCopy(_MF_LITBLOCK, 0, ws, 11992, 2);
+            this.@_MF_PERFORM_346_18(ref _MF_LCDATA);
+            if (ws[12394] == 1)
+                System.Buffer.BlockCopy(_MF_LCDATA.keyBlockBytes, _MF_LCDATA.keyBlockIndex, ws, 1192, (_MF_LCDATA.keyBlockBytes[_MF_LCDATA.keyBlockIndex] << 8) + _MF_LCDATA.keyBlockBytes[_MF_LCDATA.keyBlockIndex + 1]);
+            if (ws[968] == 48)
+            {
+                System.Buffer.BlockCopy(ws, 968, ws, 10424, 216);
+            }
+            else if (ws[968] == 51)
+            {
+                System.Buffer.BlockCopy(ws, 968, ws, 10424, 2);
+                this.returnCode = 1;
+                return _MF_PERFORM_346_62(262144, ref _MF_LCDATA);
             }
 
             if (_MF_PERFORM_346_4(ref _MF_LCDATA))

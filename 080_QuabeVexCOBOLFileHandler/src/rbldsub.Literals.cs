@@ -21,10 +21,18 @@ namespace QuabeVex.COBOL.FileHandler
         /// request before each reopen and at the ends (346_9, 47, 48); 307 x"FA01", the open of
         /// the output when it is written plainly (346_43's last branch, then 2608 = 323 writes);
         /// 309 x"FAF5", the read at 2604 that 346_65 loops on until it ends; 323 x"FAF3", the
-        /// write at 2608/2612; 325 x"FA80", the request after 346_98's write loop. Not worked
-        /// out, and left zero: the other request codes (1, 54, 103-107, 147-151, 155-157, 275, 305,
-        /// 311-321, 331-341, 367-371, 419-438, 465-471, 526), the message numbers, and the
-        /// values INITDAT copies to 4796 and 5024-5097 and 31768 (1630-1729).
+        /// write at 2608/2612; 325 x"FA80", the request after 346_98's write loop. The same four
+        /// codes drive the sort FCD at 2128 (346_81, EXTSM) in the index build: 307 starts the
+        /// sort (346_64, 80, 98), 323 releases a key entry (346_70, 98), 325 ends the input
+        /// (346_78, 98) and 309 returns the sorted entries until the status is not "0" (346_80,
+        /// 83); 469 x"FA88" ends the sort (346_84: after the last key, and the clean-up of 346_115
+        /// when a request on the output fails). 107 x"FA02", open i-o: the output's open when it
+        /// keeps the input's format (346_43 and 41 take 307 instead only when the format becomes
+        /// 15 or 16), which for a rebuild in place is the file being read, so it must not be
+        /// opened for output. Not worked out, and left zero: the other request codes (1, 54,
+        /// 103-105, 147-151, 155-157, 275, 305, 311-321, 331-341, 367-371, 419-438, 465, 471,
+        /// 526), the message numbers, and the values INITDAT copies to 4796 and 5024-5097 and
+        /// 31768 (1630-1729).
         /// </summary>
         static rbldsub()
         {
@@ -51,9 +59,10 @@ namespace QuabeVex.COBOL.FileHandler
                 lit[1730 + 2 * i] = (byte)(modes[i] >> 8);
                 lit[1731 + 2 * i] = (byte)modes[i];
             }
-            // EXTFH requests (big-endian opcodes, as GARDELIO takes them).
-            foreach (int[] request in new[] { new[] { 44, 0xFA80 },
-                new[] { 153, 0xFA00 }, new[] { 307, 0xFA01 }, new[] { 309, 0xFAF5 }, new[] { 323, 0xFAF3 }, new[] { 325, 0xFA80 } })
+            // File and sort requests (big-endian opcodes, as GARDELIO and EXTSM take them).
+            foreach (int[] request in new[] { new[] { 44, 0xFA80 }, new[] { 107, 0xFA02 },
+                new[] { 153, 0xFA00 }, new[] { 307, 0xFA01 }, new[] { 309, 0xFAF5 }, new[] { 323, 0xFAF3 }, new[] { 325, 0xFA80 },
+                new[] { 469, 0xFA88 } })
             {
                 lit[request[0]] = (byte)(request[1] >> 8);
                 lit[request[0] + 1] = (byte)request[1];

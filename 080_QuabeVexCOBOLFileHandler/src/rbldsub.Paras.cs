@@ -29,14 +29,17 @@ namespace QuabeVex.COBOL.FileHandler
         }
 
         /// <summary>
-        /// The request whose opcode is at 2612 on the work FCD at 2128 (status read at 2128).
+        /// The request whose opcode is at 2612 on the sort FCD at 2128 (status read at 2128):
+        /// 346_109 builds it as a sort file, with no name, the key block of the keys being built
+        /// at +184 (346_64), the collating table at +192 and the key entry length at +96, so
+        /// the requests go to the sort (EXTSM), as the rebuild's own SD file does (CallSortFile).
         /// </summary>
         [SpecialName]
         private bool _MF_PERFORM_346_81(ref _MF_LCTYPE_1 _MF_LCDATA)
         {
             if (_MF_CIPTR_9 == null)
-                _MF_CIPTR_9 = Control.Load(typeof(GARDELIO).TypeHandle, this);
-            ((GARDELIO)_MF_CIPTR_9).EXTFH(new Reference(_MF_WSBLOCK, 2612, 2), new Reference(_MF_WSBLOCK, 2128, 216));
+                _MF_CIPTR_9 = Control.Load(typeof(EXTSM).TypeHandle, this);
+            ((EXTSM)_MF_CIPTR_9)._EXTSM(new Reference(_MF_WSBLOCK, 2612, 2), new Reference(_MF_WSBLOCK, 2128, 216));
             return false;
         }
     }

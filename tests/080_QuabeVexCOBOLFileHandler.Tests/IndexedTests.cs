@@ -163,5 +163,63 @@ namespace QuabeVex.COBOL.FileHandler.Tests
             }
             File.Delete(path);
         }
+
+        [Fact]
+        public void StartFirstAndLast()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "k05w_" + Guid.NewGuid().ToString("N") + ".dat");
+            RuntimeSessionManager session = new RuntimeSessionManager(false);
+            using (session.Enter())
+            {
+                byte[] record = new byte[80];
+                byte[] fcd = NewFile(session, path, record);
+                foreach (string data in new[] { "00003C", "00001A", "00005E", "00002B" })
+                {
+                    Assert.Equal("00", Key(session, fcd, record, data, 0xF3));
+                }
+                Assert.Equal("00", Call(session, fcd, 0x80));
+
+                Assert.Equal("00", Call(session, fcd, 0x00));
+                Assert.Equal("00", Key(session, fcd, record, "00003", 0xF6));
+                Assert.Equal("00", Call(session, fcd, 0xEC));  // START FIRST
+                Assert.Equal("00", Call(session, fcd, 0xF5));
+                Assert.Equal("00001A", Encoding.ASCII.GetString(record, 0, 6));
+                Assert.Equal("00", Call(session, fcd, 0xED));  // START LAST
+                foreach (string data in new[] { "00005E", "00003C" })
+                {
+                    Assert.Equal("00", Call(session, fcd, 0xF9));  // READ PREVIOUS
+                    Assert.Equal(data, Encoding.ASCII.GetString(record, 0, 6));
+                }
+                Assert.Equal("00", Call(session, fcd, 0x80));
+            }
+            File.Delete(path);
+        }
+
+        [Fact]
+        public void RequestWithNoClassLeavesTheFileUsable()
+        {
+            // x"FA0E" (unlock, as I$IO UNLOCK sends it) has no request class: 74 answers 9/100,
+            // and the file is not marked as corrupt (9/041) for the requests after it.
+            string path = Path.Combine(Path.GetTempPath(), "k05w_" + Guid.NewGuid().ToString("N") + ".dat");
+            RuntimeSessionManager session = new RuntimeSessionManager(false);
+            using (session.Enter())
+            {
+                byte[] record = new byte[80];
+                byte[] fcd = NewFile(session, path, record);
+                Assert.Equal("00", Key(session, fcd, record, "00001A", 0xF3));
+                Assert.Equal("00", Key(session, fcd, record, "00002B", 0xF3));
+                Assert.Equal("00", Call(session, fcd, 0x80));
+
+                Assert.Equal("00", Call(session, fcd, 0x00));
+                Assert.Equal("9d", Call(session, fcd, 0x0E));
+                foreach (string data in new[] { "00001A", "00002B" })
+                {
+                    Assert.Equal("00", Call(session, fcd, 0xF5));
+                    Assert.Equal(data, Encoding.ASCII.GetString(record, 0, 6));
+                }
+                Assert.Equal("00", Call(session, fcd, 0x80));
+            }
+            File.Delete(path);
+        }
     }
 }

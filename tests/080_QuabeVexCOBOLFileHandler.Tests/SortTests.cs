@@ -134,6 +134,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
                 keys[30 + 5] = 2; keys[30 + 9] = 3;
                 byte[] inName = Encoding.ASCII.GetBytes(input), outName = Encoding.ASCII.GetBytes(output);
                 byte[] inFcd = FileFcd(owner, inName, inRecord), outFcd = FileFcd(owner, outName, outRecord);
+                inFcd[99] = 6;  // 6-byte records: the GIVING file's 10 are padded with spaces (346_77)
                 byte[] files = new byte[16];
                 Comp5.Store64bit(Reference.GetPointer64(inFcd, 0, 0, owner), files, 0);
                 Comp5.Store64bit(Reference.GetPointer64(outFcd, 0, 0, owner), files, 8);

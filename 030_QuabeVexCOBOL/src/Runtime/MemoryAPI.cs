@@ -69,10 +69,11 @@ namespace QuabeVex.COBOL.Runtime
             return rc;
         }
 
-        /// <summary>A new zeroed block of the length, owned by the run unit or the current thread.</summary>
+        /// <summary>A new zeroed block of the length, owned by the run unit or the current thread;
+        /// a block of length 0 still holds one byte, so that its address resolves.</summary>
         internal static Reference Alloc(RunUnit runUnit, long length, bool threadMemory)
         {
-            Reference block = new Reference(new byte[length], 0, (int)length);
+            Reference block = new Reference(new byte[System.Math.Max(length, 1)], 0, (int)length);
             if (threadMemory)
                 runUnit.AddThreadMemory(block);
             else
