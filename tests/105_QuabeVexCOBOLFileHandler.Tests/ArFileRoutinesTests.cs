@@ -74,5 +74,35 @@ namespace QuabeVex.COBOL.FileHandler.Tests
             }
             File.Delete(path);
         }
+
+        // C$RERR and C$RERRNAME reach GARDELIO's MF_AR_RERR_A/MF_AR_RERRNAME through 030's ARUtils:
+        // after a failed OPEN they give its status and the file's name.
+        [Fact]
+        public void LastErrorNamesTheFileAndItsStatus()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "k0610none_" + Guid.NewGuid().ToString("N") + ".dat");
+            RuntimeSessionManager session = new RuntimeSessionManager(false);
+            using (session.Enter())
+            {
+                IObjectControl handler = Control.Load(typeof(GARDELIO).TypeHandle, (IObjectControl)null);
+                byte[] record = new byte[80];
+                byte[] name = Encoding.ASCII.GetBytes(path);
+                byte[] fcd = new byte[216];
+                fcd[3] = 216; fcd[4] = 1; fcd[7] = 128; fcd[55] = (byte)name.Length; fcd[99] = 80;
+                Comp5.Store64bit(Reference.GetPointer64(record, 0, 0, handler), fcd, 160);
+                Comp5.Store64bit(Reference.GetPointer64(name, 0, 0, handler), fcd, 168);
+                session.Execute("EXTFH", new object[] { new Reference(new byte[] { 0xFA, 0x00 }, 0, 2), new Reference(fcd, 0, 216) });
+                Assert.Equal("35", Encoding.ASCII.GetString(fcd, 0, 2));
+
+                Reference fileName = new Reference(new byte[256], 0, 256);
+                Assert.Equal(0, session.Execute("C$RERRNAME", new object[] { fileName }));
+                Assert.Equal(path, Encoding.ASCII.GetString(fileName.Bytes).TrimEnd('\0', ' '));
+                Reference status = new Reference(new byte[2], 0, 2);
+                Assert.Equal(0, session.Execute("C$RERR", new object[] { status }));
+                Assert.Equal("35", Encoding.ASCII.GetString(status.Bytes));
+                GC.KeepAlive(record);
+                GC.KeepAlive(name);
+            }
+        }
     }
 }

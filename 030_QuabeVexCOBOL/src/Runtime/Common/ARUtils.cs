@@ -75,8 +75,9 @@ namespace QuabeVex.COBOL.Runtime.Common
 
         /// <summary>
         /// Assembly name segments joined into the procedure lookup string built in GetSLRFunction.
+        /// The archive entries (MF_AR_*) are built once, in GARDELIO of the verifiable file handler.
         /// </summary>
-        internal const string FN_ASSM_FILEHANDLER = @"FileHandler";
+        internal const string FN_ASSM_FILEHANDLER = @"FileHandler.Safe";
         internal const string FN_ASSM_RT_SLR      = @"Runtime.SLR";
 
         /// <summary>
