@@ -185,6 +185,9 @@ namespace QuabeVex.COBOL.FileHandler
                 rm = 0U;
                 rn = 0;
                 Alphanumeric.InitBlock(_MF_WSSEC, 30200, (byte)0, 8);
+                // The pointer that 80 frees at the end of the data (57.cs): NULL, as its
+                // neighbours, and not the spaces the block starts with.
+                Alphanumeric.InitBlock(_MF_WSSEC, 30208, (byte)0, 8);
                 Alphanumeric.InitBlock(_MF_WSSEC, 30224, (byte)0, 16);
                 ro = 0U;
                 rp = 0U;

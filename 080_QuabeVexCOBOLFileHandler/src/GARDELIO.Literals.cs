@@ -217,6 +217,47 @@ namespace QuabeVex.COBOL.FileHandler
             // (reason 29), so the file must be closed: the index errors set it with their reason
             // in 37447 (a node outside the file, 78: 24; no node to take, Safe.cs: 10).
             _MF_LIT[2881] = (byte)'9'; _MF_LIT[2882] = 41;
+            // The rebuild's requests on the file it rebuilds (rbldsub's pool 313, 341, 333, 423).
+            // They are special functions (first byte 0): 802794_1 gives them class 128, and 72
+            // finds the paragraph by comparing the code with these literals. 2929: the position
+            // goes back to the start of the data (64772), before the records are read back
+            // (rbldsub 346_79, once per key range). 2606: 80 reads the next data record by its
+            // place in the file, skipping index nodes, and returns its position at +128 (346_70
+            // releases it with the key); "10" at the end ends 346_79's loop. 2604: 82 adds one
+            // key entry (key number at +60, record position at +128) for the record in the
+            // record area, "22" when it is there (346_83, one duplicate key or none); 2911: 83,
+            // the same with the occurrence numbers the rebuild keeps after the record (several
+            // keys with duplicates). The values are chosen here, clear of x"0000", x"0006" and
+            // x"0007" (017 names those); rbldsub sends the same ones.
+            _MF_LIT[2929 + 1] = 0x84;
+            _MF_LIT[2606 + 1] = 0x82;
+            _MF_LIT[2604 + 1] = 0x81;
+            _MF_LIT[2911 + 1] = 0x83;
+            // 1208: file status "42", the file is not open: every setter tests the open mode
+            // 64544 (or the FCD's +7) for 128 and up, the closed state (109, 110, 113, 255 of
+            // the close, 694, 737, 746, 752), and the front (346_77) gives it to a request whose
+            // FCD finds no open file. Its neighbours for the other open-state errors are "41"
+            // (715), "43" (3118) and "47" to "49" (326, 328, 330).
+            _MF_copyLit(_MF_LIT, 1208, "42");
+            // 4649-4776 and 4777-4784 (_MF_INITDAT copies them to 12744 and 12872): for a function
+            // of 128 and up, 346_77 then takes the status from 4777 + 2 * the byte at 4649 +
+            // function - 128. Entry 0 is "42", as 1208; the reads and STARTs give "47", the
+            // writes "48", REWRITE and DELETE "49", as the engine answers them on a closed file.
+            _MF_copyLit(_MF_LIT, 4777, "42474849");
+            foreach (int _MF_i in new[] { 0xF5, 0xF6, 0xF9, 0xE8, 0xE9, 0xEA, 0xEB, 0xEC, 0xED, 0xFE, 0xFF })
+            {
+                _MF_LIT[4649 + _MF_i - 128] = 1;
+            }
+            foreach (int _MF_i in new[] { 0xF3, 0xE1, 0xE2, 0xE3, 0xE5, 0xE6, 0xE7 })
+            {
+                _MF_LIT[4649 + _MF_i - 128] = 2;
+            }
+            _MF_LIT[4649 + 0xF4 - 128] = 3;
+            _MF_LIT[4649 + 0xF7 - 128] = 3;
+            // x"FA0E", UNLOCK: class 13, whose handlers (64 for indexed files, 691 for the others)
+            // run 257 alone, the release of the file's record locks that the close (63) runs
+            // before it lets the lock file go.
+            _MF_LIT[4065 + 0x0E] = 13;
             _MF_LIT[2993] = 10;
             _MF_LIT[2997] = 13;
             _MF_LIT[2998] = 10;

@@ -50,11 +50,13 @@ namespace QuabeVex.COBOL.FileHandler
                 {
                     _MF_PERFORM_802794_5(ref _MF_LCDATA);
                 }
-                else if (ws[37426] == 0)
+                // 64969: the organisation of the open file (924 sets it from the FCD's, 37426,
+                // when no file is open): an ESDS request (ESDSSUB) names organisation 1 in its FCD.
+                else if (ws[64969] == 0)
                 {
                     _MF_PERFORM_802794_2(ref _MF_LCDATA);
                 }
-                else if (ws[37426] == 2)
+                else if (ws[64969] == 2)
                 {
                     _MF_PERFORM_802794_3(ref _MF_LCDATA);
                 }

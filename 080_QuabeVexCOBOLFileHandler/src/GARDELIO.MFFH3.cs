@@ -104,6 +104,23 @@ namespace QuabeVex.COBOL.FileHandler
             {
                 _MF_PERFORM_802794_698(ref _MF_LCDATA);
             }
+            // 698 created the file (an OPEN I-O or EXTEND of a missing file that FCD +21 does not
+            // mark as not optional answers "05"; an OPEN INPUT answers it with no file): it is set
+            // up as OPEN OUTPUT sets up a new file (37084), with the node layout given above.
+            bool created = ws[37084] == 0 && ws[64544] != 0 && Alphanumeric.CompareAlphaToAlpha(ws, 35296, _MF_LITBLOCK, 602, 2) == 0;
+            if (created && ws[65074] == 1)
+            {
+                Comp5.Store32bit((int)(Comp5.Load32bitU(ws, 64920, 4) + Comp5.Load32bitU(ws, 64952, 4)), ws, 64920);
+                Comp5.Store32bit((int)(Comp5.Load32bitU(ws, 64924, 4) + Comp5.Load32bitU(ws, 64952, 4)), ws, 64924);
+                Comp5.Store32bit(512, ws, 64784);
+                Comp5.Store32bit(510, ws, 64780);
+                Comp5.Store32bit(508, ws, 64776);
+                _MF_PERFORM_802794_138(ref _MF_LCDATA);
+            }
+            if (created)
+            {
+                ws[37084] = 1;
+            }
             // An existing file that holds its index (65074 = 1) gives its layout in its header,
             // read as the file information request reads it (48: end of data 44, header 52 with a
             // 512-byte block, 245 for these formats): the node size (64784, with its used end
@@ -178,11 +195,17 @@ namespace QuabeVex.COBOL.FileHandler
             // existing one its stored key count (122). The prime key is selected (280) with no
             // position in it yet (64550 = 255, as 176 marks it), so the first search walks from
             // the root (455).
-            if (ws[35296] == 48)
+            // A second open of a file that is open already (64864: 979 shares its entry) finds
+            // the key table loaded, with the roots the index has now; 141 would build it again
+            // from the FCD's key block and clear the roots under the handle that is open.
+            if (ws[35296] == 48 && Comp5.Load32bitU(ws, 64864, 4) == 0)
             {
                 tz = indexHeader ? 1 : 0;
                 _MF_PERFORM_802794_141(ref _MF_LCDATA);
                 tz = 0;
+            }
+            if (ws[35296] == 48)
+            {
                 Buffer.BlockCopy(ws, 64520, ws, 64512, 4);
             }
             if (ws[35296] == 48 && ws[37084] != 0 && ws[65074] == 1)
@@ -191,6 +214,12 @@ namespace QuabeVex.COBOL.FileHandler
                 _MF_PERFORM_802794_149(ref _MF_LCDATA);
             }
             else if (ws[35296] == 48 && ws[37084] == 0)
+            {
+                _MF_PERFORM_802794_122(ref _MF_LCDATA);
+            }
+            // The new file is open for reading too: its key count (64516, which 281 checks the
+            // key of reference against) comes from the FCD's key block, as on an open.
+            if (ws[35296] == 48 && created)
             {
                 _MF_PERFORM_802794_122(ref _MF_LCDATA);
             }
@@ -209,6 +238,10 @@ namespace QuabeVex.COBOL.FileHandler
             {
                 _MF_PERFORM_802794_125(ref _MF_LCDATA);
                 _MF_PERFORM_802794_126(ref _MF_LCDATA);
+            }
+            if (created && ws[35296] == 48)
+            {
+                Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 602, 2);
             }
             _MF_PERFORM_802794_702(ref _MF_LCDATA);
         }

@@ -29,10 +29,17 @@ namespace QuabeVex.COBOL.FileHandler
         /// when a request on the output fails). 107 x"FA02", open i-o: the output's open when it
         /// keeps the input's format (346_43 and 41 take 307 instead only when the format becomes
         /// 15 or 16), which for a rebuild in place is the file being read, so it must not be
-        /// opened for output. Not worked out, and left zero: the other request codes (1, 54,
-        /// 103-105, 147-151, 155-157, 275, 305, 311-321, 331-341, 367-371, 419-438, 465, 471,
-        /// 526), the message numbers, and the values INITDAT copies to 4796 and 5024-5097 and
-        /// 31768 (1630-1729).
+        /// opened for output. The index build's requests on the output are GARDELIO's special
+        /// functions of the same values (its pool 2929, 2606, 2604, 2911): 313 x"0084", the
+        /// checked request before each read-back (346_79), takes the position back to the start
+        /// of the data; 341 x"0082", the read of 346_79's loop, gives the next data record and
+        /// its position at +128, which 346_70 releases with the key, and "10" at the end; 423
+        /// x"0081" and 333 x"0083" at 2610 add one sorted key entry (346_83: key number at +60,
+        /// position at +128), 333 with the occurrence numbers 346_38 leaves room for when more
+        /// than one key has duplicates (346_61). Not worked out, and left zero: the other request
+        /// codes (1, 54, 103-105, 147-151, 155-157, 275, 305, 311, 315-321, 331, 335-339,
+        /// 367-371, 419-421, 425-438, 465, 471, 526), the message numbers, and the values INITDAT
+        /// copies to 4796 and 5024-5097 and 31768 (1630-1729).
         /// </summary>
         static rbldsub()
         {
@@ -62,7 +69,7 @@ namespace QuabeVex.COBOL.FileHandler
             // File and sort requests (big-endian opcodes, as GARDELIO and EXTSM take them).
             foreach (int[] request in new[] { new[] { 44, 0xFA80 }, new[] { 107, 0xFA02 },
                 new[] { 153, 0xFA00 }, new[] { 307, 0xFA01 }, new[] { 309, 0xFAF5 }, new[] { 323, 0xFAF3 }, new[] { 325, 0xFA80 },
-                new[] { 469, 0xFA88 } })
+                new[] { 469, 0xFA88 }, new[] { 313, 0x0084 }, new[] { 341, 0x0082 }, new[] { 423, 0x0081 }, new[] { 333, 0x0083 } })
             {
                 lit[request[0]] = (byte)(request[1] >> 8);
                 lit[request[0] + 1] = (byte)request[1];

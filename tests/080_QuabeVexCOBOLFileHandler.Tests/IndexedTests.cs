@@ -198,7 +198,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         [Fact]
         public void RequestWithNoClassLeavesTheFileUsable()
         {
-            // x"FA0E" (unlock, as I$IO UNLOCK sends it) has no request class: 74 answers 9/100,
+            // x"FA0F" has no request class: 74 answers 9/100,
             // and the file is not marked as corrupt (9/041) for the requests after it.
             string path = Path.Combine(Path.GetTempPath(), "k05w_" + Guid.NewGuid().ToString("N") + ".dat");
             RuntimeSessionManager session = new RuntimeSessionManager(false);
@@ -211,7 +211,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
                 Assert.Equal("00", Call(session, fcd, 0x80));
 
                 Assert.Equal("00", Call(session, fcd, 0x00));
-                Assert.Equal("9d", Call(session, fcd, 0x0E));
+                Assert.Equal("9d", Call(session, fcd, 0x0F));
                 foreach (string data in new[] { "00001A", "00002B" })
                 {
                     Assert.Equal("00", Call(session, fcd, 0xF5));

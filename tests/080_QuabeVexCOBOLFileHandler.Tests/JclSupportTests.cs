@@ -114,6 +114,52 @@ namespace QuabeVex.COBOL.FileHandler.Tests
             File.Delete(path);
         }
 
+        // Each ESDS WRITE gets the RBA after the last record's; the records come back in entry
+        // order (READ NEXT) and by their RBA (FCD +25 bit 64, RBA at +128).
+        [Fact]
+        public void EsdsRecordsAreReadInEntryOrderAndByRba()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "k05esds_" + Guid.NewGuid().ToString("N") + ".dat");
+            RuntimeSessionManager session = new RuntimeSessionManager(false);
+            using (session.Enter())
+            {
+                ESDSSUB esds = (ESDSSUB)Control.Load(typeof(ESDSSUB).TypeHandle, (IObjectControl)null);
+                byte[] record = new byte[20];
+                byte[] name = Encoding.ASCII.GetBytes(path);
+                byte[] fcd = new byte[216];
+                fcd[3] = 216; fcd[4] = 1; fcd[5] = 1; fcd[7] = 128; fcd[9] = 16;   // sequential, ESDS format 16
+                fcd[55] = (byte)name.Length; fcd[95] = 20; fcd[99] = 20; fcd[91] = 20;
+                Comp5.Store64bit(Reference.GetPointer64(record, 0, 0, esds), fcd, 160);
+                Comp5.Store64bit(Reference.GetPointer64(name, 0, 0, esds), fcd, 168);
+                Assert.Equal("00", Esds(esds, fcd, 0x01));
+                foreach (string text in new[] { "AAA", "BBB", "CCC" })
+                {
+                    Encoding.ASCII.GetBytes(text.PadRight(20)).CopyTo(record, 0);
+                    Assert.Equal("00", Esds(esds, fcd, 0xF3));
+                }
+                Assert.Equal(40, fcd[135]);
+                Assert.Equal("00", Esds(esds, fcd, 0x80));
+                Assert.Equal("00", Esds(esds, fcd, 0x00));
+                string read = "";
+                while (Esds(esds, fcd, 0xF5) == "00")
+                {
+                    read += Encoding.ASCII.GetString(record, 0, 3) + fcd[135] + " ";
+                }
+                Assert.Equal("AAA0 BBB20 CCC40 ", read);
+                Assert.Equal("10", Encoding.ASCII.GetString(fcd, 0, 2));
+                fcd[25] |= 64;
+                fcd[135] = 20;
+                Assert.Equal("00", Esds(esds, fcd, 0xF6));
+                Assert.Equal("BBB", Encoding.ASCII.GetString(record, 0, 3));
+                fcd[135] = 60;
+                Assert.Equal("23", Esds(esds, fcd, 0xF6));
+                Assert.Equal("00", Esds(esds, fcd, 0x80));
+                GC.KeepAlive(name);
+                GC.KeepAlive(record);
+            }
+            File.Delete(path);
+        }
+
         private static string Esds(ESDSSUB esds, byte[] fcd, int function)
         {
             esds.ESDSFH_FUNC(new Reference(new byte[] { 0xFA, (byte)function }, 0, 2), new Reference(fcd, 0, 216));
