@@ -288,6 +288,8 @@ namespace QuabeVex.COBOL.FileHandler
 				{
 					Alphanumeric.CopyBlock(array, 37056, _MF_LITBLOCK, 0, 4);
 					uy = 1;
+					// The search compares ux bytes of the key: its length, as 83 sets it beside uy.
+					ux = Comp5.Load32bitU(array, 40216, 4);
 					// A nonzero 40262 makes step 410 run when 65075 is set, and otherwise the key
 					// slot is filled with 255 bytes.
 					if (array[40262] != 0)

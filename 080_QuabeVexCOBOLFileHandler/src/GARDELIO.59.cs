@@ -364,6 +364,14 @@ namespace QuabeVex.COBOL.FileHandler
 																															}
 																															global::System.Buffer.BlockCopy(_MF_WSBLOCK, 64680, _MF_WSBLOCK, 35320, 8);
 																															_MF_PERFORM_802794_91(ref _MF_LCDATA);
+																															// rbldsub sends this end of the data (its 371) after it has copied
+																															// the records and again after each read-back (2929 sets 64549 to
+																															// 1 for that). At the first, a file that holds its index begins
+																															// it again, for the sorted keys the rebuild then adds (2604, 2911).
+																															if (_MF_WSBLOCK[65074] == 1 && _MF_WSBLOCK[64549] != 1)
+																															{
+																																_MF_MFFH_NEWINDEX(ref _MF_LCDATA);
+																															}
 																															_MF_PERFORM_802794_92(ref _MF_LCDATA);
 																														}
 																														else

@@ -36,6 +36,7 @@ namespace QuabeVex.COBOL.FileHandler
 					wSBLOCK[64544] = wSBLOCK[37079];
 					if (Comp5.Load32bitU(wSBLOCK, 64864, 4) == 0 && wSBLOCK[65074] == 0)
 					{
+						_MF_PERFORM_802794_1032(ref _MF_LCDATA);
 						_MF_PERFORM_802794_46(ref _MF_LCDATA);
 						_MF_PERFORM_802794_249(ref _MF_LCDATA);
 					}

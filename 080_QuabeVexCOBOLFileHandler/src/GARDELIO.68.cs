@@ -777,6 +777,8 @@ namespace QuabeVex.COBOL.FileHandler
                             _MF_PERFORM_802794_127(ref _MF_LCDATA);
                             _MF_PERFORM_802794_283(ref _MF_LCDATA);
                             uy = (byte)1;
+                            // The search compares ux bytes: the whole key, as 297 sets it.
+                            ux = Comp5.Load32bitU(ws, 40216, 4);
                             _MF_PERFORM_802794_292(ref _MF_LCDATA);
                             // The marker 255 is cleared to 1 only when the lookup succeeded and
                             // landed on the same entry uu as before.

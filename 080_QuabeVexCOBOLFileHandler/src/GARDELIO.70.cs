@@ -292,6 +292,9 @@ namespace QuabeVex.COBOL.FileHandler // GARDELIO
         #line 574 "GARDELIO.cbl"
         _as[64550] = 0;
       }
+      // The search compares ux bytes: the whole key (40216), as 82 and 83 set it, unless the
+      // request gives a shorter length below.
+      this.ux = Comp5.Load32bitU(_as, 40216, 4);
       #line 576 "GARDELIO.cbl"
       if (_as[37080] == 0)
       #line 577 "GARDELIO.cbl"

@@ -233,6 +233,12 @@ namespace QuabeVex.COBOL.FileHandler
             _MF_LIT[2606 + 1] = 0x82;
             _MF_LIT[2604 + 1] = 0x81;
             _MF_LIT[2911 + 1] = 0x83;
+            // 2925: the end of the data, which rbldsub sends (its 371) after the records are
+            // copied and after each read-back: the line buffer is flushed, the file ends at 64680,
+            // the nodes are written, and at the first a file that holds its index begins it again
+            // (GARDELIO.Rebuild.cs). Chosen here as the others; x"0085" is left for 2919, the
+            // write without keys.
+            _MF_LIT[2925 + 1] = 0x86;
             // 1208: file status "42", the file is not open: every setter tests the open mode
             // 64544 (or the FCD's +7) for 128 and up, the closed state (109, 110, 113, 255 of
             // the close, 694, 737, 746, 752), and the front (346_77) gives it to a request whose
@@ -276,6 +282,20 @@ namespace QuabeVex.COBOL.FileHandler
             _MF_LIT[3180] = 0x30;
             _MF_LIT[3183] = 0x7C;
             _MF_copyLit(_MF_LIT, 5200, "0123456789ABCDEF");
+            // 1101-1103: the extension of a separate index file. The front's 346_51 puts these
+            // three bytes in the extension area (2008) and joins the data file's path and base
+            // name with them (346_141, CBL_JOIN_FILENAME) into the index file name that 346_48
+            // and 346_60 hand on in FCD +176 when the FCD gives none (organisation 2).
+            // 1093-1094 is their length (x"0003"), which 346_141 puts in the join block (12328);
+            // 59 and 64 compare the opcode (37078) and 37076 with the same literal.
+            _MF_copyLit(_MF_LIT, 1101, "idx");
+            _MF_LIT[1094] = 3;
+            // 2977-2978: file status "37", the file is there but cannot be opened, made or
+            // deleted (access denied): 873 gives it for a failed open of a file that exists (one
+            // that is not gives "35", 708), 390 and 761 for a failed create and the delete for a
+            // file it cannot remove; 41 retries an open that failed so with less access, and 768
+            // reports it, as it does 708, with 662.
+            _MF_copyLit(_MF_LIT, 2977, "37");
             _MF_LITBLOCK = _MF_LIT;
         }
 

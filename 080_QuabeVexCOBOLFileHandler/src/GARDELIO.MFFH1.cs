@@ -158,24 +158,26 @@ namespace QuabeVex.COBOL.FileHandler
         }
 
         // The 65074 form of the read (616): position and count are taken from 35320/35396, the
-        // handle from the current file (64816), as 331 and 855 only point the buffer.
+        // handle from the data file (64820), as 331 and 855 only point the buffer. With the
+        // index in the data file that is the current file too; a separate index file (64816,
+        // 218) is read by 616 itself.
         [SpecialName]
         private void _MF_PERFORM_802794_631(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             byte[] ws = _MF_WSBLOCK;
-            Buffer.BlockCopy(ws, 64816, ws, 35460, 4);
+            Buffer.BlockCopy(ws, 64820, ws, 35460, 4);
             Buffer.BlockCopy(ws, 35320, ws, 35312, 8);
             Buffer.BlockCopy(ws, 35396, ws, 35392, 4);
             _MF_PERFORM_802794_630(ref _MF_LCDATA);
         }
 
-        // The 65074 form of the write (613), to the current file (64816), as 361 and 834 only
-        // point the buffer.
+        // The 65074 form of the write (613), to the data file (64820), as 361 and 834 only
+        // point the buffer; a separate index file (64816) is written by 613 itself.
         [SpecialName]
         private void _MF_PERFORM_802794_629(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             byte[] ws = _MF_WSBLOCK;
-            Buffer.BlockCopy(ws, 64816, ws, 35460, 4);
+            Buffer.BlockCopy(ws, 64820, ws, 35460, 4);
             Buffer.BlockCopy(ws, 35320, ws, 35312, 8);
             Buffer.BlockCopy(ws, 35396, ws, 35392, 4);
             _MF_PERFORM_802794_387(ref _MF_LCDATA);

@@ -75,6 +75,7 @@ namespace QuabeVex.COBOL.FileHandler
             }
             if (ws[35296] == 48 && Comp5.Load32bitU(ws, 64864, 4) == 0)
             {
+                _MF_PERFORM_802794_1030(ref _MF_LCDATA);
                 ws[64979] = ws[37441];
                 _MF_PERFORM_802794_132(ref _MF_LCDATA);
                 _MF_PERFORM_802794_201(ref _MF_LCDATA);
@@ -108,10 +109,13 @@ namespace QuabeVex.COBOL.FileHandler
             // mark as not optional answers "05"; an OPEN INPUT answers it with no file): it is set
             // up as OPEN OUTPUT sets up a new file (37084), with the node layout given above.
             bool created = ws[37084] == 0 && ws[64544] != 0 && Alphanumeric.CompareAlphaToAlpha(ws, 35296, _MF_LITBLOCK, 602, 2) == 0;
-            if (created && ws[65074] == 1)
+            if (created)
             {
-                Comp5.Store32bit((int)(Comp5.Load32bitU(ws, 64920, 4) + Comp5.Load32bitU(ws, 64952, 4)), ws, 64920);
-                Comp5.Store32bit((int)(Comp5.Load32bitU(ws, 64924, 4) + Comp5.Load32bitU(ws, 64952, 4)), ws, 64924);
+                if (ws[65074] == 1)
+                {
+                    Comp5.Store32bit((int)(Comp5.Load32bitU(ws, 64920, 4) + Comp5.Load32bitU(ws, 64952, 4)), ws, 64920);
+                    Comp5.Store32bit((int)(Comp5.Load32bitU(ws, 64924, 4) + Comp5.Load32bitU(ws, 64952, 4)), ws, 64924);
+                }
                 Comp5.Store32bit(512, ws, 64784);
                 Comp5.Store32bit(510, ws, 64780);
                 Comp5.Store32bit(508, ws, 64776);
@@ -165,6 +169,8 @@ namespace QuabeVex.COBOL.FileHandler
                     _MF_PERFORM_802794_166(ref _MF_LCDATA);
                 }
             }
+            // A separate index file (65074 = 0) is created or opened beside the data file (1031).
+            _MF_PERFORM_802794_1031(ref _MF_LCDATA);
             // A new file gets its index header (213): 213 builds
             // it in a header area of 16384 bytes (219, 212 and 48 clear that much of art), and the
             // data then starts after it (hv).
@@ -183,24 +189,24 @@ namespace QuabeVex.COBOL.FileHandler
                 }
                 _MF_PERFORM_802794_213(ref _MF_LCDATA);
             }
-            if (ws[35296] == 48 && ws[37084] != 0 && ws[65074] == 1)
+            if (ws[35296] == 48 && ws[37084] != 0)
             {
                 _MF_PERFORM_802794_214(ref _MF_LCDATA);
             }
             // As 139 starts an open: 141 loads the key descriptors into the key table (the
             // sizing walk of 190 ran before 138 made the table; for an existing file with its
-            // index the descriptors and their roots come from the key-information blocks, 589
-            // with tz = 1), and the prime key (64520, which 595 records) becomes the current key
-            // (64512). A new file then gets a root node per key (149, from the first key on), an
-            // existing one its stored key count (122). The prime key is selected (280) with no
-            // position in it yet (64550 = 255, as 176 marks it), so the first search walks from
-            // the root (455).
+            // index, in it or in the index file 1031 opened, the descriptors and their roots come
+            // from the key-information blocks, 589 with tz = 1), and the prime key (64520, which
+            // 595 records) becomes the current key (64512). A new file then gets a root node per
+            // key (149, from the first key on), an existing one its stored key count (122). The
+            // prime key is selected (280) with no position in it yet (64550 = 255, as 176 marks
+            // it), so the first search walks from the root (455).
             // A second open of a file that is open already (64864: 979 shares its entry) finds
             // the key table loaded, with the roots the index has now; 141 would build it again
             // from the FCD's key block and clear the roots under the handle that is open.
             if (ws[35296] == 48 && Comp5.Load32bitU(ws, 64864, 4) == 0)
             {
-                tz = indexHeader ? 1 : 0;
+                tz = indexHeader || ws[65074] == 0 && ws[37084] == 0 ? 1 : 0;
                 _MF_PERFORM_802794_141(ref _MF_LCDATA);
                 tz = 0;
             }
@@ -208,7 +214,7 @@ namespace QuabeVex.COBOL.FileHandler
             {
                 Buffer.BlockCopy(ws, 64520, ws, 64512, 4);
             }
-            if (ws[35296] == 48 && ws[37084] != 0 && ws[65074] == 1)
+            if (ws[35296] == 48 && ws[37084] != 0)
             {
                 uu = 0;
                 _MF_PERFORM_802794_149(ref _MF_LCDATA);
@@ -301,7 +307,7 @@ namespace QuabeVex.COBOL.FileHandler
             ulong keep = Comp5.Load64bitU(ws, 35320, 8);
             _MF_LCDATA._MF_LINK_FILEBUFFER = _MF_LCDATA.apt;
             _MF_LCDATA._MF_LNKO_FILEBUFFER = _MF_LCDATA.apu + (int)rd;
-            Buffer.BlockCopy(ws, 64816, ws, 35460, 4);
+            Buffer.BlockCopy(ws, 64820, ws, 35460, 4);
             Comp5.Store64bit((long)qz, ws, 35320);
             Comp5.Store32bit((int)part, ws, 35396);
             _MF_PERFORM_802794_616(ref _MF_LCDATA);
@@ -371,7 +377,7 @@ namespace QuabeVex.COBOL.FileHandler
             {
                 _MF_LCDATA._MF_LINK_FILEBUFFER = _MF_LCDATA.apj;
                 _MF_LCDATA._MF_LNKO_FILEBUFFER = _MF_LCDATA.apk;
-                Buffer.BlockCopy(ws, 64816, ws, 35460, 4);
+                Buffer.BlockCopy(ws, 64820, ws, 35460, 4);
                 _MF_PERFORM_802794_616(ref _MF_LCDATA);
             }
             Comp5.Store64bit((long)start, ws, 35320);

@@ -36,10 +36,15 @@ namespace QuabeVex.COBOL.FileHandler
         /// its position at +128, which 346_70 releases with the key, and "10" at the end; 423
         /// x"0081" and 333 x"0083" at 2610 add one sorted key entry (346_83: key number at +60,
         /// position at +128), 333 with the occurrence numbers 346_38 leaves room for when more
-        /// than one key has duplicates (346_61). Not worked out, and left zero: the other request
-        /// codes (1, 54, 103-105, 147-151, 155-157, 275, 305, 311, 315-321, 331, 335-339,
-        /// 367-371, 419-421, 425-438, 465, 471, 526), the message numbers, and the values INITDAT
-        /// copies to 4796 and 5024-5097 and 31768 (1630-1729).
+        /// than one key has duplicates (346_61). 371 x"0086" (GARDELIO's 2925), the end of the
+        /// output's data, which 346_72 sends for a format-8 file after the copy loop and after
+        /// each read-back: at the first, the file's index begins again, so the keys added after
+        /// it find an empty index when the file is rebuilt in place. Left zero: 421, the write of
+        /// each record at 2608 of that branch; in place the records are already in the file, and
+        /// a write (GARDELIO's 2919, without keys) would add a second copy of each. Not worked out,
+        /// and left zero: the other request codes (1, 54, 103-105, 147-151, 155-157, 275, 305, 311,
+        /// 315-321, 331, 335-339, 367-369, 419-421, 425-438, 465, 471, 526), the message numbers,
+        /// and the values INITDAT copies to 4796 and 5024-5097 and 31768 (1630-1729).
         /// </summary>
         static rbldsub()
         {
@@ -69,7 +74,7 @@ namespace QuabeVex.COBOL.FileHandler
             // File and sort requests (big-endian opcodes, as GARDELIO and EXTSM take them).
             foreach (int[] request in new[] { new[] { 44, 0xFA80 }, new[] { 107, 0xFA02 },
                 new[] { 153, 0xFA00 }, new[] { 307, 0xFA01 }, new[] { 309, 0xFAF5 }, new[] { 323, 0xFAF3 }, new[] { 325, 0xFA80 },
-                new[] { 469, 0xFA88 }, new[] { 313, 0x0084 }, new[] { 341, 0x0082 }, new[] { 423, 0x0081 }, new[] { 333, 0x0083 } })
+                new[] { 469, 0xFA88 }, new[] { 371, 0x0086 }, new[] { 313, 0x0084 }, new[] { 341, 0x0082 }, new[] { 423, 0x0081 }, new[] { 333, 0x0083 } })
             {
                 lit[request[0]] = (byte)(request[1] >> 8);
                 lit[request[0] + 1] = (byte)request[1];

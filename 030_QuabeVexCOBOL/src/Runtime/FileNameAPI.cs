@@ -49,8 +49,10 @@ namespace QuabeVex.COBOL.Runtime
 
         /// <summary>
         /// Joins the path, base name and extension (each taken from its item at the offset and
-        /// length of the parameter block; a length of 0 takes the item up to its end) into the
-        /// join buffer. Returns 0, or 4 when the name does not fit.
+        /// length of the parameter block) into the join buffer. A length of 0 with an offset is an
+        /// empty part, as the split gives for a part the name does not have (a name without a
+        /// directory has path offset 1, length 0); an offset and length of 0 take the item up to
+        /// its end. Returns 0, or 4 when the name does not fit.
         /// </summary>
         [Callable]
         public static int CBL_JOIN_FILENAME(Reference joinParams, Reference joinBuffer, Reference path, Reference basename, Reference extension)
@@ -114,6 +116,8 @@ namespace QuabeVex.COBOL.Runtime
             int offset = joinParams.Get2CompX(at);
             int length = joinParams.Get2CompX(at + 2);
             int start = offset == 0 ? 0 : offset - 1;
+            if (length == 0 && offset != 0)
+                return "";
             return NameIn(item, start, length == 0 ? item.Length - start : length, runUnit).TrimEnd(' ');
         }
 
