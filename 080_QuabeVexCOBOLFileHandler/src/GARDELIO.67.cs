@@ -477,7 +477,8 @@ namespace QuabeVex.COBOL.FileHandler
             // restored, so 405 cannot override an earlier result.
             Buffer.BlockCopy(_MF_WSBLOCK, 35296, _MF_WSBLOCK, 37096, 2);
             this.vb = uint.MaxValue;
-            this._MF_PERFORM_802794_405(ref _MF_LCDATA);
+            // 405 on the record as read once the new entries are in (1042).
+            this._MF_PERFORM_802794_1042(ref _MF_LCDATA);
             if (0 == this.vg)
             {
                 if (_MF_WSBLOCK[35738] != 0)

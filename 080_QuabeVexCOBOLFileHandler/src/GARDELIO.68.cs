@@ -774,6 +774,9 @@ namespace QuabeVex.COBOL.FileHandler
                         }
                         else
                         {
+                            // The record is found by its prime key (64520, tested above), not by
+                            // the key an earlier request left in uu.
+                            uu = Comp5.Load32bitU(ws, 64520, 4);
                             _MF_PERFORM_802794_127(ref _MF_LCDATA);
                             _MF_PERFORM_802794_283(ref _MF_LCDATA);
                             uy = (byte)1;

@@ -292,9 +292,10 @@ namespace QuabeVex.COBOL.FileHandler // GARDELIO
         #line 574 "GARDELIO.cbl"
         _as[64550] = 0;
       }
-      // The search compares ux bytes: the whole key (40216), as 82 and 83 set it, unless the
-      // request gives a shorter length below.
-      this.ux = Comp5.Load32bitU(_as, 40216, 4);
+      // The search compares ux bytes: the key's value (40212, without the duplicate counter
+      // that 40216 adds, so the first of equal keys is found), unless the request gives a
+      // shorter length below.
+      this.ux = Comp5.Load32bitU(_as, 40212, 4);
       #line 576 "GARDELIO.cbl"
       if (_as[37080] == 0)
       #line 577 "GARDELIO.cbl"

@@ -79,6 +79,7 @@ namespace QuabeVex.COBOL.FileHandler
             if (ws[35296] == 48)
             {
                 _MF_PERFORM_802794_245(ref _MF_LCDATA);
+                ws[65076] = _MF_LCDATA.art[_MF_LCDATA.aru + 143];
                 _MF_PERFORM_802794_208(ref _MF_LCDATA);
                 Comp5.Store64bit(LoadBigEndian64(_MF_LCDATA.art, _MF_LCDATA.aru + 128), ws, 64672);
                 Comp5.Store64bit(LoadBigEndian64(_MF_LCDATA.art, _MF_LCDATA.aru + 120), ws, 64688);

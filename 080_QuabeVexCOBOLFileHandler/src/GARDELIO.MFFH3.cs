@@ -79,6 +79,11 @@ namespace QuabeVex.COBOL.FileHandler
                 ws[64979] = ws[37441];
                 _MF_PERFORM_802794_132(ref _MF_LCDATA);
                 _MF_PERFORM_802794_201(ref _MF_LCDATA);
+                // A new file's duplicate counters (1041).
+                if (ws[37084] != 0)
+                {
+                    _MF_PERFORM_802794_1041(ref _MF_LCDATA);
+                }
                 // The entries of a node of these formats start past a record header (64952), as
                 // 245 reads the layout back from the header.
                 if (ws[37084] != 0 && (ws[64979] == 8 || ws[64979] == 9 || ws[64979] == 12 || ws[64979] == 16))
@@ -119,6 +124,7 @@ namespace QuabeVex.COBOL.FileHandler
                 Comp5.Store32bit(512, ws, 64784);
                 Comp5.Store32bit(510, ws, 64780);
                 Comp5.Store32bit(508, ws, 64776);
+                _MF_PERFORM_802794_1041(ref _MF_LCDATA);
                 _MF_PERFORM_802794_138(ref _MF_LCDATA);
             }
             if (created)
@@ -142,6 +148,8 @@ namespace QuabeVex.COBOL.FileHandler
                 {
                     _MF_PERFORM_802794_132(ref _MF_LCDATA);
                     _MF_PERFORM_802794_245(ref _MF_LCDATA);
+                    // The duplicate counters' size, as 213 keeps it in the header.
+                    ws[65076] = _MF_LCDATA.art[_MF_LCDATA.aru + 143];
                     // The header's end-of-data positions (+128, +120), as 202 loads them on its path.
                     Comp5.Store64bit(LoadBigEndian64(_MF_LCDATA.art, _MF_LCDATA.aru + 128), ws, 64672);
                     Comp5.Store64bit(LoadBigEndian64(_MF_LCDATA.art, _MF_LCDATA.aru + 120), ws, 64688);
@@ -655,12 +663,14 @@ namespace QuabeVex.COBOL.FileHandler
             ws[37088] = 0;
         }
 
-        // The descriptor of the key is loaded (127); then 64545 goes from 8 to 1 when 35296 is
-        // 48 and 40262 is set, and every other value of 64545 is kept.
+        // The descriptor of the prime key (64520, as 595 records it; not the last key of the
+        // caller's walk) is loaded (127); then 64545 goes from 8 to 1 when 35296 is 48 and 40262
+        // is set, and every other value of 64545 is kept.
         [SpecialName]
         private void _MF_PERFORM_802794_150(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             byte[] ws = _MF_WSBLOCK;
+            uu = Comp5.Load32bitU(ws, 64520, 4);
             _MF_PERFORM_802794_127(ref _MF_LCDATA);
             if (ws[35296] == 48 && ws[64545] == 8 && ws[40262] != 0)
             {

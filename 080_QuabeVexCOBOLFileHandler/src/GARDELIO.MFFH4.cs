@@ -248,16 +248,28 @@ namespace QuabeVex.COBOL.FileHandler
             byte[] ws = _MF_WSBLOCK;
             _MF_PERFORM_802794_127(ref _MF_LCDATA);
             _MF_PERFORM_802794_283(ref _MF_LCDATA);
+            if (ws[40262] != 0 && ws[65075] == 0 && Comp5.Load32bitU(ws, 40248, 4) != 0)
+            {
+                _MF_PERFORM_802794_1040(ref _MF_LCDATA);
+            }
             ws[35296] = 1;
         }
 
         // Looks the record's key uu up in the index (292): a raw 0 at 35296 means it is there
-        // (557, 565).
+        // (557, 565). With the counters in the index only (65075 = 0), the key is there when an
+        // entry of its value points at this record (1040), not when another record has the value.
         [SpecialName]
         private void _MF_PERFORM_802794_417(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             _MF_PERFORM_802794_283(ref _MF_LCDATA);
-            _MF_PERFORM_802794_292(ref _MF_LCDATA);
+            if (_MF_WSBLOCK[65075] == 0)
+            {
+                _MF_PERFORM_802794_1040(ref _MF_LCDATA);
+            }
+            else
+            {
+                _MF_PERFORM_802794_292(ref _MF_LCDATA);
+            }
         }
 
         // The step back of 294 (read previous, START less), as 510 is 302's step forward: the
@@ -421,7 +433,10 @@ namespace QuabeVex.COBOL.FileHandler
             ve = uint.MaxValue;
             vf = 0;
             Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 324, 2);
-            _MF_PERFORM_802794_228(ref _MF_LCDATA);
+            // The keys from vd on (0 for a new record; for a rewrite the first changed key, 418),
+            // as 405 takes them back.
+            Comp5.Store32bit((int)vd, ws, 35484);
+            _MF_PERFORM_802794_280(ref _MF_LCDATA);
             while (uu <= vc && uu < Comp5.Load32bitU(ws, 64900, 4))
             {
                 if ((ws[40262] != 0) == (vh == 1))

@@ -387,6 +387,10 @@ namespace QuabeVex.COBOL.FileHandler
 						}
 						_MF_PERFORM_802794_321(ref _MF_LCDATA);
 						Buffer.BlockCopy(mF_WSBLOCK, 40520, mF_WSBLOCK, 44612, (int)Comp5.Load32bitU(mF_WSBLOCK, 40216, 4));
+						// The look-ahead moved the place in the index past this record: the next
+						// read searches again from its key (310), so the next duplicate is not skipped.
+						mF_WSBLOCK[64550] = byte.MaxValue;
+						_MF_PERFORM_802794_157(ref _MF_LCDATA);
 					}
 				}
 				else
