@@ -203,6 +203,11 @@ namespace QuabeVex.COBOL.FileHandler
             _MF_copyLit(_MF_LIT, 328, "48");
             _MF_copyLit(_MF_LIT, 326, "47");
             _MF_copyLit(_MF_LIT, 330, "49");
+            // 332: file status "02", a read whose record has more duplicates after it on the key
+            // of reference: 321 gives it when the look-ahead (302) finds the next entry's value
+            // equal to this record's (40520 = 44612), and "00" (324) when it differs or none is left.
+            // 346_130 takes the same two bytes as the second part of a "47" to "49" status.
+            _MF_copyLit(_MF_LIT, 332, "02");
             _MF_copyLit(_MF_LIT, 1196, "23");
             _MF_copyLit(_MF_LIT, 2885, "30");
             // 700: 9/100, invalid file operation. The trace shows a 9 status as "9" and the run-time

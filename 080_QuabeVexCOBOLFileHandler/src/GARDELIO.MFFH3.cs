@@ -114,6 +114,9 @@ namespace QuabeVex.COBOL.FileHandler
             // mark as not optional answers "05"; an OPEN INPUT answers it with no file): it is set
             // up as OPEN OUTPUT sets up a new file (37084), with the node layout given above.
             bool created = ws[37084] == 0 && ws[64544] != 0 && Alphanumeric.CompareAlphaToAlpha(ws, 35296, _MF_LITBLOCK, 602, 2) == 0;
+            // 698 answered an OPEN INPUT of a missing optional file ("05", no file): there is no
+            // header or index to read; the entry is made (138) and the keys are the FCD's.
+            bool absent = ws[37084] == 0 && ws[64544] == 0 && Alphanumeric.CompareAlphaToAlpha(ws, 35296, _MF_LITBLOCK, 602, 2) == 0;
             if (created)
             {
                 if (ws[65074] == 1)
@@ -137,7 +140,11 @@ namespace QuabeVex.COBOL.FileHandler
             // 64780 and 64776 as on create) before 138 sizes the node cache, and the first
             // key-information block (35368), where 141 finds the keys.
             bool indexHeader = ws[37084] == 0 && ws[65074] == 1 && Comp5.Load32bitU(ws, 64864, 4) == 0;
-            if (ws[35296] == 48 && indexHeader)
+            if (ws[35296] == 48 && indexHeader && absent)
+            {
+                _MF_PERFORM_802794_138(ref _MF_LCDATA);
+            }
+            else if (ws[35296] == 48 && indexHeader)
             {
                 Comp5.Store32bit(16384, ws, 35396);
                 _MF_PERFORM_802794_135(ref _MF_LCDATA);
@@ -214,7 +221,7 @@ namespace QuabeVex.COBOL.FileHandler
             // from the FCD's key block and clear the roots under the handle that is open.
             if (ws[35296] == 48 && Comp5.Load32bitU(ws, 64864, 4) == 0)
             {
-                tz = indexHeader || ws[65074] == 0 && ws[37084] == 0 ? 1 : 0;
+                tz = (indexHeader || ws[65074] == 0 && ws[37084] == 0) && !absent ? 1 : 0;
                 _MF_PERFORM_802794_141(ref _MF_LCDATA);
                 tz = 0;
             }
@@ -253,7 +260,7 @@ namespace QuabeVex.COBOL.FileHandler
                 _MF_PERFORM_802794_125(ref _MF_LCDATA);
                 _MF_PERFORM_802794_126(ref _MF_LCDATA);
             }
-            if (created && ws[35296] == 48)
+            if ((created || absent) && ws[35296] == 48)
             {
                 Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 602, 2);
             }
@@ -561,7 +568,8 @@ namespace QuabeVex.COBOL.FileHandler
         }
 
         // The open mode allows the read: a closed file (128) or one open output or extend gives
-        // the read's open-mode status (326, as 270 gives it).
+        // the read's open-mode status (326, as 270 gives it). A missing optional file that was
+        // opened (698 cleared its handle) is at its end (1087, as 270 gives 1196 for a key).
         [SpecialName]
         private void _MF_PERFORM_802794_307(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
@@ -570,6 +578,10 @@ namespace QuabeVex.COBOL.FileHandler
             if (ws[64544] >= 128 || ws[64544] == 1 || ws[64544] == 3)
             {
                 Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 326, 2);
+            }
+            else if (Alphanumeric.CompareAlphaToAlpha(ws, 64820, _MF_LITBLOCK, 0, 4) == 0)
+            {
+                Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 1087, 2);
             }
         }
 

@@ -241,18 +241,23 @@ namespace QuabeVex.COBOL.FileHandler
             _MF_PERFORM_802794_127(ref _MF_LCDATA);
         }
 
-        // Takes the key uu of the new record (283) for the index update that 409 makes.
+        // Takes the key uu of the new record (283) for the index update that 409 makes; a key
+        // that a rewrite leaves as it was (1043) keeps its entry (35296 = 0, which 407 passes).
         [SpecialName]
         private void _MF_PERFORM_802794_408(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             byte[] ws = _MF_WSBLOCK;
             _MF_PERFORM_802794_127(ref _MF_LCDATA);
+            _MF_PERFORM_802794_1043(ref _MF_LCDATA);
+            byte changed = ws[35296];
             _MF_PERFORM_802794_283(ref _MF_LCDATA);
-            if (ws[40262] != 0 && ws[65075] == 0 && Comp5.Load32bitU(ws, 40248, 4) != 0)
+            // 409 searches by the key's whole length (value and counter), as 450 adds it.
+            ux = Comp5.Load32bitU(ws, 40216, 4);
+            if (changed != 0 && ws[40262] != 0 && ws[65075] == 0 && Comp5.Load32bitU(ws, 40248, 4) != 0)
             {
                 _MF_PERFORM_802794_1040(ref _MF_LCDATA);
             }
-            ws[35296] = 1;
+            ws[35296] = changed;
         }
 
         // Looks the record's key uu up in the index (292): a raw 0 at 35296 means it is there
@@ -356,6 +361,10 @@ namespace QuabeVex.COBOL.FileHandler
             byte[] ws = _MF_WSBLOCK;
             Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 324, 2);
             Buffer.BlockCopy(ws, 65100, ws, 35328, 8);
+            // The path through the index that 461 kept for this open (64504 and the open's
+            // block at +200) is put back: another open of the file may have walked since.
+            Buffer.BlockCopy(ws, 64504, ws, 60984, 8);
+            Buffer.BlockCopy(_MF_LCDATA.apv, _MF_LCDATA.apw + 200, ws, 60992, (int)Comp5.Load32bitU(ws, 60984, 4) * 24);
         }
 
         // The key at 44612 becomes the one found (40520), as 369 does, for the alternate keys
@@ -441,6 +450,16 @@ namespace QuabeVex.COBOL.FileHandler
             {
                 if ((ws[40262] != 0) == (vh == 1))
                 {
+                    // A key that a rewrite leaves as it was keeps its entry (1043).
+                    byte first = ws[35296], second = ws[35297];
+                    _MF_PERFORM_802794_1043(ref _MF_LCDATA);
+                    if (ws[35296] == 0)
+                    {
+                        ws[35296] = first;
+                        ws[35297] = second;
+                        _MF_PERFORM_802794_231(ref _MF_LCDATA);
+                        continue;
+                    }
                     _MF_PERFORM_802794_283(ref _MF_LCDATA);
                     ws[35296] = 1;
                     if (ws[40263] != 0)

@@ -115,9 +115,12 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         }
 
         // Each ESDS WRITE gets the RBA after the last record's; the records come back in entry
-        // order (READ NEXT) and by their RBA (FCD +25 bit 64, RBA at +128).
-        [Fact]
-        public void EsdsRecordsAreReadInEntryOrderAndByRba()
+        // order (READ NEXT) and by their RBA (FCD +25 bit 64, RBA at +128). Format 16 keeps an
+        // 8-byte RBA in the data file's index, format 15 a 4-byte one in an index file of its own.
+        [Theory]
+        [InlineData(16)]
+        [InlineData(15)]
+        public void EsdsRecordsAreReadInEntryOrderAndByRba(byte format)
         {
             string path = Path.Combine(Path.GetTempPath(), "k05esds_" + Guid.NewGuid().ToString("N") + ".dat");
             RuntimeSessionManager session = new RuntimeSessionManager(false);
@@ -127,7 +130,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
                 byte[] record = new byte[20];
                 byte[] name = Encoding.ASCII.GetBytes(path);
                 byte[] fcd = new byte[216];
-                fcd[3] = 216; fcd[4] = 1; fcd[5] = 1; fcd[7] = 128; fcd[9] = 16;   // sequential, ESDS format 16
+                fcd[3] = 216; fcd[4] = 1; fcd[5] = 1; fcd[7] = 128; fcd[9] = format;   // sequential, ESDS
                 fcd[55] = (byte)name.Length; fcd[95] = 20; fcd[99] = 20; fcd[91] = 20;
                 Comp5.Store64bit(Reference.GetPointer64(record, 0, 0, esds), fcd, 160);
                 Comp5.Store64bit(Reference.GetPointer64(name, 0, 0, esds), fcd, 168);
@@ -158,6 +161,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
                 GC.KeepAlive(record);
             }
             File.Delete(path);
+            File.Delete(Path.ChangeExtension(path, ".idx"));
         }
 
         private static string Esds(ESDSSUB esds, byte[] fcd, int function)

@@ -29,7 +29,10 @@ public class ChkerrTests
     {
         errors.mfchk_initerr();
         // The scanner is at line 12, column 8.
-        errors.mfchk_initscanerr(Bytes(0, 0, 0, 12, 0, 8));
+        // chkerr keeps the scanner block's address; the run unit finds it through a weak entry, so
+        // the block stays alive to the end of the test.
+        Reference scanner = Bytes(0, 0, 0, 12, 0, 8);
+        errors.mfchk_initscanerr(scanner);
         byte stop = 0;
         // Message 12, level E, insert "COUNT-X".
         errors.mfchk_warnmessage(Bytes(0, 12, 2), Insert("COUNT-X"), ref stop);
@@ -63,6 +66,7 @@ public class ChkerrTests
         Assert.Equal(2, stopType);
         errors.mfchk_initerr();
         Assert.Equal(0L, errors.mfchk_starterrbrowse());
+        System.GC.KeepAlive(scanner);
     }
 
     // The flagger records a message only when the flag level chosen by option 15 does not hold the

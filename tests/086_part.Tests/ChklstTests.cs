@@ -29,6 +29,8 @@ public class ChklstTests
         listing.mfchk_getlsthandle(handle);
         errors.mfchk_setlh(handle);
 
+        // chkerr keeps the scanner block's address (a weak entry in the run unit): it stays alive.
+        var scanner = new Reference(new byte[] { 0, 0, 0, 2, 0, 24 });
         uint position = 0, skip = 0;
         string[] source = { "       PROCEDURE DIVISION.", "           ADD 1 TO COUNT-X." };
         for (uint n = 1; n <= 2; n++)
@@ -37,7 +39,7 @@ public class ChklstTests
             if (n == 2)
             {
                 // Message 12, level E, insert "COUNT-X", at line 2, column 24.
-                errors.mfchk_initscanerr(new Reference(new byte[] { 0, 0, 0, 2, 0, 24 }));
+                errors.mfchk_initscanerr(scanner);
                 byte stop = 0;
                 var insert = new Reference(8);
                 insert.Bytes[0] = 7;
@@ -50,6 +52,7 @@ public class ChklstTests
         }
         listing.mfchk_closelst(ref status);
         Assert.Equal((byte)'0', status);
+        GC.KeepAlive(scanner);
 
         // GARDELIO ends each record with its terminator literal, which 080 does not set yet (two NULs).
         string[] lines = File.ReadAllText(path).Split(new[] { "\r\n", "\n", "\0\0" }, StringSplitOptions.RemoveEmptyEntries);
