@@ -322,7 +322,7 @@ public partial class a
 
 	/// <summary>
 	/// The counterpart of 169_18 (the IDE's start-up programs) on the platforms S, N, V and U:
-	/// nothing in the files names what it starts (see the handoff); it does nothing.
+	/// nothing in the files names what it starts; it does nothing.
 	/// </summary>
 	[SpecialName]
 	private void _MF_PERFORM_169_20(ref _MF_LCTYPE_1 _MF_LCDATA)

@@ -1,5 +1,5 @@
 #!/bin/sh
-# Starts a throw-away PostgreSQL on 127.0.0.1 for the connection-editor tests (K13) and makes
+# Starts a throw-away PostgreSQL on 127.0.0.1 for the connection-editor tests and makes
 # sure the ODBC driver is there. Safe to run more than once. Needs root (apt-get; the server
 # itself runs as the postgres user).
 #   PGPORT (default 5432), PGDATA_DIR (default /tmp/k13-pgdata)
