@@ -112,8 +112,9 @@ namespace QuabeVex.COBOL.XmlIO
 
         /// <summary>
         /// Reads the non-public resource key of the framework's XmlException through reflection, to
-        /// classify the error without relying on the localized message. Returns "" if the property
-        /// does not exist on this runtime.
+        /// classify the error without relying on the localized message. Under Mono the property
+        /// holds the (English) message text instead of the key. Returns "" if the property does not
+        /// exist on this runtime.
         /// </summary>
         internal static string GetXmlErrorCode(XmlException e)
         {
@@ -886,7 +887,7 @@ namespace QuabeVex.COBOL.XmlIO
                     // this is reported as an empty document.
                     if (e.LineNumber == 0 && e.LinePosition == 0)
                         dom.errorInfo.eErrorType = XmlDomTree.err_type.ERR_EMPTY_DOC;
-                    else if (GetXmlErrorCode(e) == "Xml_MultipleRoots")
+                    else if (GetXmlErrorCode(e) == "Xml_MultipleRoots" || GetXmlErrorCode(e) == "There are multiple root elements.")
                         dom.errorInfo.eErrorType = XmlDomTree.err_type.ERR_MULTIPLE_DOC;
                     else
                         dom.errorInfo.eErrorType = XmlDomTree.err_type.ERR_OTHER;

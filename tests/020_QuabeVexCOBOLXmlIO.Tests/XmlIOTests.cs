@@ -88,22 +88,23 @@ namespace QuabeVex.COBOL.XmlIO.Tests
 
         /// <summary>
         /// The job: a program with an XML-enabled file of record REC (NAME PIC X(5), AGE PIC 9(3))
-        /// opens it for output, writes the record and closes it, then opens it for input and reads
-        /// the record back. The XD block, record descriptor and item descriptors are laid out as
-        /// the compiler lays them out for such a file (64-bit: pointers at XD+8 and XD+32, items
-        /// packed 132 bytes plus the name rounded to 16).
+        /// opens it for output, writes three records (one document each) and closes it, then opens
+        /// it for input and reads them back in order, then end of file. The XD block, record
+        /// descriptor and item descriptors are laid out as the compiler lays them out for such a
+        /// file (64-bit: pointers at XD+8 and XD+32, items packed 132 bytes plus the name rounded
+        /// to 16).
         /// </summary>
         [Fact]
-        public void RecordIsWrittenToAnXmlFileAndReadBack()
+        public void RecordsAreWrittenToAnXmlFileAndReadBackInOrder()
         {
             string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "k08_" + Guid.NewGuid().ToString("N") + ".xml");
             string xml = null;
-            string record = null;
+            string records = null;
             int[] statuses = null;
             XMLFPROG.Body = prog =>
             {
                 byte[] xd = new byte[144], rd = new byte[64], items = new byte[3 * 148], counts = new byte[64];
-                byte[] data = Encoding.ASCII.GetBytes("Ann  042");
+                byte[] data = new byte[8];
                 byte[] name = Encoding.ASCII.GetBytes(path);
                 Action<byte[], int, byte[]> setPointer = (holder, offset, target) => Comp5.Store64bit(Reference.GetPointer64(target, 0, 0, prog), holder, offset);
                 setPointer(xd, 8, rd);
@@ -140,12 +141,23 @@ namespace QuabeVex.COBOL.XmlIO.Tests
                     XmlIOAPI.CBL_XMLIO_INTERFACE(block, Reference.getNull());
                     return (int)block.Get4Comp5(124);
                 };
-                int open = io(2, 1), write = io(2, 3), close = io(2, 2);
+                int open = io(2, 1);
+                foreach (string rec in new[] { "Ann  042", "B<b  007", "Cy   100" })
+                {
+                    Encoding.ASCII.GetBytes(rec, 0, 8, data, 0);
+                    io(2, 3);
+                }
+                int close = io(2, 2);
                 xml = System.IO.File.ReadAllText(path);
-                Array.Clear(data, 0, data.Length);
-                int reopen = io(1, 1), read = io(1, 4), reclose = io(1, 2);
-                statuses = new[] { open, close, reopen, read, reclose };
-                record = Encoding.ASCII.GetString(data);
+                int reopen = io(1, 1);
+                StringBuilder read = new StringBuilder();
+                for (int i = 0; i < 4; i++)
+                {
+                    Array.Clear(data, 0, data.Length);
+                    read.Append(io(1, 4)).Append(' ').Append(Encoding.ASCII.GetString(data).Replace('\0', '.')).Append('|');
+                }
+                statuses = new[] { open, close, reopen, io(1, 2) };
+                records = read.ToString();
             };
             try
             {
@@ -167,10 +179,11 @@ namespace QuabeVex.COBOL.XmlIO.Tests
                 XMLFPROG.Body = null;
                 System.IO.File.Delete(path);
             }
-            Assert.Equal(new[] { 0, 0, 0, 1, 0 }, statuses);
+            Assert.Equal(new[] { 0, 0, 0, 0 }, statuses);
             Assert.Contains("<name>Ann</name>", xml);
+            Assert.Contains("<name>B&lt;b</name>", xml);
             Assert.Contains("<age>42</age>", xml);
-            Assert.Equal("Ann  042", record);
+            Assert.Equal("1 Ann  042|1 B<b  007|1 Cy   100|-7 ........|", records);
         }
 
         private static string Events(string document, string schema)
