@@ -45,7 +45,8 @@ namespace QuabeVex.COBOL.Runtime.SLR.Tests
             using (session.Enter())
             {
                 Reference field = Text(text);
-                session.Execute("C$JUSTIFY", new object[] { field, new[] { Text(mode) } });
+                // A program's CALL "C$JUSTIFY" USING field, mode passes its arguments one by one.
+                Assert.Equal(0, Control.Call(0u, "C$JUSTIFY", new object[] { field, Text(mode) }, (IObjectControl)null));
                 Assert.Equal(expected, Ascii(field));
             }
         }
@@ -64,7 +65,7 @@ namespace QuabeVex.COBOL.Runtime.SLR.Tests
                 {
                     Reference full = new Reference(255, (byte)' ');
                     Reference details = new Reference(16);
-                    Assert.Equal(0, session.Execute("C$FULLNAME", new object[] { Text(name), full, new[] { details } }));
+                    Assert.Equal(0, session.Execute("C$FULLNAME", new object[] { Text(name), full, details }));
                     Assert.Equal(name, Ascii(full).Trim());
                     Assert.Equal(5UL, details.Get8CompX());
                 }
@@ -73,7 +74,7 @@ namespace QuabeVex.COBOL.Runtime.SLR.Tests
                     File.Delete(path);
                 }
                 Reference missing = new Reference(255, (byte)' ');
-                Assert.Equal(1, session.Execute("C$FULLNAME", new object[] { Text(name), missing, new Reference[0] }));
+                Assert.Equal(1, session.Execute("C$FULLNAME", new object[] { Text(name), missing }));
             }
         }
     }

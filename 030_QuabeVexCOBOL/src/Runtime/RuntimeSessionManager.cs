@@ -135,6 +135,18 @@ namespace QuabeVex.COBOL.Runtime
 			// a 2-parameter method pass only the first 2.
 			n = parms.Length < p2.Length ? parms.Length : p2.Length;
 
+			// A method ending in a params array takes the trailing arguments gathered into that array,
+			// as a CALL passes them one by one; an argument that already is that array goes in as it is.
+			ParameterInfo last = pis.Length > 0 ? pis[pis.Length - 1] : null;
+			if (last != null && last.IsDefined(typeof(ParamArrayAttribute), false) &&
+				!(parms.Length == pis.Length && last.ParameterType.IsInstanceOfType(parms[n - 1])))
+			{
+				n = parms.Length < last.Position ? parms.Length : last.Position;
+				Array rest = Array.CreateInstance(last.ParameterType.GetElementType(), parms.Length - n);
+				Array.Copy(parms, n, rest, 0, rest.Length);
+				p2[last.Position] = rest;
+			}
+
 			for (int i = 0; i < n; i++)
 			{
 				// A raw byte array is wrapped in a Reference at offset 0 only when the target
