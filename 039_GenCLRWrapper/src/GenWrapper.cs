@@ -1142,17 +1142,17 @@ namespace GenCLRWrapper
                 switch (dataType.ToUpper())
                 {
                     case "TINYINT":
-                        retVal = "type System.Data.SqlTypes.SqlByte" + isNull;
+                        retVal = "type System.Data.SqlTypes.SqlByte" + isNull + ")";
                         break;
                     case "SMALLINT":
-                        retVal = "type System.Data.SqlTypes.SqlInt16" + isNull;
+                        retVal = "type System.Data.SqlTypes.SqlInt16" + isNull + ")";
                         break;
                     case "INT":
                     case "INTEGER":
-                        retVal = "type System.Data.SqlTypes.SqlInt32" + isNull;
+                        retVal = "type System.Data.SqlTypes.SqlInt32" + isNull + ")";
                         break;
                     case "BIGINT":
-                        retVal = "type System.Data.SqlTypes.SqlInt64" + isNull;
+                        retVal = "type System.Data.SqlTypes.SqlInt64" + isNull + ")";
                         break;
 
                     case "CHAR":
@@ -1249,12 +1249,11 @@ namespace GenCLRWrapper
                         break;
 
                     case "FLOAT":
-                        retVal = "type System.Data.SqlTypes.SqlDouble" + isNull;
+                        retVal = "type System.Data.SqlTypes.SqlDouble" + isNull + ")";
                         break;
 
                     case "REAL":
-                        // This is the only nullable mapping without the "type " prefix.
-                        retVal = "System.Data.SqlTypes.SqlSingle" + isNull;
+                        retVal = "type System.Data.SqlTypes.SqlSingle" + isNull + ")";
                         break;
 
                     default:

@@ -853,7 +853,7 @@ namespace GalneLor
                     //Check if the Data Provider is correctly installed first - otherwise entire update transaction would be lost
                     if (_dtImportedConStrings.Columns.Count == 4) //encrypted
                     {
-                        _ConString = Crypto.Decrypt(_ConString, "CRYPTO_KEY_PLACEHOLDER");
+                        _ConString = Crypto.Decrypt(_ConString, "<encryption-key>");
                     }
                     bool _blnProviderFound = false;
                     try

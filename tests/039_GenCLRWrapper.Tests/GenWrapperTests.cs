@@ -52,6 +52,17 @@ namespace GenCLRWrapper.Tests
         }
 
         [Fact]
+        public void NullableParameters_GetClosedSqlFacets()
+        {
+            string cobol = Generate("CREATE PROCEDURE P3 (IN A INT, IN B BIGINT, IN C FLOAT, IN D REAL, IN E DATETIME)", "EXTERNAL NAME P3", "PARAMETER STYLE GENERAL WITH NULLS");
+            Assert.EndsWith("lkA as type System.Data.SqlTypes.SqlInt32 attribute SqlFacet(name IsNullable = true),", Line(cobol, "lkA as"));
+            Assert.EndsWith("lkB as type System.Data.SqlTypes.SqlInt64 attribute SqlFacet(name IsNullable = true),", Line(cobol, "lkB as"));
+            Assert.EndsWith("lkC as type System.Data.SqlTypes.SqlDouble attribute SqlFacet(name IsNullable = true),", Line(cobol, "lkC as"));
+            Assert.EndsWith("lkD as type System.Data.SqlTypes.SqlSingle attribute SqlFacet(name IsNullable = true),", Line(cobol, "lkD as"));
+            Assert.EndsWith("lkE as type System.DateTime  attribute SqlFacet(name IsNullable = true, name Scale = 6).", Line(cobol, "lkE as"));
+        }
+
+        [Fact]
         public void CreateFunction_IsMarkedAsSqlFunction()
         {
             string cobol = Generate("CREATE FUNCTION ADDONE (IN N INTEGER) RETURNS INTEGER", "EXTERNAL NAME ADDONE", "PARAMETER STYLE GENERAL");

@@ -30,6 +30,7 @@ namespace CustomConnEditor.Tests
 
         private static readonly string dataDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "QuabeVex");
         private static readonly string store = Path.Combine(dataDir, "UserConnections32_v4.config");
+        private static readonly string store64 = Path.Combine(dataDir, "UserConnections64_v4.config");
         private static readonly string settings = Path.Combine(dataDir, "ADONETConnectionEditorStartupSettings.xml");
         private readonly string exportFile = Path.Combine(Path.GetTempPath(), "k13-export.xml");
 
@@ -42,7 +43,7 @@ namespace CustomConnEditor.Tests
         public EditorTests()
         {
             Directory.CreateDirectory(dataDir);
-            foreach (string f in new[] { store, settings })
+            foreach (string f in new[] { store, store64, settings })
             {
                 if (File.Exists(f)) File.Copy(f, f + ".k13test", true);
             }
@@ -69,7 +70,7 @@ namespace CustomConnEditor.Tests
         {
             answer.Stop();
             window.Close();
-            foreach (string f in new[] { store, settings })
+            foreach (string f in new[] { store, store64, settings })
             {
                 File.Delete(f);
                 if (File.Exists(f + ".k13test")) File.Move(f + ".k13test", f);
@@ -141,17 +142,17 @@ namespace CustomConnEditor.Tests
         }
 
         [Fact]
-        public void ExportWizard_WritesTheChosenConnectionsEncrypted()
+        public void ExportWizard_WritesTheChosenConnectionsEncryptedAndImportBringsThemBack()
         {
             wizardStep = wizard =>
             {
                 object page = wizard.CurrentPage;
-                if (page is MFExportConnList)
+                if (page is MFExportConnList || page is GalneLorList)
                 {
                     ListBox list = ((Control)page).Controls.OfType<ListBox>().First();
                     list.SelectedItem = "K13Pg";
                 }
-                else if (page is MFExport)
+                else if (page is MFFilePage)
                 {
                     ((Control)page).Controls.OfType<TextBox>().First().Text = exportFile;
                 }
@@ -168,6 +169,16 @@ namespace CustomConnEditor.Tests
             Assert.Equal(true, row["isEncrypted"]);
             Assert.NotEqual(PgOdbc, row["connectString"]);
             Assert.Equal(PgOdbc, QuataZa.Crypto.Decrypt((string)row["connectString"], "<encryption-key>"));
+
+            // Imported into the 64-bit store (the galnelor helpers run as 64-bit processes here).
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "conntemplate.config"), store64, true);
+            Get<ToolStripMenuItem>("ToolStripMenuItem64").Checked = true;
+            Call("ProcessToolStripMenuItem64Selected");
+            Call("SetupandRunImportWizard");
+            Assert.Contains("K13Pg", Get<ListBox>("lbDSN").Items.Cast<object>().Select(o => o.ToString()));
+            var d = new DataAccess();
+            d.LoadConnectionStrings(true, DataAccess.DSNKind.User, false, true, true);
+            Assert.Equal(PgOdbc, d.GetConnectionString("K13Pg"));
         }
 
         [Fact]
