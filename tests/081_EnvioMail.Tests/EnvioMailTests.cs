@@ -41,7 +41,9 @@ namespace EnvioMail.Tests
         [Fact]
         public void TheSentMailIsInTheGroupHistory()
         {
-            Assert.Equal(0, Run("EMail|Juan Perez|juan@example.com|Factura F1|Empresa|emp@example.com||Adjunto la factura|55,900123456-1"));
+            File.WriteAllText(root + "F1.pdf", "%PDF-1.4");
+            File.WriteAllText(root + "adjuntos.lst", root + "F1.pdf\r\n");
+            Assert.Equal(0, Run("EMail|Juan Perez|juan@example.com|Factura F1|Empresa|emp@example.com|" + root + "adjuntos.lst|Adjunto la factura|55,900123456-1"));
 
             Assert.Equal(0, Run("History|900123456|GetGroupId|PYME-900123456-1|" + root + "resp.txt"));
 
@@ -49,7 +51,7 @@ namespace EnvioMail.Tests
             Assert.Equal("PYME-900123456-1", line[0]);
             Assert.Equal("Enviado", line[1]);
             Assert.Equal("juan@example.com", line[6]);
-            Assert.Contains("\"Subject\":\"Factura F1 de Juan Perez enviado por: Empresa\"", File.ReadAllText(root + "respHB.txt"));
+            Assert.Contains("\"Subject\":\"Factura F1 de Juan Perez enviado por: Empresa\"\"Attachments\":1", File.ReadAllText(root + "respHB.txt"));
         }
 
         [Fact]

@@ -605,7 +605,8 @@ namespace EnvioMail.Utilities
         }
 
         /// <summary>
-        /// Adds an inherited full-control rule for the world SID to the folder. Only
+        /// Adds an inherited full-control rule for the world SID to the folder. Where the
+        /// platform has no access-control lists there is nothing to set and OK is returned;
         /// UnauthorizedAccessException is mapped; other errors reach the caller.
         /// </summary>
         public static ConnectorEnum.ExitCodeEnum GetAccess(string path)
@@ -625,6 +626,10 @@ namespace EnvioMail.Utilities
             catch (UnauthorizedAccessException ex)
             {
                 return ConnectorEnum.ExitCodeEnum.AccessNotAllowed;
+            }
+            catch (PlatformNotSupportedException ex)
+            {
+                return ConnectorEnum.ExitCodeEnum.OK;
             }
         }
 
