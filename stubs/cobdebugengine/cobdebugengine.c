@@ -11,9 +11,11 @@
  * expression (0x80) is a watchpoint on the data item it names; one that names a program (0x40)
  * stops at that program's first statement. Events go to the front end's callback as
  * the real engine sends them: process create, thread create, the entry step, breakpoint bound /
- * error / hit, step complete, stop run and process destroy.
+ * error / hit, step complete, stop run and process destroy. A program that cannot be read fails to
+ * start as a debuggee does: start failed (its reason served by EVENTGETFAILCODE), then process destroy.
  */
 #include <ctype.h>
+#include <errno.h>
 #include <pthread.h>
 #include <stdint.h>
 #include <stdio.h>
@@ -53,7 +55,7 @@ typedef struct { unsigned char familyFlags, sectionType, pointerType, expression
 /* Event types (015 EVTTYPE) and handle kinds. */
 enum { EVT_PROCESS_CREATE = 1, EVT_THREAD_CREATE = 2, EVT_STEP_COMPLETE = 4, EV_PROCESS_DESTROY = 9,
        EVT_BREAKPOINT_BOUND = 10, EVT_BREAKPOINT_ERROR = 11, EVT_BREAKPOINT_HIT = 12, EVT_BREAK_INTERRUPT = 13,
-       EVT_STOPRUNHIT = 23 };
+       EVT_START_FAILED = 17, EVT_STOPRUNHIT = 23 };
 #define H_EVENT 0x1000000000ULL
 #define H_THREAD 0x2000000000ULL
 #define H_FRAMEENUM 0x3000000000ULL
@@ -82,7 +84,8 @@ static char g_path[1024], g_programId[64] = "", g_address[] = "0";
 static Item g_items[MAX_ITEMS];
 static int g_itemCount;
 static Stmt g_stmts[MAX_STMTS];
-static int g_stmtCount, g_pc, g_go, g_stepping, g_stop, g_interrupt;
+static int g_stmtCount, g_pc, g_go, g_stepping, g_stop, g_interrupt, g_failCode;
+static char g_failText[265];
 static Breakpoint g_bps[MAX_BPS];
 static int g_eventBp[MAX_EVENTS];
 static uint64_t g_nextEvent;
@@ -325,6 +328,14 @@ static void *run(void *arg)
     return NULL;
 }
 
+static void *startFailed(void *arg)
+{
+    (void)arg;
+    sendEvent(EVT_START_FAILED, -1);
+    sendEvent(EV_PROCESS_DESTROY, -1);
+    return NULL;
+}
+
 static void resume(int stepping, int stop)
 {
     pthread_mutex_lock(&g_lock);
@@ -354,12 +365,12 @@ EXPORT int DEBUGSTART(const char *exe, const char *params, const char *env, cons
     if (exe[0] != '/' && cwd && cwd[0]) snprintf(path, sizeof path, "%s/%s", cwd, exe);
     else snprintf(path, sizeof path, "%s", exe);
     int rc = loadProgram(path);
-    if (rc != 0) return rc;
+    if ((g_failCode = rc) != 0) snprintf(g_failText, sizeof g_failText, "%.200s: %s", path, strerror(errno));
     memset(g_bps, 0, sizeof g_bps);
     g_callback = cb;
     g_stop = g_stepping = g_interrupt = 0;
     *processHandle = 1;
-    pthread_create(&t, NULL, run, NULL);
+    pthread_create(&t, NULL, rc != 0 ? startFailed : run, NULL);
     pthread_detach(t);
     return 0;
 }
@@ -376,6 +387,7 @@ EXPORT int SETSYMBOLPATH(int64_t *ph, const char *path, const char *cache, COMP4
 
 EXPORT int EVENTGETREALPROCESSID(DBID *ev, COMP8X *id) { (void)ev; put8(id, (uint64_t)getpid()); return 0; }
 EXPORT int EVENTGETREALTHREADID(DBID *ev, COMP8X *id) { (void)ev; put8(id, 1); return 0; }
+EXPORT int EVENTGETFAILCODE(DBID *ev, COMP4X *error, char *failText) { (void)ev; put4(error, (uint32_t)g_failCode); snprintf(failText, 265, "%s", g_failText); return 0; }
 EXPORT unsigned char EVENTGETDESTROYREASON2(DBID *ev, unsigned char *reason) { (void)ev; *reason = 0; return 0; }
 
 EXPORT int CREATEPENDINGBP(int64_t *ph, PendingBPContext *ctx, DBID *pending, const char *statement, const char *expression)

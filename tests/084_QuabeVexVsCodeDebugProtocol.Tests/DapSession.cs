@@ -106,6 +106,8 @@ namespace QuabeVex.VsCodeDebugProtocol.Tests
             return c < 0 && line.Length == 0 ? null : line.ToString();
         }
 
+        public bool WaitForExit(int milliseconds) => _process.WaitForExit(milliseconds);
+
         public void Dispose()
         {
             try

@@ -175,10 +175,12 @@ namespace QuabeVex.VsCodeDebugProtocol.Tests
             using (var session = new DapSession())
             {
                 session.Request("initialize", new { clientID = "vscode", adapterID = "cobol" });
-                session.Request("launch", new { program = "/no/such/PROG.cbl" });
+                Assert.True((bool)session.Request("launch", new { program = "/no/such/PROG.cbl" })["success"]);
                 var output = session.Event("output", e => (string)e["body"]["category"] == "stderr");
-                Assert.StartsWith("Cannot start debugger", (string)output["body"]["output"]);
+                Assert.StartsWith("Cannot start debugger: /no/such/PROG.cbl: No such file or directory", (string)output["body"]["output"]);
                 session.Event("terminated");
+                Assert.True((bool)session.Request("disconnect", new { })["success"]);
+                Assert.True(session.WaitForExit(5000));
             }
         }
 

@@ -293,7 +293,7 @@ namespace QuabeVex.VsCodeDebugProtocol.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Cannot start debugger..
+        ///   Looks up a localized string similar to Cannot start debugger: {0}.
         /// </summary>
         internal static string StartFailed {
             get {
