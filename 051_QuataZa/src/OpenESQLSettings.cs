@@ -1716,8 +1716,8 @@ namespace QuataZa {
                 QueryResults = new DataTable();
                 if (MaxRows == -1) {
                     QueryResults.Load(dr);
-                    dr.Close();
                 }
+                dr.Close();
 
             } catch (Exception e) { 
                 string xnln = e.Message;

@@ -4,6 +4,7 @@ using System.Configuration;
 using System.Data;
 using System.IO;
 using System.Linq;
+using Npgsql;
 using QuataZa;
 using Xunit;
 
@@ -15,6 +16,7 @@ namespace QuataZa.Tests
     public class OpenESQLSettingsTests : IDisposable
     {
         private const string PgOdbc = "Driver={PostgreSQL Unicode};Server=127.0.0.1;Port=5432;Database=postgres;Uid=postgres";
+        private const string PgNpgsql = "Host=127.0.0.1;Port=5432;Database=postgres;Username=postgres";
         // The user's local application data folder (XDG_DATA_HOME under Mono) is a private one for
         // this test assembly, so that test assemblies running side by side do not share the stores;
         // the galnelor helpers started by the code inherit it.
@@ -44,6 +46,7 @@ namespace QuataZa.Tests
             var map = new ConfigurationFileMap { MachineConfigFilename = userStore };
             Configuration store = ConfigurationManager.OpenMappedMachineConfiguration(map);
             store.ConnectionStrings.ConnectionStrings.Add(new ConnectionStringSettings("K13Pg", PgOdbc, "System.Data.Odbc"));
+            store.ConnectionStrings.ConnectionStrings.Add(new ConnectionStringSettings("QuatazaNpgsql", PgNpgsql, "Npgsql"));
             store.Save(ConfigurationSaveMode.Minimal, true);
         }
 
@@ -101,6 +104,37 @@ namespace QuataZa.Tests
             Assert.True(s.RunQuery("SELECT 'HAAS' AS lastname UNION ALL SELECT 'KWAN'"), s.ErrMsg);
             Assert.Equal(new[] { "HAAS", "KWAN" }, s.QueryResults.Rows.Cast<DataRow>().Select(r => r[0].ToString()));
             Assert.False(s.Disconnect());   // returns the connected state
+        }
+
+        [Fact]
+        public void UnderTheAssistant_TablesColumnsAndABuiltQueryComeOverNpgsql()
+        {
+            using (var c = new NpgsqlConnection(PgNpgsql))
+            {
+                c.Open();
+                new NpgsqlCommand("DROP TABLE IF EXISTS quataza_dept; CREATE TABLE quataza_dept (deptno integer PRIMARY KEY, deptname varchar(20))", c).ExecuteNonQuery();
+                var insert = new NpgsqlCommand("INSERT INTO quataza_dept VALUES (@no, @name)", c);
+                insert.Parameters.AddWithValue("no", 10);
+                insert.Parameters.AddWithValue("name", "SALES");
+                insert.ExecuteNonQuery();
+            }
+            var s = new OpenESQLSettings();
+            s.RunningUnderAssistant();
+            s.ListDataSources(false);
+            Assert.True(s.ConnectDsn("QuatazaNpgsql", "%", "%"), s.ErrMsg);
+            s.TblName = "quataza_dept";
+
+            DataTable tables = s.GetTables();
+            Assert.True(tables != null, s.ErrMsg);
+            DataRow table = Assert.Single(tables.Rows.Cast<DataRow>(), r => (string)r["tblName"] == "quataza_dept");
+            DataTable columns = s.GetColumns("quataza_dept", (int)table["tblIx"], " ", "public");
+            Assert.Equal(new[] { "deptno", "deptname" }, columns.Rows.Cast<DataRow>().Select(r => (string)r["colName"]));
+
+            Assert.True(s.AddColumnsToQuery("quataza_dept", "public", "deptname", true));
+            Assert.True(s.AddColumnsToQuery("quataza_dept", "public", "deptno", true));
+            Assert.Equal("SELECT deptname, deptno FROM public.quataza_dept", s.BuildQuery());
+            Assert.True(s.RunQuery(s.BuildQuery()), s.ErrMsg);
+            Assert.Equal("SALES 10", string.Join(" ", s.QueryResults.Rows[0].ItemArray));
         }
 
         [Fact]
