@@ -93,13 +93,14 @@ namespace QuabeVex.COBOL.FileHandler
                 }
                 // A new file has no header to take the node size from yet: it gets the 512 bytes
                 // the header reads use (48, 83.cs), stored as 245 and 244 read it back (header
-                // bytes 172-175 hold 64780 = 64784 - 2, and the node ends 2 bytes before that,
-                // 64776, as 212 sets it). 138 sizes the node cache with it.
+                // bytes 172-175 hold 64780 = 64784 less the node's record header, 64952 in a file
+                // that holds its index, else 2; the node ends 2 bytes before that, 64776, as 212
+                // sets it). 138 sizes the node cache with it.
                 if (ws[37084] != 0)
                 {
                     Comp5.Store32bit(512, ws, 64784);
-                    Comp5.Store32bit(510, ws, 64780);
-                    Comp5.Store32bit(508, ws, 64776);
+                    Comp5.Store32bit(512 - (ws[65074] == 1 ? (int)Comp5.Load32bitU(ws, 64952, 4) : 2), ws, 64780);
+                    Comp5.Store32bit((int)Comp5.Load32bitU(ws, 64780, 4) - 2, ws, 64776);
                 }
                 if (ws[37084] != 0 || ws[65074] != 1)
                 {
@@ -125,8 +126,8 @@ namespace QuabeVex.COBOL.FileHandler
                     Comp5.Store32bit((int)(Comp5.Load32bitU(ws, 64924, 4) + Comp5.Load32bitU(ws, 64952, 4)), ws, 64924);
                 }
                 Comp5.Store32bit(512, ws, 64784);
-                Comp5.Store32bit(510, ws, 64780);
-                Comp5.Store32bit(508, ws, 64776);
+                Comp5.Store32bit(512 - (ws[65074] == 1 ? (int)Comp5.Load32bitU(ws, 64952, 4) : 2), ws, 64780);
+                Comp5.Store32bit((int)Comp5.Load32bitU(ws, 64780, 4) - 2, ws, 64776);
                 _MF_PERFORM_802794_1041(ref _MF_LCDATA);
                 _MF_PERFORM_802794_138(ref _MF_LCDATA);
             }
@@ -160,8 +161,8 @@ namespace QuabeVex.COBOL.FileHandler
                     // The header's end-of-data positions (+128, +120), as 202 loads them on its path.
                     Comp5.Store64bit(LoadBigEndian64(_MF_LCDATA.art, _MF_LCDATA.aru + 128), ws, 64672);
                     Comp5.Store64bit(LoadBigEndian64(_MF_LCDATA.art, _MF_LCDATA.aru + 120), ws, 64688);
-                    Comp5.Store32bit((int)Comp5.Load32bitU(ws, 64784, 4) - 2, ws, 64780);
-                    Comp5.Store32bit((int)Comp5.Load32bitU(ws, 64784, 4) - 4, ws, 64776);
+                    Comp5.Store32bit((int)(Comp5.Load32bitU(ws, 64784, 4) - Comp5.Load32bitU(ws, 64952, 4)), ws, 64780);
+                    Comp5.Store32bit((int)Comp5.Load32bitU(ws, 64780, 4) - 2, ws, 64776);
                     ws[64979] = ws[37441];
                     Buffer.BlockCopy(ws, 35368, ws, 65008, 8);
                     _MF_PERFORM_802794_138(ref _MF_LCDATA);

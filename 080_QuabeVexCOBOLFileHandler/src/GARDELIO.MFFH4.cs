@@ -304,14 +304,24 @@ namespace QuabeVex.COBOL.FileHandler
         // record's key (apv + 496, where 455 compares it too) is the search key (40520) only
         // when the same record is asked for again, 0 at 35296 (found), as 565 answers an equal
         // entry and 82, 83 and 409 take it; not for a search for a greater key (uy 2: the next
-        // read after a keyed read, START greater), which steps over equal keys in 494. Any other
-        // key may lie in another node, so the walk starts again from the root (562, 555).
+        // read after a keyed read, START greater), which steps over equal keys in 494, and not
+        // once the entry at the place kept (40288 to 40292, below the node's used end 65120)
+        // no longer links to the current record (64424, the entry's last 64912 bytes): a delete
+        // took it out. Any other key may lie in another node, so the walk starts again from the
+        // root (562, 555).
         [SpecialName]
         private void _MF_PERFORM_802794_557(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             byte[] ws = _MF_WSBLOCK;
             int length = (int)Comp5.Load32bitU(ws, 40216, 4);
+            int end = (int)Comp5.Load32bitU(ws, 40292, 4);
+            ulong link = 0;
+            for (int i = Math.Max(0, end - (int)Comp5.Load32bitU(ws, 64912, 4)); i < end; i++)
+            {
+                link = link << 8 | _MF_LCDATA.aqd[_MF_LCDATA.aqe + i];
+            }
             if (_MF_LCDATA.apv != null && length > 0 && uy != 2
+                && end <= Comp5.Load32bitU(ws, 65120, 4) && link == Comp5.Load64bitU(ws, 64424, 8)
                 && Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA.apv, _MF_LCDATA.apw + 496, ws, 40520, length) == 0)
             {
                 ws[35296] = 0;

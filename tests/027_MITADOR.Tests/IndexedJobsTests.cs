@@ -66,19 +66,20 @@ namespace MITADOR.Tests
         [Fact]
         public void LoadEmpresasReturnsTheCompanies()
         {
-            Escribir("01\\TBL", 4096, 10, new object[] { 0, "Q1", 82, "ALFA LTDA", 161, "0201" });
-            Escribir("02\\TBL", 4096, 10, new object[] { 0, "Q1", 82, "BETA SAS", 161, "0202" });
+            Escribir("01\\TBL", 4096, 10, new object[] { 0, "Q1", 82, "ALFA LTDA", 161, "0201" }, new object[] { 0, "K1ANA", 10, "Clave1" });
+            Escribir("02\\TBL", 4096, 10, new object[] { 0, "Q1", 82, "BETA SAS", 161, "0202" }, new object[] { 0, "K1LUIS", 10, "Clave2" });
             Assert.Equal(new[] { "01-" + "ALFA LTDA".PadRight(50), "02-" + "BETA SAS".PadRight(50), null }, FENSATIXLauncher.LoadEmpresas());
         }
 
-        // GARDELIO's reopen of an existing indexed file does not load the end of data (header +128
-        // into WS 64672): the first WRITE after it lands on the header (handoff K21-3).
+        // The user's favourites end the file: addFavorite reads to the end, then deletes them and
+        // writes them again under the same keys, after GARDELIO's reopen has loaded the end of
+        // data (header +128 into WS 64672).
         [Fact]
         public void FavouritesAreAddedAndMoved()
         {
             Escribir("01\\MENMAEFA", 144, 12,
-                new object[] { 0, "ANA     0001", 12, "00000000000000000001", 32, "CONTABILIDAD", 132, "S110  " },
-                new object[] { 0, "LUIS    0001", 12, "00000000000000000003", 32, "NOMINA", 132, "S330  " });
+                new object[] { 0, "ALBA    0001", 12, "00000000000000000003", 32, "NOMINA", 132, "S330  " },
+                new object[] { 0, "ANA     0001", 12, "00000000000000000001", 32, "CONTABILIDAD", 132, "S110  " });
             Assert.True(FENSATIXLauncher.addFavorite("VENTAS-00000000000000000002-S220  000001"));
             Assert.Equal(new[] { "00000000000000000001:" + "CONTABILIDAD".PadRight(100) + ":S110  :      ",
                 "00000000000000000002:" + "VENTAS".PadRight(100) + ":S220  :000001", null }, FENSATIXLauncher.LoadFavoritesAct());
@@ -96,7 +97,7 @@ namespace MITADOR.Tests
         [InlineData("PEDRO", "Clave1", "N")]
         public void PasswordIsCheckedAgainstTheUserRecord(string usuario, string clave, string esperado)
         {
-            Escribir("01\\TBL", 4096, 10, new object[] { 0, "K1ANA", 10, "Clave1" });
+            Escribir("01\\TBL", 4096, 10, new object[] { 0, "Q1", 82, "ALFA LTDA", 161, "0201" }, new object[] { 0, "K1ANA", 10, "Clave1" });
             Assert.Equal(esperado, FENSATIXLauncher.ValidarUsuarioPassword(usuario, clave, " "));
         }
 

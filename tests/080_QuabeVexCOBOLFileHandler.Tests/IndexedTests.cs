@@ -76,19 +76,20 @@ namespace QuabeVex.COBOL.FileHandler.Tests
             File.Delete(path);
         }
 
-        // The FCD of ExtfhTests' indexed file (format 8, one key at 0 for 5), opened for output;
-        // the name and key block it points at stay with the test.
+        // The FCD of ExtfhTests' indexed file (format 8, one key at 0 for 5, records of 20 bytes
+        // unless given), opened for output; the name and key block it points at stay with the test.
         private byte[] name, keys;
 
-        private byte[] NewFile(RuntimeSessionManager session, string path, byte[] record)
+        private byte[] NewFile(RuntimeSessionManager session, string path, byte[] record, int length = 20, int format = 8)
         {
             name = Encoding.ASCII.GetBytes(path);
             keys = new byte[34];
             keys[1] = 34; keys[7] = 1; keys[15] = 1; keys[17] = 24; keys[33] = 5;
             byte[] fcd = new byte[216];
             IObjectControl handler = Control.Load(typeof(GARDELIO).TypeHandle, (IObjectControl)null);
-            fcd[3] = 216; fcd[4] = 1; fcd[5] = 2; fcd[6] = 8; fcd[7] = 128; fcd[9] = 8;
-            fcd[55] = (byte)name.Length; fcd[95] = 20; fcd[99] = 20; fcd[91] = 20;
+            fcd[3] = 216; fcd[4] = 1; fcd[5] = 2; fcd[6] = 8; fcd[7] = 128; fcd[9] = (byte)format;
+            fcd[55] = (byte)name.Length;
+            foreach (int at in new[] { 90, 94, 98 }) { fcd[at] = (byte)(length >> 8); fcd[at + 1] = (byte)length; }
             Comp5.Store64bit(Reference.GetPointer64(record, 0, 0, handler), fcd, 160);
             Comp5.Store64bit(Reference.GetPointer64(name, 0, 0, handler), fcd, 168);
             Comp5.Store64bit(Reference.GetPointer64(keys, 0, 0, handler), fcd, 184);
@@ -217,6 +218,69 @@ namespace QuabeVex.COBOL.FileHandler.Tests
                     Assert.Equal("00", Call(session, fcd, 0xF5));
                     Assert.Equal(data, Encoding.ASCII.GetString(record, 0, 6));
                 }
+                Assert.Equal("00", Call(session, fcd, 0x80));
+            }
+            File.Delete(path);
+        }
+    
+        [Theory]
+        [InlineData(8)]
+        [InlineData(0)]
+        public void RecordsOf4096BytesWriteReadAndRewrite(int format)
+        {
+            // From 4095 bytes on a record has a 4-byte header, and in format 8 so has each index
+            // node: the node's used end (header +172) is the node size less that header.
+            string path = Path.Combine(Path.GetTempPath(), "k28b_" + Guid.NewGuid().ToString("N") + ".dat");
+            RuntimeSessionManager session = new RuntimeSessionManager(false);
+            using (session.Enter())
+            {
+                byte[] record = new byte[4096];
+                byte[] fcd = NewFile(session, path, record, 4096, format);
+                foreach (string data in new[] { "00002B", "00001A" })
+                {
+                    Assert.Equal("00", Key(session, fcd, record, data.PadRight(4096, 'x'), 0xF3));
+                }
+                Assert.Equal("00", Call(session, fcd, 0x80));
+
+                Assert.Equal("00", Call(session, fcd, 0x02));
+                Assert.Equal("00", Key(session, fcd, record, "00002", 0xF6));
+                Assert.Equal("00002B".PadRight(4096, 'x'), Encoding.ASCII.GetString(record));
+                Assert.Equal("00", Key(session, fcd, record, "00001A-NEW".PadRight(4096, 'y'), 0xF4));
+                Assert.Equal("00", Call(session, fcd, 0xEC));
+                foreach (string data in new[] { "00001A-NEW".PadRight(4096, 'y'), "00002B".PadRight(4096, 'x') })
+                {
+                    Assert.Equal("00", Call(session, fcd, 0xF5));
+                    Assert.Equal(data, Encoding.ASCII.GetString(record));
+                }
+                Assert.Equal("00", Call(session, fcd, 0x80));
+            }
+            File.Delete(path);
+            File.Delete(Path.ChangeExtension(path, ".idx"));
+        }
+
+        [Fact]
+        public void DeleteOfTheRecordLastReadFreesItsKey()
+        {
+            // The short path of a search answers "found" for the current record's key only while
+            // its index entry is still there.
+            string path = Path.Combine(Path.GetTempPath(), "k28d_" + Guid.NewGuid().ToString("N") + ".dat");
+            RuntimeSessionManager session = new RuntimeSessionManager(false);
+            using (session.Enter())
+            {
+                byte[] record = new byte[80];
+                byte[] fcd = NewFile(session, path, record);
+                Assert.Equal("00", Key(session, fcd, record, "00001A", 0xF3));
+                Assert.Equal("00", Key(session, fcd, record, "00002B", 0xF3));
+                Assert.Equal("00", Call(session, fcd, 0x80));
+
+                Assert.Equal("00", Call(session, fcd, 0x02));
+                Assert.Equal("00", Call(session, fcd, 0xF5));
+                Assert.Equal("00", Call(session, fcd, 0xF5));
+                Assert.Equal("10", Call(session, fcd, 0xF5));
+                Assert.Equal("00", Key(session, fcd, record, "00002", 0xF7));
+                Assert.Equal("00", Key(session, fcd, record, "00002C", 0xF3));
+                Assert.Equal("00", Key(session, fcd, record, "00002", 0xF6));
+                Assert.Equal("00002C", Encoding.ASCII.GetString(record, 0, 6));
                 Assert.Equal("00", Call(session, fcd, 0x80));
             }
             File.Delete(path);
