@@ -45,10 +45,11 @@ namespace Microsoft.Office.Interop.Excel
             for (int i = 0; i < line.Length; i++)
             {
                 char c = line[i];
-                if (quote != '\0' && c == quote)
+                if (quote != '\0' && c == quote && (quoted || field.Length == 0))
                 {
                     if (quoted && i + 1 < line.Length && line[i + 1] == quote) { field.Append(c); i++; }
-                    else quoted = !quoted;
+                    else if (!quoted || i + 1 == line.Length || IsDelimiter(line[i + 1])) quoted = !quoted;
+                    else field.Append(c);
                 }
                 else if (!quoted && IsDelimiter(c))
                 {
