@@ -3626,6 +3626,7 @@ namespace QuabeVex.COBOL.FileHandler
                 QuabeVex.COBOL.Program.Alphanumeric.CopyBlock(ws, 12040, _MF_LITBLOCK, 88, 2);
                 QuabeVex.COBOL.Program.Alphanumeric.CopyBlock(ws, 12044, _MF_LITBLOCK, 481, 2);
                 QuabeVex.COBOL.Program.Alphanumeric.InitBlock(ws, 12048, (byte)0, 2);
+                QuabeVex.COBOL.Program.Alphanumeric.InitBlock(ws, 12056, (byte)0, 2);
                 this.lineFeed = 0;
                 this.savedMessage = 0;
                 this.errorLevel = 0;
