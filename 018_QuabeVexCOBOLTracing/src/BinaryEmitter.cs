@@ -50,6 +50,9 @@ namespace QuabeVex.COBOL.Tracing
         // working variables
         private List<byte> workBuffer = new List<byte>();
         private CurrentTraceInfo currentTraceInfo = new CurrentTraceInfo();
+        // The files written in single-process mode by this process: each run unit has its own
+        // emitters, and those of a later run unit join the file rather than truncate it.
+        private static readonly HashSet<string> processFiles = new HashSet<string>();
 
 		/// <summary>
 		/// Every property is registered here with its default; GetProperties reads them only at
@@ -107,8 +110,18 @@ namespace QuabeVex.COBOL.Tracing
 				}
                 if (multiProcTracing) {
                     multiProcFile.Lock();
+                } else {
+                    Monitor.Enter(processFiles);
                 }
                 try {
+                    // Another run unit's emitter may have written to the file since this emitter's
+                    // last record, whose date, time and thread the next record then carries again.
+                    if (!multiProcTracing && outputFs.Seek(0, SeekOrigin.End) != accumulatedLength) {
+                        accumulatedLength = (int)outputFs.Position;
+                        currentTraceInfo.Date = currentTraceInfo.Time = 0;
+                        currentTraceInfo.Process = data.ProcessId;
+                        currentTraceInfo.TraceRecordOutput = false;
+                    }
                     if (multiProcTracing) {
                         if (maxgen > 1) {
                             // Another process may have rolled the generation; this reopens the
@@ -174,6 +187,8 @@ namespace QuabeVex.COBOL.Tracing
                 } finally {
                     if (multiProcTracing) {
                         multiProcFile.Unlock();
+                    } else {
+                        Monitor.Exit(processFiles);
                     }
                 }
                 return 0;
@@ -264,15 +279,18 @@ namespace QuabeVex.COBOL.Tracing
                         fileName = multiProcFile.Initialise(fileName, ".ctb", info);
                         mfCtfTracer = consolidatedTracing.GetITracer("MF.CTF");
                     } else {
-                        fileMode = FileMode.Create;
-                        fileShare = FileShare.Read;
+                        // An existing file is truncated, unless another run unit of this process
+                        // has written it: then it is opened at its end.
+                        lock (processFiles)
+                            fileMode = processFiles.Add(Path.GetFullPath(fileName)) ? FileMode.Create : FileMode.Append;
+                        fileShare = FileShare.ReadWrite;
                     }
                     outputFs = new FileStream(fileName, fileMode, FileAccess.Write, fileShare);
                     output = new BinaryWriter(outputFs);
                     // The emitter is marked initialised before the header is written, so a header
                     // failure returns -1 while the status stays set.
                     emitterStatus |= EmitterStatus.INITIALISED;
-                    if (!multiProcTracing || multiProcFile.Creator) {
+                    if (multiProcTracing ? multiProcFile.Creator : fileMode == FileMode.Create) {
                         OutputHeader(info);
                     }
                 } catch (Exception) {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Text;
 using System.Threading;
@@ -35,6 +36,9 @@ namespace QuabeVex.COBOL.Tracing
         private bool multiProcTracing;
         private bool procInfoWritten;
         private const string DEFAULT_MULTIPROC = "false";
+        // The files written in single-process mode by this process: each run unit has its own
+        // emitters, and those of a later run unit join the file rather than truncate it.
+        private static readonly HashSet<string> processFiles = new HashSet<string>();
 
         /// <summary>
         /// Constructor to create an instance of the Text emitter
@@ -192,10 +196,11 @@ namespace QuabeVex.COBOL.Tracing
                     }
                     else
                     {
-                        // In single-process mode any existing file is truncated. Other processes
-                        // may read it but not write to it.
-                        fileMode = FileMode.Create;
-                        fileShare = FileShare.Read;
+                        // In single-process mode an existing file is truncated, unless another
+                        // run unit of this process has written it: then it is opened at its end.
+                        lock (processFiles)
+                            fileMode = processFiles.Add(Path.GetFullPath(completeFile)) ? FileMode.Create : FileMode.Append;
+                        fileShare = FileShare.ReadWrite;
                     }
 
                     // open output first
@@ -210,9 +215,10 @@ namespace QuabeVex.COBOL.Tracing
                     // set initialized flag
                     emitterStatus |= EmitterStatus.Initialized;
 
-                    // When several processes share the file, only the one that created it writes
-                    // the header. The others rely on the ProcessInfo record added in Output.
-                    if (!multiProcTracing || multiProcFile.Creator)
+                    // When several processes or run units share the file, only the one that
+                    // created it writes the header. Other processes rely on the ProcessInfo
+                    // record added in Output.
+                    if (multiProcTracing ? multiProcFile.Creator : fileMode == FileMode.Create)
                     {
                         // write initial header
                         WriteHeader(info);
@@ -320,11 +326,17 @@ namespace QuabeVex.COBOL.Tracing
                     // so processes sharing the file cannot interleave within these steps.
                     multiProcFile.Lock();
                 }
+                else
+                {
+                    Monitor.Enter(processFiles);
+                }
 
                 try
                 {
                     // formatted string
                     string strData;
+                    // Other writers of the file may have added to it since this emitter's last record.
+                    outputFs.Seek(0, SeekOrigin.End);
 
                     if (multiProcTracing)
                     {
@@ -414,6 +426,10 @@ namespace QuabeVex.COBOL.Tracing
                     if (multiProcTracing)
                     {
                         multiProcFile.Unlock();
+                    }
+                    else
+                    {
+                        Monitor.Exit(processFiles);
                     }
                 }
             }

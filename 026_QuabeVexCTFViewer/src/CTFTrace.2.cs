@@ -248,9 +248,9 @@ namespace QuabeVex.CTF.Viewer
     private void AddComponentRecord(CTFComponentRecord record)
     {
       System.Diagnostics.Trace.Assert(record != null, "Attempting to add a null CTFComponentRecord to CTFTrace structure");
-      // Hashtable.Add throws on a duplicate id, which ends the load as a non-end-of-stream
-      // exception.
-      _componentRecords.Add(record.Id, record);
+      // A file written by several run units or processes names a component again; the last
+      // record for an id is kept.
+      _componentRecords[record.Id] = record;
       // Looking up the annotation here fills the shared annotation caches while the file loads,
       // not when the record is first displayed.
       FindAnnotation(record.Name);

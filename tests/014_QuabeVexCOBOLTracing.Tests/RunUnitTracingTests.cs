@@ -56,6 +56,9 @@ namespace QuabeVex.COBOL.Tracing.Tests
             Environment.SetEnvironmentVariable("MFTRACE_CONFIG", config);
             Environment.SetEnvironmentVariable("MFTRACE_LOGS", dir);
 
+            // A host that makes COBOL data outside its session also makes the process's default
+            // run unit, which traces into the same files as the session, from before it.
+            Assert.NotNull(RuntimeSessionManager.DefaultRunUnit);
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             session.Execute("TRACEPROG", new object[] { new Reference(Encoding.ASCII.GetBytes("abc")) });
             try { session.StopRun(0); } catch (Exception) { }
@@ -64,18 +67,25 @@ namespace QuabeVex.COBOL.Tracing.Tests
             string[] ctbs = Directory.GetFiles(dir, "*.ctb");
             Assert.Single(logs);
             Assert.Single(ctbs);
-            string text = ReadShared(logs[0]);
+            string text = Encoding.ASCII.GetString(ReadShared(logs[0]));
+            Assert.StartsWith("# -MFTRACE Text Emitter-", text);
             Assert.Contains("TRACEPROG", text);
             Assert.Contains("MF.RTS", text);
-            byte[] bin = File.ReadAllBytes(ctbs[0]);
+            // The binary file starts with its header record: a 2-byte length, type 0, "MFTRACE ".
+            byte[] bin = ReadShared(ctbs[0]);
+            Assert.Equal(0, (bin[2] << 8) | bin[3]);
+            Assert.Equal("MFTRACE ", Encoding.ASCII.GetString(bin, 4, 8));
             Assert.Contains("TRACEPROG", Encoding.ASCII.GetString(bin));
         }
 
-        private static string ReadShared(string path)
+        private static byte[] ReadShared(string path)
         {
             using (var s = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-            using (var r = new StreamReader(s))
-                return r.ReadToEnd();
+            using (var m = new MemoryStream())
+            {
+                s.CopyTo(m);
+                return m.ToArray();
+            }
         }
     }
 }

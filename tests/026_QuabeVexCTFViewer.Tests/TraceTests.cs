@@ -53,6 +53,26 @@ namespace QuabeVex.CTF.Viewer.Tests
             Assert.Equal("Information", first.TraceLevel);
         }
 
+        // Run units of one process that trace into the same file each name their components, so a
+        // component record comes again with the same id.
+        [Fact]
+        public void LoadTraceTakesAComponentNamedAgain()
+        {
+            byte[] bytes = File.ReadAllBytes(TraceFiles.CtbWithoutRunUnitIds);
+            int header = (bytes[0] << 8) | bytes[1];
+            int component = (bytes[header] << 8) | bytes[header + 1];
+            Assert.Equal(1, (bytes[header + 2] << 8) | bytes[header + 3]);
+            MemoryStream twice = new MemoryStream();
+            twice.Write(bytes, 0, header + component);
+            twice.Write(bytes, header, bytes.Length - header);
+            string file = Path.Combine(Path.GetTempPath(), "components" + Guid.NewGuid().ToString("N") + ".ctb");
+            File.WriteAllBytes(file, twice.ToArray());
+
+            CTFTrace trace = Load(file);
+            Assert.Equal(Load(TraceFiles.CtbWithoutRunUnitIds).TraceRecords2.Count, trace.TraceRecords2.Count);
+            Assert.Equal("MF.RTS", Record(trace, 0).InternalComponent);
+        }
+
         [Fact]
         public void FindGoesToTheNextMatchingRecord()
         {
