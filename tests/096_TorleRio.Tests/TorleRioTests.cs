@@ -49,7 +49,7 @@ namespace TorleRio.Tests
             {
                 "EMPRESA DEMO S.A.", "Informe de ventas", "Enero 2024", "Generado 2024-02-01",
                 "Codigo¾Nombre¾Valor", "caracter¾caracter¾numerico", "¾Nombre del articulo¾",
-                "A01¾Tornillo¾1500.50", "A02¾Llave inglesa 10\"¾20"
+                "A01¾Tornillo¾1500.50", "A02¾Llave inglesa 10\"¾20", "A03¾\"Tubo PVC\" 1/2¾7"
             }, Latin1);
 
             Assert.Equal(0, Run("ExportarInterfase;" + PathOf("plano0042") + ";" + PathOf("salida") + ";S;S"));
@@ -65,6 +65,8 @@ namespace TorleRio.Tests
                 Assert.Equal("##,##0.00_);[Red](##,##0.00)", ws.Cell("C6").Style.NumberFormat.Format);
                 Assert.Equal("Llave inglesa 10\"", ws.Cell("B7").GetString());
                 Assert.Equal(20, ws.Cell("C7").GetDouble());
+                Assert.Equal("Tubo PVC 1/2", ws.Cell("B8").GetString());
+                Assert.Equal(7, ws.Cell("C8").GetDouble());
             }
             Assert.Empty(Directory.GetFiles(dir, "TX*"));
         }

@@ -48,8 +48,7 @@ namespace Microsoft.Office.Interop.Excel
                 if (quote != '\0' && c == quote && (quoted || field.Length == 0))
                 {
                     if (quoted && i + 1 < line.Length && line[i + 1] == quote) { field.Append(c); i++; }
-                    else if (!quoted || i + 1 == line.Length || IsDelimiter(line[i + 1])) quoted = !quoted;
-                    else field.Append(c);
+                    else quoted = !quoted;
                 }
                 else if (!quoted && IsDelimiter(c))
                 {
