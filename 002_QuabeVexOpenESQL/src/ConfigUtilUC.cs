@@ -88,10 +88,17 @@ namespace QuabeVex.OpenESQL
                         // If we just created the file, then we must give it the correct permissions
                         if (oldSetting == ESQLConfigSetting.NotSet)
                         {
-                            NTAccount acc = new SecurityIdentifier(WellKnownSidType.WorldSid, null).Translate(typeof(NTAccount)) as NTAccount;
-                            FileSecurity sec = File.GetAccessControl(iniFilePath);
-                            sec.AddAccessRule(new FileSystemAccessRule(acc, FileSystemRights.FullControl, AccessControlType.Allow));
-                            File.SetAccessControl(iniFilePath, sec);
+                            try
+                            {
+                                NTAccount acc = new SecurityIdentifier(WellKnownSidType.WorldSid, null).Translate(typeof(NTAccount)) as NTAccount;
+                                FileSecurity sec = File.GetAccessControl(iniFilePath);
+                                sec.AddAccessRule(new FileSystemAccessRule(acc, FileSystemRights.FullControl, AccessControlType.Allow));
+                                File.SetAccessControl(iniFilePath, sec);
+                            }
+                            catch (PlatformNotSupportedException)
+                            {
+                                // no access-control lists on this platform (Mono): nothing to set
+                            }
                         }
                     }
                     else

@@ -113,7 +113,7 @@ namespace QuabeVexOpenESQL.Tests
         }
 
         [Fact]
-        public void EsqlPage_WithoutTheFile_ShowsTheDefaultWarning()
+        public void EsqlPage_WithoutTheFileOrWithAnUnknownBehavior_ShowsTheDefaultWarning()
         {
             File.Delete(ini);
             Open(ConfigUtilUC.Modes.ESQL);
@@ -121,6 +121,16 @@ namespace QuabeVexOpenESQL.Tests
             Assert.True(Get<RadioButton>("rbWarning").Checked);
             Assert.False(Get<RadioButton>("rbANSI").Checked);
             Assert.False(File.Exists(ini));
+
+            // A behavior the page does not know shows the same default; a choice saved over it stays.
+            File.WriteAllText(ini, "[OpenESQL]\nDefaultBehavior=Fastest\n");
+            Open(ConfigUtilUC.Modes.ESQL);
+            Assert.True(Get<RadioButton>("rbWarning").Checked);
+            Get<RadioButton>("rbError").Checked = true;
+            Get<Button>("btnSave").PerformClick();
+
+            Assert.Equal(new[] { "Behavior setting has been successfully saved." }, messages);
+            Assert.Equal("[OpenESQL]\nDefaultBehavior=Error\n", File.ReadAllText(ini));
         }
     }
 }
