@@ -368,8 +368,8 @@ namespace QuabeVex.COBOL.FileHandler {
             this._MF_PERFORM_802794_277(ref _MF_LCDATA);
             if ((_MF_WS[64981] != 0)) {
                 this._MF_PERFORM_802794_136(ref _MF_LCDATA);
-                Buffer.BlockCopy(_MF_WS, 35396, _MF_WS, 40344, 4);
             }
+            Buffer.BlockCopy(_MF_WS, 35396, _MF_WS, 40344, 4);
             if ((_MF_WS[37043] == 0)) {
                 this._MF_PERFORM_802794_172(ref _MF_LCDATA);
             }

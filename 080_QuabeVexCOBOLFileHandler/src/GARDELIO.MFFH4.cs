@@ -302,8 +302,9 @@ namespace QuabeVex.COBOL.FileHandler
 
         // End of a search (292 clears 37092) on the short path of 455: the current
         // record's key (apv + 496, where 455 compares it too) is the search key (40520) only
-        // when the same record is asked for again, 0 at 35296 (found), as 565 answers an equal
-        // entry and 82, 83 and 409 take it; not for a search for a greater key (uy 2: the next
+        // when the same record is asked for again, 0 at 35296 (found) and vr its place (the
+        // entry's link, as 305 sets it on the walk), as 565 answers an equal entry and 82, 83,
+        // 316 and 409 take it; not for a search for a greater key (uy 2: the next
         // read after a keyed read, START greater), which steps over equal keys in 494, and not
         // once the entry at the place kept (40288 to 40292, below the node's used end 65120)
         // no longer links to the current record (64424, the entry's last 64912 bytes): a delete
@@ -325,6 +326,7 @@ namespace QuabeVex.COBOL.FileHandler
                 && Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA.apv, _MF_LCDATA.apw + 496, ws, 40520, length) == 0)
             {
                 ws[35296] = 0;
+                vr = link;
             }
             else
             {
