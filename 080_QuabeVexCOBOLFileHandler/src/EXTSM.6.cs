@@ -47,9 +47,9 @@ namespace QuabeVex.COBOL.FileHandler
             else
             {
                 //MOVE AKMLB TO R1-SFMBYTE
-                Comp5.Store32bit((Int32) Comp5.Load32bitU(_MF_WB, 13800, 4), _MF_WB, 1008);
+                CompX.Store32bit((Int32) Comp5.Load32bitU(_MF_WB, 13800, 4), _MF_WB, 1008);
                 //MOVE SMLEN TO R1-BYTEOFFSET
-                Comp5.Store64bit((Int64) Comp5.Load64bitU(_MF_WB, 13512, 8), _MF_WB, 984);
+                CompX.Store64bit((Int64) Comp5.Load64bitU(_MF_WB, 13512, 8), _MF_WB, 984);
                 //CALL  "CBL_READ_FILE" USING   R1-HANDLE
                 //                              R1-FILEOFFSET
                 //                              R1-MAXBYTES

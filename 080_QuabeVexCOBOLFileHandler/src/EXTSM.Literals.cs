@@ -12,7 +12,9 @@ namespace QuabeVex.COBOL.FileHandler
         /// manager can be called, which must differ from 0); 40-41 "30" (no memory for the sort);
         /// 48-49 x"FA03" and 58-59 x"FA01" (OPEN EXTEND / OPEN OUTPUT, kept at 1088 with 290-291
         /// x"FA00" OPEN INPUT; x"FA01" is also the SORT initiate request, as rbldsub sends it);
-        /// 66-67 "48" (a request out of sequence, 346_16); 70-71 "10" (end of the records);
+        /// 60-63 1 (the status of a work-file directory variable that gives nothing, so the next
+        /// is tried, and the 64-bit flag of CBL_MF_GET_LINEAR); 66-67 "48" (a request out of
+        /// sequence, 346_16); 70-71 "10" (end of the records);
         /// 72-79 binary zero (8-byte counters); 80-81 "34" (the keys are longer than 4096);
         /// 199-200 x"FA03" (initiate a copy of one input), 201-202 x"FA02" (MERGE initiate),
         /// 272-273 x"FAF3" (RELEASE, the EXTFH write code), 371-372 x"FAF5" (RETURN, the EXTFH
@@ -22,9 +24,12 @@ namespace QuabeVex.COBOL.FileHandler
         /// path is deeper than its stack), 263-264 "44" (a record longer than the file allows),
         /// 288-289 "21" (merge input out of sequence), 327 and 367/369/391 "30"; 373-376 1048576
         /// (one run chunk is written when the buffer passes 1 MB); 377 0 (the balanced AVL node);
-        /// 383 a space (key padding); 388-389 x"0F0F" (digit masks); 466-467 "46" (a RETURN after
-        /// the end). The names of the tuning settings, the JCL sort's program names and trace
-        /// properties (9-33, 82-198, 300-360, 407-465) are not worked out and stay spaces or zero.
+        /// 383 a space (key padding); 388-389 x"0F0F" (digit masks); 393-395 "000" and 404-406
+        /// "009" (ten names are tried for the work file, 346_100), 396-399 9/036 and 400-403 9/037
+        /// (the create statuses, name taken or not allowed, on which another name is tried);
+        /// 466-467 "46" (a RETURN after the end). The names of the tuning settings, the JCL
+        /// sort's program names and trace properties (9-33, 82-198, 300-360, 407-465) are not
+        /// worked out and stay spaces or zero.
         /// </summary>
         private static byte[] _MF_LITERALS()
         {
@@ -41,6 +46,7 @@ namespace QuabeVex.COBOL.FileHandler
             lit[8] = 32;
             lit[34] = 0xFA; lit[35] = 0x80;
             lit[39] = 1;
+            lit[63] = 1;
             CopyLiteral(lit, 40, "30");
             lit[48] = 0xFA; lit[49] = 0x03;
             lit[58] = 0xFA; lit[59] = 0x01;
@@ -67,6 +73,10 @@ namespace QuabeVex.COBOL.FileHandler
             lit[383] = 32;
             lit[388] = 0x0F; lit[389] = 0x0F;
             CopyLiteral(lit, 391, "30");
+            CopyLiteral(lit, 393, "000");
+            lit[398] = 0x39; lit[399] = 36;
+            lit[402] = 0x39; lit[403] = 37;
+            CopyLiteral(lit, 404, "009");
             CopyLiteral(lit, 466, "46");
             lit[468] = 0xFA; lit[469] = 0x80;
             lit[470] = 0xFA; lit[471] = 0x88;

@@ -196,6 +196,25 @@ namespace QuabeVex.COBOL.FileHandler
             {
                 Buffer.BlockCopy(ws, 13800, ws, 65893 + (int)Comp5.Load32bitU(ws, 5368, 4), 4);
             }
+            if (ws[5432] == 0)
+            {
+                // Layout 0 keeps the record apart from its key: it goes to the data area at 135528
+                // (65536 bytes; when full, written to the work file by 346_78, as 346_20 writes what
+                // is left), and the node's 8 bytes at 5416 hold its offset, where 346_71 reads it.
+                if (Comp5.Load32bitU(ws, 13816, 4) + Comp5.Load32bitU(ws, 13800, 4) > 65536)
+                {
+                    CompX.Store32bitU(Comp5.Load32bitU(ws, 13816, 4), ws, 1008, 4);
+                    Comp5.Store64bit(Reference.GetPointer64(ws, 135528, 0, this), ws, 640);
+                    if (_MF_PERFORM_346_78(ref _MF_LCDATA))
+                    {
+                        return true;
+                    }
+                    Alphanumeric.CopyBlock(ws, 13816, _MF_LITBLOCK, 0, 4);
+                }
+                Comp5.Store64bit((long)Comp5.Load64bitU(ws, 13528, 8) + Comp5.Load32bitU(ws, 13816, 4), ws, 65880 + (int)Comp5.Load32bitU(ws, 5416, 4));
+                Buffer.BlockCopy(_MF_LCDATA.adc, _MF_LCDATA.ade, ws, 135528 + (int)Comp5.Load32bitU(ws, 13816, 4), (int)Comp5.Load32bitU(ws, 13800, 4));
+                Comp5.Store32bit((int)(Comp5.Load32bitU(ws, 13816, 4) + Comp5.Load32bitU(ws, 13800, 4)), ws, 13816);
+            }
             Buffer.BlockCopy(ws, 5340, ws, 13928, 4);
             if (Comp5.Load32bitU(_MF_LCDATA.acy, _MF_LCDATA.acz + 344, 4) == 0)
             {
@@ -302,8 +321,8 @@ namespace QuabeVex.COBOL.FileHandler
 
         /// <summary>
         /// Gives back what one sort entry holds: the tree (5344), the merge block (5352), the
-        /// compression buffer (13968), the chunk table (5324, 346_113) and its run files (closed
-        /// and deleted, names in the 276-byte run table at 5492).
+        /// compression buffer (13968), the chunk table (5324, 346_113), its run files (closed
+        /// and deleted, names in the 276-byte run table at 5492) and its work file (13536/13540).
         /// </summary>
         [SpecialName]
         private void _MF_PERFORM_346_91(ref _MF_LCTYPE_1 _MF_LCDATA)
@@ -332,6 +351,11 @@ namespace QuabeVex.COBOL.FileHandler
                     FileAPI.CBL_DELETE_FILE(new Reference(ws, entry, 260, -1744830464));
                     Alphanumeric.InitBlock(ws, entry, (byte)0, 276);
                 }
+            }
+            if (ws[13820] != 0)
+            {
+                ByteStreamAPI.CBL_CLOSE_FILE(new Reference(ws, 13536, 4, 168345603));
+                FileAPI.CBL_DELETE_FILE(new Reference(ws, 13540, 260, -1744830464));
             }
             Alphanumeric.CopyBlock(ws, 5444, _MF_LITBLOCK, 0, 4);
             Alphanumeric.CopyBlock(ws, 5428, _MF_LITBLOCK, 0, 4);
