@@ -2,7 +2,7 @@
 // TableServiceContext, TableServiceEntity, CreateQuery, AsTableServiceQuery, AddObject, SaveChanges) that the
 // WindowsAzure.Storage package had before 8.x. It holds only the members that 025 CtfAzure and 052's storage
 // emitters call, and hands the work on to the served WindowsAzure.Storage 9.3.3 Table API
-// (TableEntity, TableOperation.Insert, TableQuery).
+// (TableEntity, TableOperation.InsertOrReplace, TableQuery).
 using System;
 using System.Collections.Generic;
 
@@ -24,7 +24,8 @@ namespace Microsoft.WindowsAzure.Storage.Table.DataServices
     }
 
     /// <summary>
-    /// Objects added to the context are inserted into their tables by SaveChanges.
+    /// Objects added to the context are inserted into their tables by SaveChanges, as InsertOrReplace: the
+    /// client retries a write whose reply was lost, and a plain Insert that went through then answers 409.
     /// </summary>
     public class TableServiceContext
     {
@@ -45,7 +46,7 @@ namespace Microsoft.WindowsAzure.Storage.Table.DataServices
         {
             foreach (KeyValuePair<string, ITableEntity> added in _added)
             {
-                _client.GetTableReference(added.Key).Execute(TableOperation.Insert(added.Value));
+                _client.GetTableReference(added.Key).Execute(TableOperation.InsertOrReplace(added.Value));
             }
             _added.Clear();
         }
