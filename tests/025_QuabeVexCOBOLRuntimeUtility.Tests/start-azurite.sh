@@ -8,7 +8,7 @@ fi
 if ! (exec 3<>/dev/tcp/127.0.0.1/10002) 2>/dev/null; then
   dir=${AZURITE_DIR:-/tmp/azurite}
   mkdir -p "$dir"
-  nohup azurite-table --tableHost 127.0.0.1 --tablePort 10002 --location "$dir" --skipApiVersionCheck --loose >"$dir/azurite.log" 2>&1 &
+  nohup azurite-table --tableHost 127.0.0.1 --tablePort 10002 --location "$dir" --skipApiVersionCheck --loose --disableTelemetry >"$dir/azurite.log" 2>&1 &
   for i in $(seq 1 30); do
     (exec 3<>/dev/tcp/127.0.0.1/10002) 2>/dev/null && break
     sleep 1
