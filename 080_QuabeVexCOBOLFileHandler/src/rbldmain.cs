@@ -2664,7 +2664,17 @@ namespace QuabeVex.COBOL.FileHandler
                     ws[12393] = ws[12392];
                 }
 
-                this.returnCode = QuabeVex.COBOL.Runtime.KeyboardAPI.CBL_READ_KBD_CHAR(new QuabeVex.COBOL.Program.Reference(ws, 12392, 1, -1744830464));
+                try
+                {
+                    this.returnCode = QuabeVex.COBOL.Runtime.KeyboardAPI.CBL_READ_KBD_CHAR(new QuabeVex.COBOL.Program.Reference(ws, 12392, 1, -1744830464));
+                }
+                catch (System.NotImplementedException)
+                {
+                    // No screen window in this run unit: the key is the first character of a line
+                    // (none at the end of the input).
+                    string line = QuabeVex.COBOL.Program.ConsoleIO.ReadLine();
+                    ws[12392] = ((line == null) || (line.Length == 0)) ? (byte)32 : unchecked((byte)line[0]);
+                }
             }
 
             QuabeVex.COBOL.Program.Alphanumeric.CopyBlock(ws, 12040, _MF_LITBLOCK, 88, 2);
