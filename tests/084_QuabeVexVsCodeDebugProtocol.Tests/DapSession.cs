@@ -56,9 +56,9 @@ namespace QuabeVex.VsCodeDebugProtocol.Tests
             return Wait(m => (string)m["type"] == "response" && (int)m["request_seq"] == seq, "response to " + command);
         }
 
-        public JObject Event(string name, Func<JObject, bool> where = null)
+        public JObject Event(string name, Func<JObject, bool> where = null, int seconds = 20)
         {
-            return Wait(m => (string)m["type"] == "event" && (string)m["event"] == name && (where == null || where(m)), name + " event");
+            return Wait(m => (string)m["type"] == "event" && (string)m["event"] == name && (where == null || where(m)), name + " event", seconds);
         }
 
         public JObject Wait(Func<JObject, bool> match, string what, int seconds = 20)

@@ -48,7 +48,9 @@ namespace QuabeVex.VsCodeDebugProtocol.Tests
             Assert.True((bool)init["success"]);
             Assert.True((bool)init["body"]["supportsQuabeVexWatchpoints"]);
             Assert.True((bool)session.Request("launch", new { program = path, cwd = Path.GetDirectoryName(path) })["success"]);
-            session.Event("initialized");
+            // The adapter's first event comes from the engine's thread, the first call into managed
+            // code from a native thread; a first run on a fresh machine once waited over 20 seconds.
+            session.Event("initialized", seconds: 120);
             var bps = session.Request("setBreakpoints", new { source = new { path }, breakpoints = lines.Select(l => new { line = l }).ToArray() });
             Assert.Equal(lines.Length, ((JArray)bps["body"]["breakpoints"]).Count);
             configure?.Invoke(session);
