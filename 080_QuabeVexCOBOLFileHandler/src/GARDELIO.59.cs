@@ -362,7 +362,9 @@ namespace QuabeVex.COBOL.FileHandler
 																																_MF_PERFORM_802794_90(ref _MF_LCDATA);
 																																global::QuabeVex.COBOL.Program.Alphanumeric.CopyBlock(_MF_WSBLOCK, 64880, _MF_LITBLOCK, 0, 4);
 																															}
-																															global::System.Buffer.BlockCopy(_MF_WSBLOCK, 64680, _MF_WSBLOCK, 35320, 8);
+																															// The data ends where the writes have put the next record (64672, the
+																															// end the close writes in the header); 91 cuts the file there.
+																															global::System.Buffer.BlockCopy(_MF_WSBLOCK, 64672, _MF_WSBLOCK, 35320, 8);
 																															_MF_PERFORM_802794_91(ref _MF_LCDATA);
 																															// rbldsub sends this end of the data (its 371) after it has copied
 																															// the records and again after each read-back (2929 sets 64549 to

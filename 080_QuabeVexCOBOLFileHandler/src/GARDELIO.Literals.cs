@@ -239,11 +239,14 @@ namespace QuabeVex.COBOL.FileHandler
             _MF_LIT[2604 + 1] = 0x81;
             _MF_LIT[2911 + 1] = 0x83;
             // 2925: the end of the data, which rbldsub sends (its 371) after the records are
-            // copied and after each read-back: the line buffer is flushed, the file ends at 64680,
-            // the nodes are written, and at the first a file that holds its index begins it again
-            // (GARDELIO.Rebuild.cs). Chosen here as the others; x"0085" is left for 2919, the
-            // write without keys.
+            // copied and after each read-back: the line buffer is flushed, the file ends where the
+            // writes have reached (64672, which 91 keeps in 64680), the nodes are written, and at
+            // the first a file that holds its index begins it again (GARDELIO.Rebuild.cs). Chosen
+            // here as the others; 2919, x"0085", is the write without keys (81: the record goes
+            // in, no key entry), rbldsub's 429 in its copy into a new file, whose keys the index
+            // build adds after.
             _MF_LIT[2925 + 1] = 0x86;
+            _MF_LIT[2919 + 1] = 0x85;
             // 1208: file status "42", the file is not open: every setter tests the open mode
             // 64544 (or the FCD's +7) for 128 and up, the closed state (109, 110, 113, 255 of
             // the close, 694, 737, 746, 752), and the front (346_77) gives it to a request whose

@@ -31,9 +31,9 @@ namespace QuabeVex.COBOL.FileHandler
                     System.Buffer.BlockCopy(_MF_LITBLOCK, 323, _MF_WS, 2608, 2);
                     _MF_LCDATA.bbo[_MF_LCDATA.bbp + 42] = 0;
                 }
-                // The 216-byte control block is copied from bbq to bbs before the branch logic, so
-                // later calls act on a copy while the original stays unchanged.
-                System.Buffer.BlockCopy(_MF_LCDATA.bbq, _MF_LCDATA.bbr, _MF_LCDATA.bbs, _MF_LCDATA.bbt, 216);
+                // The new file keeps the FCD rbldmain built for it (its name, type and keys); it
+                // takes dynamic access, as the input above, so the copy may write it (as 346_43).
+                _MF_LCDATA.bbs[_MF_LCDATA.bbt + 6] = 8;
                 System.Buffer.BlockCopy(_MF_LITBLOCK, 431, _MF_WS, 2560, 2);
                 switch (_MF_LCDATA.bbo[_MF_LCDATA.bbp + 43]) {
                     case 1:

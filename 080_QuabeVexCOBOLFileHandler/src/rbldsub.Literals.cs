@@ -41,10 +41,16 @@ namespace QuabeVex.COBOL.FileHandler
         /// each read-back: at the first, the file's index begins again, so the keys added after
         /// it find an empty index when the file is rebuilt in place. Left zero: 421, the write of
         /// each record at 2608 of that branch; in place the records are already in the file, and
-        /// a write (GARDELIO's 2919, without keys) would add a second copy of each. Not worked out,
-        /// and left zero: the other request codes (1, 54, 103-105, 147-151, 155-157, 275, 305, 311,
-        /// 315-321, 331, 335-339, 367-369, 419-421, 425-438, 465, 471, 526), the message numbers,
-        /// and the values INITDAT copies to 4796 and 5024-5097 and 31768 (1630-1729).
+        /// a write (GARDELIO's 2919, without keys) would add a second copy of each. The copy of an
+        /// indexed file into a new file (346_41) sends its own: 431 x"FA00" opens the input; 427
+        /// x"0082" reads the input's records by their place (2604, to the "10" that ends 346_65)
+        /// and reads the new file back for its keys (2606, 346_79); 429 x"0085", GARDELIO's 2919,
+        /// writes each record at 2608 without keys, as the index build adds them after (format 9
+        /// takes 309, 341 and 323 instead); 433 x"0081" adds each sorted key (2610, 346_83).
+        /// Not worked out, and left zero: the other request codes (1, 54, 103-105, 147-151,
+        /// 155-157, 275, 305, 311, 315-321, 331, 335-339, 367-369, 419-421, 425, 435-438, 465, 471,
+        /// 526), the message numbers, and the values INITDAT copies to 4796 and 5024-5097 and
+        /// 31768 (1630-1729).
         /// </summary>
         static rbldsub()
         {
@@ -74,7 +80,8 @@ namespace QuabeVex.COBOL.FileHandler
             // File and sort requests (big-endian opcodes, as GARDELIO and EXTSM take them).
             foreach (int[] request in new[] { new[] { 44, 0xFA80 }, new[] { 107, 0xFA02 },
                 new[] { 153, 0xFA00 }, new[] { 307, 0xFA01 }, new[] { 309, 0xFAF5 }, new[] { 323, 0xFAF3 }, new[] { 325, 0xFA80 },
-                new[] { 469, 0xFA88 }, new[] { 371, 0x0086 }, new[] { 313, 0x0084 }, new[] { 341, 0x0082 }, new[] { 423, 0x0081 }, new[] { 333, 0x0083 } })
+                new[] { 469, 0xFA88 }, new[] { 371, 0x0086 }, new[] { 313, 0x0084 }, new[] { 341, 0x0082 }, new[] { 423, 0x0081 }, new[] { 333, 0x0083 },
+                new[] { 431, 0xFA00 }, new[] { 427, 0x0082 }, new[] { 429, 0x0085 }, new[] { 433, 0x0081 } })
             {
                 lit[request[0]] = (byte)(request[1] >> 8);
                 lit[request[0] + 1] = (byte)request[1];

@@ -94,12 +94,14 @@ namespace QuabeVex.COBOL.FileHandler
         }
 
         /// <summary>
-        /// Names a work file and points the output FCD (bbs) at it: the data work file at 4048
-        /// while 491 is 0, else the index work file at 4304 (FCD +176/+56). The file goes in the
-        /// FHTEMP directory when one is set, else beside the output file, as "RB" with the
-        /// output name's last characters and the extension ".TMP" (".IDX" for the index), so the
-        /// rebuild never writes over a file it still reads. A caller that needs the output name
-        /// again keeps it first (346_43 at 3792, length aza); 346_29 copies the work files into place.
+        /// Names a work file and points the output FCD (bbs) at it when the output is the file
+        /// being read (bco, a rebuild in place): the data work file at 4048 while 491 is 0, else
+        /// the index work file at 4304 (FCD +176/+56). The file goes in the FHTEMP directory when
+        /// one is set, else beside the output file, as "RB" with the output name's last characters
+        /// and the extension ".TMP" (".IDX" for the index), so the rebuild never writes over a file
+        /// it still reads. A new file of another name (346_41's) keeps its name and is written
+        /// directly. A caller that needs the output name again keeps it first (346_43 at 3792,
+        /// length aza); 346_29 copies the work files into place.
         /// </summary>
         [SpecialName]
         private void _MF_PERFORM_346_57(ref _MF_LCTYPE_1 _MF_LCDATA)
@@ -111,6 +113,9 @@ namespace QuabeVex.COBOL.FileHandler
             string outputName = nameLength > 0 && name.Bytes != null
                 ? System.Text.Encoding.ASCII.GetString(name.Bytes, name.Index, System.Math.Min(nameLength, 256)).TrimEnd(' ', '\0')
                 : "";
+            string inputName = System.Text.Encoding.ASCII.GetString(_MF_LCDATA.bco, _MF_LCDATA.bcp, System.Math.Min(LoadBigEndianUnsigned(_MF_LCDATA.bbq, _MF_LCDATA.bbr + 54, 2), 256)).TrimEnd(' ', '\0');
+            if (outputName.Length > 0 && System.IO.Path.GetFullPath(outputName) != System.IO.Path.GetFullPath(inputName))
+                return;
             EnvVar.SetName("FHTEMP", this);
             string directory = EnvVar.GetEnvVar(this);
             if (EnvVar.IsOnException(this) || directory == null || directory.Trim().Length == 0)
