@@ -244,6 +244,13 @@ namespace QuabeVex.COBOL.FileHandler
             // (GARDELIO.Rebuild.cs). Chosen here as the others; x"0085" is left for 2919, the
             // write without keys.
             _MF_LIT[2925 + 1] = 0x86;
+            // 2921 and 2923: rbldsub's check walks the index of one key (its 319, 305): 2921 sets
+            // 64549 to 1, so that 84 (2923) begins at the key's first entry; 84 then gives the
+            // next entry each time, and "10" with the key's index figures (35776) after the last.
+            // 2937: 96 (GARDELIO.MFFH2.cs) also gives the run block (rbldsub's 369).
+            _MF_LIT[2921 + 1] = 0x87;
+            _MF_LIT[2923 + 1] = 0x88;
+            _MF_LIT[2937 + 1] = 0x89;
             // 1208: file status "42", the file is not open: every setter tests the open mode
             // 64544 (or the FCD's +7) for 128 and up, the closed state (109, 110, 113, 255 of
             // the close, 694, 737, 746, 752), and the front (346_77) gives it to a request whose

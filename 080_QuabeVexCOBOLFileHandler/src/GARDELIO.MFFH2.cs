@@ -345,7 +345,10 @@ namespace QuabeVex.COBOL.FileHandler
         // Requests 2935, 2877 and 2937 of 72 ask about the open file: they change no position
         // and report the current record position (64424 to 37296) and the record count (64704
         // to 37304), which 8 returns in the FCD (offsets 128 and 144). 2877 also reports the
-        // key in use (37414, which 31 returns at offset 66 for this code).
+        // key in use (37414, which 31 returns at offset 66 for this code); 2937 also hands the
+        // caller's record area the file's run block (35832, 1164 bytes: the four work-file
+        // names, the data length at 36856 and the counts by record type that 80 keeps at 36864),
+        // which rbldsub asks for once after a check has read the records back (its 369).
         [SpecialName]
         private void _MF_PERFORM_802794_94(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
@@ -370,6 +373,7 @@ namespace QuabeVex.COBOL.FileHandler
         private void _MF_PERFORM_802794_96(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             _MF_PERFORM_802794_94(ref _MF_LCDATA);
+            Buffer.BlockCopy(_MF_WSBLOCK, 35832, _MF_LCDATA.apj, _MF_LCDATA.apk, 1164);
         }
 
         // Request-level unlock. The mode is at 37072: 1 releases the record lock of this request

@@ -41,9 +41,22 @@ namespace QuabeVex.COBOL.FileHandler
         /// each read-back: at the first, the file's index begins again, so the keys added after
         /// it find an empty index when the file is rebuilt in place. Left zero: 421, the write of
         /// each record at 2608 of that branch; in place the records are already in the file, and
-        /// a write (GARDELIO's 2919, without keys) would add a second copy of each. Not worked out,
-        /// and left zero: the other request codes (1, 54, 103-105, 147-151, 155-157, 275, 305, 311,
-        /// 315-321, 331, 335-339, 367-369, 419-421, 425-438, 465, 471, 526), the message numbers,
+        /// a write (GARDELIO's 2919, without keys) would add a second copy of each. The check
+        /// (346_40, 7, 8) reads and changes nothing: 103 x"FA00" opens the file for input (346_44
+        /// on bbq, whose FCD bbs then copies); 427 x"0082" at 2606 reads its data records back
+        /// with their positions (346_79), as 341 does in the rebuild; 319 x"0087" and 305 x"0088"
+        /// (GARDELIO's 2921 and 2923) walk the index of the key at +60 (346_82): the first starts
+        /// the walk, the second gives the next entry (its key in the record area, its record's
+        /// position at +128) with "00" (351), and "10" (353) after the last, with the key's 52
+        /// bytes of index figures in the record area (346_102, 90); 369 x"0089" (GARDELIO's 2937),
+        /// once after the read-backs (346_78), gives the file's 1164-byte run block (work-file
+        /// names, data length, counts by record type) that 346_8 reports (346_19 deletes the
+        /// work files it names). The check's heading (448) and its verdict when it finds nothing
+        /// wrong (301) are messages 1448 and 1301: rbldsub's message numbers are 1000 plus their
+        /// offset, clear of rbldmain's (their offsets) in the catalogue both read (set 1). Not
+        /// worked out, and left
+        /// zero: the other request codes (1, 54, 105, 147-151, 155-157, 275, 311, 315-317, 321,
+        /// 331, 335-339, 367, 419-421, 425, 429-438, 465, 471, 526), the other message numbers,
         /// and the values INITDAT copies to 4796 and 5024-5097 and 31768 (1630-1729).
         /// </summary>
         static rbldsub()
@@ -54,6 +67,9 @@ namespace QuabeVex.COBOL.FileHandler
             lit[30] = 32;
             lit[35] = 48;
             lit[292] = 1;
+            System.Text.Encoding.ASCII.GetBytes("0010").CopyTo(lit, 351);
+            lit[301] = 1301 >> 8; lit[302] = 1301 & 255;
+            lit[448] = 1448 >> 8; lit[449] = 1448 & 255;
             System.Text.Encoding.ASCII.GetBytes(" Message not found in the catalogue").CopyTo(lit, 483);
             foreach (int template in new[] { 536, 752, 968, 1184, 1400 })
             {
@@ -74,7 +90,8 @@ namespace QuabeVex.COBOL.FileHandler
             // File and sort requests (big-endian opcodes, as GARDELIO and EXTSM take them).
             foreach (int[] request in new[] { new[] { 44, 0xFA80 }, new[] { 107, 0xFA02 },
                 new[] { 153, 0xFA00 }, new[] { 307, 0xFA01 }, new[] { 309, 0xFAF5 }, new[] { 323, 0xFAF3 }, new[] { 325, 0xFA80 },
-                new[] { 469, 0xFA88 }, new[] { 371, 0x0086 }, new[] { 313, 0x0084 }, new[] { 341, 0x0082 }, new[] { 423, 0x0081 }, new[] { 333, 0x0083 } })
+                new[] { 469, 0xFA88 }, new[] { 371, 0x0086 }, new[] { 313, 0x0084 }, new[] { 341, 0x0082 }, new[] { 423, 0x0081 }, new[] { 333, 0x0083 },
+                new[] { 103, 0xFA00 }, new[] { 427, 0x0082 }, new[] { 319, 0x0087 }, new[] { 305, 0x0088 }, new[] { 369, 0x0089 } })
             {
                 lit[request[0]] = (byte)(request[1] >> 8);
                 lit[request[0] + 1] = (byte)request[1];
