@@ -18,7 +18,7 @@ namespace QuabeVex.COBOL.FileHandler
         /// <item>3, ERROR-EXIT (346_12, errorLevel 1; 346_16, errorLevel 2): shows the message at
         /// 12042 and ends with errorLevel as the status.</item>
         /// <item>4, FINISH: shows the result (346_8), checks the file (346_7, 346_6) when options
-        /// changed it, replays the transaction log when one is named (346_10/11), and ends.</item>
+        /// changed it in place, replays the transaction log when one is named (346_10/11), and ends.</item>
         /// </list>
         /// </summary>
         [SpecialName]
@@ -113,7 +113,8 @@ namespace QuabeVex.COBOL.FileHandler
             if (Alphanumeric.CompareAlphaToAllAlpha(ws, 9964, _MF_LITBLOCK, 2, 256, 1) != 0 && _MF_PERFORM_346_17(ref _MF_LCDATA))
                 return true;
 
-            // The file's FCD: version 1, closed, the name at 9448, the record area at 12400.
+            // The file's FCD: version 1, closed, the name at 9448, the record area at 12400, the
+            // key area at 1192 (the keys of -K when the file gives none).
             Alphanumeric.InitBlock(ws, 12400, (byte)0, 176);
             ws[10426] = 0; ws[10427] = 216; ws[10428] = 1; ws[10431] = 128;
             int nameLength = 256;
@@ -126,6 +127,7 @@ namespace QuabeVex.COBOL.FileHandler
             }
             Comp5.Store64bit(Reference.GetPointer64(ws, 12400, 0, this), ws, 10584);
             Comp5.Store64bit(Reference.GetPointer64(ws, 9448, 0, this), ws, 10592);
+            Comp5.Store64bit(Reference.GetPointer64(ws, 1192, 0, this), ws, 10608);
             if (0 != this.newNameLength)
             {
                 int newLength = 256;
@@ -201,10 +203,10 @@ namespace QuabeVex.COBOL.FileHandler
             int status = this.returnCode;
             this.@_MF_PERFORM_346_8(ref _MF_LCDATA);
             this.returnCode = status;
-            if (0 == status && ws[924] == 1 && false == this.modeCheck())
+            if (0 == status && ws[924] == 1 && false == this.modeCheck() && 0 == this.newNameLength)
             {
-                // The changed file is opened once to show that it can be (346_7) and, when it
-                // opens, once more with the request at 107 between open and close (346_6).
+                // The file changed in place (a new file leaves it as it was) is opened once to show
+                // that it can be (346_7) and, when it opens, once more with the request at 107 (346_6).
                 this.@_MF_PERFORM_346_7(ref _MF_LCDATA);
                 if (ws[968] == 48)
                     this.@_MF_PERFORM_346_6(ref _MF_LCDATA);

@@ -125,6 +125,18 @@ namespace QuabeVex.COBOL.Tests
             }
         }
 
+        // A pointer item that was never set holds spaces, as working storage starts: no block
+        // has that address, so CBL_FREE_MEM answers 1 (a rebuild's end frees such a pointer).
+        [Fact]
+        public void FreeOfAnAddressThatNoBlockHasAnswersOne()
+        {
+            RuntimeSessionManager session = new RuntimeSessionManager(false);
+            using (session.Enter())
+            {
+                Assert.Equal(1, MemoryAPI.CBL_FREE_MEM((IntPtr)0x2020202020202020L));
+            }
+        }
+
         [Fact]
         public void FileRoutinesWriteAndReadAFile()
         {

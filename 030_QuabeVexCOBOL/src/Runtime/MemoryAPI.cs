@@ -34,7 +34,15 @@ namespace QuabeVex.COBOL.Runtime
         public static int CBL_FREE_MEM(IntPtr memAddress)
         {
             RunUnit runUnit = RunUnit.GetCurrentRunUnit();
-            Reference block = Reference.GetPointer(memAddress, runUnit);
+            Reference block;
+            try
+            {
+                block = Reference.GetPointer(memAddress, runUnit);
+            }
+            catch (COBOLRuntimeException)
+            {
+                return 1;   // an address that no block has (114 from the map)
+            }
             if (block == null || block.IsNull)
                 return 1;
             Free(runUnit, block);
