@@ -695,6 +695,11 @@ namespace QuabeVex.COBOL.FileHandler
 				}
 				Buffer.BlockCopy(_MF_LSBLOCK, 64800, _MF_LSBLOCK, 64780, 4);
 				_MF_PERFORM_802794_701(ref _MF_LCDATA);
+				// A record sequential file (organisation 1, 64969) has no mark after its records.
+				if (_MF_LSBLOCK[64969] == 1)
+				{
+					Alphanumeric.CopyBlock(_MF_LSBLOCK, 64936, _MF_LITBLOCK, 0, 4);
+				}
 				Comp5.Store32bit((int)(Comp5.Load32bitU(_MF_LSBLOCK, 64800, 4) + Comp5.Load32bitU(_MF_LSBLOCK, 64936, 4)), _MF_LSBLOCK, 64800);
 			}
 			if (_MF_LSBLOCK[35296] == 48)

@@ -13,14 +13,14 @@ namespace QuabeVex.COBOL.FileHandler
         /// XFH_TLOGREST); 88 the value 1 (mode not set, message set 1, flags 1); 101 the value 2
         /// (mode rebuild, the help pages' message set); 105 35, the length of the text at 327 that
         /// stands in when the message file cannot be read; the other modes are the values of
-        /// their own offsets (convert 42, convert to indexed 64, skip 115, convert to relative
+        /// their own offsets (convert 42, convert to indexed 64, skip 115, convert to record sequential
         /// 127, check 295, upgrade 309: rbldsub tests the same codes). The 2-byte message numbers
         /// are the values of their offsets as well. The keywords of the options: file types
         /// (346_55: 184/190 type 1, 195/198 type 2, 200 type 4, 203/205 type 3, 208 type 8, 129
         /// type 9, 211 type 5, 215 type 12, 219 type 15, 223 type 16), strategies (346_37: 230,
         /// 233, 236), organizations (346_46/34: 250 line sequential, 254 sequential, 257
         /// relative, 260 indexed; 263/264/265 S/I/R, 266/268 SI/RI), listing (346_30: 280 none,
-        /// 287 report) and the -L conversions (117 "R9" to indexed, 125 "9R" to relative); 246
+        /// 287 report) and the -L conversions (117 "R9" to indexed, 125 "9R" to record sequential); 246
         /// ": " the value separator; 362/364/390 x"FA02"/x"FA80"/x"FA00" (open i-o, close, open
         /// input); 366 and 367-369 a quote and a quote with "\\" (346_21/22); 372-379 an 8-byte
         /// zero (the read offset); 380/383 the characters that end a name; 388 "$(" (a bracketed

@@ -676,6 +676,11 @@ namespace QuabeVex.COBOL.FileHandler
                 {
                     ayq = _MF_LCDATA.bbq[_MF_LCDATA.bbr + 13];
                     _MF_PERFORM_346_49(ref _MF_LCDATA);
+                    if (_MF_PERFORM_346_CONVERT(ref _MF_LCDATA))
+                    {
+                        return true;
+                    }
+
                     rbldsub self = this;
                     byte[] source = _MF_LCDATA.bbq;
                     byte[] buffer;

@@ -532,7 +532,7 @@ namespace QuabeVex.COBOL.FileHandler
             System.Buffer.BlockCopy(_MF_LLITBLOCK, 526, _MF_LWSBLOCK, 2560, 2); //MOVE
             if (!_MF_PERFORM_346_44(ref _MF_LCDATA)) {
                 System.Buffer.BlockCopy(_MF_LLITBLOCK, 307, _MF_LWSBLOCK, 2560, 2); //MOVE
-                if (!_MF_PERFORM_346_45(ref _MF_LCDATA)) {
+                if (!_MF_PERFORM_346_45(ref _MF_LCDATA) && !_MF_PERFORM_346_CONVERT(ref _MF_LCDATA)) {
                     {
                         long LR1 = 0;
                         for (int LR2 = 0; LR2 < 8; LR2++) {

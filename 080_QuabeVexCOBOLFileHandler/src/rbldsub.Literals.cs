@@ -16,9 +16,10 @@ namespace QuabeVex.COBOL.FileHandler
         /// two work FCDs, 1400: an FCD with an 11-byte name (375); the names are not worked out); the
         /// record, name and key pointers are set by INITDAT and the paragraphs. 1730-1741 are the
         /// run modes of bat..bay (rbldmain's codes: convert 42, skip 115, check 295, upgrade 309,
-        /// to indexed 64, to relative 127). The EXTFH requests that the uses fix: 153 x"FA00",
+        /// to indexed 64, to record sequential 127). The EXTFH requests that the uses fix: 153 x"FA00",
         /// the first request on every file (open input: 346_9, 43, 41, 3), and 526 the same for the
-        /// record sequential file that 346_2 converts (its first request); 44 x"FA80", the
+        /// record sequential file that 346_2 converts (its first request), and 465 x"FA01" the
+        /// open of the record sequential file that 346_3 writes (its first request); 44 x"FA80", the
         /// request before each reopen and at the ends (346_9, 47, 48); 307 x"FA01", the open of
         /// the output when it is written plainly (346_43's last branch, then 2608 = 323 writes);
         /// 309 x"FAF5", the read at 2604 that 346_65 loops on until it ends; 323 x"FAF3", the
@@ -61,7 +62,7 @@ namespace QuabeVex.COBOL.FileHandler
         /// 1301: rbldsub's message numbers are 1000 plus their offset, clear of rbldmain's (their
         /// offsets) in the catalogue both read (set 1). Not worked out, and left zero: the other
         /// request codes (1, 54, 105, 147-151, 155-157, 275, 311, 315-317, 321, 331, 335-339, 367,
-        /// 419-421, 425, 435-438, 465, 471), the other message numbers, and the values
+        /// 419-421, 425, 435-438, 471), the other message numbers, and the values
         /// INITDAT copies to 4796 and 5024-5097 and 31768 (1630-1729).
         /// </summary>
         static rbldsub()
@@ -97,7 +98,7 @@ namespace QuabeVex.COBOL.FileHandler
                 new[] { 153, 0xFA00 }, new[] { 307, 0xFA01 }, new[] { 309, 0xFAF5 }, new[] { 323, 0xFAF3 }, new[] { 325, 0xFA80 },
                 new[] { 469, 0xFA88 }, new[] { 371, 0x0086 }, new[] { 313, 0x0084 }, new[] { 341, 0x0082 }, new[] { 423, 0x0081 }, new[] { 333, 0x0083 },
                 new[] { 431, 0xFA00 }, new[] { 427, 0x0082 }, new[] { 429, 0x0085 }, new[] { 433, 0x0081 },
-                new[] { 103, 0xFA00 }, new[] { 526, 0xFA00 }, new[] { 319, 0x0087 }, new[] { 305, 0x0088 }, new[] { 369, 0x0089 } })
+                new[] { 103, 0xFA00 }, new[] { 526, 0xFA00 }, new[] { 465, 0xFA01 }, new[] { 319, 0x0087 }, new[] { 305, 0x0088 }, new[] { 369, 0x0089 } })
             {
                 lit[request[0]] = (byte)(request[1] >> 8);
                 lit[request[0] + 1] = (byte)request[1];
