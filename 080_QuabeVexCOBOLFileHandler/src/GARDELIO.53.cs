@@ -695,8 +695,9 @@ namespace QuabeVex.COBOL.FileHandler
 				}
 				Buffer.BlockCopy(_MF_LSBLOCK, 64800, _MF_LSBLOCK, 64780, 4);
 				_MF_PERFORM_802794_701(ref _MF_LCDATA);
-				// A record sequential file (organisation 1, 64969) has no mark after its records.
-				if (_MF_LSBLOCK[64969] == 1)
+				// A record sequential file (organisation 1, 64969) of fixed-length records (64981
+				// clear) has no mark after its records.
+				if (_MF_LSBLOCK[64969] == 1 && _MF_LSBLOCK[64981] == 0)
 				{
 					Alphanumeric.CopyBlock(_MF_LSBLOCK, 64936, _MF_LITBLOCK, 0, 4);
 				}

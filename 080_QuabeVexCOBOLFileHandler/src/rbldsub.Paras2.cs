@@ -143,24 +143,32 @@ namespace QuabeVex.COBOL.FileHandler
         /// The records of a conversion (346_2, -L:R9, and 346_3, -L:9R), with both files open:
         /// each record the file gives on a read next (309 x"FAF5" on bbq) is written to the new
         /// file (323 x"FAF3" on bbs) with its length (+88), until the read ends ("1x"). The two
-        /// FCDs share one record area (rbldmain copies the file's FCD to the new file's). A read
-        /// or write that fails ends the run with its message (346_68, 346_115) and true.
+        /// FCDs share one record area (rbldmain copies the file's FCD to the new file's). The
+        /// count of records copied goes in +144 of both FCDs, where 346_2 (bbs) and 346_3 (bbq)
+        /// take the count they report. A read or write that fails ends the run with its message
+        /// (346_68, 346_115) and true.
         /// </summary>
         [SpecialName]
         private bool _MF_PERFORM_346_CONVERT(ref _MF_LCTYPE_1 _MF_LCDATA)
         {
             byte[] ws = _MF_WSBLOCK;
+            long records = 0;
             while (true)
             {
                 System.Buffer.BlockCopy(_MF_LITBLOCK, 309, ws, 2560, 2);
                 if (_MF_PERFORM_346_44(ref _MF_LCDATA))
                     return true;
                 if (_MF_LCDATA.bbq[_MF_LCDATA.bbr] == 49)
+                {
+                    StoreBigEndian(records, _MF_LCDATA.bbq, _MF_LCDATA.bbr + 144, 8);
+                    StoreBigEndian(records, _MF_LCDATA.bbs, _MF_LCDATA.bbt + 144, 8);
                     return false;
+                }
                 System.Buffer.BlockCopy(_MF_LCDATA.bbq, _MF_LCDATA.bbr + 88, _MF_LCDATA.bbs, _MF_LCDATA.bbt + 88, 4);
                 System.Buffer.BlockCopy(_MF_LITBLOCK, 323, ws, 2560, 2);
                 if (_MF_PERFORM_346_45(ref _MF_LCDATA))
                     return true;
+                records++;
             }
         }
 

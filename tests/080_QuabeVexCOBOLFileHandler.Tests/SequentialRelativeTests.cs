@@ -35,7 +35,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
             return Encoding.ASCII.GetString(record, 0, (fcd[90] << 8) | fcd[91]);
         }
 
-        // An FCD3 for a 20-byte record file (the area is longer: the write puts the record mark after it).
+        // An FCD3 for a 20-byte record file (the area is longer: a variable-length write puts the record mark after it).
         private static byte[] NewFcd(byte[] name, byte[] record, int organization, int access, int recordingMode)
         {
             byte[] fcd = new byte[216];
