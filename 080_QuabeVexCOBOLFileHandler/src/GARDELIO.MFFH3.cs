@@ -524,9 +524,10 @@ namespace QuabeVex.COBOL.FileHandler
         }
 
         // Reads the record at 35320: its header (353; the callers test the type, 32: deleted)
-        // and, for a data record, its data into the record area (354), as 340 hands it on for
-        // the records kept in the index (320, 709). The record is not one to pass over (35298 =
-        // 0, as 274 leaves it for the callers' read-again loops, 308 and 60.cs).
+        // and, for a data record, its data into the record area (354), as 299 moves it out of
+        // the index node for the records kept in the index (320) and 709 out of a slot read
+        // whole. The record is not one to pass over (35298 = 0, as 274 leaves it for the
+        // callers' read-again loops, 308 and 60.cs).
         [SpecialName]
         private void _MF_PERFORM_802794_338(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
@@ -559,12 +560,12 @@ namespace QuabeVex.COBOL.FileHandler
             }
         }
 
-        // Hands the record data of the slot (after the header) to the caller: 64792 bytes.
+        // The record is in the caller's area already (709 moved it from the slot, 299 from its
+        // entry in the index node): its length is the slot's, 64792 bytes.
         [SpecialName]
         private void _MF_PERFORM_802794_340(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             byte[] ws = _MF_WSBLOCK;
-            Buffer.BlockCopy(_MF_LCDATA.art, _MF_LCDATA.aru + (int)Comp5.Load32bitU(ws, 64952, 4), _MF_LCDATA.apj, _MF_LCDATA.apk, (int)Comp5.Load32bitU(ws, 64792, 4));
             Buffer.BlockCopy(ws, 64792, ws, 37388, 4);
         }
 
