@@ -324,7 +324,15 @@ namespace QuabeVex.COBOL.FileHandler
 						Alphanumeric.CopyBlock(_MF_RDBLOCK, 2898, _MF_LITBLOCK, 36, 2);
 						this._MF_PERFORM_346_55(ref _MF_LCDATA);
 						// The cursor position is read only after 346_55 has run.
-						this.baj = ScreenAPI.CBL_GET_CSR_POS(new Reference(_MF_RDBLOCK, 460, 2, -1744830464));
+						try
+						{
+							this.baj = ScreenAPI.CBL_GET_CSR_POS(new Reference(_MF_RDBLOCK, 460, 2, -1744830464));
+						}
+						catch (System.NotImplementedException)
+						{
+							// No screen window in this run unit: no cursor to read; the progress
+							// goes on after the heading (346_71).
+						}
 					}
 				}
 				_MF_RDBLOCK[492] = 1;

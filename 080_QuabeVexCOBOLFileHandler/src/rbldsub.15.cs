@@ -640,7 +640,15 @@ namespace QuabeVex.COBOL.FileHandler
                 if (ws[489] != 0 && 0 == _MF_LCDATA.bbo[_MF_LCDATA.bbp + 10] && !bav(_MF_LCDATA.bbo, _MF_LCDATA.bbp))
                 {
                     _MF_PERFORM_346_20(ref _MF_LCDATA);
-                    baj = ScreenAPI.CBL_GET_CSR_POS(new Reference(ws, 462, 2, -1744830464));
+                    try
+                    {
+                        baj = ScreenAPI.CBL_GET_CSR_POS(new Reference(ws, 462, 2, -1744830464));
+                    }
+                    catch (System.NotImplementedException)
+                    {
+                        // No screen window in this run unit: no cursor to read; the console
+                        // goes on where it is.
+                    }
                 }
                 return false;
             }

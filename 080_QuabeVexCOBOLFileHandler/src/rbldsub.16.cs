@@ -151,10 +151,19 @@ namespace QuabeVex.COBOL.FileHandler
                 if (!bav(_MF_LCDATA.bbo, _MF_LCDATA.bbp)) {
                     if ((QuabeVex.COBOL.Program.Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA.bbo, _MF_LCDATA.bbp + 34, _MF_LLITBLOCK, 31, 4) != 0)) {
                         _MF_PERFORM_346_20(ref _MF_LCDATA);
-                        baj = QuabeVex.COBOL.Runtime.ScreenAPI.CBL_GET_CSR_POS(new Reference(_MF_LWSBLOCK, 462, 2, -1744830464));
+                        try {
+                            baj = QuabeVex.COBOL.Runtime.ScreenAPI.CBL_GET_CSR_POS(new Reference(_MF_LWSBLOCK, 462, 2, -1744830464));
+                        }
+                        catch (System.NotImplementedException) {
+                            // No screen window in this run unit: no cursor to read.
+                        }
                         QuabeVex.COBOL.Program.Alphanumeric.CopyBlock(_MF_LWSBLOCK, 2898, _MF_LLITBLOCK, 1, 2); //MOVE
                         _MF_PERFORM_346_55(ref _MF_LCDATA);
-                        baj = QuabeVex.COBOL.Runtime.ScreenAPI.CBL_GET_CSR_POS(new Reference(_MF_LWSBLOCK, 460, 2, -1744830464));
+                        try {
+                            baj = QuabeVex.COBOL.Runtime.ScreenAPI.CBL_GET_CSR_POS(new Reference(_MF_LWSBLOCK, 460, 2, -1744830464));
+                        }
+                        catch (System.NotImplementedException) {
+                        }
                     }// END-IF
                 }// END-IF
             }// END-IF

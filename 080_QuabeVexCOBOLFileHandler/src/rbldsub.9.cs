@@ -436,7 +436,13 @@ namespace QuabeVex.COBOL.FileHandler {
                         global::QuabeVex.COBOL.Program.ConsoleIO.Write(".");
                     }
                     else {
-                        baj = global::QuabeVex.COBOL.Runtime.ScreenAPI.CBL_SET_CSR_POS(new QuabeVex.COBOL.Program.Reference(_MF_WSBLOCK, 460, 2, -1744830464));
+                        try {
+                            baj = global::QuabeVex.COBOL.Runtime.ScreenAPI.CBL_SET_CSR_POS(new QuabeVex.COBOL.Program.Reference(_MF_WSBLOCK, 460, 2, -1744830464));
+                        }
+                        catch (global::System.NotImplementedException) {
+                            // No screen window in this run unit: the total is written where the
+                            // console stands, after the heading or the total before it.
+                        }
                         global::QuabeVex.COBOL.Program.ConsoleIO.Write(_MF_WSBLOCK, 368, 10, this);
                     }
                 }

@@ -7,7 +7,9 @@ namespace QuabeVex.COBOL.FileHandler
         /// 0 x"00" (the end of a name handed to the byte-stream routines); 11-14 21, 27-30 32 and
         /// 31-34 0 (the run's status at bbo+28, big-endian: a read failed, a write failed, done);
         /// 15-22 an 8-byte zero (offsets); 23-26 4080, the copy chunk; 35 "0" (a handle that is
-        /// not open, as INITDAT fills 4624/4632); 291-292 the value 1 (the message set, the
+        /// not open, as INITDAT fills 4624/4632); 56-57 the edit picture of the 10-character
+        /// totals (the progress of -V:n, 346_71, and the report's counts, 346_122): Z(9)9, the
+        /// project's own choice (58-59 left zero: the usual point and comma); 291-292 the value 1 (the message set, the
         /// first position of a name); 483 the text shown when the message file cannot be read;
         /// 1616/1624/1628 the message file (rbldmain's: the two programs are one utility), its
         /// extension and the longest message, 280. The five FCD templates are FCD3 blocks of
@@ -72,6 +74,7 @@ namespace QuabeVex.COBOL.FileHandler
             lit[25] = 0x0F; lit[26] = 0xF0;
             lit[30] = 32;
             lit[35] = 48;
+            lit[56] = 0x68; lit[57] = 0x40;
             lit[292] = 1;
             System.Text.Encoding.ASCII.GetBytes("0010").CopyTo(lit, 351);
             lit[301] = 1301 >> 8; lit[302] = 1301 & 255;
