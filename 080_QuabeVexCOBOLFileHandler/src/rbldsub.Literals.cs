@@ -62,10 +62,30 @@ namespace QuabeVex.COBOL.FileHandler
         /// record type) that 346_8 reports (346_19 deletes the work files it names). The check's
         /// heading (448) and its verdict when it finds nothing wrong (301) are messages 1448 and
         /// 1301: rbldsub's message numbers are 1000 plus their offset, clear of rbldmain's (their
-        /// offsets) in the catalogue both read (set 1). Not worked out, and left zero: the other
-        /// request codes (1, 54, 105, 147-151, 155-157, 275, 311, 315-317, 321, 331, 335-339, 367,
-        /// 419-421, 425, 435-438, 471), the other message numbers, and the values
-        /// INITDAT copies to 4796 and 5024-5097 and 31768 (1630-1729).
+        /// offsets) in the catalogue both read (set 1). The report of -I and -N (346_9, 10, 11,
+        /// 121): 1-2 x"0003", the request that gives the file's 256-byte header (GARDELIO's 1093)
+        /// in the record area, which 346_9 reads its figures from; the same literal is the count
+        /// of three insertions (346_33) and the message that ends the progress of -V:n (346_75),
+        /// 3. 36-37 the value 2: two insertions (the compression line, 346_10) and the heading
+        /// of the progress (346_63), message 2. The report's lines are messages 1000 plus their
+        /// offset, the project's own choice as above (81 the rule around 83/85, the header's
+        /// state; 89/91 yes and no; 101 the name, 105 "indexed" and 109 the organization; 111
+        /// an unknown type, 115 the type; 117/119/121 and 123 the record format; 127 the
+        /// compression; 129 and 131 the longest and shortest record; 133-143 the header's
+        /// figures; 145 the keys' heading, 149 no keys, 151 the key lines' heading); 113, the
+        /// type's name to which 346_10 adds the type, is 1900 (1900-1916, clear of the others).
+        /// 105 is also the request of 346_41's branch for bbo+43 = 1, which the report's
+        /// message number sets here. The edit pictures: 87 Z(3)9 (the key's number), 93 ZZ (its
+        /// compression), 99 Z(4)9 (a part's start and length), 125 ZZ9 (the data compression),
+        /// 191 Z(17)9 (the report's figures); 1630 "]" and x"00" close the compression's "[n"
+        /// that INITDAT puts at 4792. The short listing of :NOPRINT (346_12) gives the file as
+        /// the options that describe it: 61 "O:" and 63/66/69 "SEQ", "IDX", "REL" (organizations
+        /// 1-3), 72 "T:" and the types 0-9 at 1680 (31768, five characters each, blank where no
+        /// -T keyword names one), 74 "R:", 76 "F", 77 "V", 78 "-", 79 "K:". Not worked out, and left zero: the other request codes (54,
+        /// 147, 155-157, 275, 311, 315-317, 321, 331, 335-339, 367, 419-421, 425, 435-438, 471),
+        /// the other message numbers (103 and 107, the names of the sequential and relative
+        /// organizations, are the requests x"FA00" and x"FA02" above), and the values INITDAT
+        /// copies to 5024-5097 (1632-1679).
         /// </summary>
         static rbldsub()
         {
@@ -75,6 +95,28 @@ namespace QuabeVex.COBOL.FileHandler
             lit[30] = 32;
             lit[35] = 48;
             lit[56] = 0x68; lit[57] = 0x40;
+            lit[2] = 3;
+            lit[37] = 2;
+            lit[87] = 0x62; lit[88] = 0x40;
+            lit[93] = 0x61;
+            lit[99] = 0x63; lit[100] = 0x40;
+            lit[125] = 0x61; lit[126] = 0x40;
+            lit[191] = 0x6F; lit[192] = 0x60; lit[193] = 0x40;
+            lit[1630] = (byte)']';
+            System.Text.Encoding.ASCII.GetBytes("O:SEQIDXRELT:R:FV-K:").CopyTo(lit, 61);
+            string[] types = { null, "TYPE1", "TY2", "TY3", "TY4", "TYP5", null, null, "TY8", "TY9" };
+            for (int type = 0; type < types.Length; type++)
+            {
+                if (types[type] != null)
+                    System.Text.Encoding.ASCII.GetBytes(types[type].PadRight(5)).CopyTo(lit, 1680 + 5 * type);
+            }
+            foreach (int message in new[] { 81, 83, 85, 89, 91, 101, 105, 109, 111, 115, 117, 119, 121, 123, 127, 129,
+                131, 133, 135, 137, 139, 141, 143, 145, 149, 151 })
+            {
+                lit[message] = (byte)((1000 + message) >> 8);
+                lit[message + 1] = (byte)(1000 + message);
+            }
+            lit[113] = 1900 >> 8; lit[114] = 1900 & 255;
             lit[292] = 1;
             System.Text.Encoding.ASCII.GetBytes("0010").CopyTo(lit, 351);
             lit[301] = 1301 >> 8; lit[302] = 1301 & 255;
