@@ -330,8 +330,9 @@ namespace QuabeVex.COBOL.FileHandler
 						}
 						catch (System.NotImplementedException)
 						{
-							// No screen window in this run unit: no cursor to read; the progress
-							// goes on after the heading (346_71).
+							// No screen window in this run unit: no cursor to read; the call
+							// ends as on a screen, and the progress goes on after the heading (346_71).
+							this.baj = 0;
 						}
 					}
 				}

@@ -646,8 +646,9 @@ namespace QuabeVex.COBOL.FileHandler
                     }
                     catch (System.NotImplementedException)
                     {
-                        // No screen window in this run unit: no cursor to read; the console
-                        // goes on where it is.
+                        // No screen window in this run unit: no cursor to read; the call ends
+                        // as on a screen, and the console goes on where it is.
+                        baj = 0;
                     }
                 }
                 return false;

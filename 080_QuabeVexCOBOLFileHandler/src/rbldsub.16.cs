@@ -155,7 +155,9 @@ namespace QuabeVex.COBOL.FileHandler
                             baj = QuabeVex.COBOL.Runtime.ScreenAPI.CBL_GET_CSR_POS(new Reference(_MF_LWSBLOCK, 462, 2, -1744830464));
                         }
                         catch (System.NotImplementedException) {
-                            // No screen window in this run unit: no cursor to read.
+                            // No screen window in this run unit: no cursor to read; the call
+                            // ends as on a screen.
+                            baj = 0;
                         }
                         QuabeVex.COBOL.Program.Alphanumeric.CopyBlock(_MF_LWSBLOCK, 2898, _MF_LLITBLOCK, 1, 2); //MOVE
                         _MF_PERFORM_346_55(ref _MF_LCDATA);
@@ -163,6 +165,7 @@ namespace QuabeVex.COBOL.FileHandler
                             baj = QuabeVex.COBOL.Runtime.ScreenAPI.CBL_GET_CSR_POS(new Reference(_MF_LWSBLOCK, 460, 2, -1744830464));
                         }
                         catch (System.NotImplementedException) {
+                            baj = 0;
                         }
                     }// END-IF
                 }// END-IF

@@ -440,8 +440,10 @@ namespace QuabeVex.COBOL.FileHandler {
                             baj = global::QuabeVex.COBOL.Runtime.ScreenAPI.CBL_SET_CSR_POS(new QuabeVex.COBOL.Program.Reference(_MF_WSBLOCK, 460, 2, -1744830464));
                         }
                         catch (global::System.NotImplementedException) {
-                            // No screen window in this run unit: the total is written where the
-                            // console stands, after the heading or the total before it.
+                            // No screen window in this run unit: the call ends as on a screen,
+                            // and the total is written where the console stands, after the
+                            // heading or the total before it.
+                            baj = 0;
                         }
                         global::QuabeVex.COBOL.Program.ConsoleIO.Write(_MF_WSBLOCK, 368, 10, this);
                     }
