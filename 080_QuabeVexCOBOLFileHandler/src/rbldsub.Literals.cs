@@ -9,8 +9,9 @@ namespace QuabeVex.COBOL.FileHandler
         /// 15-22 an 8-byte zero (offsets); 23-26 4080, the copy chunk; 35 "0" (a handle that is
         /// not open, as INITDAT fills 4624/4632); 56-57 the edit picture of the 10-character
         /// totals (the progress of -V:n, 346_71, and the report's counts, 346_122): Z(9)9, the
-        /// project's own choice (58-59 left zero: the usual point and comma); 291-292 the value 1 (the message set, the
-        /// first position of a name); 483 the text shown when the message file cannot be read;
+        /// project's own choice (58-59 left zero: the usual point and comma); 291-292 the value 1
+        /// (the message set, the first position of a name); 483 the text shown when the message
+        /// file cannot be read;
         /// 1616/1624/1628 the message file (rbldmain's: the two programs are one utility), its
         /// extension and the longest message, 280. The five FCD templates are FCD3 blocks of
         /// 216 bytes, version 1, closed, as the rest of 080 builds them (536: the recovered-file
@@ -81,8 +82,9 @@ namespace QuabeVex.COBOL.FileHandler
         /// that INITDAT puts at 4792. The short listing of :NOPRINT (346_12) gives the file as
         /// the options that describe it: 61 "O:" and 63/66/69 "SEQ", "IDX", "REL" (organizations
         /// 1-3), 72 "T:" and the types 0-9 at 1680 (31768, five characters each, blank where no
-        /// -T keyword names one), 74 "R:", 76 "F", 77 "V", 78 "-", 79 "K:". Not worked out, and left zero: the other request codes (54,
-        /// 147, 155-157, 275, 311, 315-317, 321, 331, 335-339, 367, 419-421, 425, 435-438, 471),
+        /// -T keyword names one), 74 "R:", 76 "F", 77 "V", 78 "-", 79 "K:". Not worked out, and
+        /// left zero: the other request codes (54, 147, 155-157, 275, 311, 315-317, 321, 331,
+        /// 335-339, 367, 419-421, 425, 435-438, 471),
         /// the other message numbers (103 and 107, the names of the sequential and relative
         /// organizations, are the requests x"FA00" and x"FA02" above), and the values INITDAT
         /// copies to 5024-5097 (1632-1679).
