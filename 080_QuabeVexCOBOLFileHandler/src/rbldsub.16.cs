@@ -531,6 +531,9 @@ namespace QuabeVex.COBOL.FileHandler
             #endregion
             System.Buffer.BlockCopy(_MF_LLITBLOCK, 526, _MF_LWSBLOCK, 2560, 2); //MOVE
             if (!_MF_PERFORM_346_44(ref _MF_LCDATA)) {
+                // The indexed file takes dynamic access, so that it takes the records in the order
+                // the file gives them, not only in key order (as 346_41's copy).
+                _MF_LCDATA.bbs[_MF_LCDATA.bbt + 6] = 8;
                 System.Buffer.BlockCopy(_MF_LLITBLOCK, 307, _MF_LWSBLOCK, 2560, 2); //MOVE
                 if (!_MF_PERFORM_346_45(ref _MF_LCDATA) && !_MF_PERFORM_346_CONVERT(ref _MF_LCDATA)) {
                     {
@@ -564,14 +567,16 @@ namespace QuabeVex.COBOL.FileHandler
             // azy is cleared on every call, so a value left from an earlier call is not reused.
             azy = 0;
             // Chooses one of three paths (steps 2, 3 or 4) from tests on the first parameter
-            // block. Every jump to mf283 skips the final write of the error message.
-            if (bax(_MF_LCDATA.bbo, _MF_LCDATA.bbp)) {
+            // block. Every jump to mf283 skips the final write of the error message. A copy into
+            // a new file (bat) of another organization (-O without -L) is such a conversion too:
+            // into an indexed file step 2, out of one step 3.
+            if (bax(_MF_LCDATA.bbo, _MF_LCDATA.bbp) || bat(_MF_LCDATA.bbo, _MF_LCDATA.bbp) && _MF_LCDATA.bbq[_MF_LCDATA.bbr + 5] != 2 && _MF_LCDATA.bbs[_MF_LCDATA.bbt + 5] == 2) {
                 if (!_MF_PERFORM_346_2(ref _MF_LCDATA)) {
                     // RESUME
                 }
                 // End if for PERFORM UNTIL
             }
-            else if (bay(_MF_LCDATA.bbo, _MF_LCDATA.bbp)) {
+            else if (bay(_MF_LCDATA.bbo, _MF_LCDATA.bbp) || bat(_MF_LCDATA.bbo, _MF_LCDATA.bbp) && _MF_LCDATA.bbq[_MF_LCDATA.bbr + 5] == 2 && _MF_LCDATA.bbs[_MF_LCDATA.bbt + 5] != 2) {
                 if (!_MF_PERFORM_346_3(ref _MF_LCDATA)) {
                     // RESUME
                 }
