@@ -17,7 +17,8 @@ namespace QuabeVex.COBOL.FileHandler
         /// 127, check 295, upgrade 309: rbldsub tests the same codes). The 2-byte message numbers
         /// are the values of their offsets as well. The keywords of the options: file types
         /// (346_55: 184/190 type 1, 195/198 type 2, 200 type 4, 203/205 type 3, 208 type 8, 129
-        /// type 9, 211 type 5, 215 type 12, 219 type 15, 223 type 16), strategies (346_37: 230,
+        /// type 9: "09 ", as the -L checks compare its 3 bytes with the type's two digits as
+        /// well, 211 type 5, 215 type 12, 219 type 15, 223 type 16), strategies (346_37: 230,
         /// 233, 236), organizations (346_46/34: 250 line sequential, 254 sequential, 257
         /// relative, 260 indexed; 263/264/265 S/I/R, 266/268 SI/RI), listing (346_30: 280 none,
         /// 287 report) and the -L conversions (117 "R9" to indexed, 125 "9R" to record sequential); 246
@@ -52,7 +53,7 @@ namespace QuabeVex.COBOL.FileHandler
             lit[108] = 3;
             Text(lit, 117, "R9");
             Text(lit, 125, "9R");
-            Text(lit, 129, "TY9");
+            Text(lit, 129, "09 ");
             Text(lit, 184, "FILE01");
             Text(lit, 190, "TYPE1");
             Text(lit, 195, "TY2");
