@@ -24,7 +24,7 @@ namespace QuabeVex.COBOL.FileHandler
             }
             _MF_LCDATA.bbq[_MF_LCDATA.bbr + 6] = 8;
             if (_MF_LCDATA.bbq[_MF_LCDATA.bbr + 9] == 8 || _MF_LCDATA.bbq[_MF_LCDATA.bbr + 9] == 9 || _MF_LCDATA.bbq[_MF_LCDATA.bbr + 9] == 16) {
-                if (_MF_LCDATA.bbq[_MF_LCDATA.bbr + 9] == 9) {
+                if (_MF_LCDATA.bbq[_MF_LCDATA.bbr + 9] == 9 || _MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] == 9) {
                     System.Buffer.BlockCopy(_MF_LITBLOCK, 309, _MF_WS, 2604, 2);
                     System.Buffer.BlockCopy(_MF_LITBLOCK, 341, _MF_WS, 2606, 2);
                     _MF_WS[2615] = 0;

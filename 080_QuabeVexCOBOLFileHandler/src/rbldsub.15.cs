@@ -344,6 +344,12 @@ namespace QuabeVex.COBOL.FileHandler
                 {
                     Buffer.BlockCopy(_MF_LITBLOCK, 427, ws, 2604, 2);
                     Buffer.BlockCopy(_MF_LITBLOCK, 427, ws, 2606, 2);
+                    // A file of format 9 keeps its records in its index: they are read back by
+                    // key (309), as 346_41 reads them.
+                    if (_MF_LCDATA.bbq[_MF_LCDATA.bbr + 9] == 9)
+                    {
+                        Buffer.BlockCopy(_MF_LITBLOCK, 309, ws, 2606, 2);
+                    }
                     Buffer.BlockCopy(_MF_LITBLOCK, 147, ws, 2608, 2);
                     // A value of 4, 8, 12 or 16 at offset 9 of bbq sets ws[490].
                     if (_MF_LCDATA.bbq[_MF_LCDATA.bbr + 9] == 4 || _MF_LCDATA.bbq[_MF_LCDATA.bbr + 9] == 8 || _MF_LCDATA.bbq[_MF_LCDATA.bbr + 9] == 12 || _MF_LCDATA.bbq[_MF_LCDATA.bbr + 9] == 16)

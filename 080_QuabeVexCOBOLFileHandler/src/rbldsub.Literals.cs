@@ -47,12 +47,13 @@ namespace QuabeVex.COBOL.FileHandler
         /// indexed file into a new file (346_41) sends its own: 431 x"FA00" opens the input; 427
         /// x"0082" reads the input's records by their place (2604, to the "10" that ends 346_65)
         /// and reads the new file back for its keys (2606, 346_79); 429 x"0085", GARDELIO's 2919,
-        /// writes each record at 2608 without keys, as the index build adds them after (format 9
-        /// takes 309, 341 and 323 instead); 433 x"0081" adds each sorted key (2610, 346_83). The
+        /// writes each record at 2608 without keys, as the index build adds them after (a file of
+        /// format 9 keeps its records in its index: the copy from or into one takes 309, 341
+        /// and 323 instead); 433 x"0081" adds each sorted key (2610, 346_83). The
         /// check (346_40, 7, 8) reads and changes nothing: 103 x"FA00" opens the file for input
         /// (346_44 on bbq, whose FCD bbs then copies); 427 at 2606 reads its data records back
-        /// with their positions (346_79); 319 x"0087" and 305 x"0088" (GARDELIO's 2921 and 2923)
-        /// walk the index of the key at +60 (346_82): the first starts the walk, the second gives
+        /// with their positions (346_79), 309 by key for a file of format 9; 319 x"0087" and 305
+        /// x"0088" (GARDELIO's 2921 and 2923) walk the index of the key at +60 (346_82): the first starts the walk, the second gives
         /// the next entry (its key in the record area, its record's position at +128) with "00"
         /// (351), and "10" (353) after the last, with the key's 52 bytes of index figures in the
         /// record area (346_102, 90); 369 x"0089" (GARDELIO's 2937), once after the read-backs
