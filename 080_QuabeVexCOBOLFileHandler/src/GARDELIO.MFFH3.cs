@@ -120,7 +120,7 @@ namespace QuabeVex.COBOL.FileHandler
             bool absent = ws[37084] == 0 && ws[64544] == 0 && Alphanumeric.CompareAlphaToAlpha(ws, 35296, _MF_LITBLOCK, 602, 2) == 0;
             if (created)
             {
-                if (ws[65074] == 1)
+                if (ws[64979] == 8 || ws[64979] == 9 || ws[64979] == 12 || ws[64979] == 16)
                 {
                     Comp5.Store32bit((int)(Comp5.Load32bitU(ws, 64920, 4) + Comp5.Load32bitU(ws, 64952, 4)), ws, 64920);
                     Comp5.Store32bit((int)(Comp5.Load32bitU(ws, 64924, 4) + Comp5.Load32bitU(ws, 64952, 4)), ws, 64924);
@@ -280,12 +280,13 @@ namespace QuabeVex.COBOL.FileHandler
         }
 
         // The read position has reached the end mark (64680): the file may have grown (another
-        // user appended), so the size is taken again. 35298 = 1 means there is no more data.
+        // user appended), so the size of the data file (64820, where 631 reads the records; not
+        // a separate index file, 64816) is taken again. 35298 = 1 means there is no more data.
         [SpecialName]
         private void _MF_PERFORM_802794_182(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             byte[] ws = _MF_WSBLOCK;
-            Buffer.BlockCopy(ws, 64816, ws, 35460, 4);
+            Buffer.BlockCopy(ws, 64820, ws, 35460, 4);
             _MF_PERFORM_802794_181(ref _MF_LCDATA);
             if (Comp5.Load64bitU(ws, 35312, 8) > Comp5.Load64bitU(ws, 64680, 8))
             {
