@@ -348,7 +348,7 @@ namespace QuabeVex.COBOL.FileHandler
                         if ((1 == this.inputTypeGiven))
                         {
                             digits = new byte[2];
-                            QuabeVex.COBOL.Program.Display.Store32bitUU(((System.UInt32)(this.inputTypeGiven % 100)), digits, 0, 2);
+                            QuabeVex.COBOL.Program.Display.Store32bitUU(((System.UInt32)(this.inputFileType % 100)), digits, 0, 2);
                             if ((QuabeVex.COBOL.Program.Alphanumeric.CompareAlphaToAlpha(digits, 0, _MF_LITBLOCK, 129, 2, 3) != 0))
                             {
                                 QuabeVex.COBOL.Program.Alphanumeric.CopyBlock(ws, 12042, _MF_LITBLOCK, 119, 2);
