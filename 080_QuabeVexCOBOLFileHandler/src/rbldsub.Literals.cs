@@ -53,7 +53,8 @@ namespace QuabeVex.COBOL.FileHandler
         /// check (346_40, 7, 8) reads and changes nothing: 103 x"FA00" opens the file for input
         /// (346_44 on bbq, whose FCD bbs then copies); 427 at 2606 reads its data records back
         /// with their positions (346_79), 309 by key for a file of format 9; 319 x"0087" and 305
-        /// x"0088" (GARDELIO's 2921 and 2923) walk the index of the key at +60 (346_82): the first starts the walk, the second gives
+        /// x"0088" (GARDELIO's 2921 and 2923) walk the index of the key at +60 (346_82): the
+        /// first starts the walk, the second gives
         /// the next entry (its key in the record area, its record's position at +128) with "00"
         /// (351), and "10" (353) after the last, with the key's 52 bytes of index figures in the
         /// record area (346_102, 90); 369 x"0089" (GARDELIO's 2937), once after the read-backs
