@@ -63,22 +63,26 @@ namespace QuabeVex.COBOL.FileHandler
         /// offsets) in the catalogue both read (set 1). So are the other messages it shows: the
         /// check's frame and verdicts (81, 83, 85; 346_8 and, for the header's flag, 346_11), its
         /// count that does not agree (281), the listings asked for (440-446, 346_52: 440 and 446
-        /// tell whether 346_8 compares the counts, -F:C256 off or on), the
-        /// duplicate key (321, 346_98; 359 and 361, 346_82) and the key of one repeated character
-        /// (339, 346_93); the report's header (346_10: 101 the name, 123 the record format named
-        /// by 117, 119 or 121, 115 the file's type, 129 and 131 the record lengths, 145-151
-        /// the keys) and the yes/no of each key's line (89, 91, 346_121); the file's size (297);
-        /// the progress of -V (407, 409, 303). The type's name is 1600 plus the type (113, to
-        /// which 346_10 adds the type), clear of the others. The report's numbers are edited with
+        /// tell whether 346_8 compares the counts, -F:C256 off or on), the duplicate key (321,
+        /// 346_98; 359 and 361, 346_82) and the key of one repeated character (339, 346_93); the
+        /// report's header (346_10: 101 the name, 123 the record format named by 117, 119 or 121,
+        /// 115 the file's type, 127 the data compression, 129 and 131 the record lengths, 145-151
+        /// the keys) and the yes/no of each key's line and of the data compression (89, 91,
+        /// 346_121); the check's counts (346_8: 283-289 the records by type
+        /// of the run block, 293 the records, 297 the file's size, 299 the data's length); the
+        /// progress of -V (407, 409, 303, each followed by the message at 36). 36 is the count
+        /// of inserts where two are given (346_10's data compression, 346_8's lines by type),
+        /// so that message is 2. The type's name is 1600 plus the type (113, to which 346_10
+        /// adds the type), clear of the others. The report's numbers are edited with
         /// the pictures 56 (Z(9)9), 87 (ZZZ9, a key's number), 93 (ZZ, its compression), 99
         /// (ZZZZ9, a part's start and length), 125 (ZZ9) and 191 (Z(17)9), in the edit
         /// descriptors of 030's Edited, with the decimal point and comma at 58; the heading of
         /// the keys' lines (151) names their columns. Not worked out, and left zero: the
         /// other request codes (1, 54, 105, 147, 155-157, 275, 311, 315-317, 331, 335-338,
-        /// 367, 419-421, 425, 435-438, 471), the messages that share an offset with one of them
-        /// or with the insert count at 36 (1, 36, 105 and so the organization's line 109, 331,
-        /// 341), the other message numbers (their lines need values not worked out), and the
-        /// values INITDAT copies to 4796 and 5024-5097 and 31768 (1630-1729).
+        /// 367, 419-421, 425, 435-438, 471), the messages at the offset of a request code (1,
+        /// 105 and so the organization's line 109, 331; 341 is x"0082"), the other message
+        /// numbers (their lines need values not worked out), and the values INITDAT copies to
+        /// 4796 and 5024-5097 and 31768 (1630-1729).
         /// </summary>
         static rbldsub()
         {
@@ -91,13 +95,14 @@ namespace QuabeVex.COBOL.FileHandler
             System.Text.Encoding.ASCII.GetBytes("0010").CopyTo(lit, 351);
             lit[301] = 1301 >> 8; lit[302] = 1301 & 255;
             lit[448] = 1448 >> 8; lit[449] = 1448 & 255;
-            foreach (int message in new[] { 81, 83, 85, 89, 91, 101, 111, 115, 117, 119, 121, 123, 129, 131, 145, 149, 151,
-                281, 297, 303, 321, 339, 359, 361, 407, 409, 440, 442, 444, 446 })
+            foreach (int message in new[] { 81, 83, 85, 89, 91, 101, 111, 115, 117, 119, 121, 123, 127, 129, 131, 145, 149, 151,
+                281, 283, 285, 287, 289, 293, 297, 299, 303, 321, 339, 359, 361, 407, 409, 440, 442, 444, 446 })
             {
                 lit[message] = (byte)((1000 + message) >> 8);
                 lit[message + 1] = (byte)(1000 + message);
             }
             lit[113] = 1600 >> 8; lit[114] = 1600 & 255;
+            lit[37] = 2;
             lit[56] = 0x68; lit[57] = 0x40;
             System.Text.Encoding.ASCII.GetBytes(".,").CopyTo(lit, 58);
             lit[87] = 0x62; lit[88] = 0x40;
