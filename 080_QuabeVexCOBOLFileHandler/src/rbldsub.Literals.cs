@@ -64,7 +64,11 @@ namespace QuabeVex.COBOL.FileHandler
         /// check's frame and verdicts (81, 83, 85; 346_8 and, for the header's flag, 346_11), its
         /// count that does not agree (281), the listings asked for (440-446, 346_52: 440 and 446
         /// tell whether 346_8 compares the counts, -F:C256 off or on), the duplicate key (321,
-        /// 346_98; 359 and 361, 346_82) and the key of one repeated character (339, 346_93); the
+        /// 346_98; 359 and 361, 346_82), the key of one repeated character (339, 346_93), a
+        /// record and its index entry that disagree (347 and 349, 346_105), a record not found in
+        /// the index and an entry that matches no record (337 and 335, 346_94/95 with -F:X and
+        /// 346_106, counted by 363 and 365 for each key), an index entry that cannot
+        /// be read (357, 355, 346_102) and the key they are found in (341, x"0082", so 130); the
         /// report's header (346_10: 101 the name, 123 the record format named by 117, 119 or 121,
         /// 115 the file's type, 127 the data compression, 129 and 131 the record lengths, 145-151
         /// the keys) and the yes/no of each key's line and of the data compression (89, 91,
@@ -78,9 +82,9 @@ namespace QuabeVex.COBOL.FileHandler
         /// (ZZZZ9, a part's start and length), 125 (ZZ9) and 191 (Z(17)9), in the edit
         /// descriptors of 030's Edited, with the decimal point and comma at 58; the heading of
         /// the keys' lines (151) names their columns. Not worked out, and left zero: the
-        /// other request codes (1, 54, 105, 147, 155-157, 275, 311, 315-317, 331, 335-338,
-        /// 367, 419-421, 425, 435-438, 471), the messages at the offset of a request code (1,
-        /// 105 and so the organization's line 109, 331; 341 is x"0082"), the other message
+        /// other request codes (1, 54, 105, 147, 155-157, 275, 311, 315-317, 331, 367, 419-421,
+        /// 425, 435-438, 471), the messages at the offset of a request code (1, 105 and so the
+        /// organization's line 109, 331), the other message
         /// numbers (their lines need values not worked out), and the values INITDAT copies to
         /// 4796 and 5024-5097 and 31768 (1630-1729).
         /// </summary>
@@ -96,7 +100,8 @@ namespace QuabeVex.COBOL.FileHandler
             lit[301] = 1301 >> 8; lit[302] = 1301 & 255;
             lit[448] = 1448 >> 8; lit[449] = 1448 & 255;
             foreach (int message in new[] { 81, 83, 85, 89, 91, 101, 111, 115, 117, 119, 121, 123, 127, 129, 131, 145, 149, 151,
-                281, 283, 285, 287, 289, 293, 297, 299, 303, 321, 339, 359, 361, 407, 409, 440, 442, 444, 446 })
+                281, 283, 285, 287, 289, 293, 297, 299, 303, 321, 335, 337, 339, 347, 349, 355, 357, 359, 361, 363, 365,
+                407, 409, 440, 442, 444, 446 })
             {
                 lit[message] = (byte)((1000 + message) >> 8);
                 lit[message + 1] = (byte)(1000 + message);
