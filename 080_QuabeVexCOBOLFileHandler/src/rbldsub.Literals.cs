@@ -74,7 +74,8 @@ namespace QuabeVex.COBOL.FileHandler
         /// the keys) and the yes/no of each key's line and of the data compression (89, 91,
         /// 346_121); the check's counts (346_8: 283-289 the records by type
         /// of the run block, 293 the records, 297 the file's size, 299 the data's length); the
-        /// progress of -V (407, 409, 303, each followed by the message at 36). 36 is the count
+        /// progress of -V (407, 409, 303, and 159 before the sort of the work file that -F:C2
+        /// asks for, each followed by the message at 36). 36 is the count
         /// of inserts where two are given (346_10's data compression, 346_8's lines by type),
         /// so that message is 2. The type's name is 1600 plus the type (113, to which 346_10
         /// adds the type), clear of the others. The report's numbers are edited with
@@ -100,7 +101,7 @@ namespace QuabeVex.COBOL.FileHandler
             lit[301] = 1301 >> 8; lit[302] = 1301 & 255;
             lit[448] = 1448 >> 8; lit[449] = 1448 & 255;
             foreach (int message in new[] { 81, 83, 85, 89, 91, 101, 111, 115, 117, 119, 121, 123, 127, 129, 131, 145, 149, 151,
-                281, 283, 285, 287, 289, 293, 297, 299, 303, 321, 335, 337, 339, 347, 349, 355, 357, 359, 361, 363, 365,
+                159, 281, 283, 285, 287, 289, 293, 297, 299, 303, 321, 335, 337, 339, 347, 349, 355, 357, 359, 361, 363, 365,
                 407, 409, 440, 442, 444, 446 })
             {
                 lit[message] = (byte)((1000 + message) >> 8);
