@@ -65,31 +65,41 @@ namespace QuabeVex.COBOL.FileHandler
         /// record type) that 346_8 reports (346_19 deletes the work files it names). The check's
         /// heading (448) and its verdict when it finds nothing wrong (301) are messages 1448 and
         /// 1301: rbldsub's message numbers are 1000 plus their offset, clear of rbldmain's (their
-        /// offsets) in the catalogue both read (set 1). The report of -I and -N (346_9, 10, 11,
-        /// 121): 1-2 x"0003", the request that gives the file's 256-byte header (GARDELIO's 1093)
-        /// in the record area, which 346_9 reads its figures from; the same literal is the count
-        /// of three insertions (346_33) and the message that ends the progress of -V:n (346_75),
-        /// 3. 36-37 the value 2: two insertions (the compression line, 346_10) and the heading
-        /// of the progress (346_63), message 2. The report's lines are messages 1000 plus their
-        /// offset, the project's own choice as above (81 the rule around 83/85, the header's
-        /// state; 89/91 yes and no; 101 the name, 105 "indexed" and 109 the organization; 111
-        /// an unknown type, 115 the type; 117/119/121 and 123 the record format; 127 the
-        /// compression; 129 and 131 the longest and shortest record; 133-143 the header's
-        /// figures; 145 the keys' heading, 149 no keys, 151 the key lines' heading); 113, the
-        /// type's name to which 346_10 adds the type, is 1900 (1900-1916, clear of the others).
-        /// 105 is also the request of 346_41's branch for bbo+43 = 1, which the report's
-        /// message number sets here. The edit pictures: 87 Z(3)9 (the key's number), 93 ZZ (its
-        /// compression), 99 Z(4)9 (a part's start and length), 125 ZZ9 (the data compression),
-        /// 191 Z(17)9 (the report's figures); 1630 "]" and x"00" close the compression's "[n"
-        /// that INITDAT puts at 4792. The short listing of :NOPRINT (346_12) gives the file as
-        /// the options that describe it: 61 "O:" and 63/66/69 "SEQ", "IDX", "REL" (organizations
-        /// 1-3), 72 "T:" and the types 0-9 at 1680 (31768, five characters each, blank where no
-        /// -T keyword names one), 74 "R:", 76 "F", 77 "V", 78 "-", 79 "K:". Not worked out, and
-        /// left zero: the other request codes (54, 147, 155-157, 275, 311, 315-317, 321, 331,
-        /// 335-339, 367, 419-421, 425, 435-438, 471),
-        /// the other message numbers (103 and 107, the names of the sequential and relative
-        /// organizations, are the requests x"FA00" and x"FA02" above), and the values INITDAT
-        /// copies to 5024-5097 (1632-1679).
+        /// offsets) in the catalogue both read (set 1). So are the other messages it shows: the
+        /// check's frame and verdicts (81, 83, 85; 346_8 and, for the header's flag, 346_11), its
+        /// count that does not agree (281), the listings asked for (440-446, 346_52: 440 and 446
+        /// tell whether 346_8 compares the counts, -F:C256 off or on), the duplicate key (321,
+        /// 346_98; 359 and 361, 346_82), the key of one repeated character (339, 346_93), a
+        /// record and its index entry that disagree (347 and 349, 346_105), a record not found in
+        /// the index and an entry that matches no record (337 and 335, 346_94/95 with -F:X and
+        /// 346_106, counted by 363 and 365 for each key), an index entry that cannot
+        /// be read (357, 355, 346_102) and the key they are found in (341, x"0082", so 130); the
+        /// report's header (346_10: 101 the name, 123 the record format named by 117, 119 or 121,
+        /// 115 the file's type, 127 the data compression, 129 and 131 the record lengths, 145-151
+        /// the keys) and the yes/no of each key's line and of the data compression (89, 91,
+        /// 346_121); the check's counts (346_8: 283-289 the records by type
+        /// of the run block, 293 the records, 297 the file's size, 299 the data's length); the
+        /// progress of -V (407, 409, 303, and 159 before the sort of the work file that -F:C2
+        /// asks for, each followed by the message at 36). 36 is the count
+        /// of inserts where two are given (346_10's data compression, 346_8's lines by type),
+        /// so that message is 2. The type's name is 1600 plus the type (113, to which 346_10
+        /// adds the type), clear of the others. 1-2 x"0003", the request that gives the file's
+        /// 256-byte header (GARDELIO's 1093) in the record area, which 346_9 reads the report's
+        /// figures from; the same literal is the count of three insertions (346_33) and the
+        /// message that ends the progress of -V:n (346_75), 3. The report's numbers are edited with
+        /// the pictures 56 (Z(9)9), 87 (ZZZ9, a key's number), 93 (ZZ, its compression), 99
+        /// (ZZZZ9, a part's start and length), 125 (ZZ9) and 191 (Z(17)9), in the edit
+        /// descriptors of 030's Edited, with the decimal point and comma at 58; the heading of
+        /// the keys' lines (151) names their columns; 1630 "]" and x"00" close the compression's
+        /// "[n" that INITDAT puts at 4792. The short listing of :NOPRINT (346_12) gives the file
+        /// as the options that describe it: 61 "O:" and 63/66/69 "SEQ", "IDX", "REL"
+        /// (organizations 1-3), 72 "T:" and the types 0-9 at 1680 (31768, five characters each,
+        /// the -T keyword, blank where none names one), 74 "R:", 76 "F", 77 "V", 78 "-", 79 "K:".
+        /// Not worked out, and left zero: the other request codes (54, 105, 147, 155-157, 275,
+        /// 311, 315-317, 331, 367, 419-421, 425, 435-438, 471), the messages at the offset of a
+        /// request code (105 and so the organization's line 109, 331), the other message
+        /// numbers (their lines need values not worked out), and the values INITDAT copies to
+        /// 4796 and 5024-5097 (1632-1679).
         /// </summary>
         static rbldsub()
         {
@@ -108,23 +118,25 @@ namespace QuabeVex.COBOL.FileHandler
             lit[191] = 0x6F; lit[192] = 0x60; lit[193] = 0x40;
             lit[1630] = (byte)']';
             System.Text.Encoding.ASCII.GetBytes("O:SEQIDXRELT:R:FV-K:").CopyTo(lit, 61);
-            string[] types = { null, "TYPE1", "TY2", "TY3", "TY4", "TYP5", null, null, "TY8", "TY9" };
+            string[] types = { null, "TYPE1", "TY2", "TY3", "TY4", "TYP5", null, null, "TY8", "09" };
             for (int type = 0; type < types.Length; type++)
             {
                 if (types[type] != null)
                     System.Text.Encoding.ASCII.GetBytes(types[type].PadRight(5)).CopyTo(lit, 1680 + 5 * type);
             }
-            foreach (int message in new[] { 81, 83, 85, 89, 91, 101, 105, 109, 111, 115, 117, 119, 121, 123, 127, 129,
-                131, 133, 135, 137, 139, 141, 143, 145, 149, 151 })
-            {
-                lit[message] = (byte)((1000 + message) >> 8);
-                lit[message + 1] = (byte)(1000 + message);
-            }
-            lit[113] = 1900 >> 8; lit[114] = 1900 & 255;
             lit[292] = 1;
             System.Text.Encoding.ASCII.GetBytes("0010").CopyTo(lit, 351);
             lit[301] = 1301 >> 8; lit[302] = 1301 & 255;
             lit[448] = 1448 >> 8; lit[449] = 1448 & 255;
+            foreach (int message in new[] { 81, 83, 85, 89, 91, 101, 111, 115, 117, 119, 121, 123, 127, 129, 131, 145, 149, 151,
+                159, 281, 283, 285, 287, 289, 293, 297, 299, 303, 321, 335, 337, 339, 347, 349, 355, 357, 359, 361, 363, 365,
+                407, 409, 440, 442, 444, 446 })
+            {
+                lit[message] = (byte)((1000 + message) >> 8);
+                lit[message + 1] = (byte)(1000 + message);
+            }
+            lit[113] = 1600 >> 8; lit[114] = 1600 & 255;
+            System.Text.Encoding.ASCII.GetBytes(".,").CopyTo(lit, 58);
             System.Text.Encoding.ASCII.GetBytes(" Message not found in the catalogue").CopyTo(lit, 483);
             foreach (int template in new[] { 536, 752, 968, 1184, 1400 })
             {
