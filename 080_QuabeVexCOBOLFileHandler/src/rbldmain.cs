@@ -3660,7 +3660,10 @@ namespace QuabeVex.COBOL.FileHandler
         public rbldmain()
         {
             this._MF_FIRST_TIME_1 = 0;
-            this._MF_WSBLOCK = new byte[12600];
+            // 12600 bytes of working storage and room after them for the 256-byte file header
+            // that 346_6's request (x"0003") returns into the 176-byte record area at 12400; it
+            // runs over the separators at 12576-12599, which MAIN sets again on every call.
+            this._MF_WSBLOCK = new byte[12656];
         }
 
         [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto)]
