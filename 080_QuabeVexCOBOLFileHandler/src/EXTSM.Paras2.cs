@@ -63,8 +63,25 @@ namespace QuabeVex.COBOL.FileHandler
                     Comp5.Store32bit((((_MF_LCDATA.acm[_MF_LCDATA.acn + 88] << 8) + _MF_LCDATA.acm[_MF_LCDATA.acn + 89] << 8) + _MF_LCDATA.acm[_MF_LCDATA.acn + 90] << 8) + _MF_LCDATA.acm[_MF_LCDATA.acn + 91], storage, 13800);
                 else
                     Comp5.Store32bit((_MF_LCDATA.acm[_MF_LCDATA.acn + 55] << 8) + _MF_LCDATA.acm[_MF_LCDATA.acn + 56], storage, 13800);
-                if (!_MF_PERFORM_346_50(ref _MF_LCDATA))
-                    return false;
+                if (zs <= 1)
+                    return _MF_PERFORM_346_50(ref _MF_LCDATA);
+                // A sort of several entries (zs, one per key group of the key block, 346_18)
+                // takes the record into the tree of each: the entry's state and block are loaded
+                // (346_55, 56), its tree addressed, and both kept again (346_44, 45). Entry 0 is
+                // left loaded, as the end of the input (346_20) begins with it.
+                for (zq = zs - 1; ; zq--)
+                {
+                    zp = zq * 98;
+                    _MF_PERFORM_346_55(ref _MF_LCDATA);
+                    _MF_PERFORM_346_56(ref _MF_LCDATA);
+                    _MF_PERFORM_346_3(ref _MF_LCDATA);
+                    if (_MF_PERFORM_346_50(ref _MF_LCDATA))
+                        return true;
+                    _MF_PERFORM_346_44(ref _MF_LCDATA);
+                    _MF_PERFORM_346_45(ref _MF_LCDATA);
+                    if (zq == 0)
+                        return false;
+                }
             }
             return true;
         }

@@ -264,6 +264,14 @@ namespace QuabeVex.COBOL.FileHandler
             // zp is zq times 98, e.g. zq = 10 gives 980; zq is unsigned, so values above 65535
             // cannot arise from two bytes and the product fits.
             zp *= 98;
+            // The entry turned to is loaded (its state, its block, its tree) before its output
+            // begins.
+            if (zs > 1)
+            {
+                _MF_PERFORM_346_55(ref _MF_LCDATA);
+                _MF_PERFORM_346_56(ref _MF_LCDATA);
+                _MF_PERFORM_346_3(ref _MF_LCDATA);
+            }
             if (!_MF_PERFORM_346_79(ref _MF_LCDATA))
             {
                 return false;

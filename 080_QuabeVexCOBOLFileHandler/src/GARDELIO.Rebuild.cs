@@ -11,7 +11,9 @@ namespace QuabeVex.COBOL.FileHandler
         // The index begins again, as a new file's does (78): the key table is built from the
         // FCD's key block (141 with tz 0, every key without a root) and 149 gives each key a new,
         // empty root in the key-information block (65008). The records stay where they are; the
-        // old nodes are left unused. 141 reads the key block through apn, as 122 points it.
+        // old nodes are left unused. 141 reads the key block through apn, as 122 points it; 122
+        // then takes the key count the keys are added under (64516, which 281 checks), as the
+        // open of a new file does, so that keys the rebuild gives (-K) replace the file's own.
         [SpecialName]
         private void _MF_MFFH_NEWINDEX(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
@@ -23,6 +25,8 @@ namespace QuabeVex.COBOL.FileHandler
             _MF_PERFORM_802794_141(ref _MF_LCDATA);
             uu = 0;
             _MF_PERFORM_802794_149(ref _MF_LCDATA);
+            if (ws[35296] == 48)
+                _MF_PERFORM_802794_122(ref _MF_LCDATA);
             // The index paragraphs answer a good step with 0 (as 82 takes it).
             if (ws[35296] == 0)
             {

@@ -253,15 +253,18 @@ _ws, (int) 404, (int) 4) != (uint) (((int) _MF_LCDATA.bci[_MF_LCDATA.bcj + 6] <<
                _ws, (int) 22308, _MF_LITBLOCK, (int) 31, (int) 4);
             QuabeVex.COBOL.Program.Comp5.Store32bit(8, _ws, (int)
 22312);
+            // Adding or removing a key (mode above 1) changes the key table before the input is
+            // opened: in place the two FCDs share one key area, and the output's open, which
+            // shares the input's file entry, takes the key table that the first open made.
+            if (_MF_LCDATA.bbo[_MF_LCDATA.bbp + 43] > (byte) 1 && _MF_PERFORM_346_60(ref _MF_LCDATA)) return true;
             Buffer.BlockCopy(_MF_LITBLOCK, (int) 153, _ws, (int) 2560, (int) 2);
             // The whole option setup runs only when _MF_PERFORM_346_44 returns false. A true
             // result from it is passed straight back as true.
             if (!_MF_PERFORM_346_44(ref _MF_LCDATA)) {
                 if (_MF_LCDATA.bbo[_MF_LCDATA.bbp + 43] > (byte) 1)
                 {
-                    // Adding or removing a key is done before any rebuild steps run. Those steps
-                    // then work on the changed key table.
-                    if (_MF_PERFORM_346_60(ref _MF_LCDATA)) return true;
+                    // The key was added or removed above, before any rebuild steps run. Those
+                    // steps then work on the changed key table.
                     _ws[2615] = (byte) 0;
                     // The extra step using the literal at offset 307 runs only when the flag at
                     // work byte 491 is above 0. The block above clears that flag when it runs.

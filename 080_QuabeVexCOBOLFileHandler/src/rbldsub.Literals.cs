@@ -60,9 +60,16 @@ namespace QuabeVex.COBOL.FileHandler
         /// record type) that 346_8 reports (346_19 deletes the work files it names). The check's
         /// heading (448) and its verdict when it finds nothing wrong (301) are messages 1448 and
         /// 1301: rbldsub's message numbers are 1000 plus their offset, clear of rbldmain's (their
-        /// offsets) in the catalogue both read (set 1). Not worked out, and left zero: the other
-        /// request codes (1, 54, 105, 147-151, 155-157, 275, 311, 315-317, 321, 331, 335-339, 367,
-        /// 419-421, 425, 435-438, 471), the other message numbers, and the values
+        /// offsets) in the catalogue both read (set 1). A key added or removed (-K:a, -K:v, -K:r:
+        /// bbo+43 2 or 3, 346_60 changes the key table of bbs) goes onto the file by 419 x"FA02",
+        /// the open i-o of the output with the changed table, which 346_43 closes again (44) before
+        /// the rebuild's own opens: a new file is made with the new keys. With more than one key
+        /// the sort holds one entry for each (EXTSM's zs): 346_78 ends the input of the first with
+        /// 325 and turns to each next one with 367 x"FA89" (EXTSM's 472, the entry numbered at
+        /// +60 of the sort FCD, 2188), whose sorted keys 346_83 and 346_82 then take. The values
+        /// are chosen here as the ones of those requests. Not worked out, and left zero: the other
+        /// request codes (1, 54, 105, 147-151, 155-157, 275, 311, 315-317, 321, 331, 335-339,
+        /// 421, 425, 435-438, 471), the other message numbers, and the values
         /// INITDAT copies to 4796 and 5024-5097 and 31768 (1630-1729).
         /// </summary>
         static rbldsub()
@@ -93,6 +100,9 @@ namespace QuabeVex.COBOL.FileHandler
                 lit[1730 + 2 * i] = (byte)(modes[i] >> 8);
                 lit[1731 + 2 * i] = (byte)modes[i];
             }
+            // The open of a file with its keys changed, the turn to the next sort entry.
+            lit[419] = 0xFA; lit[420] = 0x02;
+            lit[367] = 0xFA; lit[368] = 0x89;
             // File and sort requests (big-endian opcodes, as GARDELIO and EXTSM take them).
             foreach (int[] request in new[] { new[] { 44, 0xFA80 }, new[] { 107, 0xFA02 },
                 new[] { 153, 0xFA00 }, new[] { 307, 0xFA01 }, new[] { 309, 0xFAF5 }, new[] { 323, 0xFAF3 }, new[] { 325, 0xFA80 },
