@@ -30,6 +30,13 @@ namespace QuabeVex.COBOL.FileHandler
             }
             zp = 0;
             zq = 0;
+            // A sort of several entries gives the output of entry 0 first: it is loaded (its
+            // state, its block, its tree), as 346_51 loads each next one.
+            if (zs > 1) {
+                _MF_PERFORM_346_55(ref _MF_LCDATA);
+                _MF_PERFORM_346_56(ref _MF_LCDATA);
+                _MF_PERFORM_346_3(ref _MF_LCDATA);
+            }
             // False is returned only when _MF_PERFORM_346_23 fails. Every other path returns true.
             if (!_MF_PERFORM_346_79(ref _MF_LCDATA)) {
                 Alphanumeric.CopyBlock(_MF_PARAMSTACK, 13384, _MF_LITBLOCK, 72, 8);

@@ -67,11 +67,9 @@ namespace QuabeVex.COBOL.FileHandler
                     return _MF_PERFORM_346_50(ref _MF_LCDATA);
                 // A sort of several entries (zs, one per key group of the key block, 346_18)
                 // takes the record into the tree of each: the entry's state and block are loaded
-                // (346_55, 56), its tree addressed, and both kept again (346_44, 45). Entry 0 is
-                // left loaded, as the end of the input (346_20) begins with it.
-                for (zq = zs - 1; ; zq--)
+                // (346_55, 56), its tree addressed, and both kept again (346_44, 45).
+                for (zq = 0, zp = 0; zq < zs; zq++, zp += 98)
                 {
-                    zp = zq * 98;
                     _MF_PERFORM_346_55(ref _MF_LCDATA);
                     _MF_PERFORM_346_56(ref _MF_LCDATA);
                     _MF_PERFORM_346_3(ref _MF_LCDATA);
@@ -79,9 +77,8 @@ namespace QuabeVex.COBOL.FileHandler
                         return true;
                     _MF_PERFORM_346_44(ref _MF_LCDATA);
                     _MF_PERFORM_346_45(ref _MF_LCDATA);
-                    if (zq == 0)
-                        return false;
                 }
+                return false;
             }
             return true;
         }

@@ -51,6 +51,9 @@ namespace QuabeVex.COBOL.FileHandler
                     case 3:
                         _MF_PERFORM_346_57(ref _MF_LCDATA);
                         if (_MF_PERFORM_346_43(ref _MF_LCDATA)) return true;
+                        // The new file takes each record (429, as above): 346_43 leaves 421, the
+                        // write of a rebuild in place, whose records are in the file already.
+                        System.Buffer.BlockCopy(_MF_LITBLOCK, 429, _MF_WS, 2608, 2);
                         if (_MF_PERFORM_346_58(ref _MF_LCDATA)) return true;
                         if (_MF_LCDATA.bbo[_MF_LCDATA.bbp + 43] < 2) _MF_WS[2614] = 1;
                         break;

@@ -67,7 +67,12 @@ namespace QuabeVex.COBOL.FileHandler
         /// the sort holds one entry for each (EXTSM's zs): 346_78 ends the input of the first with
         /// 325 and turns to each next one with 367 x"FA89" (EXTSM's 472, the entry numbered at
         /// +60 of the sort FCD, 2188), whose sorted keys 346_83 and 346_82 then take. The values
-        /// are chosen here as the ones of those requests. Not worked out, and left zero: the other
+        /// are chosen here as the ones of those requests. 38-39 "\\" and 40-42 a quote and "\\",
+        /// a name on another machine, plain or quoted (rbldmain's 3 and 367, which its 346_21
+        /// compares the same way): a key is added or removed through work files (346_1's step
+        /// 346_5, 346_23's 346_29 or 28) only for a file named so (bco), the file itself changed
+        /// otherwise; left zero, they matched the zeros that 346_58 puts in bco for a new file
+        /// (its request 425 is not worked out). Not worked out, and left zero: the other
         /// request codes (1, 54, 105, 147-151, 155-157, 275, 311, 315-317, 321, 331, 335-339,
         /// 421, 425, 435-438, 471), the other message numbers, and the values
         /// INITDAT copies to 4796 and 5024-5097 and 31768 (1630-1729).
@@ -103,6 +108,8 @@ namespace QuabeVex.COBOL.FileHandler
             // The open of a file with its keys changed, the turn to the next sort entry.
             lit[419] = 0xFA; lit[420] = 0x02;
             lit[367] = 0xFA; lit[368] = 0x89;
+            // A name on another machine, plain or quoted.
+            System.Text.Encoding.ASCII.GetBytes("\\\\\"\\\\").CopyTo(lit, 38);
             // File and sort requests (big-endian opcodes, as GARDELIO and EXTSM take them).
             foreach (int[] request in new[] { new[] { 44, 0xFA80 }, new[] { 107, 0xFA02 },
                 new[] { 153, 0xFA00 }, new[] { 307, 0xFA01 }, new[] { 309, 0xFAF5 }, new[] { 323, 0xFAF3 }, new[] { 325, 0xFA80 },
