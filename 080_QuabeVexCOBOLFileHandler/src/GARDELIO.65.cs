@@ -954,6 +954,9 @@ namespace QuabeVex.COBOL.FileHandler
 			}
 			else
 			{
+				// The key table holds the keys of the FCD's key block (190 sized it by them,
+				// 64900): of a file that holds more, only as many are taken (122 then maps them).
+				uint sized = Comp5.Load32bitU(_MF_L_LCLBLOCK, 64900, 4);
 				uu       = 0;
 				vj    = Comp5.Load64bitU(
 				    _MF_L_LCLBLOCK,
@@ -984,11 +987,15 @@ namespace QuabeVex.COBOL.FileHandler
 					{
 						if (vk   
 						    >=
-						    vl)
+						    vl || uu >= sized)
 						{
 							break;
 						}
 						_MF_PERFORM_802794_593(ref _MF_LCDATA);
+					}
+					if (uu >= sized)
+					{
+						break;
 					}
 				}
 				Comp5.Store32bit((Int32)(uu),

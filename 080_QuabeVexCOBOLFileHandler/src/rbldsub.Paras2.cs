@@ -114,7 +114,7 @@ namespace QuabeVex.COBOL.FileHandler
                 ? System.Text.Encoding.ASCII.GetString(name.Bytes, name.Index, System.Math.Min(nameLength, 256)).TrimEnd(' ', '\0')
                 : "";
             string inputName = System.Text.Encoding.ASCII.GetString(_MF_LCDATA.bco, _MF_LCDATA.bcp, System.Math.Min(LoadBigEndianUnsigned(_MF_LCDATA.bbq, _MF_LCDATA.bbr + 54, 2), 256)).TrimEnd(' ', '\0');
-            if (outputName.Length > 0 && System.IO.Path.GetFullPath(outputName) != System.IO.Path.GetFullPath(inputName))
+            if (outputName.Length > 0 && (inputName.Length == 0 || System.IO.Path.GetFullPath(outputName) != System.IO.Path.GetFullPath(inputName)))
                 return;
             EnvVar.SetName("FHTEMP", this);
             string directory = EnvVar.GetEnvVar(this);
