@@ -100,7 +100,8 @@ namespace QuabeVex.COBOL.FileHandler
         /// one is set, else beside the output file, as "RB" with the output name's last characters
         /// and the extension ".TMP" (".IDX" for the index), so the rebuild never writes over a file
         /// it still reads. A new file of another name (346_41's) keeps its name and is written
-        /// directly. A caller that needs the output name again keeps it first (346_43 at 3792,
+        /// directly, as it does when the input's name is not known (346_58 fills bco from the
+        /// record area). A caller that needs the output name again keeps it first (346_43 at 3792,
         /// length aza); 346_29 copies the work files into place.
         /// </summary>
         [SpecialName]
