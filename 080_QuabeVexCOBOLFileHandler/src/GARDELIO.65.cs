@@ -955,8 +955,10 @@ namespace QuabeVex.COBOL.FileHandler
 			else
 			{
 				// The key table holds the keys of the FCD's key block (190 sized it by them,
-				// 64900): of a file that holds more, only as many are taken (122 then maps them).
+				// 64900): of a file that holds more, only as many are taken, and 122 maps them
+				// when 37086 allows a mismatch; else the file's keys do not fit the FCD ("39").
 				uint sized = Comp5.Load32bitU(_MF_L_LCLBLOCK, 64900, 4);
+				bool full = false;
 				uu       = 0;
 				vj    = Comp5.Load64bitU(
 				    _MF_L_LCLBLOCK,
@@ -987,14 +989,23 @@ namespace QuabeVex.COBOL.FileHandler
 					{
 						if (vk   
 						    >=
-						    vl || uu >= sized)
+						    vl)
 						{
+							break;
+						}
+						if (uu >= sized)
+						{
+							full = true;
 							break;
 						}
 						_MF_PERFORM_802794_593(ref _MF_LCDATA);
 					}
-					if (uu >= sized)
+					if (full)
 					{
+						if (_MF_L_LCLBLOCK[37086] == 0)
+						{
+							Alphanumeric.CopyBlock(_MF_L_LCLBLOCK, 35296, _MF_LITBLOCK, 735, 2);
+						}
 						break;
 					}
 				}
