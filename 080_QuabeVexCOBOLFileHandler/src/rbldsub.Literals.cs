@@ -95,8 +95,20 @@ namespace QuabeVex.COBOL.FileHandler
         /// as the options that describe it: 61 "O:" and 63/66/69 "SEQ", "IDX", "REL"
         /// (organizations 1-3), 72 "T:" and the types 0-9 at 1680 (31768, five characters each,
         /// the -T keyword, blank where none names one), 74 "R:", 76 "F", 77 "V", 78 "-", 79 "K:".
+        /// A key added or removed (-K:a, -K:v, -K:r: bbo+43 2 or 3, 346_60 changes the key table of
+        /// bbs) goes onto the file by 419 x"FA02", the open i-o of the output with the changed
+        /// table, which 346_43 closes again (44) before the rebuild's own opens: a new file is made
+        /// with the new keys. With more than one key the sort holds one entry for each (EXTSM's
+        /// zs): 346_78 ends the input of the first with 325 and turns to each next one with 367
+        /// x"FA89" (EXTSM's 472, the entry numbered at +60 of the sort FCD, 2188), whose sorted
+        /// keys 346_83 and 346_82 then take. The values are chosen here as the ones of those
+        /// requests. 38-39 "\\" and 40-42 a quote and "\\", a name on another machine, plain or
+        /// quoted (rbldmain's 3 and 367, which its 346_21 compares the same way): a key is added or
+        /// removed through work files (346_1's step 346_5, 346_23's 346_29 or 28) only for a file
+        /// named so (bco), the file itself changed otherwise; left zero, they matched the zeros
+        /// that 346_58 puts in bco for a new file (its request 425 is not worked out).
         /// Not worked out, and left zero: the other request codes (54, 105, 147, 155-157, 275,
-        /// 311, 315-317, 331, 367, 419-421, 425, 435-438, 471), the messages at the offset of a
+        /// 311, 315-317, 331, 421, 425, 435-438, 471), the messages at the offset of a
         /// request code (105 and so the organization's line 109, 331), the other message
         /// numbers (their lines need values not worked out), and the values INITDAT copies to
         /// 4796 and 5024-5097 (1632-1679).
@@ -154,6 +166,11 @@ namespace QuabeVex.COBOL.FileHandler
                 lit[1730 + 2 * i] = (byte)(modes[i] >> 8);
                 lit[1731 + 2 * i] = (byte)modes[i];
             }
+            // The open of a file with its keys changed, the turn to the next sort entry.
+            lit[419] = 0xFA; lit[420] = 0x02;
+            lit[367] = 0xFA; lit[368] = 0x89;
+            // A name on another machine, plain or quoted.
+            System.Text.Encoding.ASCII.GetBytes("\\\\\"\\\\").CopyTo(lit, 38);
             // File and sort requests (big-endian opcodes, as GARDELIO and EXTSM take them).
             foreach (int[] request in new[] { new[] { 44, 0xFA80 }, new[] { 107, 0xFA02 },
                 new[] { 153, 0xFA00 }, new[] { 307, 0xFA01 }, new[] { 309, 0xFAF5 }, new[] { 323, 0xFAF3 }, new[] { 325, 0xFA80 },

@@ -100,7 +100,8 @@ namespace QuabeVex.COBOL.FileHandler
         /// one is set, else beside the output file, as "RB" with the output name's last characters
         /// and the extension ".TMP" (".IDX" for the index), so the rebuild never writes over a file
         /// it still reads. A new file of another name (346_41's) keeps its name and is written
-        /// directly. A caller that needs the output name again keeps it first (346_43 at 3792,
+        /// directly, as it does when the input's name is not known (346_58 fills bco from the
+        /// record area). A caller that needs the output name again keeps it first (346_43 at 3792,
         /// length aza); 346_29 copies the work files into place.
         /// </summary>
         [SpecialName]
@@ -114,7 +115,7 @@ namespace QuabeVex.COBOL.FileHandler
                 ? System.Text.Encoding.ASCII.GetString(name.Bytes, name.Index, System.Math.Min(nameLength, 256)).TrimEnd(' ', '\0')
                 : "";
             string inputName = System.Text.Encoding.ASCII.GetString(_MF_LCDATA.bco, _MF_LCDATA.bcp, System.Math.Min(LoadBigEndianUnsigned(_MF_LCDATA.bbq, _MF_LCDATA.bbr + 54, 2), 256)).TrimEnd(' ', '\0');
-            if (outputName.Length > 0 && System.IO.Path.GetFullPath(outputName) != System.IO.Path.GetFullPath(inputName))
+            if (outputName.Length > 0 && (inputName.Length == 0 || System.IO.Path.GetFullPath(outputName) != System.IO.Path.GetFullPath(inputName)))
                 return;
             EnvVar.SetName("FHTEMP", this);
             string directory = EnvVar.GetEnvVar(this);
