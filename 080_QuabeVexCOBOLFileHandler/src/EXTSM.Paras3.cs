@@ -30,6 +30,9 @@ namespace QuabeVex.COBOL.FileHandler
             _MF_FIRST_TIME_2 = 0;
             // 284937 bytes: the highest working-storage byte used is 284936 (the packer's byte).
             _MF_WSBLOCK = new byte[284937];
+            // 13959: a COMP-5 number is held low byte first here (as 030's Comp5 keeps it), so
+            // 346_128 turns a COMP-5 key part round before it is compared.
+            _MF_WSBLOCK[13959] = 1;
             // aat arms the one-time probe of 346_1.
             aat = true;
             // zj: one length per USING/GIVING file (13488 runs up to 5272 + 5273, 255 each); aan:

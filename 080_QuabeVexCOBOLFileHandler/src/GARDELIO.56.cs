@@ -539,7 +539,11 @@ namespace QuabeVex.COBOL.FileHandler
 				_MF_WKBLOCK[35754] = 2;
 				_MF_WKBLOCK[35755] = 0;
 				_MF_WKBLOCK[35756] = 0;
+				// 390 makes the handle it creates the current and the data file's (64816, 64820):
+				// a work file's is neither, so both are kept.
+				ulong handles = Comp5.Load64bitU(_MF_WKBLOCK,64816,8);
 				_MF_PERFORM_802794_390(ref _MF_LCDATA);
+				Comp5.Store64bit((long)handles,_MF_WKBLOCK,64816);
 				System.Buffer.BlockCopy(_MF_WKBLOCK,35460,_MF_LCDATA.aqt,_MF_LCDATA.aqu+8,4);
 			}
 			// Any status other than zero or literal 686 sets the status field from literal 2903.

@@ -126,6 +126,14 @@ namespace QuabeVex.COBOL.FileHandler
                     }
                 }
                 Comp5.Store64bit((long)vr, array, 37296);
+                // The check with listings (64562) lists where the first key's entries point (slot
+                // 2), as 354 lists the records; a file of format 9 (64979) keeps its records in
+                // its index entries, which point to no record of their own: neither is listed.
+                if (array[64562] != 0 && Comp5.Load32bitU(array, 37420, 2) == 0 && array[64979] != 9)
+                {
+                    Comp5.Store32bit(2, array, 35480);
+                    _MF_PERFORM_802794_385(ref _MF_LCDATA);
+                }
                 // Mode 5 is set after a success and 255 after a failure, and step 157 runs on both
                 // paths.
                 array[64549] = 5;

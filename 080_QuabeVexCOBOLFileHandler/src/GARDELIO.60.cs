@@ -391,6 +391,28 @@ namespace QuabeVex.COBOL.FileHandler
             byte[] _MF_LS = _MF_WSBLOCK;
             _MF_PERFORM_802794_257(ref _MF_LCDATA);
         }
+        // Adds one 12-byte entry to the listing of the check (-F:C2) whose slot (0-3) is at
+        // 35480: the record's position (37296) and a 4-byte value, zero for the records and
+        // the index entries (rbldsub compares the positions; 346_128). A full buffer (1024
+        // entries) goes out to the work file (386) and starts again empty.
+        [global::System.Runtime.CompilerServices.SpecialName()]
+        private void _MF_PERFORM_802794_385(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] _MF_LS = _MF_WSBLOCK;
+            Reference _MF_COBVAR6 = Reference.GetReference(((long)(Comp5.Load64bitU(_MF_LS, 
+                        37000 + (int)Comp5.Load32bitU(_MF_LS, 35480, 4) * 8, 8))), 0, ((IObjectControl)(this)));
+            _MF_LCDATA.aqt = _MF_COBVAR6.Bytes;
+            _MF_LCDATA.aqu = _MF_COBVAR6.Index;
+            int used = (int)Comp5.Load32bitU(_MF_LCDATA.aqt, (_MF_LCDATA.aqu + 16), 4);
+            Buffer.BlockCopy(_MF_LS, 37296, _MF_LCDATA.aqt, (_MF_LCDATA.aqu + 20 + used), 8);
+            Alphanumeric.CopyBlock(_MF_LCDATA.aqt, (_MF_LCDATA.aqu + 28 + used), _MF_LITBLOCK, 0, 4);
+            Comp5.Store32bit(used + 12, _MF_LCDATA.aqt, (_MF_LCDATA.aqu + 16));
+            if (used + 12 == 12288)
+            {
+                _MF_PERFORM_802794_386(ref _MF_LCDATA);
+                Alphanumeric.CopyBlock(_MF_LCDATA.aqt, (_MF_LCDATA.aqu + 16), _MF_LITBLOCK, 0, 4);
+            }
+        }
         [global::System.Runtime.CompilerServices.SpecialName()]
         private void _MF_PERFORM_802794_386(ref _MF_LCTYPE_3 _MF_LCDATA)
         {

@@ -753,8 +753,9 @@ namespace QuabeVex.COBOL.FileHandler // GARDELIO
           #line 1128 "GARDELIO.cbl"
           // The index aru + length - 1 is the record's last byte, the same byte 893 tests.
           // Example: length 50 reads index aru + 49. The flag is set only if the status also
-          // equals literal 324.
-          if (_MF_LCDATA.art[_MF_LCDATA.aru + ((int) (Comp5.Load32bitU(_as, 64800, 4)) - 1)] == _as[64963] && Alphanumeric.CompareAlphaToAlpha(_as, 35296, _MF_LITBLOCK, 324, 2) == 0)
+          // equals literal 324. A record sequential file (64969 = 1) has no mark after its
+          // records, so none of them is passed over.
+          if (_as[64969] != 1 && _MF_LCDATA.art[_MF_LCDATA.aru + ((int) (Comp5.Load32bitU(_as, 64800, 4)) - 1)] == _as[64963] && Alphanumeric.CompareAlphaToAlpha(_as, 35296, _MF_LITBLOCK, 324, 2) == 0)
           #line 1129 "GARDELIO.cbl"
           {
             #line 1130 "GARDELIO.cbl"

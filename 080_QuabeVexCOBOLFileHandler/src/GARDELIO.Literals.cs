@@ -254,6 +254,10 @@ namespace QuabeVex.COBOL.FileHandler
             _MF_LIT[2921 + 1] = 0x87;
             _MF_LIT[2923 + 1] = 0x88;
             _MF_LIT[2937 + 1] = 0x89;
+            // 1011: x"0018", the check's open (rbldsub's 103): opens the file for input and makes
+            // the four work files of the listings (79; 64562 set: 385 adds to them, 96 writes
+            // them out). The same pool slot is the 24 of a 24-byte name split block (17, 20).
+            _MF_LIT[1011 + 1] = 0x18;
             // 1208: file status "42", the file is not open: every setter tests the open mode
             // 64544 (or the FCD's +7) for 128 and up, the closed state (109, 110, 113, 255 of
             // the close, 694, 737, 746, 752), and the front (346_77) gives it to a request whose

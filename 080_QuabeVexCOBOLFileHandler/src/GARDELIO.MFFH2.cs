@@ -46,7 +46,10 @@ namespace QuabeVex.COBOL.FileHandler
             _MF_PERFORM_802794_1(ref _MF_LCDATA);
             if (ws[35296] == 48)
             {
-                if (ws[37427] >= 128 && ws[37081] != 1 && ws[37081] != 8)
+                // The check's open (1011, x"0018": rbldsub's 103) comes on a closed file as the
+                // opens (37081 = 1) and the delete (8) do; the paragraph that takes it tests it.
+                if (ws[37427] >= 128 && ws[37081] != 1 && ws[37081] != 8
+                    && Alphanumeric.CompareAlphaToAlpha(ws, 37078, _MF_LITBLOCK, 1011, 2) != 0)
                 {
                     _MF_PERFORM_802794_5(ref _MF_LCDATA);
                 }
@@ -372,6 +375,22 @@ namespace QuabeVex.COBOL.FileHandler
         [SpecialName]
         private void _MF_PERFORM_802794_96(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
+            byte[] ws = _MF_WSBLOCK;
+            // The run block ends the check's reading: its listings (64562) go out to their work
+            // files, which are closed (378) and left, by their names, to the caller.
+            if (ws[64562] != 0)
+            {
+                for (int slot = 0; slot < 4; slot++)
+                {
+                    Buffer.BlockCopy(ws, 37000 + slot * 8, ws, 35432, 8);
+                    if (Comp5.Load64bitU(ws, 35432, 8) != 0)
+                    {
+                        _MF_PERFORM_802794_378(ref _MF_LCDATA);
+                        Alphanumeric.CopyBlock(ws, 37000 + slot * 8, _MF_LITBLOCK, 2590, 8);
+                    }
+                }
+                ws[64562] = 0;
+            }
             _MF_PERFORM_802794_94(ref _MF_LCDATA);
             Buffer.BlockCopy(_MF_WSBLOCK, 35832, _MF_LCDATA.apj, _MF_LCDATA.apk, 1164);
         }

@@ -402,6 +402,12 @@ namespace QuabeVex.COBOL.FileHandler
             {
                 _MF_PERFORM_802794_357(ref _MF_LCDATA);
                 Buffer.BlockCopy(ws, 37388, ws, 35396, 4);
+                // The check with listings (64562) lists the record's position (slot 0).
+                if (ws[64562] != 0)
+                {
+                    Alphanumeric.CopyBlock(ws, 35480, _MF_LITBLOCK, 0, 4);
+                    _MF_PERFORM_802794_385(ref _MF_LCDATA);
+                }
             }
         }
 

@@ -53,7 +53,8 @@ namespace QuabeVex.COBOL.FileHandler
         /// writes each record at 2608 without keys, as the index build adds them after (a file of
         /// format 9 keeps its records in its index: the copy from or into one takes 309, 341
         /// and 323 instead); 433 x"0081" adds each sorted key (2610, 346_83). The
-        /// check (346_40, 7, 8) reads and changes nothing: 103 x"FA00" opens the file for input
+        /// check (346_40, 7, 8) reads and changes nothing: 103 x"0018", GARDELIO's special open
+        /// (its 1011), opens the file for input and makes the four work files of the listings
         /// (346_44 on bbq, whose FCD bbs then copies); 427 at 2606 reads its data records back
         /// with their positions (346_79), 309 by key for a file of format 9; 319 x"0087" and 305
         /// x"0088" (GARDELIO's 2921 and 2923) walk the index of the key at +60 (346_82): the
@@ -62,7 +63,12 @@ namespace QuabeVex.COBOL.FileHandler
         /// (351), and "10" (353) after the last, with the key's 52 bytes of index figures in the
         /// record area (346_102, 90); 369 x"0089" (GARDELIO's 2937), once after the read-backs
         /// (346_78), gives the file's 1164-byte run block (work-file names, data length, counts by
-        /// record type) that 346_8 reports (346_19 deletes the work files it names). The check's
+        /// record type) that 346_8 reports (346_19 deletes the work files it names). The
+        /// listings that -F:C2 asks for are those work files, written out and closed by then:
+        /// 12-byte entries, an 8-byte position and a 4-byte value; the first holds the positions
+        /// of the records the read-backs give, the third those that the entries of the first
+        /// key point to, in key order, which 346_124 sorts and compares with the first; the
+        /// second and fourth are the nodes' (346_125). The check's
         /// heading (448) and its verdict when it finds nothing wrong (301) are messages 1448 and
         /// 1301: rbldsub's message numbers are 1000 plus their offset, clear of rbldmain's (their
         /// offsets) in the catalogue both read (set 1). So are the other messages it shows: the
@@ -80,7 +86,9 @@ namespace QuabeVex.COBOL.FileHandler
         /// 346_121); the check's counts (346_8: 283-289 the records by type
         /// of the run block, 293 the records, 297 the file's size, 299 the data's length); the
         /// progress of -V (407, 409, 303, and 159 before the sort of the work file that -F:C2
-        /// asks for, each followed by the message at 36). 36 is the count
+        /// asks for, and 273 before the second, each followed by the message at 36); 194 an entry
+        /// and its record that disagree at the same position (346_128, whose other messages are
+        /// the numbers 70-77 that 346_124 and 346_125 put at 448 and 452). 36 is the count
         /// of inserts where two are given (346_10's data compression, 346_8's lines by type),
         /// so that message is 2. The type's name is 1600 plus the type (113, to which 346_10
         /// adds the type), clear of the others. 1-2 x"0003", the request that gives the file's
@@ -141,7 +149,7 @@ namespace QuabeVex.COBOL.FileHandler
             lit[301] = 1301 >> 8; lit[302] = 1301 & 255;
             lit[448] = 1448 >> 8; lit[449] = 1448 & 255;
             foreach (int message in new[] { 81, 83, 85, 89, 91, 101, 111, 115, 117, 119, 121, 123, 127, 129, 131, 145, 149, 151,
-                159, 281, 283, 285, 287, 289, 293, 297, 299, 303, 321, 335, 337, 339, 347, 349, 355, 357, 359, 361, 363, 365,
+                159, 194, 273, 281, 283, 285, 287, 289, 293, 297, 299, 303, 321, 335, 337, 339, 347, 349, 355, 357, 359, 361, 363, 365,
                 407, 409, 440, 442, 444, 446 })
             {
                 lit[message] = (byte)((1000 + message) >> 8);
@@ -157,6 +165,17 @@ namespace QuabeVex.COBOL.FileHandler
                 lit[template + 7] = 128;
             }
             lit[752 + 55] = 5;
+            // The listings of the check (-F:C2) are record sequential files of 12-byte entries
+            // (536, the sorted and the compare file, whose names are 265 bytes; 277 the compare
+            // file's length that 346_8 sets), sorted (752) on the key block at 201 (40 bytes, to
+            // 241): one key of one part, the entry's 8-byte position at 0, ascending, COMP-5
+            // (x"E3"), the order in which 346_128 compares them.
+            lit[536 + 5] = 1;
+            lit[536 + 54] = 265 >> 8; lit[536 + 55] = 265 & 255;
+            lit[536 + 99] = 12;
+            lit[752 + 99] = 12;
+            lit[280] = 12;
+            lit[202] = 40; lit[208] = 1; lit[216] = 1; lit[218] = 30; lit[232] = 0xE3; lit[240] = 8;
             lit[1400 + 55] = 11;
             System.Text.Encoding.ASCII.GetBytes("rbldmainlng ").CopyTo(lit, 1616);
             lit[1628] = 0x01; lit[1629] = 0x18;
@@ -176,7 +195,7 @@ namespace QuabeVex.COBOL.FileHandler
                 new[] { 153, 0xFA00 }, new[] { 307, 0xFA01 }, new[] { 309, 0xFAF5 }, new[] { 323, 0xFAF3 }, new[] { 325, 0xFA80 },
                 new[] { 469, 0xFA88 }, new[] { 371, 0x0086 }, new[] { 313, 0x0084 }, new[] { 341, 0x0082 }, new[] { 423, 0x0081 }, new[] { 333, 0x0083 },
                 new[] { 431, 0xFA00 }, new[] { 427, 0x0082 }, new[] { 429, 0x0085 }, new[] { 433, 0x0081 },
-                new[] { 103, 0xFA00 }, new[] { 526, 0xFA00 }, new[] { 465, 0xFA01 }, new[] { 319, 0x0087 }, new[] { 305, 0x0088 }, new[] { 369, 0x0089 } })
+                new[] { 103, 0x0018 }, new[] { 526, 0xFA00 }, new[] { 465, 0xFA01 }, new[] { 319, 0x0087 }, new[] { 305, 0x0088 }, new[] { 369, 0x0089 } })
             {
                 lit[request[0]] = (byte)(request[1] >> 8);
                 lit[request[0] + 1] = (byte)request[1];
