@@ -128,7 +128,8 @@ namespace QuabeVex.COBOL.FileHandler
                 Comp5.Store64bit((long)vr, array, 37296);
                 // The check with listings (64562) lists where the first key's entries point (slot
                 // 2), as 354 lists the records; a file of format 9 (64979) keeps its records in
-                // its index entries, which point to no record of their own: neither is listed.
+                // its index entries, which point to no record of their own (and the check reads
+                // them by key, not through 354): there is nothing to list.
                 if (array[64562] != 0 && Comp5.Load32bitU(array, 37420, 2) == 0 && array[64979] != 9)
                 {
                     Comp5.Store32bit(2, array, 35480);
