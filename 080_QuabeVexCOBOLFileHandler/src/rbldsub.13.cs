@@ -302,8 +302,10 @@ _MF_LCDATA.bbq, (_MF_LCDATA.bbr + 60), _MF_LITBLOCK, (int) 147, (int) 2) != 0 &&
                     _MF_LCDATA.bbs[_MF_LCDATA.bbt + 25] |= _ws[2616];
                     baj = (int) 0;
                     _MF_LCDATA.bbs[_MF_LCDATA.bbt + 6] = (byte) 8;
+                    // 54 deletes the output before its open, so that a new file is made afresh;
+                    // in place both FCDs name one buffer and the file is open for input: it stays.
                     Buffer.BlockCopy(_MF_LITBLOCK, (int) 54, _ws, (int) 2560, (int) 2);
-                    if (_MF_PERFORM_346_21(ref _MF_LCDATA)) return true;
+                    if (QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_LCDATA.bbq, _MF_LCDATA.bbr + 168, 8) != QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_LCDATA.bbs, _MF_LCDATA.bbt + 168, 8) && _MF_PERFORM_346_21(ref _MF_LCDATA)) return true;
                     // For formats 15 and 16, when the source format at bbq+9 differs, byte bbs+17
                     // is cleared and a different step code is chosen.
                     if ((_MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] == (byte) 15 || _MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] == (byte) 16) && _MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] != _MF_LCDATA.bbq[_MF_LCDATA.bbr + 9])

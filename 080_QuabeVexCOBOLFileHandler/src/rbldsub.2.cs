@@ -496,8 +496,10 @@ namespace QuabeVex.COBOL.FileHandler
                         this.baj = 21;
                     }
                     this.azs = this.baj;
-                    // For statuses 2 and 8 with mode 0 and differing buffers, the messaging call
-                    // runs once more with the literal code from offset 54.
+                    // A rebuild into a new file (its name is not the input's buffer) that failed
+                    // (2: a write refused; 8: too many records set aside), with mode 0, removes
+                    // the new file: 54 deletes it (x"FAF8" on the closed output); the status of
+                    // the run is kept.
                     if (2 == this.baj || 8 == this.baj)
                     {
                         if

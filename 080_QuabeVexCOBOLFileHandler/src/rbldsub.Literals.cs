@@ -110,12 +110,19 @@ namespace QuabeVex.COBOL.FileHandler
         /// zs): 346_78 ends the input of the first with 325 and turns to each next one with 367
         /// x"FA89" (EXTSM's 472, the entry numbered at +60 of the sort FCD, 2188), whose sorted
         /// keys 346_83 and 346_82 then take. The values are chosen here as the ones of those
-        /// requests. 38-39 "\\" and 40-42 a quote and "\\", a name on another machine, plain or
+        /// requests. 54 x"FAF8", DELETE FILE (GARDELIO's 275), goes to the closed output FCD
+        /// (bbs): 346_43 sends it before the output's open, so the new file is made afresh, and
+        /// 346_13 after a rebuild into a new file has failed (2, a write refused, as by a key
+        /// whose values repeat; 8, more than 1000 records set aside), keeping the run's status,
+        /// so that no part-built file is left. In place the output is the file being read (both
+        /// FCDs name one buffer, as 346_13 tests): 346_43 does not send it there; the file is open
+        /// for input then, whose delete a platform that keeps open files refuses, and Mono does
+        /// not. 38-39 "\\" and 40-42 a quote and "\\", a name on another machine, plain or
         /// quoted (rbldmain's 3 and 367, which its 346_21 compares the same way): a key is added or
         /// removed through work files (346_1's step 346_5, 346_23's 346_29 or 28) only for a file
         /// named so (bco), the file itself changed otherwise; left zero, they matched the zeros
         /// that 346_58 puts in bco for a new file (its request 425 is not worked out).
-        /// Not worked out, and left zero: the other request codes (54, 105, 147, 155-157, 275,
+        /// Not worked out, and left zero: the other request codes (105, 147, 155-157, 275,
         /// 311, 315-317, 331, 421, 425, 435-438, 471), the messages at the offset of a
         /// request code (105 and so the organization's line 109, 331), the other message
         /// numbers (their lines need values not worked out), and the values INITDAT copies to
@@ -188,6 +195,9 @@ namespace QuabeVex.COBOL.FileHandler
             // The open of a file with its keys changed, the turn to the next sort entry.
             lit[419] = 0xFA; lit[420] = 0x02;
             lit[367] = 0xFA; lit[368] = 0x89;
+            // The delete of the new file that a rebuild writes, before it is made and after a
+            // failed rebuild into it (346_43, 346_13).
+            lit[54] = 0xFA; lit[55] = 0xF8;
             // A name on another machine, plain or quoted.
             System.Text.Encoding.ASCII.GetBytes("\\\\\"\\\\").CopyTo(lit, 38);
             // File and sort requests (big-endian opcodes, as GARDELIO and EXTSM take them).
