@@ -23,6 +23,12 @@ namespace QuabeVex.COBOL.FileHandler {
 				_MF_PERFORM_802794_305(ref _MF_LCDATA);
 				Comp5.Store64bit((long)vr, _WSBLOCK,40280);
 				_MF_PERFORM_802794_327(ref _MF_LCDATA);
+				// The check with listings (64562) lists each node its walk goes down to (slot 3).
+				if ((_WSBLOCK[64562]!=0)&&(_WSBLOCK[35296]==48)) {
+					Buffer.BlockCopy((Array)(_WSBLOCK),40280,(Array)(_WSBLOCK),35432,8);
+					Comp5.Store32bit(3, _WSBLOCK,35480);
+					_MF_PERFORM_802794_384(ref _MF_LCDATA);
+				}
 			}
 		}
 		[SpecialName]

@@ -585,6 +585,21 @@ namespace QuabeVex.COBOL.FileHandler
 				_MF_PERFORM_802794_389(ref _MF_LCDATA);
 				Comp5.Store64bit((long)Comp5.Load64bitU(_MF_WKBLOCK,35432,8),_MF_WKBLOCK,37024);
 				System.Buffer.BlockCopy(_MF_WKBLOCK,38252,_MF_WKBLOCK,36600,256);
+				// The nodes the index reaches (slot 3) begin with the blocks of the keys'
+				// descriptors, read as the open reads them (65008, each linking the next, vj:
+				// 589); 84 and 576 add the nodes of each key's index as the check walks it.
+				System.Buffer.BlockCopy(_MF_WKBLOCK,65008,_MF_WKBLOCK,35320,8);
+				while(Comp5.Load64bitU(_MF_WKBLOCK,35320,8) != 0  && _MF_WKBLOCK[35296] == 48 )
+				{
+					_MF_PERFORM_802794_252(ref _MF_LCDATA);
+					if(_MF_WKBLOCK[35296] == 48)
+					{
+						System.Buffer.BlockCopy(_MF_WKBLOCK,35320,_MF_WKBLOCK,35432,8);
+						Comp5.Store32bit(3,_MF_WKBLOCK,35480);
+						_MF_PERFORM_802794_384(ref _MF_LCDATA);
+						Comp5.Store64bit((long)vj,_MF_WKBLOCK,35320);
+					}
+				}
 			}
 		}
 	}

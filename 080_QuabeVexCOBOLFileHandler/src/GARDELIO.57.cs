@@ -192,6 +192,14 @@ namespace QuabeVex.COBOL.FileHandler
                     {
                         Buffer.BlockCopy(block, 35320, block, 35368, 8);
                         _MF_PERFORM_802794_356(ref _MF_LCDATA);
+                        // The check with listings (64562) lists the nodes the file holds (slot
+                        // 1): the blocks of this type but the file's header at its start.
+                        if (block[64562] != 0 && Comp5.Load64bitU(block, 35320, 8) != 0)
+                        {
+                            Buffer.BlockCopy(block, 35320, block, 35432, 8);
+                            Comp5.Store32bit(1, block, 35480);
+                            _MF_PERFORM_802794_384(ref _MF_LCDATA);
+                        }
                     }
                 }
                 else if (code == 32)

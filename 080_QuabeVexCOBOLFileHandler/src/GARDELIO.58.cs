@@ -74,6 +74,15 @@ namespace QuabeVex.COBOL.FileHandler
                 // status 2 this same area goes back to the caller.
                 Alphanumeric.InitBlock(array, 35776, 0, 52);
                 Comp5.Store32bit(-1, array, 35820);
+                // The check with listings (64562) lists the root of the key's index (40200, as
+                // 348 starts from it) among the nodes the index reaches (slot 3); 576 lists those
+                // below it.
+                if (array[64562] != 0)
+                {
+                    Buffer.BlockCopy(array, 40200, array, 35432, 8);
+                    Comp5.Store32bit(3, array, 35480);
+                    _MF_PERFORM_802794_384(ref _MF_LCDATA);
+                }
                 _MF_PERFORM_802794_286(ref _MF_LCDATA);
                 if (array[35296] == 2)
                 {
@@ -127,10 +136,10 @@ namespace QuabeVex.COBOL.FileHandler
                 }
                 Comp5.Store64bit((long)vr, array, 37296);
                 // The check with listings (64562) lists where the first key's entries point (slot
-                // 2), as 354 lists the records; a file of format 9 (64979) keeps its records in
-                // its index entries, which point to no record of their own (and the check reads
-                // them by key, not through 354): there is nothing to list.
-                if (array[64562] != 0 && Comp5.Load32bitU(array, 37420, 2) == 0 && array[64979] != 9)
+                // 2; 37410, the key 281 walks), as 354 lists the records; a file of format 9
+                // (64979) keeps its records in its index entries, which point to no record of
+                // their own (and the check reads them by key, not through 354): nothing to list.
+                if (array[64562] != 0 && Comp5.Load32bitU(array, 37410, 2) == 0 && array[64979] != 9)
                 {
                     Comp5.Store32bit(2, array, 35480);
                     _MF_PERFORM_802794_385(ref _MF_LCDATA);

@@ -391,10 +391,28 @@ namespace QuabeVex.COBOL.FileHandler
             byte[] _MF_LS = _MF_WSBLOCK;
             _MF_PERFORM_802794_257(ref _MF_LCDATA);
         }
+        // Lists a node at 35432 in the check's listing whose slot is at 35480 (1: the nodes the
+        // file holds, 3: those its index reaches; rbldsub compares them, 346_125) through 385,
+        // which takes the position from 37296: the current record's is kept. A file of format 9
+        // lists none: its check reads it by key, never over its blocks, so the nodes it holds
+        // are never met and each node its index reaches would be reported as none of the file's.
+        [global::System.Runtime.CompilerServices.SpecialName()]
+        private void _MF_PERFORM_802794_384(ref _MF_LCTYPE_3 _MF_LCDATA)
+        {
+            byte[] _MF_LS = _MF_WSBLOCK;
+            if (_MF_LS[64979] == 9)
+            {
+                return;
+            }
+            ulong record = Comp5.Load64bitU(_MF_LS, 37296, 8);
+            Buffer.BlockCopy(_MF_LS, 35432, _MF_LS, 37296, 8);
+            _MF_PERFORM_802794_385(ref _MF_LCDATA);
+            Comp5.Store64bit((long)record, _MF_LS, 37296);
+        }
         // Adds one 12-byte entry to the listing of the check (-F:C2) whose slot (0-3) is at
-        // 35480: the record's position (37296) and a 4-byte value, zero for the records and
-        // the index entries (rbldsub compares the positions; 346_128). A full buffer (1024
-        // entries) goes out to the work file (386) and starts again empty.
+        // 35480: the record's position (37296) and a 4-byte value, zero for the records, the
+        // index entries and the nodes (rbldsub compares the positions; 346_128). A full buffer
+        // (1024 entries) goes out to the work file (386) and starts again empty.
         [global::System.Runtime.CompilerServices.SpecialName()]
         private void _MF_PERFORM_802794_385(ref _MF_LCTYPE_3 _MF_LCDATA)
         {

@@ -68,7 +68,9 @@ namespace QuabeVex.COBOL.FileHandler
         /// 12-byte entries, an 8-byte position and a 4-byte value; the first holds the positions
         /// of the records the read-backs give, the third those that the entries of the first
         /// key point to, in key order, which 346_124 sorts and compares with the first; the
-        /// second and fourth are the nodes' (346_125). The check's
+        /// second holds the nodes of a file that holds its index (types 8, 16; for types 3, 4
+        /// and 12 346_125 counts the index file's nodes itself), the fourth the nodes its index
+        /// reaches, which 346_125 sorts and compares with the second. The check's
         /// heading (448) and its verdict when it finds nothing wrong (301) are messages 1448 and
         /// 1301: rbldsub's message numbers are 1000 plus their offset, clear of rbldmain's (their
         /// offsets) in the catalogue both read (set 1). So are the other messages it shows: the
