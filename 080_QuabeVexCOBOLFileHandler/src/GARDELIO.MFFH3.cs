@@ -239,9 +239,10 @@ namespace QuabeVex.COBOL.FileHandler
             {
                 _MF_PERFORM_802794_122(ref _MF_LCDATA);
             }
-            // The new file is open for reading too: its key count (64516, which 281 checks the
-            // key of reference against) comes from the FCD's key block, as on an open.
-            if (ws[35296] == 48 && created)
+            // A new file is open for reading too (created), or takes the rebuild's key entries
+            // after an OPEN OUTPUT (x"0081", 82): its key count (64516, which 281 checks the key
+            // of reference against) comes from the FCD's key block, as on an open.
+            if (ws[35296] == 48 && ws[37084] != 0)
             {
                 _MF_PERFORM_802794_122(ref _MF_LCDATA);
             }
