@@ -12,7 +12,8 @@ namespace QuabeVex.COBOL.FileHandler
     // (64816) while the data file keeps 64820: 613 and 616 write and read the index nodes through
     // 64816, 629 and 631 the records through 64820. It starts with the header node (624, 621:
     // the data end at +128, the index end 64688 at +120, the first key-information block at
-    // +144); its nodes follow it (233 takes them from 64688).
+    // +144; formats 1 and 2: 212's header, which 622 brings up to date and 197 reads); its
+    // nodes follow it (233 takes them from 64688).
     public partial class GARDELIO : IObjectControl
     {
         // Format 0 (the default an FCD carries; an existing file has given its own format by
@@ -76,7 +77,16 @@ namespace QuabeVex.COBOL.FileHandler
                 Comp5.Store32bit(512, ws, 64784);
                 _MF_PERFORM_802794_52(ref _MF_LCDATA);
             }
-            if (ws[35296] == 48)
+            // The index file of format 1 or 2 starts with the header 212 writes: 197 reads it
+            // (196: the node layout and the key-information block, 206: the ends of the data and
+            // of the index).
+            if (ws[35296] == 48 && ws[64979] < 3)
+            {
+                _MF_PERFORM_802794_197(ref _MF_LCDATA);
+                _MF_PERFORM_802794_138(ref _MF_LCDATA);
+                _MF_PERFORM_802794_166(ref _MF_LCDATA);
+            }
+            else if (ws[35296] == 48)
             {
                 _MF_PERFORM_802794_245(ref _MF_LCDATA);
                 ws[65076] = _MF_LCDATA.art[_MF_LCDATA.aru + 143];

@@ -283,6 +283,12 @@ namespace QuabeVex.COBOL.FileHandler
             // run 257 alone, the release of the file's record locks that the close (63) runs
             // before it lets the lock file go.
             _MF_LIT[4065 + 0x0E] = 13;
+            // 2969-2974: the first six bytes of the index header of formats 1 and 2, which 212
+            // writes and 243 and 48 know the file by; 196 takes from the third and fourth where
+            // a node's entries start (64920) and what its end keeps free (64776), 2 each as 212
+            // lays out a new node. The other four bytes are the project's own choice, unlike the
+            // start of another header (696/461, or 47's x"3n").
+            _MF_LIT[2969] = 0x0F; _MF_LIT[2970] = (byte)'Q'; _MF_LIT[2971] = 2; _MF_LIT[2972] = 2; _MF_LIT[2973] = (byte)'V'; _MF_LIT[2974] = (byte)'X';
             _MF_LIT[2993] = 10;
             _MF_LIT[2997] = 13;
             _MF_LIT[2998] = 10;

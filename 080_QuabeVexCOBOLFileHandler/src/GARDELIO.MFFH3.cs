@@ -49,7 +49,8 @@ namespace QuabeVex.COBOL.FileHandler
         // request decides between open and create (37084) and 116 checks it; the entry is sized
         // with the key area (190 loads the key definitions, 121 allocates), the format settings
         // and index buffers follow (132/201, 138), 698 creates or opens the file, 699 reads its
-        // header (a new file has its header written by 213) and 135 takes the record area.
+        // header (a new file has its header written by 213, or 212 for formats 1 and 2) and 135
+        // takes the record area.
         [SpecialName]
         private void _MF_PERFORM_802794_78(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
@@ -203,7 +204,16 @@ namespace QuabeVex.COBOL.FileHandler
                     _MF_PERFORM_802794_233(ref _MF_LCDATA);
                     Buffer.BlockCopy(ws, 35320, ws, 65008, 8);
                 }
-                _MF_PERFORM_802794_213(ref _MF_LCDATA);
+                // Formats 1 and 2 have the header of their own (212: the index file's first node,
+                // with the record mark 203 chooses; their data file has no header).
+                if (ws[64979] < 3)
+                {
+                    _MF_PERFORM_802794_212(ref _MF_LCDATA);
+                }
+                else
+                {
+                    _MF_PERFORM_802794_213(ref _MF_LCDATA);
+                }
             }
             if (ws[35296] == 48 && ws[37084] != 0)
             {
@@ -442,6 +452,11 @@ namespace QuabeVex.COBOL.FileHandler
             }
             _MF_PERFORM_802794_332(ref _MF_LCDATA);
             Comp5.Store64bit((long)(Comp5.Load64bitU(ws, 35320, 8) + Comp5.Load32bitU(ws, 35396, 4)), ws, 35320);
+            // A slot without a header (formats 1 and 2) ends with the record's mark (64936).
+            if (Comp5.Load32bitU(ws, 64952, 4) == 0)
+            {
+                Comp5.Store64bit((long)(Comp5.Load64bitU(ws, 35320, 8) + Comp5.Load32bitU(ws, 64936, 4)), ws, 35320);
+            }
             Buffer.BlockCopy(length, 0, ws, 35396, 4);
         }
 
