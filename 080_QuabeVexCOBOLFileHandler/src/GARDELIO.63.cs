@@ -366,7 +366,9 @@ namespace QuabeVex.COBOL.FileHandler
 			byte[] _MF_TMP18 = _MF_WSBLOCK;
 
 			//PERFORM write-work-rdw-buffer-record
-			_MF_PERFORM_802794_233(ref _MF_LCDATA);
+			// The key's root is taken as the index takes its nodes (478): a free node first,
+			// else a new one at the end (233).
+			_MF_PERFORM_802794_478(ref _MF_LCDATA);
 
 			//IF status-code = 48
 			if (_MF_TMP18[35296] == 48)

@@ -11,13 +11,55 @@ namespace QuabeVex.COBOL.FileHandler
         // The index begins again, as a new file's does (78): the key table is built from the
         // FCD's key block (141 with tz 0, every key without a root) and 149 gives each key a new,
         // empty root in the key-information block (65008). The records stay where they are; the
-        // old nodes are left unused. 141 reads the key block through apn, as 122 points it; 122
-        // then takes the key count the keys are added under (64516, which 281 checks), as the
-        // open of a new file does, so that keys the rebuild gives (-K) replace the file's own.
+        // old nodes are freed and taken again by the new index. 141 reads the key block through
+        // apn, as 122 points it; 122 then takes the key count the keys are added under (64516,
+        // which 281 checks), as the open of a new file does, so that keys the rebuild gives (-K)
+        // replace the file's own.
         [SpecialName]
         private void _MF_MFFH_NEWINDEX(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             byte[] ws = _MF_WSBLOCK;
+            // The old index is let go as a key's index is (671): its nodes become free nodes
+            // (673), which the index takes first (478, as 229 takes each key's new root). Each
+            // node of each key is read (327: its used end 65120, its level 65128, no level
+            // expected: 40348 all ones) and above the leaves each entry's child link taken (328,
+            // 305), as the check's walk (576) takes them; a node that cannot be read is left, and
+            // the index begins again all the same.
+            var nodes = new System.Collections.Generic.List<ulong>();
+            var met = new System.Collections.Generic.HashSet<ulong>();
+            _MF_PERFORM_802794_228(ref _MF_LCDATA);
+            while (uu < Comp5.Load32bitU(ws, 64900, 4) && Comp5.Load64bitU(ws, 40200, 8) != 0)
+            {
+                int at = nodes.Count;
+                if (met.Add(Comp5.Load64bitU(ws, 40200, 8)))
+                    nodes.Add(Comp5.Load64bitU(ws, 40200, 8));
+                for (; at < nodes.Count; at++)
+                {
+                    Comp5.Store64bit((long)nodes[at], ws, 40280);
+                    Comp5.Store32bit(-1, ws, 40348);
+                    _MF_PERFORM_802794_327(ref _MF_LCDATA);
+                    Buffer.BlockCopy(ws, 64920, ws, 40292, 4);
+                    while (ws[35296] == 48 && Comp5.Load32bitU(ws, 65128, 4) != 0 && Comp5.Load32bitU(ws, 40292, 4) < Comp5.Load32bitU(ws, 65120, 4))
+                    {
+                        _MF_PERFORM_802794_328(ref _MF_LCDATA);
+                        Buffer.BlockCopy(ws, 40292, ws, 40288, 4);
+                        _MF_PERFORM_802794_305(ref _MF_LCDATA);
+                        if (met.Add(vr))
+                            nodes.Add(vr);
+                    }
+                }
+                _MF_PERFORM_802794_231(ref _MF_LCDATA);
+            }
+            foreach (ulong node in nodes)
+            {
+                Comp5.Store64bit((long)node, ws, 40280);
+                Comp5.Store32bit(-1, ws, 40348);
+                _MF_PERFORM_802794_327(ref _MF_LCDATA);
+                Comp5.Store64bit((long)node, ws, 35328);
+                if (ws[35296] == 48)
+                    _MF_PERFORM_802794_673(ref _MF_LCDATA);
+            }
+            Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 324, 2);
             Reference keys = Reference.GetReference((long)Comp5.Load64bitU(ws, 37352, 8), 0, this);
             _MF_LCDATA.apn = keys.Bytes;
             _MF_LCDATA.apo = keys.Index;
