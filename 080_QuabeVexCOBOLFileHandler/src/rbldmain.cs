@@ -3379,6 +3379,12 @@ namespace QuabeVex.COBOL.FileHandler
                     QuabeVex.COBOL.Program.ConsoleIO.WriteLine(ws, 928, 9, this);
                 }
             }
+            else if (ws[10395] > 1)
+            {
+                // A key added or removed (-K:a, -K:v, -K:r) has no count after its message: the
+                // message's line ends here.
+                QuabeVex.COBOL.Program.ConsoleIO.WriteLine("");
+            }
 
             this.lineFeed = 1;
         }
