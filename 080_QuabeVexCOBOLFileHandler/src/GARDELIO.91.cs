@@ -8,14 +8,21 @@ namespace QuabeVex.COBOL.FileHandler {
         [SpecialName()]
         private void _MF_PERFORM_802794_725(ref _MF_LCTYPE_3 _MF_LCDATA) {
             byte[] _MF_Q = _MF_WSBLOCK;
-            // 35396 starts as the record length. When 64936 is nonzero, the 2 bytes just past the
-            // record are saved to 37098, replaced for the 834 call, and restored afterwards. With
-            // a length of 80 and 64936 = 2, 35396 becomes 82 and bytes 80..81 are restored.
+            // 35396 starts as the record length. When 64936 is nonzero (the record mark of formats
+            // 1 and 2), the record is written from the work area (art, which 172 sized for the
+            // slot, as 898 builds its slot there): the caller's record area need not hold the 2
+            // bytes past the record. They are saved to 37098, replaced by the mark for the 834
+            // call, and restored afterwards. With a length of 80 and 64936 = 2, 35396 becomes 82.
             Buffer.BlockCopy(_MF_Q, 37376, _MF_Q, 35396, 4);
             if (Comp5.Load32bitU(_MF_Q, 64936, 4) == 0U) {
                 _MF_PERFORM_802794_834(ref _MF_LCDATA);
             }
             else {
+                Buffer.BlockCopy(_MF_LCDATA.apj, _MF_LCDATA.apk, _MF_LCDATA.art, _MF_LCDATA.aru, (int)Comp5.Load32bitU(_MF_Q, 37376, 4));
+                byte[] record = _MF_LCDATA.apj;
+                int at = _MF_LCDATA.apk;
+                _MF_LCDATA.apj = _MF_LCDATA.art;
+                _MF_LCDATA.apk = _MF_LCDATA.aru;
                 Buffer.BlockCopy(_MF_LCDATA.apj, unchecked(_MF_LCDATA.apk + ((int)(Comp5.Load32bitU(_MF_Q, 37376, 4)) + 1 - 1))
                 , _MF_Q, 37098, 2);
                 // The bytes from 64964 are used only when byte 64969 is 2, the code at 37078
@@ -35,6 +42,8 @@ namespace QuabeVex.COBOL.FileHandler {
                 _MF_PERFORM_802794_834(ref _MF_LCDATA);
                 Buffer.BlockCopy(_MF_Q, 37098, _MF_LCDATA.apj, unchecked(_MF_LCDATA.apk + ((int)(Comp5.Load32bitU
                 (_MF_Q, 37376, 4)) + 1 - 1)), 2);
+                _MF_LCDATA.apj = record;
+                _MF_LCDATA.apk = at;
             }
         }
         [SpecialName()]

@@ -259,6 +259,36 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         }
 
         [Fact]
+        public void FormatOneFileWrittenThroughExtfhReadsBackInKeyOrder()
+        {
+            // A record of format 1 ends with its mark (725), which had no room after a record
+            // area of the record's length.
+            string path = Path.Combine(Path.GetTempPath(), "k36f1_" + Guid.NewGuid().ToString("N") + ".dat");
+            RuntimeSessionManager session = new RuntimeSessionManager(false);
+            using (session.Enter())
+            {
+                byte[] record = new byte[20];
+                byte[] fcd = NewFile(session, path, record, 20, 1);
+                foreach (string data in new[] { "00003C", "00001A", "00002B" })
+                {
+                    Assert.Equal("00", Key(session, fcd, record, data, 0xF3));
+                }
+                Assert.Equal("00", Call(session, fcd, 0x80));
+
+                Assert.Equal("00", Call(session, fcd, 0x00));
+                foreach (string data in new[] { "00001A", "00002B", "00003C" })
+                {
+                    Assert.Equal("00", Call(session, fcd, 0xF5));
+                    Assert.Equal(data, Encoding.ASCII.GetString(record, 0, 6));
+                }
+                Assert.Equal("10", Call(session, fcd, 0xF5));
+                Assert.Equal("00", Call(session, fcd, 0x80));
+            }
+            File.Delete(path);
+            File.Delete(Path.ChangeExtension(path, ".idx"));
+        }
+
+        [Fact]
         public void DeleteOfTheRecordLastReadFreesItsKey()
         {
             // The short path of a search answers "found" for the current record's key only while
