@@ -373,8 +373,26 @@ namespace QuabeVex.COBOL.FileHandler
             Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 324, 2);
             if (Comp5.Load32bitU(ws, 64952, 4) == 0)
             {
-                // Fixed-length records have no header: each slot holds one record of 64792.
+                // Fixed-length records have no header: each slot holds one record of 64792. In
+                // formats 1 and 2 the record's mark follows it: the mark of a deleted slot (64962,
+                // as 403 writes it) makes the slot type 32.
                 ws[37082] = 64;
+                if (Comp5.Load32bitU(ws, 64936, 4) != 0)
+                {
+                    byte[] mark = new byte[2];
+                    ulong start = Comp5.Load64bitU(ws, 35320, 8);
+                    Comp5.Store64bit((long)(start + Comp5.Load32bitU(ws, 64792, 4)), ws, 35320);
+                    Buffer.BlockCopy(ws, 64936, ws, 35396, 4);
+                    _MF_LCDATA._MF_LINK_FILEBUFFER = mark;
+                    _MF_LCDATA._MF_LNKO_FILEBUFFER = 0;
+                    _MF_PERFORM_802794_631(ref _MF_LCDATA);
+                    Comp5.Store64bit((long)start, ws, 35320);
+                    if (ws[35296] == 48 && Alphanumeric.CompareAlphaToAlpha(mark, 0, ws, 64962, (int)Comp5.Load32bitU(ws, 64936, 4)) == 0)
+                    {
+                        ws[37082] = 32;
+                    }
+                    Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 324, 2);
+                }
                 Buffer.BlockCopy(ws, 64792, ws, 35396, 4);
                 return;
             }
@@ -478,11 +496,30 @@ namespace QuabeVex.COBOL.FileHandler
         {
             byte[] ws = _MF_WSBLOCK;
             int size = (int)Comp5.Load32bitU(ws, 64952, 4);
+            byte[] status = { ws[35296], ws[35297] };
+            // A slot without a header (formats 1 and 2) gets the mark of a deleted slot (64962,
+            // 64936 bytes) after its data in the data file, in place of the record's mark.
+            if (size == 0 && Comp5.Load32bitU(ws, 64936, 4) != 0)
+            {
+                byte[] place = new byte[12];
+                Buffer.BlockCopy(ws, 35320, place, 0, 8);
+                Buffer.BlockCopy(ws, 35396, place, 8, 4);
+                Comp5.Store64bit((long)(Comp5.Load64bitU(ws, 35320, 8) + Comp5.Load32bitU(ws, 40344, 4)), ws, 35320);
+                Buffer.BlockCopy(ws, 64936, ws, 35396, 4);
+                _MF_LCDATA._MF_LINK_FILEBUFFER = ws;
+                _MF_LCDATA._MF_LNKO_FILEBUFFER = 64962;
+                _MF_PERFORM_802794_629(ref _MF_LCDATA);
+                Buffer.BlockCopy(place, 0, ws, 35320, 8);
+                Buffer.BlockCopy(place, 8, ws, 35396, 4);
+            }
             if (size == 0)
             {
+                if (ws[35296] == 48)
+                {
+                    Buffer.BlockCopy(status, 0, ws, 35296, 2);
+                }
                 return;
             }
-            byte[] status = { ws[35296], ws[35297] };
             byte[] header = new byte[size];
             uint length = Comp5.Load32bitU(ws, 40344, 4);
             for (int i = size - 1; i >= 0; i--)
