@@ -58,11 +58,25 @@ namespace QuabeVex.COBOL.FileHandler
             ws[37084] = (byte)(Alphanumeric.CompareAlphaToAlpha(ws, 37078, _MF_LITBLOCK, 490, 2) == 0 ? 1 : 0);
             // An existing file opened with format 0 (the default) takes the format its header
             // gives (50 reads it as the file information request does) before the format settings
-            // below use it; a file that is not there is left to 698.
+            // below use it; a file that is not there is left to 698. A file of format 1 or 2 has
+            // no header in its data file: 48 reads its index header, whose start (2969) gives the
+            // format as 243 takes it (50 would take the record lengths from its first record).
             if (ws[37084] == 0 && ws[37441] == 0 && Comp5.Load32bitU(ws, 64864, 4) == 0)
             {
                 ws[35690] = 0;
-                _MF_PERFORM_802794_50(ref _MF_LCDATA);
+                ws[35298] = 0;
+                _MF_PERFORM_802794_40(ref _MF_LCDATA);
+                _MF_PERFORM_802794_48(ref _MF_LCDATA);
+                Alphanumeric.CopyBlock(ws, 64816, _MF_LITBLOCK, 0, 4);
+                if (ws[35298] != 0 && Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA.art, _MF_LCDATA.aru, _MF_LITBLOCK, 2969, 6) == 0)
+                {
+                    ws[37441] = (byte)((_MF_LCDATA.art[_MF_LCDATA.aru + 7] & 1) == 0 ? 2 : 1);
+                }
+                else
+                {
+                    Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 324, 2);
+                    _MF_PERFORM_802794_50(ref _MF_LCDATA);
+                }
                 Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 324, 2);
             }
             _MF_PERFORM_802794_116(ref _MF_LCDATA);
