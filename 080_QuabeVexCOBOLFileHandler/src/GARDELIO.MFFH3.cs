@@ -67,7 +67,6 @@ namespace QuabeVex.COBOL.FileHandler
                 ws[35298] = 0;
                 _MF_PERFORM_802794_40(ref _MF_LCDATA);
                 _MF_PERFORM_802794_48(ref _MF_LCDATA);
-                Alphanumeric.CopyBlock(ws, 64816, _MF_LITBLOCK, 0, 4);
                 if (ws[35298] != 0 && Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA.art, _MF_LCDATA.aru, _MF_LITBLOCK, 2969, 6) == 0)
                 {
                     ws[37441] = (byte)((_MF_LCDATA.art[_MF_LCDATA.aru + 7] & 1) == 0 ? 2 : 1);
@@ -167,6 +166,14 @@ namespace QuabeVex.COBOL.FileHandler
                 Comp5.Store32bit(512, ws, 64784);
                 _MF_PERFORM_802794_44(ref _MF_LCDATA);
                 _MF_PERFORM_802794_52(ref _MF_LCDATA);
+                // 245 reads the header 213 writes (47 knows it, as 43 tests it before 50 reads
+                // one): a file of format 1 or 2 has none in its data file, and no index is found
+                // where this format keeps it (9/041, as for a file of type 3 or 12).
+                _MF_PERFORM_802794_47(ref _MF_LCDATA);
+                if (ws[35296] == 48 && ws[35298] == 0)
+                {
+                    Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 2881, 2);
+                }
                 if (ws[35296] == 48)
                 {
                     _MF_PERFORM_802794_132(ref _MF_LCDATA);
