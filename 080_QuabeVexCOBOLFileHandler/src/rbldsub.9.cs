@@ -390,7 +390,9 @@ namespace QuabeVex.COBOL.FileHandler {
             byte[] _MF_WSBLOCK = this._MF_WSBLOCK;
             _MF_WSBLOCK[495] = 1;
             azy = azc;
-            if (_MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] == 8 && _MF_LCDATA.bbs[_MF_LCDATA.bbt + 5] == 2 && !bav(_MF_LCDATA.bbo, _MF_LCDATA.bbp)) {
+            // Only when the index build follows (2615): a copy whose writes gave the keys (323,
+            // from a file of format 9) keeps the index they made.
+            if (_MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] == 8 && _MF_LCDATA.bbs[_MF_LCDATA.bbt + 5] == 2 && !bav(_MF_LCDATA.bbo, _MF_LCDATA.bbp) && _MF_WSBLOCK[2615] != 0) {
                 global::System.Buffer.BlockCopy(_MF_LITBLOCK, 371, _MF_WSBLOCK, 2560, 2);
                 if (_MF_PERFORM_346_45(ref _MF_LCDATA)) {
                     return true;
