@@ -23,7 +23,10 @@ namespace QuabeVex.COBOL.FileHandler
                 _MF_WS[490] = 1;
             }
             _MF_LCDATA.bbq[_MF_LCDATA.bbr + 6] = 8;
-            if (_MF_LCDATA.bbq[_MF_LCDATA.bbr + 9] == 8 || _MF_LCDATA.bbq[_MF_LCDATA.bbr + 9] == 9 || _MF_LCDATA.bbq[_MF_LCDATA.bbr + 9] == 16) {
+            // A file that holds its index, or any file copied into a new file of another name
+            // (the FCDs name two buffers, as 346_43 tests): the records are copied; the branch
+            // below works on the index of the file itself.
+            if (_MF_LCDATA.bbq[_MF_LCDATA.bbr + 9] == 8 || _MF_LCDATA.bbq[_MF_LCDATA.bbr + 9] == 9 || _MF_LCDATA.bbq[_MF_LCDATA.bbr + 9] == 16 || Comp5.Load64bitU(_MF_LCDATA.bbq, _MF_LCDATA.bbr + 168, 8) != Comp5.Load64bitU(_MF_LCDATA.bbs, _MF_LCDATA.bbt + 168, 8)) {
                 if (_MF_LCDATA.bbq[_MF_LCDATA.bbr + 9] == 9 || _MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] == 9) {
                     System.Buffer.BlockCopy(_MF_LITBLOCK, 309, _MF_WS, 2604, 2);
                     System.Buffer.BlockCopy(_MF_LITBLOCK, 341, _MF_WS, 2606, 2);
