@@ -424,8 +424,11 @@ namespace QuabeVex.COBOL.FileHandler
                     {
                     }
                 }
-                else if (_MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] == 9 && _MF_LCDATA.bbo[_MF_LCDATA.bbp + 42] == (byte)1 &&
-                0 == this.baj)
+                // A file of type 9 rebuilt in place went into the work file (bbs names 4048,
+                // 346_43): the second pass (bbo+42 2) copies it back into the file.
+                else if (_MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] == 9 && _MF_LCDATA.bbo[_MF_LCDATA.bbp + 42] != (byte)2 &&
+                global::QuabeVex.COBOL.Program.Reference.ComparePointerToAddress((long)global::QuabeVex.COBOL.Program.Comp5.Load64bitU
+                (_MF_LCDATA.bbs, _MF_LCDATA.bbt + 168, 8), workingStorage, 4048, 0, this) && 0 == this.baj)
                 {
                     _MF_LCDATA.bbo[_MF_LCDATA.bbp + 42] = 2;
                     // The bbq buffer pointer is kept at 3784 so it can be stored back after the
