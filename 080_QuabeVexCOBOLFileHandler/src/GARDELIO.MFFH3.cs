@@ -509,9 +509,10 @@ namespace QuabeVex.COBOL.FileHandler
         }
 
         // Frees the slot at 35320 of 40344 bytes (a rewritten record that moved, or a deleted
-        // one): its header gets type 32 (deleted) and the slot's data length. A good write keeps
-        // the status the caller has: 444 frees the slot of a write whose key failed after it
-        // put that status back.
+        // one): its header gets type 32 (deleted) and the slot's data length, in the data file
+        // (629; the current file, 64816, is the index file of formats 0 to 4 and 12). A good
+        // write keeps the status the caller has: 444 frees the slot of a write whose key failed
+        // after it put that status back.
         [SpecialName]
         private void _MF_PERFORM_802794_403(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
@@ -519,13 +520,14 @@ namespace QuabeVex.COBOL.FileHandler
             int size = (int)Comp5.Load32bitU(ws, 64952, 4);
             byte[] status = { ws[35296], ws[35297] };
             // A slot without a header (formats 1 and 2) gets the mark of a deleted slot (64962,
-            // 64936 bytes) after its data in the data file, in place of the record's mark.
+            // 64936 bytes) after its record (64792 bytes, where 353 reads it; the 40344 of 444 and
+            // 466 holds the mark too) in the data file, in place of the record's mark.
             if (size == 0 && Comp5.Load32bitU(ws, 64936, 4) != 0)
             {
                 byte[] place = new byte[12];
                 Buffer.BlockCopy(ws, 35320, place, 0, 8);
                 Buffer.BlockCopy(ws, 35396, place, 8, 4);
-                Comp5.Store64bit((long)(Comp5.Load64bitU(ws, 35320, 8) + Comp5.Load32bitU(ws, 40344, 4)), ws, 35320);
+                Comp5.Store64bit((long)(Comp5.Load64bitU(ws, 35320, 8) + Comp5.Load32bitU(ws, 64792, 4)), ws, 35320);
                 Buffer.BlockCopy(ws, 64936, ws, 35396, 4);
                 _MF_LCDATA._MF_LINK_FILEBUFFER = ws;
                 _MF_LCDATA._MF_LNKO_FILEBUFFER = 64962;
@@ -551,11 +553,10 @@ namespace QuabeVex.COBOL.FileHandler
             header[0] = (byte)((header[0] & 15) | 32);
             _MF_LCDATA._MF_LINK_FILEBUFFER = header;
             _MF_LCDATA._MF_LNKO_FILEBUFFER = 0;
-            Buffer.BlockCopy(ws, 64816, ws, 35460, 4);
             byte[] count = new byte[4];
             Buffer.BlockCopy(ws, 35396, count, 0, 4);
             Comp5.Store32bit(size, ws, 35396);
-            _MF_PERFORM_802794_613(ref _MF_LCDATA);
+            _MF_PERFORM_802794_629(ref _MF_LCDATA);
             Buffer.BlockCopy(count, 0, ws, 35396, 4);
             if (ws[35296] == 48)
             {

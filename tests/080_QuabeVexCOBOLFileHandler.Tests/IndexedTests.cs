@@ -288,6 +288,37 @@ namespace QuabeVex.COBOL.FileHandler.Tests
             File.Delete(Path.ChangeExtension(path, ".idx"));
         }
 
+        [Theory]
+        [InlineData(3)]
+        [InlineData(1)]
+        public void RewriteAndRefusedWriteLeaveNoLiveSlotInTheDataFile(int format)
+        {
+            // The slot a record leaves (a REWRITE that moves it, a WRITE refused with 22) is freed
+            // in the data file (403): -F found it live and not in the index, RC 4.
+            string path = Path.Combine(Path.GetTempPath(), "k36sl_" + Guid.NewGuid().ToString("N") + ".dat");
+            RuntimeSessionManager session = new RuntimeSessionManager(false);
+            using (session.Enter())
+            {
+                byte[] record = new byte[20];
+                byte[] fcd = NewFile(session, path, record, 20, format);
+                Assert.Equal("00", Key(session, fcd, record, "00001A", 0xF3));
+                Assert.Equal("00", Key(session, fcd, record, "00002B", 0xF3));
+                Assert.Equal("00", Call(session, fcd, 0x80));
+                Assert.Equal("00", Call(session, fcd, 0x02));
+                Assert.Equal("00", Key(session, fcd, record, "00001A-NEW", 0xF4));
+                Assert.Equal("22", Key(session, fcd, record, "00002C", 0xF3));
+                Assert.Equal("00", Call(session, fcd, 0x80));
+            }
+            RuntimeSessionManager check = new RuntimeSessionManager(false);
+            using (check.Enter())
+            {
+                byte[] command = Encoding.ASCII.GetBytes(("-F " + path).PadRight(600));
+                Assert.Equal(0, check.Execute("ep", new object[] { new Reference(command, 0, 600), new Reference(new byte[2], 0, 2) }));
+            }
+            File.Delete(path);
+            File.Delete(Path.ChangeExtension(path, ".idx"));
+        }
+
         [Fact]
         public void DeleteOfTheRecordLastReadFreesItsKey()
         {
