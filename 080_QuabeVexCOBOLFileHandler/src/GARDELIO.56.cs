@@ -600,6 +600,32 @@ namespace QuabeVex.COBOL.FileHandler
 						Comp5.Store64bit((long)vj,_MF_WKBLOCK,35320);
 					}
 				}
+				// So do the nodes the file keeps free: the blocks of its free chain (64736, header
+				// +160, as 267 writes them and 478 takes them back), each linking the next (vj),
+				// and the free nodes each holds from vk to its used end vl (64912 bytes each).
+				System.Buffer.BlockCopy(_MF_WKBLOCK,64736,_MF_WKBLOCK,35320,8);
+				while(Comp5.Load64bitU(_MF_WKBLOCK,35320,8) != 0  && _MF_WKBLOCK[35296] == 48 )
+				{
+					_MF_PERFORM_802794_252(ref _MF_LCDATA);
+					if(_MF_WKBLOCK[35296] == 48)
+					{
+						System.Buffer.BlockCopy(_MF_WKBLOCK,35320,_MF_WKBLOCK,35432,8);
+						Comp5.Store32bit(3,_MF_WKBLOCK,35480);
+						_MF_PERFORM_802794_384(ref _MF_LCDATA);
+						for(; vk < vl; vk += Comp5.Load32bitU(_MF_WKBLOCK,64912,4))
+						{
+							System.Buffer.BlockCopy(_MF_LCDATA.art,_MF_LCDATA.aru+(int)vk,_MF_WKBLOCK,35384+(int)Comp5.Load32bitU(_MF_WKBLOCK,64916,4),(int)Comp5.Load32bitU(_MF_WKBLOCK,64912,4));
+							_MF_PERFORM_802794_380(ref _MF_LCDATA);
+							if(_MF_WKBLOCK[64979] < 3)
+							{
+								_MF_PERFORM_802794_205(ref _MF_LCDATA);
+							}
+							System.Buffer.BlockCopy(_MF_WKBLOCK,35368,_MF_WKBLOCK,35432,8);
+							_MF_PERFORM_802794_384(ref _MF_LCDATA);
+						}
+						Comp5.Store64bit((long)vj,_MF_WKBLOCK,35320);
+					}
+				}
 			}
 		}
 	}

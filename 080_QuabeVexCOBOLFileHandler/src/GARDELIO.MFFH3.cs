@@ -180,9 +180,13 @@ namespace QuabeVex.COBOL.FileHandler
                     _MF_PERFORM_802794_245(ref _MF_LCDATA);
                     // The duplicate counters' size, as 213 keeps it in the header.
                     ws[65076] = _MF_LCDATA.art[_MF_LCDATA.aru + 143];
-                    // The header's end-of-data positions (+128, +120), as 202 loads them on its path.
+                    // The header's end-of-data positions (+128, +120) and the heads of its free
+                    // chains (+152, +160: the free nodes 260 wrote at the last close, which 478
+                    // takes back), as 202 loads them on its path.
                     Comp5.Store64bit(LoadBigEndian64(_MF_LCDATA.art, _MF_LCDATA.aru + 128), ws, 64672);
                     Comp5.Store64bit(LoadBigEndian64(_MF_LCDATA.art, _MF_LCDATA.aru + 120), ws, 64688);
+                    Comp5.Store64bit(LoadBigEndian64(_MF_LCDATA.art, _MF_LCDATA.aru + 152), ws, 64728);
+                    Comp5.Store64bit(LoadBigEndian64(_MF_LCDATA.art, _MF_LCDATA.aru + 160), ws, 64736);
                     Comp5.Store32bit((int)(Comp5.Load32bitU(ws, 64784, 4) - Comp5.Load32bitU(ws, 64952, 4)), ws, 64780);
                     Comp5.Store32bit((int)Comp5.Load32bitU(ws, 64780, 4) - 2, ws, 64776);
                     ws[64979] = ws[37441];
