@@ -293,7 +293,10 @@ _MF_LCDATA.bbq, (_MF_LCDATA.bbr + 60), _MF_LITBLOCK, (int) 147, (int) 2) != 0 &&
                     Buffer.BlockCopy(_MF_LITBLOCK, (int) 309, _ws, (int) 2604, (int) 2);
                 }
                 else {
-                    Buffer.BlockCopy(_MF_LITBLOCK, (int) 341, _ws, (int) 2604, (int) 2);
+                    // A file of format 9 keeps its records in its index: they are read by key
+                    // (309), as 346_41 and 346_7 read them; by their place (341) GARDELIO's scan
+                    // (802794_80) meets only its nodes.
+                    Buffer.BlockCopy(_MF_LITBLOCK, (int) (_MF_LCDATA.bbq[_MF_LCDATA.bbr + 9] == (byte) 9 ? 309 : 341), _ws, (int) 2604, (int) 2);
                 }
                 Buffer.BlockCopy(_MF_LITBLOCK, (int) 341, _ws, (int) 2606, (int) 2);
                 // This branch runs for organisation 2 when the format at bbs+9 is neither 5 nor 6.
