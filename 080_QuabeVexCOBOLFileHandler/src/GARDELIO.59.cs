@@ -368,9 +368,10 @@ namespace QuabeVex.COBOL.FileHandler
 																															_MF_PERFORM_802794_91(ref _MF_LCDATA);
 																															// rbldsub sends this end of the data (its 371) after it has copied
 																															// the records and again after each read-back (2929 sets 64549 to
-																															// 1 for that). At the first, a file that holds its index begins
-																															// it again, for the sorted keys the rebuild then adds (2604, 2911).
-																															if (_MF_WSBLOCK[65074] == 1 && _MF_WSBLOCK[64549] != 1)
+																															// 1 for that). At the first, the file begins its index again (in
+																															// it or in a file of its own), for the sorted keys the rebuild then
+																															// adds (2604, 2911).
+																															if (_MF_WSBLOCK[64549] != 1)
 																															{
 																																_MF_MFFH_NEWINDEX(ref _MF_LCDATA);
 																															}

@@ -351,6 +351,12 @@ namespace QuabeVex.COBOL.FileHandler {
                     System.Buffer.BlockCopy(_MFWS, 37464, _MFWS, 37732, 260);
                     if ((_MFWS[35690] == 0))
                     {
+                        // A separate index file (49 opened it, 51) is closed before the data
+                        // file is opened again: 41 puts the new handle in 64816 (878).
+                        if ((_MFWS[65074] == 0))
+                        {
+                            this._MF_PERFORM_802794_53(ref _MF_LCDATA);
+                        }
                         this._MF_PERFORM_802794_41(ref _MF_LCDATA);
                     }
                     Alphanumeric.CopyBlock(_MFWS, 64880, _MF_LITBLOCK, 0, 4);

@@ -197,8 +197,9 @@ namespace QuabeVex.COBOL.FileHandler
             else if ((Comp5.Load32bitU(W_, 64864, 4) != 0))
             {
                 _MF_PERFORM_802794_120(ref _MF_LCDATA);
-                // A shared open that writes needs a handle that writes (GARDELIO.Rebuild.cs).
-                if (W_[35296] == 48 && W_[64544] != 0 && W_[65074] == 1)
+                // A shared open that writes needs a handle that writes (GARDELIO.Rebuild.cs), of
+                // the file or of its separate index file.
+                if (W_[35296] == 48 && W_[64544] != 0)
                 {
                     _MF_MFFH_SHAREDWRITE(ref _MF_LCDATA);
                 }

@@ -225,13 +225,13 @@ namespace QuabeVex.COBOL.FileHandler
             _MF_PERFORM_802794_613(ref _MF_LCDATA);
         }
 
-        // 91 asks for a write of zero bytes at the new end (35320, saved in 64680); the end marks
-        // follow it.
+        // 91 asks for a write of zero bytes at the new end of the data (35320, saved in 64680) in
+        // the data file (64820; not a separate index file, 64816); the end marks follow it.
         [SpecialName]
         private void _MF_PERFORM_802794_881(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             byte[] ws = _MF_WSBLOCK;
-            Buffer.BlockCopy(ws, 64816, ws, 35460, 4);
+            Buffer.BlockCopy(ws, 64820, ws, 35460, 4);
             _MF_PERFORM_802794_613(ref _MF_LCDATA);
             if (ws[35296] == 48)
             {

@@ -4,8 +4,8 @@ using QuabeVex.COBOL.Program;
 
 namespace QuabeVex.COBOL.FileHandler
 {
-    // Two steps that the rebuild of a file that holds its index (rbldsub) needs from the open
-    // and end-of-data paths.
+    // Two steps that the rebuild in place of an indexed file (rbldsub), its index in the file
+    // or in a file of its own, needs from the open and end-of-data paths.
     public partial class GARDELIO : IObjectControl
     {
         // The index begins again, as a new file's does (78): the key table is built from the
@@ -80,11 +80,21 @@ namespace QuabeVex.COBOL.FileHandler
         // holds (698 with 64864 set, after 120 let it share): the entry's handle is the first
         // open's, which 978 takes read-only for an input open. It is let go (869) and the file
         // opened again with the access and deny mode 978 gave this open (41, which puts the new
-        // handle in the entry, 878), so the writes of either FCD reach the file.
+        // handle in the entry, 878), so the writes of either FCD reach the file. Of a file whose
+        // index is a file of its own (65074 = 0) it is the index file's handle (64816) that is
+        // let go and opened again (218, as 1031 opens it): the rebuild in place begins that index
+        // again (NEWINDEX) and leaves the records in the data file where they are.
         [SpecialName]
         private void _MF_MFFH_SHAREDWRITE(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
             byte[] ws = _MF_WSBLOCK;
+            if (ws[65074] == 0)
+            {
+                Buffer.BlockCopy(ws, 64816, ws, 35456, 4);
+                _MF_PERFORM_802794_869(ref _MF_LCDATA);
+                _MF_PERFORM_802794_218(ref _MF_LCDATA);
+                return;
+            }
             Buffer.BlockCopy(ws, 64820, ws, 35456, 4);
             _MF_PERFORM_802794_869(ref _MF_LCDATA);
             Alphanumeric.CopyBlock(ws, 64820, _MF_LITBLOCK, 0, 4);
