@@ -367,8 +367,17 @@ namespace QuabeVex.COBOL.FileHandler
 
 			//PERFORM write-work-rdw-buffer-record
 			// The key's root is taken as the index takes its nodes (478): a free node first,
-			// else a new one at the end (233).
+			// else a new one at the end (233). A free node of the file's chain (64736) is found by
+			// reading the chain's node (527, 252) into the buffer where 223 builds the
+			// key-information block (art, its place vi, vj and its entries vk to vl): they are
+			// kept over it.
+			byte[] kib = new byte[Comp5.Load32bitU(_MF_TMP18, 64784, 4)];
+			Buffer.BlockCopy(_MF_LCDATA.art, _MF_LCDATA.aru, kib, 0, kib.Length);
+			ulong ki = vi, kj = vj;
+			uint kk = vk, kl = vl;
 			_MF_PERFORM_802794_478(ref _MF_LCDATA);
+			Buffer.BlockCopy(kib, 0, _MF_LCDATA.art, _MF_LCDATA.aru, kib.Length);
+			vi = ki; vj = kj; vk = kk; vl = kl;
 
 			//IF status-code = 48
 			if (_MF_TMP18[35296] == 48)

@@ -25,11 +25,56 @@ namespace QuabeVex.COBOL.FileHandler
             // expected: 40348 all ones) and above the leaves each entry's child link taken (328,
             // 305), as the check's walk (576) takes them; a node that cannot be read is left, and
             // the index begins again all the same.
+            // The file's keys past those the open's key table holds (589 takes as many as the
+            // FCD gives: a key that 346_60 took out, -K:r or the undo of a -K:a that failed) are
+            // let go too: each entry of the key-information blocks past the table's keys is read
+            // as 671 reads the entry of a key it lets go (253, its parts 254, 598, its root vm)
+            // and its nodes are walked after the table's.
             var nodes = new System.Collections.Generic.List<ulong>();
             var met = new System.Collections.Generic.HashSet<ulong>();
-            _MF_PERFORM_802794_228(ref _MF_LCDATA);
-            while (uu < Comp5.Load32bitU(ws, 64900, 4) && Comp5.Load64bitU(ws, 40200, 8) != 0)
+            var more = new System.Collections.Generic.List<byte[]>();
+            uint entry = 0;
+            Buffer.BlockCopy(ws, 65008, ws, 35320, 8);
+            while (Comp5.Load64bitU(ws, 35320, 8) != 0)
             {
+                _MF_PERFORM_802794_252(ref _MF_LCDATA);
+                if (ws[35296] != 48)
+                    break;
+                while (vk < vl)
+                {
+                    Alphanumeric.InitBlock(ws, 40200, (byte)0, 76);
+                    Comp5.Store32bit((int)vk, ws, 35496);
+                    _MF_PERFORM_802794_253(ref _MF_LCDATA);
+                    Comp5.Store32bit((int)(Comp5.Load32bitU(ws, 35496, 4) + vn), ws, 35496);
+                    if (entry++ < Comp5.Load32bitU(ws, 64900, 4) || vm == 0)
+                    {
+                        vk = Comp5.Load32bitU(ws, 35496, 4);
+                        continue;
+                    }
+                    while (vk != Comp5.Load32bitU(ws, 35496, 4))
+                    {
+                        _MF_PERFORM_802794_254(ref _MF_LCDATA);
+                        Comp5.Store32bit((int)(Comp5.Load32bitU(ws, 40212, 4) + Comp5.Load32bitU(ws, 40416, 4)), ws, 40212);
+                    }
+                    ws[40265] = vo;
+                    ws[40262] = vq;
+                    _MF_PERFORM_802794_598(ref _MF_LCDATA);
+                    Comp5.Store64bit((long)vm, ws, 40200);
+                    more.Add(new byte[76]);
+                    Buffer.BlockCopy(ws, 40200, more[more.Count - 1], 0, 76);
+                }
+                Comp5.Store64bit((long)vj, ws, 35320);
+            }
+            Alphanumeric.CopyBlock(ws, 35296, _MF_LITBLOCK, 324, 2);
+            _MF_PERFORM_802794_228(ref _MF_LCDATA);
+            for (int next = 0; ; _MF_PERFORM_802794_231(ref _MF_LCDATA))
+            {
+                if (uu >= Comp5.Load32bitU(ws, 64900, 4) || Comp5.Load64bitU(ws, 40200, 8) == 0)
+                {
+                    if (next == more.Count)
+                        break;
+                    Buffer.BlockCopy(more[next++], 0, ws, 40200, 76);
+                }
                 int at = nodes.Count;
                 if (met.Add(Comp5.Load64bitU(ws, 40200, 8)))
                     nodes.Add(Comp5.Load64bitU(ws, 40200, 8));
@@ -48,7 +93,6 @@ namespace QuabeVex.COBOL.FileHandler
                             nodes.Add(vr);
                     }
                 }
-                _MF_PERFORM_802794_231(ref _MF_LCDATA);
             }
             foreach (ulong node in nodes)
             {
