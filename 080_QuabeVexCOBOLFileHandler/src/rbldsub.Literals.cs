@@ -9,7 +9,10 @@ namespace QuabeVex.COBOL.FileHandler
         /// 15-22 an 8-byte zero (offsets); 23-26 4080, the copy chunk; 35 "0" (a handle that is
         /// not open, as INITDAT fills 4624/4632); 56-57 the edit picture of the 10-character
         /// totals (the progress of -V:n, 346_71, and the report's counts, 346_122): Z(9)9, the
-        /// project's own choice (58-59 left zero: the usual point and comma); 291-292 the value 1
+        /// project's own choice (58-59 left zero: the usual point and comma); 185-186 256, the
+        /// length of a 256-byte name (the sort's work file at 2398, which 346_101 cuts back past
+        /// its spaces, and the split and join buffers of 346_17; 346_126 also shows it as a
+        /// message, whose lines are not worked out), the project's own choice; 291-292 the value 1
         /// (the message set, the first position of a name); 483 the text shown when the message
         /// file cannot be read;
         /// 1616/1624/1628 the message file (rbldmain's: the two programs are one utility), its
@@ -199,6 +202,8 @@ namespace QuabeVex.COBOL.FileHandler
             // The open of a file with its keys changed, the turn to the next sort entry.
             lit[419] = 0xFA; lit[420] = 0x02;
             lit[367] = 0xFA; lit[368] = 0x89;
+            // The length of a 256-byte name.
+            lit[185] = 256 >> 8;
             // The delete of the new file that a rebuild writes, before it is made and after a
             // failed rebuild into it (346_43, 346_13).
             lit[54] = 0xFA; lit[55] = 0xF8;
