@@ -322,7 +322,10 @@ _MF_LCDATA.bbq, (_MF_LCDATA.bbr + 60), _MF_LITBLOCK, (int) 147, (int) 2) != 0 &&
                         Buffer.BlockCopy(_MF_LITBLOCK, (int) 107, _ws, (int) 2560, (int) 2);
                     };
                     if (_MF_PERFORM_346_45(ref _MF_LCDATA)) return true;
-                    if (_MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] == (byte) 9 || _MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] == (byte) 15 || (_MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] == (byte) 16 && _MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] != _MF_LCDATA.bbq[_MF_LCDATA.bbr + 9] && _MF_LCDATA.bbo[_MF_LCDATA.bbp + 42] == (byte) 0 && _MF_LCDATA.bbo[_MF_LCDATA.bbp + 3] == (byte) 0 && !rbldsub.bat(_MF_LCDATA.bbo, (int) _MF_LCDATA.bbp))) {
+                    // The records are written plainly (323, the writes give the keys) into a file
+                    // of format 9 (in place the work file, above), and into one that becomes 15 or
+                    // 16; one that stays 15 or 16 in place has its records and begins its index again.
+                    if (_MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] == (byte) 9 || ((_MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] == (byte) 15 || _MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] == (byte) 16) && _MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] != _MF_LCDATA.bbq[_MF_LCDATA.bbr + 9] && _MF_LCDATA.bbo[_MF_LCDATA.bbp + 42] == (byte) 0 && _MF_LCDATA.bbo[_MF_LCDATA.bbp + 3] == (byte) 0 && !rbldsub.bat(_MF_LCDATA.bbo, (int) _MF_LCDATA.bbp))) {
                         _ws[2615] = (byte) 0;
                         Buffer.BlockCopy(_MF_LITBLOCK, (int) 323, _ws, (int) 2608, (int) 2);
                     }

@@ -391,9 +391,10 @@ namespace QuabeVex.COBOL.FileHandler {
             _MF_WSBLOCK[495] = 1;
             azy = azc;
             // Only when the index build follows (2615): a copy whose writes gave the keys (323,
-            // from a file of format 9) keeps the index they made. Formats 3, 4 and 12 keep their
-            // index in a file of its own, which begins again as a format-8 file's does.
-            if ((_MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] == 8 || _MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] == 3 || _MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] == 4 || _MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] == 12) && _MF_LCDATA.bbs[_MF_LCDATA.bbt + 5] == 2 && !bav(_MF_LCDATA.bbo, _MF_LCDATA.bbp) && _MF_WSBLOCK[2615] != 0) {
+            // from a file of format 9) keeps the index they made. Formats 1, 2, 3, 4, 12 and 15
+            // keep their index in a file of its own, which begins again as the index of a file
+            // of format 8 or 16 (in the file) does.
+            if ((_MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] == 8 || _MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] == 3 || _MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] == 4 || _MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] == 12 || _MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] == 1 || _MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] == 2 || _MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] == 15 || _MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] == 16) && _MF_LCDATA.bbs[_MF_LCDATA.bbt + 5] == 2 && !bav(_MF_LCDATA.bbo, _MF_LCDATA.bbp) && _MF_WSBLOCK[2615] != 0) {
                 global::System.Buffer.BlockCopy(_MF_LITBLOCK, 371, _MF_WSBLOCK, 2560, 2);
                 if (_MF_PERFORM_346_45(ref _MF_LCDATA)) {
                     return true;

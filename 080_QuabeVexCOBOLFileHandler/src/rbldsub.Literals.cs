@@ -42,8 +42,8 @@ namespace QuabeVex.COBOL.FileHandler
         /// x"0081" and 333 x"0083" at 2610 add one sorted key entry (346_83: key number at +60,
         /// position at +128), 333 with the occurrence numbers 346_38 leaves room for when more
         /// than one key has duplicates (346_61). 371 x"0086" (GARDELIO's 2925), the end of the
-        /// output's data, which 346_72 sends for a file of format 8 (or 3, 4 and 12, whose index is
-        /// a file of its own) after the copy loop and after
+        /// output's data, which 346_72 sends for a file of format 8 or 16 (or 1, 2, 3, 4, 12 and 15,
+        /// whose index is a file of its own) after the copy loop and after
         /// each read-back when the index build follows (2615; not after a copy from a file of
         /// format 9, whose writes, 323, give the keys): at the first, the file's index begins again, so the keys added after
         /// it find an empty index when the file is rebuilt in place. Left zero: 421, the write of
