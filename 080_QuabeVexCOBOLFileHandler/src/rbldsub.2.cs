@@ -424,9 +424,10 @@ namespace QuabeVex.COBOL.FileHandler
                     {
                     }
                 }
-                // A file of type 9 rebuilt in place went into the work file (bbs names 4048,
-                // 346_43): the second pass (bbo+42 2) copies it back into the file.
-                else if (_MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] == 9 && _MF_LCDATA.bbo[_MF_LCDATA.bbp + 42] != (byte)2 &&
+                // A file of type 9, or of format 8 under a new key set, rebuilt in place went into
+                // the work file (bbs names 4048, 346_43): the second pass (bbo+42 2) copies it
+                // back into the file.
+                else if (_MF_LCDATA.bbo[_MF_LCDATA.bbp + 42] != (byte)2 &&
                 global::QuabeVex.COBOL.Program.Reference.ComparePointerToAddress((long)global::QuabeVex.COBOL.Program.Comp5.Load64bitU
                 (_MF_LCDATA.bbs, _MF_LCDATA.bbt + 168, 8), workingStorage, 4048, 0, this) && 0 == this.baj)
                 {
@@ -500,10 +501,10 @@ namespace QuabeVex.COBOL.FileHandler
                     }
                     this.azs = this.baj;
                     // A rebuild into a new file (its name is not the input's buffer) that failed
-                    // (2: a write refused; 8: too many records set aside), with mode 0, removes
-                    // the new file: 54 deletes it (x"FAF8" on the closed output); the status of
-                    // the run is kept.
-                    if (2 == this.baj || 8 == this.baj)
+                    // (2: a write refused, 22 when it was the work file; 8: too many records set
+                    // aside), with mode 0, removes the new file: 54 deletes it (x"FAF8" on the
+                    // closed output); the status of the run is kept.
+                    if (2 == this.baj || 8 == this.baj || 22 == this.baj)
                     {
                         if
                         (global::QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_LCDATA.bbq, _MF_LCDATA.bbr + 168, 8) !=
