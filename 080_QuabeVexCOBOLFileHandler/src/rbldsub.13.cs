@@ -231,11 +231,11 @@ _ws, (int) 404, (int) 4) != (uint) (((int) _MF_LCDATA.bci[_MF_LCDATA.bcj + 6] <<
             // This block runs when the format byte at bbs+9 is 9, but not on the second pass
             // (bbo+42 2, 346_1): a file of type 9 keeps its records in its index, so in place they
             // go into a work file (346_57), which the second pass copies back. So does a file of
-            // format 8 given a new key set (-K in mode 0: 346_52 left its key block at bbo+47),
-            // whose keys may be refused: the file stays as it was and 346_13 removes the work
-            // file (54). It copies aza bytes of data from the pointer at bbs+168 into the work
-            // area at 3792 before calling _MF_PERFORM_346_57.
-            if ((_MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] == (byte) 9 || _MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] == (byte) 8 && _MF_LCDATA.bbo[_MF_LCDATA.bbp + 43] == (byte) 0 && QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_LCDATA.bbo, (_MF_LCDATA.bbp + 47), (int) 8) != 0) && _MF_LCDATA.bbo[_MF_LCDATA.bbp + 42] != (byte) 2)
+            // any type given a new key set (-K in mode 0: 346_52 left its key block at bbo+47),
+            // whose keys may be refused: the file (and its index file) stays as it was and 346_13
+            // removes the work file (54). It copies aza bytes of data from the pointer at bbs+168
+            // into the work area at 3792 before calling _MF_PERFORM_346_57.
+            if ((_MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] == (byte) 9 || _MF_LCDATA.bbo[_MF_LCDATA.bbp + 43] == (byte) 0 && QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_LCDATA.bbo, (_MF_LCDATA.bbp + 47), (int) 8) != 0) && _MF_LCDATA.bbo[_MF_LCDATA.bbp + 42] != (byte) 2)
             {
                 aza = (uint) (((int) _MF_LCDATA.bbs[_MF_LCDATA.bbt + 54] << (int) 8) + (int) _MF_LCDATA.bbs[(_MF_LCDATA.bbt + 54) + 1]);
                 var _ptr303 = QuabeVex.COBOL.Program.Reference.GetReference((long) QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_LCDATA.bbs, (_MF_LCDATA.bbt + 168), (int) 8), (int) 0, (QuabeVex.COBOL.Program.IObjectControl) this);

@@ -424,7 +424,7 @@ namespace QuabeVex.COBOL.FileHandler
                     {
                     }
                 }
-                // A file of type 9, or of format 8 under a new key set, rebuilt in place went into
+                // A file of type 9, or of any type under a new key set, rebuilt in place went into
                 // the work file (bbs names 4048, 346_43): the second pass (bbo+42 2) copies it
                 // back into the file.
                 else if (_MF_LCDATA.bbo[_MF_LCDATA.bbp + 42] != (byte)2 &&
@@ -473,10 +473,11 @@ namespace QuabeVex.COBOL.FileHandler
                     if (_MF_LCDATA.bbo[_MF_LCDATA.bbp + 42] == (byte)2)
                     {
                         this.azs = this.baj;
-                        // The delete returns its own status, so azs keeps the rebuild status and
-                        // it is put back into baj afterwards.
-                        this.baj = global::QuabeVex.COBOL.Runtime.FileAPI.CBL_DELETE_FILE(new global::QuabeVex.COBOL.Program.Reference
-                        (_MF_LCDATA.bco, _MF_LCDATA.bcp, LoadBigEndianUnsigned(_MF_LCDATA.bbq, _MF_LCDATA.bbr + 54, 2), -1744830464));
+                        // The work file (bbq since the swap, closed) is removed by 54 x"FAF8"
+                        // through GARDELIO, which removes its index file (RB<name>.idx) too;
+                        // azs keeps the rebuild status and it is put back into baj afterwards.
+                        global::System.Buffer.BlockCopy(_MF_LITBLOCK, 54, workingStorage, 2560, 2);
+                        _MF_PERFORM_346_22(ref _MF_LCDATA);
                         this.baj = this.azs;
                     }
                     if (1 == this.ayo)

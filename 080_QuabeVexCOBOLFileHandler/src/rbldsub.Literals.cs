@@ -122,7 +122,8 @@ namespace QuabeVex.COBOL.FileHandler
         /// 346_13 after a rebuild into a new file has failed (2, a write refused, as by a key
         /// whose values repeat; 8, more than 1000 records set aside; 22, a write refused in the
         /// work file of a rebuild in place, 346_43), keeping the run's status,
-        /// so that no part-built file is left. In place the output is the file being read (both
+        /// so that no part-built file is left, and after the second pass on the work file
+        /// copied back (bbq), with its index file. In place the output is the file being read (both
         /// FCDs name one buffer, as 346_13 tests): 346_43 does not send it there; the file is open
         /// for input then, whose delete a platform that keeps open files refuses, and Mono does
         /// not. 38-39 "\\" and 40-42 a quote and "\\", a name on another machine, plain or
