@@ -56,9 +56,28 @@ namespace QuabeVex.VsCodeDebugProtocol.Tests
             return Wait(m => (string)m["type"] == "response" && (int)m["request_seq"] == seq, "response to " + command);
         }
 
+        /// <summary>
+        /// Waits for an event. The protocol library holds back an event that the engine's thread
+        /// sends while a request is being handled, and sends it when the next request comes in; an
+        /// event sent just after the last request's queue was flushed waits there. A client that
+        /// sends nothing more would wait for ever, so every two seconds this wait sends a request
+        /// that the adapter has no handler for (it answers with an error), as a client's next
+        /// request would.
+        /// </summary>
         public JObject Event(string name, Func<JObject, bool> where = null, int seconds = 20)
         {
-            return Wait(m => (string)m["type"] == "event" && (string)m["event"] == name && (where == null || where(m)), name + " event", seconds);
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (true)
+            {
+                try
+                {
+                    return Wait(m => (string)m["type"] == "event" && (string)m["event"] == name && (where == null || where(m)), name + " event", 2);
+                }
+                catch (TimeoutException) when (DateTime.Now < end)
+                {
+                    Send("flushEvents");
+                }
+            }
         }
 
         public JObject Wait(Func<JObject, bool> match, string what, int seconds = 20)
@@ -105,8 +124,6 @@ namespace QuabeVex.VsCodeDebugProtocol.Tests
                 if (c != '\r') line.Append((char)c);
             return c < 0 && line.Length == 0 ? null : line.ToString();
         }
-
-        public bool WaitForExit(int milliseconds) => _process.WaitForExit(milliseconds);
 
         public void Dispose()
         {
