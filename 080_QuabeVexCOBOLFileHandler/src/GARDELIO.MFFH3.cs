@@ -434,7 +434,8 @@ namespace QuabeVex.COBOL.FileHandler
         }
 
         // A data record was found (type 64 or 80): its data goes to the caller's record area
-        // (apj), its position to 37296 and its length to 37388; 35320 moves past the record.
+        // (apj), its position to 37296 and its length to 37388; 35320 moves past the record, also
+        // one that cannot be read, so that the next read by place (80) goes on after it.
         [SpecialName]
         private void _MF_PERFORM_802794_354(ref _MF_LCTYPE_3 _MF_LCDATA)
         {
@@ -452,9 +453,9 @@ namespace QuabeVex.COBOL.FileHandler
                 _MF_PERFORM_802794_616(ref _MF_LCDATA);
             }
             Comp5.Store64bit((long)start, ws, 35320);
+            _MF_PERFORM_802794_357(ref _MF_LCDATA);
             if (ws[35296] == 48)
             {
-                _MF_PERFORM_802794_357(ref _MF_LCDATA);
                 Buffer.BlockCopy(ws, 37388, ws, 35396, 4);
                 // The check with listings (64562) lists the record's position (slot 0).
                 if (ws[64562] != 0)

@@ -86,7 +86,10 @@ namespace QuabeVex.COBOL.FileHandler
         /// record and its index entry that disagree (347 and 349, 346_105), a record not found in
         /// the index and an entry that matches no record (337 and 335, 346_94/95 with -F:X and
         /// 346_106, counted by 363 and 365 for each key), an index entry that cannot
-        /// be read (357, 355, 346_102) and the key they are found in (341, x"0082", so 130); the
+        /// be read (357, 355, 346_102) and the key they are found in (341, x"0082", so 130); 315
+        /// 9/041, GARDELIO's status for an entry or a record it cannot read (its 2881, the reason
+        /// times 8 at +13): 346_102 ends the walk on it with reason 11, where GARDELIO cannot go
+        /// past the node, and 346_67 reads on past such a record; the
         /// report's header (346_10: 101 the name, 123 the record format named by 117, 119 or 121,
         /// 115 the file's type, 127 the data compression, 129 and 131 the record lengths, 145-151
         /// the keys) and the yes/no of each key's line and of the data compression (89, 91,
@@ -132,7 +135,7 @@ namespace QuabeVex.COBOL.FileHandler
         /// named so (bco), the file itself changed otherwise; left zero, they matched the zeros
         /// that 346_58 puts in bco for a new file (its request 425 is not worked out).
         /// Not worked out, and left zero: the other request codes (105, 147, 155-157, 275,
-        /// 311, 315-317, 331, 421, 425, 435-438, 471), the messages at the offset of a
+        /// 311, 317, 331, 421, 425, 435-438, 471), the messages at the offset of a
         /// request code (105 and so the organization's line 109, 331), the other message
         /// numbers (their lines need values not worked out), and the values INITDAT copies to
         /// 4796 and 5024-5097 (1632-1679).
@@ -161,6 +164,8 @@ namespace QuabeVex.COBOL.FileHandler
                     System.Text.Encoding.ASCII.GetBytes(types[type].PadRight(5)).CopyTo(lit, 1680 + 5 * type);
             }
             lit[292] = 1;
+            // 9/041, the status of an index entry or a record that cannot be read.
+            lit[315] = (byte)'9'; lit[316] = 41;
             System.Text.Encoding.ASCII.GetBytes("0010").CopyTo(lit, 351);
             lit[301] = 1301 >> 8; lit[302] = 1301 & 255;
             lit[448] = 1448 >> 8; lit[449] = 1448 & 255;
