@@ -163,7 +163,9 @@ namespace QuabeVex.COBOL.FileHandler
 
             if (_MF_PERFORM_346_4(ref _MF_LCDATA))
                 return true;
-            if (ws[12394] == 1 || ws[10433] != ws[10649])
+            // The keys of the new file are checked against its type (346_5) when they are given,
+            // when the type changes and when a key is added (-K:a, -K:v: 10395 2).
+            if (ws[12394] == 1 || ws[10433] != ws[10649] || ws[10395] == 2)
             {
                 if (_MF_PERFORM_346_5(ref _MF_LCDATA))
                     return true;

@@ -831,7 +831,8 @@ namespace QuabeVex.COBOL.FileHandler
                     }
                 }
 
-                if ((((ws[10278] << 8) + ws[10279]) > 1))
+                // A key added (10395 2) comes beside the file's own.
+                if ((((ws[10278] << 8) + ws[10279]) + (ws[10395] == 2 ? 1 : 0) > 1))
                 {
                     QuabeVex.COBOL.Program.Alphanumeric.CopyBlock(ws, 12042, _MF_LITBLOCK, 176, 2);
                     if ((this.@_MF_PERFORM_346_12(ref _MF_LCDATA) == true))
