@@ -148,6 +148,11 @@ namespace QuabeVex.COBOL.FileHandler
             Comp5.Store64bit(Reference.GetPointer64(ws, 1192, 0, this), ws, 1152);
             System.Buffer.BlockCopy(_MF_LITBLOCK, 0, ws, 11992, 2);
             this.@_MF_PERFORM_346_18(ref _MF_LCDATA);
+            // An ESDS (ESDSSUB's file of format 15 or 16) keeps each record's RBA in front of it,
+            // its last key (one part at 0, 4 or 8 bytes long), which 346_4 and rbldsub drop when
+            // the type changes; read before the keys of -K take 1192.
+            int keys = (ws[1198] << 8) + ws[1199], part = 1192 + (int)CompX.Load32bitU(ws, 1192 + 16 * keys, 2);
+            this.rbaKeyed = (byte)(keys > 0 && CompX.Load32bitU(ws, 1190 + 16 * keys, 2) == 1 && CompX.Load32bitU(ws, part + 2, 4) == 0 && CompX.Load32bitU(ws, part + 6, 4) == (ws[977] == 16 ? 8u : 4u) ? 1 : 0);
             if (ws[12394] == 1)
                 System.Buffer.BlockCopy(_MF_LCDATA.keyBlockBytes, _MF_LCDATA.keyBlockIndex, ws, 1192, (_MF_LCDATA.keyBlockBytes[_MF_LCDATA.keyBlockIndex] << 8) + _MF_LCDATA.keyBlockBytes[_MF_LCDATA.keyBlockIndex + 1]);
             if (ws[968] == 48)

@@ -32,6 +32,7 @@ namespace QuabeVex.COBOL.FileHandler
         private ushort savedMessage;
         private ushort errorLevel;
         private byte lengthCheckSkipped;
+        private byte rbaKeyed;
         internal int returnCode;
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
         private QuabeVex.COBOL.Program.ObjectControl _MF_control;
@@ -678,7 +679,7 @@ namespace QuabeVex.COBOL.FileHandler
                     }
                 }
 
-                if ((ws[10433] != ws[10649]))
+                if ((ws[10433] != ws[10649]) && (1 == this.rbaKeyed))
                 {
                     if (((ws[10433] == 15) || (ws[10433] == 16)))
                     {

@@ -609,8 +609,9 @@ namespace QuabeVex.COBOL.FileHandler
                     }
                     // When byte 9 differs between bbq and bbs and the record's byte 9 is 15 or 16,
                     // the offset at bbs+88 is reduced by 4 or 8. The pointer at bbs+160 is
-                    // advanced by the same amount before _45.
-                    if (_MF_LCDATA.bbq[_MF_LCDATA.bbr + 9] != _MF_LCDATA.bbs[_MF_LCDATA.bbt + 9])
+                    // advanced by the same amount before _45: the RBA in front of an ESDS's
+                    // records, for which rbldmain's 346_4 gave the new file a shorter record.
+                    if (_MF_LCDATA.bbq[_MF_LCDATA.bbr + 9] != _MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] && CompX.Load32bitU(_MF_LCDATA.bbs, _MF_LCDATA.bbt + 96, 4) < CompX.Load32bitU(_MF_LCDATA.bbq, _MF_LCDATA.bbr + 96, 4))
                     {
                         if (_MF_LCDATA.bbq[_MF_LCDATA.bbr + 9] == 15)
                         {
@@ -688,7 +689,7 @@ namespace QuabeVex.COBOL.FileHandler
                     // undoing the shift made before the call. The offset at bbs+88 is not
                     // restored. When _45 returns true, the method returns first, so the pointer
                     // stays shifted.
-                    if (_MF_LCDATA.bbq[_MF_LCDATA.bbr + 9] != _MF_LCDATA.bbs[_MF_LCDATA.bbt + 9])
+                    if (_MF_LCDATA.bbq[_MF_LCDATA.bbr + 9] != _MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] && CompX.Load32bitU(_MF_LCDATA.bbs, _MF_LCDATA.bbt + 96, 4) < CompX.Load32bitU(_MF_LCDATA.bbq, _MF_LCDATA.bbr + 96, 4))
                     {
                         if (_MF_LCDATA.bbq[_MF_LCDATA.bbr + 9] == 15)
                         {
