@@ -89,7 +89,10 @@ namespace QuabeVex.COBOL.FileHandler
         /// test for it); 346_100 (XEVAL-SET) leaves the file's flag bit alone for it. So 712, 719
         /// and 720 (bits 16, 32 and 64 of the FCD flags at +40, which the engine reads at 37440:
         /// 32 keeps the trailing spaces of a line-sequential write, 64 stops the space padding of
-        /// a short record read) are 255; as zeros they set all three bits on every open.
+        /// a short record read) are 255; as zeros they set all three bits on every open. So is 731,
+        /// the key compression that 346_70 (346_106) writes into each key of the FCD's key block:
+        /// as zero it walked that block on every open, and an ESDS's open, whose block is still
+        /// spaces when it asks the file for its keys, ran past it.
         /// 600-601: x"0006", return file info: the front (346_24) takes it, like the opens, for a
         /// file named in the FCD and not open; the engine's request 72 runs 38 for it (the file is
         /// opened for its header alone, and 243 returns the key definitions), and 52/53 give the
@@ -296,6 +299,7 @@ namespace QuabeVex.COBOL.FileHandler
             _MF_LIT[368 + 712 - 695] = 255;
             _MF_LIT[368 + 719 - 695] = 255;
             _MF_LIT[368 + 720 - 695] = 255;
+            _MF_LIT[368 + 731 - 695] = 255;
             _MF_LIT[600] = 0;
             _MF_LIT[601] = 6;
             _MF_LIT[3031] = 255;

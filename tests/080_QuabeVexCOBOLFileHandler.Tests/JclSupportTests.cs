@@ -164,6 +164,84 @@ namespace QuabeVex.COBOL.FileHandler.Tests
             File.Delete(Path.ChangeExtension(path, ".idx"));
         }
 
+        // An ESDS written in one run opens in a later one, its FCD set again as the program sets
+        // it (the open's request for the file's keys threw in GARDELIO 346_106): OPEN INPUT reads
+        // the records in entry order and by RBA, OPEN EXTEND adds one after them, which the run
+        // after it reads last, and OPEN I-O opens it.
+        [Theory]
+        [InlineData(15)]
+        [InlineData(16)]
+        public void EsdsWrittenInOneRunOpensInALaterRun(byte format)
+        {
+            string path = Path.Combine(Path.GetTempPath(), "k39esds_" + Guid.NewGuid().ToString("N") + ".dat");
+            InRun(path, format, (request, record, fcd) =>
+            {
+                Assert.Equal("00", request(0x01));
+                foreach (string text in new[] { "E0001", "E0002", "E0003" })
+                {
+                    Encoding.ASCII.GetBytes((text + " ").PadRight(39, '.') + "|").CopyTo(record, 0);
+                    Assert.Equal("00", request(0xF3));
+                }
+                Assert.Equal("00", request(0x80));
+            });
+            InRun(path, format, (request, record, fcd) =>
+            {
+                Assert.Equal("E0001|E0002|E0003|", ReadAll(request, record));
+                Assert.Equal("00", request(0x00));
+                fcd[25] |= 64;
+                fcd[135] = 40;
+                Assert.Equal("00", request(0xF6));
+                Assert.Equal("E0002", Encoding.ASCII.GetString(record, 0, 5));
+                Assert.Equal("00", request(0x80));
+                fcd[25] &= 191;
+                Assert.Equal("00", request(0x03));
+                Encoding.ASCII.GetBytes("E0004").CopyTo(record, 0);
+                Assert.Equal("00", request(0xF3));
+                Assert.Equal("00", request(0x80));
+            });
+            InRun(path, format, (request, record, fcd) =>
+            {
+                Assert.Equal("E0001|E0002|E0003|E0004|", ReadAll(request, record));
+                Assert.Equal("00", request(0x02));
+                Assert.Equal("00", request(0x80));
+            });
+            File.Delete(path);
+            File.Delete(Path.ChangeExtension(path, ".idx"));
+        }
+
+        // One run unit with a new ESDS FCD over the file (40-byte records), as a program sets it.
+        private static void InRun(string path, byte format, Action<Func<int, string>, byte[], byte[]> work)
+        {
+            RuntimeSessionManager session = new RuntimeSessionManager(false);
+            using (session.Enter())
+            {
+                ESDSSUB esds = (ESDSSUB)Control.Load(typeof(ESDSSUB).TypeHandle, (IObjectControl)null);
+                byte[] record = new byte[40];
+                byte[] name = Encoding.ASCII.GetBytes(path);
+                byte[] fcd = new byte[216];
+                fcd[3] = 216; fcd[4] = 1; fcd[5] = 1; fcd[7] = 128; fcd[9] = format;   // sequential, ESDS
+                fcd[55] = (byte)name.Length; fcd[95] = 40; fcd[99] = 40; fcd[91] = 40;
+                Comp5.Store64bit(Reference.GetPointer64(record, 0, 0, esds), fcd, 160);
+                Comp5.Store64bit(Reference.GetPointer64(name, 0, 0, esds), fcd, 168);
+                work(function => Esds(esds, fcd, function), record, fcd);
+                GC.KeepAlive(name);
+                GC.KeepAlive(record);
+            }
+        }
+
+        // OPEN INPUT, the first 5 bytes and the 40th of each record read in order until "10", CLOSE.
+        private static string ReadAll(Func<int, string> request, byte[] record)
+        {
+            string read = "";
+            Assert.Equal("00", request(0x00));
+            while (request(0xF5) == "00")
+            {
+                read += Encoding.ASCII.GetString(record, 0, 5) + (char)record[39];
+            }
+            Assert.Equal("00", request(0x80));
+            return read;
+        }
+
         private static string Esds(ESDSSUB esds, byte[] fcd, int function)
         {
             esds.ESDSFH_FUNC(new Reference(new byte[] { 0xFA, (byte)function }, 0, 2), new Reference(fcd, 0, 216));
