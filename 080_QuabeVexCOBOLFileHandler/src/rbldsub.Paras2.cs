@@ -147,7 +147,8 @@ namespace QuabeVex.COBOL.FileHandler
         /// FCDs share one record area (rbldmain copies the file's FCD to the new file's). The
         /// count of records copied goes in +144 of both FCDs, where 346_2 (bbs) and 346_3 (bbq)
         /// take the count they report. A read or write that fails ends the run with its message
-        /// (346_68, 346_115) and true.
+        /// (346_68, 346_115) and true. An ESDS's record (format 15 or 16, whose new file 346_4 of
+        /// rbldmain made 4 or 8 bytes shorter) is written from past its RBA, as 346_65 does.
         /// </summary>
         [SpecialName]
         private bool _MF_PERFORM_346_CONVERT(ref _MF_LCTYPE_1 _MF_LCDATA)
@@ -165,10 +166,13 @@ namespace QuabeVex.COBOL.FileHandler
                     StoreBigEndian(records, _MF_LCDATA.bbs, _MF_LCDATA.bbt + 144, 8);
                     return false;
                 }
-                System.Buffer.BlockCopy(_MF_LCDATA.bbq, _MF_LCDATA.bbr + 88, _MF_LCDATA.bbs, _MF_LCDATA.bbt + 88, 4);
+                int rba = _MF_LCDATA.bbq[_MF_LCDATA.bbr + 9] != _MF_LCDATA.bbs[_MF_LCDATA.bbt + 9] && CompX.Load32bitU(_MF_LCDATA.bbs, _MF_LCDATA.bbt + 96, 4) < CompX.Load32bitU(_MF_LCDATA.bbq, _MF_LCDATA.bbr + 96, 4) ? (_MF_LCDATA.bbq[_MF_LCDATA.bbr + 9] == 16 ? 8 : _MF_LCDATA.bbq[_MF_LCDATA.bbr + 9] == 15 ? 4 : 0) : 0;
+                StoreBigEndian(LoadBigEndian(_MF_LCDATA.bbq, _MF_LCDATA.bbr + 88, 4) - rba, _MF_LCDATA.bbs, _MF_LCDATA.bbt + 88, 4);
+                Reference.ChangePointer64Address(_MF_LCDATA.bbs, _MF_LCDATA.bbt + 160, rba, 0, this);
                 System.Buffer.BlockCopy(_MF_LITBLOCK, 323, ws, 2560, 2);
                 if (_MF_PERFORM_346_45(ref _MF_LCDATA))
                     return true;
+                Reference.ChangePointer64Address(_MF_LCDATA.bbs, _MF_LCDATA.bbt + 160, -rba, 0, this);
                 records++;
             }
         }
