@@ -832,8 +832,9 @@ namespace QuabeVex.COBOL.FileHandler
                     }
                 }
 
-                // A key added (10395 2) comes beside the file's own.
-                if ((((ws[10278] << 8) + ws[10279]) + (ws[10395] == 2 ? 1 : 0) > 1))
+                // A key added (10395 2) comes beside the file's own; an ESDS's new file without
+                // -K has none (346_4 dropped the RBA, its key).
+                if ((((ws[10278] << 8) + ws[10279]) + (ws[10395] == 2 ? 1 : 0) != 1))
                 {
                     QuabeVex.COBOL.Program.Alphanumeric.CopyBlock(ws, 12042, _MF_LITBLOCK, 176, 2);
                     if ((this.@_MF_PERFORM_346_12(ref _MF_LCDATA) == true))
