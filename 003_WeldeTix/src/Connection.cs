@@ -621,6 +621,10 @@ namespace WeldeTix {
                     // is flagged as aborted instead of being reported as an SQL error.
                     IXLETEC.ClrCallAborted = true;
                 }
+                else
+                {
+                    throw;
+                }
             }
         }
 
@@ -1878,10 +1882,10 @@ namespace WeldeTix {
             // value, so a lower lastUse means a less recent use.
             sw.lastUse = cacheTimestamp++;
 
-            // The key is the plain concatenation of progID, objectID and section with no
-            // separator. RemoveStatement and FindStatement build the same string, so all three
+            // The key is the concatenation of progID, objectID and section separated by '/'.
+            // RemoveStatement and FindStatement build the same string, so all three
             // must stay in step.
-            statements.Add(progID + objectID.ToString() + section.ToString(), sw);
+            statements.Add(progID + "/" + objectID.ToString() + "/" + section.ToString(), sw);
             return sw;
         }
 
@@ -1911,7 +1915,7 @@ namespace WeldeTix {
         /// <param name="section">section number</param>
         /// <returns>statement cache hit or null on cache miss</returns>
         public Statement FindStatement(string progID, int objectID, int section) {
-            string s = progID + objectID.ToString() + section.ToString();
+            string s = progID + "/" + objectID.ToString() + "/" + section.ToString();
             if (statements.ContainsKey(s)) {
                 Statement ss = (Statement)statements[s];
 
@@ -1968,7 +1972,7 @@ namespace WeldeTix {
         /// <param name="objectID">cursor object ID</param>
         /// <param name="section">section number</param>
         public void RemoveStatement(string progID, int objectID, short section) {
-            string s = progID + objectID.ToString() + section.ToString();
+            string s = progID + "/" + objectID.ToString() + "/" + section.ToString();
             if (statements.ContainsKey(s)) {
                 Statement ss = (Statement)statements[s];
 
