@@ -772,7 +772,7 @@ namespace WeldeTix {
                 AddDataSet(theDataSet, (DataSet)getInputHostVar(0));
             }
         } else if (runtime) {
-            AddDataSet(theDataSet, (DataSet)getInputHostVar(0));
+            currentScope.dataSets[theDataSet.ToUpper() + objectKey] = (DataSet)getInputHostVar(0);
         }
     }
 
@@ -883,7 +883,7 @@ namespace WeldeTix {
                     // GetChanges returns null when there are no changes.
                     DataTable t = dt.GetChanges();
                     setOutputHostVar(0, t, 0);
-                    if (t.Rows.Count==0) {
+                    if (t == null || t.Rows.Count==0) {
                         callingRTS.errorHandler.setSQLError(100, "02000");
                     }
                 }else{
@@ -1576,10 +1576,9 @@ namespace WeldeTix {
         }
         if (runtime) {
             if (whereClauseNotSpecified) {
-                // Deleting rows while enumerating dt.Rows is only tolerated when every row already
-                // has an Original version. An Added row is removed from the collection by Delete,
-                // which stops the enumeration.
-                foreach (DataRow row in dt.Rows) {
+                // The rows are copied before deleting, because Delete removes an Added row from
+                // dt.Rows.
+                foreach (DataRow row in new ArrayList(dt.Rows)) {
                     callingRTS.ErrorHandler.SetNumRows(1);
                     row.Delete();
                 }
@@ -1758,12 +1757,13 @@ namespace WeldeTix {
                 if (callingRTS.tempRows == null) {
                     switch (relatedRowsState) {
                     case 0:
-                        callingRTS.tempRows = dt.Select(nativeWhereClause, nativeOrderBy);
+                        callingRTS.tempRows = dt.Select(nativeWhereClause, nativeOrderBy, rs);
                         break;
                     case 1:
                         drs = LookupDataRows(relatedCursor);
                         if (drs.currentRow < 0 || drs.currentRow >= drs.rows.Length) {
                             callingRTS.ErrorHandler.setSQLError(100, "02000");
+                            return;
                         } else {
                             callingRTS.tempRows = drs.rows[drs.currentRow].GetChildRows(relatedRelation, drv);
                         }
@@ -1772,6 +1772,7 @@ namespace WeldeTix {
                         drs = LookupDataRows(relatedCursor);
                         if (drs.currentRow < 0 || drs.currentRow >= drs.rows.Length) {
                             callingRTS.ErrorHandler.setSQLError(100, "02000");
+                            return;
                         } else {
                             callingRTS.tempRows = drs.rows[drs.currentRow].GetParentRows(relatedRelation, drv);
                         }
@@ -2513,7 +2514,7 @@ namespace WeldeTix {
                 // A new name is built from the prefix and the parameter count. For example, with
                 // prefix "@" and three parameters already on the child command, the name becomes
                 // "@3".
-                if (dstPara.ParameterName != srcPara.ParameterName) {
+                if (dstPara.ParameterName == srcPara.ParameterName) {
                     dstPara.ParameterName = paramPrefix + childDa.SelectCommand.Parameters.Count.ToString();
                 }
                 stuff = stuff.Replace(srcPara.ParameterName, dstPara.ParameterName);
@@ -2608,10 +2609,9 @@ namespace WeldeTix {
                         stmt.Append(")");
                     }
                 }
-                // CommandText is only assigned when at least one parent relation exists. A table
-                // without parents keeps the empty text of the statement created above.
-                pti.da.SelectCommand.CommandText=stmt.ToString();
             }
+            // CommandText is assigned whether or not any parent relation exists.
+            pti.da.SelectCommand.CommandText=stmt.ToString();
         }
         DbDataAdapter da=(DbDataAdapter)(pti.da);
         // The row count reported for a FILL is the count from the last table filled, because each
@@ -2629,9 +2629,9 @@ namespace WeldeTix {
         // This local variable hides the field of the same name, so the check only compares it and
         // leaves the statement's data set unchanged.
         string theDataSet = parser.UC_accept();
-        // The name is compared exactly as returned by UC_accept with DataSetName, which keeps the
-        // case it was declared with.
-        if (runtime && theDataSet != "" && preparingDataSet != null && preparingDataSet.DataSetName != theDataSet) {
+        // The name is compared without regard to case with DataSetName, which keeps the case it
+        // was declared with.
+        if (runtime && theDataSet != "" && preparingDataSet != null && !string.Equals(preparingDataSet.DataSetName, theDataSet, StringComparison.OrdinalIgnoreCase)) {
             throw new Exception(string.Format(MsgLookup.GetString("IDS_ADO_MSG_DATASET_NOT_IN_USE"), theDataSet));
         }
         if (runtime) {
