@@ -131,7 +131,7 @@ namespace WeldeTix
                 short size;
                 // An odd SQLTYPE marks a column that carries an indicator, so the input length is
                 // taken from the two-byte COMP-5 value the indicator pointer addresses.
-                if (((short)type & 1) == 1)
+                if (((short)type & 1) == 1 && ind.Bytes != null)
                 {
                     size = (short)ind.Get2Comp5();
                 }
@@ -722,7 +722,7 @@ namespace WeldeTix
                                         colsize = 10;
                                     }
                                 }
-                                else
+                                else if (len != 388 && len != (ushort)WeldeTix.SQLA_TYPE_FORUSEDONNEXT)
                                 {
                                     if (!describeDTchar)
                                     {
