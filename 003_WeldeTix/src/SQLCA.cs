@@ -12,7 +12,7 @@ namespace WeldeTix
         public const int sqlcaid_OFFSET = 0;
         public const int sqlcaid_SIZE = 8;
         public const int sqlcabc_OFFSET = 8;
-        public const int sqlcabc_SIZE = 8;
+        public const int sqlcabc_SIZE = 4;
         public const int sqlcode_OFFSET = 12;
         public const int sqlcode_SIZE = 4;
         public const int sqlerrml_OFFSET = 16;
