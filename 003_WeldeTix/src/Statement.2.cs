@@ -154,7 +154,7 @@ namespace WeldeTix
 
                     // Placeholders for the statement's own host variables come first; key
                     // parameters are numbered after them, from paramCount + 1.
-                    for (idx = 0; idx < paramCount; idx++)
+                    for (idx = cmd.Parameters.Count; idx < paramCount; idx++)
                         cmd.Parameters.Add(cmd.CreateParameter());
 
                     int ppidx = 0;
