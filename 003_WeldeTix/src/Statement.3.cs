@@ -959,7 +959,8 @@ namespace WeldeTix
                             // and -128 becomes 128.
                             sbyte sb = (sbyte)hv.sqldata;
                             byte nb = sb >= 0 ? (byte)sb : (byte)(sb + 256);
-                            p.Value = nb;
+                            if (!hv.sqlnull)
+                                p.Value = nb;
                         }
                         else
                         {
@@ -967,7 +968,7 @@ namespace WeldeTix
                             // form does not parse as a short, the value already set above stays in
                             // place.
                             p.DbType = DbType.Int16;
-                            if (short.TryParse(hv.sqldata.ToString(), out short smi))
+                            if (!hv.sqlnull && short.TryParse(hv.sqldata.ToString(), out short smi))
                                 p.Value = smi;
                         }
                     }
