@@ -642,8 +642,9 @@ namespace WeldeTix
                             case 'M':
                                 if (k <= 2)
                                 {
-                                    // Minutes end only at the blank before the suffix, and values
-                                    // over 59 are rejected. The seconds are always written as 00.
+                                    // Minutes end at the blank before the suffix or at the suffix
+                                    // itself, and values over 59 are rejected. The seconds are
+                                    // always written as 00.
                                     if (literalChars[i] == ' ')
                                     {
                                         if (k == 2)
@@ -679,6 +680,17 @@ namespace WeldeTix
                         matching = 0;
                         break;
                     }
+                }
+
+                if (matching == 1 && st == 'M' && k > 0)
+                {
+                    if (k == 2)
+                        t2int = (10 * (Convert.ToInt32(literalChars[i - 2].ToString()))
+                            + Convert.ToInt32(literalChars[i - 1].ToString()));
+                    else
+                        t2int = (Convert.ToInt32(literalChars[i - 1].ToString()));
+                    if (t2int > 59)
+                        matching = 0;
                 }
 
                 if (matching == 1)
@@ -1333,11 +1345,10 @@ namespace WeldeTix
                 switch (par.Direction)
                 {
                     case ParameterDirection.Output:
+                    case ParameterDirection.InputOutput:
                         sbuf.Append(" output");
                         break;
                     case ParameterDirection.Input:
-                        break;
-                    case ParameterDirection.InputOutput:
                         break;
                     default:
                         break;
