@@ -588,12 +588,15 @@ namespace WeldeTix
                         string typeName = datareader.GetDataTypeName(i).ToUpper();
                         Type fieldType = datareader.GetFieldType(i);
 
-                        // Add throws if the key is already present, so this path assumes the
-                        // columns have no "DataType" property yet.
-                        column.ExtendedProperties.Add("DataType", typeName);
-                        // The column type is widened to Object so provider-specific values can be
-                        // stored without conversion to the schema's CLR type.
-                        column.DataType = typeof (Object);
+                        // Add throws if the key is already present, so columns that already carry
+                        // the "DataType" property from an earlier fetch are left as they are.
+                        if (!column.ExtendedProperties.ContainsKey("DataType"))
+                        {
+                            column.ExtendedProperties.Add("DataType", typeName);
+                            // The column type is widened to Object so provider-specific values can be
+                            // stored without conversion to the schema's CLR type.
+                            column.DataType = typeof (Object);
+                        }
                     }
 
                     // The reader must be closed before Fill executes the select command again on
