@@ -94,13 +94,13 @@ namespace WeldeTix
             
             if (offset >= 0)
             {
-                // The cursor name comes from the related statement, not this one, because the
-                // reposition acts on the cursor that statement declared.
-                this.aux_cmd.CommandText = "MOVE FIRST " + this.relatedStatement.cursorNameAtServer;
+                // The cursor name is this statement's own, because the reposition acts on the
+                // cursor that the following fetch reads from.
+                this.aux_cmd.CommandText = "MOVE FIRST " + this.cursorNameAtServer;
             }
             else
             {
-                this.aux_cmd.CommandText = "MOVE LAST " + this.relatedStatement.cursorNameAtServer;
+                this.aux_cmd.CommandText = "MOVE LAST " + this.cursorNameAtServer;
             }
 
             try
