@@ -426,10 +426,10 @@ namespace WeldeTix
 											break;
 										case FetchType.SQL_FETCH_ABSOLUTE:
 											{
-												// Row 0, or a negative row beyond the row count, is
-												// outside the result. A negative row counts back
+												// Row 0, or a row beyond the row count in either
+												// direction, is outside the result. A negative row counts back
 												// from the end, so -1 on 100 rows gives index 99.
-												if (Rownum == 0 || (-Rownum) > StatementDataSet.Tables[0].Rows.Count)
+												if (Rownum == 0 || (-Rownum) > StatementDataSet.Tables[0].Rows.Count || Rownum > StatementDataSet.Tables[0].Rows.Count)
 												{
 													CurrentRow = -1;
 													errorHandler.setSQLError(100, "02000");
@@ -1044,7 +1044,7 @@ namespace WeldeTix
 				case StatementType.staticProcedureCursor:
 					if (IXLETEC.lastCall == 26)
 					{
-						return ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value == null ? (short)(-1) : (short)0;
+						return ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value is System.DBNull ? (short)(-1) : (short)0;
 					}
 					else
 					{
@@ -1052,7 +1052,7 @@ namespace WeldeTix
 						{
 							if (DataReader != null)
 							{
-								return DataReader.GetValue(sqlvar_index) == null ? (short)(-1) : (short)0;
+								return DataReader.IsDBNull(sqlvar_index) ? (short)(-1) : (short)0;
 							}
 							else
 							{
@@ -1061,7 +1061,7 @@ namespace WeldeTix
 						}
 						else
 						{
-							return StatementDataSet.Tables[0].Rows[CurrentRow][(System.Int32)sqlvar_index] == null ? (short)(-1) : (short)0;
+							return StatementDataSet.Tables[0].Rows[CurrentRow].IsNull((System.Int32)sqlvar_index) ? (short)(-1) : (short)0;
 						}
 					}
 				case StatementType.procedureCall:
