@@ -380,10 +380,11 @@ namespace WeldeTix
 												System.Reflection.BindingFlags.InvokeMethod,
 												null, DataReader, new object[] { sqlvar_index });
 											// The provider value's Value and TimeZone properties
-											// are read through reflection. The TimeZone text must
-											// parse as a TimeSpan, for example "+02:00".
+											// are read through reflection. The TimeZone text, less
+											// any leading '+', must parse as a TimeSpan, for example
+											// "+02:00".
 											DateTime dt = (DateTime)((o.GetType().GetProperty("Value")).GetValue(o, null));
-											TimeSpan tz = (TimeSpan.Parse((string)o.GetType().GetProperty("TimeZone").GetValue(o, null)));
+											TimeSpan tz = (TimeSpan.Parse(((string)o.GetType().GetProperty("TimeZone").GetValue(o, null)).TrimStart('+')));
 											DateTimeOffset dtz = new DateTimeOffset(dt, tz);
 											o = dtz.ToString(connection.tszFormat);
 										}
@@ -477,7 +478,7 @@ namespace WeldeTix
 										if (connection.tszFormat != null)
 										{
 											DateTime dt = (DateTime)((o.GetType().GetProperty("Value")).GetValue(o, null));
-											TimeSpan tz = (TimeSpan.Parse((string)o.GetType().GetProperty("TimeZone").GetValue(o, null)));
+											TimeSpan tz = (TimeSpan.Parse(((string)o.GetType().GetProperty("TimeZone").GetValue(o, null)).TrimStart('+')));
 											DateTimeOffset dtz = new DateTimeOffset(dt, tz);
 											o = dtz.ToString(connection.tszFormat);
 										}
