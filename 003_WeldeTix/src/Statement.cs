@@ -917,9 +917,11 @@ public partial class Statement
 				    }
 				}
 			}
-			// Server results fully replace the parsed modes. An empty result leaves modes empty,
+			// When the caller gave no directions, server results fully replace the parsed modes.
+			// An empty result leaves modes empty,
 			// so paramModes is not overwritten below.
-			modes = newModes;
+			if (inputOnly)
+			    modes = newModes;
 			dtalert = newDTFlag;
 
 			rdr.Close();
