@@ -368,9 +368,8 @@ namespace WeldeTix {
 			case SQLDA.DATASOURCE.SRC_SQLDA:
 				object p = sqlda.SQLParams[sqlvar_index].sqldata;
 				if (p is byte) {
-					// A boxed byte cannot be unboxed as sbyte, so this cast throws
-					// InvalidCastException for a boxed byte.
-					result = (sbyte) p;
+					// A boxed byte is unboxed as byte first and then converted to sbyte.
+					result = unchecked((sbyte)(byte) p);
 				}
 				else if (p is bool) {
 					result = (bool)p ? (sbyte) 1 : (sbyte) 0;
@@ -382,7 +381,7 @@ namespace WeldeTix {
 			case SQLDA.DATASOURCE.SRC_DATAROWS:
 				object r = sqlda.dataRows[arrayCount][sqlvar_index];
 				if (r is byte) {
-					result = (sbyte) r;
+					result = unchecked((sbyte)(byte) r);
 				}
 				else if (r is bool) {
 					result = (bool)r ? (sbyte) 1 : (sbyte) 0;
@@ -1028,7 +1027,7 @@ namespace WeldeTix {
 							sqllen = 65535;
 						}
 						// The blob is cut to the host length with a truncation warning (01004),
-						// and the indicator is set to the cut length.
+						// and the indicator is set to the full length.
 						if (blob.Length > sqllen) {
 							blob = new byte [sqllen];
 							Array.Copy((byte [])str, blob, sqllen);
@@ -1036,7 +1035,7 @@ namespace WeldeTix {
 								(sqlvar_index+1), xCallIterationCount);
 							errorHandler.SQLWarn0 = "W";
 							errorHandler.SQLWarn1 = "W";
-							sqlind = (short) blob.Length;
+							sqlind = (short) ((byte [])str).Length;
 						}
 						return blob;
 					}
