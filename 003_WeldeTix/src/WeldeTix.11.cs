@@ -624,6 +624,7 @@ namespace WeldeTix
             }
             // Among this program's statements for the procedure, the one with the higher
             // callSequenceNo wins, so fetches read from the later call's result set.
+            statementForData = null;
             foreach (Statement stat in currentConnection.statements.Values) {
                 if (stat.procedureName == temp1 && stat.caller == currentProg) {
                     if (statementForData == null) {
@@ -1273,9 +1274,14 @@ namespace WeldeTix
                 connections.Remove(connName);
                 conn.Unbind(nist || ansi92, errorHandler);
                 // After unbinding a named connection, the unnamed default connection becomes
-                // current if it exists. Otherwise currentConnection is left unchanged.
+                // current if it exists. Otherwise, if the unbound connection was current, no
+                // connection is current afterwards.
                 if (connections.ContainsKey("")) {
                     currentConnection = connections[""];
+                }
+                else if (currentConnection == conn) {
+                    currentConnection = null;
+                    currentConName = "";
                 }
             }
             else {
