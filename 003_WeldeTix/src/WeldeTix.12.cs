@@ -735,10 +735,16 @@ namespace WeldeTix
                         connections.Remove(conName);
                         conn.Close(errorHandler);
                         // After the context connection is dropped, the unnamed connection becomes
-                        // current if one exists; otherwise currentConnection keeps its old value.
+                        // current if one exists; otherwise, if it was current, there is none.
                         if (connections.ContainsKey(""))
                         {
                             currentConnection = connections[""];
+                            currentConName = "";
+                        }
+                        else if (currentConnection == conn)
+                        {
+                            currentConnection = null;
+                            currentConName = "";
                         }
                     }
                     else
@@ -1163,7 +1169,7 @@ namespace WeldeTix
                     this.FindDBRM(c, c.planLookup);
                     break;
                 case BINDMODE.USEPATH:
-                    this.FindDBRM(c, c.planLookup);
+                    this.FindDBRM(c, c.pathLookup);
                     break;
                 case BINDMODE.USEPACKAGESET:
                     if (c.packagesetLookup == null)
