@@ -58,10 +58,18 @@ namespace WeldeTix
                     i++;
                     if (string.Compare(paths[i].ToUpper(), "PACKAGE") == 0)
                     {
+                        if (pathBuilder.Length > 0 && !string.IsNullOrEmpty(c.currentPackagePath))
+                        {
+                            pathBuilder.Append(",");
+                        }
                         pathBuilder.Append(c.currentPackagePath);
                     }
                     else
                     {
+                        if (pathBuilder.Length > 0 && !string.IsNullOrEmpty(c.currentPath))
+                        {
+                            pathBuilder.Append(",");
+                        }
                         pathBuilder.Append(c.currentPath);
                     }
                 }
@@ -136,6 +144,8 @@ namespace WeldeTix
         public int SyntaxCheck(stringCS hasParams, stringCS sourcecode)
         {
             bool isQuery = false;
+            Statement s = null;
+            IDataReader r = null;
             try
             {
                 errorHandler.Reset();
@@ -166,13 +176,12 @@ namespace WeldeTix
                         sourcecode = this.replaceParams(sourcecode, 1);
                     }
                 }
-                Statement s = currentConnection.CreateStatement(StatementType.singleton, sourcecode, "PROGID", 0, 0, 0, SQLDAs[1]);
+                s = currentConnection.CreateStatement(StatementType.singleton, sourcecode, "PROGID", 0, 0, 0, SQLDAs[1]);
                 // Only an exact "Y" binds the sample values from descriptor 1.
                 if (hasParams == "Y" && !isQuery)
                 {
                     s.BindParameters(SQLDAs[1], currentConnection.NamedParams, currentConnection.ParamPrefix);
                 }
-                IDataReader r;
                 // Query we can't handle with CommandBehavior so execute reader normally (Oracle)
                 if (currentConnection.dbmsType == DBMSType.DBMS_Oracle)
                 {
@@ -241,8 +250,32 @@ namespace WeldeTix
                 // On failure, the error is recorded into SQLCode before rollback, so the caller
                 // sees the failure that came first.
                 this.ErrorHandler.ProcessException(e);
+                try
+                {
+                    if (r != null && !r.IsClosed)
+                    {
+                        r.Close();
+                    }
+                    if (s != null)
+                    {
+                        s.cmd.Dispose();
+                        s.Close();
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Object cleanupErr = ex.Message;
+                }
                 if (currentConnection != null)
                 {
+                    try
+                    {
+                        currentConnection.RemoveStatement("PROGID", 0, 0);
+                    }
+                    catch (Exception ex)
+                    {
+                        Object removeErr = ex.Message;
+                    }
                     currentConnection.RollbackTransaction(true, errorHandler);
                 }
             }
