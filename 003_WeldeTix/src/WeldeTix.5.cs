@@ -422,9 +422,8 @@ namespace WeldeTix
                 byte[] sourceBuffer = System.Text.Encoding.Default.GetBytes(message);
                 Reference sourceReference = new Reference(sourceBuffer, 0, sourceBuffer.Length);
                 oesqlebc(WeldeTix.EBCDIC_Mode.convert_ASCII_to_EBCDIC, (uint)sourceBuffer.Length, sourceReference);
-                // This copy needs the converted message to be no longer than buffer_length, or
-                // Array.Copy throws.
-                Array.Copy(sourceBuffer, 0, convertBuffer, 0, sourceBuffer.Length);
+                // The converted message is cut to buffer_length bytes when it is longer.
+                Array.Copy(sourceBuffer, 0, convertBuffer, 0, Math.Min(sourceBuffer.Length, convertBuffer.Length));
                 message = QuabeVex.COBOL.Program.Helper.MoveAlphaToString(convertBuffer, 0, convertBuffer.Length);
             }
             if (message.Length == 0)
