@@ -1276,15 +1276,17 @@ namespace WeldeTix
                     currentConnection.currentSqlId = "";
                     currentConnection.currentSchema = "";
                     currentConnection.dynamicrules = "";
-                    foreach (Statement statm in currentConnection.statements)
+                    foreach (Statement statm in currentConnection.statements.Values)
                     {
                         statm.Close();
                         statm.Dispose();
-                        currentConnection.statements.Remove(statm);
                     }
+                    currentConnection.statements.Clear();
 
                     currentConnection.dbConnection.Close();
                     currentConnection.dbConnection.Open();
+                    if (!currentConnection.autoCommitMode)
+                        currentConnection.ResetTransaction(errorHandler);
                     break;
 
                 case SQLA_COMMIT_ALL:
@@ -1413,7 +1415,7 @@ namespace WeldeTix
                         currentConnection.RemoveStatement(currentProg, currentObject, usSection);
                         s = currentConnection.CreateStatement(StatementType.dynamicSQL, sqlText, currentProg, currentObject, usSection, StatementTimeout, SQLDAs[input_sqlda_id]);
                     }
-                    if (call_type == SQLA_INSERT_ATOMIC)
+                    if (call_type == SQLA_INSERT_ATOMIC && s != null)
                     {
                         s.isAtomic = true;
                     }
@@ -1615,7 +1617,7 @@ namespace WeldeTix
                         {
                             isRowsetCursor = true;
                         }
-                        if (sqlText.IndexOf("/*") > 0 && sqlText.IndexOf("*/") > 0)
+                        if (sqlText.IndexOf("/*") >= 0 && sqlText.IndexOf("*/") > 0)
                         {
                             if (sqlText.IndexOf(" scroll", StringComparison.OrdinalIgnoreCase) > 0 &&
                                 sqlText.IndexOf("*/") > sqlText.IndexOf(" scroll", StringComparison.OrdinalIgnoreCase))
