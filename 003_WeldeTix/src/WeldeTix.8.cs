@@ -183,7 +183,7 @@ namespace WeldeTix
         public decimal adoagetvdecimal(short sqlda_id, short sqlvar_index, short sqltype, int sqllen, Reference sqlind, int arraysize)
         {
             short sqlind2 = 0;
-            decimal result = sqlagetvdecimal(sqlda_id, sqlvar_index, sqltype, sqllen, ref sqlind2, arraysize);
+            decimal result = adoagetvdecimal(sqlda_id, sqlvar_index, sqltype, sqllen, ref sqlind2, arraysize);
             sqlind.Put2Comp5(swap_bytes((ushort)sqlind2));
             return result;
         }
