@@ -666,11 +666,11 @@ namespace WeldeTix {
                             temp = (byte[])objectData;
                             if (sqlind >= 0) {
                                 if (temp.Length <= sqllen) {
-                                    sqldata.Put4Comp5((uint)temp.Length);
+                                    sqldata.Put4CompX((uint)temp.Length);
                                     Array.Copy(temp, 0, sqldata.Bytes, sqldata.Index + 4, temp.Length);
                                 }
                                 else {
-                                    sqldata.Put4Comp5((uint)sqllen);
+                                    sqldata.Put4CompX((uint)sqllen);
                                     Array.Copy(temp, 0, sqldata.Bytes, sqldata.Index + 4, sqllen);
                                     errorHandler.setSQLError(isSOLBENOR || dialect == DIALECT.MAINFRAME ? 0 : 1, "01004", "IDS_SQL_MSG_1401", sqlvar_index + 1, xCallIterationCount);
                                 }
