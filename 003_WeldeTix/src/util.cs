@@ -587,7 +587,7 @@ namespace WeldeTix {
             int st = lastInd;
             while(true)
             {
-                if (s == "" && atEnd())
+                if (atEnd())
                     break;
                 if (UC_Token == s)
                     break;
@@ -617,7 +617,7 @@ namespace WeldeTix {
                         break;
                     }
                 }
-                if (exitLoop)
+                if (exitLoop || atEnd())
                     break;
                 lex();
             }
