@@ -86,5 +86,19 @@ namespace QuabeVex.COBOL.AcceptDisplay.Tests
             Assert.Equal(new byte[] { 49, 3 }, plain.Bytes);
             Assert.Equal(new byte[] { 49, 33 }, f3.Bytes);
         }
+
+        [Fact]
+        public void AKeywordOfTheAttributeStringSetsItsBit()
+        {
+            // BLINK is found in the keyword table and sets attribute bit 8; the string stays valid.
+            byte ok = 1;
+            Reference colours = new Reference(new byte[1]);
+            Reference attributes = new Reference(new byte[1]);
+            RuntimeSessionManager session = new RuntimeSessionManager(false);
+            using (session.Enter())
+                new ADISDYNA().run_dyna(ref ok, colours, attributes, new Reference(new byte[] { 0, 5 }), Text("BLINK"));
+            Assert.Equal(0, ok);
+            Assert.Equal(8, attributes.Bytes[0]);
+        }
     }
 }

@@ -257,7 +257,7 @@ byte[] _MF_THIS_MEMBER = _MF_WSBLOCK;
                 break;
               }
 
-              if (searchCompare > 0)
+              if (searchCompare < 0)
               {
                 searchLow = ADIS_DYN_FUNC_SEARCH_INDEX + 1;
                 searchSum = searchHigh + searchLow;
