@@ -363,9 +363,10 @@ using QuabeVex.COBOL.Program;
                 int bufferLength = length + 32;
                 byte[] buffer; buffer = null; buffer = new byte[bufferLength];
                 Helper.MoveArray<byte>(dataBytes, dataIndex, length, buffer, 32, length);
-                // The call reads and writes the local buffer only. Nothing is copied back into the
-                // caller's data afterwards, so any input entered lands only in this buffer.
+                // The call reads and writes the local buffer. The data part at offset 32 is then
+                // copied back into the caller's data, so any input entered reaches the caller.
                 AcceptDisplaySS(6, new QuabeVex.COBOL.Program.Reference(fieldBytes, fieldIndex, 2000, -1744830464), new QuabeVex.COBOL.Program.Reference(buffer, 0, bufferLength), mode, bufferLength, size);
+                Helper.MoveArray<byte>(buffer, 32, length, dataBytes, dataIndex, length);
             }
         }
         finally
