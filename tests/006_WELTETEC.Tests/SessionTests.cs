@@ -57,6 +57,19 @@ namespace WELTETEC.Tests
             Assert.Equal("N", FENSATIXSession.findKeyNomina("FINALIZO-SETPRU-NOMINA-W"));
         }
 
+        [Fact]
+        public void CloudRecordIsBuiltFromTheSessionAndSavedBack()
+        {
+            string nube = "https://nube".PadRight(200) + "TOKEN".PadRight(2000) + "usuario".PadRight(200) + "SN".PadRight(8) + "20261231";
+            Assert.True(FENSATIXSession.LoadSessionNubefromString(nube));
+            string record = FENSATIXSession.ObtainStringFromSessionNube();
+            Assert.Equal(nube.Substring(0, 2300), record.Substring(0, 2300));
+            record = "https://otra".PadRight(200) + record.Substring(200);
+            Assert.True(FENSATIXSession.saveCloudFromString(ref record));
+            Assert.Equal("https://otra", FENSATIXSession.findKeyCloud("URL-MAIN-W").Trim());
+            Assert.Equal("usuario", FENSATIXSession.findKeyCloud("USUISIIGO1-W").Trim());
+        }
+
         [Theory]
         [InlineData(" ", " ", "FENSATIX-Pyme")]
         [InlineData("S", " ", "FENSATIX-PYME Prueba")]

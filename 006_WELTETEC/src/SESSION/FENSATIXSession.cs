@@ -858,8 +858,8 @@ namespace WELTETEC.SESSION
 
         /// <summary>
         /// Copies each cloud value into its fixed-width slot of a 2424-byte record (main URL 0-199,
-        /// token 200-2199, user 2200-2299, then 50-byte fields) but always returns " "; the record
-        /// is not turned into the result.
+        /// token 200-2199, user 2200-2299, then 50-byte fields) and returns the record, or " " when
+        /// an error occurs.
         /// </summary>
         public static string ObtainStringFromSessionNube ()
         {
@@ -890,6 +890,7 @@ namespace WELTETEC.SESSION
                                 Helper.MoveStringToAlpha(wsprocess_5,2416, 1, findKeyCloud("INDMENU"),null);
                                 Helper.MoveStringToAlpha(wsprocess_5,2416, 1, findKeyCloud("PASO-VAL-IDE-W"),null);
                                 Helper.MoveStringToAlpha(wsprocess_5,2416, 1, findKeyCloud("INDMENU-SOPORTE"),null);
+                                strFensatix = Helper.MoveAlphaToString(wsprocess_5,0, 2424,null);
                             }
                         }
                         catch (Exception) {
@@ -906,8 +907,8 @@ namespace WELTETEC.SESSION
         }
 
         /// <summary>
-        /// Reads every field from freshly allocated local storage, not from sSIIGOPOS, so the
-        /// values stored come from that buffer, not from the argument.
+        /// Copies sSIIGOPOS into local storage laid out as in ObtainStringFromSessionNube and
+        /// stores each field from there.
         /// </summary>
         public static bool saveCloudFromString (ref string sSIIGOPOS)
         {
@@ -917,26 +918,25 @@ namespace WELTETEC.SESSION
             {
                 runUnit = Control.ProgramEnter(typeof(FENSATIXSession).TypeHandle);
                 uint wsDd_1 = 0;
-                byte[] wsprocess_5 = Control.AllocateLocalStorage(runUnit, 2408);
+                byte[] wsprocess_5 = Control.AllocateLocalStorage(runUnit, 2424);
 
                 saveCloudFromString = true;
                 try
                         {
                             {
-                                // These keys are lower-case or end in "-w", while
-                                // ObtainStringFromSessionNube reads upper-case keys such as
-                                // "URL-MAIN-W"; the dictionary is case-sensitive, so the two do
-                                // not meet.
-                                updateKeyCloud("url-main-w", Helper.MoveAlphaToString(wsprocess_5,0, 200,null));
-                                updateKeyCloud("url-token-w", Helper.MoveAlphaToString(wsprocess_5,200, 2000,null));
+                                // These keys are the ones ObtainStringFromSessionNube reads; the
+                                // dictionary is case-sensitive.
+                                Helper.MoveStringToAlpha(wsprocess_5,0, 2424, sSIIGOPOS,null);
+                                updateKeyCloud("URL-MAIN-W", Helper.MoveAlphaToString(wsprocess_5,0, 200,null));
+                                updateKeyCloud("URL-TOKEN-W", Helper.MoveAlphaToString(wsprocess_5,200, 2000,null));
 
                                 // wsDd_1 is always 0 here, so the 8-digit date slot at 2400 is
                                 // filled with zero digits before it is stored.
                                 Display.Store32bitUAlpha(wsDd_1, wsprocess_5,2400, 8, 8);
-                                updateKeyCloud("url-fechaven-w", Helper.MoveAlphaToString(wsprocess_5,2400, 8,null));
-                                updateKeyCloud("USUISIIGO1-w", Helper.MoveAlphaToString(wsprocess_5,2200, 100,null));
-                                updateKeyCloud("CLAVEISIIGO1-w", Helper.MoveAlphaToString(wsprocess_5,2300, 50,null));
-                                updateKeyCloud("UCLAVEISIIGO1-w", Helper.MoveAlphaToString(wsprocess_5,2350, 50,null));
+                                updateKeyCloud("URL-FECHAVEN-W", Helper.MoveAlphaToString(wsprocess_5,2400, 8,null));
+                                updateKeyCloud("USUISIIGO1-W", Helper.MoveAlphaToString(wsprocess_5,2200, 100,null));
+                                updateKeyCloud("CLAVEISIIGO1", Helper.MoveAlphaToString(wsprocess_5,2300, 50,null));
+                                updateKeyCloud("UCLAVEISIIGO1", Helper.MoveAlphaToString(wsprocess_5,2350, 50,null));
                             }
                         }
                         catch (Exception) {
@@ -1085,8 +1085,7 @@ namespace WELTETEC.SESSION
         }
 
         /// <summary>
-        /// Writes LLAMAPOS into the Area3 dictionary, not the POS one, and takes the value from new
-        /// local storage rather than sSIIGOPOS.
+        /// Stores sSIIGOPOS, padded or cut to 1450 characters, as LLAMAPOS in the POS dictionary.
         /// </summary>
         public static bool savePOSFromString (ref string sSIIGOPOS)
         {
@@ -1101,7 +1100,8 @@ namespace WELTETEC.SESSION
                 try
                         {
                             {
-                                updateKeyArea3("LLAMAPOS", Helper.MoveAlphaToString(wsdatossiigo_3,0, 1450,null));
+                                Helper.MoveStringToAlpha(wsdatossiigo_3,0, 1450, sSIIGOPOS,null);
+                                updateKeyPOS("LLAMAPOS", Helper.MoveAlphaToString(wsdatossiigo_3,0, 1450,null));
                             }
                         }
                         catch (Exception) {
@@ -1228,7 +1228,7 @@ namespace WELTETEC.SESSION
 
         /// <summary>
         /// Uses a different layout from LoadSessionArea3fromString (companies at 33, user at 80),
-        /// reads from new local storage and ignores sFENSATIXAra3.
+        /// and reads the fields from sFENSATIXAra3.
         /// </summary>
         public static bool saveArea3FromString (ref string sFENSATIXAra3)
         {
@@ -1243,6 +1243,7 @@ namespace WELTETEC.SESSION
                 try
                         {
                             {
+                                Helper.MoveStringToAlpha(wsdatossiigo_3,0, 88, sFENSATIXAra3,null);
                                 updateKeyArea3("NOM-USU-LK", Helper.MoveAlphaToString(wsdatossiigo_3,0, 30,null));
                                 updateKeyArea3("VIDEO-RESOL-LK", Helper.MoveAlphaToString(wsdatossiigo_3,30, 3,null));
                                 updateKeyArea3("USUARIO-LK", Helper.MoveAlphaToString(wsdatossiigo_3,80, 3,null));
@@ -1360,7 +1361,7 @@ namespace WELTETEC.SESSION
         }
 
         /// <summary>
-        /// Reads the button flag from new local storage, not from sFENSATIXAra4.
+        /// Stores the first character of sFENSATIXAra4 as the button flag.
         /// </summary>
         public static bool saveArea4FromString (ref string sFENSATIXAra4)
         {
@@ -1375,6 +1376,7 @@ namespace WELTETEC.SESSION
                 try
                         {
                             {
+                                Helper.MoveStringToAlpha(wsdatossiigo_3,0, 1, sFENSATIXAra4,null);
                                 updateKeyArea4("BTNUPD-LK", Helper.MoveAlphaToString(wsdatossiigo_3,0, 1,null));
                             }
                         }
@@ -1453,7 +1455,7 @@ namespace WELTETEC.SESSION
         }
 
         /// <summary>
-        /// Fills a 2424-byte payroll record from the payroll dictionary but always returns " ". The
+        /// Fills a 2424-byte payroll record from the payroll dictionary and returns it. The
         /// flags are at 2200-2201 here, pushing user, password and second password to 2202, 2302
         /// and 2352.
         /// </summary>
@@ -1484,6 +1486,7 @@ namespace WELTETEC.SESSION
                             // second value overwrites the first.
                             Helper.MoveStringToAlpha(wsprocess_5,2416, 1, findKeyNomina("IND-MENU-NOMINA-W"),null);
                             Helper.MoveStringToAlpha(wsprocess_5,2416, 1, findKeyNomina("PASO-VAL-IDE-NOMINA-W"),null);
+                            strFensatix = Helper.MoveAlphaToString(wsprocess_5,0, 2424,null);
                         }
                         catch (Exception) {
                             {
