@@ -268,8 +268,8 @@ namespace WELTETEC.TOOLS
             bOverWrite = false;
             CopyFilesProgData(ref sFileOri, ref sFileDes, ref bOverWrite);
 
-            sFileOri = "ZICA.idx";
-            sFileDes = "ZICA.idx";
+            sFileOri = "ZDANE.idx";
+            sFileDes = "ZDANE.idx";
             bOverWrite = false;
             CopyFilesProgData(ref sFileOri, ref sFileDes, ref bOverWrite);
 
