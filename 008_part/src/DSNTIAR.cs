@@ -50,6 +50,7 @@ public partial class DSNTIAR : QuabeVex.COBOL.Program.IObjectControl
         byte[] _MF_WSBLOCK1 = this._MF_WSBLOCK;
         QuabeVex.COBOL.Program.Alphanumeric.InitBlock(_MF_WSBLOCK1, (int)(4120), (byte)32, (int)(2000));
         this.wordLength = (short)(0);
+        this.wordEnd = (short)((this.textLength) + (1));
         this.bracketCount = (short)(0);
         while (true)
         {

@@ -51,6 +51,15 @@ namespace Dsntiar.Tests
             Assert.Equal("", text.Substring(144).Trim());
         }
 
+        /// <summary>A quote left open keeps the rest of the text as one last word.</summary>
+        [Fact]
+        public void AnOpenQuoteRunsToTheEndOfTheText()
+        {
+            byte[] sqlca = Sqlca(-104, "42601", "syntax error at or near \"customer");
+            Assert.Equal(0, Call(sqlca, 240, 72, out string text));
+            Assert.StartsWith("SQLCODE=-104 SQLSTATE=42601 syntax error at or near \"customer", text);
+        }
+
         /// <summary>A Shift-JIS run (no blanks) longer than the line is cut between two characters.</summary>
         [Fact]
         public void CutsADoubleByteRunBetweenCharacters()
