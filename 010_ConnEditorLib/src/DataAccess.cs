@@ -112,7 +112,7 @@ namespace ConnEditorLib
                         }
                         config.SaveAs(userConfigPath, ConfigurationSaveMode.Full);  // This is a special way to ensure that no auto elements are saved with the result
                         // Now set file perms
-                        NTAccount everyone = new SecurityIdentifier(WellKnownSidType.WorldSid, null).Translate(typeof(NTAccount)) as NTAccount;
+                        NTAccount everyone = WindowsIdentity.GetCurrent().User.Translate(typeof(NTAccount)) as NTAccount;
                         FileSecurity fSecurity = File.GetAccessControl(userConfigPath);
                         fSecurity.AddAccessRule(new FileSystemAccessRule(everyone, FileSystemRights.FullControl, AccessControlType.Allow));
                         File.SetAccessControl(userConfigPath, fSecurity);
@@ -1096,6 +1096,8 @@ namespace ConnEditorLib
                         b.Add(key, newVal);
                     }
                     bCstring = BuildConnectionString(provider, is32bit, isCLR2);
+                    if (bCstring == "" && b.Count > 0)
+                        return false;
                     cs[DSN].ConnectionString = bCstring;
 
                 }
@@ -1103,6 +1105,8 @@ namespace ConnEditorLib
                 {
                     b.Add(key, newVal);
                     bCstring = BuildConnectionString(provider, is32bit, isCLR2);
+                    if (bCstring == "" && b.Count > 0)
+                        return false;
                     cs[DSN].ConnectionString = bCstring;
                 }
             }
@@ -1128,6 +1132,8 @@ namespace ConnEditorLib
                 {
                     b.Remove(key);
                     bCstring = BuildConnectionString(provider, is32bit, isCLR2);
+                    if (bCstring == "" && b.Count > 0)
+                        return false;
                     cs[DSN].ConnectionString = bCstring;
                 }
                 else // nothing to do we don't have it
@@ -1312,6 +1318,11 @@ namespace ConnEditorLib
                     }
                 }
             }
+            else
+            {
+                DBConnBuilder = new DbConnectionStringBuilder();
+                DBConnBuilder.ConnectionString = bCstring;
+            }
             // Show it to the user
             string strHidden = "●●●●●";
             string[] sHash = new string[] { "Password", "PASSWORD", "Pwd", "PWD", "NewPWD", "WalletPwd", "SSLClientKeystoreDBPassword", "TrustedContextSystemPassword", "Proxy Password" };
@@ -1466,6 +1477,8 @@ namespace ConnEditorLib
                     b.Remove(key);
                     // String changed, update our current view
                     bCstring = BuildConnectionString(provider, is32bit, isCLR2);
+                    if (bCstring == "" && b.Count > 0)
+                        return;
                     // Now reset the conection string;
                     cs[DSN].ConnectionString = bCstring;
                 }
