@@ -64,6 +64,9 @@ namespace QuabeVex.Util.Regex {
 				} else if (currentChar == "\\") {
 					// A backslash in the pattern is matched literally, never used as an escape.
 					trans.Append("\\\\");
+				} else if (currentChar == "+") {
+					trans.Append('\\');
+					trans.Append(currentChar);
 				} else {
 					trans.Append(currentChar);
 				}
