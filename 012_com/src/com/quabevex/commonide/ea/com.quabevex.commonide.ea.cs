@@ -415,7 +415,7 @@ namespace com.quabevex.commonide.ea.rules {
       }
       set {
         _userManager.EAXMLsRepository = value;
-        this.Load(false);
+        this.Load(false, false);
       }
     }
     public virtual string PrecannedRulesXml {
@@ -739,6 +739,9 @@ namespace com.quabevex.commonide.@internal.ea.rules {
           retVal = warningStatus;
           return retVal;
         }
+      }
+      else {
+        _userSettings = new global::com.quabevex.commonide.@internal.ea.rules.user.CodeAnalysisUserSettings();
       }
       // Defaults are merged into the user's settings, and the user's object becomes the current
       // one. Settings present only in the defaults are therefore kept alongside the user's values.
