@@ -147,16 +147,17 @@ namespace com.quabevex.commonide.@internal.ea.rules.user {
 		
 		/// <summary>
 		/// A ruleset skipped in VisitRuleset pushed nothing, so the pop happens only when the
-		/// current ruleset is the stack top.
+		/// ruleset stored for the node is the stack top.
 		/// </summary>
 		public override void EndVisitRuleset(IRulesetNode node) {
 			// Retruning a ruleset, keep track of the stack of rule sets.
 			if (_rulesets.Count != 0) {
 				// Reference comparison: the stack holds the same instances that were assigned to
 				// _currentRuleset.
-				if (_currentRuleset == _rulesets.Peek()) {
-					// We're returning from the rule set, because _currentRuleset
-					// is the same as the top of the stack.
+				EditedRulesetNode _endedRuleset = null;
+				if (_languageData.EditedRulesetsDict.TryGetValue(node.Identifier, out _endedRuleset) && _endedRuleset == _rulesets.Peek()) {
+					// We're returning from the rule set, because the ruleset stored for
+					// this node is the same as the top of the stack.
 					// Return the last rule set.
 					_rulesets.Pop();
 					if (_rulesets.Count != 0) {
