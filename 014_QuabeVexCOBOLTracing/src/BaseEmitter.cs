@@ -34,8 +34,7 @@ namespace QuabeVex.COBOL.Tracing
 		/// <summary>
 		/// Reads the properties into fields once, so later changes take effect only when this runs
 		/// again. DELIMCHAR uses only its first character and needs a non-empty string. QUOTESTRING
-		/// must parse as an integer, so its "true" default makes this throw TraceFormatException
-		/// until it is set to a number.
+		/// is read as an integer, where words such as its "true" default count as 1.
 		/// </summary>
 		protected void GetBaseProperties()
 		{
@@ -140,8 +139,8 @@ namespace QuabeVex.COBOL.Tracing
 					else if (cbltype == TracerEventType.Pointer)
 					{
 						// Pointers in a packet are read at running offset n. An 8-byte value is
-						// cut to 32 bits here.
-						uint p = (itemLength == 4) ? dataref.Get4Comp5(n) : (uint)dataref.Get8Comp5(n);
+						// kept at its full 64 bits.
+						long p = (itemLength == 4) ? dataref.Get4Comp5(n) : (long)dataref.Get8Comp5(n);
 						traceptr = new TracePointer(new IntPtr(p), itemLength);
 						n += itemLength;
 					}
