@@ -202,16 +202,16 @@ namespace QuabeVex.COBOL.Tracing
 
                         if (type == TracerEventType.Pointer)
                         {
-                            uint p;
+                            long p;
                             // A pointer length of 4 reads four bytes. Any other length is read as
-                            // eight bytes and truncated to 32 bits before it is wrapped.
+                            // eight bytes before it is wrapped.
                             if (length == 4)
                             {
                                 p = dataItem.Get4Comp5(offset);
                             }
                             else
                             {
-                                p = unchecked((uint)dataItem.Get8Comp5(offset));
+                                p = unchecked((long)dataItem.Get8Comp5(offset));
                             }
                             ptr = new TracePointer(new IntPtr(p), length);
                             offset += length;
