@@ -135,7 +135,7 @@ namespace QuabeVex.COBOL.Tracing
 					}
 					else
 					{
-						p.Value = value;
+						properties[name] = new EmitterProperty(value);
 					}
 				}
 			}
@@ -169,7 +169,7 @@ namespace QuabeVex.COBOL.Tracing
 					}
 					else
 					{
-						p.Value = value;
+						properties[name] = new EmitterProperty(value);
 					}
 				}
 			}
