@@ -658,6 +658,7 @@ namespace QuabeVex.Debugger.Shared
                     catch (System.Exception e)
                     {
                         g_logger.LogError(e, "Exception in EngineInteropR3::StoreAllData()");
+                        retVal = -1;
                     }
                 }
                 g_logger.LogInfo("EngineInterop::EvaluateExpressionAllocData2() returned {0}", retVal);
@@ -685,6 +686,7 @@ namespace QuabeVex.Debugger.Shared
                     catch (Exception e)
                     {
                         g_logger.LogError(e, "Exception in EngineInteropR3::EvaluateExpression()");
+                        retVal = -1;
                     }
                 }
                 g_logger.LogInfo("EngineInterop::EvaluateExpressionAllocData() returned {0}", retVal);
