@@ -69,6 +69,7 @@ public override int Read()
 public override int Read(char[] buffer, int offset, int len)
 {
     int retVal;
+    do {
     if (_needMore) {
         string str = _getNext();
         if (str != null) {
@@ -78,11 +79,12 @@ public override int Read(char[] buffer, int offset, int len)
         }
     }
     retVal = _stringReader.Read(buffer, offset, len);
-    // Flags exhaustion now, so more text is fetched only on the following call, after this data
+    // Flags exhaustion now, so more text is fetched only after this data
     // has been consumed.
     if (Peek() == -1) {
         _needMore = true;
     }
+    } while (retVal == 0 && len > 0);
     return retVal;
 }
 };

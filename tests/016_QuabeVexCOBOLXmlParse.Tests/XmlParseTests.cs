@@ -55,6 +55,16 @@ namespace QuabeVex.COBOL.XmlParse.Tests
             Assert.Equal(new[] { "END-OF-INPUT", "START-OF-DOCUMENT", "START-OF-ELEMENT a", "CONTENT-CHARACTERS hello", "END-OF-ELEMENT a", "END-OF-DOCUMENT" }, events);
         }
 
+        [Fact]
+        public void AnEmptyPieceAsksForTheNext()
+        {
+            bool result;
+            Queue<string> pieces = new Queue<string>(new[] { "", "llo</a>" });
+            List<string> events = Events("<a>he", out result, r => new XmlParseEventResponse(false, r.Event == XmlEvent.EndOfInput ? pieces.Dequeue() : null));
+            Assert.True(result);
+            Assert.Equal(new[] { "END-OF-INPUT", "END-OF-INPUT", "START-OF-DOCUMENT", "START-OF-ELEMENT a", "CONTENT-CHARACTERS hello", "END-OF-ELEMENT a", "END-OF-DOCUMENT" }, events);
+        }
+
         [Theory]
         [InlineData(0)]
         [InlineData(1)]
