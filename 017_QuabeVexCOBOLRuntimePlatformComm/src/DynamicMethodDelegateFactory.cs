@@ -67,7 +67,7 @@ class DynamicMethodDelegateFactory
                 else if (parameterType == typeof(sbyte))
                     il.Emit(OpCodes.Call, ConvertToSByte);
                 else if (parameterType == typeof(IntPtr))
-                    il.Emit(OpCodes.Conv_I);
+                    il.Emit(OpCodes.Unbox_Any, typeof(IntPtr));
                 else
                     il.Emit(OpCodes.Unbox_Any, parameterType);
             }

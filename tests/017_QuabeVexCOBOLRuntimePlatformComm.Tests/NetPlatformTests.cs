@@ -74,6 +74,18 @@ namespace QuabeVex.COBOL.Runtime.Net.Tests
             }
         }
 
+        public static long PointerValue(IntPtr pointer)
+        {
+            return pointer.ToInt64();
+        }
+
+        [Fact]
+        public void APointerArgumentReachesTheMethodAsItsValue()
+        {
+            DynamicMethodDelegate call = new QuabeVex.COBOL.Runtime.Net.PlatformAbstraction().CreateDynamicMethod(typeof(NetPlatformTests).GetMethod("PointerValue"));
+            Assert.Equal(1234L, call(null, new object[] { new IntPtr(1234) }));
+        }
+
         [Fact]
         public void EnvironmentSetThroughThePlatformReachesNativeCode()
         {
