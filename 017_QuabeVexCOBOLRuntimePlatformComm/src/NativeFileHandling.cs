@@ -112,6 +112,7 @@ namespace QuabeVex.COBOL.Runtime.Platform.Common
                 byte[] saveCollSeq = null;
                 byte[] saveFileDef = null;
                 byte[] localFilePointers = null;
+                byte[] saveFileList = null;
                 byte[][] sortMergeFcdSaveAreaArray = null;
                 GCHandle[][] sortMergeFcdSaveAreaHandleArray = new GCHandle[0][];
                 GCHandle[] sortMergeFcdArrayHandleArray = new GCHandle[0];
@@ -148,6 +149,7 @@ namespace QuabeVex.COBOL.Runtime.Platform.Common
                     {
                         // Save Alt Key pointer into 8 byte array
                         localFilePointers = new byte[8];
+                        Array.Copy(fcdBytes, fcdIdx + FCD3_IDXNAME, localFilePointers, 0, 8);
                     }
 
                     // A pending close flag is cleared in both the caller's block and the copy;
@@ -165,6 +167,7 @@ namespace QuabeVex.COBOL.Runtime.Platform.Common
                     {
                         fcdPointers |= FcdPointers.UseRecord | FcdPointers.UseName | FcdPointers.UseKeydef;
                         localFilePointers = new byte[8];
+                        Array.Copy(fcdBytes, fcdIdx + FCD3_IDXNAME, localFilePointers, 0, 8);
                     }
                     else if (opBytes[opIdx + 1] == FCD3_OP_RETURN_FILE_INFO)
                     {
@@ -265,11 +268,10 @@ namespace QuabeVex.COBOL.Runtime.Platform.Common
                         saveFileDef = new byte[8];
                         Array.Copy(fcdBytes, fcdIdx + FCD3_FILE_DEF, saveFileDef, 0, 8);
                         // The whole file list is copied before its entries are overwritten with
-                        // pinned addresses, so it can be restored in one copy afterwards. This
-                        // replaces any index-name save made above.
+                        // pinned addresses, so it can be restored in one copy afterwards.
                         bufferSize = (uint)(numSortMergeFcds * 8);
-                        localFilePointers = new byte[bufferSize];
-                        Array.Copy(fileDefRef.Bytes, fileDefRef.Index, localFilePointers, 0, (int)bufferSize);
+                        saveFileList = new byte[bufferSize];
+                        Array.Copy(fileDefRef.Bytes, fileDefRef.Index, saveFileList, 0, (int)bufferSize);
                         sortMergeFcdSaveAreaArray = new byte[numSortMergeFcds][];
                         // Save off SortMerge File definitions
                         Dictionary<Reference, GCHandle> dict = new Dictionary<Reference, GCHandle>();
@@ -287,12 +289,12 @@ namespace QuabeVex.COBOL.Runtime.Platform.Common
                                 sortMergeFcdArrayHandleArray[i] = GCHandle.Alloc(rsortMerge.Bytes, GCHandleType.Pinned);
                                 // Entries are patched in the caller's own list buffer, which is
                                 // then pinned so the handler can follow the list.
-                                setPointer(runUnit, fileDefRef.Bytes, i * IntPtr.Size, sortMergeFcdArrayHandleArray[i], rsortMerge.Index);
+                                setPointer(runUnit, fileDefRef.Bytes, fileDefRef.Index + i * IntPtr.Size, sortMergeFcdArrayHandleArray[i], rsortMerge.Index);
                                 dict.Add(rsortMerge, sortMergeFcdArrayHandleArray[i]);
                             }
                             else
                             {
-                                setPointer(runUnit, fileDefRef.Bytes, i * IntPtr.Size, dict[rsortMerge], rsortMerge.Index);
+                                setPointer(runUnit, fileDefRef.Bytes, fileDefRef.Index + i * IntPtr.Size, dict[rsortMerge], rsortMerge.Index);
                             }
                         }
                         hfileDef = GCHandle.Alloc(fileDefRef.Bytes, GCHandleType.Pinned);
@@ -385,7 +387,7 @@ namespace QuabeVex.COBOL.Runtime.Platform.Common
                     fileDefRef = new Reference(fcdBytes, fcdIdx).GetPointer(FCD3_FILE_DEF, runUnit);
                     // Puts the caller's original list entries back before each distinct block's
                     // inner pointers are restored and unpinned.
-                    Array.Copy(localFilePointers, 0, fileDefRef.Bytes, fileDefRef.Index, numSortMergeFcds * 8);
+                    Array.Copy(saveFileList, 0, fileDefRef.Bytes, fileDefRef.Index, numSortMergeFcds * 8);
                     for (int i = 0; i < numSortMergeFcds; i++)
                     {
                         if (sortMergeFcdArrayHandleArray[i].IsAllocated)
