@@ -148,7 +148,12 @@ namespace QuabeVex.COBOL.Runtime.Platform.Common
             m2 = demoModule.GetMethod(_mMethod);
             lock (methodTable)
             {
-                // Add throws if another thread cached the same name after the miss above.
+                // Another thread may have cached the same name after the miss above; keep its stub.
+                MethodInfo cached;
+                if (methodTable.TryGetValue(_mMethod, out cached))
+                {
+                    return cached;
+                }
                 methodTable.Add(_mMethod, m2);
             }
             return m2;
