@@ -40,7 +40,7 @@ public class SafeConvert
 	// Unboxing an sbyte directly as byte would throw, so this path and the later Convert call
 	// behave differently for sbyte input.
 	if (parm is sbyte)
-	    return (byte)parm;
+	    return (byte)(sbyte)parm;
 
 	if (parm is Reference) {
 		Reference item = (parm as Reference);
