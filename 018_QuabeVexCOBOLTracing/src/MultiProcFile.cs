@@ -130,7 +130,14 @@ namespace QuabeVex.COBOL.Tracing
             _emitter.FileShare = FileShare.ReadWrite;
             if (!_multiProcMutexCreator)
             {
-                _multiProcMutex.WaitOne();
+                try
+                {
+                    _multiProcMutex.WaitOne();
+                }
+                catch (AbandonedMutexException)
+                {
+                    // ownership is still granted to this process
+                }
             }
             _ownsMutex = true;
             if (_emitter.MaxGeneration > 1) // Rolling generations
