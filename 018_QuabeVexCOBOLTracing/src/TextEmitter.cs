@@ -393,16 +393,16 @@ namespace QuabeVex.COBOL.Tracing
                     if ((maxgen > DEFAULT_MAX_GEN) && (maximumLength != 0) && (accumulatedLength > maximumLength))
                     {
                         // apply MaxFileSize property w/ generational names
-                        curmax++;
+                        int nextGen = curmax + 1;
                         // Generations wrap around, so with maxgen 3 the sequence is 1, 2, 3, 1.
                         // FileMode.Create then truncates the oldest file.
-                        if (curmax > maxgen)
-                            curmax = 1;
+                        if (nextGen > maxgen)
+                            nextGen = 1;
                         try
                         {
                             // If the switch fails, the method returns -1 before writing the
                             // header. The finally block still releases the multi-process lock.
-                            SwitchGenerationFile(curmax, FileMode.Create, data);
+                            SwitchGenerationFile(nextGen, FileMode.Create, data);
                         }
                         catch (Exception)
                         {
@@ -495,6 +495,7 @@ namespace QuabeVex.COBOL.Tracing
         {
             // curmax must be set before CreateFileName so that $(GEN) expands to the new
             // generation.
+            int prevGen = curmax;
             curmax = newGen;
             // Closing the writer also closes the underlying FileStream, which releases the old
             // generation file.
@@ -504,7 +505,20 @@ namespace QuabeVex.COBOL.Tracing
 
             // fileShare keeps the value chosen at Init, so every generation is opened with the
             // same sharing as the first.
-            outputFs = new FileStream(completeFile, fileMode, FileAccess.Write, fileShare);
+            try
+            {
+                outputFs = new FileStream(completeFile, fileMode, FileAccess.Write, fileShare);
+            }
+            catch (Exception)
+            {
+                // keep tracing to the previous generation file
+                curmax = prevGen;
+                outputFs = new FileStream(CreateFileName(data), FileMode.Append, FileAccess.Write, fileShare);
+                output = new StreamWriter(outputFs);
+                if (flushEvery == DEFAULT_FLUSH_FREQUENCY)
+                    output.AutoFlush = true;
+                throw;
+            }
             output = new StreamWriter(outputFs);
 
             // if zero, buffer up to allocated size
