@@ -136,9 +136,9 @@ namespace QuabeVex.COBOL.XmlIO
                             this.buff_len = 0;
                         }
 
-                        // A string longer than 4096 bytes is written straight to the file instead
-                        // of being copied into the buffer.
-                        if (len > 4096)
+                        // A string longer than 4096 bytes or than the fixed buffer is written
+                        // straight to the file instead of being copied into the buffer.
+                        if (len > 4096 || len > this.buff_maxlen)
                         {
                             byte[] chunk = new byte[len];
                             Helper.MoveStringToAlpha(chunk, 0, (Int32) len, s, null);
@@ -160,11 +160,14 @@ namespace QuabeVex.COBOL.XmlIO
                     else
                     {
                         // With no file to dump to, the string is cut to the space left in the
-                        // fixed buffer; when the buffer is exactly full, the original length is
-                        // kept.
+                        // fixed buffer; when the buffer is exactly full, nothing is stored.
                         if (this.buff_len != this.buff_maxlen)
                         {
                             len = (UInt32) (this.buff_maxlen - this.buff_len);
+                        }
+                        else
+                        {
+                            return 0;
                         }
                     }
                 }
