@@ -214,8 +214,13 @@ namespace QuabeVex.COBOL.XmlIO
 			case XmlDomTree.dn_type.DOM_ENTITY_REFERENCE_NODE:
 			case XmlDomTree.dn_type.DOM_ENTITY_NODE:
 			case XmlDomTree.dn_type.DOM_COMMENT_NODE:
-				// CDATA, entity and comment nodes are left in place and the ref is not cleared.
-				break;
+				// CDATA, entity and comment nodes are released like processing instructions.
+				if (freeall == 1)
+				{
+					xddnp.xddn_parent.xddn_children = xddnp.xddn_n_sibling;
+				}
+				xddnp = null;
+				return;
 			case XmlDomTree.dn_type.DOM_PROCESSING_INSTRUCTION_NODE:
 				if (freeall == 1)
 				{
@@ -376,6 +381,7 @@ namespace QuabeVex.COBOL.XmlIO
 							{
 								result = attr;
 							}
+							break;
 						}
 					}
 					attr = attr.xddn_n_sibling;
@@ -1812,7 +1818,7 @@ namespace QuabeVex.COBOL.XmlIO
 							int readStatus = ByteStreamAPI.CBL_FILE_READ(xd.xd_fd, xd.xd_foff, 1u, oneByteRef);
 							if (readStatus != 0)
 							{
-								readStatus &= 255;
+								readStatus &= 65535;
 								// Any failure after some bytes were read is treated as end of
 								// input. A failure on the first byte is an error unless it is the
 								// status shown, which also ends quietly.
@@ -2129,7 +2135,7 @@ namespace QuabeVex.COBOL.XmlIO
 				{
 					if (curNode.xddn_name.IndexOf(':') >= 0)
 					{
-						string prefix = curNode.xddn_name.Substring(0, 3);
+						string prefix = curNode.xddn_name.Substring(0, curNode.xddn_name.IndexOf(':'));
 						buf.write(" xmlns:" + prefix + "=\"" + curNode.xddn_uri + "\"");
 						retln = retln + 7 + Helper.GetStringToAlphaLength(prefix) + 2 + Helper.GetStringToAlphaLength(curNode.xddn_uri) + 1;
 					}
