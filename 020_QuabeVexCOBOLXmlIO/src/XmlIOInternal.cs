@@ -848,7 +848,7 @@ namespace QuabeVex.COBOL.XmlIO
         }
         internal XDItemStruct GetLPrev()
         {
-            if (this.xdid_l_prev == 0)
+            if (this.xdid_l_prev == -1)
                 return Null;
             else
                 return new XDItemStruct(this.xdid, this.xdid_l_prev);
