@@ -88,7 +88,7 @@ namespace QuabeVex.COBOL.XmlIO
         internal const byte XD_MODE_EXTEND = 4;
 
         /* Values for xd_version */
-        internal const uint VERSION_MASK = 0xff00;
+        internal const uint VERSION_MASK = 0x00ff;
         /// <summary>
         /// Compare these values only after masking xd_version with VERSION_MASK.
         /// </summary>
