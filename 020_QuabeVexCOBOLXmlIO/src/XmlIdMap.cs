@@ -175,14 +175,14 @@ namespace QuabeVex.COBOL.XmlIO
 			int status;
 			status = MFIdMap.DMSetCblData(mph, ref requiredIdesc, pin_gData.GetAddressAsIntPtr(), edesc, pin_eAddr.GetAddressAsIntPtr(), eLen);
 
-			// The converted bytes are copied back even when status is non-zero, and 0 is returned
-			// regardless of status.
-			iAddr.PutBytes(0, gData, idesc.dlength);
+			// The converted bytes are copied back only when status is zero, and status is returned.
+			if (status == 0)
+				iAddr.PutBytes(0, gData, idesc.dlength);
 			pin_dpic.Dispose();
 			pin_reqIdesc.Dispose();
 			pin_eAddr.Dispose();
 			pin_gData.Dispose();
-			return 0;
+			return status;
 		}
 
 		internal static int DMGetCblData(IntPtr mph, 
@@ -219,9 +219,10 @@ namespace QuabeVex.COBOL.XmlIO
 			// + 1 bytes; eLen must not exceed that.
 			int ret = MFIdMap.DMGetCblData(mph, ref requiredIdesc, pin_gData.GetAddressAsIntPtr(), edesc, pin_eData.GetAddressAsIntPtr(), ref eLen);
 			int ln = eLen;
-			// Trailing zero bytes are dropped, so an all-zero result gives an empty array.
-			// Example: eLen 8 with "ABC" and five zeros yields eLen 3.
-			for (; ln > 0 && eData[ln - 1] == 0; --ln) ;
+			bool isText = edesc < (int)EDESC_consts.T_BINP_BYTE || edesc == (int)EDESC_consts.T_BINP_CSTRING;
+			// Trailing zero bytes are dropped from text results, so an all-zero text result gives
+			// an empty array. Example: eLen 8 with "ABC" and five zeros yields eLen 3.
+			for (; isText && ln > 0 && eData[ln - 1] == 0; --ln) ;
 			eLen = ln;
 			eAddr = new byte[eLen];
 			while (ln-- > 0)
