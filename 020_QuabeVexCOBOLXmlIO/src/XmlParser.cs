@@ -13,6 +13,7 @@ namespace QuabeVex.COBOL.XmlIO
     {
         private XmlDomTree dom;
         private Encoding xmlEncoding;
+        private int modifyOffset;
         internal bool validateErr = false;
 
         internal XmlParser()
@@ -187,7 +188,7 @@ namespace QuabeVex.COBOL.XmlIO
             // The reader's position is turned back into a byte offset in the original bytes, so
             // the loop below can read the undecoded source text. The reader's decoded Value has
             // already had its entity references expanded.
-            int StartPos = SetBufPos(arrXmlBytes, xml.LineNumber, xml.LinePosition);
+            int StartPos = SetBufPos(arrXmlBytes, xml.LineNumber, xml.LinePosition) - modifyOffset;
             int checklen = 0;
             // Scans forward to the first byte of the terminator, which is the attribute's quote or
             // the '<' that starts the next markup. Only the first encoded byte is compared. If
@@ -461,6 +462,7 @@ namespace QuabeVex.COBOL.XmlIO
 
             xd_parse_info cur_xdpi = null;
             Encoding xml_encoding = DeclEnc;
+            modifyOffset = ModifyOffset;
 
             XmlTextReader xml = new XmlTextReader(new MemoryStream(TempbBytes));
             // A null resolver stops the reader from fetching external DTDs or entities.
@@ -737,16 +739,35 @@ namespace QuabeVex.COBOL.XmlIO
                         break;
                 }
 
-                ProcessParseError(arrXmlBytes, e, ErrCodeIndex, ref cur_xdpi, xml_encoding, xml, ModifyOffset);
+                try
+                {
+                    ProcessParseError(arrXmlBytes, e, ErrCodeIndex, ref cur_xdpi, xml_encoding, xml, ModifyOffset);
+                }
+                catch (SystemException)
+                {
+                    cur_xdpi.xdpi_code = 201;
+                }
             }
             catch (ArgumentOutOfRangeException e)
             {
                 Console.WriteLine(e.Message);
+                AddExceptionEvent(ref cur_xdpi);
             }
             catch (SystemException e)
             {
                 Console.WriteLine(e.Message);
+                AddExceptionEvent(ref cur_xdpi);
             }
+        }
+
+        private static void AddExceptionEvent(ref xd_parse_info cur_xdpi)
+        {
+            xd_parse_info ErrInfo = new xd_parse_info();
+            ErrInfo.xdpi_event = "EXCEPTION";
+            ErrInfo.xdpi_code = 201;
+            ErrInfo.xdpi_prev = cur_xdpi;
+            cur_xdpi.xdpi_next = ErrInfo;
+            cur_xdpi = ErrInfo;
         }
 
         /// <summary>
@@ -1114,7 +1135,7 @@ namespace QuabeVex.COBOL.XmlIO
             XmlDomTree.xd_dom_node TextNode = null;
 
             // Adjacent text and CDATA pieces are merged into the last child text node. The value
-            // added is not transcoded, unlike the first piece.
+            // added is transcoded, like the first piece.
             XmlDomTree.xd_dom_node prevSiblingNode = dom.currentNode.xddn_children;
             while (prevSiblingNode != null && prevSiblingNode.xddn_n_sibling != null)
             {
@@ -1123,7 +1144,7 @@ namespace QuabeVex.COBOL.XmlIO
 
             if (prevSiblingNode != null && prevSiblingNode.xddn_ntype == XmlDomTree.dn_type.DOM_TEXT_NODE)
             {
-                prevSiblingNode.xddn_value += xml.Value;
+                prevSiblingNode.xddn_value += TranscodeUnicodeToLCPUnicode(xml.Value, xmlEncoding);
                 return;
             }
 
@@ -1790,10 +1811,9 @@ namespace QuabeVex.COBOL.XmlIO
 
             String inputString = null;
             if (XMLEnc == null) XMLEnc = Encoding.UTF8;
-            // The decoded text is indexed with byte offsets. TrimStart also shifts the positions
-            // whenever there is leading whitespace. So the character checks below line up only for
-            // single-byte input that has no leading whitespace.
-            inputString = XMLEnc.GetString(arrXmlBytes).TrimStart();
+            // The decoded text is indexed with byte offsets. So the character checks below line up
+            // only for single-byte input.
+            inputString = XMLEnc.GetString(arrXmlBytes);
 
             XmlParse_Consts.ParseErrCode parseErrCode = (XmlParse_Consts.ParseErrCode)ErrCode;
             switch (parseErrCode)
