@@ -267,7 +267,7 @@ namespace QuabeVex.IMRT.JSON
 
                 if (nameValue != null)
                 {
-                    nameLength = value.NameLength;
+                    nameLength = (nameValue == value.Name) ? value.NameLength : value.Parent.NameLength;
                     nameReference = new Reference(nameValue, 0, nameValue.Length);
                 }
                 else
@@ -357,8 +357,7 @@ namespace QuabeVex.IMRT.JSON
         }
 
         /// <summary>
-        /// The first value's ID is returned but not added to h.nodes, so a later call made with
-        /// that ID fails with INVALID_VALUE until another call registers it.
+        /// The first value's ID is returned and added to h.nodes, so later calls can use that ID.
         /// </summary>
         [Callable]
         public static int JSGetObjectFirstValue(int handle, int value)
@@ -374,7 +373,10 @@ namespace QuabeVex.IMRT.JSON
                 JSHandle h = (JSHandle)RunUnit.GetCurrentRunUnit().X4Handles.GetObject(handle);
                 try
                 {
-                    return JSGetObjectFirstValue(h, h.nodes[value]).NodeID;
+                    JSNode child = JSGetObjectFirstValue(h, h.nodes[value]);
+                    if (!child.IsNull)
+                        h.nodes[child.NodeID] = child;
+                    return child.NodeID;
                 }
                 catch (KeyNotFoundException )
                 {
