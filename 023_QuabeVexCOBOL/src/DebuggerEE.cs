@@ -764,20 +764,21 @@ namespace QuabeVex.COBOL
                 byte[] store = ToByteData(pArray, iBytes);
                 byte[] from = ToByteData(pAlpha, iLen);
 
-                // The leading sign is only counted here. Whether the text is read as signed
-                // depends on iSign, not on whether a sign was found. So unsigned targets drop the
-                // sign, and signed targets read the first byte as a sign even when none is there.
-                if (CheckSign (from))
+                // The leading sign is counted here. Whether the text is read as signed depends
+                // on whether a sign was found, not on iSign. The stored form then depends on
+                // iSign alone.
+                bool fSigned = CheckSign (from);
+                if (fSigned)
                     l--;
 
                 if (iSign == I2T_unsigned)
                 {
-                    v = BigDecimal.LoadDisplayU(from, 0, l, 0 - iAlignment);
+                    v = fSigned ? BigDecimal.LoadDisplayLS(from, 0, l, 0 - iAlignment) : BigDecimal.LoadDisplayU(from, 0, l, 0 - iAlignment);
                     BigDecimal.StoreCompXU(v, store, 0, iBytes, iSize, 0 - iAlignment);
                 }
                 else
                 {
-                    v = BigDecimal.LoadDisplayLS(from, 0, l, 0 - iAlignment);
+                    v = fSigned ? BigDecimal.LoadDisplayLS(from, 0, l, 0 - iAlignment) : BigDecimal.LoadDisplayU(from, 0, l, 0 - iAlignment);
                     BigDecimal.StoreCompXS(v, store, 0, iBytes, iSize, 0 - iAlignment);
                 }
                 return store;
@@ -976,7 +977,7 @@ namespace QuabeVex.COBOL
             /// </summary>
             public static String LoadBIT(Array pArray, int nSize, int nBitOff)
             {
-				byte[] load = ToByteData(pArray, nSize);
+				byte[] load = ToByteData(pArray, (nBitOff + nSize + 7) / 8);
                 ulong v = COBOLBoolean.Load32bitBoolBit(load, 0, nBitOff, nSize);
                 return Format(v, nSize);
             }
@@ -991,7 +992,7 @@ namespace QuabeVex.COBOL
 
             public static byte[] StoreBIT(Array pArray, int nSize, int nBitOff, string sValue)
             {
-                byte[] store = ToByteData(pArray, nSize);
+                byte[] store = ToByteData(pArray, (nBitOff + nSize + 7) / 8);
                 uint v = Encode(sValue);
                 COBOLBoolean.Store32bitBoolBit(v, store, 0, nBitOff, nSize);
                 return store;
@@ -1045,9 +1046,9 @@ namespace QuabeVex.COBOL
 
 			public static byte[] AlphaToEBCDIC (Array array, int soff, int slen)
 			{
-				// Only the first slen bytes are copied, while the conversion starts at soff. A
-				// nonzero soff therefore needs soff plus slen to fit within the copy.
-				byte[] store = ToByteData(array, slen);
+				// The first soff plus slen bytes are copied, and the conversion starts at soff,
+				// so soff plus slen fits within the copy.
+				byte[] store = ToByteData(array, soff + slen);
 				_codeset.DOT_NET_CODESET(CSET_ATOE, (uint) slen, new Reference(store, soff));
 				return store;
 			}
@@ -1056,7 +1057,7 @@ namespace QuabeVex.COBOL
 			public static String EBCDICToString (Array array, int soff, int slen)
 			{
 				String s = string.Empty;
-				byte[] store = ToByteData(array, slen);
+				byte[] store = ToByteData(array, soff + slen);
 				_codeset.DOT_NET_CODESET(CSET_ETOA, (uint) slen, new Reference(store, soff));
 
 				// The converted bytes are read back from the same offset that was converted.

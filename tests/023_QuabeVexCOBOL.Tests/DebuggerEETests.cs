@@ -48,5 +48,12 @@ namespace DebuggerEETests
         {
             Assert.Equal("0256", DebuggerEE.EEBigDecimal.LoadCompX(new byte[] { 0x01, 0x00 }, 2, 4, 0, Unsigned, 0));
         }
+
+        [Fact]
+        public void SignedCompX_StoresTextTypedWithoutSign()
+        {
+            byte[] typed = Encoding.ASCII.GetBytes("300");
+            Assert.Equal(new byte[] { 0x01, 0x2C }, DebuggerEE.EEBigDecimal.StoreCompX(new byte[2], typed, 2, typed.Length, 4, 0, LeadingIncluded, 0));
+        }
     }
 }
