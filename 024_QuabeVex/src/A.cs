@@ -30,7 +30,8 @@ public partial class a : QuabeVex.COBOL.Program.IObjectControl
         this.j_000144A6 = 1;
         while (true)
         {
-            _MF_TXTBLOCK[2544 + this.j_000144A6 - 1] = _MF_LCDATA.awe[_MF_LCDATA.awf + 2 + this.ii_00014445 - 1];
+            if (this.j_000144A6 <= 20)
+                _MF_TXTBLOCK[2544 + this.j_000144A6 - 1] = _MF_LCDATA.awe[_MF_LCDATA.awf + 2 + this.ii_00014445 - 1];
             this.ii_00014445 = (ushort)((this.ii_00014445 + 1) % 1000);
             this.j_000144A6 = (ushort)((this.j_000144A6 + 1) % 1000);
             if (this.ii_00014445 > (_MF_LCDATA.awe[_MF_LCDATA.awf] << 8) + _MF_LCDATA.awe[_MF_LCDATA.awf + 1])
