@@ -606,9 +606,9 @@ public partial class CEECZST : IObjectControl
                     doubleWords++;
                 }
                 roundedSize = (uint)(8L * doubleWords);
-                // Space is cut off only while data offset plus rounded size is below the size
+                // Space is cut off only while the rounded size is below the size
                 // field. Otherwise the block is left unchanged and not marked satisfied.
-                if ((long)Comp5.Load32bitU(ws, BlockHeader + HeaderData, 4) + roundedSize < (uint)LoadBigEndian(ws, BlockHeader + HeaderSize))
+                if ((long)roundedSize < (uint)LoadBigEndian(ws, BlockHeader + HeaderSize))
                 {
                     if (ws[NeighbourHeader + HeaderFlag] == 0)
                     {
@@ -624,6 +624,10 @@ public partial class CEECZST : IObjectControl
                         // The neighbour is written before the block. A failure writing the
                         // neighbour leaves the block's old size in the file.
                         _MF_PERFORM_169_12(ref _MF_LCDATA);
+                        if (!FeedbackIsSuccess(ref _MF_LCDATA))
+                        {
+                            return;
+                        }
                         StoreBigEndian(ws, BlockHeader + HeaderSize, (int)roundedSize);
                         _MF_PERFORM_169_13(ref _MF_LCDATA);
                         satisfied = 1;
