@@ -320,10 +320,8 @@ public partial class CEEDATE : IObjectControl {
                 _MF_LCDATA.yg[_MF_LCDATA.yh + (int) xj + 1 - 1] = WSBLOCK[1846 + 1];
                 xj++;
             } else {
-                // Moves xm source bytes into a field xl long, so the result advances by xl even
-                // when less room was left.
-                Alphanumeric.MoveAlphaToAlphaE(WSBLOCK, 1846, _MF_LCDATA.yg, _MF_LCDATA.yh + (int) xj + 1 - 1, (int) xm, (int) xl);
-                xj += xl;
+                Alphanumeric.MoveAlphaToAlphaE(WSBLOCK, 1846, _MF_LCDATA.yg, _MF_LCDATA.yh + (int) xj + 1 - 1, (int) xm, (int) xm);
+                xj += xm;
             }
             break;
           case 4:
@@ -332,8 +330,8 @@ public partial class CEEDATE : IObjectControl {
                 _MF_LCDATA.yg[_MF_LCDATA.yh + (int) xj + 1 - 1] = WSBLOCK[1856 + 1];
                 xj++;
             } else {
-                Buffer.BlockCopy(WSBLOCK, 1856, _MF_LCDATA.yg, _MF_LCDATA.yh + (int) xj + 1 - 1, (int) xl);
-                xj += xl;
+                Buffer.BlockCopy(WSBLOCK, 1856, _MF_LCDATA.yg, _MF_LCDATA.yh + (int) xj + 1 - 1, (int) xm);
+                xj += xm;
             }
             break;
           case 5:
