@@ -411,23 +411,22 @@ public partial class CEEDATM : QuabeVex.COBOL.Program.IObjectControl {
             case 3:
                 this.tokenFound = ((ushort)(1));
                 // The same single-byte rule applies to the field at 1846. Here the full form is
-                // padded or cut to matchLength, and the output advances by matchLength rather than
-                // fieldLength.
+                // padded or cut to fieldLength, and the output advances by fieldLength.
                 if ((240 
                             == _MF_WSBLOCK[1846])) {
                     _MF_LCDATA.outputBytes[(_MF_LCDATA.outputOffset + (this.outputPos + 1 - 1))] = _MF_WSBLOCK[(1846 + 1)];
                     this.outputPos += 1;
                 }
                 else {
-                    QuabeVex.COBOL.Program.Alphanumeric.MoveAlphaToAlphaE(_MF_WSBLOCK, 1846, _MF_LCDATA.outputBytes, ((int)(_MF_LCDATA.outputOffset + (this.outputPos + 1 - 1))), ((int)(this.fieldLength)), ((int)(this.matchLength)));
-                    this.outputPos += this.matchLength;
+                    QuabeVex.COBOL.Program.Alphanumeric.MoveAlphaToAlphaE(_MF_WSBLOCK, 1846, _MF_LCDATA.outputBytes, ((int)(_MF_LCDATA.outputOffset + (this.outputPos + 1 - 1))), ((int)(this.fieldLength)), ((int)(this.fieldLength)));
+                    this.outputPos += this.fieldLength;
                 }
 
                 break;
             case 4:
                 this.tokenFound = ((ushort)(1));
                 // The same single-byte rule applies to the field at 1856. The full form copies
-                // matchLength bytes and advances by matchLength.
+                // fieldLength bytes and advances by fieldLength.
                 if ((240 
                             == _MF_WSBLOCK[1856])) {
                     _MF_LCDATA.outputBytes[(_MF_LCDATA.outputOffset + (this.outputPos + 1 - 1))] = _MF_WSBLOCK[(1856 + 1)];
@@ -439,9 +438,9 @@ public partial class CEEDATM : QuabeVex.COBOL.Program.IObjectControl {
                     byte[] _MF_R11_BLOCK = _MF_LCDATA.outputBytes;
                     int _MF_R11_INDEX = (int)(_MF_LCDATA.outputOffset);
                     int _MF_R10_BUFFERPOS = ((int)(this.outputPos + 1 - 1));
-                    int _MF_R12_BYTECOUNT = ((int)(this.matchLength));
+                    int _MF_R12_BYTECOUNT = ((int)(this.fieldLength));
                     System.Buffer.BlockCopy(((System.Array)(_MF_R10_BLOCK)), ((int)(_MF_R10_INDEX)), ((System.Array)(_MF_R11_BLOCK)), ((int)(_MF_R11_INDEX + _MF_R10_BUFFERPOS)), _MF_R12_BYTECOUNT);
-                    this.outputPos += this.matchLength;
+                    this.outputPos += this.fieldLength;
                 }
 
                 break;

@@ -240,6 +240,26 @@ namespace QuabeVex.SEE.LE370.Tests
         }
 
         [Theory]
+        [InlineData("CEEDATE", "ZD")]
+        [InlineData("CEEDATM", "ZD")]
+        [InlineData("CEEDATM", "ZH")]
+        public void AnElementIsCutAtTheEndOfTheResult(string service, string element)
+        {
+            Run(session =>
+            {
+                string picture = new string('-', 79) + element;
+                byte[] pictureBytes = new byte[picture.Length + 2];
+                pictureBytes[1] = (byte)picture.Length;
+                Ebcdic.GetBytes(picture, 0, picture.Length, pictureBytes, 2);
+                Reference output = new Reference(new byte[80]), fc = new Reference(new byte[12]);
+                Reference time = service == "CEEDATE" ? Binary4(160004) : new Reference(BitConverter.GetBytes(160004 * 86400.0 + 13 * 3600));
+                Assert.Equal(0, session.Execute(service, new object[] { time, new Reference(pictureBytes), output, fc }));
+                Assert.Equal(new string('-', 79) + "1", Ebcdic.GetString(output.Bytes));
+                Assert.Equal(new byte[12], fc.Bytes);
+            });
+        }
+
+        [Theory]
         [InlineData(0, "YYYY", 2512)]               // CEE2EG: no such Lilian day
         [InlineData(1, "no element", 2518)]         // CEE2EM: the picture holds no element
         public void CeedateSetsTheFeedbackCodeOfABadDayOrPicture(int lilian, string picture, int message)
