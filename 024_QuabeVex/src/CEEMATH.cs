@@ -411,9 +411,9 @@ public partial class CEEMATH : QuabeVex.COBOL.Program.IObjectControl {
         // The integer positive difference widens each magnitude to long before subtracting. A
         // difference of two large magnitudes therefore cannot overflow the subtraction itself.
         int MF_NUM2NATIVE_TEMP4 = ReadBinaryInt32(_MF_LCDATA._MF_LINK_parm1i, _MF_LCDATA._MF_LNKO_parm1i);
-        long MF_NUM2NATIVE_TEMP5 = System.Math.Abs(MF_NUM2NATIVE_TEMP4);
+        long MF_NUM2NATIVE_TEMP5 = System.Math.Abs((long)MF_NUM2NATIVE_TEMP4);
         int MF_NUM2NATIVE_TEMP6 = ReadBinaryInt32(_MF_LCDATA._MF_LINK_parm2i, _MF_LCDATA._MF_LNKO_parm2i);
-        long MF_NUM2NATIVE_TEMP7 = System.Math.Abs(MF_NUM2NATIVE_TEMP6);
+        long MF_NUM2NATIVE_TEMP7 = System.Math.Abs((long)MF_NUM2NATIVE_TEMP6);
         // The long result is written as 4 big-endian bytes, with any higher-order bytes dropped.
         // Example: 7 and -10 give ||7| - |10|| = 3.
         long MF_NUM2NATIVE_TEMP8 = System.Math.Abs(MF_NUM2NATIVE_TEMP5 - MF_NUM2NATIVE_TEMP7);

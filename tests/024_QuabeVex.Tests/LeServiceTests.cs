@@ -451,6 +451,7 @@ namespace QuabeVex.SEE.LE370.Tests
 
         [Theory]
         [InlineData(-5, 3, 2)]      // the difference of the magnitudes, in either order
+        [InlineData(int.MinValue, int.MinValue, 0)]
         public void CeesidimGivesThePositiveDifference(int a, int b, int expected)
         {
             Run(session =>
