@@ -334,16 +334,16 @@ using QuabeVex.COBOL.Program;
         // is the accumulator.
         int current = ((((sbyte)_MF_LCDATA._MF_LINK_resi[_MF_LCDATA._MF_LNKO_resi]) * 256 + _MF_LCDATA._MF_LINK_resi[_MF_LCDATA._MF_LNKO_resi + 1]) * 256 + _MF_LCDATA._MF_LINK_resi[_MF_LCDATA._MF_LNKO_resi + 2]) * 256 + _MF_LCDATA._MF_LINK_resi[_MF_LCDATA._MF_LNKO_resi + 3];
         int factor = ((((sbyte)_MF_LCDATA._MF_LINK_parm1i[_MF_LCDATA._MF_LNKO_parm1i]) * 256 + _MF_LCDATA._MF_LINK_parm1i[_MF_LCDATA._MF_LNKO_parm1i + 1]) * 256 + _MF_LCDATA._MF_LINK_parm1i[_MF_LCDATA._MF_LNKO_parm1i + 2]) * 256 + _MF_LCDATA._MF_LINK_parm1i[_MF_LCDATA._MF_LNKO_parm1i + 3];
-        int product = ((current) * (factor));
-        int magnitude = ((product));
+        long product = (((long)(current)) * (factor));
+        long magnitude = ((product));
         // The limit stops growth beyond nine digits. For example, 40000*40000 = 1,600,000,000
-        // triggers the overflow branch. The product is computed in unchecked int arithmetic before
+        // triggers the overflow branch. The product is computed in 64-bit arithmetic before
         // this test.
-        if (((uint)((magnitude)<0 ? (magnitude=-magnitude):magnitude)) >= 1000000000)
+        if (((ulong)((magnitude)<0 ? (magnitude=-magnitude):magnitude)) >= 1000000000)
         overflow = true;
         else
         {
-        int value = ((product));
+        int value = ((int)(product));
         int start = ((int)_MF_LCDATA._MF_LNKO_resi);
         byte[] target = _MF_LCDATA._MF_LINK_resi;
         int index = ((start) + 4);

@@ -150,6 +150,9 @@ namespace QuabeVex.SEE.LE370.Tests
                 Reference fc = new Reference(new byte[12]), result = Binary(-1, 4);
                 session.Execute("CEESIXPI", new object[] { Binary(3, 4), Binary(4, 4), fc, result });
                 Assert.Equal(81, result.Bytes[3]);
+                // 65536 squared passes the range of a fullword
+                session.Execute("CEESIXPI", new object[] { Binary(65536, 4), Binary(2, 4), fc, result });
+                Assert.Equal(Token(2, 2001, 0x51), fc.Bytes);
                 session.Execute("CEESIXPI", new object[] { Binary(100000, 4), Binary(5, 4), fc, result });
                 Assert.Equal(Token(2, 2001, 0x51), fc.Bytes);
 
