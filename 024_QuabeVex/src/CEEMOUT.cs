@@ -128,6 +128,7 @@ public partial class CEEMOUT : IObjectControl
         // from offset 2. The cast to sbyte makes a first byte of 0x80 or above give a negative
         // length.
         int messageLength = ((sbyte)_MF_LCDATA.messageString[_MF_LCDATA.messageStringOffset] << 8) + _MF_LCDATA.messageString[_MF_LCDATA.messageStringOffset + 1];
+        messageLength = Math.Max(0, Math.Min(messageLength, 121));
         // The text is copied to the start of the output line. Bytes past the length keep the blank
         // fill.
         Buffer.BlockCopy(_MF_LCDATA.messageString, (_MF_LCDATA.messageStringOffset + 2), _MF_WSBLOCK, (0), messageLength);
