@@ -299,7 +299,7 @@ public partial class CEESECS : QuabeVex.COBOL.Program.IObjectControl {
 			StoreHalfword(_MF_WSBLOCK, 348, LoadHalfword(_MF_WSBLOCK, 348) + LoadHalfword(pictureTerms, pictureTermsIndex + 16));
 		}
 		if (QuabeVex.COBOL.Program.Display.Load32bitTI(pictureTerms, pictureTermsIndex + 19, 3) < termPosition) {
-			StoreHalfword(_MF_WSBLOCK, 348, LoadHalfword(_MF_WSBLOCK, 348) + LoadHalfword(pictureTerms, pictureTermsIndex + 16));
+			StoreHalfword(_MF_WSBLOCK, 348, LoadHalfword(_MF_WSBLOCK, 348) + LoadHalfword(pictureTerms, pictureTermsIndex + 24));
 		}
 		if (QuabeVex.COBOL.Program.Display.Load32bitTI(pictureTerms, pictureTermsIndex + 35, 3) < termPosition) {
 			StoreHalfword(_MF_WSBLOCK, 348, LoadHalfword(_MF_WSBLOCK, 348) + LoadHalfword(pictureTerms, pictureTermsIndex + 40));
@@ -534,7 +534,7 @@ public partial class CEESECS : QuabeVex.COBOL.Program.IObjectControl {
 		}
 		else if (pictureChar == 0xD9) {
 			if (PictureMatches(899, 4)) StorePictureTerm(10, 0xF3, 34, 3);
-			else if (PictureMatches(903, 4)) StorePictureTerm(10, 0xF4, 24, 4);
+			else if (PictureMatches(903, 4)) StorePictureTerm(10, 0xF4, 34, 3);
 			else FlagPicturePosition(0xE8);
 		}
 		else if (pictureChar == 0xC4) {

@@ -308,6 +308,7 @@ namespace QuabeVex.SEE.LE370.Tests
         [InlineData("2020-11-10 13:05:07.250", "YYYY-MM-DD HH:MI:SS.999", 160004 * 86400.0 + 47107.25)]
         [InlineData("  Nov 10, 2020 1:05:07 PM", "Mmm DD, YYYY HH:MI:SS AP", 160004 * 86400.0 + 47107)]   // leading blanks, a one-digit hour
         [InlineData("XI   10 20", "RRRR DD YY", 160004 * 86400.0)]
+        [InlineData("10 XI  2020", "DD RRRZYYYY", 160004 * 86400.0)]
         [InlineData("13:05", "HH:MI", 47100.0)]                  // no date: the seconds since midnight
         public void CeesecsGivesTheLilianSecondsOfATimestamp(string timestamp, string picture, double seconds)
         {
