@@ -48,7 +48,7 @@ public partial class CEESISHF : IObjectControl {
         // Big-endian bytes combined into a signed count. Bytes 0xFF 0xFF 0xFF 0xFE give -2, a
         // right shift of 2.
         shiftCount = (int)(_MF_LCDATA._MF_LINK_parm2[_MF_LCDATA._MF_LNKO_parm2] * 16777216U + _MF_LCDATA._MF_LINK_parm2[_MF_LCDATA._MF_LNKO_parm2 + 1] * 65536U + _MF_LCDATA._MF_LINK_parm2[_MF_LCDATA._MF_LNKO_parm2 + 2] * 256U + _MF_LCDATA._MF_LINK_parm2[_MF_LCDATA._MF_LNKO_parm2 + 3]);
-        if (shiftCount > 0) {
+        if (shiftCount >= 0) {
             // Left shift done as parm1 * 2^parm2 in decimal arithmetic and stored back as a 4-byte
             // signed binary. 5 with a count of 3 gives 40.
             BigDecimal.StoreCompXS(BigDecimal.Multiply(BigDecimal.LoadCompXS(_MF_LCDATA._MF_LINK_parm1, _MF_LCDATA._MF_LNKO_parm1, 4, 0), BigDecimal.Exponentiate(BigDecimal.LoadUInt(2U), BigDecimal.LoadCompXS(_MF_LCDATA._MF_LINK_parm2, _MF_LCDATA._MF_LNKO_parm2, 4, 0))), _MF_LCDATA._MF_LINK_result, _MF_LCDATA._MF_LNKO_result, 4, 0, 0);

@@ -140,6 +140,7 @@ namespace QuabeVex.SEE.LE370.Tests
         [InlineData("CEESICLR", 15, 0, 14)]
         [InlineData("CEESISHF", 3, 4, 48)]
         [InlineData("CEESISHF", -16, -2, 0x3FFFFFFC)]   // a right shift brings in zeros
+        [InlineData("CEESISHF", -16, 0, -16)]
         public void BitServicesWorkOnBitNumbersOfAFullword(string service, int value, int bit, int expected)
         {
             Run(session =>
