@@ -614,7 +614,7 @@ public partial class MFCTYDEF : IObjectControl
 			_MF_LCDATA.L0001_LS_FDAIF_PARMS = reference.Bytes;
 			_MF_LCDATA.L0001_LS_FDAIF_PARMS_32s = reference.Index;
 			// The build runs on every call but returns at once after the first, so the table is
-			// built a single time per instance.
+			// built a single time until a cancel.
 			_MF_PERFORM_169_0(ref _MF_LCDATA);
 			_MF_PERFORM_169_1(ref _MF_LCDATA);
 			return 0;
@@ -634,12 +634,13 @@ public partial class MFCTYDEF : IObjectControl
 	[SpecialName]
 	private void _MF_INITDAT_000000A9(ref _MF_LCTYPE_1 _MF_LCDATA)
 	{
-		// Runs once per instance until _MF_CANCEL clears the flag; it resets tableCount but not
-		// the built marker, so the table is not rebuilt after a cancel.
+		// Runs once per instance until _MF_CANCEL clears the flag; it resets tableCount and the
+		// built marker, so the table is rebuilt after a cancel.
 		if (_MF_FIRST_TIME_1 == 0)
 		{
 			_MF_FIRST_TIME_1 = 1;
 			tableCount = 1;
+			_MF_WSBLOCK[17000] = 0;
 		}
 	}
 

@@ -129,6 +129,11 @@ namespace QuabeVex.SEE.LE370.Tests
                 Reference currency = Text("    ");
                 session.Execute("CEE3MCS", new object[] { Text("GB"), currency, fc });
                 Assert.Equal("£   ", Ebcdic.GetString(currency.Bytes));
+                // a cancelled table is built again
+                session.Cancel("MFCTYDEF");
+                currency = Text("    ");
+                session.Execute("CEE3MCS", new object[] { Text("GB"), currency, fc });
+                Assert.Equal("£   ", Ebcdic.GetString(currency.Bytes));
                 Reference picture = Text(new string(' ', 80));
                 session.Execute("CEEFMDA", new object[] { Text("US"), picture, fc });
                 Assert.Equal("MM/DD/YY", Ebcdic.GetString(picture.Bytes).TrimEnd());
