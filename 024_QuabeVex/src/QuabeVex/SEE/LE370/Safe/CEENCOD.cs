@@ -160,7 +160,7 @@ namespace QuabeVex.SEE.LE370.Safe
         [global::System.Runtime.CompilerServices.SpecialName()]
         private void _MF_PERFORM_169_1(ref _MF_LCTYPE_1 _MF_LCDATA)
         {
-            System.Buffer.BlockCopy(_MF_LCDATA._MF_LINK_Severity, _MF_LCDATA._MF_LNKO_Severity, _MF_LCDATA.LS_NEW_COND_ADDR, _MF_LCDATA.LS_NEW_COND_ADDRO, 2);
+            System.Buffer.BlockCopy(_MF_LCDATA.LS_C1_ADDR, _MF_LCDATA.LS_C1_ADDRO, _MF_LCDATA.LS_NEW_COND_ADDR, _MF_LCDATA.LS_NEW_COND_ADDRO, 2);
             System.Buffer.BlockCopy(_MF_LCDATA.LS_C2_ADDR, _MF_LCDATA.LS_C2_ADDRO, _MF_LCDATA.LS_NEW_COND_ADDR, _MF_LCDATA.LS_NEW_COND_ADDRO + 2, 2);
             System.Buffer.BlockCopy(_MF_LCDATA.LS_FACILITY_ADDR, _MF_LCDATA.LS_FACILITY_ADDRO, _MF_LCDATA.LS_NEW_COND_ADDR, _MF_LCDATA.LS_NEW_COND_ADDRO + 5, 3);
             // Byte 4 is 64 + 8 × severity when control matches the literal at offset 4, and 65 + 8
