@@ -76,7 +76,7 @@ public partial class a : IObjectControl
                 }
                 // An all-fill buffer means the setting is absent, and both options keep their
                 // defaults.
-                if (!(Alphanumeric.CompareAlphaToAllAlpha(_MF_THIS, 2056, _MF_LITBLOCK, 49, 80, 1) >= 0))
+                if (!(Alphanumeric.CompareAlphaToAllAlpha(_MF_THIS, 2056, _MF_LITBLOCK, 49, 80, 1) == 0))
                 {
                     if (Alphanumeric.CompareAlphaToAlphaE(_MF_THIS, 2056, _MF_LITBLOCK, 3324, 7, 7) != 0)
                     {
