@@ -139,7 +139,7 @@ public partial class a : QuabeVex.COBOL.Program.IObjectControl
 						throw new QuabeVex.COBOL.Program.COBOLRefModOverflowException();
 					}
 					byte[] _MF_CCL_ADDR = _MF_CCL_BLOCK;
-					var _MF_CCL_ADDO = (int)ck - 1;
+					var _MF_CCL_ADDO = 0;
 					if(_MF_CCL_ADDO < _MF_CCL_LEN && _MF_CCL_LEN >= 0)
 					{
 						var _MF_CCL_PART = _MF_CCL_LEN - _MF_CCL_ADDO;
@@ -158,7 +158,7 @@ public partial class a : QuabeVex.COBOL.Program.IObjectControl
 						}
 						QuabeVex.COBOL.Program.Alphanumeric.CopyBlock(_MF_CCL_ADDR, _MF_CCL_START + _MF_CCL_ADDO, _MF_WSCTL_2, 875, _MF_CCL_PART);
 						_MF_CCL_ADDO = _MF_CCL_PART + _MF_CCL_ADDO;
-						ck = (uint)((_MF_CCL_ADDO + 1));
+						ck = (uint)((_MF_CCL_START + _MF_CCL_ADDO + 1));
 					}
 				}
 			}
@@ -178,7 +178,7 @@ public partial class a : QuabeVex.COBOL.Program.IObjectControl
 					// The caller's text starts with a two-byte big-endian length, and its data
 					// starts two bytes later. A length of 0 adds only the label.
 					var _MF_CCL_LEN_FIXED = (_MF_ADDR_3[_MF_ADDO_7] << 8) + _MF_ADDR_3[_MF_ADDO_7 + 1];
-					var _MF_CCL_ADDO = (int)ck - 1;
+					var _MF_CCL_ADDO = 0;
 					if(_MF_CCL_ADDO < _MF_CCL_LEN && _MF_CCL_LEN >= 0)
 					{
 						var _MF_CCL_PART = _MF_CCL_LEN - _MF_CCL_ADDO;
@@ -198,7 +198,7 @@ public partial class a : QuabeVex.COBOL.Program.IObjectControl
 						}
 						QuabeVex.COBOL.Program.Alphanumeric.CopyBlock(_MF_CCL_ADDR, _MF_CCL_START + _MF_CCL_ADDO, _MF_ADDR_3, _MF_ADDO_7 + 2, _MF_CCL_PART);
 						_MF_CCL_ADDO = _MF_CCL_PART + _MF_CCL_ADDO;
-						ck = (uint)((_MF_CCL_ADDO + 1));
+						ck = (uint)((_MF_CCL_START + _MF_CCL_ADDO + 1));
 					}
 				}
 			}
@@ -216,7 +216,7 @@ public partial class a : QuabeVex.COBOL.Program.IObjectControl
 					int _MF_ADDO_10 = _MF_LCDATA.awh;
 					byte[] _MF_ADDR_6 = _MF_LCDATA.awg;
 					var _MF_CCL_LEN_FIXED = (_MF_ADDR_6[_MF_ADDO_10] << 8) + _MF_ADDR_6[_MF_ADDO_10 + 1];
-					var _MF_CCL_ADDO = (int)ck - 1;
+					var _MF_CCL_ADDO = 0;
 					if(_MF_CCL_ADDO < _MF_CCL_LEN && _MF_CCL_LEN >= 0)
 					{
 						var _MF_CCL_PART = _MF_CCL_LEN - _MF_CCL_ADDO;
@@ -233,7 +233,7 @@ public partial class a : QuabeVex.COBOL.Program.IObjectControl
 						}
 						QuabeVex.COBOL.Program.Alphanumeric.CopyBlock(_MF_CCL_ADDR, _MF_CCL_START + _MF_CCL_ADDO, _MF_ADDR_6, _MF_ADDO_10 + 2, _MF_CCL_PART);
 						_MF_CCL_ADDO = _MF_CCL_PART + _MF_CCL_ADDO;
-						ck = (uint)((_MF_CCL_ADDO + 1));
+						ck = (uint)((_MF_CCL_START + _MF_CCL_ADDO + 1));
 					}
 				}
 			}
