@@ -421,6 +421,7 @@ public partial class br : QuabeVex.COBOL.Program.IObjectControl
                         }
                         if (vfileStatus != (ushort)0)
                         {
+                            CallFileHandler(128, ref _MF_LCDATA);
                             _MF_LCDATA.status = (ushort)4;
                             return;
                         }
