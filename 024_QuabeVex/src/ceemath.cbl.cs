@@ -409,8 +409,8 @@ if(!(_MF_LCDATA.parm1d<0))
 {
 double s = ((double)(_MF_LCDATA.parm1d+0.5));
 // Floor of s: the cast truncates toward zero, so a negative non-integral value steps down by one.
-// Example: 2.7 + 0.5 = 3.2 gives 3, and -2.7 - 0.5 = -3.2 truncates to -3 and steps down to -4, so
-// halves round away from zero.
+// Example: 2.7 + 0.5 = 3.2 gives 3, and the negative branch truncates, so -2.7 - 0.5 = -3.2 gives
+// -3 and halves round away from zero.
 long v = (s >0 || s == (long)s) ? (long)s: (long)s - 1;
 _MF_LCDATA.resd = v;
 }
@@ -418,10 +418,10 @@ _MF_LCDATA.resd = v;
 }
 else
 {
-// 0090  COMPUTE RESD = FUNCTION INTEGER (PARM1D - 0.5)
+// 0090  COMPUTE RESD = FUNCTION INTEGER-PART (PARM1D - 0.5)
 {
 double s = ((double)(_MF_LCDATA.parm1d-0.5));
-long v = (s >0 || s == (long)s) ? (long)s: (long)s - 1;
+long v = (long)s;
 _MF_LCDATA.resd = v;
 }
 // 0100  END-IF
@@ -460,10 +460,10 @@ _MF_LCDATA.ress = (float)(v);
 }
 else
 {
-// 0090  COMPUTE RESS = FUNCTION INTEGER (PARM1S - 0.5)
+// 0090  COMPUTE RESS = FUNCTION INTEGER-PART (PARM1S - 0.5)
 {
 double s = ((double)(_MF_LCDATA.parm1s-0.5));
-long v = (s >0 || s == (long)s) ? (long)s: (long)s - 1;
+long v = (long)s;
 _MF_LCDATA.ress = (float)(v);
 }
 // 0100  END-IF
@@ -502,10 +502,10 @@ WriteBinaryLong(_MF_LCDATA._MF_LINK_resi, _MF_LCDATA._MF_LNKO_resi, v);
 }
 else
 {
-// 0090  COMPUTE RESI = FUNCTION INTEGER (PARM1D - 0.5)
+// 0090  COMPUTE RESI = FUNCTION INTEGER-PART (PARM1D - 0.5)
 {
 double s = ((double)(_MF_LCDATA.parm1d-0.5));
-long v = (s >0 || s == (long)s) ? (long)s: (long)s - 1;
+long v = (long)s;
 WriteBinaryLong(_MF_LCDATA._MF_LINK_resi, _MF_LCDATA._MF_LNKO_resi, v);
 }
 // 0100  END-IF
@@ -543,10 +543,10 @@ WriteBinaryLong(_MF_LCDATA._MF_LINK_resi, _MF_LCDATA._MF_LNKO_resi, v);
 }
 else
 {
-// 0090  COMPUTE RESI = FUNCTION INTEGER (PARM1S - 0.5)
+// 0090  COMPUTE RESI = FUNCTION INTEGER-PART (PARM1S - 0.5)
 {
 double s = ((double)(_MF_LCDATA.parm1s-0.5));
-long v = (s >0 || s == (long)s) ? (long)s: (long)s - 1;
+long v = (long)s;
 WriteBinaryLong(_MF_LCDATA._MF_LINK_resi, _MF_LCDATA._MF_LNKO_resi, v);
 }
 // 0100  END-IF

@@ -164,6 +164,14 @@ namespace QuabeVex.SEE.LE370.Tests
                 double argument = -2.5, log = 1;
                 new CEEMATH().CEESDLOG(ref argument, fc, ref log);
                 Assert.Equal(Token(2, 2006, 0x51), fc.Bytes);
+
+                double nearest = 0;
+                argument = -2.2;
+                new CEEMATH().CEESDNWN(ref argument, fc, ref nearest);
+                Assert.Equal(-2.0, nearest);
+                float single = -2.7f, singleNearest = 0;
+                new CEEMATH().CEESSNWN(ref single, fc, ref singleNearest);
+                Assert.Equal(-3.0f, singleNearest);
             });
         }
 
