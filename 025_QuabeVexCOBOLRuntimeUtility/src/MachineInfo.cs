@@ -60,12 +60,13 @@ namespace QuabeVex.COBOL.Runtime.Utility
                 // The length counts 2 bytes of length, 2 of type, the zero byte and 2 of name
                 // length, which is 7, plus the name bytes. A partition named "HOST1" therefore
                 // gives 12.
-                Int16 eventLen = (Int16)(7 + upperName.Length);
+                byte[] nameBytes = Encoding.Default.GetBytes(upperName);
+                Int16 eventLen = (Int16)(7 + nameBytes.Length);
                 eventData.AddRange(BitConverter.GetBytes(IPAddress.HostToNetworkOrder(eventLen)));
                 eventData.AddRange(BitConverter.GetBytes(IPAddress.HostToNetworkOrder((Int16)6)));
                 eventData.Add((byte)0);
-                eventData.AddRange(BitConverter.GetBytes(IPAddress.HostToNetworkOrder((Int16)upperName.Length)));
-                eventData.AddRange(Encoding.Default.GetBytes(upperName));
+                eventData.AddRange(BitConverter.GetBytes(IPAddress.HostToNetworkOrder((Int16)nameBytes.Length)));
+                eventData.AddRange(nameBytes);
 
                 fileWriter.Write(eventData.ToArray());
             }
