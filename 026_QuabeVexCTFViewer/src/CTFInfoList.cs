@@ -60,7 +60,7 @@ namespace QuabeVex.CTF.Viewer
 
 		public void UpdateItem(int recordKey, bool remove)
 		{
-			if (_viewItems.Contains(recordKey))
+			if (_viewItems != null && _viewItems.Contains(recordKey))
 			{
 				if (remove)
 				{	
@@ -91,6 +91,8 @@ namespace QuabeVex.CTF.Viewer
 						
 			// Item.Tag must hold the line number as an int; FocusedItem is null when nothing is
 			// focused.
+			if (item == null || _viewerControl == null)
+				return;
 			_viewerControl.DisplayLine((int)item.Tag);
 		}
 	}
