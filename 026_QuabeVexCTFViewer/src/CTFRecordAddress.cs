@@ -340,7 +340,7 @@ namespace QuabeVex.CTF.Viewer
                             _cache.Add(traceRecord);
 
                             // used for list view virtual updates for last record
-                            if (_lastRecord == null && _tableBaseIndex + _cacheBaseIndex + i == Count - 1)
+                            if (_lastRecord == null && _cacheBaseIndex + i == Count - 1)
                             {
                                 _lastRecord = traceRecord;
                             }
@@ -455,6 +455,7 @@ namespace QuabeVex.CTF.Viewer
 
 			// Count counts every record added, including ones not stored in _table.
 			Count++;
+			_lastRecord = null;
 		}
 
 		private CTFRecordAddress GetCacheBaseAddress(long index)
