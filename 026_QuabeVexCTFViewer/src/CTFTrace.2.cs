@@ -167,6 +167,7 @@ namespace QuabeVex.CTF.Viewer
       {
         while (true)
         {
+          long addr = s.Position;
           // record length.  Include header bytes
           Int16 length = binReader.ReadCompX16();
           Int16 type = binReader.ReadCompX16();
@@ -180,7 +181,6 @@ namespace QuabeVex.CTF.Viewer
           // Read the component name.
           byte[] content = binReader.ReadBytes(contentLength);
           // Next create the appropriate record based upon the type.
-          long addr = s.Position;
           AddCTFRecord(length, type, content, ref LineCount, addr);
           // The progress timer starts once, at the first record that raises LineCount above zero,
           // and then calls the wrapper every 100 ms until the end of the stream disposes it.
@@ -917,6 +917,11 @@ namespace QuabeVex.CTF.Viewer
           // before it, so equal start times put the later-visited trace first.
           if (String.Compare(rec1.Time, rec2.Time) <= 0)
           {
+            if (tableIndex > 0)
+            {
+              recordTables[tableIndex - 1].NextTable = thisTrace.TraceRecords2;
+              thisTrace.TraceRecords2.PreviousTable = recordTables[tableIndex - 1];
+            }
             recordTables[tableIndex].PreviousTable = thisTrace.TraceRecords2;
             thisTrace.TraceRecords2.NextTable = recordTables[tableIndex];
             recordTables.Insert(tableIndex, thisTrace.TraceRecords2);
@@ -1010,11 +1015,11 @@ namespace QuabeVex.CTF.Viewer
           // removing the old progress indicator.
           if (_recordAddressTable.Count == 100 || _recordAddressTable.Count == 0)
           {
-            viewCallback(null, String.Format("Loading {0}", _sourceLocation), percent, -1);
+            if (viewCallback != null) viewCallback(null, String.Format("Loading {0}", _sourceLocation), percent, -1);
           }
           else if (percent != lastPercent && percent % 10 == 0)
           {
-            viewCallback(null, String.Format("Loading {0}", _sourceLocation), percent, -1);
+            if (viewCallback != null) viewCallback(null, String.Format("Loading {0}", _sourceLocation), percent, -1);
             lastPercent = percent;
           }
         }
@@ -1034,7 +1039,7 @@ namespace QuabeVex.CTF.Viewer
           if (sibling != null)
           {
             CreateGenerationTable(this);
-            viewCallback(this, "Ready", 0, -1);
+            if (viewCallback != null) viewCallback(this, "Ready", 0, -1);
             traceCallback(this);
           }
           else
@@ -1046,7 +1051,7 @@ namespace QuabeVex.CTF.Viewer
         }
         else
         {
-          viewCallback(this, "Ready", 0, -1);
+          if (viewCallback != null) viewCallback(this, "Ready", 0, -1);
           traceCallback(this);
         }
       }

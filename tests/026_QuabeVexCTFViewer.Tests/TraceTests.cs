@@ -128,6 +128,16 @@ namespace QuabeVex.CTF.Viewer.Tests
         }
 
         [Fact]
+        public void MergeFromFileCallsBack()
+        {
+            CTFTrace trace = Load(TraceFiles.Ctb);
+            ManualResetEvent done = new ManualResetEvent(false);
+            trace.MergeTraceFromFile(TraceFiles.CtbWithoutRunUnitIds, t => done.Set());
+            Assert.True(done.WaitOne(20000));
+            Assert.Single(trace.MergedTraceCollection);
+        }
+
+        [Fact]
         public void ViewerRefusesAFileThatIsNotATrace()
         {
             string text = Path.GetTempFileName();
