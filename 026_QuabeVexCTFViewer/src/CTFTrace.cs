@@ -34,12 +34,21 @@ namespace QuabeVex.CTF.Viewer {
         }
 
         /// <summary>
-        /// Declaring the item type lets XmlSerializer write each ArrayList entry as an
+        /// The ArrayList entries are written by XmlSerializer through ArgumentMatchItems, each as an
         /// ArgumentMatch element.
         /// </summary>
-        [XmlElement(typeof(CTFArgumentMatchAnnotation))]
+        [XmlIgnore]
         public ArrayList ArgumentMatch {
             get { return _argumentRelations; }
+        }
+
+        /// <summary>
+        /// Each entry is an ArgumentMatch element; reading replaces the list instead of appending to it.
+        /// </summary>
+        [XmlElement("ArgumentMatch", typeof(CTFArgumentMatchAnnotation))]
+        public CTFArgumentMatchAnnotation[] ArgumentMatchItems {
+            get { return (CTFArgumentMatchAnnotation[])_argumentRelations.ToArray(typeof(CTFArgumentMatchAnnotation)); }
+            set { _argumentRelations.Clear(); if (value != null) _argumentRelations.AddRange(value); }
         }
 
         public void AddArgumentMatch(CTFArgumentMatchAnnotation argumentMatch) {
