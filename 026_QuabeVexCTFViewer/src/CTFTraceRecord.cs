@@ -460,7 +460,7 @@ namespace QuabeVex.CTF.Viewer
 				i++;
 			}
 
-			_bookmarked = (Parent.Bookmarks2.BinarySearch(this) == -1) ? false : true;
+			_bookmarked = (Parent.Bookmarks2.BinarySearch(this) < 0) ? false : true;
 		}
 
 		public override void DeSerializeKeys(ref Stream s)
@@ -690,8 +690,8 @@ namespace QuabeVex.CTF.Viewer
 		{
 			Int16 c_id = Convert.ToInt16(_componentId);
 			CTFComponentRecord component = _trace.GetComponentByID(c_id);
-			// Throws if the component id is unknown, since component is not null-checked here.
-			string compName = string.IsNullOrEmpty(component.AnnotatedName) ? component.Name : component.AnnotatedName;
+			// Shows "Unknown" if the component id has no component record.
+			string compName = component == null ? "Unknown" : (string.IsNullOrEmpty(component.AnnotatedName) ? component.Name : component.AnnotatedName);
 			// Uses only an already cached event annotation; it does not trigger a lookup.
 			string eventName = string.IsNullOrEmpty(_eventIdAnnotation) ? _eventId : _eventIdAnnotation;
 			StringBuilder callParameters = new StringBuilder();
