@@ -107,6 +107,8 @@ namespace QuabeVex.CTF.Viewer
                 return;
             }
 
+            applyAnnotationFileToolStripMenuItem.Enabled = true;
+
             // Null means nothing has been merged, so there is nothing to unmerge.
             CTFTrace[] traceCollection = _trace.MergedTraceCollection;
 
@@ -318,7 +320,7 @@ namespace QuabeVex.CTF.Viewer
             {
                 _compressedView = false;
                 _trace.FilteredViewFlag = false;
-                ViewUpdatedCallback(null, null, 0, -1);
+                ViewUpdatedCallback(_trace, null, 0, -1);
             }
         }
 
@@ -477,8 +479,8 @@ namespace QuabeVex.CTF.Viewer
         {
             get
             {
-                // Any failure while building the item is written to the console, and null is
-                // returned to the list view.
+                // Any failure while building the item is written to the console, and an empty
+                // item is returned to the list view.
                 try
                 {
                     CTFRecord record;
@@ -495,7 +497,7 @@ namespace QuabeVex.CTF.Viewer
 
                     if (record == null)
                     {
-                        return null;
+                        return new ListViewItem(new string[6]);
                     }
 
                     // Deserialize all items INCLUDING annotation
@@ -516,7 +518,7 @@ namespace QuabeVex.CTF.Viewer
                 {
                     Console.WriteLine(e.Message);
                 }
-                return null;
+                return new ListViewItem(new string[6]);
             }
         }
 
@@ -739,9 +741,9 @@ namespace QuabeVex.CTF.Viewer
                 }
             }
 
-            ListViewItem lineItem = listViewControl.Items[position];
-            if (_trace.TraceRecords2.Count > 0)
+            if (_trace.TraceRecords2.Count > 0 && position < _trace.TraceRecords2.Count)
             {
+                ListViewItem lineItem = listViewControl.Items[position];
                 if (IsLineVisible(position) == false)
                 {
                     listViewControl.TopItem = lineItem;
@@ -861,7 +863,7 @@ namespace QuabeVex.CTF.Viewer
                     // Rebuilds the list at the current selection so that annotation text replaces
                     // the raw values.
                     int selLine = (listViewControl.SelectedIndices.Count == 0) ? 0 : listViewControl.SelectedIndices[0];
-                    InitializeList(_trace.TraceRecords.Count, selLine);
+                    InitializeList(_trace.TraceRecords2.Count, selLine);
                     listViewControl.EndUpdate();
                 }
             }
