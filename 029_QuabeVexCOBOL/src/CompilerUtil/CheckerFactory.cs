@@ -150,7 +150,7 @@ namespace QuabeVex.COBOL.CompilerUtil
             {
                 string path;
                 // path stays null when the paths are unavailable. The Path.Combine fallbacks below
-                // would then throw ArgumentNullException.
+                // are then skipped.
                 if (!InitNetXPaths())
                 {
                     path = null;
@@ -172,22 +172,22 @@ namespace QuabeVex.COBOL.CompilerUtil
                 g_phGARBELIO = NativeModule.LoadModule(cdiFilename);
                 // Each library is looked up first by bare name, then by its full path under the
                 // bin directory.
-                if (CobGetFuncAddr(cdiFilename) == null)
+                if (CobGetFuncAddr(cdiFilename) == null && path != null)
                 {
                     cdiFilename = Path.Combine(path, "garbelio.dll");
                     CobGetFuncAddr(cdiFilename);
                 }
-                if (CobGetFuncAddr(checkerFilename) == null)
+                if (CobGetFuncAddr(checkerFilename) == null && path != null)
                 {
                     checkerFilename = Path.Combine(path, "check.dll");
                     CobGetFuncAddr(checkerFilename);
                 }
-                if (CobGetFuncAddr(modelFilename) == null)
+                if (CobGetFuncAddr(modelFilename) == null && path != null)
                 {
                     modelFilename = Path.Combine(path, modelFilename);
                     CobGetFuncAddr(modelFilename);
                 }
-                if (CobGetFuncAddr(autosFilename) == null)
+                if (CobGetFuncAddr(autosFilename) == null && path != null)
                 {
                     autosFilename = Path.Combine(path, autosFilename);
                     CobGetFuncAddr(autosFilename);
