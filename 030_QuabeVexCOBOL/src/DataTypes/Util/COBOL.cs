@@ -673,10 +673,10 @@ namespace QuabeVex.COBOL.DataTypes.Util
 			ret = 0;
 			if (tgtItem.ctype == BASE.ALPHANUMERIC)
 			{
-				// The byte count comes from the 8-byte prefix, not from the size of the target
+				// The byte count comes from the 8-byte prefix, capped at the size of the target
 				// item.
 				int bblen = (int)CompX.Load64bitS(srcBytes, srcOff, 8);
-				System.Buffer.BlockCopy(srcBytes, srcOff + 8, tgtBytes, tgtOff, bblen);
+				System.Buffer.BlockCopy(srcBytes, srcOff + 8, tgtBytes, tgtOff, Math.Min(bblen, tgtItem.csize));
 			}
 			else
 			{
