@@ -140,7 +140,7 @@ namespace QuabeVex.COBOL.DataTypes.Util
         }
         internal bool IsDBSPACE
         {
-            get { return (runUnit.dmOptions & 0) == 0; }
+            get { return (runUnit.dmOptions & O_DBSPACE) != 0; }
         }
         /// <summary>
         /// For edited and external float types (17, 18, 20, 22), eds holds the decimal point, comma
