@@ -2685,10 +2685,12 @@ namespace QuabeVex.COBOL.Program
         /// </summary>
         public static void StoreComp2SolbenorU(BigDecimal bd, byte[] tgt, Int32 toff, Int32 tlen, Int32 alignment)
         {
+            if (bd.isBinFloat) bd = ConvertFromFloat(bd.d);
             Int32 limit = bd.exp - bd.count;
             if (limit > tlen) limit = tlen;
             while (--limit >= 0) tgt[toff + --tlen] = 0;
-            Buffer.BlockCopy(bd.dig, 0, tgt, toff + tlen - bd.count, bd.count);
+            if (bd.count != 0)
+                Buffer.BlockCopy(bd.dig, 0, tgt, toff + tlen - bd.count, bd.count);
             tlen -= bd.count;
             while (--tlen >= 0) tgt[toff + tlen] = 0;
         }
@@ -3445,7 +3447,7 @@ namespace QuabeVex.COBOL.Program
                         for (; ; )
                         {
                             t = qtnt[nxt + dex] + work[nxt - 1] + carry;
-                            if (t > 10000)
+                            if (t >= 10000)
                             {
                                 t -= 10000;
                                 carry = 1;
@@ -3462,8 +3464,8 @@ namespace QuabeVex.COBOL.Program
                 }
 
                 // Round half up by comparing half the divisor, limb by limb with a borrowed 10000
-                // carried between limbs, against the remainder. needsKludge is set only when the
-                // remainder is strictly greater than half the divisor.
+                // carried between limbs, against the remainder. needsKludge is set when the
+                // remainder is at least half the divisor.
                 if (round)
                 {
                     Int32 r = 0;
@@ -3473,7 +3475,7 @@ namespace QuabeVex.COBOL.Program
                         r = ((work[nxt] + carry) >> 1) - qtnt[qctrl + nxt];
                         carry = ((work[nxt] & 1) != 0) ? 10000 : 0;
                     }
-                    needsKludge = (r < 0);
+                    needsKludge = (r <= 0);
                 }
 
                 // The remainder limbs are still scaled by the normalisation factor and are divided
