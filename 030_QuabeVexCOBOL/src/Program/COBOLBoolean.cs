@@ -96,14 +96,14 @@ namespace QuabeVex.COBOL.Program
 				}
 			else
 				{
-				slen1 = (slen + 7) / 8;
+				slen1 = (slen + 31) / 32;
 				uint[] longForm = new uint[slen1];
 
 				for (int i=0; i<slen1; ++i)
 					{
 					int slen2 = 32;
 					if (i+1 == slen1)
-						slen2 = slen % 32;
+						slen2 = ((slen - 1) % 32) + 1;
 
 					int bits = slen2;
 					s = 0;
@@ -181,14 +181,14 @@ namespace QuabeVex.COBOL.Program
 				}
 			else
 				{
-				slen1 = (slen + 7) / 8;
+				slen1 = (slen + 31) / 32;
 				longForm = new uint[slen1];
 
 				for (int i=0; i<slen1; ++i)
 					{
 					int slen2 = 32;
 					if (i+1 == slen1)
-						slen2 = slen % 32;
+						slen2 = ((slen - 1) % 32) + 1;
 
 					int bits = slen2;
 					s = 0;
