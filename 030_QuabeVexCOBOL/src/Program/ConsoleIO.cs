@@ -549,11 +549,14 @@ namespace QuabeVex.COBOL.Program
             // The COBPRINTER environment setting overrides the default LPT1 device.
             string envValue = EnvVar.getValue(ru, ENV_PRINTER);
             if (envValue == null) {
-                // OpenOrCreate without truncation or seek means each open starts writing at the
-                // file's beginning.
+                // OpenOrCreate does not truncate; writing starts at the end when the target can seek.
                 st = ByteStreamAPI.OpenFile(ru, "LPT1", FileMode.OpenOrCreate, FileAccess.Write, FileShare.None);
             } else {
                 st = ByteStreamAPI.OpenFile(ru, envValue, FileMode.OpenOrCreate, FileAccess.Write, FileShare.None);
+            }
+            if (st.CanSeek)
+            {
+                st.Seek(0, SeekOrigin.End);
             }
             
             // Write to it, and close it.
@@ -569,8 +572,9 @@ namespace QuabeVex.COBOL.Program
         {
             byte[] t = new byte[40];
             Helper.MoveStringToAlpha (t, 0, 40, s, pgInstance);
-            // A null string gives length 0; otherwise the scanned length is the string length.
-            int l = (s == null ? 0 : s.Length);
+            // A null string gives length 0; otherwise the scanned length is the string length,
+            // at most the buffer size.
+            int l = (s == null ? 0 : Math.Min(s.Length, t.Length));
             // A nonzero ndig caps the scanned length, so ndig 5 with "1234567" scans only "12345";
             // ndig 0 means no cap.
             if (ndig < l && ndig != 0)
