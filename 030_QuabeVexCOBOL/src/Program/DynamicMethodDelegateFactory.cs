@@ -95,7 +95,7 @@ namespace QuabeVex.COBOL.Program
                     }
                     else if(paramType == typeof(IntPtr))
                     {
-                        il.Emit(OpCodes.Conv_I);
+                        il.Emit(OpCodes.Unbox_Any, paramType);
                     }
                     else
                     {
