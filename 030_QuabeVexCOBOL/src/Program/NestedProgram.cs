@@ -99,13 +99,13 @@ namespace QuabeVex.COBOL.Program
             if (result != null)
                 return result;
 
-            // Now walk up the parents. For each parent that is not COMMON and has COMMON
+            // Now walk up the parents. For each parent that has COMMON
             // children, check the names of those COMMON children.
             for (NestedProgram curParent = Parent; curParent != null; curParent = curParent.Parent)
             {
-                // A COMMON parent is skipped, so its own COMMON children are not reached through
-                // it; the walk still continues to the next enclosing program above.
-                if (curParent.HasCommonChild && !curParent.IsCommon)
+                // A parent's own COMMON status does not matter here; its COMMON children are
+                // checked either way, and the walk continues to the next enclosing program above.
+                if (curParent.HasCommonChild)
                 {
                     foreach (NestedProgram nestedSub in curParent.NestedPrograms)
                     {
