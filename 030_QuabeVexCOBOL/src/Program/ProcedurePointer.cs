@@ -156,21 +156,21 @@ namespace QuabeVex.COBOL.Program
                     }
                 }
                 ProcedurePointer result = new ProcedurePointer(runUnit, method, instance);
-                // Add is used, not the indexer; this relies on the entry being absent or dead, and
-                // a dead entry under the same key may already be present.
-                runUnit.ProcedurePointerHandle.Add(pName.FullMethodName, new System.WeakReference(result));
+                // The indexer is used, not Add, since a dead entry under the same key may already
+                // be present.
+                runUnit.ProcedurePointerHandle[pName.FullMethodName] = new System.WeakReference(result);
                 return result;
             }
             else if ((np = RuntimePlatform.GetNativeProcedurePointer(runUnit.PlatformData, programName)) != null)
             {
                 ProcedurePointer result = new ProcedurePointer(runUnit, np, programName);
-                runUnit.ProcedurePointerHandle.Add(programName, new System.WeakReference(result));
+                runUnit.ProcedurePointerHandle[programName] = new System.WeakReference(result);
                 return result;
             }
             else if ((np = RuntimePlatform.GetNativeProcedurePointer(runUnit.PlatformData, programName.ToUpper())) != null)
             {
                 ProcedurePointer result = new ProcedurePointer(runUnit, np, programName);
-                runUnit.ProcedurePointerHandle.Add(programName, new System.WeakReference(result));
+                runUnit.ProcedurePointerHandle[programName] = new System.WeakReference(result);
                 return result;
             }
             else
@@ -448,7 +448,7 @@ namespace QuabeVex.COBOL.Program
             ProcedurePointer pp = (ProcedurePointer)runUnit.X4Handles[pseudoPointer];
             // The name test is exact and case-sensitive, so a match on a differently cased name
             // falls through and rebinds the handle.
-            if (pp.Name.Equals(program))
+            if (program.Equals(pp.Name))
             {
                 // Just return what we have.
                 return pp;
@@ -520,7 +520,7 @@ namespace QuabeVex.COBOL.Program
             {
                 // The native target is resolved for this call and stored in this pointer,
                 // overwriting the method fields used by any earlier call.
-                setPointer(runUnit, null, m_np.GetMethodInfo((CobolCallConvention)callConvention, parms), false);
+                setPointer(runUnit, null, m_np.GetMethodInfo((CobolCallConvention)callConvention, parms), false, false);
             }
             
             // For platform-invoke targets, byte buffers are pinned and passed as raw addresses
@@ -532,15 +532,15 @@ namespace QuabeVex.COBOL.Program
 
                 for (int i = 0; i < parms.Length; i++)
                 {
-                    Type pType = Parameters[i].ParameterType;
-                    if ((parms[i] is Reference) && (pType.IsPointer || pType.IsAssignableFrom(typeof(IntPtr))))
+                    Type pType = i < Parameters.Length ? Parameters[i].ParameterType : null;
+                    if ((parms[i] is Reference) && pType != null && (pType.IsPointer || pType.IsAssignableFrom(typeof(IntPtr))))
                     {
                         Reference mf = (Reference)parms[i];
                         pinnedObject[i] = new PinnedObject(mf.Bytes, runUnit.UsePerformanceCounters);
                         taken = true;
                         orig2[i] = (IntPtr)(pinnedObject[i].GetAddressAsIntPtr().ToInt64() + mf.Index);
                     }
-                    else if (parms[i] is Reference && pType.UnderlyingSystemType.ToString() == "System.String")
+                    else if (parms[i] is Reference && pType != null && pType.UnderlyingSystemType.ToString() == "System.String")
                     {
                         Reference mf = (Reference)parms[i];
                         orig2[i] = mf.GetNullString(runUnit);
