@@ -271,14 +271,14 @@ namespace QuabeVex.COBOL.Program
         public object Clone()
         {
             // The new instance builds its own table from configuration. The copied entries are
-            // then added on top, and Add throws for any key already loaded by that build.
+            // then written on top, replacing any key already loaded by that build.
             EnvVar clonedEnvVar = new EnvVar(runUnit, userName);
 
             // The entries are copied to an array first, so the loop does not walk the live table.
             object[] arrayEnv = new object[environment.Count];
             environment.CopyTo(arrayEnv, 0);
             foreach (DictionaryEntry de in arrayEnv)
-                clonedEnvVar.environment.Add((string)de.Key, (string)de.Value);
+                clonedEnvVar.environment[(string)de.Key] = (string)de.Value;
             return clonedEnvVar;
         }
 
@@ -313,9 +313,8 @@ namespace QuabeVex.COBOL.Program
             // Names are cut or padded to 7 bytes.
             Helper.MoveStringToAlpha(name, 0, JVNAMEMAX, varName, pgInstance);
             status = SniAPI.CBL_SNI_ACCEPT_JV(new Reference(name, 0), value_length, new Reference(value, 0));
-            // A zero status is stored as failure. This is the reverse of the usual success-zero
-            // reading.
-            ruThread.envOperationFailed = status == 0;
+            // A non-zero status is stored as failure, following the usual success-zero reading.
+            ruThread.envOperationFailed = status != 0;
 
             return Helper.MoveAlphaToString(value, 0, JVVALUEMAX, pgInstance).Trim();
         }
@@ -473,10 +472,10 @@ namespace QuabeVex.COBOL.Program
                     to--;
                 }
                 j = 1;
-                // Sized as from + to, which equals args.Length both with and without a leading
-                // "(switches)" argument. Example: 4 args with "(AB)" at [1] give from 2, to 2 and
-                // 4 slots, of which only 3 are filled, so the last slot stays null.
-                commandArgs = new String[from + to];
+                // Sized as to + 1: the program name plus the arguments copied, both with and
+                // without a leading "(switches)" argument. Example: 4 args with "(AB)" at [1]
+                // give from 2, to 2 and 3 slots, all of which are filled.
+                commandArgs = new String[to + 1];
                 commandArgs[0] = args[0];
                 for (i = from; i < to + from; i++)
                 {
@@ -729,6 +728,7 @@ namespace QuabeVex.COBOL.Program
                 cArgs.Insert(0, commandArgs[0]);
                 commandArgs = cArgs.ToArray();
                 commandTail = commandLine;
+                linkage = Reference.getNull();
             }
             //reset args
             ruThread.currentArgument = 1;
