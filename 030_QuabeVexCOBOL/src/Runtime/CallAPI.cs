@@ -384,6 +384,10 @@ namespace QuabeVex.COBOL.Runtime
           {
             targetParameter.PutHandleAsPointer(((IntPtr)updatedObject).ToInt32(), runUnit);
           }
+          else if (paramType.Equals("System.Byte*&"))
+          {
+            targetParameter.PutHandleAsPointer(((IntPtr)updatedObject).ToInt32(), runUnit);
+          }
           else
           {
             throw new COBOLRuntimeException(runUnit, 181, "Unable to post marshal " + paramType);
