@@ -475,6 +475,7 @@ abstract class CcsidConverter {
                    tgt  [toff++] = 0x0F; tgtlen--; e++; // output dbcs shift code
                    activeDBshft = false;
                  }
+                 if (tgtlen < 1) break;
                  tgt [toff++] = t [tidx + 1];
                  rem_src-=2; e ++; tgtlen--;
              }
@@ -510,6 +511,7 @@ abstract class CcsidConverter {
                    if (tgtlen < 2) break; 
                    tgt [toff++] = target; e++; tgtlen --;
                  }
+                 if (tgtlen < 1) break;
                  tgt [toff++] = t [tidx + 1];
                  rem_src-=2; e ++; tgtlen--;
              }
