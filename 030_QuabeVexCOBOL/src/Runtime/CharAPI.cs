@@ -233,7 +233,7 @@ namespace QuabeVex.COBOL.Runtime
                 if ((charSize == 2) &&
                     (++whileIter == 0)) // same as where we stopped...
                 {
-                    start.Put2CompX((ushort)offsetsPos);
+                    start.Put2CompX((ushort)(offsetsPos - buffer.Index));
                 }
 
             }
