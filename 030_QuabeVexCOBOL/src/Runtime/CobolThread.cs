@@ -97,8 +97,9 @@ namespace QuabeVex.COBOL.Runtime
             // if we are entering cobol, we will not have a runUnit,
             // so create it here
             RunUnit r = null;
-            // With no current run-unit thread, managedThread is left unset, so members that use it
-            // (ThreadStatus, IsBackground setter, Start) cannot be used on this instance.
+            this.managedThread = nonCobolThread;
+            // With no current run-unit thread, the current run unit and its run-unit thread are
+            // looked up here.
             if (curThread == null)
             {
                 r = RunUnit.GetCurrentRunUnit();
@@ -327,7 +328,7 @@ namespace QuabeVex.COBOL.Runtime
         {
             // On timeout, no cleanup happens and null is returned, which looks the same as a
             // thread that returned null.
-            if (threadActive && managedThread.Join (milliseconds))
+            if (!threadActive || managedThread.Join (milliseconds))
             {
                 ThreadCleanup(true);
                 return ThreadAbortInfo;
@@ -488,9 +489,10 @@ namespace QuabeVex.COBOL.Runtime
 
                 cobolThreadID      = 0;
 
-                // This clears the slot of the thread making the call, which during Join is the
-                // joining thread, not the thread being cleaned up.
-                currentThread = null;    
+                // The slot is cleared only when the thread making the call is the one being
+                // cleaned up, so a joining thread keeps its own slot.
+                if (currentThread == this)
+                    currentThread = null;    
 
                 if (rethrow != null)
                     throw rethrow;
