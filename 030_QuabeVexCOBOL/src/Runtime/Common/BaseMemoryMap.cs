@@ -419,10 +419,10 @@ namespace QuabeVex.COBOL.Runtime.Common
             internal void UnRegisterReservedRange(UInt64 memBase, UInt32 memLen)
             {
                 int i = 0, mbaC = mbaCount;
-                UInt64 realMemLen = RoundedSize(memLen);
+                UInt64 realMemLen = memLen;
                 while (i < mbaCount)
                 {
-                    // Every block that overlaps [memBase, memBase+rounded length) becomes free
+                    // Every block that overlaps [memBase, memBase+memLen) becomes free
                     // space and is merged. When a merge shrinks mbaCount, the same index is
                     // checked again because new entries have shifted into it.
                     if (mba[i].memBase < (memBase + realMemLen) && mba[i].memEnd > memBase)
