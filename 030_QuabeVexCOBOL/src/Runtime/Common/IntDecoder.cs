@@ -523,7 +523,7 @@ namespace QuabeVex.COBOL.Runtime.Common
                 {
                     if (!alreadyUsed)
                     {
-                        strlen = edescp.GetNullString(RunUnit.GetCurrentRunUnit()).Length;
+                        strlen = new Reference(edescp.Bytes, edescp.Index + index).GetNullString(RunUnit.GetCurrentRunUnit()).Length;
                         index += strlen + 1;
                         alreadyUsed = true;
                     }
