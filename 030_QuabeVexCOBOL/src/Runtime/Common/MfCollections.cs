@@ -82,7 +82,7 @@ namespace QuabeVex.COBOL.Runtime.Common
 		/// Key comparison uses the culture current when the table is built. A later culture change
 		/// does not affect an existing table.
 		/// </summary>
-		public HashtableMF(bool caseSensitive) : base(StringComparer.Create(CultureInfo.CurrentCulture, caseSensitive))
+		public HashtableMF(bool caseSensitive) : base(StringComparer.Create(CultureInfo.CurrentCulture, !caseSensitive))
 		{			
 		}
 
