@@ -92,7 +92,7 @@ namespace QuabeVex.COBOL.Runtime.Common
             }
             /// <summary>
             /// User procedures compare by procedure pointer. Internal ones compare the fixed name
-            /// of the method with the other entry's procedure name, which lets Remove find an entry
+            /// of the method with the other entry's procedure or method name, which lets Remove find an entry
             /// built from the same method.
             /// </summary>
             public int CompareTo(Object obj)
@@ -100,6 +100,11 @@ namespace QuabeVex.COBOL.Runtime.Common
                 if (cancelProcedure != null)
                 {
                     return cancelProcedure.CompareTo(((CancelProc)obj).cancelProcedure);
+                }
+                if (((CancelProc)obj).cancelProcedure == null)
+                {
+                    return Filename.GetFixedName(cancelMethod).CompareTo(
+                        Filename.GetFixedName(((CancelProc)obj).cancelMethod));
                 }
                 return Filename.GetFixedName(cancelMethod).CompareTo(
                     Filename.GetFixedName(((CancelProc)obj).GetCancelProcName()));
