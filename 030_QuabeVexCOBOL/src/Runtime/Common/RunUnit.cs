@@ -1079,10 +1079,9 @@ namespace QuabeVex.COBOL.Runtime.Common
 			Type currentClass = this.GetCurrentProgramClass();
 
 			// Once the permission check fails, the flag is cleared, so the permission is not
-			// queried again and the later lookup runs without it.
-			if (this.canQueryForPrivateMethods)
+			// queried again and later lookups fail as well.
 			{
-				if (InquirePermission.CanInvokePrivateMethods() == false || currentClass == null)
+				if (this.canQueryForPrivateMethods == false || InquirePermission.CanInvokePrivateMethods() == false)
 				{
 					method = null;
 					instance = null;
