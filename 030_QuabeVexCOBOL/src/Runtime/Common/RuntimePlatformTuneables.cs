@@ -756,8 +756,7 @@ namespace QuabeVex.COBOL.Runtime.Common
                             if (tuneables[tuneableIndex].Value is ushort)
                             {
                                 // Convert.ToUInt16 throws OverflowException for negative or
-                                // too-large numbers, which the FormatException handler does not
-                                // catch.
+                                // too-large numbers, and the default stays.
                                 tuneables[tuneableIndex].Value = Convert.ToUInt16(settings["" + key]);
                             }
                             if (tuneables[tuneableIndex].Value is short)
@@ -783,6 +782,10 @@ namespace QuabeVex.COBOL.Runtime.Common
                     catch (FormatException)
                     {
                         // Do nothing - if tuneable is in wrong format, default will be applied
+                    }
+                    catch (OverflowException)
+                    {
+                        // Do nothing - if tuneable is out of range, default will be applied
                     }
                 }
                 // When only single_threaded is configured, thread_safe_rts is set to its opposite
