@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace QuabeVex.COBOL.Runtime.Common
 {
@@ -28,16 +29,22 @@ namespace QuabeVex.COBOL.Runtime.Common
 		[ThreadStatic]
 		private static SharedLock reentrantLock = null;
 
+		//Thread specific counters, one for each shared lock held by the thread.
+		[ThreadStatic]
+		private static Dictionary<SharedLock, SharedLock> reentrantLocks = null;
+
 		/// <summary>
-		/// The per-thread counter is created on the thread's first acquisition. While it is
+		/// The per-thread counter of a shared lock is created on the thread's first acquisition of that lock. While it is
 		/// nonzero, a nested acquisition on that thread only increments it.
 		/// </summary>
 		public SafeThreadLock_LockFree(SharedLock sharedLock)
 		{
 			refToShareLock = sharedLock;
 
-			if (reentrantLock == null)
-				reentrantLock = new SharedLock();
+			if (reentrantLocks == null)
+				reentrantLocks = new Dictionary<SharedLock, SharedLock>();
+			if (!reentrantLocks.TryGetValue(sharedLock, out reentrantLock))
+				reentrantLocks[sharedLock] = reentrantLock = new SharedLock();
 
 			AcquireLock(ref sharedLock.LockCount, ref reentrantLock.LockCount);
 		}
@@ -85,10 +92,11 @@ namespace QuabeVex.COBOL.Runtime.Common
 		/// </summary>
 		public void Dispose()
 		{
+			reentrantLock = reentrantLocks[refToShareLock];
 			ReleaseLock(ref refToShareLock.LockCount, ref reentrantLock.LockCount);		
-			// At zero the thread-static counter is dropped. The next outermost acquisition on this
-			// thread then creates a fresh one.
-			if (reentrantLock.LockCount == 0)
+			// At zero this thread's counter for the lock is dropped. The next outermost acquisition of
+			// the lock on this thread then creates a fresh one.
+			if (reentrantLock.LockCount == 0 && reentrantLocks.Remove(refToShareLock))
 				reentrantLock = null;			
 		}		
 
