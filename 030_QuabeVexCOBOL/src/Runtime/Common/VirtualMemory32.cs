@@ -745,6 +745,7 @@ namespace QuabeVex.COBOL.Runtime.Common
                     FreeMemoryLength(checkBlock.memBase, checkBlock.realMemLen);
                     checkBlock.realMemLen = 0;
                     checkBlock.memBytes = null; // The weak reference is now void.
+                    mba[blkNo] = checkBlock;
                 }
                 if (checkBlock.memBytes != null || checkBlock.type != freedBlock.type)
                     break; // Allocated block - can't free this one
@@ -782,7 +783,9 @@ namespace QuabeVex.COBOL.Runtime.Common
                 if (checkBlock.memBytes != null && checkBlock.memBytes.Target == null)
                 { // The address allocated - so we need to update the Memory Length List
                     FreeMemoryLength(checkBlock.memBase, checkBlock.realMemLen);
+                    checkBlock.realMemLen = 0;
                     checkBlock.memBytes = null; // The weak reference is now void.
+                    mba[blkNo] = checkBlock;
                 }
                 if (checkBlock.memBytes != null || checkBlock.type != freedBlock.type)
                     break; // Allocated block - can't free this one
