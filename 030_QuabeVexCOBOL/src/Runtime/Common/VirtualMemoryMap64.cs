@@ -414,7 +414,9 @@ internal struct VirtualMemoryMap64 : VirtualMemoryMap
                 // Find the base address of a block of memory
                 if (entry.memBytes == null
                    && entry.memLen >= memLen
-                   && entry.type == cType)
+                   && entry.type == cType
+                   && entry.memBase <= baseAddr
+                   && baseAddr - entry.memBase <= entry.memLen - memLen)
                 {
                     break;
                 }
@@ -835,6 +837,7 @@ internal struct VirtualMemoryMap64 : VirtualMemoryMap
                 FreeMemoryLength(previous.memBase, previous.realMemLen);
                 previous.realMemLen = 0;
                 previous.memBytes = null;
+                mba[i] = previous;
             }
             if (previous.memBytes != null || previous.type != entry.type)
             {
@@ -875,6 +878,7 @@ internal struct VirtualMemoryMap64 : VirtualMemoryMap
             {
                 FreeMemoryLength(next.memBase, next.realMemLen);
                 next.memBytes = null;
+                mba[i] = next;
             }
             if (next.memBytes != null || next.type != entry.type)
             {
