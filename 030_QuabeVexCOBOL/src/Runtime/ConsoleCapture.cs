@@ -186,6 +186,24 @@ namespace QuabeVex.COBOL.Runtime
 			private const string RU_USERNAME = "QuabeVex.COBOL.CaptureFile";
 			private StringBuilder _accumMessage = new StringBuilder ();
 			private StringBuilder _accumErrorMessage = new StringBuilder ();
+			private IDictionary<long, StringBuilder> _accumPerRunUnit = new Dictionary<long, StringBuilder> ();
+			private IDictionary<long, StringBuilder> _accumErrorPerRunUnit = new Dictionary<long, StringBuilder> ();
+
+			/// <summary>
+			/// Returns the calling thread's run unit buffer from the given table; the caller holds
+			/// the lock on _accumMessage or _accumErrorMessage.
+			/// </summary>
+			private StringBuilder CurrentAccum (IDictionary<long, StringBuilder> accumPerRunUnit)
+			{
+				long id = RunUnit.GetCurrentRunUnit ().ruID;
+				StringBuilder sb;
+				if (!accumPerRunUnit.TryGetValue (id, out sb))
+				{
+					sb = new StringBuilder ();
+					accumPerRunUnit.Add (id, sb);
+				}
+				return sb;
+			}
 			/// <summary>
 			/// Maps a run unit id to its own file writer; run units with no entry write to the
 			/// console that was wrapped.
@@ -269,7 +287,7 @@ namespace QuabeVex.COBOL.Runtime
 					// Trailing spaces and NULs are cut from each fragment, not from the whole
 					// line.
 					if (trimOutput) message = message.TrimEnd (g_trimWhiteSpace);
-					_accumMessage.Append (message);
+					CurrentAccum (_accumPerRunUnit).Append (message);
 				}
 			}
 
@@ -280,10 +298,10 @@ namespace QuabeVex.COBOL.Runtime
 				using (new SafeThreadLock (_accumMessage))
 				{
 					Write (message, trimOutput);
-					ConsoleHandler.WriteLine (_accumMessage.ToString ());
-					// The buffer is shared by all run units; clearing it after each line keeps the
+					ConsoleHandler.WriteLine (CurrentAccum (_accumPerRunUnit).ToString ());
+					// Each run unit has its own buffer; dropping it after each line keeps the
 					// next line apart from this one.
-					_accumMessage.Length = 0;
+					_accumPerRunUnit.Remove (RunUnit.GetCurrentRunUnit ().ruID);
 				}
 			}
 
@@ -318,7 +336,7 @@ namespace QuabeVex.COBOL.Runtime
 				using (new SafeThreadLock (_accumErrorMessage))
 				{
 					if (trimOutput) message = message.TrimEnd (g_trimWhiteSpace);
-					_accumErrorMessage.Append (message);
+					CurrentAccum (_accumErrorPerRunUnit).Append (message);
 				}
 			}
 
@@ -327,8 +345,8 @@ namespace QuabeVex.COBOL.Runtime
 				using (new SafeThreadLock (_accumErrorMessage))
 				{
 					WriteError (message, trimOutput);
-					ConsoleHandler.WriteErrorLine (_accumErrorMessage.ToString ());
-					_accumErrorMessage.Length = 0;
+					ConsoleHandler.WriteErrorLine (CurrentAccum (_accumErrorPerRunUnit).ToString ());
+					_accumErrorPerRunUnit.Remove (RunUnit.GetCurrentRunUnit ().ruID);
 				}
 			}
 
