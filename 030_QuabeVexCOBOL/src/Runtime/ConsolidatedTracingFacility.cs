@@ -696,10 +696,10 @@ namespace QuabeVex.COBOL.Runtime
                             {
                                 TraceDescriptor entry = new TraceDescriptor();
                                 entry.Type = type;
-                                // Lengths are read at the same offset as addresses, so the length
-                                // array steps by the program pointer size. With 8-byte pointers,
-                                // entry 2 reads its length at 16 and its type at 8.
-                                entry.Length = (int)descriptorLengthsRef.Get4Comp5(descriptorAddressesOffset);
+                                // Lengths are 4-byte entries like types, so they are read at the
+                                // same offset as types. With 8-byte pointers, entry 2 reads its
+                                // length and its type at 8.
+                                entry.Length = (int)descriptorLengthsRef.Get4Comp5(descriptorTypesOffset);
                                 if (type == TracerEventType.Text)
                                 {
                                     entry.Data = new TraceReference(descriptorAddressRef.Bytes, descriptorAddressRef.Index, runUnit.CurrentCodePage);
