@@ -529,7 +529,7 @@ namespace QuabeVex.COBOL.Runtime
             // Codes above 1000 are threading error codes which are mapped to runtime error codes,
             // any other code is used as it is
 
-            if (returnCode > 1000)
+            if (returnCode > 1000 && returnCode - 1000 < ErrorAPIReport.Threading_API_To_RTS_Error_Map.Length)
             {
                 var null_exception_no = returnCode;
                 // For example 1003 uses index 3, and the message ends with " API Error 1003".
@@ -538,8 +538,8 @@ namespace QuabeVex.COBOL.Runtime
             }
             else
             {
-                // Codes of 1000 or less are raised unchanged. This method always throws and never
-                // returns a value.
+                // Codes of 1000 or less, and codes past the map, are raised unchanged. This method
+                // always throws and never returns a value.
                 throw new COBOLRuntimeException(RunUnit.GetCurrentRunUnit(), returnCode, reason);
             }
         }
