@@ -53,11 +53,11 @@ using System.Threading;
 			// The sort key comes from the current thread culture, so the same input can give
 			// different keys under different cultures.
 			byte[] val = Thread.CurrentThread.CurrentCulture.CompareInfo.GetSortKey(part).KeyData;
-			if (val != null && val.Length <= output_length + 1)
+			if (val != null && (val.Length <= output_length || (val.Length == output_length + 1 && val[val.Length - 1] == 0)))
 			{
-				for (int i = 0; i < val.Length; i++)
+				for (int i = 0; i < val.Length && i < output_length; i++)
 					output_string[i] = val[i];
-				// A trailing zero byte is copied but left out of the returned length; a 7-byte key
+				// A trailing zero byte is copied when it fits but left out of the returned length; a 7-byte key
 				// ending in 0 returns 6. Zero is returned when the key does not fit.
 				return (val[val.Length - 1] == 0 ? val.Length - 1 : val.Length);
 			}
