@@ -375,8 +375,11 @@ namespace QuabeVex.COBOL.Runtime {
                     }
                 }
 
-                // A non-letter after '%' is not consumed, so '%%' outputs a '%' on the next pass.
-                if (Char.IsLetter(formatstring[percent])) {
+                // '%%' outputs a single '%'; any other non-letter after '%' is not consumed.
+                if (formatstring[percent] == '%') {
+                    sb.Append('%');
+                    percent++;
+                } else if (Char.IsLetter(formatstring[percent])) {
                     IntPtr aref = (IntPtr)0;
                     if (insertionRefs != null) {
                         aref = insertionRefs[fieldIndex];
