@@ -67,10 +67,11 @@ namespace QuabeVex.COBOL.Runtime
 			// The show state is always reported as normal, whatever the process was started with.
 			nCmdShow.Put4Comp5((uint)SW_NORMAL);
 			string cmdLine = Environment.CommandLine;
-			// Everything up to the first space is dropped as the program name; "app.exe  -x"
-			// leaves "-x", and no space leaves an empty line.
-			if (cmdLine.IndexOf(" ") != -1)
-				cmdLine = cmdLine.Substring(cmdLine.IndexOf(" ")).TrimStart();
+			// Everything up to the first space outside a leading quoted part is dropped as the
+			// program name; "app.exe  -x" leaves "-x", and no space leaves an empty line.
+			int nameEnd = cmdLine.StartsWith("\"") ? cmdLine.IndexOf('"', 1) + 1 : 0;
+			if (cmdLine.IndexOf(" ", nameEnd) != -1)
+				cmdLine = cmdLine.Substring(cmdLine.IndexOf(" ", nameEnd)).TrimStart();
 			else
 				cmdLine = String.Empty;
 			// A NUL is appended so the caller can read the bytes as a C string.
