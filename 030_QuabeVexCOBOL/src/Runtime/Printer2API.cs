@@ -48,7 +48,7 @@ namespace QuabeVex.COBOL.Runtime
         {
             // The name is length-prefixed: a two-byte count, then that many characters starting at
             // offset 2.
-            ushort pfNameLen = font.Get2CompX();
+            int pfNameLen = font.Get2Comp5();
             string pfName = font.GetString(2, pfNameLen);
 
             // Bits outside the four known flags are ignored because only these four are tested.
