@@ -92,11 +92,11 @@ namespace QuabeVex.COBOL.Runtime
                     // second.
                     if ((pFlags & FgPortrait) != 0)
                     {
-                        pd.PrinterSettings.DefaultPageSettings.Landscape = false;
+                        pd.DefaultPageSettings.Landscape = false;
                     }
                     if ((pFlags & FgLandscape) != 0)
                     {
-                        pd.PrinterSettings.DefaultPageSettings.Landscape = true;
+                        pd.DefaultPageSettings.Landscape = true;
                     }
                     if ((pFlags & FgProgress) != 0)
                     {
@@ -128,7 +128,7 @@ namespace QuabeVex.COBOL.Runtime
                         }
                     }
                     // printFont takes the dialog's initial font even when no font dialog is shown;
-                    // a font chosen in the dialog is not copied back.
+                    // a font chosen in the dialog becomes both printFont and the layout font.
                     FontDialog theFontDialog = new FontDialog();
                     printFont = theFontDialog.Font;
                     if ((pFlags & FgFontDialog) != 0)
@@ -138,6 +138,7 @@ namespace QuabeVex.COBOL.Runtime
                         {
                             return 1;
                         }
+                        printFont = initialFont = theFontDialog.Font;
                     }
                 }
                 catch (Exception)
