@@ -30,7 +30,7 @@ namespace QuabeVex.COBOL.Runtime
 		}
 		
 		// Mutex controlling access to this object. Different from lock(.), which is only threadlevel
-		private Mutex storedMutex = new Mutex(false, "PropertyStore Mutex");
+		private Mutex storedMutex = new Mutex(false);
 
 		internal void Lock()
 		{
