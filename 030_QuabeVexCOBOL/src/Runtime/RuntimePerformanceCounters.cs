@@ -148,7 +148,7 @@ namespace QuabeVex.COBOL.Runtime
         {
             // Setting RawValue on a writable counter creates the instance if it does not exist
             // yet.
-            PerformanceCounter pCounter = new PerformanceCounter(runtimeCategoryName, counterName, instanceName)
+            PerformanceCounter pCounter = new PerformanceCounter(runtimeCategoryName, counterName, instanceName, false)
             {
                 RawValue = 0
             };
