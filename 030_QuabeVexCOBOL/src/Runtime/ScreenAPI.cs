@@ -404,16 +404,16 @@ namespace QuabeVex.COBOL.Runtime
                 BottomLow = bottomLow;
                 IRuntimeWindow window = runUnit.CurrentWindow;
                 GenericSize ss = window.ScreenSize;
-                // A zero top or bottom row stands for the last row of the screen. Both zero saves
-                // only that row.
+                // A zero top row stands for the first row and a zero bottom row for the last row
+                // of the screen. Both zero saves the whole screen.
                 if (topLow == 0)
-                    topLow = ss.Height;
+                    topLow = 1;
                 if (bottomLow == 0)
                     bottomLow = ss.Height;
                 this.topLow = topLow;
                 this.bottomLow = bottomLow;
-                // Rows are counted from 1 here, so a row of 0 is first changed to the screen
-                // height. Example: on an 80-column screen, topLow 3 gives lpos (3-1)*80 = 160, the
+                // Rows are counted from 1 here, so a top row of 0 is first changed to 1.
+                // Example: on an 80-column screen, topLow 3 gives lpos (3-1)*80 = 160, the
                 // first cell of the third row.
                 lpos = (topLow - 1) * ss.Width;
                 if (saveScreen)
