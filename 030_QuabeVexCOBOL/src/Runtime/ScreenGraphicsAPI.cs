@@ -181,10 +181,10 @@ namespace QuabeVex.COBOL.Runtime
         };
 
         /// <summary>
-        /// The static constructor applies only this many mapping_table rows. The table holds 48, so
-        /// only the first 15 (the box-drawing rows up to DOS_right_tee) reach DOStab.
+        /// The static constructor applies this many mapping_table rows. The table holds 48, so
+        /// every row reaches DOStab.
         /// </summary>
-        private const int MAX_ENTRIES = 15;
+        private const int MAX_ENTRIES = 48;
 
         /// <summary>
         /// Starting at offset 6, each even byte holds the glyph for one UNX_ code and the following
@@ -365,7 +365,7 @@ namespace QuabeVex.COBOL.Runtime
             for (int i = 0x80; i <= 0xff; i++)
                 DOStab[i] = 0x20;
 
-            // This walks backwards from index 14 down to 0. The do/while runs its body at least
+            // This walks backwards from index 47 down to 0. The do/while runs its body at least
             // once, so MAX_ENTRIES must be at least 1.
             int mappings = MAX_ENTRIES;
             do
