@@ -92,11 +92,13 @@ namespace QuabeVex.COBOL.Runtime.ScreenIO
 
             if (IsWindows)
             {
-                // The window is sized before the buffer to the same width and height, so the
-                // buffer never ends up smaller than the window.
-                Console.SetWindowSize(width, height);
+                // The window is shrunk to 1x1 at the top left, then the buffer and the window are
+                // sized to the same width and height, so the buffer never ends up smaller than the
+                // window.
+                Console.SetWindowSize(1, 1);
                 Console.SetWindowPosition(0,0);
                 Console.SetBufferSize(width, height);
+                Console.SetWindowSize(width, height);
                 this.screenSize.Height = height;
                 this.screenSize.Width = width;
             }
