@@ -20,6 +20,7 @@ namespace QuabeVex.COBOL.Runtime.ScreenIO
         VirtualScreen screen;
         bool isConsoleRedirected;
         bool redirectCursorVisible = true;
+        UInt16 redirectCursorShape;
 
         public RuntimeWindow(QuabeVex.COBOL.Runtime.Common.RunUnit runUnit)
         {
@@ -282,14 +283,22 @@ namespace QuabeVex.COBOL.Runtime.ScreenIO
         {
             get
             {
-                // The cursor size is read from the system console on every platform, but the
-                // setter only changes it on Windows, elsewhere a set is ignored.
+                // The cursor size is read from the system console on every platform unless output
+                // is redirected, but the setter only changes it on Windows, elsewhere a set is ignored.
+                if (isConsoleRedirected)
+                {
+                    return redirectCursorShape;
+                }
                 return (ushort)SWC.CursorSize;
             }
 
             set
             {
-                if (RuntimePlatform.IsWindows)
+                if (isConsoleRedirected)
+                {
+                    redirectCursorShape = value;
+                }
+                else if (RuntimePlatform.IsWindows)
                 {
                     SWC.CursorSize = value;
                 }
@@ -462,7 +471,7 @@ namespace QuabeVex.COBOL.Runtime.ScreenIO
             // 71-76 alpha
             new KeyMap(26402, 18210, 1826, 34), new KeyMap(26659, 18467, 2083, 35),
             new KeyMap(26903, 18711, 2327, 23), new KeyMap(27172, 18980, 2596, 36),
-            new KeyMap(27429, 19237, 2827, 37), new KeyMap(27686, 19494, 3110, 38),
+            new KeyMap(27429, 19237, 2853, 37), new KeyMap(27686, 19494, 3110, 38),
             // 77 - M
             new KeyMap(27954, 19762, 3378, 50),
             // 78 - N
