@@ -351,7 +351,7 @@ namespace QuabeVex.COBOL.Runtime.ScreenIO
             // written.
             if (caret.Y > scrollRegion.Bottom - 1)
             {
-                ScrollUp(scrollRegion.Top, scrollRegion.Bottom - 1, (caret.Y - scrollRegion.Bottom - 1));
+                ScrollUp(scrollRegion.Top, scrollRegion.Bottom - 1, (caret.Y - scrollRegion.Bottom + 1));
                 caret.Y = scrollRegion.Bottom - 1;
             }
 
@@ -601,22 +601,22 @@ namespace QuabeVex.COBOL.Runtime.ScreenIO
             int i, j;
             int maxColumn = 0;
             maxColumn = ScreenSize.Width;
-            // Each row i is copied to row i - lineCount, and the freed rows are taken as
-            // 0..lineCount-1, not counted from top.
+            // Each row i - lineCount is copied to row i, and the freed rows are taken as
+            // top..top+lineCount-1.
             for (i = bottom; i > (top + lineCount - 1); i--)
             {
                 System.Buffer.BlockCopy(
                     text,
-                    (i * maxColumn),
-                    text,
                     ((i - lineCount) * maxColumn),
+                    text,
+                    (i * maxColumn),
                     maxColumn);
 
                 System.Array.Copy(
                     attrs,
-                    (i * maxColumn),
-                    attrs,
                     ((i - lineCount) * maxColumn),
+                    attrs,
+                    (i * maxColumn),
                     maxColumn);
             }
 
@@ -624,14 +624,14 @@ namespace QuabeVex.COBOL.Runtime.ScreenIO
             {
                 for (j = 0; j < maxColumn; j++)
                 {
-                    text[i * maxColumn + j] = (byte)' ';
+                    text[(top + i) * maxColumn + j] = (byte)' ';
                     if ((UserAttributeFlags & 0x01) == 0)
                     {
-                        attrs[i * maxColumn + j] = UserAttribute;
+                        attrs[(top + i) * maxColumn + j] = UserAttribute;
                     }
                     else
                     {
-                        attrs[i * maxColumn + j] = 0;
+                        attrs[(top + i) * maxColumn + j] = 0;
                     }
                 }
             }
