@@ -282,7 +282,7 @@ namespace QuabeVex.COBOL.Runtime
                 {
                     // The file is scanned as fixed records of 264 bytes (7 name, 1 separator, 256
                     // data). Record n starts at n * 264, and the value is read or written starting
-                    // right after the 7 name bytes.
+                    // right after the separator byte.
                     while (error == ERR_JV_NONE)
                     {
                         stream.Seek(pos, SeekOrigin.Begin);
@@ -304,8 +304,9 @@ namespace QuabeVex.COBOL.Runtime
                             }
                             if (index == JV_NAME_LEN)
                             {
-                                // A match leaves the stream positioned just after the name for the
-                                // read or write below.
+                                // A match leaves the stream positioned just after the separator for
+                                // the read or write below.
+                                stream.Seek(pos + JV_NAME_LEN + 1, SeekOrigin.Begin);
                                 break;
                             }
                         }
