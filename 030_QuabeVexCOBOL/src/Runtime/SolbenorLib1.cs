@@ -897,6 +897,10 @@ namespace QuabeVex.COBOL.Runtime {
 					}
 				}
 			}
+			else
+			{
+				retVal = 0;
+			}
 			return retVal;
 		}
 
@@ -1121,6 +1125,10 @@ namespace QuabeVex.COBOL.Runtime {
 			try {
 				// Synchronous runs block until the child exits and pass its exit code back
 				// unchanged.
+				if ((flags & STARTPGM_INHERIT_HANDLES) != 0) {
+					subProc.BeginOutputReadLine();
+					subProc.BeginErrorReadLine();
+				}
 				subProc.WaitForExit();
 				return subProc.ExitCode;
 			} catch(Exception ex) {
