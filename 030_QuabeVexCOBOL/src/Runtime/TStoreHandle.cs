@@ -59,7 +59,8 @@ namespace QuabeVex.COBOL.Runtime
                 {
                     buf = new byte[size];
                     t.KeyedThreadData.Add(x4handle, buf);
-                    this.tStoreMemoryAttachedTo.Add(t);
+                    lock (this.tStoreMemoryAttachedTo)
+                        this.tStoreMemoryAttachedTo.Add(t);
                 }
 
                 return new Reference(buf, 0); 
@@ -73,6 +74,7 @@ namespace QuabeVex.COBOL.Runtime
 
         public void RemoveAllTStores()
         {
+            lock (this.tStoreMemoryAttachedTo)
             foreach (RunUnitThread t in this.tStoreMemoryAttachedTo)
             {
                 if (t != null)
@@ -104,7 +106,8 @@ namespace QuabeVex.COBOL.Runtime
             }
             
             // After this the handle id is freed, so Pointer2TStore must not be used again.
-            this.tStoreMemoryAttachedTo.Clear();
+            lock (this.tStoreMemoryAttachedTo)
+                this.tStoreMemoryAttachedTo.Clear();
         }
 
         private void RemoveTStore(RunUnitThread runUnitThread)
