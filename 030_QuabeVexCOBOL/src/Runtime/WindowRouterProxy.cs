@@ -129,10 +129,10 @@ namespace QuabeVex.COBOL.Runtime
                 viewer.PostViewer
                     (RuntimeWindowMethod.ReadText, result, buf, bufOffset, offset, len, readpos);
 
-            // Duplicate screens also perform the read into the same buffer, so the last
-            // duplicate's data can overwrite what the primary handler read into it.
+            // Duplicate screens also perform the read, into a copy of the buffer, so the
+            // data the primary handler read into it is kept.
             foreach (IRuntimeWindow screen in this.duplicateScreens)
-                screen.ReadText(buf, bufOffset, offset, len, readpos);
+                screen.ReadText((byte[])buf.Clone(), bufOffset, offset, len, readpos);
 
             return result;
         }
@@ -146,7 +146,7 @@ namespace QuabeVex.COBOL.Runtime
                     (RuntimeWindowMethod.ReadAttrs, result, buf, bufOffset, offset, len, readpos);
 
             foreach (IRuntimeWindow screen in this.duplicateScreens)
-                screen.ReadAttrs(buf, bufOffset, offset, len, readpos);
+                screen.ReadAttrs((byte[])buf.Clone(), bufOffset, offset, len, readpos);
 
             return result;
         }
