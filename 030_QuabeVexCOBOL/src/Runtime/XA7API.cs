@@ -237,9 +237,6 @@ namespace QuabeVex.COBOL.Runtime
 					window.CursorShape = (ushort)cursorType;
 					break;
 				}
-				case A7Func.SetFlagByte:
-				// SetFlagByte shares this path, so it returns the 16 system attribute bytes
-				// instead of storing anything.
 				case A7Func.GetSystemAttributes :
 				{
 					byte[] systemAttributes = window.SystemAttributes;
@@ -296,6 +293,7 @@ namespace QuabeVex.COBOL.Runtime
 				case A7Func.ResetTrapChar:
 				case A7Func.CopyToHiddenScreen:
 				case A7Func.SwitchAnsiOutput:
+				case A7Func.SetFlagByte:
 				case A7Func.ReadFlagByte:
 					break;
 				// Numbers outside the enum, including the unlisted 26, raise runtime error 107.
