@@ -15,11 +15,12 @@ namespace QuabeVex.COBOL.Runtime
         [Callable()]
         public static void CBL_XB0(ref byte arg0, ref byte arg1)
         {
-            byte[] am = new byte[1];
+            byte[] am = new byte[2];
             am[0] = arg1;
-            // Unlike CBL_XA7, the byte is not copied back, so writes from function 2 never reach a
+            // As in CBL_XA7, the first byte is copied back so writes from function 2 reach a
             // single-byte caller.
             CblXB0(ref arg0, new Reference(am, 0));
+            arg1 = am[0];
         }
 
         [Callable()]
