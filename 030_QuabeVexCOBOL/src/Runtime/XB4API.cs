@@ -28,12 +28,12 @@ namespace QuabeVex.COBOL.Runtime
             byte[] pattBytes = patternStart.Bytes;
             int pn = patternStart.Index;
             
-            // A leading FF FF marks a table of 16-bit counts read from basex[1..]; otherwise
+            // A leading FF FF marks a table of 16-bit counts read from basex[0..1]; otherwise
             // counts are one byte from basex[0].
             if (tableBytes[tn] == 0xFF && tableBytes[tn+1] == 0xFF)
             {
                 wordlengthtab = true;
-                count = basex[1];
+                count = (basex[0] * 256) + basex[1];
                 tn += 2;
             }
             else
@@ -133,7 +133,7 @@ namespace QuabeVex.COBOL.Runtime
             else
             {
                 // Success - all target and pattern were analysed with matches
-                st = (tn - tableStart.Index) + 1;
+                st = (tn - tableStart.Index) + 1 - (wordlengthtab ? 2 : 0);
                 start[0] =(byte) (st >> 8);
                 start[1] =(byte) (st & 0xff);
             }
