@@ -41,6 +41,10 @@ namespace QuabeVex.IDE.Util
                 // block.
                 Thread.ResetAbort();
             }
+            finally
+            {
+                _workerThread = null;
+            }
         }
 
         /// <summary>
@@ -51,9 +55,10 @@ namespace QuabeVex.IDE.Util
         {
             CancelAsync();
 
-            if (_workerThread != null)
+            Thread workerThread = _workerThread;
+            if (workerThread != null)
             {
-                _workerThread.Abort();
+                workerThread.Abort();
                 _workerThread = null;
             }
         }
