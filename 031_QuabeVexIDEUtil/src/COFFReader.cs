@@ -150,6 +150,7 @@ namespace QuabeVex.IDE.Util
             IMAGE_SECTION_HEADER section = ReadStructure<IMAGE_SECTION_HEADER>(fs);
 
             // find first section which the rva lies in
+            bool found = false;
             for (UInt32 c = 0; c < NTHeader.FileHeader.NumberOfSections; ++c)
             {
                 // A virtual size of zero falls back to the raw data size, so such sections can
@@ -164,10 +165,16 @@ namespace QuabeVex.IDE.Util
                 if (rva >= section.VirtualAddress && rva < section.VirtualAddress + virtualSize)
                 {
                     // found first section where the rva lies in - this is the section of interest
+                    found = true;
                     break;
                 }
 
                 section = ReadStructure<IMAGE_SECTION_HEADER>(fs);
+            }
+
+            if (!found)
+            {
+                return -1;
             }
 
             int Delta = (int)(section.VirtualAddress - section.PointerToRawData);
@@ -286,6 +293,10 @@ namespace QuabeVex.IDE.Util
                             // Despite its name, this holds the file offset of the first import
                             // descriptor.
                             long startOfSectionHeaderTable = GetOffsetFromRVA(fs, importTableVirtualAddress, ref NTHeader, dosHeader.e_lfanew);
+                            if (startOfSectionHeaderTable < 0)
+                            {
+                                return false;
+                            }
 
                             fs.Seek(startOfSectionHeaderTable, SeekOrigin.Begin);
                             IMAGE_IMPORT_DESCRIPTOR importTable = ReadStructure<IMAGE_IMPORT_DESCRIPTOR>(fs);
@@ -299,6 +310,10 @@ namespace QuabeVex.IDE.Util
                                 // current descriptor is saved first and restored at the end of
                                 // each pass.
                                 startOfSectionHeaderTable = GetOffsetFromRVA(fs, importTable.Name, ref NTHeader, dosHeader.e_lfanew);
+                                if (startOfSectionHeaderTable < 0)
+                                {
+                                    return false;
+                                }
                                 fs.Seek(startOfSectionHeaderTable, SeekOrigin.Begin);
 
                                 // The name is read one byte at a time up to its NUL. x ends one
