@@ -86,6 +86,14 @@ namespace QuabeVex.IDE.Util.Tests
             Assert.Equal(string.Empty, client.GetImageId("app:1"));
             Assert.Contains(logger.Errors, e => e.StartsWith("The docker.exe command was not found."));
         }
+
+        [Fact]
+        public void BuildCommandLine_KeepsAContextPathWithSpacesAsOneArgument()
+        {
+            var context = new ImageBuildContext("/src/my app/Dockerfile", "/src/my app", "app:1", null, null);
+
+            Assert.EndsWith("--tag app:1 \"/src/my app\"", context.GetBuildCommandLine());
+        }
     }
 
     public class COFFReaderTests

@@ -132,7 +132,7 @@ namespace QuabeVex.IDE.Util.Containers
         public string GetBuildCommandLine()
         {
             // Example result: build -f "C:\src\Dockerfile" --tag img:1 --target test --build-arg
-            // A=1 C:\src
+            // A=1 "C:\src"
             var sb = new StringBuilder("build ");
 
             // -f is only option for specifying dockerfile
@@ -175,9 +175,9 @@ namespace QuabeVex.IDE.Util.Containers
 
             // Add at the end of command line string
             // Leave </path></path-to></context/folders> at the end, CID will be returned.
-            sb.Append(DockerfileContext);
-            // The context path is appended unquoted and last, so a path with spaces splits into
-            // several arguments.
+            sb.AppendFormat("\"{0}\"", DockerfileContext);
+            // The context path is appended quoted and last, so a path with spaces stays a single
+            // argument.
             return sb.ToString();
         }
     }
