@@ -21,7 +21,7 @@ namespace QuabeVex.IDE.Util
         {
             try
             {
-                var entry = Dns.GetHostEntry(address);
+                var entry = new IPHostEntry { AddressList = Dns.GetHostAddresses(address) };
                 if (entry != null)
                 {
                     using (var socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.IP))
