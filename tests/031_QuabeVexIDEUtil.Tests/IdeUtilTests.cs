@@ -96,6 +96,21 @@ namespace QuabeVex.IDE.Util.Tests
         }
     }
 
+    public class PreprocessorUtilsTests
+    {
+        [Fact]
+        public void AnInstalledPreprocessorMissingFromTheRegistryIsNotUnstackable()
+        {
+            var list = new System.ComponentModel.BindingList<QuabeVex.IDE.Util.Preprocessors.Preprocessor>
+            {
+                new QuabeVex.IDE.Util.Preprocessors.Preprocessor("Acme", "PP1", "acme", "P(acmepp)", string.Empty, true, true, true)
+            };
+            var utils = QuabeVex.IDE.Util.Preprocessors.PreprocessorUtils.Instance;
+
+            Assert.False(utils.IsPPDirectiveContainsUnstackable(utils.GetXMLPropertyFromList(list)));
+        }
+    }
+
     public class COFFReaderTests
     {
         [Theory]

@@ -511,7 +511,7 @@ namespace QuabeVex.IDE.Util.Preprocessors
                 // when relevant, update from registry
                 var updatedPPList = preprocessors.Select(pp => pp.IsInstalledPreprocessor() ? InitPPDataFromRegistry(pp) : pp);
 
-                ret = updatedPPList.Any(pp => !pp.Stackable && pp.Enabled);
+                ret = updatedPPList.Any(pp => pp != null && !pp.Stackable && pp.Enabled);
             }
             return ret;
         }
