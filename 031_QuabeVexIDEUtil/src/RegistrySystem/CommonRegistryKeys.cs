@@ -49,7 +49,11 @@ namespace QuabeVex.IDE.Util.RegistrySystem
                 return null;
             }
 
-            // Throws if the Include folder does not exist.
+            // Returns null if the Include folder does not exist.
+            if (!Directory.Exists(Path.Combine(sdkPath, "Include")))
+            {
+                return null;
+            }
             var directoryEnumerator = System.IO.Directory.EnumerateDirectories(Path.Combine(sdkPath, "Include"));
 
             if (directoryEnumerator != null)
