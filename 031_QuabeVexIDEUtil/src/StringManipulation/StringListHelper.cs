@@ -31,9 +31,13 @@ namespace QuabeVex.IDE.Util.StringManipulation
             Guard.ArgumentNotNull(stringItemList, "stringItemList");
             Guard.ArgumentNotNull(stringItemToRemove, "stringItemToRemove");
 
-            // Finds the first match anywhere, ignoring case, not only whole items, e.g. "ab" is
+            // Finds the first whole item that matches, ignoring case, e.g. "ab" is not
             // found inside "xab;c".
             int i = stringItemList.IndexOf(stringItemToRemove, System.StringComparison.InvariantCultureIgnoreCase);
+            while (i != -1 && !IsWholeItem(stringItemList, i, stringItemToRemove.Length))
+            {
+                i = stringItemList.IndexOf(stringItemToRemove, i + 1, System.StringComparison.InvariantCultureIgnoreCase);
+            }
 
             if (i != -1)
             {
@@ -58,6 +62,13 @@ namespace QuabeVex.IDE.Util.StringManipulation
             }
 
             return stringItemList;
+        }
+
+        private bool IsWholeItem(string stringItemList, int index, int length)
+        {
+            bool startsItem = index == 0 || stringItemList.Substring(0, index).EndsWith(StringItemDelimiter, System.StringComparison.Ordinal);
+            bool endsItem = index + length == stringItemList.Length || stringItemList.Substring(index + length).StartsWith(StringItemDelimiter, System.StringComparison.Ordinal);
+            return startsItem && endsItem;
         }
     }
 }
