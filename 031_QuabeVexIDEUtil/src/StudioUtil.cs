@@ -164,8 +164,13 @@ namespace QuabeVex.IDE.Util
                 bin = "bin64";
             }
 
-            string result = Path.Combine(
-                NativeMethods.GetVisualCobolGlobalValue("INSTALLDIR"), bin);
+            string installDir = NativeMethods.GetVisualCobolGlobalValue("INSTALLDIR");
+            if (string.IsNullOrWhiteSpace(installDir))
+            {
+                return null;
+            }
+
+            string result = Path.Combine(installDir, bin);
 
             return result;
         }
