@@ -53,10 +53,12 @@ namespace QuabeVex.IDE.Util.SystemEnvironment
             }
 
             var files = g_empty;
+            var listed = false;
             var start = DateTime.Now;
             try
             {
                 files = _baseLister.GetFiles(path);
+                listed = true;
                 return files;
             }
             finally
@@ -66,10 +68,10 @@ namespace QuabeVex.IDE.Util.SystemEnvironment
                 var duration = affixTime - start;
                 // Only listings slower than minWait (0.2 s by default) are cached. Fast ones hit
                 // the base lister every time.
-                if (duration > _minWait)
+                if (listed && duration > _minWait)
                 {
-                    // If the base lister throws after minWait, the empty array is cached for the
-                    // path and the exception still propagates.
+                    // If the base lister throws, nothing is cached for the path and the
+                    // exception still propagates.
                     _cache[path] = Tuple.Create(DateTime.Now, files);
                 }
             }
