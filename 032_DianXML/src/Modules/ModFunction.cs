@@ -83,8 +83,8 @@ namespace DianXML.Modules
         }
 
         /// <summary>
-        /// fileDebug is a bare file name, so every branch writes it into the current working
-        /// directory. ErrorDebugPath only selects the branch and the logged text.
+        /// fileDebug is a bare file name; it is written into ErrorDebugPath when that is set,
+        /// otherwise into the current working directory.
         /// </summary>
         private static void MakeFileError(String fileDebug, String textError, String ErrorDebugPath, String TextDebugPath, StreamWriter oWriter2)
         {
@@ -101,7 +101,7 @@ namespace DianXML.Modules
                     // branch. That does not recurse again, so there is at most one retry.
                     try
                     {
-                        filestream = new FileStream(fileDebug, FileMode.Create, FileAccess.Write);
+                        filestream = new FileStream(Path.Combine(ErrorDebugPath, fileDebug), FileMode.Create, FileAccess.Write);
                         StreamWriter streamWriter = new StreamWriter(filestream);
                         streamWriter.WriteLine(textError);
                         streamWriter.Close();
