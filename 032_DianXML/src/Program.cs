@@ -71,12 +71,13 @@ namespace DianXML
                 string AnoProceso = parameters[ConnectorEnum.ParameterEnum.AnoProceso.GetHashCode()].ToString();
                 string Raiza = parameters[ConnectorEnum.ParameterEnum.Raiza.GetHashCode()].ToString();
                 string Emp = parameters[ConnectorEnum.ParameterEnum.Emp.GetHashCode()].ToString();
-                // Empty values only produce a result file and a debug message. Processing
-                // continues with them.
+                // Empty values produce a result file and a debug message, and processing stops.
                 if (MesProceso.Equals("") || DiaProceso.Equals("") || TipoMedio.Equals("") || AnoProceso.Equals("") || Raiza.Equals("") || Emp.Equals("") )
                 {
                     Utils.WriteFile(@"{""success"":""false"", ""resultMessage"":""Valores no permitidos en parametros de entrada""}", "", string.Format(VarGlobal.resultFileName, ""));
                     Utils.ShowMsg("ERROR: valores no permitidos en parametros de entrada ", ConnectorEnum.MessageType.Debug, "");
+                    oWriter2.Close();
+                    return;
                 }
                 Utils.ShowMsg(string.Concat("PROGRAM-6: ", string.Concat(args)), ConnectorEnum.MessageType.Debug, "");
 			   //Armando la ruta de la carpeta DMUISCA

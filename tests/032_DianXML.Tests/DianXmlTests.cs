@@ -78,6 +78,16 @@ namespace DianXML.Tests
         }
 
         [Fact]
+        public void EmptyYearStopsBeforeAnyFileIsDeleted()
+        {
+            File.WriteAllText(root + "01/DMUISCA/Dmuisca_old2023.xml", "<old/>");
+
+            Run("X;1;12;31;;" + root + ";01");
+
+            Assert.Equal(new[] { root + "01/DMUISCA/Dmuisca_old2023.xml" }, Directory.GetFiles(root + "01/DMUISCA"));
+        }
+
+        [Fact]
         public void FormatWithoutItsDetailFileIsSkipped()
         {
             File.Delete(root + "01FORMATO-1001.PRN");
