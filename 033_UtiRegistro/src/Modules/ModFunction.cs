@@ -80,6 +80,18 @@ namespace UtiRegistro.Modules
 
             return response;
         }
+        private static string JsonEscape(string s)
+        {
+            if (s == null) return "";
+            var sb = new System.Text.StringBuilder();
+            foreach (char c in s)
+            {
+                if (c == '"' || c == '\\') sb.Append('\\').Append(c);
+                else if (c < ' ') sb.Append("\\u").Append(((int)c).ToString("x4"));
+                else sb.Append(c);
+            }
+            return sb.ToString();
+        }
         /// <summary>
         /// Unlike the ModRegistrar version, this writes a fixed "Error.txt" in appPath that each
         /// error overwrites. It also removes the trace file from the application folder.
@@ -98,7 +110,7 @@ namespace UtiRegistro.Modules
             {
                 VarGlobal.enameFilePath1 = VarGlobal.resultFileName;
             }
-            Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"" + Cadena + "\"}", VarGlobal.UtiRegistroErrorPath1, string.Format(VarGlobal.enameFilePath1, Null.NullString));
+            Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"" + JsonEscape(Cadena) + "\"}", VarGlobal.UtiRegistroErrorPath1, string.Format(VarGlobal.enameFilePath1, Null.NullString));
             Utils.ShowMsg("UtiRegistro-HandleError: " + Cadena, MessageType.Debug);
 
             if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
