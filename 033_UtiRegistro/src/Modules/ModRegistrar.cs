@@ -297,6 +297,28 @@ namespace UtiRegistro.Modules
             return response;
         }
 
+        private static string EscapeJson(string s)
+        {
+            if (s == null) return "";
+            var sb = new System.Text.StringBuilder(s.Length);
+            foreach (char c in s)
+            {
+                switch (c)
+                {
+                    case '"': sb.Append("\\\""); break;
+                    case '\\': sb.Append("\\\\"); break;
+                    case '\n': sb.Append("\\n"); break;
+                    case '\r': sb.Append("\\r"); break;
+                    case '\t': sb.Append("\\t"); break;
+                    default:
+                        if (c < ' ') sb.Append("\\u").Append(((int)c).ToString("x4"));
+                        else sb.Append(c);
+                        break;
+                }
+            }
+            return sb.ToString();
+        }
+
         /// <summary>
         /// Writes a JSON error result file, closes the trace writer and ends the process, so it
         /// never returns. Exit code 0 still exits with OK.
@@ -317,12 +339,12 @@ namespace UtiRegistro.Modules
             {
                 VarGlobal.enameFilePath1 = VarGlobal.resultFileName;
             }
-            // Cadena is inserted without escaping, so quotes in the message produce invalid JSON.
-            Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"" + Cadena + "\"}", VarGlobal.UtiRegistroErrorPath1, string.Format(VarGlobal.enameFilePath1, Null.NullString));
+            // Cadena is escaped so the result stays valid JSON.
+            Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"" + EscapeJson(Cadena) + "\"}", VarGlobal.UtiRegistroErrorPath1, string.Format(VarGlobal.enameFilePath1, Null.NullString));
 
             Utils.ShowMsg("UtiRegistro-HandleError: " + Cadena, MessageType.Debug);
 
-            oWriter1.Close();
+            oWriter1.Flush();
 
             if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
             {
@@ -330,8 +352,7 @@ namespace UtiRegistro.Modules
                 Utils.WriteFileTrace(oWriter1, msg);
             }
 
-            // The writer is closed both before and after the trace write, so the trace message is
-            // written to a closed writer.
+            // The writer is closed after the trace write.
             oWriter1.Close();
 
             if (!AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
