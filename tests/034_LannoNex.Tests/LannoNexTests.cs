@@ -83,7 +83,7 @@ namespace LannoNex.Tests
         [Fact]
         public void MissingFieldsAreReportedInTheLogFile()
         {
-            Assert.Equal(0, Run("1;x"));
+            Assert.Equal(1, Run("1;x"));
 
             Assert.Contains("Index was outside", File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LannoNexLOG.txt")));
         }

@@ -479,8 +479,8 @@ namespace LannoNex.Start
             catch (Exception ex)
             {
                 // Exceptions go to the log file name next to the error file, and into the current
-                // directory if no error path was resolved yet. The process then returns normally
-                // with exit code 0.
+                // directory if no error path was resolved yet. The process then exits with a
+                // nonzero code.
                 string errorDirectory = "";
                 if (!string.IsNullOrEmpty(errorFilePath))
                     errorDirectory = System.IO.Path.GetDirectoryName(errorFilePath);
@@ -492,6 +492,7 @@ namespace LannoNex.Start
                     Utils.WriteFileTrace(traceWriter, traceMessage);
                 }
                 traceWriter.Close();
+                Environment.Exit(ConnectorEnum.ExitCodeEnum.NoEnoughParameters.GetHashCode());
             }
         }
     }
