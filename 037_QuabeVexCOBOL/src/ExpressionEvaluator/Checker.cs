@@ -188,11 +188,15 @@ namespace QuabeVex.COBOL.ExpressionEvaluator
                 case ParseFunction.ExamineMembersCount:
                     {
                         IManyEvaluationResult result;
-                        // With the flag set the server is asked for the count only; result is used
-                        // without a null check, so a null reply throws.
+                        // With the flag set the server is asked for the count only; a null reply
+                        // returns 1.
                         evaluationContext.SetMemberCountFlag(true);
                         result = DebugClient.QueryMembersAsync(evaluationContext).Result;
                         MeasurePerfEnd(counter);
+                        if (result == null)
+                        {
+                            return 1;
+                        }
                         parseOperandResult = new ParseOperandResult(new EvaluationItem(), evaluationContext.ExpressionText,
                             ExpressionTypeFlags.None);
                         parseOperandResult.ChildCount = result.MemberCount;
