@@ -178,6 +178,8 @@ namespace QuabeVex.COBOL.ExpressionEvaluator
                     RedirectStandardError = true,
                     RedirectStandardOutput = true
                 });
+                process.ErrorDataReceived += (s, e) => { if (e.Data != null) Logger.LogDebug(e.Data); };
+                process.BeginErrorReadLine();
                 if (process.HasExited)
                 {
                     Logger.LogError("Failed to start " + dncobolPath);
@@ -244,7 +246,7 @@ namespace QuabeVex.COBOL.ExpressionEvaluator
         {
             if (s_instance == null)
             {
-                s_instance = LaunchProcess();
+                Initialize();
                 Logger.LogError("Error - dncobol is not running");
                 throw new Exception("Error: dncobol is not running");
             }
