@@ -503,10 +503,10 @@ namespace QuabeVex.COBOL.ExpressionEvaluator.ExpressionCompiler
             if (module != null && !ModuleExtensions.IsProgramViewStyle(module))
                 return isp;
 
-            // A mapping cached on the session is reused, so every query in one inspection session
-            // returns the same position.
+            // A mapping cached on the session is reused when it was made for the same sequence
+            // number.
             COBOLSequenceNumber isn = inspectionSession?.GetDataItem<COBOLSequenceNumber>();
-            if (isn != null)
+            if (isn != null && (isp == null || isn.SequenceNumber == isp.TextSpan.StartLine))
             {
                 return isn.SourcePosition;
             }
