@@ -192,11 +192,14 @@ namespace QuabeVex.COBOL.ExpressionEvaluator.ExpressionCompiler
                                                 l_dictionary = new GARBELIO.CDI2Dict(l_i2);
                                                 l_lastContext.SwitchToReferencedGARBELIO(l_cdi2Handle);
                                             }
+                                            else
+                                            {
+                                                l_lookedVariable = l_dictionary.GARBELIO.LookupDictById(childID);
+                                            }
                                         }
                                         // When no variable is found, the slot stays null.
-                                        // l_lookedVariable is not reset inside the loop, so on the
-                                        // top-level path an item with handle -1 reuses the
-                                        // previous item's variable.
+                                        // l_lookedVariable is looked up for every item on each
+                                        // path before this check.
                                         if (l_lookedVariable != null)
                                         {
                                             EvaluationItem l_ei = l_Ids[idxCounter];
