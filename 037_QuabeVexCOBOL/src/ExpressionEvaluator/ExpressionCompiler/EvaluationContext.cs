@@ -478,7 +478,7 @@ namespace QuabeVex.COBOL.ExpressionEvaluator.ExpressionCompiler
                     string specifier = text.Substring(slashIndex + 1).Trim().ToLowerInvariant();
                     if (COBOLFormatter.FormatSpecifiers.Contains(specifier))
                     {
-                        formatSpecifiers.Add(specifier);
+                        formatSpecifiers?.Add(specifier);
                         return text.Substring(0, slashIndex);
                     }
                 }
@@ -771,7 +771,7 @@ namespace QuabeVex.COBOL.ExpressionEvaluator.ExpressionCompiler
                 int mappedSeqno = Line + 1;
                 if (ActiveDictionary is not null && MapPathLineToHandleSeqNo(ActiveDictionary.GARBELIO, Document, Line, out mappedSeqno))
                 {
-                    SeqNo = mappedSeqno;
+                    SeqNo = mappedSeqno >= 1 ? mappedSeqno : Line + 1;
                 }
             }
         }
