@@ -122,6 +122,7 @@ namespace GenCLRWrapper
             }
             StringBuilder cproc = new StringBuilder();
             int ln = 0;
+            bool inComment = false;
             string tab = "\t";
             StringBuilder ap = new StringBuilder();
 
@@ -136,8 +137,17 @@ namespace GenCLRWrapper
                 // Skip comment statements
                 cl = cl.TrimStart(' ');
 
-                if (cl.StartsWith("--") || cl.StartsWith("\\*") || cl.EndsWith("*/"))
+                if (cl.StartsWith("/*") && !cl.Contains("*/"))
                 {
+                    inComment = true;
+                }
+
+                if (inComment || cl.StartsWith("--") || cl.EndsWith("*/"))
+                {
+                    if (cl.Contains("*/"))
+                    {
+                        inComment = false;
+                    }
                     ln++;
                     continue;
                 }
@@ -210,7 +220,9 @@ namespace GenCLRWrapper
             //  this only appears once, regardless of the number of SQL create program/function
             if (genInit)
             {
+                bool dirPending = generateDir;
                 GenerateCommonInit(sb);
+                generateDir = dirPending;
                 genInit = false;
             }
 
@@ -430,6 +442,7 @@ namespace GenCLRWrapper
 
                         // Procedure name follows 
                         ProcedureName = tokens[t + 1];
+                        externalName = null;
 
                         //
                         // This flag is set when any of the commands that modify the $set sql dir
@@ -2472,7 +2485,7 @@ namespace GenCLRWrapper
 
 
             // Initialize SQLSTATE AND DIAGNOSTIC TEXT - loaded on exit off call to procedure
-            if (parmStyle == PARMSTYLE.SQL)
+            if (!isFunction && parmStyle == PARMSTYLE.SQL)
             {
                 sb.Append("           ");
                 sb.Append(@" MOVE '00000'  TO  DSQLSTATE");
@@ -2710,7 +2723,7 @@ namespace GenCLRWrapper
 
                         case PARMSTYLE.SQL:
                             sb.Append("           ");
-                            sb.Append("IF IV-" + item.ParmName.Replace('_', '-'));
+                            sb.Append("IF " + (isFunction ? "IND" : "IV-") + item.ParmName.Replace('_', '-'));
                             sb.Append(@" = 0  " + "\r\n");
                             break;
                     }
@@ -3204,7 +3217,7 @@ namespace GenCLRWrapper
             string directory = Path.GetDirectoryName(postDeployFile);
             try
             {
-                if (!Directory.Exists(directory))
+                if (!String.IsNullOrEmpty(directory) && !Directory.Exists(directory))
                 {
                     Directory.CreateDirectory(directory);
                 }

@@ -78,6 +78,25 @@ namespace GenCLRWrapper.Tests
         }
 
         [Fact]
+        public void BlockCommentLines_AreSkipped()
+        {
+            string cobol = Generate("/* Old version:", "   CREATE PROCEDURE NOTME (IN A INTEGER)", "   PARAMETER STYLE GENERAL;", "*/", "CREATE PROCEDURE P2 (IN B INTEGER)", "EXTERNAL NAME P2", "PARAMETER STYLE GENERAL");
+            Assert.DoesNotContain("NOTME", cobol);
+            Assert.Contains("method-id P2 ", cobol);
+        }
+
+        [Fact]
+        public void SqlStyleFunction_UsesItsOwnIndicatorsAndEntryPoint()
+        {
+            string cobol = Generate(
+                "CREATE PROCEDURE P1 (IN A INTEGER)", "EXTERNAL NAME EP1", "PARAMETER STYLE GENERAL;",
+                "CREATE FUNCTION ADDONE (IN N INTEGER) RETURNS INTEGER", "PARAMETER STYLE SQL");
+            Assert.Contains("CALL \"ADDONE\"", cobol);
+            Assert.DoesNotContain("IV-", cobol);
+            Assert.DoesNotContain("DSQLSTATE", cobol);
+        }
+
+        [Fact]
         public void TwoProcedures_GiveTwoMethodsInOneClass()
         {
             string cobol = Generate(
