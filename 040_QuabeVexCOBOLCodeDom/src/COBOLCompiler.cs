@@ -471,7 +471,7 @@ namespace QuabeVex.COBOL.CodeDom
 	            directivesFile.WriteLine(PRESERVECASE);
 	            directivesFile.Close();
 	            g_logger.LogDebug("Directives File Closed");
-	            // Full control is granted to Everyone so the external compiler process can read
+	            // Read access is granted to Everyone so the external compiler process can read
 	            // the file. Failure here is only logged.
 	            SetFileAccessToEveryone(directivesFilename);
 
@@ -510,7 +510,7 @@ namespace QuabeVex.COBOL.CodeDom
                 var security = File.GetAccessControl(filename);
                 security.AddAccessRule(
                     new FileSystemAccessRule(
-                        identifier, FileSystemRights.FullControl, AccessControlType.Allow));
+                        identifier, FileSystemRights.Read, AccessControlType.Allow));
                 File.SetAccessControl(filename, security);
                 g_logger.LogDebug("Set file permissions on '{0}' to 'Everyone'", filename);
             }
@@ -742,6 +742,11 @@ namespace QuabeVex.COBOL.CodeDom
             // name, so a file name containing such a group would be split in the wrong place.
             Regex r1 = new Regex(@"[(][^(,)]*[,][^(,)]*[)]");
             Match match = r1.Match(checkererror);
+            if (!match.Success)
+            {
+                error.ErrorText = checkererror;
+                return error;
+            }
 
             error.FileName = checkererror.Substring(0, match.Index);
             checkererror = checkererror.Remove(0, match.Index+1);

@@ -68,4 +68,22 @@ public class GeneratorTests
         Assert.Equal("COBCH0012", error.ErrorNumber);
         Assert.Equal("Operand X is not declared", error.ErrorText);
     }
+
+    // An error line without a "(line,col)" position is kept whole as the error text.
+    [Fact]
+    public void CompileKeepsAnErrorLineWithoutAPosition()
+    {
+        string cobdir = Path.Combine(Path.GetTempPath(), "k10-codedom-cobdir");
+        string compiler = Path.Combine(cobdir, "bin", "cobol.exe");
+        Directory.CreateDirectory(Path.GetDirectoryName(compiler));
+        File.WriteAllText(compiler, "#!/bin/sh\necho \"cobol : error COBCH0001 : Cannot open the source\"\nexit 12\n");
+        System.Diagnostics.Process.Start("chmod", "+x " + compiler).WaitForExit();
+        System.Environment.SetEnvironmentVariable("COBDIR", cobdir);
+        string source = Path.Combine(cobdir, "prog.cbl");
+        File.WriteAllText(source, "       program-id. prog.\n");
+
+        CompilerResults results = new COBOLCodeProvider().CompileAssemblyFromFile(new CompilerParameters(), source);
+        Assert.Equal(12, results.NativeCompilerReturnValue);
+        Assert.Equal("cobol : error COBCH0001 : Cannot open the source", results.Errors[0].ErrorText);
+    }
 }
