@@ -213,7 +213,7 @@ public partial class CEESECS
 			int position = LoadHalfword(pictureTerms, pictureTermsIndex + 4);
 			int adjustment = LoadHalfword(_MF_LITBLOCK, 6);
 			if (Display.Load32bitTI(pictureTerms, pictureTermsIndex + 11, 3) < position) adjustment += LoadHalfword(pictureTerms, pictureTermsIndex + 16);
-			if (Display.Load32bitTI(pictureTerms, pictureTermsIndex + 19, 3) < position) adjustment += LoadHalfword(pictureTerms, pictureTermsIndex + 16);
+			if (Display.Load32bitTI(pictureTerms, pictureTermsIndex + 19, 3) < position) adjustment += LoadHalfword(pictureTerms, pictureTermsIndex + 24);
 			if (Display.Load32bitTI(pictureTerms, pictureTermsIndex + 35, 3) < position) adjustment += LoadHalfword(pictureTerms, pictureTermsIndex + 40);
 			int year = InputNumber(120 + position - adjustment - 1, LoadHalfword(pictureTerms, pictureTermsIndex + 6), false);
 			if (year >= 0 && IsYearTerm2(pictureTerms, pictureTermsIndex)) {
