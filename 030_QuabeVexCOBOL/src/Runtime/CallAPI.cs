@@ -158,7 +158,7 @@ namespace QuabeVex.COBOL.Runtime
 
         // The table holds only a weak reference, so it does not by itself keep the procedure
         // pointer alive.
-        ru.ProcedurePointerHandle.Add(name, new WeakReference(pp));
+        ru.ProcedurePointerHandle[name] = new WeakReference(pp);
 
         handleRef.PutHandleAsPointer(pp.Handle, ru);
         return 0;
