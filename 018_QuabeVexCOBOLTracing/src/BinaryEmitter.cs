@@ -161,19 +161,19 @@ namespace QuabeVex.COBOL.Tracing
                     // check runs after the write, so a file can exceed the cap by one record.
                     if (maxgen > 1 && maximumLength != 0 && accumulatedLength > maximumLength) {
                         // Roll to new generation
-                        curmax++;
+                        int nextGen = curmax + 1;
                         // Generations cycle 1..maxgen. With maxgen 3, the sequence runs 1,2,3,1,
                         // overwriting the oldest file.
-                        if (curmax > maxgen) {
-                            curmax = 1;
+                        if (nextGen > maxgen) {
+                            nextGen = 1;
                         }
                         // Switch to next generation
                         try {
-                            SwitchGenerationFile(curmax, FileMode.Create, data);
+                            SwitchGenerationFile(nextGen, FileMode.Create, data);
                         }
                         catch (Exception) {
                             // The lock is still released in the finally block. The emitter stays
-                            // marked initialised, but its writer may now be closed.
+                            // marked initialised and goes on writing to the previous generation.
                             return -1;
                         }
                         // Each new generation starts with its own header, which also resets
@@ -381,10 +381,20 @@ namespace QuabeVex.COBOL.Tracing
 		/// </summary>
 		public void SwitchGenerationFile(int newGen, FileMode fileMode, TracerEvent data)
 		{
+			int prevGen = curmax;
 			curmax = newGen;
 			output.Close();
 			string fileName = CreateFileName(data);
-			outputFs = new FileStream(fileName, fileMode, FileAccess.Write, fileShare);
+			try {
+				outputFs = new FileStream(fileName, fileMode, FileAccess.Write, fileShare);
+			}
+			catch (Exception) {
+				// keep tracing to the previous generation file
+				curmax = prevGen;
+				outputFs = new FileStream(CreateFileName(data), FileMode.Append, FileAccess.Write, fileShare);
+				output = new BinaryWriter(outputFs);
+				throw;
+			}
 			output = new BinaryWriter(outputFs);
             foreach (ITracer tracer in consolidatedTracing.GetComponents())
             {
