@@ -937,7 +937,7 @@ namespace WeldeTix
                 }
             }
  			else if (runtime)
-				AddDataSet(theDataSet, (DataSet) getInputHostVar(0));
+				currentScope.dataSets[theDataSet.ToUpper() + objectKey] = (DataSet) getInputHostVar(0);
         }
 
         void processBindDataTable()
@@ -1077,12 +1077,11 @@ namespace WeldeTix
 				{
 					if (changesOnly)
 					{
-						// GetChanges returns null when the table has no changes, so the row count
-						// check that follows needs at least one change.
+						// GetChanges returns null when the table has no changes.
 						DataTable tempDT = dt.GetChanges();
 						setOutputHostVar(0, tempDT, 0); 
 						// If there are no changes, we need to return SQL-no-data-found
-						if (tempDT.Rows.Count == 0)
+						if (tempDT == null || tempDT.Rows.Count == 0)
 							callingRTS.errorHandler.setSQLError(100, "02000");
 					}
 					else
@@ -1959,9 +1958,9 @@ namespace WeldeTix
 			{
 				if (deleteAll)
 				{
-					// Delete on an Added row removes it from the collection while it is being
-					// enumerated.
-					foreach (DataRow dr in dt.Rows)
+					// The rows are copied before deleting, because Delete removes an Added row
+					// from dt.Rows.
+					foreach (DataRow dr in new ArrayList(dt.Rows))
 					{
 						callingRTS.ErrorHandler.SetNumRows(1);
 						dr.Delete();
@@ -2162,7 +2161,7 @@ namespace WeldeTix
 					if (callingRTS.tempRows == null)
 						switch (parent)
 						{
-							case 0: callingRTS.tempRows = dt.Select(where, order);
+							case 0: callingRTS.tempRows = dt.Select(where, order, state);
 									break;
 
 							case 1: // child
@@ -2173,7 +2172,7 @@ namespace WeldeTix
 									if (drc.currentRow < 0 || drc.currentRow >= drc.rows.Length)
 									{
 										callingRTS.ErrorHandler.setSQLError(100, "02000");
-			                            break;
+			                            return;
 									}
 
 									callingRTS.tempRows = drc.rows[drc.currentRow].GetChildRows(column, dataState);
@@ -2185,7 +2184,7 @@ namespace WeldeTix
 									if (drc2.currentRow < 0 || drc2.currentRow >= drc2.rows.Length)
 									{
 										callingRTS.ErrorHandler.setSQLError(100, "02000");
-										break;
+										return;
 									}
 
 									callingRTS.tempRows = drc2.rows[drc2.currentRow].GetParentRows(column, dataState);
@@ -3224,7 +3223,7 @@ namespace WeldeTix
 				// made in the captured text so the subquery binds to the copies.
 				if (namedParams)
 				{
-					if (newParam.ParameterName != p.ParameterName)
+					if (newParam.ParameterName == p.ParameterName)
 						newParam.ParameterName = paramPrefix + childDa.SelectCommand.Parameters.Count.ToString();
 
 					FROMandWHERE = FROMandWHERE.Replace(p.ParameterName, newParam.ParameterName);
@@ -3338,11 +3337,10 @@ namespace WeldeTix
 							sql.Append(")");
 						}
 					}
-
-					// The generated text is assigned only when parent relations exist; otherwise
-					// the adapter's command text stays empty.
-					pti.da.SelectCommand.CommandText = sql.ToString();
 				}
+
+				// The generated text is assigned whether or not any parent relation exists.
+				pti.da.SelectCommand.CommandText = sql.ToString();
 			}
 
 			callingRTS.errorHandler.SetNumRows(((DbDataAdapter)pti.da).Fill(preparingDataSet, tableName));
@@ -3358,7 +3356,7 @@ namespace WeldeTix
 
 			string targetName = parser.UC_accept();
 
-			if (runtime && targetName != "" && preparingDataSet != null && preparingDataSet.DataSetName != targetName)
+			if (runtime && targetName != "" && preparingDataSet != null && !string.Equals(preparingDataSet.DataSetName, targetName, StringComparison.OrdinalIgnoreCase))
 					throw new Exception(String.Format(MsgLookup.GetString("IDS_ADO_MSG_DATASET_NOT_IN_USE"), targetName));
 
 
