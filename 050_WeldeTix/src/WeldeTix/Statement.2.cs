@@ -152,7 +152,7 @@ namespace WeldeTix
           SQLText = SQLText.Substring(i, wherePos + 6 - i);
           // The statement's own parameters take slots 0..paramCount-1. Key parameters are placed
           // after them.
-          for (i = 0; i < paramCount; i++)
+          for (i = cmd.Parameters.Count; i < paramCount; i++)
             cmd.Parameters.Add(cmd.CreateParameter());
           int outparams = 0;
           StringBuilder whereClause = new StringBuilder();
