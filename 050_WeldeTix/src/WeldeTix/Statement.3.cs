@@ -967,7 +967,8 @@ namespace WeldeTix
                         // SQL Server tinyint is unsigned, so the signed byte is reinterpreted. For
                         // example, -1 gives 255 and -128 gives 128.
                         Byte b = (Byte)(t >= 0 ? t : (t + 256));
-                        p.Value = b;
+                        if (!hv.sqlnull)
+                            p.Value = b;
                     }
                     else
                     {
@@ -975,7 +976,7 @@ namespace WeldeTix
                         // value set earlier is kept.
                         p.DbType = System.Data.DbType.Int16;
                         short t;
-                        if (short.TryParse(hv.sqldata.ToString(), out t))
+                        if (!hv.sqlnull && short.TryParse(hv.sqldata.ToString(), out t))
                         {
                             p.Value = t;
                         }
