@@ -689,7 +689,8 @@ namespace WeldeTix
                                 break;
 
                             case 'M':
-                                // minute is read only when the minutes are followed by a space.
+                                // minute is read here when the minutes are followed by a space,
+                                // and after the loop when they run up to the suffix.
                                 if (digitCount <= 2 && buffer[startPosition] == ' ')
                                 {
                                     if (digitCount == 2)
@@ -722,6 +723,21 @@ namespace WeldeTix
                     {
                         accepted = false;
                         break;
+                    }
+                }
+                if (accepted == true && curSep == 'M' && digitCount > 0)
+                {
+                    if (digitCount == 2)
+                    {
+                        minute = 10 * Convert.ToInt32(buffer[startPosition - 2].ToString()) + Convert.ToInt32(buffer[startPosition - 1].ToString());
+                    }
+                    else
+                    {
+                        minute = Convert.ToInt32(buffer[startPosition - 1].ToString());
+                    }
+                    if (minute > 59)
+                    {
+                        accepted = false;
                     }
                 }
                 // All terminating states are accepting
@@ -1360,9 +1376,8 @@ namespace WeldeTix
                     case ParameterDirection.Input:
                         break;
                     case ParameterDirection.Output:
-                        temp.Append(" output");
-                        break;
                     case ParameterDirection.InputOutput:
+                        temp.Append(" output");
                         break;
                     default:
                         break;
