@@ -399,8 +399,12 @@ namespace WeldeTix {
                         DataColumn col = dt.Columns[i];
                         string strType = dr.GetDataTypeName(i).ToUpper();
                         Type typeClass = dr.GetFieldType(i);
-                        col.ExtendedProperties.Add("DataType", strType);
-                        col.DataType = typeof(Object);
+                        // Columns that already carry the "DataType" property from an earlier
+                        // fetch are left as they are.
+                        if (!col.ExtendedProperties.ContainsKey("DataType")) {
+                            col.ExtendedProperties.Add("DataType", strType);
+                            col.DataType = typeof(Object);
+                        }
                     }                                
                     dr.Close();
                     dr.Dispose();    
