@@ -104,15 +104,15 @@ namespace WeldeTix
 
             aux_cmd.CommandText = "sp_cursorfetch";
 
-            // Only the sign of offset is used: the cursor of relatedStatement moves to its first
-            // or last row, and the caller then fetches relative to it.
+            // Only the sign of offset is used: this statement's cursor moves to its first or
+            // last row, and the caller then fetches relative to it.
             if (offset >= 0)
             {
-                aux_cmd.CommandText = "MOVE FIRST " + relatedStatement.cursorNameAtServer;
+                aux_cmd.CommandText = "MOVE FIRST " + cursorNameAtServer;
             }
             else
             {
-                aux_cmd.CommandText = "MOVE LAST " + relatedStatement.cursorNameAtServer;
+                aux_cmd.CommandText = "MOVE LAST " + cursorNameAtServer;
             }
 
             try 
