@@ -582,9 +582,9 @@ namespace WeldeTix
                                                 {
                                                     // ABSOLUTE is 1-based, and negative values count
                                                     // from the end. For example, with 10 rows: 3 gives
-                                                    // row 2, -1 gives row 9, and 0 or -11 gives -1 with
-                                                    // 100.
-                                                    if (Rownum == 0 || (-Rownum > StatementDataSet.Tables[0].Rows.Count))
+                                                    // row 2, -1 gives row 9, and 0, 11 or -11 gives -1
+                                                    // with 100.
+                                                    if (Rownum == 0 || (-Rownum > StatementDataSet.Tables[0].Rows.Count) || Rownum > StatementDataSet.Tables[0].Rows.Count)
                                                     {
                                                         CurrentRow = -1;
                                                         errorHandler.setSQLError(100, "02000");
@@ -1169,20 +1169,20 @@ namespace WeldeTix
                         if (IXLETEC.lastCall == 26)
                         {
                             // When IXLETEC.lastCall is 26, the indicator comes from the command
-                            // parameter and tests for null, not DBNull.
-                            return (Int16)((((IDataParameter)cmd.Parameters[(Int32)sqlvar_index]).Value == null ? -1 : 0));
+                            // parameter and tests for DBNull.
+                            return (Int16)((((IDataParameter)cmd.Parameters[(Int32)sqlvar_index]).Value is System.DBNull ? -1 : 0));
                         }
                         else    //must be a select. (statement doesn't get here without SQLCA)
                             if (StatementDataSet == null)
                             // real cursor based
                             if (DataReader != null)
-                                return (Int16)((DataReader.GetValue(sqlvar_index) == null ? -1 : 0));
+                                return (Int16)((DataReader.IsDBNull(sqlvar_index) ? -1 : 0));
                             else
                                 return -1;
                         else
                             // dataset
                             // static procedure handled by driver
-                            return (Int16)((StatementDataSet.Tables[0].Rows[CurrentRow][(Int32)sqlvar_index] == null ? -1 : 0));
+                            return (Int16)((StatementDataSet.Tables[0].Rows[CurrentRow].IsNull((Int32)sqlvar_index) ? -1 : 0));
                     }
                 case StatementType.procedureCall:
                 case StatementType.dynamicSQL:
