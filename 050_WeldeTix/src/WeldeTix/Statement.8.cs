@@ -388,9 +388,10 @@ namespace WeldeTix
                                                 // The provider's TZ type is rebuilt as a
                                                 // DateTimeOffset from its Value and its TimeZone
                                                 // string, so that tszFormat can apply. The TimeZone
-                                                // text must parse as a TimeSpan, such as "+05:30".
+                                                // text, less any leading '+', must parse as a
+                                                // TimeSpan, such as "+05:30".
                                                 DateTime dt = (DateTime)obj.GetType().GetProperty("Value").GetValue(obj, null);
-                                                TimeSpan ts = TimeSpan.Parse((string)obj.GetType().GetProperty("TimeZone").GetValue(obj, null));
+                                                TimeSpan ts = TimeSpan.Parse(((string)obj.GetType().GetProperty("TimeZone").GetValue(obj, null)).TrimStart('+'));
                                                 DateTimeOffset dto = new DateTimeOffset(dt, ts);
                                                 obj = dto.ToString(connection.tszFormat);
                                             }
@@ -491,7 +492,7 @@ namespace WeldeTix
                                         if (IXLETEC.procob && IXLETEC.FormatDate == '5' && connection.tszFormat != null)
                                         {
                                             DateTime dt = (DateTime)obj.GetType().GetProperty("Value").GetValue(obj, null);
-                                            TimeSpan ts = TimeSpan.Parse((string)obj.GetType().GetProperty("TimeZone").GetValue(obj, null));
+                                            TimeSpan ts = TimeSpan.Parse(((string)obj.GetType().GetProperty("TimeZone").GetValue(obj, null)).TrimStart('+'));
                                             DateTimeOffset dto = new DateTimeOffset(dt, ts);
                                             obj = dto.ToString(connection.tszFormat);
 
