@@ -847,7 +847,10 @@ namespace WeldeTix
 								}
 							}
 						}
-						modes = inpMarkers;
+						// Server results replace the parsed modes only when the caller gave no
+						// directions.
+						if (getModesFromServer)
+							modes = inpMarkers;
 						checkCallParamModes = inpCheckCallArgs;
 						sqlRdr.Close();
 						cmd.Dispose();
