@@ -383,6 +383,7 @@ namespace WeldeTix
 					procName = procName.Substring(1, procName.Length - 2);
 				}
 			}
+			statementForData = null;
 			foreach (Statement s in currentConnection.statements.Values)
 			{
 				if (s.procedureName == procName && s.caller == currentProg)
@@ -990,6 +991,11 @@ namespace WeldeTix
 				if (connections.ContainsKey(""))
 				{
 					currentConnection = connections[""] as Connection;
+				}
+				else if (currentConnection == conn)
+				{
+					currentConnection = null;
+					currentConName = "";
 				}
 			}
 			else
