@@ -788,9 +788,17 @@ namespace WeldeTix
                 {
                     i++;
                     if (string.Compare(side[i].ToUpper(), "PACKAGE") == 0)
+                    {
+                        if (sb.Length > 0 && !string.IsNullOrEmpty(c.currentPackagePath))
+                            sb.Append(",");
                         sb.Append(c.currentPackagePath);
+                    }
                     else
+                    {
+                        if (sb.Length > 0 && !string.IsNullOrEmpty(c.currentPath))
+                            sb.Append(",");
                         sb.Append(c.currentPath);
+                    }
                 }
                 else
                     if (string.Compare(side[i].ToUpper(), "USER") == 0 || string.Compare(side[i].ToUpper(), "SESSION_USER") == 0)
@@ -854,6 +862,8 @@ namespace WeldeTix
         public int SyntaxCheck(string hasParams, string sourcecode)
         {
             bool oracleDML = false;
+            Statement stmt1 = null;
+            IDataReader dbReader = null;
             try
             {
                 this.errorHandler.Reset();
@@ -883,10 +893,9 @@ namespace WeldeTix
                     }
                 }
 
-                Statement stmt1 = this.currentConnection.CreateStatement(StatementType.singleton, sourcecode, "PROGID", 0, 0, 0, this.SQLDAs[1]);
+                stmt1 = this.currentConnection.CreateStatement(StatementType.singleton, sourcecode, "PROGID", 0, 0, 0, this.SQLDAs[1]);
                 if (hasParams == "Y" && !oracleDML)
                     stmt1.BindParameters(this.SQLDAs[1], this.currentConnection.NamedParams, this.currentConnection.ParamPrefix);
-                IDataReader dbReader;
                 if (this.currentConnection.dbmsType == DBMSType.DBMS_Oracle)
                 {
                     if (oracleDML)
@@ -949,8 +958,25 @@ namespace WeldeTix
             catch (Exception e)
             {
                 ErrorHandler.ProcessException(e);
+                try
+                {
+                    if (dbReader != null && !dbReader.IsClosed)
+                        dbReader.Close();
+                    if (stmt1 != null)
+                    {
+                        stmt1.cmd.Dispose();
+                        stmt1.Close();
+                    }
+                }
+                catch (Exception ex)
+                {
+                    string error = ex.Message;
+                }
                 if (this.currentConnection != null)
+                {
+                    this.currentConnection.RemoveStatement("PROGID", 0, 0);
                     this.currentConnection.RollbackTransaction(true,this.errorHandler);
+                }
             }
 
             // The result is the SQLCODE left by the error handler. A failure is reported through
