@@ -82,7 +82,7 @@ namespace WeldeTix
                 Int16 isn;
                 // An odd SQLTYPE marks a nullable column, so only then is the indicator read; for
                 // even types the indicator reference is never touched and zero is passed.
-                if (((int)type & 1) == 1)
+                if (((int)type & 1) == 1 && sqlind.Bytes != null)
                 {
                     isn = (Int16)sqlind.Get2Comp5();
                 }
@@ -624,8 +624,8 @@ namespace WeldeTix
                     }
 
                             // Whatever the refined name, this block sets the final type. A length
-                            // of 10, or 4 on Postgres, is treated as a date; anything else as a
-                            // timestamp, which overrides the "time" case above.
+                            // of 10, or 4 on Postgres, is treated as a date; anything else but a
+                            // time (388 or 390) as a timestamp.
                             if (sqllen == 10 || currentConnection.dbmsType == DBMSType.DBMS_Postgres && sqllen == 4)
                             {
                                 if (describeDTchar)
@@ -639,7 +639,7 @@ namespace WeldeTix
                                     sqllen = 10;
                                 }
                             }
-                            else
+                            else if (sqltype != 388 && sqltype != 390)
                             {
                                 if (describeDTchar)
                                 {
