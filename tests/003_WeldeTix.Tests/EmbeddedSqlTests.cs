@@ -25,7 +25,7 @@ namespace WeldeTix.Tests
         // call codes and host variable types as the precompiler emits them
         internal const short SQLA_COMMIT = 21, SQLA_EXECIMMD = 23, SQLA_EXEC = 24, SQLA_FETCH = 25,
             SQLA_OPEN = 26, SQLA_CLOSE = 20, SQLA_CONNECT = 30, SQLA_ROLLBACK = 28,
-            SQLA_SET_CONNECTION = 35, SQLA_DISCONNECT = 36, SQLA_SETOPT = 34;
+            SQLA_SET_CONNECTION = 35, SQLA_DISCONNECT = 36, SQLA_SETOPT = 34, SQLA_CLEAR_ALL_STMT = 504;
         internal const short ESQL_CHAR = 452, ESQL_INTEGER = 496;
 
         private readonly byte[] pid = NewPid("SQLPROG");
@@ -204,6 +204,9 @@ namespace WeldeTix.Tests
         [Callable]
         public int ROLLBACKWORK() { return Exec(SQLA_ROLLBACK, 6, "ROLLBACK"); }
 
+        [Callable]
+        public int RELEASEMEMORY() { return Exec(SQLA_CLEAR_ALL_STMT, 10, "RELEASE MEMORY"); }
+
         public void _MF_CANCEL() { }
     }
 
@@ -294,6 +297,19 @@ namespace WeldeTix.Tests
             if (result != 0)
                 Assert.Contains("syntax error", helper.preCompGetString("ERRORMESSAGE"));
             Assert.Equal(0, helper.preCompHelp((int)ADO_Operation.ADO_DISCONNECT, "", ""));
+        }
+
+        [Fact]
+        public void ReleaseMemoryDropsTheCachedStatements()
+        {
+            Run(p =>
+            {
+                NewTable(p);
+                Assert.Equal(0, p.INSERTROW(1, "KEPT"));
+                Assert.Equal(0, p.COMMITWORK());
+                Assert.True(p.RELEASEMEMORY() == 0, p.SqlMessage);
+                Assert.True(p.INSERTROW(2, "AFTER") == 0, p.SqlMessage);
+            });
         }
 
         [Fact]

@@ -832,7 +832,7 @@ namespace WeldeTix
 								usSection, StatementTimeout, SQLDAs[input_sqlda_id]);
 						}
 					}
-					if (call_type == SQLA_INSERT_ATOMIC)
+					if (call_type == SQLA_INSERT_ATOMIC && statement != null)
 					{
 						statement.isAtomic = true;
 					}
@@ -1403,15 +1403,18 @@ namespace WeldeTix
 					currentConnection.currentSqlId = "";
 					currentConnection.currentSchema = "";
 					currentConnection.dynamicrules = "";
-					foreach (Statement stat in currentConnection.statements)
+					foreach (Statement stat in currentConnection.statements.Values)
 					{
 						stat.Close();
 						stat.Dispose();
-						currentConnection.statements.Remove(stat);
 					}
-					// The database connection is closed and reopened to reset its session state.
+					currentConnection.statements.Clear();
+					// The database connection is closed and reopened to reset its session state; the
+					// transaction that the connection held is begun again on it.
 					currentConnection.dbConnection.Close();
 					currentConnection.dbConnection.Open();
+					if (!currentConnection.autoCommitMode)
+						currentConnection.ResetTransaction(errorHandler);
 					break;
 
 				case SQLA_TYPE_COMMIT_WORK2:
@@ -1623,7 +1626,7 @@ namespace WeldeTix
 								isRowsetCursor = true;
 							}
 						}
-						if (text.IndexOf("/*") > 0 && text.IndexOf("*/") > 0)
+						if (text.IndexOf("/*") >= 0 && text.IndexOf("*/") > 0)
 						{
 							if (text.IndexOf(" scroll", StringComparison.OrdinalIgnoreCase) > 0 &&
 								text.IndexOf("*/") > text.IndexOf(" scroll", StringComparison.OrdinalIgnoreCase))
