@@ -157,9 +157,9 @@ namespace WeldeTix
 		short sqltype, int sqllen, Reference sqlind, int arraysize)
 		{
 			short ind = 0;
-			// This goes straight to sqlagetvdecimal, so the GET DIAGNOSTICS queue read in
-			// adoagetvdecimal is not consulted on this path.
-			decimal retVal = this.sqlagetvdecimal(sqlda_id, sqlvar_index, sqltype, sqllen, ref ind, arraysize);
+			// This goes through adoagetvdecimal, so the GET DIAGNOSTICS queue is consulted on
+			// this path too.
+			decimal retVal = this.adoagetvdecimal(sqlda_id, sqlvar_index, sqltype, sqllen, ref ind, arraysize);
 			sqlind.Put2Comp5(swap_bytes((ushort)ind));
 			return retVal;
 		}
