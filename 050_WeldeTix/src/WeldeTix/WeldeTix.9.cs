@@ -1282,7 +1282,7 @@ namespace WeldeTix
                             return res;
                         }
                         // Binary values are cut to sqllen bytes instead of being converted to a
-                        // string. sqlind gets the truncated length, not the original one.
+                        // string. sqlind gets the original length, not the truncated one.
                         if (o is Byte[])
                         {
                             Byte[] bytes = (Byte[])o;
@@ -1299,7 +1299,7 @@ namespace WeldeTix
                                                           "01004", "IDS_SQL_MSG_1401", (sqlvar_index + 1), xCallIterationCount);
                                 errorHandler.SQLWarn0 = "W";//as per COBND02A
                                 errorHandler.SQLWarn1 = "W";//as per COBND02A
-                                sqlind = (short)bytes.Length;
+                                sqlind = (short)((Byte[])o).Length;
                             }
                             return bytes;
                         }
