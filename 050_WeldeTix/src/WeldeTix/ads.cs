@@ -1329,7 +1329,7 @@ namespace WeldeTix
                   int beginInd = lastInd;
                     for (; ; )
                     {
-                        if ((s == "") && (this.atEnd())) break;
+                        if (this.atEnd()) break;
                         if (UC_Token == s) break;
                         this.lex();
                     }
@@ -1358,7 +1358,7 @@ namespace WeldeTix
                         break;
                     }
                 }
-                if (done)
+                if (done || this.atEnd())
                     break;
                 this.lex();
             }
