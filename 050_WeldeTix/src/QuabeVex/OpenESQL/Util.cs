@@ -722,8 +722,8 @@ namespace QuabeVex.OpenESQL
 
 			// Move to our target
 			while (true) {
-				// If the target is empty..
-				if (s == "" && atEnd())
+				// At the end of input (an empty target means just that)..
+				if (atEnd())
 					break;
 
 				// Check for the target
@@ -763,7 +763,7 @@ namespace QuabeVex.OpenESQL
 						break;
 					}
 				}
-				if (end)
+				if (end || atEnd())
 					break;
 				lex();
 			}
