@@ -4,6 +4,7 @@ using System.Reflection;
 using LannoNex.Enums;
 using LannoNex.Models;
 using LannoNex.Utilities;
+using Newtonsoft.Json;
 
 namespace LannoNex.Start
 {
@@ -216,11 +217,9 @@ namespace LannoNex.Start
                             }
                             else
                                 errorFileName = logFileName;
-                            // Accents are stripped before the message is inserted as raw text
-                            // inside a JSON string. Quotes or backslashes in the message are not
-                            // escaped.
+                            // Accents are stripped, then the message is escaped as a JSON string.
                             tokenResponse.Message = Utils.RemoveAccentMark(tokenResponse.Message);
-                            Utils.WriteFile($"{{\"success\":\"false\", \"resultMessage\":\"{tokenResponse.Message}\"}}", errorDirectory, string.Format(errorFileName, (object)formatValue));
+                            Utils.WriteFile($"{{\"success\":\"false\", \"resultMessage\":{JsonConvert.ToString(tokenResponse.Message)}}}", errorDirectory, string.Format(errorFileName, (object)formatValue));
                             Utils.ShowMsg("ERROR:" + tokenResponse.Message, ConnectorEnum.MessageType.Debug, "");
                             if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                             {
@@ -259,7 +258,7 @@ namespace LannoNex.Start
                             if (AppConfigUtils.GetGlobalSettingBoolean("ShowResultMessage"))
                             {
                                 balanceResponse.Message = Utils.RemoveAccentMark(balanceResponse.Message);
-                                Utils.WriteFile($"{{\"success\":\"false\", \"resultMessage\":\"{balanceResponse.Message}\"}}", errorDirectory, string.Format(errorFileName, (object)formatValue));
+                                Utils.WriteFile($"{{\"success\":\"false\", \"resultMessage\":{JsonConvert.ToString(balanceResponse.Message)}}}", errorDirectory, string.Format(errorFileName, (object)formatValue));
                                 Utils.ShowMsg("ERROR:" + balanceResponse.Message, ConnectorEnum.MessageType.Debug, "");
                             }
                             if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
@@ -301,7 +300,7 @@ namespace LannoNex.Start
                             else
                                 errorFileName = logFileName;
                             tokenResponse.Message = Utils.RemoveAccentMark(tokenResponse.Message);
-                            Utils.WriteFile($"{{\"success\":\"false\", \"resultMessage\":\"{tokenResponse.Message}\"}}", errorDirectory, string.Format(errorFileName, (object)formatValue));
+                            Utils.WriteFile($"{{\"success\":\"false\", \"resultMessage\":{JsonConvert.ToString(tokenResponse.Message)}}}", errorDirectory, string.Format(errorFileName, (object)formatValue));
                             Utils.ShowMsg("ERROR:" + tokenResponse.Message, ConnectorEnum.MessageType.Debug, "");
                             if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                             {
@@ -335,7 +334,7 @@ namespace LannoNex.Start
                             if (AppConfigUtils.GetGlobalSettingBoolean("ShowResultMessage"))
                             {
                                 clientResponse.Message = Utils.RemoveAccentMark(clientResponse.Message);
-                                Utils.WriteFile($"{{\"success\":\"false\", \"resultMessage\":\"{clientResponse.Message}\"}}", errorDirectory, string.Format(errorFileName, (object)formatValue));
+                                Utils.WriteFile($"{{\"success\":\"false\", \"resultMessage\":{JsonConvert.ToString(clientResponse.Message)}}}", errorDirectory, string.Format(errorFileName, (object)formatValue));
                                 Utils.ShowMsg("ERROR:" + clientResponse.Message, ConnectorEnum.MessageType.Debug, "");
                             }
                             if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
@@ -376,7 +375,7 @@ namespace LannoNex.Start
                             else
                                 errorFileName = logFileName;
                             encodingResponse.Message = Utils.RemoveAccentMark(encodingResponse.Message);
-                            Utils.WriteFile($"{{\"success\":\"false\", \"resultMessage\":\"{encodingResponse.Message}\"}}", errorDirectory, string.Format(errorFileName, (object)formatValue));
+                            Utils.WriteFile($"{{\"success\":\"false\", \"resultMessage\":{JsonConvert.ToString(encodingResponse.Message)}}}", errorDirectory, string.Format(errorFileName, (object)formatValue));
                             Utils.ShowMsg("ERROR:" + encodingResponse.Message, ConnectorEnum.MessageType.Debug, "");
                             if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                             {
@@ -415,7 +414,7 @@ namespace LannoNex.Start
                             else
                                 errorFileName = logFileName;
                             xmlResponse.Message = Utils.RemoveAccentMark(xmlResponse.Message);
-                            Utils.WriteFile($"{{\"success\":\"false\", \"resultMessage\":\"{xmlResponse.Message}\"}}", errorDirectory, string.Format(errorFileName, (object)formatValue));
+                            Utils.WriteFile($"{{\"success\":\"false\", \"resultMessage\":{JsonConvert.ToString(xmlResponse.Message)}}}", errorDirectory, string.Format(errorFileName, (object)formatValue));
                             Utils.ShowMsg("ERROR:" + xmlResponse.Message, ConnectorEnum.MessageType.Debug, "");
                             if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                             {
