@@ -2,6 +2,7 @@ using briteTec.Models;
 using briteTec.Services;
 using briteTec.Utilities;
 using System;
+using System.Web;
 using System.Web.Script.Serialization;
 using static briteTec.Enums.ConnectorEnum;
 
@@ -52,7 +53,7 @@ namespace briteTec.Processes
 
                 if (!validationResponse.Success)
                 {
-                    Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"" + validationResponse.Message + "\"}", "", string.Format(resultFileName, string.Empty));
+                    Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"" + HttpUtility.JavaScriptStringEncode(validationResponse.Message) + "\"}", "", string.Format(resultFileName, string.Empty));
                     Utils.ShowMsg("ERROR:" + validationResponse.Message, MessageType.Debug, "");
                     Environment.Exit(ExitCode.AuthorizationError.GetHashCode());
                 }
@@ -67,7 +68,7 @@ namespace briteTec.Processes
                 // then holds the message and the URL that was called.
                 if (validationResponse.Token == null || validationResponse.Token.Equals(Null.NullString))
                 {
-                    Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"Error generando el token - " + validationResponse.Message + "Url: " + validationResponse.Url + "\"}", "", string.Format(resultFileName, string.Empty));
+                    Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"" + HttpUtility.JavaScriptStringEncode("Error generando el token - " + validationResponse.Message + "Url: " + validationResponse.Url) + "\"}", "", string.Format(resultFileName, string.Empty));
                     Utils.ShowMsg("ERROR: Generando el token - " + validationResponse.Message + "Url: " + validationResponse.Url, MessageType.Debug, "");
                     Environment.Exit(ExitCode.TokenGenerationError.GetHashCode());
                 }
