@@ -5,6 +5,7 @@ using briteTec.Services;
 using briteTec.Utilities;
 using System;
 using System.IO;
+using System.Web;
 
 namespace briteTec.Start
 {
@@ -436,11 +437,10 @@ namespace briteTec.Start
                 //Write Result
                 if (parameters.ErrorPath != "")
                 {
-                    // The JSON is built by concatenation, so a double quote or backslash in
-                    // Message is written without escaping. success is written as a quoted string,
-                    // "true" or "false". The file name comes from resultModel.documentName, for
-                    // example "result.txt" when it is empty.
-                    _logservice.WriteFile("{\"success\":\"" + resultModel.Success.ToString().ToLower() + "\", \"resultMessage\":\"" + resultModel.Message + "\"}", Path.GetDirectoryName(parameters.ErrorPath), string.Format(ResultName, resultModel.documentName));
+                    // The JSON is built by concatenation, with Message escaped. success is written
+                    // as a quoted string, "true" or "false". The file name comes from
+                    // resultModel.documentName, for example "result.txt" when it is empty.
+                    _logservice.WriteFile("{\"success\":\"" + resultModel.Success.ToString().ToLower() + "\", \"resultMessage\":\"" + HttpUtility.JavaScriptStringEncode(resultModel.Message) + "\"}", Path.GetDirectoryName(parameters.ErrorPath), string.Format(ResultName, resultModel.documentName));
                     // The ternary binds tighter than the concatenation, so on success only "OK: "
                     // is logged, without the message.
                     _logservice.ShowMsg(resultModel.Success ? "OK: " : "ERROR: " + resultModel.Message, ConnectorEnum.MessageType.Debug);
