@@ -7,6 +7,7 @@ using EnvioMail.Models;
 using EnvioMail.Enums;
 
 using EnvioMail.Processes;
+using Newtonsoft.Json;
 
 namespace EnvioMail.Start
 {
@@ -383,9 +384,8 @@ namespace EnvioMail.Start
 
                             tokenResponse.Message = Utils.RemoveAccentMark(tokenResponse.Message);
                             
-                            // The message is put into the JSON without escaping, so accents are
-                            // removed first and any quote in it would break the JSON.
-                            Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"" + tokenResponse.Message + "\"}", fileDirToken, string.Format(fileNameToken, res));
+                            // Accents are removed first, then the message is escaped as a JSON string.
+                            Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":" + JsonConvert.ToString(tokenResponse.Message) + "}", fileDirToken, string.Format(fileNameToken, res));
 
                             Utils.ShowMsg("ERROR:" + tokenResponse.Message, ConnectorEnum.MessageType.Debug, "");
 
