@@ -54,7 +54,7 @@ namespace Actualizate.Tests
                 }
             }
 
-            Assert.Contains("\"StatusDay\":false", File.ReadAllText(Path.Combine(Bin, "ActualizateError.txt")));
+            Assert.Contains("\\\"StatusDay\\\":false", File.ReadAllText(Path.Combine(Bin, "ActualizateError.txt")));
             Assert.Empty(Directory.GetFiles(Path.Combine(dir, "Release")));
             Assert.Empty(Directory.GetFiles(Path.Combine(dir, "Update")));
         }

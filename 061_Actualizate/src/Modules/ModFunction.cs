@@ -306,7 +306,7 @@ namespace Actualizate.Modules
             VarGlobal.ErrorPath = $"{VarGlobal.appPath}{VarGlobal.appName}Error.txt";
             VarGlobal.ActualizateErrorPath1 = Path.GetDirectoryName(VarGlobal.ErrorPath);
             VarGlobal.enameFilePath1 = Path.GetFileName(VarGlobal.ErrorPath);
-            WriteFile("{\"success\":\"false\", \"resultMessage\":\"" + RemoveAccentMark(Cadena) + "\"}", VarGlobal.ActualizateErrorPath1, VarGlobal.enameFilePath1);
+            WriteFile("{\"success\":\"false\", \"resultMessage\":" + Newtonsoft.Json.JsonConvert.ToString(RemoveAccentMark(Cadena)) + "}", VarGlobal.ActualizateErrorPath1, VarGlobal.enameFilePath1);
             ShowMsg("Actualizate-HandleError: " + Cadena, ConnectorEnum.MessageType.Debug);
             if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
             {
