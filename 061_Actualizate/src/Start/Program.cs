@@ -237,9 +237,8 @@ namespace Actualizate.Start
             }
             response.Message = Utils.RemoveAccentMark(response.Message);
 
-            // The message is not JSON-escaped; a quote or backslash in it makes the status file
-            // invalid JSON.
-            Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"" + vSerialClienteX.Trim() + response.Message + "\"}", ActualizateErrorPath, string.Format(enameFilePath, VarGlobal.documentName));
+            // The message is JSON-escaped so the status file stays valid JSON.
+            Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":" + Newtonsoft.Json.JsonConvert.ToString(vSerialClienteX.Trim() + response.Message) + "}", ActualizateErrorPath, string.Format(enameFilePath, VarGlobal.documentName));
             Utils.ShowMsg("ERROR: " + response.Message, ConnectorEnum.MessageType.Debug);
             if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
             {
