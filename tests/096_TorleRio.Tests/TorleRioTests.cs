@@ -2,7 +2,10 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization.Json;
 using System.Text;
+using System.Xml;
+using System.Xml.Linq;
 using ClosedXML.Excel;
 using Xunit;
 
@@ -153,6 +156,16 @@ namespace TorleRio.Tests
 
             string error = Directory.GetFiles(dir, "TorleRioError*.txt").Single();
             Assert.Contains("El Archivo de datos no existe", File.ReadAllText(error));
+        }
+
+        [Fact]
+        public void ErrorFileStaysJsonWhenTheMessageHoldsAQuote()
+        {
+            Assert.Equal(3, Run("ExportarInterfase;" + PathOf("plano\\\"0042") + ";" + PathOf("salida") + ";S;S"));
+
+            byte[] error = File.ReadAllBytes(Directory.GetFiles(dir, "TorleRioError*.txt").Single());
+            using (XmlDictionaryReader json = JsonReaderWriterFactory.CreateJsonReader(error, XmlDictionaryReaderQuotas.Max))
+                Assert.EndsWith(PathOf("plano\"0042"), XElement.Load(json).Element("resultMessage").Value);
         }
 
         [Fact]

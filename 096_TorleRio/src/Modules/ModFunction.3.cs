@@ -441,8 +441,7 @@ namespace TorleRio.Modules
         /// <summary>
         /// Final error path: closes Excel when VarGlobal.intOpenExc is 0, writes the message as a
         /// JSON error file beside the temporary path, traces it, then ends the process. It never
-        /// returns. Cadena goes into the JSON unescaped, so quotes or backslashes in it make the
-        /// file invalid JSON.
+        /// returns. Cadena is escaped, so the file stays valid JSON.
         /// </summary>
         public static void HandleError(string Cadena, int ExitCode, StreamWriter oWriter1)
         {
@@ -468,7 +467,7 @@ namespace TorleRio.Modules
                 VarGlobal.enameFilePath1 = VarGlobal.resultFileName;
             }
 
-            Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"" + Cadena + "\"}",
+            Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"" + System.Web.HttpUtility.JavaScriptStringEncode(Cadena) + "\"}",
                                      VarGlobal.TorleRioErrorPath1, string.Format(VarGlobal.enameFilePath1, Null.NullString));
 
             // The writer is closed before the trace is written, so the trace write goes to a
