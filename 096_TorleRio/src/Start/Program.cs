@@ -309,13 +309,13 @@ namespace TorleRio.Start
                 enameFilePath = VarGlobal.resultFileName;
             }
 
-            // Accents are removed and '|' is replaced before the message goes into the JSON text.
-            // Quotes in the message are not escaped.
+            // Accents are removed and '|' is replaced before the message is escaped into the JSON
+            // text.
             response.Message = Utils.RemoveAccentMark(response.Message);
 
             // The error file name holds no placeholder, so documentName has no effect on the file
             // name.
-            Utils.WriteFile(@"{""success"":""false"", ""resultMessage"":""" + vFuncionEjecuX.Trim() + response.Message + @"""}", TorleRioErrorPath, string.Format(enameFilePath, VarGlobal.documentName));
+            Utils.WriteFile(@"{""success"":""false"", ""resultMessage"":""" + System.Web.HttpUtility.JavaScriptStringEncode(vFuncionEjecuX.Trim() + response.Message) + @"""}", TorleRioErrorPath, string.Format(enameFilePath, VarGlobal.documentName));
             Utils.ShowMsg("ERROR: " + response.Message, ConnectorEnum.MessageType.Debug);
 
             if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
