@@ -287,12 +287,11 @@ namespace eConnectorPeru.Start
             {
                 enameFilePath = VarGlobal.resultFileName;
             }
-            // Accent marks are removed before the message is embedded in the JSON text. Quotes or
-            // backslashes in the message are not escaped.
+            // Accent marks are removed before the message is escaped into the JSON text.
             response.Message = eConnectorPeru.Utilities.Utils.RemoveAccentMark(response.Message);
             // The error file name is used as a format string, so a "{0}" in it is replaced by the
             // document name. With the default result file name there is no placeholder to fill.
-            Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"" + vFuncionEjecuX.Trim() + response.Message + "\", \"MessageAnswer\":\"" + response.ExitCode.ToString() + "-" + response.MessageAnswer + "\"}", eConnectorPeruErrorPath, string.Format(enameFilePath, VarGlobal.documentName));
+            Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"" + System.Web.HttpUtility.JavaScriptStringEncode(vFuncionEjecuX.Trim() + response.Message) + "\", \"MessageAnswer\":\"" + response.ExitCode.ToString() + "-" + System.Web.HttpUtility.JavaScriptStringEncode(response.MessageAnswer) + "\"}", eConnectorPeruErrorPath, string.Format(enameFilePath, VarGlobal.documentName));
             Utils.ShowMsg("ERROR: " + response.Message, ConnectorEnum.MessageType.Debug, "");
             if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
             {
@@ -321,7 +320,7 @@ namespace eConnectorPeru.Start
                 enameFilePath = VarGlobal.resultFileName;
             }
             response.Message = eConnectorPeru.Utilities.Utils.RemoveAccentMark(response.Message);
-            Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"" + vFuncionEjecuX.Trim() + response.Message + "\", \"MessageTech\":\"" + response.ExitCode.ToString() + "-" + response.MessageTech + "\"}", eConnectorPeruErrorPath, string.Format(enameFilePath, VarGlobal.documentName));
+            Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"" + System.Web.HttpUtility.JavaScriptStringEncode(vFuncionEjecuX.Trim() + response.Message) + "\", \"MessageTech\":\"" + response.ExitCode.ToString() + "-" + System.Web.HttpUtility.JavaScriptStringEncode(response.MessageTech) + "\"}", eConnectorPeruErrorPath, string.Format(enameFilePath, VarGlobal.documentName));
             Utils.ShowMsg("ERROR: " + response.Message, ConnectorEnum.MessageType.Debug, "");
             if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
             {
