@@ -132,10 +132,10 @@ namespace FenvoTia
                 enameFilePath = VarGlobal.resultFileName;
             }
 
-            // Accents are stripped and "|" becomes "." before the message is embedded in the
+            // Accents are stripped and "|" becomes "." before the message is escaped into the
             // hand-built JSON string.
             response.Message = Utils.RemoveAccentMark(response.Message);
-            Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"" + vFuncionEjecuX.Trim() + response.Message + "\"}", FenvoTiaErrorPath, string.Format(enameFilePath, VarGlobal.documentName));
+            Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"" + System.Web.HttpUtility.JavaScriptStringEncode(vFuncionEjecuX.Trim() + response.Message) + "\"}", FenvoTiaErrorPath, string.Format(enameFilePath, VarGlobal.documentName));
             Utils.ShowMsg("ERROR: " + response.Message, ConnectorEnum.MessageType.Debug, "");
 
             if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
