@@ -638,7 +638,7 @@ namespace FenvoTia.Modules
         /// <summary>
         /// Writes a JSON-like error file next to vPathTempo, with a millisecond timestamp in its
         /// name, then closes the trace writer and ends the process. It never returns. Cadena is
-        /// inserted without escaping, so quotes in the message produce invalid JSON.
+        /// escaped, so the file stays valid JSON.
         /// </summary>
         public static void HandleError(string Cadena, int ExitCode, StreamWriter oWriter1)
         {
@@ -656,7 +656,7 @@ namespace FenvoTia.Modules
             {
                 VarGlobal.enameFilePath1 = VarGlobal.resultFileName;
             }
-            Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"" + Cadena + "\"}",
+            Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"" + System.Web.HttpUtility.JavaScriptStringEncode(Cadena) + "\"}",
                 VarGlobal.FenvoTiaErrorPath1,
                 string.Format(VarGlobal.enameFilePath1, Null.NullString));
 
