@@ -684,8 +684,8 @@ namespace DianXML.Modules
             {
                 VarGlobal.enameFilePath1 = VarGlobal.resultFileName;
             }
-            // The message is inserted as it is into a JSON-like line with success set to "false".
-            Utils.WriteFile($"{{\"success\":\"false\", \"resultMessage\":\"{(Cadena)}\"}}",
+            // The message is escaped into a JSON line with success set to "false".
+            Utils.WriteFile($"{{\"success\":\"false\", \"resultMessage\":\"{System.Web.HttpUtility.JavaScriptStringEncode(Cadena)}\"}}",
                 VarGlobal.DianXMLErrorPath1, string.Format(VarGlobal.enameFilePath1, Null.NullString));
             Utils.ShowMsg($"DianXML-HandleError: " + Cadena, ConnectorEnum.MessageType.Debug);
             oWriter1.Close();
