@@ -459,7 +459,7 @@ namespace ConnectAzure.Modules
             {
                 VarGlobal.enameFilePath1 = VarGlobal.resultFileName;
             }
-            Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"" + Cadena + "\"}", VarGlobal.ConnectAzureErrorPath1, string.Format(VarGlobal.enameFilePath1, Null.NullString));
+            Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"" + System.Web.HttpUtility.JavaScriptStringEncode(Cadena) + "\"}", VarGlobal.ConnectAzureErrorPath1, string.Format(VarGlobal.enameFilePath1, Null.NullString));
             Utils.ShowMsg("ConnectAzure-HandleError: " + Cadena, ConnectorEnum.MessageType.Debug, "");
             if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
             {
