@@ -233,7 +233,7 @@ namespace ConnectAzure
             // The message is placed directly after the container name with no separator.
             // documentName is empty at this point, so the format only matters if the file name
             // holds a {0} placeholder.
-            Utilities.Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"" + vContenedorNameX.Trim() + response.Message + "\"}", ConnectAzureErrorPath, string.Format(enameFilePath, Models.VarGlobal.documentName));
+            Utilities.Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"" + System.Web.HttpUtility.JavaScriptStringEncode(vContenedorNameX.Trim() + response.Message) + "\"}", ConnectAzureErrorPath, string.Format(enameFilePath, Models.VarGlobal.documentName));
             Utilities.Utils.ShowMsg("ERROR: " + response.Message, C.MessageType.Debug);
             if (Utilities.AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
             {
