@@ -130,10 +130,10 @@ namespace SelnoNix.Start
                             // the exit code and the trace.
                             if (Utilities.AppConfigUtils.GetGlobalSettingBoolean("ShowResultMessage"))
                             {
-                                // Accent marks are removed before the message is put into the JSON
-                                // text.
+                                // Accent marks are removed before the message is escaped into the
+                                // JSON text.
                                 oRespuesta.Message = Utils.RemoveAccentMark(oRespuesta.Message);
-                                Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"" + oRespuesta.Message + "\"}", sRutaArchivo, string.Format(sNombreArchivo, sIdArchivo));
+                                Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"" + System.Web.HttpUtility.JavaScriptStringEncode(oRespuesta.Message) + "\"}", sRutaArchivo, string.Format(sNombreArchivo, sIdArchivo));
                                 Utils.ShowMsg("ERROR:" + oRespuesta.Message, SelnoNixEnum.MessageType.Debug, "");
                             }
                             if (Utilities.AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
