@@ -688,7 +688,7 @@ namespace DianXML.Modules
             Utils.WriteFile($"{{\"success\":\"false\", \"resultMessage\":\"{System.Web.HttpUtility.JavaScriptStringEncode(Cadena)}\"}}",
                 VarGlobal.DianXMLErrorPath1, string.Format(VarGlobal.enameFilePath1, Null.NullString));
             Utils.ShowMsg($"DianXML-HandleError: " + Cadena, ConnectorEnum.MessageType.Debug);
-            oWriter1.Close();
+            oWriter1.Flush();
             if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
             {
                 string content = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), $"DianXML-HandleError: ", Cadena);
