@@ -662,13 +662,11 @@ namespace FenvoTia.Modules
 
             Utils.ShowMsg($"FenvoTia-HandleError: " + Cadena, ConnectorEnum.MessageType.Debug, "");
 
-            oWriter1.Close();
+            oWriter1.Flush();
 
             if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
             {
                 string msgList = $@"{String.Format("{0} => title:{1} -- msg:{2}", System.DateTime.Now.ToString("HH:mm:ss"), "FenvoTia-HandleError: ", Cadena)}";
-                // By this point oWriter1 has already been closed above, so this trace write goes
-                // to a closed writer.
                 Utils.WriteFileTrace(oWriter1, msgList);
             }
             oWriter1.Close();
