@@ -470,11 +470,10 @@ namespace TorleRio.Modules
             Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"" + System.Web.HttpUtility.JavaScriptStringEncode(Cadena) + "\"}",
                                      VarGlobal.TorleRioErrorPath1, string.Format(VarGlobal.enameFilePath1, Null.NullString));
 
-            // The writer is closed before the trace is written, so the trace write goes to a
-            // closed writer; the second Close has no further effect.
+            // The writer is closed after the trace is written.
             Utils.ShowMsg("TorleRio-HandleError: " + Cadena, ConnectorEnum.MessageType.Debug, "");
 
-            oWriter1.Close();
+            oWriter1.Flush();
 
             if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
             {
