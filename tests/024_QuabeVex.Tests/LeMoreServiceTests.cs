@@ -129,6 +129,11 @@ namespace QuabeVex.SEE.LE370.Tests
                 Reference currency = Text("    ");
                 session.Execute("CEE3MCS", new object[] { Text("GB"), currency, fc });
                 Assert.Equal("£   ", Ebcdic.GetString(currency.Bytes));
+                // a cancelled table is built again
+                session.Cancel("MFCTYDEF");
+                currency = Text("    ");
+                session.Execute("CEE3MCS", new object[] { Text("GB"), currency, fc });
+                Assert.Equal("£   ", Ebcdic.GetString(currency.Bytes));
                 Reference picture = Text(new string(' ', 80));
                 session.Execute("CEEFMDA", new object[] { Text("US"), picture, fc });
                 Assert.Equal("MM/DD/YY", Ebcdic.GetString(picture.Bytes).TrimEnd());
@@ -150,12 +155,23 @@ namespace QuabeVex.SEE.LE370.Tests
                 Reference fc = new Reference(new byte[12]), result = Binary(-1, 4);
                 session.Execute("CEESIXPI", new object[] { Binary(3, 4), Binary(4, 4), fc, result });
                 Assert.Equal(81, result.Bytes[3]);
+                // 65536 squared passes the range of a fullword
+                session.Execute("CEESIXPI", new object[] { Binary(65536, 4), Binary(2, 4), fc, result });
+                Assert.Equal(Token(2, 2001, 0x51), fc.Bytes);
                 session.Execute("CEESIXPI", new object[] { Binary(100000, 4), Binary(5, 4), fc, result });
                 Assert.Equal(Token(2, 2001, 0x51), fc.Bytes);
 
                 double argument = -2.5, log = 1;
                 new CEEMATH().CEESDLOG(ref argument, fc, ref log);
                 Assert.Equal(Token(2, 2006, 0x51), fc.Bytes);
+
+                double nearest = 0;
+                argument = -2.2;
+                new CEEMATH().CEESDNWN(ref argument, fc, ref nearest);
+                Assert.Equal(-2.0, nearest);
+                float single = -2.7f, singleNearest = 0;
+                new CEEMATH().CEESSNWN(ref single, fc, ref singleNearest);
+                Assert.Equal(-3.0f, singleNearest);
             });
         }
 

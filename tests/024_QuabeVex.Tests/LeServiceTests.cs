@@ -140,6 +140,7 @@ namespace QuabeVex.SEE.LE370.Tests
         [InlineData("CEESICLR", 15, 0, 14)]
         [InlineData("CEESISHF", 3, 4, 48)]
         [InlineData("CEESISHF", -16, -2, 0x3FFFFFFC)]   // a right shift brings in zeros
+        [InlineData("CEESISHF", -16, 0, -16)]
         public void BitServicesWorkOnBitNumbersOfAFullword(string service, int value, int bit, int expected)
         {
             Run(session =>
@@ -240,6 +241,26 @@ namespace QuabeVex.SEE.LE370.Tests
         }
 
         [Theory]
+        [InlineData("CEEDATE", "ZD")]
+        [InlineData("CEEDATM", "ZD")]
+        [InlineData("CEEDATM", "ZH")]
+        public void AnElementIsCutAtTheEndOfTheResult(string service, string element)
+        {
+            Run(session =>
+            {
+                string picture = new string('-', 79) + element;
+                byte[] pictureBytes = new byte[picture.Length + 2];
+                pictureBytes[1] = (byte)picture.Length;
+                Ebcdic.GetBytes(picture, 0, picture.Length, pictureBytes, 2);
+                Reference output = new Reference(new byte[80]), fc = new Reference(new byte[12]);
+                Reference time = service == "CEEDATE" ? Binary4(160004) : new Reference(BitConverter.GetBytes(160004 * 86400.0 + 13 * 3600));
+                Assert.Equal(0, session.Execute(service, new object[] { time, new Reference(pictureBytes), output, fc }));
+                Assert.Equal(new string('-', 79) + "1", Ebcdic.GetString(output.Bytes));
+                Assert.Equal(new byte[12], fc.Bytes);
+            });
+        }
+
+        [Theory]
         [InlineData(0, "YYYY", 2512)]               // CEE2EG: no such Lilian day
         [InlineData(1, "no element", 2518)]         // CEE2EM: the picture holds no element
         public void CeedateSetsTheFeedbackCodeOfABadDayOrPicture(int lilian, string picture, int message)
@@ -288,6 +309,7 @@ namespace QuabeVex.SEE.LE370.Tests
         [InlineData("2020-11-10 13:05:07.250", "YYYY-MM-DD HH:MI:SS.999", 160004 * 86400.0 + 47107.25)]
         [InlineData("  Nov 10, 2020 1:05:07 PM", "Mmm DD, YYYY HH:MI:SS AP", 160004 * 86400.0 + 47107)]   // leading blanks, a one-digit hour
         [InlineData("XI   10 20", "RRRR DD YY", 160004 * 86400.0)]
+        [InlineData("10 XI  2020", "DD RRRZYYYY", 160004 * 86400.0)]
         [InlineData("13:05", "HH:MI", 47100.0)]                  // no date: the seconds since midnight
         public void CeesecsGivesTheLilianSecondsOfATimestamp(string timestamp, string picture, double seconds)
         {
@@ -431,6 +453,7 @@ namespace QuabeVex.SEE.LE370.Tests
 
         [Theory]
         [InlineData(-5, 3, 2)]      // the difference of the magnitudes, in either order
+        [InlineData(int.MinValue, int.MinValue, 0)]
         public void CeesidimGivesThePositiveDifference(int a, int b, int expected)
         {
             Run(session =>

@@ -86,6 +86,29 @@ namespace QuabeVex.IDE.Util.Tests
             Assert.Equal(string.Empty, client.GetImageId("app:1"));
             Assert.Contains(logger.Errors, e => e.StartsWith("The docker.exe command was not found."));
         }
+
+        [Fact]
+        public void BuildCommandLine_KeepsAContextPathWithSpacesAsOneArgument()
+        {
+            var context = new ImageBuildContext("/src/my app/Dockerfile", "/src/my app", "app:1", null, null);
+
+            Assert.EndsWith("--tag app:1 \"/src/my app\"", context.GetBuildCommandLine());
+        }
+    }
+
+    public class PreprocessorUtilsTests
+    {
+        [Fact]
+        public void AnInstalledPreprocessorMissingFromTheRegistryIsNotUnstackable()
+        {
+            var list = new System.ComponentModel.BindingList<QuabeVex.IDE.Util.Preprocessors.Preprocessor>
+            {
+                new QuabeVex.IDE.Util.Preprocessors.Preprocessor("Acme", "PP1", "acme", "P(acmepp)", string.Empty, true, true, true)
+            };
+            var utils = QuabeVex.IDE.Util.Preprocessors.PreprocessorUtils.Instance;
+
+            Assert.False(utils.IsPPDirectiveContainsUnstackable(utils.GetXMLPropertyFromList(list)));
+        }
     }
 
     public class COFFReaderTests
