@@ -180,6 +180,7 @@ namespace QuabeVex.COBOL.CodeDom
 			SetupFormatHeader(e);
 			GenerateExpression(e);
 			w.Write(_outputLine.ToString());
+			_outputLine.Length = 0;
 		}
 
 		[PermissionSet(SecurityAction.LinkDemand, Name = "FullTrust")]
@@ -491,11 +492,13 @@ namespace QuabeVex.COBOL.CodeDom
 			{
 				if(member is CodeTypeDeclaration)
 				{
-					// _internalClassname is overwritten by each nested GenerateType and is
-					// restored afterwards for the enclosing type.
+					// _internalClassname and _classType are overwritten by each nested GenerateType
+					// and are restored afterwards for the enclosing type.
 					string save_INTERNAL_TYPENAME = _internalClassname;
+					ClassType save_classType = _classType;
 					GenerateType((CodeTypeDeclaration)member);
 					_internalClassname = save_INTERNAL_TYPENAME;
+					_classType = save_classType;
 				}
 			}
 		}
@@ -542,7 +545,7 @@ namespace QuabeVex.COBOL.CodeDom
 				typeReference = nameSpaceName + parentClassName + "+" + ctd.Name;
 			}
 			// "Name" typeDecl - for when we declare the class name
-			if (escapedIdentifier != null && typeName != null && !_cobolClassesTypeDeclNames.ContainsValue(escapedIdentifier))
+			if (escapedIdentifier != null && typeName != null && !_cobolClassesTypeDeclNames.ContainsKey(escapedIdentifier))
 			{
 				_cobolClassesTypeDeclNames.Add(escapedIdentifier, typeName);
 				if (escapedIdentifier != ctd.Name)
@@ -551,7 +554,7 @@ namespace QuabeVex.COBOL.CodeDom
 				}
 			}
 			// "Name" typeRef - for when we reference the class name anywhere else (method calls, inherits, etc)
-			if (escapedIdentifier != null && typeReference != null && !_cobolClassesTypeReferenceNames.ContainsValue(escapedIdentifier))
+			if (escapedIdentifier != null && typeReference != null && !_cobolClassesTypeReferenceNames.ContainsKey(escapedIdentifier))
 			{
 				_cobolClassesTypeReferenceNames.Add(escapedIdentifier, typeReference);
 				if (escapedIdentifier != ctd.Name)
@@ -1724,7 +1727,7 @@ namespace QuabeVex.COBOL.CodeDom
 				NewLine();
 				this.UpIndent();
 				this.GenerateStatements(statement.Statements);
-				if(changeValue != null)
+				if(inc != null)
 				{
 					GenerateStatement(inc);
 				}
@@ -2426,8 +2429,9 @@ namespace QuabeVex.COBOL.CodeDom
 				// Getter and setter locals share one local-storage section. The tracker is dropped
 				// before the accessor bodies are written.
 				_msTracker = new MethodStorageTracker() { GeneratingLocalStorage = true };
-				GenerateMethodWorkingStorage(PreParseStatements(prop.GetStatements));
-				GenerateMethodWorkingStorage(PreParseStatements(prop.SetStatements));
+				CodeStatementCollection accessorStatements = PreParseStatements(prop.GetStatements);
+				accessorStatements.AddRange(PreParseStatements(prop.SetStatements));
+				GenerateMethodWorkingStorage(accessorStatements);
                 _msTracker.GeneratingLocalStorage = false;
 				GenerateLinkage(prop.Parameters, prop.Type);
 				_msTracker.Clear();
@@ -3900,16 +3904,19 @@ namespace QuabeVex.COBOL.CodeDom
             string textForThisLine = lineText.Substring(0,lineLength);
             // break at the last white space when it lies beyond the start of the content area
             int loc = GetIndexOfLastWhiteSpace(textForThisLine);
+            bool bSkipSeparator = false;
 
             if (loc > STARTING_POSITION_OF_CONTENT)
             {
                 textForThisLine = textForThisLine.Substring(0, loc);
+                bSkipSeparator = true;
             }
             // omit a trailing ampersand, the next line starts a new string literal
             loc = GetIndexOfTrailingAmpersand(textForThisLine);
             if (loc > STARTING_POSITION_OF_CONTENT)
             {
                 textForThisLine = textForThisLine.Substring(0, loc-1);
+                bSkipSeparator = true;
             }
             
             // An odd count of plain quotes means the literal's open or closed state flips within
@@ -3931,9 +3938,10 @@ namespace QuabeVex.COBOL.CodeDom
 	                bInString = false;
 	            }
 	        }
-            // The extra character skipped is the whitespace at the break point. The next chunk
-            // therefore starts right after it, and the separator is not repeated.
-            int breakPoint = textForThisLine.Length + 1; 
+            // When the chunk was cut at a separator outside a literal, one extra character is
+            // skipped: the whitespace at the break point. The next chunk therefore starts right
+            // after it, and the separator is not repeated. Whitespace inside a literal is kept.
+            int breakPoint = textForThisLine.Length + ((bSkipSeparator && !bInString) ? 1 : 0); 
             sb.Append(textForThisLine);
             if (bInString)
             {
@@ -4535,7 +4543,7 @@ namespace QuabeVex.COBOL.CodeDom
 						if(expr != null)
 						{
 							statement = new CodeAssignStatement(cas.Left, expr);
-							return false;
+							return true;
 						}
 						return true;
 					}

@@ -44,6 +44,68 @@ public class GeneratorTests
         Assert.StartsWith("set return-item to " + cobol + "\n", writer.ToString().Trim());
     }
 
+    // A literal too long for one line, with no space to break at, is closed and reopened on the
+    // next line with "& \"". Every character of it must be kept across the break.
+    [Fact]
+    public void LongLiteralKeepsEveryCharacterAcrossTheLineBreak()
+    {
+        string literal = new string('a', 200) + new string('b', 200);
+        var writer = new StringWriter();
+        new COBOLCodeProvider().GenerateCodeFromStatement(new CodeMethodReturnStatement(new CodePrimitiveExpression(literal)), writer, new CodeGeneratorOptions());
+        string[] lines = writer.ToString().Split('\n');
+        Assert.StartsWith("set return-item to \"", lines[0].Trim());
+        Assert.StartsWith("& \"", lines[1].Trim());
+        string first = lines[0].Trim().Substring("set return-item to \"".Length).TrimEnd('"');
+        string second = lines[1].Trim().Substring("& \"".Length).TrimEnd('"');
+        Assert.Equal(literal, first + second);
+    }
+
+    // A literal broken at a space inside it keeps that space on the next line.
+    [Fact]
+    public void LongLiteralKeepsItsSpacesAcrossTheLineBreak()
+    {
+        var text = new System.Text.StringBuilder();
+        for (int i = 0; i < 60; i++)
+        {
+            text.Append("word" + i + " ");
+        }
+        string literal = text.ToString();
+        var writer = new StringWriter();
+        new COBOLCodeProvider().GenerateCodeFromStatement(new CodeMethodReturnStatement(new CodePrimitiveExpression(literal)), writer, new CodeGeneratorOptions());
+        string[] lines = writer.ToString().Split('\n');
+        Assert.StartsWith("& \"", lines[1].Trim());
+        string first = lines[0].Trim().Substring("set return-item to \"".Length).TrimEnd('"');
+        string second = lines[1].TrimStart().Substring("& \"".Length).TrimEnd('"');
+        Assert.Equal(literal, first + second);
+    }
+
+    // A loop whose step is not "i = i + n" is written as "perform until", and its step must still
+    // run at the end of each pass, else the loop never ends.
+    [Fact]
+    public void LoopWithASnippetStepKeepsTheStep()
+    {
+        var loop = new CodeIterationStatement(new CodeSnippetStatement(""), new CodeSnippetExpression("i < 10"), new CodeSnippetStatement("add 1 to i"));
+        var writer = new StringWriter();
+        new COBOLCodeProvider().GenerateCodeFromStatement(loop, writer, new CodeGeneratorOptions());
+        string[] lines = writer.ToString().Split('\n');
+        Assert.Equal("perform until not (i < 10)", lines[0].Trim());
+        Assert.Equal("add 1 to i", lines[1].Trim());
+        Assert.Equal("end-perform", lines[2].Trim());
+    }
+
+    // One generator writes several expressions in turn; each is written once.
+    [Fact]
+    public void GeneratorWritesEachExpressionOnce()
+    {
+        var generator = new COBOLGenerator(new COBOLCodeProvider());
+        var first = new StringWriter();
+        generator.GenerateCodeFromExpression(new CodePrimitiveExpression(1), first, new CodeGeneratorOptions());
+        var second = new StringWriter();
+        generator.GenerateCodeFromExpression(new CodePrimitiveExpression(2), second, new CodeGeneratorOptions());
+        Assert.Equal("1", first.ToString());
+        Assert.Equal("2", second.ToString());
+    }
+
     // The compiler runs <COBDIR>/bin/cobol.exe with the source and a directives file, and turns its
     // "file(line,col) : error NUMBER : text" lines into CompilerErrors. The compiler here is a
     // script that answers with one such line.
