@@ -50,10 +50,10 @@ namespace QuabeVex.COBOL.CodeDom
         public bool ValidateIdentifier(string value)
         {
             Guard.ArgumentNotNull(value, "value");
-            // A reserved word is reported as a valid identifier here, before any character check.
+            // A reserved word is reported as an invalid identifier here, before any character check.
             if (LookupReservedWord(value))
             {
-                return (true);
+                return (false);
             }
             return ValidateIdentifierCharacters(value);
         }
