@@ -288,9 +288,9 @@ namespace QuabeVex.COBOL.CodeDom.Compiler
 			if (!string.IsNullOrEmpty(Directives.CompilerOptions))
 			{
 				options.Append(" " + Directives.CompilerOptions);
-				// The leading space means a copypath at the very start of the options is not
+				// A space is prefixed so a copypath at the very start of the options is also
 				// detected.
-				if (Directives.CompilerOptions.ToLower().Contains(" copypath"))
+				if ((" " + Directives.CompilerOptions).ToLower().Contains(" copypath"))
 				{
 					userHasSpecifiedCopyPath = true;
 				}
