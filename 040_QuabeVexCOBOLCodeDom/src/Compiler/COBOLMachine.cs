@@ -39,12 +39,14 @@ namespace QuabeVex.COBOL.CodeDom.Compiler
 					string majorVersion = tag.GetAttributeValue(CompilerUtil.CheckerAttributeName.checkermajor);
 					string minorVersion = tag.GetAttributeValue(CompilerUtil.CheckerAttributeName.checkerminor);
 					string revisionVersion = tag.GetAttributeValue(CompilerUtil.CheckerAttributeName.checkerrevision);
-					// The three parts are joined as text, not added, so their digit counts matter.
+					// The three parts are joined as text, not added, with minor padded to two
+					// digits and revision to five so that their digit counts line up.
 					// For example "6", "22", "66000" gives "62266000", and that passes the
 					// VERSION_NO check.
-					string ver = majorVersion + minorVersion + revisionVersion;
+					string ver;
 					try
 					{
+						ver = majorVersion + minorVersion.PadLeft(2, '0') + revisionVersion.PadLeft(5, '0');
 						// A parse failure or a value over uint range is swallowed, which leaves
 						// _checkerIsOk false. Every later tag is then ignored, and cobolsource
 						// reports the wrong checker.
