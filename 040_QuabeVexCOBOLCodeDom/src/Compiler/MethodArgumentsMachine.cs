@@ -50,7 +50,9 @@ namespace QuabeVex.COBOL.CodeDom.Compiler
 				case CheckerTagName.USING_ARG:
 				case CheckerTagName.RETURNIN_ARG:
 				// These arguments are never added as parameters.
+					break;
 				case CheckerTagName.BYREF_ARG:
+					AddParameter(tag);
 					break;
 			}
 		}
