@@ -138,11 +138,12 @@ namespace QuabeVex.COBOL.CodeDom.Compiler
 			{
 				if (GetRootLocation(lineNo, out actualLineNo))
 				{
-					if (lineNo >= List.Count)
+					if (actualLineNo >= List.Count)
 					{
 						return null;
 					}
-					String line = List[lineNo--];
+					String line = List[actualLineNo];
+					lineNo--;
 					if (String.IsNullOrEmpty(line.Trim()) && !IsComment(line))
 					{
 						continue;
@@ -168,7 +169,7 @@ namespace QuabeVex.COBOL.CodeDom.Compiler
 					{
 						// Only lines that map to the main file are kept; null is returned when
 						// none of them map.
-						tmp.Add(List[lineNo + i]);
+						tmp.Add(List[actualLineNo]);
 					}
 				}
 				if (tmp.Count == 0)
