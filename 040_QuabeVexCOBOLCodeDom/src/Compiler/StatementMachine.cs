@@ -1112,9 +1112,8 @@ namespace QuabeVex.COBOL.CodeDom.Compiler
                     cad.CreateType = new CodeTypeReference(ci2.Target.Type);
                     if (ci2.Initializers.Count > 0)
                     {
-                        // Starts at 1, so the first initializer entry is never placed in the array
-                        // creation. With entries [a, b, c], only b and c are used.
-                        for (int i = 1; i < ci2.Initializers.Count; i++)
+                        // Every initializer entry is placed in the array creation, in order.
+                        for (int i = 0; i < ci2.Initializers.Count; i++)
                         {
                             Expression init = ci2.Initializers[i] as Expression;
                             cad.Initializers.Add(BuildExpression(init));
@@ -1413,12 +1412,12 @@ namespace QuabeVex.COBOL.CodeDom.Compiler
         private void BuildPendingStatements()
         {
             // Emits every initializer still pending, meaning those not consumed by substitution.
-            // The pending list is not cleared here; InitializeArrayCreate clears it when the next
-            // array creation starts.
+            // The pending list is cleared afterwards, so no initializer is emitted twice.
             foreach (ArrayInitializer m in PendingArrayStatements)
             {
                 this.AddArrayInitializer(m);
             }
+            PendingArrayStatements.Clear();
         }
         #endregion
         #region << Push/Pop expression and Statement >
