@@ -75,7 +75,7 @@ namespace QuabeVex.COBOL.CodeDom
                 _list.Add(span);
                 // The nested file's offset is the count of lines before it in the flattened
                 // numbering; the nested file then restarts at line 1.
-                var delta = nested.FirstLine - _spanStart + offset;
+                var delta = nested.FirstLine - 1;
                 _spanStart = nested.FirstLine;
                 AddFileToMap(nested, delta);
                 _spanStart = nested.LastLine+1;
@@ -91,7 +91,7 @@ namespace QuabeVex.COBOL.CodeDom
                 span = new CopyfileSpan(nested.LastLine + 1, info.LastLine, info.FileName, offset, info.IsRoot);
                 _list.Add(span);
             }
-            else if( _spanStart < info.LastLine)
+            else if( _spanStart <= info.LastLine)
             {
                 span = new CopyfileSpan(info.FirstLine, info.LastLine, info.FileName, offset, info.IsRoot);
                 _spanStart = info.LastLine + 1;
