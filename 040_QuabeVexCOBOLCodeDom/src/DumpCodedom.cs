@@ -144,9 +144,9 @@ namespace QuabeVex.COBOL.CodeDom
                             {
                                 // Count and Capacity, and the LinePragma wrapper elements, are
                                 // only written in verbose mode.
-                                if (this._verbose == true ||
+                                if (o != null && (this._verbose == true ||
                                     (i.Name != "Count" &&
-                                     i.Name != "Capacity"))
+                                     i.Name != "Capacity")))
                                 {
                                     if (this._verbose == true ||
                                         i.Name != "LinePragma")
