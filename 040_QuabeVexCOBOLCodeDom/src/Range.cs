@@ -165,14 +165,14 @@ namespace QuabeVex.COBOL.CodeDom
 
         /// <summary>
         /// Applies the pending line changes, then clears them. For a closed range this moves the
-        /// end by the adjustment minus the length: ends 2 and 4 with an adjustment of 1 give a new
-        /// end of 2. For an open range, start 2 with an adjustment of 3 gives an end of 4.
+        /// end by the adjustment: ends 2 and 4 with an adjustment of 1 give a new
+        /// end of 5. For an open range, start 2 with an adjustment of 3 gives an end of 4.
         /// </summary>
         public void CommitAdjustment()
         {
             if (_end > -1)
             {
-                _end += _adjustment - Length;
+                _end += _adjustment;
             }
             else
             {
