@@ -94,6 +94,10 @@ namespace PDExcelFensatix.Utilities
                 if (!filePath.Trim().Equals(Null.NullString))
                     FilePath = filePath;
 
+                // A blank fileName means filePath already names the file itself.
+                if (!String.IsNullOrWhiteSpace(fileName))
+                    FilePath = String.Format("{0}\\{1}", FilePath.TrimEnd(new Char[] { '\\' }), fileName);
+
                 if (File.Exists(FilePath))
                 {
                     File.Delete(FilePath);
@@ -284,8 +288,8 @@ namespace PDExcelFensatix.Utilities
         /// </summary>
         public static string GetDocumentName(string documentName)
         {
-            if (!documentName.Contains("-") && documentName.Length > 15)
-                return documentName.Substring(0, 15);
+            if (!documentName.Contains("-"))
+                return documentName.Length > 15 ? documentName.Substring(0, 15) : documentName;
                 
 
             string[] strArrayNames = documentName.Split(new Char[] { '-' });
