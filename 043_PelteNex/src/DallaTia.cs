@@ -518,10 +518,10 @@ namespace PelteNex
                             continue;
                         }
 
-                        // An entry is skipped only when SystemComponent is present with a value
-                        // other than "1"; entries without the value and entries marked "1" both go
+                        // An entry is skipped only when SystemComponent is present with the value
+                        // "1"; entries without the value and entries with any other value both go
                         // on.
-                        if ((subkeyName.GetValue("SystemComponent") != null) && (subkeyName.GetValue("SystemComponent").ToString() != "1"))
+                        if ((subkeyName.GetValue("SystemComponent") != null) && (subkeyName.GetValue("SystemComponent").ToString() == "1"))
                         {
                             continue;
                         }

@@ -112,6 +112,41 @@ namespace PelteNex.Tests
         }
 
         [Fact]
+        public void UninstallListSkipsOnlyEntriesMarkedAsSystemComponents()
+        {
+            string regkey = @"Software\PelteNexTests" + Guid.NewGuid().ToString("N") + @"\Uninstall\";
+            using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(regkey))
+            {
+                using (var app = key.CreateSubKey("AppK24"))
+                {
+                    app.SetValue("DisplayName", "Aplicacion K24");
+                    app.SetValue("SystemComponent", 0, Microsoft.Win32.RegistryValueKind.DWord);
+                }
+                using (var plain = key.CreateSubKey("PlainK24"))
+                {
+                    plain.SetValue("DisplayName", "Sin marca K24");
+                }
+                using (var hidden = key.CreateSubKey("HiddenK24"))
+                {
+                    hidden.SetValue("DisplayName", "Componente K24");
+                    hidden.SetValue("SystemComponent", 1, Microsoft.Win32.RegistryValueKind.DWord);
+                }
+            }
+            try
+            {
+                var products = Category.Create("Category - Installed Products", "Installed Products");
+
+                Call(mfsi, "ReadUserUninstallReg", regkey, false, products, false);
+
+                Assert.Equal(new[] { "Aplicacion K24", "Sin marca K24" }, products.subCategories.Select(c => c.Name).OrderBy(n => n));
+            }
+            finally
+            {
+                Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(regkey.Substring(0, regkey.IndexOf(@"\Uninstall")));
+            }
+        }
+
+        [Fact]
         public void CreateWithReuseGroupsUnderOneParent()
         {
             var top = Category.Create("top", "top");
