@@ -19,14 +19,14 @@ namespace QuabeVex.VsCodeDebugProtocol.Shared.Messages
 
         /// <summary>
         /// Copies the expression's fields once; later changes to the expression are not reflected.
-        /// A null expression throws.
+        /// A null expression leaves the copied fields at their defaults.
         /// </summary>
         public QueryWatchpointsResponseValue(int id, IWatchpointExpression expression)
         {
             Id = id;
-            Value = expression.Value;
-            Type = expression.Type;
-            IsValid = expression.IsValid;
+            Value = expression?.Value;
+            Type = expression?.Type;
+            IsValid = expression?.IsValid ?? false;
         }
     }
 }

@@ -200,6 +200,20 @@ namespace QuabeVex.VsCodeDebugProtocol.Tests
             }
         }
 
+        [Fact]
+        public void ClientReadsAQueryWatchpointsResponseWithValues()
+        {
+            var body = JObject.Parse("{\"values\":[{\"id\":1,\"value\":\"ABC\",\"type\":\"PIC X(3)\",\"isValid\":true}]}");
+
+            var response = body.ToObject<QuabeVex.VsCodeDebugProtocol.Shared.Messages.QueryWatchpointsResponse>();
+
+            var value = Assert.Single(response.Values);
+            Assert.Equal(1, value.Id);
+            Assert.Equal("ABC", value.Value);
+            Assert.Equal("PIC X(3)", value.Type);
+            Assert.True(value.IsValid);
+        }
+
         [Theory]
         [InlineData("== 3", 3u, BreakpointPassCountStyle.EqualTo)]
         [InlineData("7", 7u, BreakpointPassCountStyle.EqualTo)]
