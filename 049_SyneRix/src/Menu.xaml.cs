@@ -759,39 +759,46 @@ namespace SyneRix
         {
 
             TreeViewItem oItemSel = (TreeViewItem)treeMenu.SelectedItem;
+            if (oItemSel == null) return;
             string sCad = (string)oItemSel.Header + "-" + (string)oItemSel.Tag;
             if (!FENSATIXLauncher.UpFavorite(sCad))
             {
                 MessageBox.Show("Error al Adicionar programa a Favoritos [" + (string)oItemSel.Tag + "]", "Informacion", MessageBoxButton.OK, MessageBoxImage.Information);
             }
+            LoadMenuFENSATIX();
         }
 
         void DownFavorite(object sender, RoutedEventArgs e)
         {
 
             TreeViewItem oItemSel = (TreeViewItem)treeMenu.SelectedItem;
+            if (oItemSel == null) return;
             string sCad = (string)oItemSel.Header + "-" + (string)oItemSel.Tag;
             if (!FENSATIXLauncher.DownFavorite(sCad))
             {
                 MessageBox.Show("Error al Mover Opcion [" + (string)oItemSel.Tag + "]", "Informacion", MessageBoxButton.OK, MessageBoxImage.Information);
             }
+            LoadMenuFENSATIX();
         }
 
         void TopFavorite(object sender, RoutedEventArgs e)
         {
 
             TreeViewItem oItemSel = (TreeViewItem)treeMenu.SelectedItem;
+            if (oItemSel == null) return;
             string sCad = (string)oItemSel.Header + "-" + (string)oItemSel.Tag;
             if (!FENSATIXLauncher.TopFavorite(sCad))
             {
                 MessageBox.Show("Error al Mover Opcion  [" + (string)oItemSel.Tag + "]");
             }
+            LoadMenuFENSATIX();
         }
 
         void BottomFavorite(object sender, RoutedEventArgs e)
         {
 
             TreeViewItem oItemSel = (TreeViewItem)treeMenu.SelectedItem;
+            if (oItemSel == null) return;
             string sCad = (string)oItemSel.Header + "-" + (string)oItemSel.Tag;
             if (!FENSATIXLauncher.addFavorite(sCad))
             {
@@ -870,8 +877,8 @@ namespace SyneRix
                 Logger.Escribir("P1 - Antes cast sender");
                 TreeViewItem parentItem = (System.Windows.Controls.TreeViewItem)sender;
                 Logger.Escribir("P2 - Despues cast sender");
-                // The tree is disabled while a program call is made and enabled again at the end
-                // of the try block.
+                // The tree is disabled while a program call is made and enabled again when the
+                // handler finishes.
                 treeMenu.IsEnabled = false;
                 string[] arrayCad = ((string)parentItem.Tag).Split('-');
                 Logger.Escribir("P3 - Despues Split Tag");
@@ -1023,6 +1030,10 @@ namespace SyneRix
             catch (Exception ex)
             {
                 MessageBox.Show("Ha ocurrido un error al cargar el programa: " + ex.Message, "Informacion", MessageBoxButton.OK, MessageBoxImage.Information);
+            }
+            finally
+            {
+                treeMenu.IsEnabled = true;
             }
         }
         /// <summary>
