@@ -453,11 +453,16 @@ namespace QuabeVex.OpenESQL
             Statement s;
 
             s = new Statement(statType, this, dbTransaction, SQLText, timeout, progID, objectID, section, sqlda, errorHandler);
-            // The key is progID, objectID and section joined without a separator, so different
-            // triples can collide (for example "A"+"12"+"3" and "A"+"1"+"23"). Hashtable.Add
-            // throws when the key already exists.
-            statements.Add(progID + objectID.ToString() + section.ToString(), s);
+            // The key is progID, objectID and section joined with a separator, so different
+            // triples give different keys. Hashtable.Add throws when the key already exists.
+            statements.Add(StatementKey(progID, objectID, section), s);
             return s;
+        }
+
+        // builds the statements table key from program, object and section
+        private static string StatementKey(string progID, int objectID, int section)
+        {
+            return progID + "\0" + objectID.ToString() + "\0" + section.ToString();
         }
 
 
@@ -489,9 +494,9 @@ namespace QuabeVex.OpenESQL
 
         public Statement FindStatement(string progID, int objectID, int section)
         {
-            if (statements.ContainsKey(progID + objectID.ToString() + section.ToString()))
+            if (statements.ContainsKey(StatementKey(progID, objectID, section)))
             {
-                Statement s = (Statement)statements[progID + objectID.ToString() + section.ToString()];
+                Statement s = (Statement)statements[StatementKey(progID, objectID, section)];
 				// A cached statement may still hold a transaction that has since been committed or
 				// rolled back, so it is relinked to the current one.
 				if (!Object.ReferenceEquals(s.Transaction, dbTransaction))
@@ -506,11 +511,11 @@ namespace QuabeVex.OpenESQL
 
         public void RemoveStatement(string progID, int objectID, Int16 section, Error errorHandler, long session_id)
         {
-            if (statements.ContainsKey(progID + objectID.ToString() + section.ToString()))
+            if (statements.ContainsKey(StatementKey(progID, objectID, section)))
             {
-                Statement s = (Statement)statements[progID + objectID.ToString() + section.ToString()];
+                Statement s = (Statement)statements[StatementKey(progID, objectID, section)];
                 s.Close(errorHandler, session_id);
-                statements.Remove(progID + objectID.ToString() + section.ToString());
+                statements.Remove(StatementKey(progID, objectID, section));
             }
         }
 
