@@ -383,7 +383,7 @@ namespace QuabeVex.OpenESQL
 						SQLMessage = e.Message;
 					if (err is OleDbError) 
 					{
-						SQLState = (String) getPropertyValue(err,"sqlState");
+						SQLState = (String) getPropertyValue(err,"SQLState");
 					}
 					else 
 					{
@@ -734,7 +734,7 @@ namespace QuabeVex.OpenESQL
 #region SQL Error codes
 		public const string IDS_SQL_MSG_HVAR_NOT_DEC = "IDS_SQL_MSG_HVAR_NOT_DEC";
 		public const string IDS_SQL_MSG_HVAR_USE_BAD = "IDS_SQL_MSG_HVAR_USE_BAD";
-		public const string IDS_SQL_MSG_STMT_SYNTAX_BAD = "IDS_SQL_MSG_STMT_SYNTAX_BAD \t";
+		public const string IDS_SQL_MSG_STMT_SYNTAX_BAD = "IDS_SQL_MSG_STMT_SYNTAX_BAD";
 		public const string IDS_SQL_MSG_SECTION_LIMIT = "IDS_SQL_MSG_SECTION_LIMIT";
 		public const string IDS_SQL_MSG_CURSOR_DUP = "IDS_SQL_MSG_CURSOR_DUP";
 		public const string IDS_SQL_MSG_CURSOR_NOT_DECLARED = "IDS_SQL_MSG_CURSOR_NOT_DECLARED";
