@@ -22,7 +22,7 @@ namespace QuabeVex.OpenESQL.Tests
         private ObjectControl _MF_control;
         public virtual ObjectControl _MF_CONTROL { get { return _MF_control; } set { _MF_control = value; } }
 
-        internal const short SQLA_EXECIMMD = 23, SQLA_CONNECT = 30, ESQL_CHAR = 452;
+        internal const short SQLA_EXECIMMD = 23, SQLA_CONNECT = 30, SQLA_DISCONNECT = 36, ESQL_CHAR = 452;
         internal const string Connect =
             "CONNECT USING 'Driver={PostgreSQL Unicode};Server=127.0.0.1;Port=5432;Database=openesql;Uid=postgres;FACTORY=System.Data.Odbc;'";
 
@@ -116,6 +116,36 @@ namespace QuabeVex.OpenESQL.Tests
             using (unit.Enter())
                 Assert.Equal(sqlcode, ESQLDEMO.Exec(ESQLDEMO.Options("ESQLERR", '1'), call, 1, text, new Reference(sqlca)));
             Assert.Contains(message, Encoding.ASCII.GetString(sqlca, 18, BitConverter.ToInt16(sqlca, 16)));
+        }
+
+        /// <summary>FACTORY= as the last entry of the connection string, with no ';' after it.</summary>
+        [Fact]
+        public void ConnectStringEndingInFactoryWithoutSemicolonConnects()
+        {
+            byte[] sqlca = new byte[136];
+            byte[] options = ESQLDEMO.Options("ESQLFAC", '1');
+            using (var unit = new QuabeVex.COBOL.RuntimeServices.RunUnit())
+            using (unit.Enter())
+            {
+                Assert.Equal(0, ESQLDEMO.Exec(options, ESQLDEMO.SQLA_CONNECT, 1, ESQLDEMO.Connect.TrimEnd('\'').TrimEnd(';') + "'", new Reference(sqlca)));
+                Assert.Equal(0, ESQLDEMO.Exec(options, ESQLDEMO.SQLA_EXECIMMD, 2, "SELECT 1", new Reference(sqlca)));
+                Assert.Equal(0, ESQLDEMO.Exec(options, ESQLDEMO.SQLA_DISCONNECT, 3, "DISCONNECT ALL", new Reference(sqlca)));
+            }
+        }
+
+        /// <summary>A connection made AS a lower-case name is disconnected by that same name.</summary>
+        [Fact]
+        public void ConnectionNamedInLowerCaseIsDisconnectedByThatName()
+        {
+            byte[] sqlca = new byte[136];
+            byte[] options = ESQLDEMO.Options("ESQLLOW", '1');
+            using (var unit = new QuabeVex.COBOL.RuntimeServices.RunUnit())
+            using (unit.Enter())
+            {
+                Assert.Equal(0, ESQLDEMO.Exec(options, ESQLDEMO.SQLA_CONNECT, 1, ESQLDEMO.Connect + " AS low1", new Reference(sqlca)));
+                Assert.Equal(0, ESQLDEMO.Exec(options, ESQLDEMO.SQLA_DISCONNECT, 2, "DISCONNECT low1", new Reference(sqlca)));
+                Assert.Equal(-19701, ESQLDEMO.Exec(options, ESQLDEMO.SQLA_DISCONNECT, 3, "DISCONNECT low1", new Reference(sqlca)));
+            }
         }
     }
 }

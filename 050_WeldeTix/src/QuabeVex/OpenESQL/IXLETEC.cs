@@ -549,6 +549,7 @@ namespace QuabeVex.OpenESQL
 			// release.
 			if (!initialised)
 			{
+				initialised = true;
 			   	Monitor.Exit(classMonitor);
 			}
 			initialised = true;
@@ -563,7 +564,10 @@ namespace QuabeVex.OpenESQL
 			{
 				try 
 				{
-					RtsHash.Remove(session_id);
+					lock (RtsHash)
+					{
+						RtsHash.Remove(session_id);
+					}
 				}
 				catch (System.Exception) 
 				{
@@ -584,16 +588,19 @@ namespace QuabeVex.OpenESQL
 			if (ilObjectify)
 			{
 				Session_id = session_id;
-				if (RtsHash.ContainsKey(session_id))
+				lock (RtsHash)
 				{
-					rts = null;
-					rts = (IXLETEC)RtsHash[session_id];
-				}
-				else
-				{
-					rts = new IXLETEC();
-					RtsHash.Add(session_id, rts);
-					rts.rts_initialise();
+					if (RtsHash.ContainsKey(session_id))
+					{
+						rts = null;
+						rts = (IXLETEC)RtsHash[session_id];
+					}
+					else
+					{
+						rts = new IXLETEC();
+						RtsHash.Add(session_id, rts);
+						rts.rts_initialise();
+					}
 				}
 				
 			}
@@ -3935,10 +3942,9 @@ namespace QuabeVex.OpenESQL
 					if (upStr.StartsWith("ASSEMBLY=")) {
 						asmName = con.Substring(9);
 						try {
-							// Removes the key=value entry and the ';' after it from the text
-							// passed on. The last entry has no ';', so Remove throws and the
-							// statement fails with -19701.
-							serverName = serverName.Remove(serverName.IndexOf(con), (con.Length + 1));
+							// Removes the key=value entry and the ';' after it, if any, from the
+							// text passed on.
+							serverName = serverName.Remove(serverName.IndexOf(con), Math.Min(con.Length + 1, serverName.Length - serverName.IndexOf(con)));
 						}
 						catch (System.Exception) {
 							errorHandler.setSQLError(-19701, "IM001", "IDS_SQL_MSG_E701c", asmName);
@@ -3948,7 +3954,7 @@ namespace QuabeVex.OpenESQL
 					else if (upStr.StartsWith("CONNECTIONCLASS=")) {
 						cls = con.Substring(16);
 						try {
-							serverName = serverName.Remove(serverName.IndexOf(con), (con.Length + 1));
+							serverName = serverName.Remove(serverName.IndexOf(con), Math.Min(con.Length + 1, serverName.Length - serverName.IndexOf(con)));
 						}
 						catch (System.Exception) {
 							errorHandler.setSQLError(-19701, "IM001", "IDS_SQL_MSG_E701c", cls);
@@ -3958,7 +3964,7 @@ namespace QuabeVex.OpenESQL
 					else if (upStr.StartsWith("FACTORY=")) {
 						cls = con.Substring(8);
 						try {
-							serverName = serverName.Remove(serverName.IndexOf(con), (con.Length + 1));
+							serverName = serverName.Remove(serverName.IndexOf(con), Math.Min(con.Length + 1, serverName.Length - serverName.IndexOf(con)));
 							// FACTORY= sets factory and cls from the provider invariant name. It
 							// must come after any entries to be removed, since only the text left
 							// so far is passed on.
@@ -4024,7 +4030,7 @@ namespace QuabeVex.OpenESQL
 			}
 			factory = DbProviderFactories.GetFactory(pn);
 			csb = factory.CreateConnectionStringBuilder();
-			csb.ConnectionString = cs[DSN].ConnectionString;
+			csb.ConnectionString = cs1.ConnectionString;
 			cls = pn;
 			String cl = " ";
 			try {
@@ -4217,6 +4223,8 @@ namespace QuabeVex.OpenESQL
 					}
 					break;
 				default:
+					if (esqlversion >= ESQLVERSION_30)
+						name = name.ToUpper();
 					connection = (Connection)connections[name];
 					if (connection != null)
 					{
