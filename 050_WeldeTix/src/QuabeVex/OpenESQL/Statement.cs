@@ -755,7 +755,7 @@ namespace QuabeVex.OpenESQL
 				if (token.StartsWith("@"))
 				{
 					// pass the actual parameter name if one was given
-					if (paramNames != null && paramNames[paramIndex] != null && ((string)paramNames[paramIndex]).Length > 0)
+					if (paramNames != null && paramIndex < paramNames.Count && paramNames[paramIndex] != null && ((string)paramNames[paramIndex]).Length > 0)
 					{
 						execText.Append(paramNames[paramIndex]);
 						execText.Append("=");
@@ -1270,6 +1270,7 @@ namespace QuabeVex.OpenESQL
 				paramNames = null;
 				useSQLServerScalar = false;
 				useOracleScalar = false;
+				isDelete = false;
 				try
 				{
 					SQLText = reformatDynamicCall(SQLText, connection.NamedParams, connection.ParamPrefix);
@@ -1498,7 +1499,8 @@ namespace QuabeVex.OpenESQL
 										prefix.Append(" datetime;");
 										break;
 								}
-								cmd.CommandText = prefix.ToString() + cmd.CommandText + suffix.ToString();
+								if (!useSQLServerScalar)
+									cmd.CommandText = prefix.ToString() + cmd.CommandText + suffix.ToString();
 								IXLETEC.adotrace('4', "\t\t\t" + cmd.CommandText, session_id);
 								useSQLServerScalar = true;
 								resultParam = param;
@@ -1807,7 +1809,7 @@ namespace QuabeVex.OpenESQL
 
 		public void Fetch(FetchType f, Error errorHandler, long session_id)
 		{
-			if (IXLETEC.Use_Pessimistic && statType == StatementType.staticCursor)
+			if (IXLETEC.Use_Pessimistic && statType == StatementType.staticCursor && isServerSideCursor && DataAdapter != null)
 			{
 				// fetch the next block from the server side cursor
 				if (arrayCount == -1 || CurrentRow > blockRow - 2)
@@ -2164,7 +2166,7 @@ namespace QuabeVex.OpenESQL
 						{
 							IDbDataParameter param = cmd.CreateParameter();
 							param.Direction = ParameterDirection.Input;
-							param.ParameterName = "@p" + (i + 1);
+							param.ParameterName = connection.ParamPrefix + (i + 1);
 							cmd.Parameters.Add(param);
 						}
 					}
