@@ -400,6 +400,28 @@ namespace WeldeTix.Tests
             });
         }
 
+        /// <summary>FACTORY= as the last entry of the connection string, with no ';' after it.</summary>
+        [Fact]
+        public void ConnectStringEndingInFactoryWithoutSemicolonConnects()
+        {
+            Run(p =>
+            {
+                Assert.True(p.CONNECTDB(ConnectText.TrimEnd('\'').TrimEnd(';') + "'") == 0, p.SqlMessage);
+                Assert.Equal(0, p.RUNSQL("SELECT 1"));
+            });
+        }
+
+        /// <summary>CONNECT TO a name that the application configuration defines and the catalog does not.</summary>
+        [Fact]
+        public void ConnectToANameFromTheApplicationConfiguration()
+        {
+            Run(p =>
+            {
+                Assert.True(p.CONNECTDB("CONNECT TO appweldetix") == 0, p.SqlMessage);
+                Assert.Equal(0, p.RUNSQL("SELECT 1"));
+            });
+        }
+
         private static void NewTable(SQLPROG p)
         {
             Assert.True(p.CONNECTDB(ConnectText) == 0, p.SqlMessage);

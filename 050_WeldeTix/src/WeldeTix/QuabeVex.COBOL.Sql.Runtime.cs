@@ -255,10 +255,9 @@ namespace WeldeTix
                             DBAssembly = str.Substring(9);
                              try
                             {
-                                 // Length+1 also removes the ';' that follows the segment. If the
-                                 // segment is the last one with no trailing ';', Remove raises and
-                                 // the connect fails with -19701.
-                                 adoconnect = adoconnect.Remove(adoconnect.IndexOf(str), str.Length+1);
+                                 // Length+1 also removes the ';' that follows the segment, when
+                                 // there is one.
+                                 adoconnect = adoconnect.Remove(adoconnect.IndexOf(str), Math.Min(str.Length+1, adoconnect.Length - adoconnect.IndexOf(str)));
                             }
                             catch (Exception)
                             {
@@ -271,7 +270,7 @@ namespace WeldeTix
                             cls = str.Substring(16);
                              try
                             {
-                                 adoconnect = adoconnect.Remove(adoconnect.IndexOf(str), str.Length+1);
+                                 adoconnect = adoconnect.Remove(adoconnect.IndexOf(str), Math.Min(str.Length+1, adoconnect.Length - adoconnect.IndexOf(str)));
                             }
                             catch (Exception)
                             {
@@ -287,7 +286,7 @@ namespace WeldeTix
                             cls = str.Substring(8);
                             try
                             {
-                                adoconnect = adoconnect.Remove(adoconnect.IndexOf(str), str.Length + 1);
+                                adoconnect = adoconnect.Remove(adoconnect.IndexOf(str), Math.Min(str.Length + 1, adoconnect.Length - adoconnect.IndexOf(str)));
                                 GetFactoryInfo(adoconnect, DBUserID, DBPassword, cls); 
                                 // factory stays null when registration failed; ProcessException
                                 // has already reported the cause.
@@ -583,7 +582,7 @@ namespace WeldeTix
                     factory = DbProviderFactories.GetFactory(GetInvariantName(dbprovider));
                     csb = factory.CreateConnectionStringBuilder();
                 }
-                csb.ConnectionString = cs[DSN].ConnectionString;
+                csb.ConnectionString = item.ConnectionString;
                 // cls records the provider assembly name, which CreateConnection2 receives.
                 cls = dbprovider;
                 string name = " ";
