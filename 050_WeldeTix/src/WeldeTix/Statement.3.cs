@@ -955,9 +955,12 @@ namespace WeldeTix
                 {
                     // Oracle has no time-only type, so a fixed date is prefixed and the whole
                     // value is bound as text. An 8-character time becomes 19 characters.
-                    p.Value = "1970-01-01 " + p.Value;
                     p.DbType = DbType.String;
-                    p.Size = ((string)p.Value).Length;
+                    if (p.Value != Convert.DBNull)
+                    {
+                        p.Value = "1970-01-01 " + p.Value;
+                        p.Size = ((string)p.Value).Length;
+                    }
                 }
                 else if (hv.sqltype == System.Data.DbType.Byte)
                 {
