@@ -346,8 +346,10 @@ namespace WeldeTix {
                     // if the statement is executed as part of a batch (using StatementList class)
                     // and the statement has been executed prior to this Fetch operation, we need to 
                     // do a NextResult() before calling Fill on the data adapter.
+                    bool loaded;
                     do {
                         // Result sets with no columns are skipped.
+                        loaded = postgres_reader.FieldCount > 0;
                         if (postgres_reader.FieldCount > 0) {
                             // check if the schema has been set before
                             if (dt.Columns.Count > 0 && dt.Columns[0].ExtendedProperties.Count > 0)
@@ -370,7 +372,7 @@ namespace WeldeTix {
                                     dt.Columns[i].ExtendedProperties.Add("DataType", typeInformation[i]);
                             }
                         }
-                    } while (!postgres_reader.IsClosed && postgres_reader.NextResult());
+                    } while (!postgres_reader.IsClosed && (loaded || postgres_reader.NextResult()));
 
                     // The reader is disposed on both the success and the failure path.
                     postgres_reader.Dispose();
