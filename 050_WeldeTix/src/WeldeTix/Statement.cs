@@ -636,7 +636,7 @@ namespace WeldeTix
 							{
 								qdSQLText = ((QuabeVex.OpenESQL.IHCOParser)DB2Parser).QualifySQLDT(IXLETEC.currentConnection.currentQualifier, dqSQLText, '5', '5');
 							}
-							if (connection.dynamicrules == "R" && connection.currentSqlId.Length > 0)
+							if (qdSQLText != null && connection.dynamicrules == "R" && connection.currentSqlId.Length > 0)
 							{
 								// Single quotes in the id are doubled so it stays inside the
 								// quoted literal. The statement runs between "execute as user" and
