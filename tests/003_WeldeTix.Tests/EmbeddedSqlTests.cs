@@ -26,7 +26,7 @@ namespace WeldeTix.Tests
         internal const short SQLA_COMMIT = 21, SQLA_EXECIMMD = 23, SQLA_EXEC = 24, SQLA_FETCH = 25,
             SQLA_OPEN = 26, SQLA_CLOSE = 20, SQLA_CONNECT = 30, SQLA_ROLLBACK = 28,
             SQLA_SET_CONNECTION = 35, SQLA_DISCONNECT = 36, SQLA_SETOPT = 34, SQLA_CLEAR_ALL_STMT = 504;
-        internal const short ESQL_CHAR = 452, ESQL_INTEGER = 496;
+        internal const short ESQL_CHAR = 452, ESQL_INTEGER = 496, ESQL_SQL_STRING = 1312;
 
         private readonly byte[] pid = NewPid("SQLPROG");
         public readonly byte[] sqlca = new byte[136];
@@ -143,6 +143,18 @@ namespace WeldeTix.Tests
             {
                 r.adoasetv(1, 0, ESQL_INTEGER, 4, id, 0, 1);
                 r.adoasetv(1, 1, ESQL_CHAR, 10, name, 0, 1);
+            }, 2);
+        }
+
+        /// <summary>INSERT with the name as a null-terminated string host variable (SQL string type).</summary>
+        [Callable]
+        public int INSERTSTRING(int id, string name)
+        {
+            byte[] text = Encoding.ASCII.GetBytes(name.PadRight(10));
+            return Exec(SQLA_EXEC, 11, "INSERT INTO wtx_item (id, name) VALUES (?, ?)", r =>
+            {
+                r.adoasetv(1, 0, ESQL_INTEGER, 4, id, 0, 1);
+                r.adoasetvpgmref(1, 1, ESQL_SQL_STRING, 10, new Reference(text, 0, text.Length), 0, 1);
             }, 2);
         }
 
@@ -397,6 +409,18 @@ namespace WeldeTix.Tests
             {
                 Assert.Equal(0, p.CONNECTDB(ConnectText));
                 Assert.Equal(sqlCode, p.SETOPTION(option));
+            });
+        }
+
+        [Fact]
+        public void StringHostVariableWithTextIsStoredAsText()
+        {
+            Run(p =>
+            {
+                NewTable(p);
+                Assert.True(p.INSERTSTRING(1, "GAMMA") == 0, p.SqlMessage);
+                Assert.Equal(0, p.COMMITWORK());
+                Assert.Equal("1 GAMMA;", p.ReadAll());
             });
         }
 

@@ -63,7 +63,7 @@ public partial class WeldeTix
 					string output = Helper.MoveAlphaToString(refCharsTo.Bytes, refCharsTo.Index, (len));
 					output = output.TrimEnd(' ');
 
-					if (output.Length > 0)
+					if (output.Length == 0)
 						sqlind = (short)-1;
 
 					sqlasetvstring(sqlda_id, sqlvar_index, sqltype, sqllen, output, sqlind);
@@ -80,7 +80,7 @@ public partial class WeldeTix
 					string output = Helper.MoveAlphaToString(sqldata.Bytes, sqldata.Index, len);
 					output = output.TrimEnd(' ');
 
-					if (output.Length > 0)
+					if (output.Length == 0)
 						sqlind = (short)-1;
 
 					// This restores the caller's bytes to EBCDIC after the string has been taken.
@@ -94,7 +94,7 @@ public partial class WeldeTix
 				string output = Helper.MoveAlphaToString(sqldata.Bytes, sqldata.Index, sqllen);
 				output = output.TrimEnd(' ');
 
-				if (output.Length > 0)
+				if (output.Length == 0)
 					sqlind = (short)-1;
 
 				sqlasetvstring(sqlda_id, sqlvar_index, sqltype, sqllen, output, sqlind);
@@ -439,7 +439,7 @@ public partial class WeldeTix
 			// string.
 			output = output.TrimEnd(' ');
 
-			if (output.Length > 0)
+			if (output.Length == 0)
 				sqlind = (short)-1;
 
 			// When sqlind is not negative, the text is cut at the first NUL. A NUL in the first
@@ -447,7 +447,7 @@ public partial class WeldeTix
 			if (sqlind >= 0)
 			{
 				int i=0;
-				for (; i<len; ++i)
+				for (; i<output.Length; ++i)
 				{
 					if (output[i] == '\0')
 						break;
