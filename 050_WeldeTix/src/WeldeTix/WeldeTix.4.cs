@@ -794,6 +794,10 @@ namespace WeldeTix
                         else
                             works = 0;
                         break;
+
+                    default:
+                        works = 0;
+                        break;
                 }
 
                 if (works == 1)
