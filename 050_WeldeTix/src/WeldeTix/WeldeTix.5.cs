@@ -33,7 +33,7 @@ namespace WeldeTix {
   					(int) sqltype == (int) SQLDA.SQLTYPE.ESQL_CLIENT_BINARY_NULL)
 					sqlParam.sqltype = DbType.Binary;
 				else
-					sqlParam.sqltype = DbType.Binary;
+					sqlParam.sqltype = DbType.String;
 				// The runtime type of sql_data overrides the DbType picked from sqltype. A char is
 				// sent as a one-character string with length 1.
 				if (sql_data is string)
