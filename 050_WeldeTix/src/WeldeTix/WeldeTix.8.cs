@@ -484,7 +484,7 @@ namespace WeldeTix
 					tempStrLen = Encoding.Default.GetByteCount(t_forcedVariable);
 					if (!isEBCDIC || ConvertDBCS != "Y")
 					{
-						sqldata.Put2CompX((ushort)t_forcedVariable.Length);
+						sqldata.Put2CompX((ushort)tempStrLen);
 						Helper.MoveStringToAlpha(sqldata.Bytes, sqldata.Index + 2, tempStrLen, t_forcedVariable, currentInstance);
 						if (isEBCDIC)
 						{
