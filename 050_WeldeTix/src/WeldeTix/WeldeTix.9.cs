@@ -580,6 +580,13 @@ namespace WeldeTix
 
                     break;
                 case SQLDA.DATASOURCE.SRC_DATAROWS:
+                    {
+                        object o = sqlda.dataRows[arrayCount][sqlvar_index];
+                        if (o == null || o is DBNull)
+                        {
+                            sqlind = (short)-1;
+                        }
+                    }
                     break;
                 default:
                     break;
@@ -1115,7 +1122,7 @@ namespace WeldeTix
                       {
                           str = (String)obj;
                       }
-                      else
+                      else if (obj != null)
                              str = obj.ToString();
 
                          obj = str;
