@@ -1991,8 +1991,8 @@ namespace QuataZa {
                     break;
                 case "System.Data.SqlClient":
                     if (Owner != "%" || TblName != "%") {
-                        Owner = Owner.TrimEnd(new char[] { '%' });
-                        TblName = TblName.TrimEnd(new char[] { '%' });
+                        if (Owner != "%") { Owner = Owner.TrimEnd(new char[] { '%' }); }
+                        if (TblName != "%") { TblName = TblName.TrimEnd(new char[] { '%' }); }
                         if (Owner != "%") {
                             argValue[1] = Owner;
                         }
@@ -2485,10 +2485,9 @@ namespace QuataZa {
                 Int16 whereGroup = (Int16)rows1["groupCd"];
                 string andOr = (string)rows1["andOr"];
                 string wValue = (string)rows1["whereValue"];
-                // The comparison is against exactly three spaces, so a row whose stored value is
-                // any other text, including a single space, is still written into the WHERE
-                // clause.
-                if (wValue.CompareTo("   ") != 0) {
+                // A row whose stored value is blank, such as a key row kept only for ORDER BY, is
+                // left out of the WHERE clause.
+                if (wValue.Trim().Length != 0) {
                     sb.Append(connect);
                     if (rows > 0)
                     {
@@ -3870,7 +3869,7 @@ namespace QuataZa {
                                 response = alias + "-" + column.Replace(' ', '-');
                             }
                             if (response.Length > 30) {
-                                response = alias + "-Col-" + cIx.ToString("g");
+                                response = (alias == " " ? "A" : alias) + "-Col-" + cIx.ToString("g");
                             }
                             break;
                     }

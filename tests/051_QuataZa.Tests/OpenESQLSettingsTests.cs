@@ -138,6 +138,30 @@ namespace QuataZa.Tests
         }
 
         [Fact]
+        public void AllColumnsOfATableWithAKey_BuildARunnableQueryOrderedByTheKey()
+        {
+            using (var c = new NpgsqlConnection(PgNpgsql))
+            {
+                c.Open();
+                new NpgsqlCommand("DROP TABLE IF EXISTS quataza_keyed; CREATE TABLE quataza_keyed (deptno integer PRIMARY KEY, deptname varchar(20)); INSERT INTO quataza_keyed VALUES (20, 'RESEARCH'), (10, 'SALES')", c).ExecuteNonQuery();
+            }
+            var s = new OpenESQLSettings();
+            s.RunningUnderAssistant();
+            s.ListDataSources(false);
+            Assert.True(s.ConnectDsn("QuatazaNpgsql", "%", "%"), s.ErrMsg);
+            s.TblName = "quataza_keyed";
+            DataTable tables = s.GetTables();
+            Assert.True(tables != null, s.ErrMsg);
+            DataRow table = Assert.Single(tables.Rows.Cast<DataRow>(), r => (string)r["tblName"] == "quataza_keyed");
+            s.GetColumns("quataza_keyed", (int)table["tblIx"], " ", "public");
+
+            Assert.True(s.AddColumnsToQuery("quataza_keyed", "public", true));
+            Assert.Equal("SELECT deptno, deptname FROM public.quataza_keyed ORDER BY deptno", s.BuildQuery());
+            Assert.True(s.RunQuery(s.BuildQuery()), s.ErrMsg);
+            Assert.Equal("10 SALES", string.Join(" ", s.QueryResults.Rows[0].ItemArray));
+        }
+
+        [Fact]
         public void ConnectDsn_UnknownNameIsNotCataloged()
         {
             var s = new OpenESQLSettings { BatchFlg = true };
