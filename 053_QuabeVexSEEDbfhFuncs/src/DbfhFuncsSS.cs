@@ -44,7 +44,7 @@ namespace QuabeVex.SEE.DbfhFuncs
 
             if (p_signByte != 0)
             {
-                if (toSign <= numBytes)
+                if (toSign < numBytes)
                 {
                     // An even digit count plus the sign nibble leaves a leading pad nibble. The
                     // first byte is preloaded so the loop starts on its low nibble.
@@ -71,7 +71,7 @@ namespace QuabeVex.SEE.DbfhFuncs
             }
             else
             {
-                if (toSign <= numBytes)
+                if ((p_precision + 1) / 2 <= numBytes)
                 {
                     // Without a sign, an odd digit count leaves the leading pad nibble instead.
                     if (p_precision % 2 != 0)

@@ -13,6 +13,8 @@ namespace QuabeVex.SEE.DbfhFuncs.Tests
         [InlineData(new byte[] { 0x01, 0x23 }, 3, 0, 0, "123")]
         [InlineData(new byte[] { 0x1A, 0x34, 0x5C }, 5, 0, 1, null)]
         [InlineData(new byte[] { 0x12 }, 5, 0, 1, null)]
+        [InlineData(new byte[] { 0x12, 0x34 }, 4, 0, 1, null)]
+        [InlineData(new byte[] { 0x12 }, 3, 0, 0, null)]
         public void PackedDecimalReadsDigitsSignAndPoint(byte[] bytes, int precision, int scale, int sign, string expected)
         {
             Assert.Equal(expected, DbfhFuncsSS.fn_getPackedDecimal(bytes, precision, scale, sign));
