@@ -37,6 +37,7 @@ namespace com.hp.autopass.common.sm.ta.schema.client
 		/// <summary>
 		/// Gets the SystemInfo
 		/// </summary>
+		[System.Xml.Serialization.XmlElement(Order=1)]
 		public SystemInfo SystemInfo {
 			get { return systemInfoField; }
 			set { systemInfoField = value; }
@@ -45,6 +46,7 @@ namespace com.hp.autopass.common.sm.ta.schema.client
 		/// <summary>
 		/// Gets the client
 		/// </summary>
+		[System.Xml.Serialization.XmlElement(Order=2)]
 		public string Client {
 			get { return clientField; }
 			set { clientField = value; }
@@ -53,6 +55,7 @@ namespace com.hp.autopass.common.sm.ta.schema.client
 		/// <summary>
 		/// Gets the Autopass version
 		/// </summary>
+		[System.Xml.Serialization.XmlElement(Order=3)]
 		public string AutopassVersion {
 			get { return autopassVersionField; }
 			set { autopassVersionField = value; }
