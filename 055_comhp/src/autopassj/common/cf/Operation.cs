@@ -78,7 +78,7 @@ namespace com.hp.autopassj.common.cf
         /// </param>
         public virtual void putProperty(object key, object value_Renamed)
         {
-            m_propertyMap.Add(key, value_Renamed);
+            m_propertyMap[key] = value_Renamed;
         }
 
         /// <summary>
