@@ -621,7 +621,7 @@ namespace com.hp.autopassn.bean
             sb.Append(LICENSE_SERVER_DELIMITER);
             sb.Append(Port);
 
-            return sb.ToString().GetHashCode();
+            return (HostName == null ? 0 : StringComparer.InvariantCultureIgnoreCase.GetHashCode(HostName)) ^ Port.GetHashCode();
 
         }
 
