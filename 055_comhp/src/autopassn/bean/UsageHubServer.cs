@@ -139,13 +139,11 @@ namespace com.hp.autopassn.bean
         public override int GetHashCode()
         {
             StringBuilder sb = new StringBuilder();
-            sb.Append(protocol);
-            sb.Append('~');
             sb.Append(HostName);
             sb.Append('~');
             sb.Append(Port);
 
-            return sb.ToString().GetHashCode();
+            return StringComparer.InvariantCultureIgnoreCase.GetHashCode(sb.ToString());
 
         }
         public override bool Equals(object obj)
