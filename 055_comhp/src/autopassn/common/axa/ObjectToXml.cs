@@ -55,7 +55,7 @@ namespace com.hp.autopassn.common.axa
 
                 // The root is typed as ResponseImpl through an xsi-prefixed attribute so the
                 // serializer can pick the concrete type.
-                xml_document.DocumentElement.SetAttribute("d1p1:type", "ns1:ResponseImpl");
+                xml_document.DocumentElement.SetAttribute("type", "ns1:ResponseImpl");
                 xml_document.DocumentElement.SetAttribute("xmlns:d1p1", "http://www.w3.org/2001/XMLSchema-instance");
 
 
@@ -65,8 +65,8 @@ namespace com.hp.autopassn.common.axa
                 xmlAtt.Value = "ClientResponseImpl";
 
                 XmlNodeList xmlList = xml_document.GetElementsByTagName("ns1:ClientResponse");
-                // Starts at 1, so the first ClientResponse element does not receive the type
-                // attribute.
+                // Element 0 is the ClientResponse array wrapper of the Response, so the type
+                // attribute goes on the items from 1 on.
                 for (int i = 1; i < xmlList.Count; i++)
                 {
                     if (xmlList[i].LocalName.Equals("ClientResponse"))
