@@ -139,9 +139,9 @@ namespace com.hp.autopassn.common.axa
             }
             else
             {
-                // ArrayList and HashSetSupport are classes, never interfaces, so in this branch
-                // neither test matches and null is returned.
-                if (argClass.Equals(typeof(System.Collections.ArrayList)))
+                // Any interface that ArrayList implements gets a new ArrayList; HashSetSupport is a
+                // class, never an interface, so its test does not match here.
+                if (argClass.IsAssignableFrom(typeof(System.Collections.ArrayList)))
                     c = new ArrayList();
                 if (argClass.Equals(typeof(SupportClass.HashSetSupport)))
                     c = new Hashtable();
@@ -153,9 +153,9 @@ namespace com.hp.autopassn.common.axa
         public static Type getParameterizedReturnTypeForCollection(Type argType)
         {
             System.Type returnType = null;
-            // Only an open generic definition such as List<> qualifies; a closed type such as
-            // List<string> returns null.
-            if ( argType.IsGenericTypeDefinition )
+            // Any generic type qualifies; a closed type such as List<string> yields its first
+            // type argument.
+            if ( argType.IsGenericType )
             {
                 Type[] types = argType.GetGenericArguments();
                 if ( types.Length > 0 && types[0] != null )
