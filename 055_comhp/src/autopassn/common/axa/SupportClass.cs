@@ -65,9 +65,9 @@ namespace com.hp.autopassn.common.axa
 
             public override System.Object Clone()
             {
-                // A shallow copy: the internal item array is shared with the original rather than
-                // duplicated.
-                return this.MemberwiseClone();
+                // A shallow copy: the items are shared with the original, but the internal item
+                // array is duplicated.
+                return new HashSetSupport(this);
             }
 
         }
