@@ -157,12 +157,15 @@ namespace com.hp.autopassn.common.caching
             // An entry with strategy NONE is never marked for refresh, even when it has expired.
             if (((int)cs) != ((int)CacheStratergy.NONE))
             {
+                lock (m_refreshMap)
+                {
                 if (argCachedObject.isExpired() && !m_refreshMap.ContainsKey(argKey))
                 {
                     // Callers hold only the read lock, so several readers can reach this
-                    // unsynchronized Dictionary at the same time.
+                    // Dictionary at the same time; access is serialized on the map itself.
                     m_refreshMap.Add(argKey,true);
                     res = true;
+                }
                 }
             }
             return res;
@@ -171,7 +174,10 @@ namespace com.hp.autopassn.common.caching
         //unmark an object after refresh
         private bool unMarkRefresh(Object argKey)
         {
-            return m_refreshMap.Remove(argKey);
+            lock (m_refreshMap)
+            {
+                return m_refreshMap.Remove(argKey);
+            }
         }
 		
 
@@ -210,8 +216,14 @@ namespace com.hp.autopassn.common.caching
                             {
                                 // PREFETCH refreshes on the calling thread while the read lock is
                                 // held, so the caller gets the refreshed entry.
-                                co.refresh();
-                                unMarkRefresh(argKey);
+                                try
+                                {
+                                    co.refresh();
+                                }
+                                finally
+                                {
+                                    unMarkRefresh(argKey);
+                                }
                             }
                             else if (cs == CacheStratergy.POSTFETCH) //defer the object update till someone asks for same object in future
                             {
