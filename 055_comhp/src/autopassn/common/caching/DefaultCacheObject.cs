@@ -78,6 +78,10 @@ namespace com.hp.autopassn.common.caching
             {
                 m_autoRefreshableObject = (AutoRefreshable)argCacheObject;
             }
+            else
+            {
+                m_autoRefreshableObject = null;
+            }
             m_cachedValue = argCacheObject;
             m_lastCachedTime = Environment.TickCount;
 			// Setting start time only if it is not set.
@@ -88,7 +92,10 @@ namespace com.hp.autopassn.common.caching
             {
                 m_cachedStartTime = m_lastCachedTime;
             }
-            setExpiryPeriod(CacheField.DEFAULT_EXPIRY_PERIOD);
+            if (m_expiryPeriod == 0L)
+            {
+                setExpiryPeriod(CacheField.DEFAULT_EXPIRY_PERIOD);
+            }
             if (m_lastUsageTime == 0L)
             {
                 m_lastUsageTime = m_lastCachedTime;
@@ -141,7 +148,7 @@ namespace com.hp.autopassn.common.caching
         /// </returns>
         public bool isExpired()
         {
-            return (Environment.TickCount) > getExpiryTime();
+            return unchecked(Environment.TickCount - (int)m_lastCachedTime) > getExpiryPeriod();
         }
         
         /// <summary>
