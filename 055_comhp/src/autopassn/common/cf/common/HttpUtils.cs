@@ -138,7 +138,7 @@ namespace com.hp.autopassn.common.cf.common
                 int equalPos;
                 foreach (string cookie in setCookieList)
                 {
-                    tempCookie = cookie.Split(new char[] {':'});
+                    tempCookie = cookie.Split(new char[] {';'});
                     equalPos = tempCookie[0].IndexOf ('=');
                     cookieName = tempCookie[0].Substring(0, equalPos);
                     cookieValue = tempCookie[0].Substring(equalPos + 1);
@@ -162,7 +162,7 @@ namespace com.hp.autopassn.common.cf.common
             {
                 if (key.Equals ("Set-Cookie"))
                 {
-                    setCookieList.Add(argResponseHeader[key]);
+                    setCookieList.AddRange(argResponseHeader.GetValues(key));
                 }
             }
             if (setCookieList != null)
@@ -172,8 +172,13 @@ namespace com.hp.autopassn.common.cf.common
                 int equalPos;
                 foreach (string cookie in setCookieList)
                 {
-                    tempCookie = cookie.Split(new char[] { ':' });
+                    tempCookie = cookie.Split(new char[] { ';' });
                     equalPos = tempCookie[0].IndexOf('=');
+                    // GetValues also splits at the comma of an Expires date; that tail names no cookie.
+                    if (equalPos < 0)
+                    {
+                        continue;
+                    }
                     cookieName = tempCookie[0].Substring(0, equalPos);
                     cookieValue = tempCookie[0].Substring(equalPos + 1);
                     cookieMap.Add(cookieName, cookieValue);
