@@ -82,6 +82,12 @@ namespace com.hp.autopassn.common.cf.net
                 store.Close();
             }
 
+            // the name based checks below only relax a chain that validated against the trusted store
+            if ((sslPolicyErrors & SslPolicyErrors.RemoteCertificateChainErrors) != 0)
+            {
+                throw new Exception("Invalid certificate");
+            }
+
             for (int i = 0; i < chain.ChainElements.Count; i++)
             {
                 X509Certificate2 x509Certificate2 = chain.ChainElements[i].Certificate;
