@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
 
 namespace com.hp.autopassn.common.communicator
 {
@@ -17,6 +18,7 @@ namespace com.hp.autopassn.common.communicator
 	   {
 	      lock(queue)
 	      {
+	          while(queue.Count == 0) Monitor.Wait(queue);
 	          return queue.Dequeue();
 	      }
 	   }
@@ -28,6 +30,7 @@ namespace com.hp.autopassn.common.communicator
 	      lock(queue) 
 	      {
 	          queue.Enqueue(data);
+	          Monitor.Pulse(queue);
 	      }
 	   }
 	   
