@@ -279,6 +279,7 @@ namespace com.hp.autopassn.common.communicator
 					}
 					catch(System.Net.Sockets.SocketException)
 					{
+						break;
 					}
 
 					sbRespondedServers.Append( Encoding.UTF8.GetString(receivingDatagram, 0, noOfBytesRead) );
@@ -355,7 +356,7 @@ namespace com.hp.autopassn.common.communicator
 				m_receivingGroup = IPAddress.Parse(m_receivingMulticastAddress);
 				if ( argTimeOut >= 0 )
 				{
-					m_receivingSocket.ReceiveTimeout = 20000;
+					m_receivingSocket.ReceiveTimeout = argTimeOut;
 				}
 				
 				#region multicast
@@ -364,13 +365,14 @@ namespace com.hp.autopassn.common.communicator
 
 					Console.WriteLine("Receiving .....");
 					MYUDP muudp = new MYUDP(m_receivingSocket, localEndPoint);
-					m_receivingSocket.BeginReceive(receivingDatagram,0,receivingDatagram.Length,SocketFlags.None,new AsyncCallback(RCallBack),muudp);
+					noOfBytesRead = m_receivingSocket.Receive(receivingDatagram, 0, receivingDatagram.Length, SocketFlags.None);
 					System.Threading.Thread.Sleep(500);
 					Console.WriteLine("Received .....");
 				}
 				catch(SocketException sore)
 				{
 					Console.WriteLine("Exc 2 : " + sore.ErrorCode + " : " + sore.Message);
+					noOfBytesRead = 0;
 				}
 				strResp = Encoding.UTF8.GetString(receivingDatagram, 0, noOfBytesRead);
 				#endregion
