@@ -32,8 +32,8 @@ namespace com.hp.autopassn.common.message
             // deadlock.
             lock (typeof(MessageFactory))
             {
-                // The full assembly display name is used as the resource base name.
-                return getMessageSource(argPackage.GetName().ToString(), Thread.CurrentThread.CurrentCulture);
+                // The simple assembly name is used as the resource base name.
+                return getMessageSource(argPackage.GetName().Name, Thread.CurrentThread.CurrentCulture);
             }
         }
 
