@@ -13,8 +13,8 @@ namespace com.hp.autopassn.common.message {
 /// </summary>
 public class MessageImpl : Message {
     /// <summary>
-    /// The name of the current thread culture is passed to a new CultureInfo, but it never reaches
-    /// the ResourceManager, so lookups still use the thread culture at call time.
+    /// The name of the current thread culture is passed to a new CultureInfo, which lookups then
+    /// use, so later changes to the thread culture do not affect this object.
     /// </summary>
     public MessageImpl(string argBaseName) : this(argBaseName, new CultureInfo(Thread.CurrentThread.CurrentCulture.Name)) {
     }
@@ -27,13 +27,15 @@ public class MessageImpl : Message {
     }
 
     /// <summary>
-    /// The culture argument is ignored, and resources are looked up under argBaseName in the
+    /// The culture argument is used for lookups, and resources are looked up under argBaseName in the
     /// assembly that holds this class, not in the caller's assembly.
     /// </summary>
     public MessageImpl(string argBaseName, CultureInfo argLocale) : this(new ResourceManager(argBaseName, Assembly.GetExecutingAssembly())) {
+        m_locale = argLocale;
     } 
 
     private ResourceManager m_resourceBundle = null;
+    private CultureInfo m_locale = null;
     private string System_Locale = string.Empty;
 
     public MessageImpl(ResourceManager argResourceBundle) {
@@ -119,7 +121,7 @@ public class MessageImpl : Message {
         try {
             // GetString returns null for a key that is absent but whose resources exist. Only a
             // missing resource set for the base name falls back to DEFAULT_MESSAGE.
-            msg = m_resourceBundle.GetString(key, Thread.CurrentThread.CurrentCulture);
+            msg = m_resourceBundle.GetString(key, m_locale ?? Thread.CurrentThread.CurrentCulture);
         } catch (MissingManifestResourceException ) {
             msg = DEFAULT_MESSAGE;
         }
@@ -140,7 +142,7 @@ public class MessageImpl : Message {
         try {
             // The cast throws InvalidCastException if the resource is not a byte array, and that
             // case is not caught. A key that is missing altogether gives null.
-            result = (byte[]) m_resourceBundle.GetObject(argFileName, Thread.CurrentThread.CurrentCulture);
+            result = (byte[]) m_resourceBundle.GetObject(argFileName, m_locale ?? Thread.CurrentThread.CurrentCulture);
         } catch (MissingManifestResourceException ) {
             result = null;
         }
