@@ -139,9 +139,9 @@ namespace com.hp.autopassn.common.util
         public static void copy(Stream argInputStream, FileInfo argDestFile)
         {
             FileStream output;
-            // FileMode.Open needs the destination to exist already. Writing starts at offset 0
-            // without truncating, so older bytes past the new length remain.
-            output = new FileStream(argDestFile.FullName, FileMode.Open);
+            // FileMode.Truncate needs the destination to exist already and empties it before
+            // writing starts.
+            output = new FileStream(argDestFile.FullName, FileMode.Truncate);
             copy(argInputStream, output);
             close(output);
 
@@ -224,7 +224,7 @@ namespace com.hp.autopassn.common.util
         {
 
             bool retVal = true;
-            String destFile = argFullFileName.FullName;
+            String destFile = getFilePath(argDestDir.FullName, argFullFileName.Name);
             bool fileExists1 = false;
             // A missing destination directory is created; only an existing directory goes through
             // createFile.
@@ -234,14 +234,15 @@ namespace com.hp.autopassn.common.util
             }
             else
             {
-                fileExists1 = createFile(argDestDir, destFile);
+                fileExists1 = File.Exists(destFile);
+                createFile(argDestDir, argFullFileName.Name);
             }
 
             // Copies when the file was not reported as existing, or when overwrite is requested.
             if (!fileExists1 || argOverWrite)
             {
                 FileStream in1 = new FileStream(argFullFileName.FullName, FileMode.Open, FileAccess.Read);
-                FileStream out1 = new FileStream(destFile, FileMode.Open, FileAccess.Write);
+                FileStream out1 = new FileStream(destFile, FileMode.Create, FileAccess.Write);
                 copyAndClose(in1, out1, 1024);
             }
             return retVal;
@@ -266,8 +267,15 @@ namespace com.hp.autopassn.common.util
         /// <exception cref="IOException"> </exception>
         public static void copyAndClose(Stream argInputStream, Stream argOutputStream, int argCopyBufferSize)
         {
+            try
+            {
                 copy(argInputStream, argOutputStream);
-
+            }
+            finally
+            {
+                argInputStream.Close();
+                argOutputStream.Close();
+            }
         }
 
         /// <summary>
@@ -348,7 +356,7 @@ namespace com.hp.autopassn.common.util
                         // With no source, any existing file is removed and an empty one is left in
                         // its place.
                         File.Delete(targetFile.FullName);
-                        File.Create(targetFile.FullName);
+                        File.Create(targetFile.FullName).Close();
                     }
 
                     break; // successful
@@ -501,9 +509,9 @@ namespace com.hp.autopassn.common.util
         public static bool deleteDirectory(String argDir, bool argRecursive)
         {
             bool retVal = false;
-            // Directory.Delete without the recursive flag throws on a non-empty directory, and the
+            // When argRecursive is false, Directory.Delete throws on a non-empty directory, and the
             // exception propagates.
-            Directory.Delete(argDir.ToString());
+            Directory.Delete(argDir.ToString(), argRecursive);
             retVal = true;
             return retVal;
         }
