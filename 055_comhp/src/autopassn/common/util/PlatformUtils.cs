@@ -28,9 +28,9 @@ namespace com.hp.autopassn.common.util
 		/// </summary>
 		static PlatformUtils()
 		{
-			// GetEnvironmentVariable returns null when OS is unset, so ToLower throws here and the
-			// type fails to initialize.
-			OS_NAME = System.Environment.GetEnvironmentVariable("OS").ToLower();
+			// GetEnvironmentVariable returns null when OS is unset; an empty name is used then, so
+			// only Other is true.
+			OS_NAME = (System.Environment.GetEnvironmentVariable("OS") ?? "").ToLower();
 			OS_VERSION = System.Environment.OSVersion.ToString();
 			USER_HOME = System.Environment.GetEnvironmentVariable("userprofile");
 			USER_NAME = System.Environment.UserName;
