@@ -52,9 +52,9 @@ namespace com.hp.autopassn.common.util
 								// rejoined with '=', so "a=b=c" stores key "a" with value "b=c".
 								System.String[] tokens = sInputLine.Split(new char[]{'='});
 								System.String key = tokens[0].Trim();  //for remove space
-								// A non-empty line with no '=' leaves only tokens[0], so indexing
-								// tokens[1] throws IndexOutOfRangeException.
-								System.Text.StringBuilder sbuf = new System.Text.StringBuilder(tokens[1]);  //tokens[1]
+								// A non-empty line with no '=' leaves only tokens[0], so the key
+								// is stored with an empty value.
+								System.Text.StringBuilder sbuf = new System.Text.StringBuilder(tokens.Length > 1 ? tokens[1] : "");  //tokens[1]
 								for(int i = 2; i < tokens.Length; i++)
 								{
 									sbuf.Append("=");
@@ -101,7 +101,7 @@ namespace com.hp.autopassn.common.util
                             {
                                 System.String[] tokens = sInputLine.Split(new char[] { '=' });
                                 System.String key = tokens[0].Trim();  //for remove space
-                                System.Text.StringBuilder sbuf = new System.Text.StringBuilder(tokens[1]);  //tokens[1]
+                                System.Text.StringBuilder sbuf = new System.Text.StringBuilder(tokens.Length > 1 ? tokens[1] : "");  //tokens[1]
                                 for (int i = 2; i < tokens.Length; i++)
                                 {
                                     sbuf.Append("=");
@@ -174,11 +174,18 @@ namespace com.hp.autopassn.common.util
 				System.IO.StreamReader in_Renamed = new System.IO.StreamReader(argFile);
 				
 				// Unlike load, this reads every line: comment or blank lines, or lines without
-				// '=', throw, and a duplicate key throws from Add. The reader is never closed.
-				while (in_Renamed.Peek() >= 0)
+				// '=', throw, and a duplicate key throws from Add. The reader is always closed.
+				try
 				{
-					System.String line = in_Renamed.ReadLine();
-					properties.Add(line.Split('=')[0].Trim(), line.Split('=')[1].Trim());
+					while (in_Renamed.Peek() >= 0)
+					{
+						System.String line = in_Renamed.ReadLine();
+						properties.Add(line.Split('=')[0].Trim(), line.Split('=')[1].Trim());
+					}
+				}
+				finally
+				{
+					in_Renamed.Close();
 				}
 			}
 		}
