@@ -290,8 +290,8 @@ namespace com.hp.autopassn.common.util
 				LOG.debug("getHostEntry", MESSAGES.getMessage("unable.to.retrived.host.deails"));
 				// When DNS resolution fails, the entry is built by hand from the local interface
 				// addresses.
-				SysInfo.m_hostEntry  = new IPHostEntry();
 				List<IPAddress> ipAddresses = getIPv4To6Address();
+				SysInfo.m_hostEntry  = new IPHostEntry();
 				m_hostEntry.AddressList = ipAddresses.ToArray(); 
 				// Passing true forces a fresh read instead of the stored host name.
 				m_hostEntry.HostName = getHostName(true);
@@ -321,6 +321,7 @@ namespace com.hp.autopassn.common.util
 				if (m_hostEntry.AddressList.Length == 0 && m_hostEntry.HostName.Equals(""))
 				{
 					LOG.error("getHostName", MESSAGES.getFormattedMessage("exception.fail.to.resolve.dns", (fnfe.Message), (fnfe)));
+					SysInfo.m_hostEntry = null;
 					throw new AutopassNException(-20001, MESSAGES.getFormattedMessage("exception.fail.to.resolve.dns",fnfe.Message));
 				}
 			}
