@@ -24,15 +24,17 @@ namespace com.hp.autopassn.common.util
 
         /// <summary>
         /// Opens the file only to test access, then returns a copy of the application's AppSettings
-        /// rather than the file's contents. The opened stream is never closed.
+        /// rather than the file's contents. The opened stream is closed before returning.
         /// </summary>
         public static NameValueCollection getProperties(FileInfo argFile)
         {
             NameValueCollection properties = new NameValueCollection();
             try
             {
-                FileStream s = new FileStream(argFile.FullName, FileMode.Open, FileAccess.Read);
-                properties = new NameValueCollection(ConfigurationManager.AppSettings);
+                using (FileStream s = new FileStream(argFile.FullName, FileMode.Open, FileAccess.Read))
+                {
+                    properties = new NameValueCollection(ConfigurationManager.AppSettings);
+                }
             }
             catch (FileNotFoundException)
             {
