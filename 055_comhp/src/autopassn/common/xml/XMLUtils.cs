@@ -529,7 +529,7 @@ namespace com.hp.autopassn.common.xml
 			System.String name = prefix + ":" + localName;
 			XmlElement elt = parent.CreateElement(name, uri);
 			// this line is always needed for XML to be valid
-			elt.SetAttribute(NS_PREFIX + prefix, "http://www.w3.org/2000/xmlns/");
+			elt.SetAttribute(NS_PREFIX + prefix, uri);
 			parent.AppendChild(elt);
 			return elt;
 		}
@@ -660,7 +660,7 @@ namespace com.hp.autopassn.common.xml
 			}
 			else
 			{
-			    prefixElement.SetAttributeNode(NS_PREFIX + prefix, uri);
+			    prefixElement.SetAttribute(NS_PREFIX + prefix, uri);
 			}
 			return prefix;
 		}
