@@ -59,7 +59,7 @@ namespace eConnectorPeru.Enums
             UserTypeNotAllowed = 36,
             ModuleDisabled = 37,
             ConfigFileNotFound = 38,
-            AuthorizationFailureOnIssuer = 38,
+            AuthorizationFailureOnIssuer = 39,
             /// <summary>
             /// Start of the file-processing status block. Add new general codes below 601 so the
             /// two ranges do not collide.
