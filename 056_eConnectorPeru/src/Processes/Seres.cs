@@ -252,12 +252,14 @@ namespace eConnectorPeru.Processes
                 process.EnableRaisingEvents = false;
                 process = Process.Start(seresExe);
 
-                // Output is read only after exit; a client that writes more than the pipe buffer
-                // can block until the timeout and then be killed.
+                // Output and error are read while the client runs, so a large output cannot fill
+                // the pipe buffer and block the client.
+                var outputTask = process.StandardOutput.ReadToEndAsync();
+                var errorTask = process.StandardError.ReadToEndAsync();
                 if (process.WaitForExit(seconds))
                 {
-                    fileName = process.StandardOutput.ReadToEnd();
-                    error = process.StandardError.ReadToEnd();
+                    fileName = outputTask.Result;
+                    error = errorTask.Result;
                 }
                 else
                 {
