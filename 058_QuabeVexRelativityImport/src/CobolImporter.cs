@@ -247,9 +247,16 @@ namespace QuabeVex.Relativity.Import
       }
       if (OdbcConnection != null)
       {
-        // If the open connection came from a caller, this overload throws when the connection was
-        // opened with a string.
-        DisconnectCatalog(OdbcConnection);
+        // A connection opened from a string is closed with that string. A connection from a caller
+        // is released with the object overload.
+        if (!string.IsNullOrWhiteSpace(_odbcConnectionString))
+        {
+          DisconnectCatalog(_odbcConnectionString);
+        }
+        else
+        {
+          DisconnectCatalog(OdbcConnection);
+        }
       }
 
       if (ErrorCode == 0)
@@ -968,13 +975,14 @@ namespace QuabeVex.Relativity.Import
             }
             if (sign == "-")
             {
-              // Two's complement is applied only for TYPE_NBS and TYPE_NBS5. For other binary
-              // types a negative value is stored as its magnitude.
-              if (catDataType == CatDataType.TYPE_NBS || catDataType == CatDataType.TYPE_NBS5)
+              // Two's complement is applied for the signed types TYPE_NBS, TYPE_NBS5 and
+              // TYPE_NBS_NATIVE.
+              if (catDataType == CatDataType.TYPE_NBS || catDataType == CatDataType.TYPE_NBS5
+                  || catDataType == CatDataType.TYPE_NBS_NATIVE)
               {
                 int carry = 1;
-                // Index 0 is excluded from the complement, so the top byte stays as it was.
-                for (int j = numChars.Length - 1; 0 < j; j--)
+                // Every byte, index 0 included, is complemented.
+                for (int j = numChars.Length - 1; 0 <= j; j--)
                 {
                   numChars[j] = (short)(numChars[j] ^ 0xff) + carry;
                   if (numChars[j] > 0xff)
@@ -1346,8 +1354,8 @@ namespace QuabeVex.Relativity.Import
             tableInsertCmd.Parameters.Add("", OdbcType.Int).Value = catId;
             // The WHERE on the old NEXT_ID makes this a compare-and-set. If another writer changed
             // NEXT_ID in between, zero rows are updated, nothing is retried, and _nextCatId takes
-            // the value that was read.
-            if (tableInsertCmd.ExecuteNonQuery() > 0)
+            // the value that was read. A stored NEXT_ID at or above nextId is kept as it is.
+            if (catId < nextId && tableInsertCmd.ExecuteNonQuery() > 0)
             {
               Trace.WriteLine("TABLE:: _CATALOG_CONTROL");
               Trace.WriteLine("SET NEXT_ID | NEXT_ID");
@@ -1575,10 +1583,14 @@ namespace QuabeVex.Relativity.Import
       {
         if (itIsSafeToAlsoFreeManagedObjects)
         {
-          // Disposes the connection even if a caller supplied it.
+          // Disposes the connection only if it was opened from a connection string; a caller's
+          // connection is only released.
           if (OdbcConnection != null)
           {
-            OdbcConnection.Dispose();
+            if (!string.IsNullOrWhiteSpace(_odbcConnectionString))
+            {
+              OdbcConnection.Dispose();
+            }
             OdbcConnection = null;
           }
           _odbcConnectionString = string.Empty;

@@ -97,5 +97,54 @@ namespace QuabeVex.Relativity.Import.Tests
                 Assert.Contains("NOTACATALOG", refused.Message);
             }
         }
+
+        [Fact]
+        public void ConnectsTheCatalogAgainWithAConnectionString()
+        {
+            using (var importer = ConnectProgram(out IntPtr file))
+            {
+                Assert.Equal(0, importer.ConnectCatalog(file, Catalog));
+                Assert.Equal(0, importer.ConnectCatalog(file, Catalog));
+                importer.DisconnectCatalog(Catalog);
+            }
+        }
+
+        [Fact]
+        public void LeavesTheCallersConnectionOpenOnDispose()
+        {
+            using (var connection = new OdbcConnection(Catalog))
+            {
+                connection.Open();
+                using (var importer = ConnectProgram(out IntPtr file))
+                {
+                    Assert.Equal(0, ((ICblRepImporter)importer).ConnectCatalog(file, connection));
+                }
+                Assert.Equal(System.Data.ConnectionState.Open, connection.State);
+                Assert.Equal(new[] { "1" }, Rows("SELECT COUNT(*) FROM \"_CATALOG_CONTROL\""));
+            }
+        }
+
+        [Fact]
+        public void KeepsAReservedNextIdAboveTheRequestedOne()
+        {
+            using (var importer = ConnectProgram(out IntPtr file))
+            {
+                Assert.Equal(0, importer.ConnectCatalog(file, Catalog));
+                string[] selected = null;
+                Assert.Equal(0, importer.ImportDataFile(file, "CUSTFILE", ref selected));
+                // The import reserved ids up to 500; asking for 100 must not hand them out again.
+                Assert.False(importer.InitializeNextCatId(100));
+                importer.DisconnectCatalog(Catalog);
+            }
+            Assert.Equal(new[] { "501" }, Rows("SELECT NEXT_ID FROM \"_CATALOG_CONTROL\""));
+        }
+
+        [Fact]
+        public void StoresNegativeSignedBinaryValuesInTwosComplement()
+        {
+            Assert.Equal("\xFF\xFE", CobolImporter.BuildNumericVstring("-2", CatDataType.TYPE_NBS_NATIVE, 2, true, 4));
+            Assert.Equal(new string('\xFF', 16), CobolImporter.BuildNumericVstring("-1", CatDataType.TYPE_NBS, 16, true, 4));
+        }
+
     }
 }
