@@ -91,7 +91,7 @@ namespace GalneLor
                                 mapTemplate.MachineConfigFilename = pathTemplate;
                                 config = System.Configuration.ConfigurationManager.OpenMappedMachineConfiguration(mapTemplate);
                                 config.SaveAs(path, ConfigurationSaveMode.Full);
-                                NTAccount everyone = (NTAccount)new SecurityIdentifier(WellKnownSidType.WorldSid, null).Translate(typeof(NTAccount));
+                                NTAccount everyone = (NTAccount)WindowsIdentity.GetCurrent().User.Translate(typeof(NTAccount));
                                 FileSecurity fileSecurity = File.GetAccessControl(path);
                                 fileSecurity.AddAccessRule(new FileSystemAccessRule(everyone, FileSystemRights.FullControl, AccessControlType.Allow));
                                 File.SetAccessControl(path, fileSecurity);
@@ -551,7 +551,7 @@ namespace GalneLor
                 {
                     foreach (string sPart in tokens1)
                     {
-                        string[] parts = sPart.Split(cToken2);
+                        string[] parts = sPart.Split(cToken2, 2);
                         if (parts.Length < 2)
                         {
                             continue;
@@ -625,6 +625,7 @@ namespace GalneLor
             try
             {
                 IFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new HashtableBinder();
                 Stream stream = new FileStream(strHashFile, FileMode.Open, FileAccess.Read, FileShare.Read);
                 Hashtable dd;
                 dd = (Hashtable)formatter.Deserialize(stream);
@@ -1038,6 +1039,29 @@ namespace GalneLor
                     WriteLog("Unable to create path: " + strPathToCheck + ": " + ex.Message.ToString(), true);
                 }
                 return;
+            }
+        }
+
+        private sealed class HashtableBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type t = Type.GetType(typeName + ", " + assemblyName, false);
+                if (t == null || !IsAllowed(t))
+                {
+                    throw new SerializationException("Type not permitted: " + typeName);
+                }
+                return t;
+            }
+
+            private static bool IsAllowed(Type t)
+            {
+                if (t.IsArray)
+                {
+                    return IsAllowed(t.GetElementType());
+                }
+                return t == typeof(Hashtable) || t == typeof(object) || t == typeof(string) || t.IsPrimitive || t.IsEnum
+                    || t == typeof(decimal) || t == typeof(DateTime) || t == typeof(TimeSpan) || t == typeof(Guid) || t == typeof(DBNull);
             }
         }
     }
