@@ -39,7 +39,7 @@ namespace QuabeVex.Relativity.Import
             RelCblAst astRep = new RelCblAst(strCblAstFileName, refCblAstFile);
             if (astRep.KenlyGenReturnCode == Loader.ReturnCode.KenlyGenReady)
             {
-                AddSyntaxProvider(refCblAstFile, CurrentAstRep);
+                AddSyntaxProvider(refCblAstFile, astRep);
                 returnCode = 0;
             }
             else
@@ -47,8 +47,8 @@ namespace QuabeVex.Relativity.Import
                 refCblAstFile = IntPtr.Zero;
                 throw astRep.Exception;
             }
-            // CurrentAstRep is still the previous tree when it is registered above; the new one
-            // becomes current only afterwards.
+            // The new tree is registered above under the new handle; it becomes current only
+            // afterwards.
             CurrentAstRep = astRep;
             return returnCode;
         }
@@ -976,8 +976,8 @@ namespace QuabeVex.Relativity.Import
             command.Parameters.Add("", OdbcType.Int).Value = parentFileDefCatId;
 
             // The part count is the number of components, including any that are not data items;
-            // Components must not be null here.
-            command.Parameters.Add("", OdbcType.TinyInt).Value = indexedKeyType.Components.Length;
+            // a key without components counts 0.
+            command.Parameters.Add("", OdbcType.TinyInt).Value = indexedKeyType.Components?.Length ?? 0;
             command.Parameters.Add("", OdbcType.Bit).Value = 1;
             command.Parameters.Add("", OdbcType.Bit).Value = isPrimeKey ? 1 : 0;
             // IS_UNIQUE is the inverse of DuplicatesAllowed.
@@ -985,7 +985,7 @@ namespace QuabeVex.Relativity.Import
             int retval = command.ExecuteNonQuery();
             Trace.WriteLine(@"TABLE:: _FILE_KEY");
             Trace.WriteLine(@"ID,FILE_DEFINITION_ID,NO_OF_KEY_PARTS,IS_IMPORTED,IS_PRIME_KEY,IS_UNIQUE");
-            Trace.WriteLine(fileKeyId + @"|" + parentFileDefCatId + @"|" + indexedKeyType.Components.Length + @"|" + @"TRUE" + @"|" + isPrimeKey + @"|" + !indexedKeyType.DuplicatesAllowed);
+            Trace.WriteLine(fileKeyId + @"|" + parentFileDefCatId + @"|" + (indexedKeyType.Components?.Length ?? 0) + @"|" + @"TRUE" + @"|" + isPrimeKey + @"|" + !indexedKeyType.DuplicatesAllowed);
             return retval;
         }
 
@@ -1010,8 +1010,8 @@ namespace QuabeVex.Relativity.Import
             var command = new OdbcCommand(
             @"INSERT INTO ""_ITEM_KEY_PART_ITEM""(ITEM_ID,ORDINAL,KEY_PART_ITEM_ID,IS_ASCENDING)" +
                                            @"VALUES(?,?,?,?)", OdbcConnection);
-            // When the key does not resolve to a data item no parameters are bound, yet the insert
-            // still runs.
+            // When the key does not resolve to a data item no parameters are bound and the insert
+            // is skipped.
             if (keyDataOp.FindDefinition() is DataItemType)
             {
                 command.Parameters.Add("", OdbcType.Int).Value = parentDataItemCatId;
@@ -1028,7 +1028,7 @@ namespace QuabeVex.Relativity.Import
                     command.Parameters.Add("", OdbcType.Bit).Value = (int) 1;
                 }
             }
-            int retval = command.ExecuteNonQuery();
+            int retval = command.Parameters.Count > 0 ? command.ExecuteNonQuery() : 0;
             Trace.WriteLine(@"TABLE:: _ITEM_KEY_PART");
             Trace.WriteLine(@"ITEM_ID,ORDINAL,KEY_PART_ITEM_ID,IS_ASCENDING");
             Trace.WriteLine(parentDataItemCatId + @"|" + ordinal + @"|" + GetCatId(keyDataOp.CIDRef, "_" + parentFileDefCatId, CatalogTables.DataItem) + @"|" + order);

@@ -146,5 +146,59 @@ namespace QuabeVex.Relativity.Import.Tests
             Assert.Equal(new string('\xFF', 16), CobolImporter.BuildNumericVstring("-1", CatDataType.TYPE_NBS, 16, true, 4));
         }
 
+        private const string OddProgram = @"<?xml version=""1.0"" encoding=""utf-8""?>
+<cbl:CobolComponent xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance"" xmlns:cbl=""http://quabevex.com/Modernization/KenlyGen"" xmlns:ix=""http://quabevex.com/Modernization/IxsalioGen"">
+  <SourceStructure Path=""ODDPROG.cbl"" />
+  <Programs xsi:type=""cbl:CobolProgramType"" Name=""ODDPROG"" Line=""1"" Column=""8"">
+    <EnvironmentDivision Line=""2"" Column=""8"">
+      <InputOutput Line=""3"" Column=""8"">
+        <FileControl Line=""4"" Column=""8"">
+          <Files xsi:type=""cbl:RecordSequentialFileType"" Name=""ODDFILE"" CID=""F1"" Organization=""SEQUENTIAL"" Line=""5"" Column=""12"" />
+        </FileControl>
+      </InputOutput>
+    </EnvironmentDivision>
+    <DataDivision Line=""6"" Column=""8"">
+      <FileSection Line=""7"" Column=""8"">
+        <FDs Min=""10"" Max=""10"" Line=""8"" Column=""8"">
+          <File CIDRef=""F1"" Line=""8"" Column=""11"" />
+          <DataItems xsi:type=""ix:GroupDataItemType"" CID=""D1"" Level=""1"" Offset=""0"" Length=""10"" Line=""9"" Column=""8"">
+            <SubItems xsi:type=""cbl:AlphanumericDataItemType"" Name=""ODD-TEXT"" CID=""D2"" Level=""5"" Offset=""0"" Length=""10"" Line=""10"" Column=""12"" />
+          </DataItems>
+        </FDs>
+      </FileSection>
+    </DataDivision>
+    <ProcedureDivision Line=""11"" Column=""8"" />
+  </Programs>
+</cbl:CobolComponent>
+";
+
+        private static string WriteOddProgram()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.Copy(Path.Combine(DataDir, "CUSTPROG.err.xml"), Path.Combine(dir, "ODDPROG.err.xml"));
+            var path = Path.Combine(dir, "ODDPROG.cst.xml");
+            File.WriteAllText(path, OddProgram);
+            return path;
+        }
+
+        [Fact]
+        public void KeepsEachAstFileUnderItsOwnHandle()
+        {
+            var oddPath = WriteOddProgram();
+            using (var importer = ConnectProgram(out IntPtr file))
+            {
+                importer.ConnectCblRepFile(oddPath, out IntPtr oddFile);
+                Assert.Equal(0, importer.ConnectProgram(oddFile, "ODDPROG"));
+                importer.GetDataFileList(oddFile, out object[] oddFiles);
+                Assert.Equal(new object[] { "ODDFILE" }, oddFiles);
+
+                Assert.Equal(0, importer.ConnectProgram(file, "CUSTPROG"));
+                importer.GetDataFileList(file, out object[] files);
+                Assert.Equal(new object[] { "CUSTFILE" }, files);
+            }
+            Directory.Delete(Path.GetDirectoryName(oddPath), true);
+        }
+
     }
 }
