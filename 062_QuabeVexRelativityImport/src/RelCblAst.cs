@@ -602,8 +602,9 @@ namespace QuabeVex.Relativity.Import
                             // to "0".
                             foreach (var di in fd.DataItems.Where(di => di.LevelSpecified && di.Level.Equals("1") && di.LineSpecified))
                             {
+                                var name = di.NameSpecified ? di.Name : "?NONAME?";
                                 var l = di.LengthSpecified ? di.Length : "0";
-                                var s = di.Name.ToUpperInvariant() + "," + l + ",FD," + di.CID;
+                                var s = name.ToUpperInvariant() + "," + l + ",FD," + di.CID;
                                 ret.Add(s);
                             }
                         }

@@ -200,5 +200,18 @@ namespace QuabeVex.Relativity.Import.Tests
             Directory.Delete(Path.GetDirectoryName(oddPath), true);
         }
 
+        [Fact]
+        public void ListsARecordWithoutAName()
+        {
+            var oddPath = WriteOddProgram();
+            using (var importer = new CblAstImporter())
+            {
+                importer.ConnectCblRepFile(oddPath, out IntPtr file);
+                Assert.Equal(0, importer.ConnectProgram(file, "ODDPROG"));
+                importer.Get01ItemSelectionList(file, "ODDFILE", out string[] records);
+                Assert.Equal(new[] { "?NONAME?,10,FD,D1" }, records);
+            }
+            Directory.Delete(Path.GetDirectoryName(oddPath), true);
+        }
     }
 }
