@@ -890,9 +890,9 @@ namespace QuabeVex.COBOL.Runtime.MSSql {
                 case SQLCLRConsoleAttribute.ConsoleStyle.TraceEvent:
                     bool wasClosed;
                     bool wasDisposed;
-                    // wasClosed and wasDisposed record what state the shared connection was in, so
-                    // that the finally block can put it back in that state after the event is
-                    // raised.
+                    // wasClosed is set when the connection is the run unit's shared one, and
+                    // wasDisposed when it is a connection of its own, so that the finally block
+                    // leaves the shared one open after the event is raised.
                     SqlConnection eventConnection = SQLAssemblyManager.GetConnection(null, out wasClosed, out wasDisposed);
                     SqlParameter param0 = new SqlParameter("@event_class", defaultConsoleStyle.TraceEventClassId);
                     SqlParameter param1 = new SqlParameter("@userinfo", message);
@@ -923,10 +923,10 @@ namespace QuabeVex.COBOL.Runtime.MSSql {
                     {
                         try
                         {
-                            if (eventConnection != null)
+                            if (eventConnection != null && !wasClosed)
                                 eventConnection.Close();
-                            // Reopened when the connection came back closed, so that later users
-                            // see the connection as open again.
+                            // The shared connection is not closed, so its owner keeps its
+                            // transaction; it is reopened only when it is no longer open.
                             if (wasClosed && eventConnection.State != ConnectionState.Open)
                             {
                                 try
