@@ -204,9 +204,12 @@ namespace QuabeVex.COBOL.Runtime.MSSql
                 {
                     try
                     {
-                        // Closed even when it was shared, then reopened below so the saved
+                        // Closed only when it was not shared, so the saved
                         // connection is left open for its owner.
-                        connection.Close();
+                        if (!isOpenESQLConnection)
+                        {
+                            connection.Close();
+                        }
                     }
                     catch (Exception e)
                     {
