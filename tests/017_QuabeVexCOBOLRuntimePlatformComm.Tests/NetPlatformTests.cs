@@ -124,5 +124,18 @@ namespace QuabeVex.COBOL.Runtime.Net.Tests
         {
             Assert.Equal(isDevice, RuntimePlatform.IsValidDevice(name));
         }
+
+        [Fact]
+        public void AThreadLockIsTakenAgainAfterItWasLeft()
+        {
+            QuabeVex.COBOL.Runtime.Common.ISafeThreadLock threadLock = RuntimePlatform.GetThreadLock();
+            object monitor = new object();
+            threadLock.MonitorEnter(monitor);
+            threadLock.MonitorExit(monitor);
+            threadLock.MonitorEnter(monitor);
+            Assert.True(System.Threading.Monitor.IsEntered(monitor));
+            threadLock.MonitorExit(monitor);
+            Assert.False(System.Threading.Monitor.IsEntered(monitor));
+        }
     }
 }

@@ -25,42 +25,42 @@ namespace QuabeVex.COBOL.Runtime.Platform.Common
             ReaderWriterLock rw;
 
             /// <summary>
-            /// Each member asserts the SharedState and ExternalThreading host protection it needs,
-            /// so the lock can be used where the host restricts those resources.
+            /// Each member declares the SharedState and ExternalThreading host protection
+            /// categories it uses.
             /// </summary>
-            [HostProtection(SecurityAction.Assert, SharedState = true, ExternalThreading = true)]
+            [HostProtection(SecurityAction.LinkDemand, SharedState = true, ExternalThreading = true)]
             public StandardReaderWriterLock()
             {
                 rw = new ReaderWriterLock();
             }
 
-            [HostProtection(SecurityAction.Assert, SharedState = true, ExternalThreading = true)]
+            [HostProtection(SecurityAction.LinkDemand, SharedState = true, ExternalThreading = true)]
             public System.Threading.LockCookie ReleaseLock()
             {
                 return rw.ReleaseLock();
             }
 
-            [HostProtection(SecurityAction.Assert, SharedState = true, ExternalThreading = true)]
+            [HostProtection(SecurityAction.LinkDemand, SharedState = true, ExternalThreading = true)]
             public void AcquireReaderLock()
             { rw.AcquireReaderLock(Timeout.Infinite); }
 
-            [HostProtection(SecurityAction.Assert, SharedState = true, ExternalThreading = true)]
+            [HostProtection(SecurityAction.LinkDemand, SharedState = true, ExternalThreading = true)]
             public void AcquireWriterLock()
             { rw.AcquireWriterLock(Timeout.Infinite); }
 
-            [HostProtection(SecurityAction.Assert, SharedState = true, ExternalThreading = true)]
+            [HostProtection(SecurityAction.LinkDemand, SharedState = true, ExternalThreading = true)]
             public void AcquireReaderLock(int timeout)
             { rw.AcquireReaderLock(timeout); }
 
-            [HostProtection(SecurityAction.Assert, SharedState = true, ExternalThreading = true)]
+            [HostProtection(SecurityAction.LinkDemand, SharedState = true, ExternalThreading = true)]
             public void AcquireWriterLock(int timeout)
             { rw.AcquireWriterLock(timeout); }
 
-            [HostProtection(SecurityAction.Assert, SharedState = true, ExternalThreading = true)]
+            [HostProtection(SecurityAction.LinkDemand, SharedState = true, ExternalThreading = true)]
             public void ReleaseWriterLock()
             { rw.ReleaseWriterLock(); }
 
-            [HostProtection(SecurityAction.Assert, SharedState = true, ExternalThreading = true)]
+            [HostProtection(SecurityAction.LinkDemand, SharedState = true, ExternalThreading = true)]
             public void ReleaseReaderLock()
             { rw.ReleaseReaderLock(); }
 
@@ -88,13 +88,13 @@ namespace QuabeVex.COBOL.Runtime.Platform.Common
         {
             bool monitorTaken;
 
-            [HostProtection(SecurityAction.Assert, SharedState = true, ExternalThreading = true)]
+            [HostProtection(SecurityAction.LinkDemand, SharedState = true, ExternalThreading = true)]
             public void MonitorEnter(Object monitorObject)
             {
                 RuntimePlatform.MonitorEnter(monitorObject, ref monitorTaken);
             }
 
-            [HostProtection(SecurityAction.Assert, SharedState = true, ExternalThreading = true)]
+            [HostProtection(SecurityAction.LinkDemand, SharedState = true, ExternalThreading = true)]
             public void MonitorExit(Object monitorObject)
             {
                 // Exit only when the enter recorded success, so a failed enter does not exit a
@@ -102,6 +102,7 @@ namespace QuabeVex.COBOL.Runtime.Platform.Common
                 if (monitorTaken)
                 {
                     RuntimePlatform.MonitorExit(monitorObject);
+                    monitorTaken = false;
                 }
             }
         }
