@@ -76,6 +76,8 @@ namespace QuabeVex.CTF.Viewer.UI
             }
             catch (Exception)
             {
+                if (_filterManager == null)
+                    FilterManager = new FilterManager();
             }
 
             RestoreRecentFiles();
@@ -254,7 +256,7 @@ namespace QuabeVex.CTF.Viewer.UI
                     // the filters have been updated, so update the 
                     // other viewers with the appropriate filter
                     Filter newActiveFilter =
-                        _filterManager.Filters.Where(f => { return string.Equals(f.Name, viewer.ActiveFilter.Name); }).FirstOrDefault();
+                        _filterManager.Filters.Where(f => { return viewer.ActiveFilter != null && string.Equals(f.Name, viewer.ActiveFilter.Name); }).FirstOrDefault();
                     viewer.ActiveFilter = newActiveFilter;
                 }
 
