@@ -129,7 +129,7 @@ namespace QuabeVex.CTF.Viewer.UI
                 }
             }
 
-            if (cursorLocation.Type == CustomListViewLocationType.Item)
+            if (cursorLocation.Type == CustomListViewLocationType.Item && cursorLocation.Index >= 0)
             {
                 var index = TopItemIndex + cursorLocation.Index;
                 SelectedItemIndex = index;
@@ -571,7 +571,7 @@ namespace QuabeVex.CTF.Viewer.UI
 
         private int GetRowIndexAtYPosition(double positionY)
         {
-            for (int i = 0; i < parent.ItemsInViewport; i++)
+            for (int i = 0; i <= parent.ItemsInViewport; i++)
             {
                 double row = parent.ColumnHeight + i * parent.ItemHeight;
 
