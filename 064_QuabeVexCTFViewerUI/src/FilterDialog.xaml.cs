@@ -282,7 +282,7 @@ namespace QuabeVex.CTF.Viewer.UI
 
                 // With no open file viewer the list of known components stays empty and only
                 // components already named in the rule are offered.
-                if (MainWindow.SelectedFileViewer != null)
+                if (MainWindow != null && MainWindow.SelectedFileViewer != null)
                     knownAnnotations = MainWindow.SelectedFileViewer.components;
 
                 SelectItemsDialog filterDialog = new SelectItemsDialog(helper.GetItemsForRule(rule, knownAnnotations));
