@@ -107,6 +107,7 @@ namespace QuabeVex.CTF.Viewer.UI
             if (nuclear)
             {
                 visuals.Clear();
+                visualsQueue.Clear();
                 visualTreeItemLookup.Clear();
             }
             RefreshScrollBars();
@@ -258,7 +259,7 @@ namespace QuabeVex.CTF.Viewer.UI
                     // Resets the view to empty: count zero, no top row and no record-id lookup, so
                     // the next render starts from row 0.
                     numVisibleItems = 0;
-                    Refresh();
+                    Dispatcher.BeginInvoke(new Action(() => { Refresh(); }));
                     _topItem = null;
                     visualTreeItemLookup.Clear();
                     break;
