@@ -108,8 +108,8 @@ namespace QuabeVex.CTF.Viewer.UI
 
                         if (property.PropertyType != typeof(List<NameValuePair>))
                         {
-                            // A null property value throws here.
-                            value = property.GetValue(o, null).ToString();
+                            // A null property value shows as an empty string.
+                            value = (property.GetValue(o, null) ?? "").ToString();
                         }
 
                         PropertyGridItem item = new PropertyGridItem(pgi, da.DisplayName, value, description);
@@ -120,7 +120,7 @@ namespace QuabeVex.CTF.Viewer.UI
                         if (property.PropertyType == typeof(List<NameValuePair>))
                         {
                             var nameValueList = property.GetValue(o, null) as List<NameValuePair>;
-                            foreach (var nameValuePair in nameValueList)
+                            foreach (var nameValuePair in nameValueList ?? new List<NameValuePair>())
                             {
                                 cc.Add(new PropertyGridItem(item, "   " + nameValuePair.Name, nameValuePair.Value, ""));
                             }
