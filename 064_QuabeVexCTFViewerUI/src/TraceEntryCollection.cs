@@ -81,6 +81,12 @@ namespace QuabeVex.CTF.Viewer.UI
 
         public void Clear()
         {
+            lock (cache)
+            {
+                cache.Clear();
+            }
+            cachedIndices.Clear();
+            SetSelected(-1);
             count = 0;
             if (PropertyChanged != null)
             {
@@ -269,24 +275,30 @@ namespace QuabeVex.CTF.Viewer.UI
                 case 7:
                     // Resets all view state, including the selection, before Refresh tells the
                     // bound control to re-read everything.
-                    cache.Clear();
-                    count = 0;
-                    SetSelected(-1);
-                    Refresh();
+                    dispatcher.Invoke(new Action(() =>
+                    {
+                        cache.Clear();
+                        count = 0;
+                        SetSelected(-1);
+                        Refresh();
+                    }));
                     break;
             }
         }
         #endregion
         /// <summary>
-        /// Here recordNum is looked up as a cache key, which is a list position, so it only finds a
-        /// wrapper when position and record number coincide.
+        /// Here recordNum is matched against each wrapper's TraceFileIndex, because cache keys are
+        /// list positions.
         /// </summary>
         internal void UpdateItem(int recordNum, TraceEntry entry)
         {
-            TraceEntryWrapper w;
-            if (cache.TryGetValue(recordNum, out w))
+            lock (cache)
             {
-                w.TraceEntry = entry;
+                TraceEntryWrapper w = cache.Where(c => c.Value.TraceFileIndex == recordNum).Select(c => c.Value).FirstOrDefault();
+                if (w != null)
+                {
+                    w.TraceEntry = entry;
+                }
             }
         }
     }
