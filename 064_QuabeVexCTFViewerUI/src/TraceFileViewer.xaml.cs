@@ -463,10 +463,10 @@ namespace QuabeVex.CTF.Viewer.UI
             criteria.MatchWarning = matchWarning;
 
             // Searching starts from the row currently selected in the visible view. In tree view
-            // this needs a selected item, because SelectedItem is dereferenced.
+            // with no selected item the search starts from -1, as it does in the list.
             if (this.SelectedView == this.treeview)
             {
-                criteria.Row = (long)this.treeview.SelectedItem.RowNumber;
+                criteria.Row = this.treeview.SelectedItem == null ? -1 : (long)this.treeview.SelectedItem.RowNumber;
                 criteria.TreeSearch = true;
             }
             else
@@ -584,16 +584,16 @@ namespace QuabeVex.CTF.Viewer.UI
         /// <param name="e"></param>
         private void mainTabControl_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            // AddedItems[0] is read without a count check. SelectionChanged also bubbles up from
+            // AddedItems is checked for a count before it is read. SelectionChanged also bubbles up from
             // child selectors, and their items are not tabs, so neither branch matches for them.
-            if (e.AddedItems[0] == this.ListViewTab && e.RemovedItems.Count > 0 && e.RemovedItems[0] == this.TreeViewTab)
+            if (e.AddedItems.Count > 0 && e.AddedItems[0] == this.ListViewTab && e.RemovedItems.Count > 0 && e.RemovedItems[0] == this.TreeViewTab)
             {
-                // Moving from tree to list selects the tree's id as a row directly, with no
-                // record-to-row conversion.
-                SelectRow(this.treeview.SelectedId);
+                // Moving from tree to list converts the tree's record id to a visible row
+                // before selecting it.
+                SelectRow(this.model.GetRowFromTraceRecordId(this.treeview.SelectedId));
             }
 
-            if (e.AddedItems[0] == this.TreeViewTab && e.RemovedItems.Count > 0 && e.RemovedItems[0] == this.ListViewTab)
+            if (e.AddedItems.Count > 0 && e.AddedItems[0] == this.TreeViewTab && e.RemovedItems.Count > 0 && e.RemovedItems[0] == this.ListViewTab)
             {
                 TraceEntryWrapper item = SelectedTraceItem;
 
@@ -690,9 +690,9 @@ namespace QuabeVex.CTF.Viewer.UI
             CustomListView listView = this.SelectedView as CustomListView;
             if (listView != null)
             {
-                // The bound is inclusive, so ItemsInViewport + 1 rows are copied. If any row is
+                // The bound is exclusive, so ItemsInViewport rows are copied. If any row is
                 // not loaded, the whole result is empty rather than partial.
-                for (int i = (int)listView.TopItemIndex; i <= (listView.TopItemIndex + listView.ItemsInViewport);i++ )
+                for (int i = (int)listView.TopItemIndex; i < (listView.TopItemIndex + listView.ItemsInViewport);i++ )
                 {
                     TraceEntryWrapper item = (TraceEntryWrapper)this.TraceEntryCollection[i];
                     if (item == null)
