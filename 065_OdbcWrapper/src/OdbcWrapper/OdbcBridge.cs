@@ -718,10 +718,9 @@ PinMemory(1, (Int16)Comp5.Load32bitS(_MF_OSBLOCK, 4008, 2), new Reference(_MF_LI
                             if( Alphanumeric.CompareAlphaToAllAlpha(_MF_LINK_descriptor_Bytes, _MF_LINK_descriptor_index + (24) + (((Comp5.Load32bitS(_MF_PPDATA, 0, 4) - (1))) * (44)), _MF_LITBLOCK, 6, 4, 1) != 0
                             && Alphanumeric.CompareAlphaToAllAlpha(_MF_LINK_descriptor_Bytes, _MF_LINK_descriptor_index + (24) + (((Comp5.Load32bitS(_MF_PPDATA, 0, 4) - (1))) * (44)), _MF_LITBLOCK, 7, 4, 1) != 0 )
                             {
-                                // The second pointer field records its slot in 4024 rather than
-                                // 4016. From then on, callers number their pins from 2 and the
-                                // release skips slot 1.
-                                Buffer.BlockCopy(_MF_OSBLOCK, 4008, _MF_OSBLOCK, 4024, 2);
+                                // The second pointer field records its slot in 4016, as the
+                                // first does, so a later release restores its pointers.
+                                Buffer.BlockCopy(_MF_OSBLOCK, 4008, _MF_OSBLOCK, 4016, 2);
                                 Comp5.Store32bit(Comp5.Load32bitS(_MF_LINK_descriptor_Bytes, _MF_LINK_descriptor_index + (24) + (((Comp5.Load32bitS(_MF_PPDATA, 0, 4) - (1))) * (44)), 4), _MF_OSBLOCK, 4036 + ((((Comp5.Load32bitS(_MF_PPDATA, 0, 4) - (1))) * (8))));
                             Buffer.BlockCopy(_MF_LINK_descriptor_Bytes, _MF_LINK_descriptor_index + (24) + (((Comp5.Load32bitS(_MF_PPDATA, 0, 4) - (1))) * (44)), _MF_PPDATA,   8, 4);
                             ws_inst = Pinner.Pin(Comp5.Load32bitU(_MF_PPDATA, 8, 4), this.currentInstance);
