@@ -839,7 +839,7 @@ namespace QualeTra
         private static string EscapeArgument(string arg)
         {
             if (string.IsNullOrWhiteSpace(arg)) return "\"\"";
-            if (arg.StartsWith("\"") && arg.EndsWith("\"")) return arg;
+            if (arg.Length > 1 && arg.StartsWith("\"") && arg.EndsWith("\"") && arg.IndexOf('"', 1) == arg.Length - 1) return arg;
             return "\"" + arg.Replace("\"", "\\\"") + "\"";
         }
 
@@ -1175,9 +1175,6 @@ namespace QualeTra
                     return;
                 }
 
-                QualeTra.Utilities.Utils.WriteFileTrace(logWriter, $"Limpiando carpeta Update: {updateFolder}");
-                ClearDirectoryContentsAsync(updateFolder).Wait();
-
                 // Archivos de control vecinos
                 string onprogressFile = GetCtrlFile(base00, "OnProgress.LOG");
                 string ctrlUpdateFile = GetCtrlFile(base00, "CtrlUpdate.LOG");
@@ -1198,6 +1195,8 @@ namespace QualeTra
                 else
                 {
                     CrearArchivoTexto(onprogressFile, "Inicio Proceso Descarga de Archivo de FENSATIX");
+                    QualeTra.Utilities.Utils.WriteFileTrace(logWriter, $"Limpiando carpeta Update: {updateFolder}");
+                    ClearDirectoryContentsAsync(updateFolder).Wait();
                     QualeTra.Utilities.Utils.WriteFileTrace(logWriter, "Ejecutando SyncFENSATIX.exe ...");
 
                     ExecuteProgram(sPathfile);
