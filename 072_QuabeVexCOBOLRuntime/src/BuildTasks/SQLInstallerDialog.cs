@@ -592,9 +592,11 @@ namespace QuabeVex.COBOL.Runtime.BuildTasks
             }
             catch (Exception ex)
             {
-                // Exceptions from the install are only written to the console; the dialog state is
-                // left as it was.
+                // Exceptions from the install are written to the console and the messages list,
+                // and the OK button is re-enabled.
                 Console.WriteLine(ex.ToString());
+                AddListBoxMessage(currentErrorForegroundColor, ex.ToString(), true);
+                this.EnableOrDisableProgressBar(false);
             }
         }
 
