@@ -61,9 +61,9 @@ namespace QuabeVex.COBOL.Runtime.Utility
                     {
                         // Get Individual components of the strong name
                         string[] namesplit = latestAssembly.Split(',');
-                        string ver = namesplit[ASOffset4Version].Substring(namesplit[ASOffset4Version].IndexOf('=') + 1);
-                        if (namesplit.Length != 4)
+                        if (namesplit.Length >= 4)
                         {
+                            string ver = namesplit[ASOffset4Version].Substring(namesplit[ASOffset4Version].IndexOf('=') + 1);
                             // Initialise result array entry
                             if (highestVersion == null)
                             {
