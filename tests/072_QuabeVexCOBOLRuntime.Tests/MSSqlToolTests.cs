@@ -82,5 +82,13 @@ namespace MSSqlTool.Tests
             Assert.Contains("Usage : MSSqlTool.exe", output);
             Assert.Contains("-connectionstring | -c", output);
         }
+
+        [Fact]
+        public void ConnectionString_HoldsForTheGroupsThatFollow()
+        {
+            string dll = Compile("K13Conn", "public class A { }");
+            string output = Run(out int rc, "\"-c:Data Source=k13host;Database=k13cat\" -check " + dll + " -verbose");
+            Assert.Contains("Connection String : Data Source=k13host;Database=k13cat", output);
+        }
     }
 }

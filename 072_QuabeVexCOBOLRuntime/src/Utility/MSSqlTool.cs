@@ -308,9 +308,9 @@ namespace QuabeVex.COBOL.Runtime.Utility
             string connectionString = null;
             foreach (Arguments arg in arguments)
             {
-                // connectionString is recomputed for every group, so only the last group's value,
-                // or its default, reaches the installer.
-                connectionString = arg.GetModifier(new string[]{"connectionstring","c"});
+                // connectionString keeps the last value given in any group, or its default when
+                // no group gives one.
+                connectionString = arg.GetModifier(new string[]{"connectionstring","c"}) ?? connectionString;
 
                 if (arg.ExistArgument(new string[] { "sqlexpress" }))
                 {
