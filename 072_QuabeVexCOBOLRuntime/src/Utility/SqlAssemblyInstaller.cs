@@ -5,6 +5,7 @@ using System.IO;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
+using System.Text.RegularExpressions;
 using Microsoft.SqlServer.Server;
 using System.Data.SqlClient;
 using System.ComponentModel;
@@ -472,7 +473,7 @@ namespace QuabeVex.COBOL.Runtime.Utility
 
 		public void AddEnv(string name, string value)
 		{
-			string sqlCmd = string.Format(MsSqlUtils.Resources.addenv, name, value);
+			string sqlCmd = string.Format(MsSqlUtils.Resources.addenv, name.Replace("'", "''"), value.Replace("'", "''"));
 			doCommand(sqlCmd, "Add envvar = " + name + "=" + value);
 		}
 
@@ -784,8 +785,8 @@ namespace QuabeVex.COBOL.Runtime.Utility
 		/// </summary>
 		public void ExecCommand(string commands, bool xmlFormat)
 		{
-			foreach (string sql in commands.Split(new string[] { "GO", "go" },
-													StringSplitOptions.RemoveEmptyEntries))
+			foreach (string sql in Regex.Split(commands, @"^[ \t]*GO[ \t]*\r?$",
+													RegexOptions.Multiline | RegexOptions.IgnoreCase))
 			{
 				SqlCommand cmd = null;
 				try
@@ -793,7 +794,7 @@ namespace QuabeVex.COBOL.Runtime.Utility
 					cmd = new SqlCommand();
 					Open();
 					string sqlTxt = sql.Trim(new char[2] { '\r', '\n' });
-					if (sqlTxt.Length == 0)
+					if (sqlTxt.Trim().Length == 0)
 					{
 						continue;
 					}
@@ -946,7 +947,7 @@ namespace QuabeVex.COBOL.Runtime.Utility
 			curr_row.AppendLine(" <row>");
 			for (int x = 0; x < l; x++)
 			{
-				int max = schema.Columns[x].MaxLength;
+				int max = schema.Rows[x]["ColumnSize"] as int? ?? 0;
 
 				curr_row.Append("  <");
 				curr_row.Append(reader.GetName(x));
