@@ -511,7 +511,11 @@ namespace CustomConnEditor
 				blnAllowUnableLoadPropertiesDialog = false;
 				// AddDSN saves and reloads the list through SaveConfig, which is why the new DSN
 				// is looked up again by name just below.
-				AddDSN(myData.DSN, myConnectionString);
+				if (!AddDSN(myData.DSN, myConnectionString))
+				{
+					blnAllowUnableLoadPropertiesDialog = true;
+					return;
+				}
 
 				lbDSN.SelectedIndex = lbDSN.Items.IndexOf(myData.DSN);
 
@@ -877,8 +881,8 @@ namespace CustomConnEditor
 							if (myData.importConnList.Contains(firstColVal))
 							{
 								object[] myObj = new object[4];
-								// This local shadows the DSN field, so the field is not changed
-								// during import.
+								// This local shadows the DSN field. The field holds it only while
+								// the companions are saved, and is then restored.
 								string DSN = firstColVal;
 								myObj[0] = DSN;
 								string cString = t1.Rows[i][1] as string;
@@ -889,7 +893,10 @@ namespace CustomConnEditor
 
 								//remove existing DSN if chosen
 								ceData.RemoveDSN(DSN);
+								string selectedDSN = this.DSN;
+								this.DSN = DSN;
 								SaveConfig(false, false, true);
+								this.DSN = selectedDSN;
 							}
 						}
 						t2.WriteXml(tempFileName, XmlWriteMode.WriteSchema);
@@ -1979,6 +1986,7 @@ namespace CustomConnEditor
 			pTest.StartInfo.WorkingDirectory = cutdownNXBIN;
 			pTest.StartInfo.RedirectStandardOutput = true;
 			pTest.Start();
+			standardOutput = pTest.StandardOutput.ReadToEnd();
 			pTest.WaitForExit();
 			if (pTest.ExitCode == 0)
 			{
@@ -1988,9 +1996,8 @@ namespace CustomConnEditor
 			{
 				//open up the Test Credential prompt if not succesful
 				TestCredentials tCred = new TestCredentials(HelpObj);
-				// Standard output is read only after WaitForExit. The child's diagnostic text is
+				// Standard output was read before WaitForExit. The child's diagnostic text is
 				// shown in the credentials dialog.
-				standardOutput = pTest.StandardOutput.ReadToEnd();
 				tCred.SetErrorInfo(standardOutput);
 				tCred.SetInitialFocus();
 
@@ -2021,6 +2028,7 @@ namespace CustomConnEditor
 					
 					pTest.StartInfo.Arguments = "\"" + passedString + "\"" + " " + provider + " " + "TESTCONNECTION";
 					pTest.Start();
+					standardOutput = pTest.StandardOutput.ReadToEnd();
 					pTest.WaitForExit();
 					if (pTest.ExitCode == 0)
 					{
@@ -2029,7 +2037,7 @@ namespace CustomConnEditor
 					else
 					{
                         //retry Oracle ODBC connections using the short key names
-                        string MySqlODBCPatch = pTest.StandardOutput.ReadToEnd();
+                        string MySqlODBCPatch = standardOutput;
                         // This only applies when the output mentions ora-01005, oracle and odbc
                         // together. In that case the retry replaces the long key names with UID
                         // and PWD.
@@ -2039,6 +2047,7 @@ namespace CustomConnEditor
                             pTest.StartInfo.Arguments = pTest.StartInfo.Arguments.Replace("USER ID", "UID");
                             pTest.StartInfo.Arguments = pTest.StartInfo.Arguments.Replace("PASSWORD", "PWD");
                             pTest.Start();
+                            pTest.StandardOutput.ReadToEnd();
                             pTest.WaitForExit();
                             if (pTest.ExitCode == 0)
                             {
@@ -4096,7 +4105,7 @@ namespace CustomConnEditor
                     if (ourProvider != "")
                     {
 						//use temp file as data may be unavailable
-						DataTable t1 = GetProviders();
+						DataTable t1 = GetProviders() ?? new DataTable();
 
 						foreach (DataRow dr in t1.Rows)
 						{
@@ -4104,7 +4113,7 @@ namespace CustomConnEditor
 							{
 								if (dr["InvariantName"].ToString().ToLower() == ourProvider.ToLower())
 								{
-									 x32Version = GetVersion(dr["AssemblyQualifiedName"].ToString());
+									 x32Version = GetVersion(dr["AssemblyQualifiedName"].ToString()) ?? "";
 									 break;
 								}
 							}
