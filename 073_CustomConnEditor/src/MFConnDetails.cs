@@ -498,7 +498,7 @@ namespace CustomConnEditor
 							// already shown by the fixed rows above, so they are skipped here to
 							// avoid listing them twice.
 							if (!(mapupParseArr) ||
-								(mapupParseArr && (!arrPostgreExpandedBasicKeys.Contains(KeyVal)))
+								(mapupParseArr && (myData.ProviderSelected.ToLower() != ("npgsql").ToLower() || !arrPostgreExpandedBasicKeys.Contains(KeyVal)))
 							   )
 							{
 								Object[] arrKeyVal = new Object[2];
