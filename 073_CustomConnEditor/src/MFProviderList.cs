@@ -43,7 +43,7 @@ namespace CustomConnEditor  {
         /// <summary>
         /// Builds two provider tables from two separate helper runs. The full list goes in table,
         /// the filtered list in tablePreferred. GetProviders may return null when the helper is not
-        /// found, and the code below does not check for that.
+        /// found, and an empty provider table is used in that case.
         /// </summary>
         public MFProviderList(ref ConnData data) {
             InitializeComponent();
@@ -51,8 +51,8 @@ namespace CustomConnEditor  {
             // Cleared here and filled only by the full-list pass, so each provider that fails the
             // version query is reported once on the start page.
             myData.problemProviderMessage = "";
-            table = GetProviders();
-            tablePreferred = GetProviders();
+            table = GetProviders() ?? EmptyProviderTable();
+            tablePreferred = GetProviders() ?? EmptyProviderTable();
             table.Columns.Add("Version", typeof(System.String));
             foreach (DataRow row in table.Rows) {
                 try {
@@ -317,6 +317,15 @@ namespace CustomConnEditor  {
 
 
 
+        private DataTable EmptyProviderTable() {
+            DataTable empty = new DataTable();
+            empty.Columns.Add("Name", typeof(System.String));
+            empty.Columns.Add("Description", typeof(System.String));
+            empty.Columns.Add("InvariantName", typeof(System.String));
+            empty.Columns.Add("AssemblyQualifiedName", typeof(System.String));
+            return empty;
+        }
+
         /// <summary>
         /// Runs the helper with GETPROVIDERS. The helper writes the path of an XML results file to
         /// stdout, and the file is loaded and then deleted. Returns null when the helper is missing
@@ -352,6 +361,9 @@ namespace CustomConnEditor  {
                 // The helper must match myData.bitness, so the bin and bin64 folder names are
                 // swapped to point at the matching build.
                 executablePath = executablePath.Replace("\\bin64\\", "\\bin\\");
+                if (executablePath.EndsWith("\\bin64")) {
+                    executablePath = executablePath.Substring(0, executablePath.Length - 2);
+                }
 
                 if (!myData.useCLR4)
                     ConnPath += "galnelor32_v2.exe";
@@ -450,6 +462,9 @@ namespace CustomConnEditor  {
             if (myData.bitness == "32")
             {
                 executablePath = executablePath.Replace("\\bin64\\", "\\bin\\");
+                if (executablePath.EndsWith("\\bin64")) {
+                    executablePath = executablePath.Substring(0, executablePath.Length - 2);
+                }
 
                 if (!myData.useCLR4)
                     ConnPath += "galnelor32_v2.exe";
