@@ -45,7 +45,7 @@ namespace QuabeVex.CTF.Viewer.Engine
                 {
                     try
                     {
-                        if (l_value.GetIntValue((byte) (l_type << 4), l_vallen) != p_argumentMatch.
+                        if (l_value.GetIntValue(l_type, l_vallen) != p_argumentMatch.
                                 GetValueInt())
                         { // No match
                             return false;
