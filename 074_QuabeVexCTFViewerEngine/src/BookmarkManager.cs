@@ -32,7 +32,7 @@ namespace QuabeVex.CTF.Viewer.Engine
         public virtual void SaveToFile(String p_fileName)
         {
             String dirPath = Path.GetDirectoryName(p_fileName);
-            if (!Directory.Exists(dirPath))
+            if (!String.IsNullOrEmpty(dirPath) && !Directory.Exists(dirPath))
             {
                 Directory.CreateDirectory(dirPath);
             }
