@@ -176,12 +176,14 @@ namespace QuabeVex.CTF.Viewer.Engine
 		public virtual ProcessInfo AddProcess(ProcessInfo p_process)
 		{
 			ProcessInfo l_process = null;
-			if (!_processLookup.TryGetValue(p_process.Id, out l_process)) {
-				p_process.Machine = this;
-				_processLookup[p_process.Id] = p_process;
-				_processes.Add(p_process);
-				l_process = p_process;
-				_processes.Sort();
+			lock (_processes) {
+				if (!_processLookup.TryGetValue(p_process.Id, out l_process)) {
+					p_process.Machine = this;
+					_processLookup[p_process.Id] = p_process;
+					_processes.Add(p_process);
+					l_process = p_process;
+					_processes.Sort();
+				}
 			}
 			return l_process;
 		}
@@ -608,7 +610,7 @@ namespace QuabeVex.CTF.Viewer.Engine
 		}
 
 		/// <summary>
-		/// The cache is checked before taking the lock. On a miss, up to 10 consecutive ids from
+		/// The cache is checked under the lock. On a miss, up to 10 consecutive ids from
 		/// p_index are read and cached, so scrolling forward reaches the disk about once per 10
 		/// rows. For example, index 95 of 100 records reads 5 ids. An index at or beyond the record
 		/// count caches nothing and returns 0.
@@ -616,11 +618,10 @@ namespace QuabeVex.CTF.Viewer.Engine
 		public virtual int GetRecordId(int p_index)
 		{
 			int recordId = 0;
-			if (this._cache.TryGetValue(p_index, out recordId)) {
-				return recordId;
-			}
-
 			lock(this) {
+				if (this._cache.TryGetValue(p_index, out recordId)) {
+					return recordId;
+				}
 				int elementsOnDisk = 10;
 				// The byte offset is computed as long because each id takes 4 bytes; an int index
 				// above about 536 million would overflow if multiplied as int.
