@@ -64,6 +64,8 @@ namespace QuabeVex.CTF.Viewer.Engine
 
 			// Duplicates are skipped, so adding the same thread twice leaves the list and its
 			// order unchanged.
+			lock (_threads)
+			{
 			if (_threads.Contains(p_thread) != true)
       {
 				// The list is kept sorted by thread id through CompareTo, so NextThread,
@@ -73,6 +75,7 @@ namespace QuabeVex.CTF.Viewer.Engine
         // sort the threads
         _threads.Sort();
       }
+			}
 		}
 		/// <summary>
 		/// Increment the Trace Entry Count.
