@@ -23,6 +23,7 @@ namespace QuabeVex.CTF.Viewer.Engine
 		private Range _latestRange = new Range();
 		private byte[] _blockData;
 		private static IList<Block> _rangeCache = new System.Collections.Generic.List<Block>();
+		private static readonly object _rangeCacheLock = new object();
 
 		private const int RECORDS_PER_BLOCK = 100;
 		#endregion
@@ -146,6 +147,7 @@ namespace QuabeVex.CTF.Viewer.Engine
 			else
 			{
 				bool cached = false;
+				lock (_rangeCacheLock)
 				foreach (Block r in _rangeCache)
 				{
 					// The cache is static and shared by all threads, so entries are matched on
@@ -259,11 +261,14 @@ namespace QuabeVex.CTF.Viewer.Engine
 			r.ProcessId = _process.Id;
 			r.ThreadId = _threadId;
 			r.Ranges = p_rangeRecords;
+			lock (_rangeCacheLock)
+			{
 				_rangeCache.Add(r);
 
 			long containerSize = _rangeCache.Count;
 			if (containerSize > 5)
 				_rangeCache.RemoveAt(0);
+			}
 		}
 
 		/// <summary>
