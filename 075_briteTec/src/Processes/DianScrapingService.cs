@@ -391,15 +391,23 @@ namespace briteTec.Processes
         /// <summary>
         /// Turns an error body into a message and a code. The code is the Status field of the body.
         /// Field errors are joined as "field: a, b" and the fields are separated by "; ", for
-        /// example "startDate: required; endDate: invalid". A non-JSON body makes Deserialize
-        /// throw, and this method does not catch that.
+        /// example "startDate: required; endDate: invalid". A body that cannot be deserialized is
+        /// returned as is, with code 1.
         /// </summary>
         private (string errorMessage, int code) GetErrorMessage(string errorBody)
         {
             List<string> mensajes = new List<string>();
 
             // Intentar deserializar con el modelo de respuesta (DownloadReceivedDocumentsResponse)
-            var respuesta = jsSerializer.Deserialize<DownloadReceivedDocumentsResponse>(errorBody);
+            DownloadReceivedDocumentsResponse respuesta;
+            try
+            {
+                respuesta = jsSerializer.Deserialize<DownloadReceivedDocumentsResponse>(errorBody);
+            }
+            catch (Exception)
+            {
+                return (errorBody, 1);
+            }
             if (respuesta == null)
             {
                 return ("No se recibió una respuesta válida del servicio.", 1);
