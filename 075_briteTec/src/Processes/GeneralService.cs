@@ -935,7 +935,7 @@ namespace briteTec.Processes
                 }
             }
 
-            catch (WebException ex)
+            catch (WebException ex) when (ex.Response != null)
             {
                 using (WebResponse errorResponse = ex.Response)
                 {
@@ -1048,6 +1048,7 @@ namespace briteTec.Processes
                         Utils.ShowMsg("Error iniciando validacion de identidad: " + sMessage, MessageType.Debug, "");
                         response.Message = sMessage;
                         response.Success = false;
+                        return response;
                     }
                 }
                 else
@@ -1344,7 +1345,7 @@ namespace briteTec.Processes
                 }
             }
 
-            catch (WebException ex)
+            catch (WebException ex) when (ex.Response != null)
             {
                 using (WebResponse errorResponse = ex.Response)
                 {
@@ -1446,7 +1447,7 @@ namespace briteTec.Processes
                 }
             }
 
-            catch (WebException ex)
+            catch (WebException ex) when (ex.Response != null)
             {
                 using (WebResponse errorResponse = ex.Response)
                 {
@@ -1533,7 +1534,7 @@ namespace briteTec.Processes
                 }
             }
 
-            catch (WebException ex)
+            catch (WebException ex) when (ex.Response != null)
             {
                 using (WebResponse errorResponse = ex.Response)
                 {
