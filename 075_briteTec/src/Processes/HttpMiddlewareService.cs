@@ -126,6 +126,7 @@ namespace briteTec.Processes
                 if (resp != null && resp.StatusCode == HttpStatusCode.Conflict)
                 {
 
+                    resp.Dispose();
                     resultMessage = "El documento ya existe en el sistema";
 
                     result = new UploadDocumentResponse(false, resultMessage, ConnectorEnum.ExitCode.ConflictError);
