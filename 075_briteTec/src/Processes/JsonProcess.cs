@@ -140,7 +140,7 @@ namespace briteTec.Processes
             _logUtils.writeInFile(fullpath, $"servicio: UploadDocument con respuesta: {service.Message} - {service.Success}", service.Success ? ConnectorEnum.MessageType.Confirmation : ConnectorEnum.MessageType.Warning);
             //Retorna respuesta del servicio
             return !voucherBalanceResponse.Success ?
-                 new AppResponse(voucherBalanceResponse.Success, voucherBalanceResponse.Message, service.ExitCode) :
+                 new AppResponse(voucherBalanceResponse.Success, voucherBalanceResponse.Message, (ConnectorEnum.ExitCode)voucherBalanceResponse.ExitCode) :
                  new AppResponse(service.Success, service.Message, service.ExitCode);
         }
 
