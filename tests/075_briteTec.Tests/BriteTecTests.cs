@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using WebServices;
 using Xunit;
 
@@ -406,6 +407,19 @@ namespace briteTec.Tests
             Assert.Equal(4, Run(Args(root + "x.txt", 98, "Secreta1", ",N,,," + tenant)));
 
             Assert.Contains("Operacion solicitada no valida", File.ReadAllText(root + "result.txt"));
+        }
+
+        [Fact]
+        public void TheDailyTraceKeepsTheMessagesOfEveryRun()
+        {
+            string tenant = CreateCompany();
+            string trace = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, DateTime.Now.ToString("yyyy_MM_dd") + "_trace.txt");
+            File.Delete(trace);
+
+            Assert.Equal(4, Run(Args(root + "x.txt", 98, "Secreta1", ",N,,," + tenant)));
+            Assert.Equal(4, Run(Args(root + "x.txt", 98, "Secreta1", ",N,,," + tenant)));
+
+            Assert.Equal(2, File.ReadAllLines(trace).Count(l => l.Contains("msg:ERROR: Operación solicitada no valida")));
         }
     }
 }

@@ -50,8 +50,7 @@ namespace briteTec.Processes
             // The trailing backslash is removed before joining so a path given with or without one
             // yields a single separator.
             fullFilePath = string.Format("{0}\\{1}", fullFilePath.TrimEnd('\\'), fileName);
-            // The file is overwritten, not appended, so each trace write keeps only the latest
-            // message in the daily file.
+            // The file is overwritten, not appended, so a result file holds only this run's result.
             StreamWriter objWriter = new StreamWriter(fullFilePath, false);
             objWriter.Write(strData);
             objWriter.Close();
@@ -116,7 +115,8 @@ namespace briteTec.Processes
             {
                 string fileName = string.Format("{0}_trace.txt", DateTime.Now.ToString("yyyy_MM_dd"));
                 string data = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), caption, strMessage);
-                this.WriteFile(data, string.Empty, fileName);
+                // The daily trace is appended to, one line per message.
+                File.AppendAllText(string.Format("{0}\\{1}", AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\'), fileName), data + Environment.NewLine);
             }
         }
 
