@@ -368,6 +368,24 @@ namespace briteTec.Tests
         }
 
         [Fact]
+        public void ABlankEntryTypeStillRunsTheOperation()
+        {
+            CreateCompany("Tercero SAS");
+
+            Assert.Equal(0, Run(Args(root + "tercero.txt", 49, "x", ",N,,,,,,,,,,31," + nit)));
+
+            Assert.StartsWith("0|Tercero SAS|", File.ReadAllText(root + "tercero.txt"));
+        }
+
+        [Fact]
+        public void AThirdPartyQueryTheServiceRefusesExitsWithItsErrorCode()
+        {
+            Assert.Equal(99035 & 0xFF, Run(Args(root + "tercero.txt", 49, "x", ",N,,,,,0,,,,,,123")));
+
+            Assert.StartsWith("1|99035|", File.ReadAllText(root + "tercero.txt"));
+        }
+
+        [Fact]
         public void WithoutAPurchaseTheBalanceIsZeroAndNoDocumentIsLoaded()
         {
             string tenant = CreateCompany();

@@ -132,8 +132,12 @@ namespace briteTec.Processes
             }
             if (parameters.Length > Parameter.EntryType.GetHashCode())
             {
-                // Unlike the operation field, a non-numeric entry type throws FormatException.
-                parametersModel.entryType = int.Parse(parameters[Parameter.EntryType.GetHashCode()].ToString());
+                // Like the operation field, a non-numeric entry type leaves the model's default value.
+                int entryType;
+                if (int.TryParse(parameters[Parameter.EntryType.GetHashCode()].ToString(), out entryType))
+                {
+                    parametersModel.entryType = entryType;
+                }
             }
 
             if (parameters.Length > Parameter.Cufe.GetHashCode())
