@@ -68,14 +68,14 @@ namespace briteTec.Processes
             {
                 var errorFile = $"{fileName}.txt";
                 // Append is false, so a rerun overwrites the previous output of the same name.
-                var errorWriter = new StreamWriter($"{directory}\\{errorFile}", false);
+                var errorWriter = new StreamWriter(Path.Combine(directory ?? string.Empty, errorFile), false);
                 errorWriter.WriteLine(apiResponse.Message);
                 errorWriter.Close();
                 return response;
             }
 
             var jsonFileName = $"{fileName}JSON.json";
-            var outputWriter = new StreamWriter($"{directory}\\{jsonFileName}", false);
+            var outputWriter = new StreamWriter(Path.Combine(directory ?? string.Empty, jsonFileName), false);
             outputWriter.WriteLine(jsSerializer.Serialize(apiResponse.revalidateDocument));
             outputWriter.Close();
             return response;
@@ -113,7 +113,7 @@ namespace briteTec.Processes
             if (apiResponse.revalidateDocument == null)
             {
                 var errorFile = $"{fileName}.txt";
-                var errorWriter = new StreamWriter($"{directory}\\{errorFile}", false);
+                var errorWriter = new StreamWriter(Path.Combine(directory ?? string.Empty, errorFile), false);
                 errorWriter.WriteLine(apiResponse.Message);
                 errorWriter.Close();
                 return response;
@@ -129,7 +129,7 @@ namespace briteTec.Processes
             }
 
             var jsonFileName = $"{fileName}JSON.json";
-            var outputWriter = new StreamWriter($"{directory}\\{jsonFileName}", false);
+            var outputWriter = new StreamWriter(Path.Combine(directory ?? string.Empty, jsonFileName), false);
             outputWriter.WriteLine(jsSerializer.Serialize(apiResponse.revalidateDocument));
             outputWriter.Close();
             return response;
@@ -198,14 +198,14 @@ namespace briteTec.Processes
             if (apiResponse.revalidateDocument == null)
             {
                 var errorFile = $"{fileName}.txt";
-                var errorWriter = new StreamWriter($"{directory}\\{errorFile}", false);
+                var errorWriter = new StreamWriter(Path.Combine(directory ?? string.Empty, errorFile), false);
                 errorWriter.WriteLine(apiResponse.Message);
                 errorWriter.Close();
                 return response;
             }            
 
             var jsonFileName = $"{fileName}JSON.json";
-            var outputWriter = new StreamWriter($"{directory}\\{jsonFileName}", false);
+            var outputWriter = new StreamWriter(Path.Combine(directory ?? string.Empty, jsonFileName), false);
             outputWriter.WriteLine(jsSerializer.Serialize(apiResponse.revalidateDocument));
             outputWriter.Close();
             return response;
