@@ -96,6 +96,7 @@ namespace briteTec.Processes
                 response.Message = $"1|99035|No fue posible consultar la información en este momento por indisponibilidad del servicio.{parametersMessage} " +
                     $"Parámetros enviados: Tipo de Documento:{documentType}, Número de Documento:{documentNumber}. " + ex.Message;
                 response.Success = false;
+                response.ExitCode = 99035;
                 streamWriter.WriteLine(response.Message);
             }
             finally
