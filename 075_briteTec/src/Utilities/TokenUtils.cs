@@ -266,7 +266,7 @@ namespace briteTec.Utilities
                             // Cleared because the reader now disposes the response stream.
                             stream = null;
                             strContentRes = contentReader.ReadToEnd();
-                            res = jsSerializer.Deserialize<ResponseModel>(strContentRes);
+                            res = jsSerializer.Deserialize<ResponseModel>(strContentRes) ?? res;
 
                         }
                     }
