@@ -43,14 +43,13 @@ namespace com.hp.autopassn.common.axa
         }
 
         /**
-         * Serializes the object and returns the given document
+         * Serializes the object and returns the serialized document
          * @argDocument         the document passed to the serialization
-         * @return             the given XmlDocument
+         * @return             the serialized XmlDocument, or the given one if the type is not mapped
          */
         public virtual XmlDocument addElementToDocument(XmlDocument argDocument)
         {
-            map(m_object, m_class, argDocument);
-            return argDocument;
+            return map(m_object, m_class, argDocument);
         }
 
         public virtual void addToElement(XmlElement argElement)
@@ -119,8 +118,7 @@ namespace com.hp.autopassn.common.axa
                 argDocument = otoXML.CoreSaveObject((GenericRequest)argObject, ns);
             }
             // CoreSaveObject builds the returned document, so any content already in argDocument
-            // is not carried over, and addElementToDocument returns the caller's document rather
-            // than this one.
+            // is not carried over, and addElementToDocument returns this document.
             return argDocument;
         }
 
