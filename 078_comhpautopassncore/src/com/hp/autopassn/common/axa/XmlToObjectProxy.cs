@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.Reflection;
 using System.Xml;
 
@@ -56,7 +57,7 @@ namespace com.hp.autopassn.common.axa
         {
             m_document = argDocument;
             // A document with no root element leaves m_element null. The private constructor would
-            // then throw when reading OwnerDocument.
+            // then throw when importing it.
             m_element = m_document.DocumentElement;
             m_interfaceClass = argInterface;
             init(m_interfaceClass);
@@ -72,9 +73,10 @@ namespace com.hp.autopassn.common.axa
         private XmlToObjectProxy(XmlElement argElement, Type argInterface)
         {
             m_element = argElement;
-            // A nested proxy deserializes the whole owner document, not only argElement, because
+            // A nested proxy deserializes a document that holds only a copy of argElement, because
             // init always reads m_document.
-            m_document = m_element.OwnerDocument;
+            m_document = new XmlDocument();
+            m_document.AppendChild(m_document.ImportNode(argElement, true));
             m_interfaceClass = argInterface;
             init(m_interfaceClass);
         }
@@ -149,9 +151,9 @@ namespace com.hp.autopassn.common.axa
             // fail, which they cannot do.
             if (typeof(System.String).IsAssignableFrom(argToClass))
             {
-                // A null input throws here. Only the numeric and boolean branches turn null into a
+                // A null input stays null here. Only the numeric and boolean branches turn null into a
                 // default.
-                retVal = argFromObject.ToString().Trim();
+                retVal = argFromObject == null ? null : argFromObject.ToString().Trim();
             }
             else if (typeof(System.Int32).IsAssignableFrom(argToClass) ||
                      argToClass.Equals(typeof(System.Int32)))
@@ -171,14 +173,14 @@ namespace com.hp.autopassn.common.axa
             else if (typeof(System.Single).IsAssignableFrom(argToClass) ||
                      argToClass.Equals(typeof(System.Single)))
             {
-                // Parsing uses the current culture, so a decimal separator that differs from the
-                // culture's either throws or gives another value.
-                retVal = float.Parse(getValueForNumber(argFromObject));
+                // Parsing uses the invariant culture, so the decimal separator of the XML data is
+                // read the same on every machine.
+                retVal = float.Parse(getValueForNumber(argFromObject), CultureInfo.InvariantCulture);
             }
             else if (typeof(System.Double).IsAssignableFrom(argToClass) ||
                      argToClass.Equals(typeof(System.Double)))
             {
-                retVal = double.Parse(getValueForNumber(argFromObject));
+                retVal = double.Parse(getValueForNumber(argFromObject), CultureInfo.InvariantCulture);
             }
             else if (typeof(System.Int64).IsAssignableFrom(argToClass))
             {
@@ -186,7 +188,7 @@ namespace com.hp.autopassn.common.axa
             }
             else if (typeof(System.Decimal).IsAssignableFrom(argToClass))
             {
-                retVal = decimal.Parse(getValueForNumber(argFromObject));
+                retVal = decimal.Parse(getValueForNumber(argFromObject), CultureInfo.InvariantCulture);
             }
             else if (typeof(string).IsAssignableFrom(argToClass))
             {
@@ -340,8 +342,8 @@ namespace com.hp.autopassn.common.axa
                             length = nodeList.Count;
                         }
 
-                        // The array is created with its full length, but no element is stored in
-                        // it, so every slot keeps its default value.
+                        // The array is created with its full length, and each converted item is
+                        // stored in it by the loop below.
                         retVal = Array.CreateInstance(innerReturnType, length);
                     }
                     else if (ReflectionUtil.isCollectionClass(argReturnTypeClass))
@@ -393,7 +395,7 @@ namespace com.hp.autopassn.common.axa
                                 else if (nodeListItem is XmlElement)
                                 {
                                     // When the first child is an element rather than text, its
-                                    // Value is null. A string target then throws in convert, and a
+                                    // Value is null. A string target then stays null, and a
                                     // number target becomes 0.
                                     xMLValue = fc.Value; //this will be null
                                 }
@@ -408,7 +410,7 @@ namespace com.hp.autopassn.common.axa
                         else //if not simple class....the class is a proxy for an XmlElement
                         {
                             XmlElement fcAsElement = (XmlElement)nodeListItem;
-                            // A nested proxy deserializes its type from the owner document.
+                            // A nested proxy deserializes its type from a copy of its element.
                             XmlToObjectProxy proxy = new XmlToObjectProxy(fcAsElement, innerReturnType);
                             xMLValue = proxy.ImplementationObject;
                         }
@@ -418,11 +420,16 @@ namespace com.hp.autopassn.common.axa
                         //if the object has been returned for array and collection
                         if (isArray)
                         {
-                            //do nothing
+                            ((Array)retVal).SetValue(xMLValue, count);
                         }
                         else if (isCollection)
                         {
                             //there will only be one collection....confirmed from XML query
+                            // Only a list can take items; another collection type stays empty.
+                            if (col is IList)
+                            {
+                                ((IList)col).Add(xMLValue);
+                            }
                             retVal = col;
                         }
                         else
