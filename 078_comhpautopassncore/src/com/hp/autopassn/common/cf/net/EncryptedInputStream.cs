@@ -71,14 +71,14 @@ namespace com.hp.autopassn.common.cf.net
         }
 
         /// <summary>
-        /// This reports false even though Read and ReadByte return data. A caller that checks
-        /// CanRead will not read.
+        /// This reports true because Read and ReadByte return the decrypted data. A caller that
+        /// checks CanRead can read.
         /// </summary>
         public override bool CanRead
         {
             get
             {
-                return false; ;
+                return true;
             }
         }
 
