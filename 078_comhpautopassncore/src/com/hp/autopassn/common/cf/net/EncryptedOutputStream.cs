@@ -97,14 +97,13 @@ namespace com.hp.autopassn.common.cf.net
         }
 
         /// <summary>
-        /// This reports false even though Write buffers data, so a caller that checks CanWrite will
-        /// not write.
+        /// This reports true because Write buffers data until finish or Close.
         /// </summary>
         public override bool CanWrite
         {
             get
             {
-                return false;
+                return true;
             }
         }
 
