@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Threading;
 using AutoPassLicenseServer;
 using com.hp.autopassn.bean;
 using com.hp.autopassn.common.impl;
@@ -13,6 +14,7 @@ using com.hp.autopassn.core.pdf;
 using com.hp.autopassn.exception;
 using com.hp.autopassn.exception.crypto;
 using com.hp.autopassn.exception.pdf;
+using com.hp.autopassn.net;
 using Xunit;
 using Properties = com.hp.autopassn.common.util.Properties;
 
@@ -126,6 +128,60 @@ namespace AutopassNCore.Tests
                 Assert.Equal(1, server.Uploads);
                 Assert.Contains("PDF:ID=1001", File.ReadAllText(Path.Combine(uploads, "upload-1.bin")));
             }
+        }
+
+        [Fact]
+        public void UploaderReportsAnUploadTheServerRefusesAsFailed()
+        {
+            string pd = TempFile(TempDir(), "product.pd", "PDF:ID=1001");
+            using (LicenseServerStandIn server = new LicenseServerStandIn(18768, TempDir()))
+            {
+                bool uploaded = new ProductDefinationFileUploader().pdfUpload("http://127.0.0.1:18768/autopass/cs/other", pd, null);
+
+                Assert.False(uploaded);
+                Assert.Equal(0, server.Uploads);
+            }
+        }
+
+        private class NoHeartBeatServers : HeartBeatServerList
+        {
+            public List<LicenseServer> getServerList()
+            {
+                return new List<LicenseServer>();
+            }
+        }
+
+        [Fact]
+        public void HeartBeatStoppedBeforeItsFirstTickStaysStoppedAndStartsAgain()
+        {
+            HeartBeatManager manager = new HeartBeatManager(new NoHeartBeatServers(), 50, null, "AUTOPASS_DEFAULT_GROUP");
+
+            manager.start();
+            manager.stop();
+            Thread.Sleep(500);
+
+            Assert.False(manager.Running);
+            Assert.Equal(HeartBeatManager.WorkItemStatus.STOP, manager.getStatus());
+
+            manager.start();
+            Thread.Sleep(500);
+
+            Assert.True(manager.Running);
+            manager.stop();
+        }
+
+        [Fact]
+        public void UsageRecordAboveTheInt32RangeIsReadBack()
+        {
+            Type valueType = typeof(AutopassN).Assembly.GetType("com.hp.autopassn.core.vuh.VUHStoreElementValue", true);
+            object written = Activator.CreateInstance(valueType, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic,
+                null, new object[] { "SIG", 3000000000L, 2500000000L, 1700L }, null);
+
+            object read = Activator.CreateInstance(valueType, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic,
+                null, new object[] { "SIG", written.ToString() }, null);
+
+            Assert.Equal(3000000000L, valueType.GetProperty("AvailableCapacityLong").GetValue(read));
+            Assert.Equal(2500000000L, valueType.GetProperty("PeakConsumptionLong").GetValue(read));
         }
 
         [Fact]

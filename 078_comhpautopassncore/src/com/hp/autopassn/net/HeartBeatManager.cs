@@ -135,9 +135,8 @@ namespace com.hp.autopassn.net
         {
             LOG.debug("stop", MESSAGES.getMessage("Trying.to.stop.heart.beat"));
 
-            // Before the first tick the status stays NOT_STARTED, so stop does nothing and the
-            // timer keeps running.
-            if (!m_status.Equals(WorkItemStatus.NOT_STARTED))
+            // Without a timer from start there is nothing to stop.
+            if (aTimer != null)
             {
                 m_status = WorkItemStatus.STOP;
                 aTimer.Enabled = false;
@@ -189,13 +188,15 @@ namespace com.hp.autopassn.net
                 heartbeatTimeOut = timeouth > 0 ? timeouth : HeartBeat.DEFAULT_HEARTBEAT_TIMEOUT;
                 heartbeatreadTimeOut = timetoh > 0 ? timetoh : HeartBeat.DEFAULT_HEARTBEAT_READ_TIMEOUT;
 
+                remove();
+
                 for (int i = 0; i < serverListLength; i++)
                 {
                     // m_heartBeat ends up holding only the last server's heartbeat, so setProxy
                     // updates that one instance alone.
                     m_heartBeat = new HeartBeat(m_heartBeatServer.getServerList()[i], m_proxy, heartbeatTimeOut, heartbeatreadTimeOut);
                     m_heartBeat.setHearttBeatListener(m_heartBeatListenersList);
-                    // m_workItemsList only grows; items are never removed from it.
+                    // m_workItemsList holds the items queued on the latest tick; remove clears it.
                     m_workItemsList.Add(AbortableThreadPool.QueueUserWorkItem(new WaitCallback(Run), m_heartBeat));
                 }
 
@@ -217,19 +218,20 @@ namespace com.hp.autopassn.net
         {
             try
             {
-                // Pending callbacks are counted, but indexes are taken from m_workItemsList, which
-                // always holds at least as many entries; pending items found there are dequeued
-                // without ever running.
-                int callbackslength = _callbacks.Count;
-
-                for (int i = 0; i < callbackslength; i++)
+                // This manager's items that are still queued are dequeued without ever running.
+                lock (_callbacks)
                 {
-                    // With allowAbort false, running items are never aborted; only queued ones are
-                    // removed.
-                    WorkItemStatus status = AbortableThreadPool.Cancel(this.m_workItemsList[i], false);
-                    
+                    int callbackslength = m_workItemsList.Count;
+
+                    for (int i = 0; i < callbackslength; i++)
+                    {
+                        // With allowAbort false, running items are never aborted; only queued ones are
+                        // removed.
+                        WorkItemStatus status = AbortableThreadPool.Cancel(this.m_workItemsList[i], false);
+                        
+                    }
+                    m_workItemsList.Clear();
                 }
-                _callbacks.Clear();
 
             }
             catch (System.Exception ex)
@@ -242,9 +244,6 @@ namespace com.hp.autopassn.net
         {
                 LOG.debug("run",
                 MESSAGES.getFormattedMessage("Heart.beat.running", _threads.Count));
-                // Every worker cancels the still-queued items first, so after one heartbeat
-                // starts, the others queued in the same tick may never run.
-                remove();
                 if (m_status == WorkItemStatus.RUNNING || m_status == WorkItemStatus.STARTING)
                 {
                     try
