@@ -58,7 +58,7 @@ namespace com.hp.autopassn.persistence.sync.facilitator
 				string defaultListener = "com.hp.autopass.scheduler.ConfigurationFileWatcherScheduler";
 				try
 				{
-					System.Reflection.MethodInfo methodToInvoke = System.Type.GetType("AutopassEventListener").GetMethod("getInstance");
+					System.Reflection.MethodInfo methodToInvoke = System.Type.GetType(classTypeName).GetMethod("getInstance");
 					// The scheduler is created only when subscription is switched on. Otherwise
 					// autoPassScheduler stays null and the callback receives null.
 					if (ConfigurationFileCheck() || EnvironmentCheck())
