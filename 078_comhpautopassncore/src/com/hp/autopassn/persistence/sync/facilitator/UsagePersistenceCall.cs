@@ -80,23 +80,23 @@ namespace com.hp.autopassn.persistence.sync.facilitator
 						{
 							String exMesg = MESSAGES.getFormattedMessage("exception.config.autopass.usage.persistence.store.access", e.Message, persistenceDataStoreImName);
 							Console.WriteLine(e.StackTrace);
-							// Reporting an error to the returner does not end the method, so the
-							// steps below still run after this call.
+							// Reporting an error to the returner ends the method here.
 							returner.onUsageConfiguration(null, new AutopassNException(14521, exMesg));
+							return;
 						}
 						if (atopassUsagePersistenceDataStoreType == null)
 						{
 							String exMesg = MESSAGES.getFormattedMessage("exception.config.autopass.usage.persistence.store.not.found", persistenceDataStoreImName);
 							LOG.error("ConfigurationManager.performUsagePersistenceConfiguration(...)", exMesg);
 							returner.onUsageConfiguration(null, new AutopassNException(14521, exMesg));
+							return;
 						}
-						Type[] implementedInterfaces = typeof(AutoPassUsagePersistanceServiceStore).GetInterfaces();
+						Type[] implementedInterfaces = atopassUsagePersistenceDataStoreType.GetInterfaces();
 						Type autopassUsagePersistenceInterface = null;
 						foreach (Type intf in implementedInterfaces)
 						{
-							// FullName includes the namespace, so this comparison with a bare type
-							// name matches only an interface declared without a namespace.
-							if (intf.FullName.Equals("AutoPassUsagePersistanceServiceStore"))
+							// Matches the store interface itself.
+							if (intf == typeof(AutoPassUsagePersistanceServiceStore))
 							{
 								autopassUsagePersistenceInterface = intf;
 							}
@@ -105,11 +105,11 @@ namespace com.hp.autopassn.persistence.sync.facilitator
 						{
 							String exMesg = MESSAGES.getFormattedMessage("exception.config.autopass.usage.persistence.interface.not.implemented", persistenceDataStoreImName);
 							returner.onUsageConfiguration(null, new AutopassNException(14521, exMesg));
+							return;
 						}
 						try
 						{
-							// When the type was not found this call fails and is caught below, so
-							// the returner can receive more than one error for the same run.
+							// A failure here is caught below and reported to the returner once.
 							autopassUsagePersistenceStore = (AutoPassUsagePersistanceServiceStore)Activator.CreateInstance(atopassUsagePersistenceDataStoreType);
 						}
 						catch (Exception e)
@@ -118,6 +118,7 @@ namespace com.hp.autopassn.persistence.sync.facilitator
 							LOG.error("ConfigurationManager.performUsagePersistenceConfiguration(...)", exMesg);
 							Console.WriteLine(e.StackTrace);
 							returner.onUsageConfiguration(null, new AutopassNException(14521, exMesg));
+							return;
 						}
 					}
 					else
@@ -127,8 +128,8 @@ namespace com.hp.autopassn.persistence.sync.facilitator
 					}
 					// Configure the event type list store
 					configureEventTypeListStore(autopassUsagePersistenceStore, argAutopassJProperties, configurationBean);
-					// Also reached after an error was reported above, in which case the returner
-					// is called a second time, possibly with a null store.
+					// Reached only when no error was reported above; the local store path may
+					// still yield a null store.
 					returner.onUsageConfiguration(autopassUsagePersistenceStore, null);
 				}
 			}
@@ -179,9 +180,8 @@ namespace com.hp.autopassn.persistence.sync.facilitator
 						Type targetUsagePersistenceStoreLocalActivator = null;
 						foreach (Type intf in implementedInterfaces)
 						{
-							// GetType() on a Type yields the runtime reflection type, not the
-							// interface itself, so this test compares that type's name.
-							if (intf.GetType().FullName.Equals("AutoPassUsagePersistanceServiceStore"))
+							// Matches the store interface itself.
+							if (intf == typeof(AutoPassUsagePersistanceServiceStore))
 							{
 								targetUsagePersistenceStoreLocalActivator = intf;
 							}
@@ -194,9 +194,8 @@ namespace com.hp.autopassn.persistence.sync.facilitator
 						}
 						try
 						{
-							// Activator is given the interface found above rather than the
-							// implementation type.
-							autopasslocalUsagePersistence = (AutoPassUsagePersistanceServiceStore)Activator.CreateInstance(targetUsagePersistenceStoreLocalActivator);
+							// Activator is given the implementation type resolved above.
+							autopasslocalUsagePersistence = (AutoPassUsagePersistanceServiceStore)Activator.CreateInstance(autopassUsagePersistenceLocalServiceType);
 						}
 						catch (Exception e)
 						{
@@ -229,7 +228,7 @@ namespace com.hp.autopassn.persistence.sync.facilitator
 					Type targetUsagePersistenceStoreLocalActivator = null;
 					foreach (Type intf in implementedInterfaces)
 					{
-						if (intf.FullName.Equals("AutoPassUsagePersistanceServiceStore"))
+						if (intf == typeof(AutoPassUsagePersistanceServiceStore))
 						{
 							targetUsagePersistenceStoreLocalActivator = intf;
 						}
@@ -241,7 +240,7 @@ namespace com.hp.autopassn.persistence.sync.facilitator
 					}
 					try
 					{
-						autopasslocalUsagePersistence = (AutoPassUsagePersistanceServiceStore)Activator.CreateInstance(targetUsagePersistenceStoreLocalActivator);
+						autopasslocalUsagePersistence = (AutoPassUsagePersistanceServiceStore)Activator.CreateInstance(autopassUsagePersistenceLocalServiceType);
 					}
 					catch (Exception e)
 					{
