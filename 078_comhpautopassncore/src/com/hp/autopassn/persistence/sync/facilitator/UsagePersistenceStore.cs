@@ -85,7 +85,7 @@ namespace com.hp.autopassn.persistence.sync.facilitator
 						{
 							PersistenceDB perDBConn = mgr.getAutopassUsagePersistenceLocalDBConfig();
 							// With no local database configuration the store stays null and
-							// returnTo still receives null with no error.
+							// the task reports a not-connected error.
 							if (perDBConn != null)
 							{
 								try
@@ -122,6 +122,10 @@ namespace com.hp.autopassn.persistence.sync.facilitator
 								}
 							}
 						}
+						if (autopassUsagePersistenceStore == null)
+						{
+							throw new AutopassNException(14522, MESSAGES.getFormattedMessage("exception.config.autopass.usage.database.not.connected", classTypeName));
+						}
 					}
 					else
 					{
@@ -141,9 +145,9 @@ namespace com.hp.autopassn.persistence.sync.facilitator
 				}
 				catch (Exception e)
 				{
-					// After an error is reported, execution continues to the next line, so
-					// returnTo receives a second callback with a null error.
+					// After an error is reported, the task returns without a second callback.
 					returnTo.onUsageConfiguration(autopassUsagePersistenceStore, e);
+					return;
 				}
 				returnTo.onUsageConfiguration(autopassUsagePersistenceStore, null);
 			}
