@@ -127,6 +127,8 @@ namespace com.hp.autopassn.persistence.sync.facilitator
 		/// </summary>
 		public AutoPassUsagePersistence getUsagePersistenceStore()
 		{
+			while (true)
+			{
 			if (usagePerisistenceHandler.getUsagePersistenceStore() != null)
 			{
 				return usagePerisistenceHandler.getUsagePersistenceStore();
@@ -144,10 +146,9 @@ namespace com.hp.autopassn.persistence.sync.facilitator
 						ErrorMessage = MESSAGES.getMessage("exception.usagedb.notcreated")
 					});
 				}
-				// Polls once a second; each retry recurses, so a very long wait deepens the stack
-				// by one frame per second, e.g. 10 minutes gives 600 frames.
+				// Polls once a second in a loop, so a long wait does not deepen the stack.
 				System.Threading.Thread.Sleep(1000);
-				return getUsagePersistenceStore();
+			}
 			}
 		}
 	}
