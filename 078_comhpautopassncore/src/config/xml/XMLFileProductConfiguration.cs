@@ -13,7 +13,7 @@ namespace com.hp.autopassn.core.config.xml
 {
     /// <summary>
     /// Keeps a product configuration in one XML file: reads are cached and reloaded when the file's
-    /// last access time moves past the recorded one, and reads and writes go through a read/write
+    /// last write time moves past the recorded one, and reads and writes go through a read/write
     /// lock shared by every instance naming the same file path.
     /// </summary>
     public class XMLFileProductConfiguration : XMLProductConfiguration
@@ -112,10 +112,8 @@ namespace com.hp.autopassn.core.config.xml
                 else
                 {
 
-                    // Compares last access time, not last write time, and so does the stored
-                    // value. Reading the file can itself advance the access time, which can cause
-                    // reloads when nothing changed.
-                    if (productConfigurations == null || xmlProductConfigFile.LastAccessTimeUtc.Ticks > configFileLastModifiedTime)
+                    // Compares last write time, and so does the stored value.
+                    if (productConfigurations == null || xmlProductConfigFile.LastWriteTimeUtc.Ticks > configFileLastModifiedTime)
                     {
 
 
@@ -125,10 +123,13 @@ namespace com.hp.autopassn.core.config.xml
                         try
                         {
                             myLock = acquireFileReadWriteLock();
-                            // The result of TryEnterReadLock is ignored: after 5 seconds the read
-                            // goes ahead without the lock, and the ExitReadLock in finally then
-                            // throws because the lock is not held.
-                            myLock.TryEnterReadLock(5000);
+                            // After 5 seconds without the read lock the load gives up and the
+                            // lock is not released in finally, since it is not held.
+                            if (!myLock.TryEnterReadLock(5000))
+                            {
+                                myLock = null;
+                                throw new TimeoutException();
+                            }
                             myFileStream = new FileStream(xmlProductConfigFileName, FileMode.Open, FileAccess.Read);
                             if (!myFileStream.CanRead)
                             {
@@ -183,7 +184,7 @@ namespace com.hp.autopassn.core.config.xml
                         }
                         // Recorded only after a successful load. A failed load leaves the old time
                         // in place, so the next call tries again.
-                        configFileLastModifiedTime = xmlProductConfigFile.LastAccessTimeUtc.Ticks;
+                        configFileLastModifiedTime = xmlProductConfigFile.LastWriteTimeUtc.Ticks;
                     }
                 }
             }
@@ -227,13 +228,11 @@ namespace com.hp.autopassn.core.config.xml
 
         /// <summary>
         /// Replaces the whole file: FileMode.Create truncates an existing file or creates a new
-        /// one. The cache is updated before the write, so it keeps the new value even if
-        /// serializing fails.
+        /// one. The cache is updated only after the write succeeds.
         /// </summary>
         public void setProductConfigurations(productConfigurations argProductConfigurations)
         {
             String aMessage = null;
-            productConfigurations = argProductConfigurations;
             FileStream myFileStream = null;
 
             ReaderWriterLockSlim myLock = null;
@@ -245,8 +244,10 @@ namespace com.hp.autopassn.core.config.xml
                 // 5 seconds. This blocks every instance that shares the same path.
                 myLock.EnterWriteLock();
 
+                MemoryStream myBuffer = new MemoryStream();
+                xmlSerializer.Serialize(myBuffer, argProductConfigurations);
                 myFileStream = new FileStream(xmlProductConfigFileName, FileMode.Create, FileAccess.ReadWrite);
-                xmlSerializer.Serialize(myFileStream, argProductConfigurations);
+                myBuffer.WriteTo(myFileStream);
 
             }
             catch (System.IO.FileNotFoundException he)
@@ -288,9 +289,10 @@ namespace com.hp.autopassn.core.config.xml
                     }
                 }
             }
-            // Stores the access time after the write, so the next get does not reload the data
-            // just written unless the file is touched again.
-            configFileLastModifiedTime = xmlProductConfigFile.LastAccessTimeUtc.Ticks;
+            // Stores the write time after the write, so the next get does not reload the data
+            // just written unless the file is changed again.
+            productConfigurations = argProductConfigurations;
+            configFileLastModifiedTime = xmlProductConfigFile.LastWriteTimeUtc.Ticks;
         }
 
         /// <summary>
