@@ -735,7 +735,10 @@ namespace com.hp.autopassn.core.consumable
 			foreach (Feature feature in featureList)
 			{
 				IDictionary<string, ConsumableStoreElementValue> sigConsumableInfoMap;
-				argFeatureLicSigaConsumptionInfoMap.TryGetValue(feature, out sigConsumableInfoMap);
+				if (!argFeatureLicSigaConsumptionInfoMap.TryGetValue(feature, out sigConsumableInfoMap) || sigConsumableInfoMap == null)
+				{
+					continue;
+				}
 				long consumedCapacity = setConsumptionInfo(sigConsumableInfoMap, capacityToConsume, timeOfConsumption, argSigLicenseMap);
 				// The indexer allows the same feature to appear more than once in featureList. A
 				// later entry replaces the earlier amount.
