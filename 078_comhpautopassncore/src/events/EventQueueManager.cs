@@ -675,8 +675,13 @@ namespace com.hp.autopassn.core.events
 						}
 
 						// This can block in five second retries until the group's configuration
-						// exists; AutoEvent stays reset during that wait.
-						AutopassEventManager autopassEventManager = getConfigurationBean(autopassGroup).getAutopassEventManagerPerProductInfo(productCode, productVersion);
+						// exists or shutDown is asked; AutoEvent stays reset during that wait.
+						ConfigurationBean configurationBean = getConfigurationBean(autopassGroup);
+						if (configurationBean == null)
+						{
+							return;
+						}
+						AutopassEventManager autopassEventManager = configurationBean.getAutopassEventManagerPerProductInfo(productCode, productVersion);
 						List<IPAddress> inetAddressList = autopassEventManager.getFilteredHostInetAddresses();
 						localAutopassEvent.setEventGeneratedSystemInetAdresses(inetAddressList);
 
@@ -782,9 +787,10 @@ namespace com.hp.autopassn.core.events
 		/// <since>3.5.1</since>
 		private ConfigurationBean getConfigurationBean(string autopassGroup)
 		{
-			// This recurses with no limit while the configuration is missing; each retry adds a
-			// stack frame.
-			if (ConfigurationManager.getConfiguration(autopassGroup) == null)
+			// This retries while the configuration is missing, until shutDown is asked; then it
+			// returns null.
+			ConfigurationBean configuration = ConfigurationManager.getConfiguration(autopassGroup);
+			while (configuration == null && !shouldShutDown)
 			{
 				try
 				{
@@ -794,12 +800,9 @@ namespace com.hp.autopassn.core.events
 				{
 					LOG.error("EventQueueManager.getConfigurationBean", e.Message);
 				}
-				return getConfigurationBean(autopassGroup);
+				configuration = ConfigurationManager.getConfiguration(autopassGroup);
 			}
-			else
-			{
-				return ConfigurationManager.getConfiguration(autopassGroup);
-			}
+			return configuration;
 		}
 
 		/// <summary>
