@@ -59,6 +59,8 @@ namespace com.hp.autopassn.core.events
         /// <param name="argCapacity"></param>
         public void putOverageCache(String argProductDefinitContext, Feature argFeature, int argCapacity)
         {
+            lock (lockObject)
+            {
             // get the cache based on the unique key called Product Definition Context
             HashSet<OverageCache> anOverageCache = null;
             // A missing context leaves anOverageCache null, which the branch below uses to create
@@ -82,7 +84,8 @@ namespace com.hp.autopassn.core.events
             else
             {
                 // OverageCache compares by reference, so a freshly created object is never found.
-                // Every call adds a new entry, even for the same feature.
+                // Any entry for the same feature is replaced, so only the latest capacity is kept.
+                anOverageCache.RemoveWhere(o => o.getFeature().Equals(argFeature));
                 if (!anOverageCache.Contains(obj))
                     anOverageCache.Add(obj);
             }
@@ -90,6 +93,7 @@ namespace com.hp.autopassn.core.events
             // place.
             if (!m_cacheMap.ContainsKey(argProductDefinitContext))
                 m_cacheMap.Add(argProductDefinitContext, anOverageCache);
+            }
 
 
         }
@@ -113,6 +117,8 @@ namespace com.hp.autopassn.core.events
             {
                 // If the product definition cache has no entry for the context, the chained call
                 // throws before this point is reached.
+                lock (lockObject)
+                {
                 if (m_cacheMap != null)
                 {
                     // check if the context is passed and then based on it retrieve the product definition context
@@ -144,6 +150,7 @@ namespace com.hp.autopassn.core.events
                             }
                         }
                     }
+                }
                 }
             }
 
@@ -181,7 +188,10 @@ namespace com.hp.autopassn.core.events
         public void clearOverageCache()
         {
             // Removes the entries of every context, not only one.
-            if (m_cacheMap != null) m_cacheMap.Clear();
+            lock (lockObject)
+            {
+                if (m_cacheMap != null) m_cacheMap.Clear();
+            }
         }
 
         /// <summary>
