@@ -116,7 +116,7 @@ namespace com.hp.autopassn.core.license.lms
                     // the same code used for request failures in doPost.
                     response = (LmsLockResponse)LMSClientUtil.fromXMLStringToObj(typeof(LmsLockResponse), aStr);
                 }
-                catch (System.Runtime.Serialization.SerializationException e)
+                catch (Exception e) when (e is System.Runtime.Serialization.SerializationException || e is InvalidOperationException || e is System.Xml.XmlException)
                 {
                     ErrorDetails errorDetails = new ErrorDetails();
                     errorDetails.ErrorCode = 11001;
