@@ -138,6 +138,7 @@ namespace com.hp.autopassn.core.pdf
 					{
 						LOG.error("pdfUpload", ex.Message);
 						response = false;
+						throw;
 					}
 					finally
 					{
@@ -156,7 +157,7 @@ namespace com.hp.autopassn.core.pdf
 						}
 					}
 
-					// The closing boundary is still written after a failed copy, and response then
+					// The closing boundary is written only after a successful copy, and response then
 					// becomes true.
 					writer.WriteLine();
 					writer.WriteLine("--" + boundary + "--");
@@ -190,7 +191,7 @@ namespace com.hp.autopassn.core.pdf
 			try
 			{
 				// Getting the response sends the request; its body is only opened and closed, and
-				// a failure here is logged but does not change the result.
+				// a failure here is logged and makes the result false.
 				if (httpReq != null)
 				{
 					BinaryReader postResponseStream = new BinaryReader(httpReq.GetResponse().GetResponseStream());
@@ -200,6 +201,7 @@ namespace com.hp.autopassn.core.pdf
 			catch (Exception ex)
 			{
 				LOG.error("pdfUpload", ex.Message);
+				response = false;
 			}
 
 			return response;
