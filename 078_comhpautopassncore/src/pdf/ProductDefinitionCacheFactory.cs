@@ -34,16 +34,19 @@ namespace com.hp.autopassn.core.pdf
 		public ProductDefinitionCache getProductDefinitionCache(ProductDefinition argProductDefinition)
 		{
 			ProductDefinitionCache pdCache = null;
-			// try from in memory cache.
-			m_cacheMap.TryGetValue(argProductDefinition, out pdCache);
-			// The dictionary is not synchronized, so parallel callers can race here and Add can
-			// throw on a duplicate key.
-			if (pdCache == null)
+			lock (m_cacheMap)
 			{
-				// if not in memory create one
-				pdCache = new ProductDefinitionCache(argProductDefinition);
-				// store in in memory cache.
-				m_cacheMap.Add(argProductDefinition, pdCache);
+				// try from in memory cache.
+				m_cacheMap.TryGetValue(argProductDefinition, out pdCache);
+				// The lookup and insert run under a lock on the dictionary, so parallel callers
+				// share one cache per definition.
+				if (pdCache == null)
+				{
+					// if not in memory create one
+					pdCache = new ProductDefinitionCache(argProductDefinition);
+					// store in in memory cache.
+					m_cacheMap.Add(argProductDefinition, pdCache);
+				}
 			}
 			return pdCache;
 		}
