@@ -285,7 +285,7 @@ namespace com.hp.autopassn.core.usage
 
             using (MemoryStream stream = new MemoryStream())
             {
-                using (StreamWriter writer = new StreamWriter(stream, Encoding.UTF8))
+                using (StreamWriter writer = new StreamWriter(stream, new UTF8Encoding(false)))
                 {
                     // The writer is not flushed before ToArray, so the buffered bytes may not yet
                     // be in the stream.
@@ -293,8 +293,8 @@ namespace com.hp.autopassn.core.usage
 
                     byte[] arrByte = stream.ToArray();
 
-                    // The UTF8 encoding used by the writer emits a byte order mark, which
-                    // GetString keeps at the start of the string.
+                    // The UTF8 encoding used by the writer emits no byte order mark, so the
+                    // string starts with the XML text itself.
                     requestUsageXmlStr = Encoding.UTF8.GetString(arrByte);
                 }
             }
