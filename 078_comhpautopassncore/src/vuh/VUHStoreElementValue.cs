@@ -115,16 +115,16 @@ namespace com.hp.autopassn.core.vuh
                 throw new VUHStoreElementValueException(15002, message);
             }
 
-            int availableCapacity = 0;
-            int peakConsumption = 0;
+            long availableCapacity = 0;
+            long peakConsumption = 0;
             long timeOfLastConsumption = 0;
 
             try
             {
-                // Capacity and peak are parsed as Int32, so a stored value above Int32.MaxValue
-                // raises OverflowException, which the FormatException handler does not catch.
-                availableCapacity = Int32.Parse(valueElems[0]);
-                peakConsumption = Int32.Parse(valueElems[1]);
+                // Capacity and peak are parsed as Int64, matching the range accepted by the
+                // constructor that builds new records.
+                availableCapacity = Int64.Parse(valueElems[0]);
+                peakConsumption = Int64.Parse(valueElems[1]);
                 timeOfLastConsumption = Int64.Parse(valueElems[2]);
             }
             catch (FormatException)
