@@ -46,6 +46,9 @@ namespace QuabeVex.COBOL.FileHandler
         {
             byte[] workingStorageBytes = _MF_WSBLOCK;
         inputPosition = 0;
+        if (inputPosition >= inputLength) {
+            return;
+        }
         do {
             // Read the control byte, which picks the kind of entry. Working-storage byte 8 holds
             // the current control or fill byte.

@@ -43,5 +43,35 @@ namespace QuabeVex.COBOL.FileHandler.Tests
                 Assert.Equal(record, new ArraySegment<byte>(expanded, 0, record.Length));
             }
         }
+
+        // A record ending in a run of 4 spaces packs to 02 'A' 'B' 84 20: its last record is two
+        // bytes long and ends the exactly sized input.
+        [Theory]
+        [InlineData("hb", false)]
+        [InlineData("hy", true)]
+        public void RecordEndingInAShortRunIsExpandedFromAnExactBuffer(string entry, bool wide)
+        {
+            RuntimeSessionManager session = new RuntimeSessionManager(false);
+            using (session.Enter())
+            {
+                byte[] expanded = Call(session, entry, wide, new byte[] { 0x02, 0x41, 0x42, 0x84, 0x20 }, 1);
+                Assert.Equal("AB    ", Encoding.ASCII.GetString(expanded, 0, 6));
+            }
+        }
+
+        // CBLDC005's entry jv: compressing nothing gives nothing, and expanding that nothing must
+        // not decode the byte left in the buffer (here a run code of 6 spaces).
+        [Fact]
+        public void EmptyInputExpandsToNothing()
+        {
+            RuntimeSessionManager session = new RuntimeSessionManager(false);
+            using (session.Enter())
+            {
+                Reference target = new Reference(100);
+                object[] args = { new Reference(new byte[] { 0x84, 0x20 }, 0, 0), (ushort)0, target, (ushort)100, (byte)1 };
+                Assert.Equal(0, session.Execute("jv", args));
+                Assert.Equal(new byte[6], target.GetBytes(6));
+            }
+        }
     }
 }
