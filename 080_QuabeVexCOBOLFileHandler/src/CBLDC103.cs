@@ -95,7 +95,7 @@ namespace QuabeVex.COBOL.FileHandler
         /// is followed by one byte (header plus one).
         /// </summary>
         private void _MF_PERFORM_346_11(ref _MF_LCTYPE_1 _MF_LCDATA) {
-            Buffer.BlockCopy(_MF_LCDATA.inputBytes, _MF_LCDATA.inputOffset + (int)(_MF_LCDATA.readPosition - 1), _MF_LCDATA._MF_LCBLOCK, 40, 3);
+            Buffer.BlockCopy(_MF_LCDATA.inputBytes, _MF_LCDATA.inputOffset + (int)(_MF_LCDATA.readPosition - 1), _MF_LCDATA._MF_LCBLOCK, 40, (int)Math.Min(3U, _MF_LCDATA.sourceLength - _MF_LCDATA.readPosition + 1));
             _MF_LCDATA.readPosition++;
             _MF_LCDATA.workByte = _MF_LCDATA._MF_LCBLOCK[40];
             _MF_LCDATA.workByte &= _MF_LCDATA._MF_LCBLOCK[49];
