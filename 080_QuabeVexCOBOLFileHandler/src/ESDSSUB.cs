@@ -1415,7 +1415,7 @@ namespace QuabeVex.COBOL.FileHandler
                     {
                         if (QuabeVex.COBOL.Program.Alphanumeric.CompareAlphaToAlpha(_MF_LSBLOCK, 432, _MF_LITBLOCK, 60, 2) != 0 && _MF_LSBLOCK[4] != 1)
                         {
-                            SAVERBA1_000213EB = (uint)LoadBinary(_MF_LSBLOCK, 128, 8);
+                            SAVERBA1_000213EB = (uint)LoadBinary(_MF_LSBLOCK, 128, 4);
                             StoreBinary(_MF_LSBLOCK, 128, 8, SAVERBA1_000213EB);
                         }
                     }
@@ -1456,13 +1456,13 @@ namespace QuabeVex.COBOL.FileHandler
                     {
                         if (QuabeVex.COBOL.Program.Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA.opcodeBytes, _MF_LCDATA.opcodeIndex, _MF_LITBLOCK, 60, 2) != 0)
                         {
-                            if (_MF_LSBLOCK[4] != 1)
-                            {
-                                Buffer.BlockCopy(_MF_LSBLOCK, 132, _MF_LSBLOCK, 128, 4);
-                            }
                             if (QuabeVex.COBOL.Program.Alphanumeric.CompareAlphaToAllAlpha(_MF_LSBLOCK, 128, _MF_LITBLOCK, 68, 4, 1) != 0)
                             {
                                 Buffer.BlockCopy(_MF_LITBLOCK, 69, _MF_LSBLOCK, 0, 2);
+                            }
+                            if (_MF_LSBLOCK[4] != 1)
+                            {
+                                Buffer.BlockCopy(_MF_LSBLOCK, 132, _MF_LSBLOCK, 128, 4);
                             }
                         }
                     }
