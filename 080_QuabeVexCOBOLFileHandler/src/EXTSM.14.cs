@@ -248,13 +248,13 @@ namespace QuabeVex.COBOL.FileHandler
             byte[] _MF_WSBLOCK = this._MF_WSBLOCK;
 
             Buffer.BlockCopy(_MF_WSBLOCK, 13920, _MF_WSBLOCK, 13952, 4);
-            // The table size is (total / 1 MB + 1) * 8 + 8. For example, 3,000,000 bytes gives 2
-            // -> 3 -> 24 -> 32.
+            // The table size is (total / 1 MB + 1) * 8 + 12. For example, 3,000,000 bytes gives 2
+            // -> 3 -> 24 -> 36.
             Comp5.Store32bit(((int)(Comp5.Load32bitU(_MF_WSBLOCK, 13952, 4) / 1048576)), _MF_WSBLOCK, 13952);
             Comp5.Store32bit(((int)Comp5.Load32bitU(_MF_WSBLOCK, 13952, 4)) + 1, _MF_WSBLOCK, 13952);
             Comp5.Store32bit(((int)Comp5.Load32bitU(_MF_WSBLOCK, 13952, 4)) * 8, _MF_WSBLOCK, 13952);
             Comp5.Store32bit(((int)Comp5.Load32bitU(_MF_WSBLOCK, 13952, 4)) + 4, _MF_WSBLOCK, 13952);
-            Comp5.Store32bit(((int)Comp5.Load32bitU(_MF_WSBLOCK, 13952, 4)) + 4, _MF_WSBLOCK, 13952);
+            Comp5.Store32bit(((int)Comp5.Load32bitU(_MF_WSBLOCK, 13952, 4)) + 8, _MF_WSBLOCK, 13952);
             _MF_PERFORM_346_26(ref _MF_LCDATA);
             if (Alphanumeric.CompareAlphaToAlpha(_MF_WSBLOCK, 13476, _MF_LITBLOCK, 6, 2) != 0)
             {
