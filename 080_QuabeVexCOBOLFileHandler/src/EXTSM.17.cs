@@ -199,8 +199,8 @@ namespace QuabeVex.COBOL.FileHandler {
             Alphanumeric.InitBlock(_WSBLOCK, 65893, 0x30, (int)Comp5.Load32bitU(_WSBLOCK, 5368, 4));
             System.Buffer.BlockCopy(_MF_LITBLOCK, 383, _WSBLOCK, 65893, 1);
             // The scan starts at the last byte of the field. For example, with a start of 10 and a
-            // length of 6, the index begins at 15 and moves down to 11, never reaching 10.
-            Comp5.Store32bit((int)(Comp5.Load32bitU(_WSBLOCK, 41008, 4) + Comp5.Load32bitU(_WSBLOCK, 5368, 4)) - 1, _WSBLOCK, 14128);
+            // length of 6, the index begins at 16 and moves down to 11, never reaching 10.
+            Comp5.Store32bit((int)(Comp5.Load32bitU(_WSBLOCK, 41008, 4) + Comp5.Load32bitU(_WSBLOCK, 5368, 4)), _WSBLOCK, 14128);
             System.Buffer.BlockCopy(_WSBLOCK, 5368, _WSBLOCK, 14124, 4);
             System.Buffer.BlockCopy(_WSBLOCK, 14128, _WSBLOCK, 14112, 4);
             // The loop walks from right to left. Digits are stored right-aligned at 14124 and that
@@ -387,6 +387,8 @@ namespace QuabeVex.COBOL.FileHandler {
                 Comp5.Store32bit((int)(Comp5.Load32bitU(_WSBLOCK, 696, 4) + this.zn), _WSBLOCK, 696);
                 this.zm -= this.zn;
                 Alphanumeric.InitBlock(_WSBLOCK, 65893 + (int)Comp5.Load32bitU(_WSBLOCK, 696, 4) + 1 - 1, 0, (int)this.zm);
+                Comp5.Store32bit((int)(Comp5.Load32bitU(_WSBLOCK, 696, 4) + this.zm), _WSBLOCK, 696);
+            } else {
                 Comp5.Store32bit((int)(Comp5.Load32bitU(_WSBLOCK, 696, 4) + this.zm), _WSBLOCK, 696);
             }
             return false;
