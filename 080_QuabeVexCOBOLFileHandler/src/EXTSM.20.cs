@@ -742,9 +742,9 @@ namespace QuabeVex.COBOL.FileHandler
                 }
                 abd++;
                 abi++;
-                // A run's bytes are copied only when the run ends strictly before abc. Otherwise
+                // A run's bytes are copied only when the run ends at or before abc. Otherwise
                 // it is counted but not written.
-                if ((ulong)((long)abd + (long)abi) < (ulong)(long)abc)
+                if ((ulong)((long)abd + (long)abi) <= (ulong)(long)abc)
                 {
                     byte[] source = _MF_LCDATA.ahb;
                     int sourceBase = _MF_LCDATA.ahc;
