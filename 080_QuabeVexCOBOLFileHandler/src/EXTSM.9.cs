@@ -186,6 +186,7 @@ public partial class EXTSM : IObjectControl
 				QuabeVex.COBOL.Program.Comp5.Store64bit((long)QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_LCDATA.aeh, entryOffset + 8, 8) + 1L, _MF_LCDATA.aeh, entryOffset + 8);
 			}
 			QuabeVex.COBOL.Program.Comp5.Store64bit((long)QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_WS, 1072, 8), _MF_LCDATA._MF_LCBLOCK, 1050);
+			QuabeVex.COBOL.Program.Comp5.Store64bit((long)QuabeVex.COBOL.Program.Comp5.Load64bitU(_MF_WS, 1072, 8), _MF_WS, 1064);
 			_MF_PERFORM_346_189(ref _MF_LCDATA);
 			QuabeVex.COBOL.Program.Comp5.Store32bit((int)QuabeVex.COBOL.Program.Comp5.Load32bitU(_MF_WS, 13492, 4) + 1, _MF_WS, 13492);
 		}
