@@ -147,5 +147,20 @@ namespace QuabeVex.OpenESQL.Tests
                 Assert.Equal(-19701, ESQLDEMO.Exec(options, ESQLDEMO.SQLA_DISCONNECT, 3, "DISCONNECT low1", new Reference(sqlca)));
             }
         }
+
+        /// <summary>After the current connection is disconnected by name, with no default one, there is no connection.</summary>
+        [Fact]
+        public void CurrentConnectionDisconnectedByNameIsNoLongerCurrent()
+        {
+            byte[] sqlca = new byte[136];
+            byte[] options = ESQLDEMO.Options("ESQLCUR", '1');
+            using (var unit = new QuabeVex.COBOL.RuntimeServices.RunUnit())
+            using (unit.Enter())
+            {
+                Assert.Equal(0, ESQLDEMO.Exec(options, ESQLDEMO.SQLA_CONNECT, 1, ESQLDEMO.Connect + " AS CUR1", new Reference(sqlca)));
+                Assert.Equal(0, ESQLDEMO.Exec(options, ESQLDEMO.SQLA_DISCONNECT, 2, "DISCONNECT CUR1", new Reference(sqlca)));
+                Assert.Equal(-19702, ESQLDEMO.Exec(options, ESQLDEMO.SQLA_EXECIMMD, 3, "SELECT 1", new Reference(sqlca)));
+            }
+        }
     }
 }

@@ -4253,10 +4253,14 @@ namespace QuabeVex.OpenESQL
 						connections.Remove(name);
 						connection.Close(errorHandler);
 						// After a named disconnect, the unnamed connection becomes current if one
-						// exists. Otherwise currentConnection is left as it was.
+						// exists. Otherwise a disconnected current connection is no longer current.
 						if (connections.Contains(""))
 						{
 							currentConnection = (Connection)connections[""];
+						}
+						else if (currentConnection == connection)
+						{
+							currentConnection = null;
 						}
 					}
 					else
@@ -4302,6 +4306,10 @@ namespace QuabeVex.OpenESQL
 						if (connections.Contains(""))
 						{
 							currentConnection = (Connection)connections[""];
+						}
+						else if (currentConnection == connection)
+						{
+							currentConnection = null;
 						}
 					}
 					else
