@@ -141,8 +141,8 @@ namespace QuabeVex.OpenESQL
 		/// </summary>
 		public static bool matches(string s, int i, string t)
 		{
-			// If i+t.len is at the end of our string then no match
-			if (i+t.Length >= s.Length)		
+			// If i+t.len runs past the end of our string then no match
+			if (i+t.Length > s.Length)		
 				return false;
 
 			// For each char in t
@@ -169,7 +169,7 @@ namespace QuabeVex.OpenESQL
 				while (s[i++] != '\"'); 
 			}
 			else {
-				while (s[i++] != ' ');
+				while (i < s.Length && s[i++] != ' ');
 			}
 
 			// And extract
