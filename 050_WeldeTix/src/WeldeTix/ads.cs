@@ -836,7 +836,7 @@ namespace WeldeTix
         /// </summary>
         public static bool matches(string s, int i, string t)
         {
-            if ((i + t.Length) >= s.Length) return false;
+            if ((i + t.Length) > s.Length) return false;
 
             for (int j = 0; j < t.Length; j++)
             {
@@ -860,8 +860,7 @@ namespace WeldeTix
             }
             else
             {
-                while (s[i++] != ' ') ;
-                i--; // Unget the final space 
+                while (i < s.Length && s[i] != ' ') i++;
             }
             return s.Substring(startInd, i - startInd);
         }
