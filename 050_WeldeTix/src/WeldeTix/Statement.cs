@@ -1090,7 +1090,7 @@ namespace WeldeTix
 						if (token.StartsWith("@"))
 						{
 							stat.Append(" ");
-							if (paramNames != null && paramNames[procCallParam] != null && ((string)paramNames[procCallParam]).Length > 0)
+							if (paramNames != null && procCallParam < paramNames.Count && paramNames[procCallParam] != null && ((string)paramNames[procCallParam]).Length > 0)
 							{
 								stat.Append(paramNames[procCallParam]);
 								stat.Append("=");
