@@ -31,8 +31,8 @@ namespace WeldeTix
                 {
                     // With named parameters the command must carry one placeholder per marker
                     // before it runs, or the provider rejects the statement even in schema-only
-                    // mode. The names run @p1, @p2, ... up to paramCount, and any existing
-                    // parameters are cleared first.
+                    // mode. The names are the connection's prefix followed by 1, 2, ... up to
+                    // paramCount, and any existing parameters are cleared first.
                     if (paramCount > 0 && connection.NamedParams == true)
                     {
                         cmd.Parameters.Clear();
@@ -43,7 +43,7 @@ namespace WeldeTix
                             param = cmd.CreateParameter();
                             param.Direction = ParameterDirection.Input;
                             pCount++;
-                            param.ParameterName = "@p" + pCount.ToString();
+                            param.ParameterName = connection.ParamPrefix + pCount.ToString();
                             cmd.Parameters.Add(param);
                         }
                     }
