@@ -1036,6 +1036,7 @@ namespace WeldeTix
 			switch (parser.accept("CHANGES", "DATATABLE"))
             {
                 case 0:   // get changes    
+					theDataTable = "";
 					if (theDataSet == "")
 						throw new Exception(String.Format(MsgLookup.GetString("IDS_ADO_MSG_NO_DATASET_SPECIFIED"),"GET"));
 
@@ -1825,9 +1826,9 @@ namespace WeldeTix
 					// arrayCount is raised before it is read.
 					int rownum = callingRTS.arrayCount;
 
-					// When the repeat counter passes the row count, the statement ends with an
+					// When the repeat counter reaches the row count, the statement ends with an
 					// array-mismatch error (-21000, IM101).
-					if (rownum > dt.Rows.Count)
+					if (rownum >= dt.Rows.Count)
                     {
 						callingRTS.ErrorHandler.setSQLError(-21000, "IM101", "IDS_ADO_ARRAY_MISMATCH");
                         return;
