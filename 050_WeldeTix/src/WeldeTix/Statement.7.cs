@@ -525,6 +525,8 @@ namespace WeldeTix
                                             case FetchType.SQL_FETCH_LAST:
                                                 {
                                                     CurrentRow = StatementDataSet.Tables[0].Rows.Count - (int)blockFetchSize;
+                                                    if (CurrentRow < 0)
+                                                        CurrentRow = 0;
                                                     rowsetStart = CurrentRow;
                                                     errorHandler.SetNumRows(1);
                                                     break;
