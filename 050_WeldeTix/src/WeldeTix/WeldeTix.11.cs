@@ -731,7 +731,7 @@ namespace WeldeTix
         public void setApplicationPlan(Connection c, string newValue)
         {
             bool resetValue = false;
-            newValue.Replace('\'', ' ');
+            newValue = newValue.Replace('\'', ' ').Trim();
 
             if (String.Compare(newValue, "") == 0)
                 resetValue = true;
@@ -774,7 +774,7 @@ namespace WeldeTix
             StringBuilder sb = new StringBuilder();
             char[] delimiters = new char[] { '=', ',', ' ' };
 
-            newValue.Replace('\'', ' ');
+            newValue = newValue.Replace('\'', ' ').Trim();
 
             if (string.Compare(newValue, "") == 0)
                 resetValue = true;
