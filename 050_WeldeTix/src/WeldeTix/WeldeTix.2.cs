@@ -740,7 +740,7 @@ namespace WeldeTix
                                 Sb.Append('0');
                                 Sb.Append('0');
                             }
-                            if (sqltext[i] == '\'')
+                            if (i < sqltext.Length && sqltext[i] == '\'')
                             {
                                 i++;
                             }
