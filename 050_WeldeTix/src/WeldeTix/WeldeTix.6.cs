@@ -756,6 +756,11 @@ namespace WeldeTix
 					break;
 
 				case 63:
+					if (currentConnection == null)
+					{
+						errorHandler.setSQLError(-19702, "IM001", "IDS_SQL_MSG_E702a");
+						break;
+					}
 					statement = currentConnection.FindStatement(currentProg, currentObject,
 										usSection);
 					if (statement != null)
