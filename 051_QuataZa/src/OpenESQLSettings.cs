@@ -1918,8 +1918,8 @@ namespace QuataZa {
                     // This branch checks Qualifier, but further down the schema slot is only set
                     // when Owner is not "%".
                     if (Qualifier != "%" || TblName != "%") {
-                        Qualifier = Qualifier.TrimEnd(new char[] { '%' });
-                        TblName = TblName.TrimEnd(new char[] { '%' });
+                        if (Qualifier != "%") { Qualifier = Qualifier.TrimEnd(new char[] { '%' }); }
+                        if (TblName != "%") { TblName = TblName.TrimEnd(new char[] { '%' }); }
                         argValue = new string[4];
                         if (Owner != "%") {
                             argValue[1] = Qualifier;
@@ -1933,8 +1933,8 @@ namespace QuataZa {
                 case "System.Data.Odbc":
                     if (dbbProduct != "ACCESS") {
                         if (Owner != "%" || TblName != "%") {
-                            Owner = Owner.TrimEnd(new char[] { '%' });
-                            TblName = TblName.TrimEnd(new char[] { '%' });
+                            if (Owner != "%") { Owner = Owner.TrimEnd(new char[] { '%' }); }
+                            if (TblName != "%") { TblName = TblName.TrimEnd(new char[] { '%' }); }
                             argValue = new string[4];
                             if (Owner != "%") {
                                 argValue[1] = Owner;
@@ -1953,8 +1953,8 @@ namespace QuataZa {
                     if (Owner == "%" && TblName == "%") {
                         noRestrictions = true;
                     } else {
-                        Owner = Owner.TrimEnd(new char[] { '%' });
-                        TblName = TblName.TrimEnd(new char[] { '%' });
+                        if (Owner != "%") { Owner = Owner.TrimEnd(new char[] { '%' }); }
+                        if (TblName != "%") { TblName = TblName.TrimEnd(new char[] { '%' }); }
                         if (Owner != "%") {
                             argValue[1] = Owner.ToLower();
                         }
@@ -1971,8 +1971,8 @@ namespace QuataZa {
                 case "System.Data.OracleClient":
                     if (Owner != "%" || TblName != "%")
                     {
-                        Owner = Owner.TrimEnd(new char[] { '%' });
-                        TblName = TblName.TrimEnd(new char[] { '%' });
+                        if (Owner != "%") { Owner = Owner.TrimEnd(new char[] { '%' }); }
+                        if (TblName != "%") { TblName = TblName.TrimEnd(new char[] { '%' }); }
                         argValue = new string[2];
                         if (Owner != "%")
                         {
@@ -2004,8 +2004,8 @@ namespace QuataZa {
                     break;
                 case "MySql.Data.MySqlClient":
                     if (Owner != "%" || TblName != "%") {
-                        Owner = Owner.TrimEnd(new char[] { '%' });
-                        TblName = TblName.TrimEnd(new char[] { '%' });
+                        if (Owner != "%") { Owner = Owner.TrimEnd(new char[] { '%' }); }
+                        if (TblName != "%") { TblName = TblName.TrimEnd(new char[] { '%' }); }
                         if (Owner != "%") {
                             argValue[1] = Owner;
                         }
@@ -2019,8 +2019,8 @@ namespace QuataZa {
                     argValue[3] = "TABLE";
                     if (Owner != "%" || TblName != "%")
                     {
-                        Owner = Owner.TrimEnd(new char[] { '%' });
-                        TblName = TblName.TrimEnd(new char[] { '%' });
+                        if (Owner != "%") { Owner = Owner.TrimEnd(new char[] { '%' }); }
+                        if (TblName != "%") { TblName = TblName.TrimEnd(new char[] { '%' }); }
                         if (Owner != "%")
                         {
                             argValue[1] = Owner;
