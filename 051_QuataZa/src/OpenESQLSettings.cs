@@ -3903,7 +3903,7 @@ namespace QuataZa {
                                 response = alias + "_" + column;
                             }
                             if (response.Length > 30) {
-                                response = alias + "_Col_" + cIx.ToString("g");
+                                response = (alias == " " ? "A" : alias) + "_Col_" + cIx.ToString("g");
                             }
                             break;
                     }
