@@ -359,8 +359,14 @@ namespace com.hp.autopassn.common.caching
                     {
                         if (cs == CacheStratergy.PREFETCH)//we need this object now
                         {
-                            co.refresh();
-                            unMarkRefresh(argKey);
+                            try
+                            {
+                                co.refresh();
+                            }
+                            finally
+                            {
+                                unMarkRefresh(argKey);
+                            }
                         }
                         else if (cs == CacheStratergy.POSTFETCH)//defer the object update till someone asks for same object in future
                         {
