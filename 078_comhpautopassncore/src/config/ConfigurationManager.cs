@@ -1498,10 +1498,9 @@ namespace com.hp.autopassn.core.config
                         // added, so the new listeners take effect.
                         if (bNewListener)
                         {
-                            if (m_heartBeatManager.Running)
-                            {
-                                m_heartBeatManager.stop();
-                            }
+                            // stop also ends a timer that has not ticked yet, so start does not
+                            // leave a second timer running.
+                            m_heartBeatManager.stop();
                             m_heartBeatManager.start();
                         }
                     }
