@@ -3948,8 +3948,10 @@ namespace com.hp.autopassn.core.config
                     SychronizePersistenceListener listenerToSynch
                     = configureUsageSynchronizeEventListner(argAutopassJProperties, argConfigurationBean);
 
+                    // The task resolves the scheduler with Type.GetType, which needs the
+                    // assembly-qualified name; the bare class name resolves to nothing.
                     SchedulerPersistenceHandler schedulerPersistanceHandler =
-                        new SchedulerPersistenceHandler(schClassRef.Name, m_autopassGroup, argAutopassJProperties);
+                        new SchedulerPersistenceHandler(schClassRef.AssemblyQualifiedName, m_autopassGroup, argAutopassJProperties);
                     schedulerPersistanceHandler.setListnerToSynchronize(listenerToSynch);
 
                     schedulerPersistanceHandler.performSchedulerRelatedConfiguration();
