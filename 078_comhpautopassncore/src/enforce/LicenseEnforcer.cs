@@ -2256,7 +2256,7 @@ namespace com.hp.autopassn.core.enforce
                                 {
                                     r = FeatureUsageUtility.getUsageResponseFromStream(test);
                                 }
-                                catch (System.Runtime.Serialization.SerializationException ex)
+                                catch (Exception ex) when (ex is System.Runtime.Serialization.SerializationException || ex is InvalidOperationException || ex is System.Xml.XmlException)
                                 {
                                     LOG.debug(className, "SerializationException occured while parsing the usage response with error message: " + ex.Message);
                                 }
@@ -2295,7 +2295,7 @@ namespace com.hp.autopassn.core.enforce
                                                             {
                                                                 s = FeatureUsageUtility.getUsageResponseFromStream(test1);
                                                             }
-                                                            catch (System.Runtime.Serialization.SerializationException ex)
+                                                            catch (Exception ex) when (ex is System.Runtime.Serialization.SerializationException || ex is InvalidOperationException || ex is System.Xml.XmlException)
                                                             {
                                                                 LOG.debug(className, "SerializationException occured while parsing the usage response with error message: " + ex.Message);
                                                             }
