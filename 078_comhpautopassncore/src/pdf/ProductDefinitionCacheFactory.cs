@@ -85,6 +85,10 @@ namespace com.hp.autopassn.core.pdf
 		/// <returns> ProductDefinition </returns>
 		public static ProductDefinition getProductDefinition(string argUniqueKey)
 		{
+			// The lookup and insert run under a lock on the map, so parallel callers cannot add
+			// the same key twice.
+			lock (s_productDefinitionMap)
+			{
 			//try from in memory cache.
 			if (s_productDefinitionMap.ContainsKey(argUniqueKey))
 			{
@@ -108,6 +112,7 @@ namespace com.hp.autopassn.core.pdf
 						return pd;
 					}
 				}
+			}
 			}
 
 			return null;
