@@ -141,15 +141,17 @@ namespace com.hp.autopassn.core.vud
                 LOG.error("VUDStoreElementValue.parse()", msg);
                 throw new VUDStoreElementValueException(VUD_STORE_ELEMENT_VALUE_CORRUPTED_ERROR_CODE, msg);
             }
-            int intpart0 = 0;
-            int intpart1 = 0;
+            long intpart0 = 0;
+            long intpart1 = 0;
             long longpart2 = 0L;
             // A non-numeric field is reported as a corrupted record, not as a signature failure,
             // because the signature already matched.
             try
             {
-                intpart0 = Int32.Parse(parts[0]);
-                intpart1 = Int32.Parse(parts[1]);
+                // Capacity and peak are parsed as Int64, matching the range accepted by the
+                // constructor that builds new records.
+                intpart0 = Int64.Parse(parts[0]);
+                intpart1 = Int64.Parse(parts[1]);
                 longpart2 = Int64.Parse(parts[2]);
             }
             catch (FormatException)
