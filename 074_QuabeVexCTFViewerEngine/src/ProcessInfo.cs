@@ -371,7 +371,9 @@ namespace QuabeVex.CTF.Viewer.Engine
       get
       {
         // The getter returns a new list each time, so changing it does not change _threads.
-        IList<ITreeItem> result = _threads.Cast<ITreeItem>().ToList();
+        IList<ITreeItem> result;
+        lock (_threads)
+          result = _threads.Cast<ITreeItem>().ToList();
         return result;
       }
     }
@@ -400,9 +402,10 @@ namespace QuabeVex.CTF.Viewer.Engine
 				}
 				else
 				{
-					// This walks _threads without the lock used elsewhere. Each thread counts as
+					// This walks _threads under the lock used elsewhere. Each thread counts as
 					// one row plus its visible entries.
 					int numVisibleChildren = 0;
+					lock (_threads)
 					foreach (ThreadInfo thread in _threads)
 					{
 						numVisibleChildren += 1 + thread.NumVisibleChildren;
