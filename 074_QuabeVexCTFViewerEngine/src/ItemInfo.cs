@@ -308,7 +308,9 @@ namespace QuabeVex.CTF.Viewer.Engine
 		{
 			get
 			{
-				return this._processes.Cast<ITreeItem>().ToList();
+				lock (_processes) {
+					return this._processes.Cast<ITreeItem>().ToList();
+				}
 			}
 		}
 
