@@ -81,8 +81,8 @@ namespace QuabeVex.COBOL.FileHandler
         ref _MF_LCTYPE_1 _MF_LCDATA)
         {
             // This reads three bytes at once: the code plus up to two data bytes that may follow
-            // it. Near the end of the input, the read can take bytes past inputLength.
-            Buffer.BlockCopy(_MF_LCDATA.sourceBytes,_MF_LCDATA.sourceOffset+(_MF_LCDATA.readPosition) - 1, _MF_LCDATA._MF_LCBLOCK, 24, 3);
+            // it. Near the end of the input, the read stops at inputLength.
+            Buffer.BlockCopy(_MF_LCDATA.sourceBytes,_MF_LCDATA.sourceOffset+(_MF_LCDATA.readPosition) - 1, _MF_LCDATA._MF_LCBLOCK, 24, Math.Min(3, _MF_LCDATA.inputLength - _MF_LCDATA.readPosition + 1));
             _MF_LCDATA.readPosition += 1;
             _MF_LCDATA.flagBits = _MF_LCDATA._MF_LCBLOCK[24];
             // Byte 33 is the flag bit that marks a count code. Without it, the byte starts a
