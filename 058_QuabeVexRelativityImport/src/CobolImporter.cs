@@ -381,7 +381,15 @@ namespace QuabeVex.Relativity.Import
       ErrorCode = ImportErrorCode.Success;
       if (OdbcConnection != null)
       {
-        ((ICblRepImporter)this).DisconnectCatalog(OdbcConnection);
+        // A connection opened from a string is closed with that string.
+        if (!string.IsNullOrWhiteSpace(_odbcConnectionString))
+        {
+          DisconnectCatalog(_odbcConnectionString);
+        }
+        else
+        {
+          ((ICblRepImporter)this).DisconnectCatalog(OdbcConnection);
+        }
       }
       OdbcConnection = odbcConnection;
       // An empty string marks a connection that the caller owns. The Disconnect overloads and

@@ -110,6 +110,20 @@ namespace QuabeVex.Relativity.Import.Tests
         }
 
         [Fact]
+        public void TakesACallersConnectionAfterAConnectionString()
+        {
+            using (var connection = new OdbcConnection(Catalog))
+            {
+                connection.Open();
+                using (var importer = ConnectProgram(out IntPtr file))
+                {
+                    Assert.Equal(0, importer.ConnectCatalog(file, Catalog));
+                    Assert.Equal(0, ((ICblRepImporter)importer).ConnectCatalog(file, connection));
+                }
+            }
+        }
+
+        [Fact]
         public void LeavesTheCallersConnectionOpenOnDispose()
         {
             using (var connection = new OdbcConnection(Catalog))
