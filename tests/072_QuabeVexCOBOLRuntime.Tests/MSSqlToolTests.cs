@@ -90,5 +90,13 @@ namespace MSSqlTool.Tests
             string output = Run(out int rc, "\"-c:Data Source=k13host;Database=k13cat\" -check " + dll + " -verbose");
             Assert.Contains("Connection String : Data Source=k13host;Database=k13cat", output);
         }
+
+        [Fact]
+        public void AddEnv_IsOneBatchWhenTheValueHoldsTheLettersGo()
+        {
+            string output = Run(out int rc, "-noexec -verbose -addenv K13CAT=CATEGORY");
+            Assert.Contains("Add envvar = K13CAT=CATEGORY" + Environment.NewLine, output);
+            Assert.DoesNotContain("(1/2)", output);
+        }
     }
 }

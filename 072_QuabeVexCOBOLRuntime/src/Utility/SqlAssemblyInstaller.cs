@@ -1249,11 +1249,10 @@ namespace QuabeVex.COBOL.Runtime.Utility
 				command = command.Replace(ReplaceMessageIdentifer, message);
 			}
 			writeSqlCommandToDebugFile(command);
-			// Splitting on the plain text "GO" or "go" also cuts inside any identifier or literal
-			// containing those letters, and mixed case such as "Go" is not split, so command
-			// resources must keep that in mind.
-			string[] loops = command.Split(new string[] { "GO", "go" },
-															StringSplitOptions.RemoveEmptyEntries);
+			// Split on GO only where it stands on a line of its own; blank batches are dropped.
+			string[] loops = Array.FindAll(Regex.Split(command, @"^[ \t]*GO[ \t]*\r?$",
+															RegexOptions.Multiline | RegexOptions.IgnoreCase),
+															batch => batch.Trim().Length > 0);
 			int currentLoop = 1;
 			foreach (string sql in loops)
 			{
