@@ -929,6 +929,10 @@ namespace CustomConnEditor
                         if (ToolStripMenuItem32.Checked)
                         {
                             cutdownNXBIN = cutdownNXBIN.Replace("\\bin64\\", "\\bin\\");
+                            if (cutdownNXBIN.EndsWith("\\bin64"))
+                            {
+                                cutdownNXBIN = cutdownNXBIN.Substring(0, cutdownNXBIN.Length - 2);
+                            }
                             if (CLR2ToolStripMenuItem.Checked == true)
                             {
                                 bitToPass = "galnelor32_v2.exe";
@@ -1922,6 +1926,10 @@ namespace CustomConnEditor
 			if (ToolStripMenuItem32.Checked)
 			{
 				cutdownNXBIN = cutdownNXBIN.Replace("\\bin64\\", "\\bin\\");
+				if (cutdownNXBIN.EndsWith("\\bin64"))
+				{
+					cutdownNXBIN = cutdownNXBIN.Substring(0, cutdownNXBIN.Length - 2);
+				}
 				if (CLR2ToolStripMenuItem.Checked == true)
 				{
 					importExe += "galnelor32_v2.exe";
@@ -2448,6 +2456,10 @@ namespace CustomConnEditor
 								// This is the opposite-bitness pass. When 64-bit is selected, the
 								// 32-bit importer runs, and the reverse holds in the else branch.
 								cutdownNXBIN = cutdownNXBIN.Replace("\\bin64\\", "\\bin\\");
+								if (cutdownNXBIN.EndsWith("\\bin64"))
+								{
+									cutdownNXBIN = cutdownNXBIN.Substring(0, cutdownNXBIN.Length - 2);
+								}
 								if (CLR2ToolStripMenuItem.Checked == true)
 								{
 									bitToPass = "galnelor32_v2.exe";
@@ -2608,6 +2620,10 @@ namespace CustomConnEditor
 						if (ToolStripMenuItem32.Checked)
 						{
 							cutdownNXBIN = cutdownNXBIN.Replace("\\bin64\\", "\\bin\\");
+							if (cutdownNXBIN.EndsWith("\\bin64"))
+							{
+								cutdownNXBIN = cutdownNXBIN.Substring(0, cutdownNXBIN.Length - 2);
+							}
 							// This is the other-framework pass at the selected bitness. The CLR
 							// test is inverted relative to the main path, so a v4 selection
 							// launches the _v2 importer.
@@ -2743,6 +2759,10 @@ namespace CustomConnEditor
 								if (!ToolStripMenuItem32.Checked)
 								{
 									cutdownNXBIN = cutdownNXBIN.Replace("\\bin64\\", "\\bin\\");
+									if (cutdownNXBIN.EndsWith("\\bin64"))
+									{
+										cutdownNXBIN = cutdownNXBIN.Substring(0, cutdownNXBIN.Length - 2);
+									}
 									// This is the opposite-bitness and opposite-framework pass, so
 									// both the bitness test and the CLR test are inverted.
 									if (!CLR2ToolStripMenuItem.Checked)
@@ -2960,6 +2980,10 @@ namespace CustomConnEditor
 				if (!ToolStripMenuItem32.Checked)
 				{
 					cutdownNXBIN = cutdownNXBIN.Replace("\\bin64\\", "\\bin\\");
+					if (cutdownNXBIN.EndsWith("\\bin64"))
+					{
+						cutdownNXBIN = cutdownNXBIN.Substring(0, cutdownNXBIN.Length - 2);
+					}
 					if (CLR2ToolStripMenuItem.Checked == true)
 					{
 						bitToPass = "galnelor32_v2.exe";
@@ -3032,6 +3056,10 @@ namespace CustomConnEditor
 				if (ToolStripMenuItem32.Checked)
 				{
 					cutdownNXBIN = cutdownNXBIN.Replace("\\bin64\\", "\\bin\\");
+					if (cutdownNXBIN.EndsWith("\\bin64"))
+					{
+						cutdownNXBIN = cutdownNXBIN.Substring(0, cutdownNXBIN.Length - 2);
+					}
 					if (!CLR2ToolStripMenuItem.Checked)
 					{
 						bitToPass = "galnelor32_v2.exe";
@@ -3096,6 +3124,10 @@ namespace CustomConnEditor
 					if (!ToolStripMenuItem32.Checked)
 					{
 						cutdownNXBIN = cutdownNXBIN.Replace("\\bin64\\", "\\bin\\");
+						if (cutdownNXBIN.EndsWith("\\bin64"))
+						{
+							cutdownNXBIN = cutdownNXBIN.Substring(0, cutdownNXBIN.Length - 2);
+						}
 						if (!CLR2ToolStripMenuItem.Checked)
 						{
 							bitToPass = "galnelor32_v2.exe";
@@ -4161,6 +4193,10 @@ namespace CustomConnEditor
 			if (ToolStripMenuItem32.Checked)
 			{
 				cutdownNXBIN = cutdownNXBIN.Replace("\\bin64\\", "\\bin\\");
+				if (cutdownNXBIN.EndsWith("\\bin64"))
+				{
+					cutdownNXBIN = cutdownNXBIN.Substring(0, cutdownNXBIN.Length - 2);
+				}
 				if (!useCLR4)
 				{
 					ExportExe += "galnelor32_v2.exe";  //import handles export as well
@@ -4264,6 +4300,10 @@ namespace CustomConnEditor
 			if (ToolStripMenuItem32.Checked)
 			{
 				cutdownNXBIN = cutdownNXBIN.Replace("\\bin64\\", "\\bin\\");
+				if (cutdownNXBIN.EndsWith("\\bin64"))
+				{
+					cutdownNXBIN = cutdownNXBIN.Substring(0, cutdownNXBIN.Length - 2);
+				}
 				if (!useCLR4)
 				{
 					ExportExe += "galnelor32_v2.exe";  //import handles export as well
@@ -4403,6 +4443,10 @@ namespace CustomConnEditor
 			if (bitnessToCheck == Bitness._32bit)
 			{
 				cutdownNXBIN = cutdownNXBIN.Replace("\\bin64\\", "\\bin\\");
+				if (cutdownNXBIN.EndsWith("\\bin64"))
+				{
+					cutdownNXBIN = cutdownNXBIN.Substring(0, cutdownNXBIN.Length - 2);
+				}
 				// The DSN list is always fetched through a v4 importer, whichever framework is
 				// selected.
 				importExe += "galnelor32_v4.exe";
