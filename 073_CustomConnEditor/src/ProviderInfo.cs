@@ -385,6 +385,10 @@ namespace CustomConnEditor
             if (bitness == "32")
             {
                 directory = directory.Replace("\\bin64\\", "\\bin\\");
+                if (directory.EndsWith("\\bin64"))
+                {
+                    directory = directory.Substring(0, directory.Length - 2);
+                }
                 if (!useCLR4x)
                     arguments += "galnelor32_v2.exe";
                 else
@@ -488,6 +492,10 @@ namespace CustomConnEditor
             if (bitness == "32")
             {
                 directory = directory.Replace("\\bin64\\", "\\bin\\");
+                if (directory.EndsWith("\\bin64"))
+                {
+                    directory = directory.Substring(0, directory.Length - 2);
+                }
                 if (!useCLR4x)
                     arguments += "galnelor32_v2.exe";
                 else
