@@ -36,12 +36,13 @@ namespace FenvoTia
             try
             {
 
-                // With no arguments this only writes the error file and continues, so the indexing
-                // below then throws and the catch block writes the exception message instead.
+                // With no arguments this writes the error file and stops.
                 if (args.Length < 1)
                 {
                     Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"Faltan parametros de entrada\"}"+ args.Length.ToString(), "", string.Format(VarGlobal.resultFileName, ""));
                     Utils.ShowMsg("ERROR: Faltan parametros de entrada", ConnectorEnum.MessageType.Debug, "");
+                    oWriterTrace.Close();
+                    Environment.Exit(ConnectorEnum.ExitCodeEnum.NoEnoughParameters.GetHashCode());
                 }
 
                 sFullArgs = "";
@@ -60,11 +61,13 @@ namespace FenvoTia
                 var fileSalida = parameters[(int)ConnectorEnum.ParameterEnum.ArchSal].ToString();
 
                 // Fails when the input file or XML data is empty, or the output file is empty;
-                // like the check above, execution still continues after writing the error.
+                // like the check above, execution stops after writing the error.
                 if(!(!fileEntrada.Equals("") && !dataXML.Equals("")) || fileSalida.Equals(""))
                 {
                     Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"Valores no permitidos en parametros de entrada\"}" , "", string.Format(VarGlobal.resultFileName, ""));
                     Utils.ShowMsg("ERROR: valores no permitidos en parametros de entrada ", ConnectorEnum.MessageType.Debug, "");
+                    oWriterTrace.Close();
+                    Environment.Exit(ConnectorEnum.ExitCodeEnum.NoEnoughParameters.GetHashCode());
                 }
                 // The output path is trimmed here but passed untrimmed in FileSalida, so the
                 // trailing space from the joined arguments reaches the export call.

@@ -39,9 +39,13 @@ namespace FenvoTia.Tests
 
         private int Run(string xml)
         {
-            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FenvoTia.exe");
             // The closing ';' keeps the trailing blank of the joined arguments out of the output name.
-            string args = "169;" + Path.Combine(dir, "plantilla.txt") + ";" + xml + ";" + Path.Combine(dir, "salida.txt") + ";";
+            return RunArgs("169;" + Path.Combine(dir, "plantilla.txt") + ";" + xml + ";" + Path.Combine(dir, "salida.txt") + ";");
+        }
+
+        private static int RunArgs(string args)
+        {
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FenvoTia.exe");
             var start = new ProcessStartInfo("mono", "\"" + exe + "\" \"" + args + "\"") { UseShellExecute = false };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             using (Process p = Process.Start(start))
@@ -85,6 +89,35 @@ namespace FenvoTia.Tests
             Assert.Equal(26, Run(Path.Combine(dir, "no-existe.xml")));
 
             Assert.Equal("{\"success\":\"false\", \"resultMessage\":\"ExportarPlano\"}", File.ReadAllText(result));
+        }
+
+        [Fact]
+        public void AnEmptyXmlParameterStopsWithNoEnoughParameters()
+        {
+            string result = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Result.txt");
+            File.Delete(result);
+
+            Assert.Equal(1, RunArgs("169;" + Path.Combine(dir, "plantilla.txt") + ";;" + Path.Combine(dir, "salida.txt") + ";"));
+
+            Assert.Equal("{\"success\":\"false\", \"resultMessage\":\"Valores no permitidos en parametros de entrada\"}", File.ReadAllText(result));
+            Assert.False(File.Exists(Path.Combine(dir, "salida.txt")));
+        }
+
+        [Fact]
+        public void NoArgumentsStopWithNoEnoughParameters()
+        {
+            string result = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Result.txt");
+            File.Delete(result);
+
+            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FenvoTia.exe") + "\"") { UseShellExecute = false };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (Process p = Process.Start(start))
+            {
+                p.WaitForExit();
+                Assert.Equal(1, p.ExitCode);
+            }
+
+            Assert.StartsWith("{\"success\":\"false\", \"resultMessage\":\"Faltan parametros de entrada\"}", File.ReadAllText(result));
         }
     }
 }
