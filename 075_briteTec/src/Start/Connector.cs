@@ -197,11 +197,11 @@ namespace briteTec.Start
                         resultModel = EDocument.MainGetIncorrectDocuments(parameters, securityModel);
                         break;
                     case ConnectorEnum.Operation.GetDianResolutionList:
-                        // Both branches discard the returned result, so this operation reports the
+                        // The older branch discards the returned result, so it reports the
                         // default resultModel whatever the file creation returns.
                         if (AppConfigUtils.GetGlobalSettingBoolean("UseDianResolutionMS"))
                         {
-                            _dianResolutionService.CreateDianResolutionsFile(parameters, securityModel.accessToken);
+                            resultModel = _dianResolutionService.CreateDianResolutionsFile(parameters, securityModel.accessToken);
                         }
                         else
                         {
