@@ -101,7 +101,7 @@ namespace briteTec.Processes
             var file = $"{fileName}.txt";
 
             // Opened with append false, so any earlier result for the same input is overwritten.
-            StreamWriter oWriter = new StreamWriter($"{folder}\\{file}", false);
+            StreamWriter oWriter = new StreamWriter(Path.Combine(folder ?? string.Empty, file), false);
 
             oWriter.WriteLine(result.Message);
 
@@ -163,7 +163,7 @@ namespace briteTec.Processes
             var fileName = Path.GetFileNameWithoutExtension(parameters.operationData);
             var file = $"{fileName}.txt";
 
-            StreamWriter oWriter = new StreamWriter($"{folder}\\{file}", false);
+            StreamWriter oWriter = new StreamWriter(Path.Combine(folder ?? string.Empty, file), false);
 
             oWriter.WriteLine(result.Message);
 
@@ -379,7 +379,7 @@ namespace briteTec.Processes
                             var folder = Path.GetDirectoryName(parameters.operationData);
                             var fileName = Path.GetFileNameWithoutExtension(parameters.operationData);
                             var file = $"{fileName}.txt";
-                            var fullPath = $"{folder}\\{file}";
+                            var fullPath = Path.Combine(folder ?? string.Empty, file);
 
                             StreamWriter oWriter = new StreamWriter(fullPath, false);
 
