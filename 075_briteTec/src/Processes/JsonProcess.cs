@@ -357,7 +357,7 @@ namespace briteTec.Processes
             // The tenant prefix is dropped from the file name. For tenant T and cufe ABC, the key
             // is T-ABC and the file is UUID-ABC.txt.
             var file = string.Format("UUID-{0}.txt", key.Replace(parameters.tenantCode + "-", string.Empty));
-            var destinationFullFileName = parentDirectory + @"\" + file;
+            var destinationFullFileName = Path.Combine(parentDirectory ?? string.Empty, file);
 
             //Eliminar archivo si existe previamente
             if (File.Exists(destinationFullFileName))
@@ -415,7 +415,7 @@ namespace briteTec.Processes
             }
             var parentDirectory = Path.GetDirectoryName(parameters.operationData);
             var file = string.Format("UUID-{0}.txt", key.Replace(parameters.tenantCode + "-", string.Empty));
-            var destinationFullFileName = parentDirectory + @"\" + file;
+            var destinationFullFileName = Path.Combine(parentDirectory ?? string.Empty, file);
 
             //Eliminar archivo si existe previamente
             if (File.Exists(destinationFullFileName))
@@ -498,7 +498,7 @@ namespace briteTec.Processes
             // input file.
             var file = string.Format("TransactId-{0}.txt", Path.GetFileName(parameters.operationData).Replace(".json", ""));
 
-            var destinationFullFileName = Path.GetDirectoryName(parameters.operationData) + @"\" + file;
+            var destinationFullFileName = Path.Combine(Path.GetDirectoryName(parameters.operationData) ?? string.Empty, file);
             //Eliminar archivo si existe previamente
             if (File.Exists(destinationFullFileName))
             {
