@@ -254,11 +254,11 @@ namespace briteTec.Processes
             if (result.Success)
             {
                 GetStatusMailModel status = jsSerializer.Deserialize<GetStatusMailModel>(result.Message);
-                File.WriteAllText(statusPath + "\\" + fileName + "JSON.json", jsSerializer.Serialize(status));
+                File.WriteAllText(Path.Combine(statusPath ?? string.Empty, fileName + "JSON.json"), jsSerializer.Serialize(status));
             }
             else
             {
-                File.WriteAllText(statusPath + "\\" + fileName + ".txt", "No se pudo consultar el estado del correo electrónico. " + result.Message);
+                File.WriteAllText(Path.Combine(statusPath ?? string.Empty, fileName + ".txt"), "No se pudo consultar el estado del correo electrónico. " + result.Message);
             }
             return new AppResponse(result.Success, result.Message, result.ExitCode);
         }
