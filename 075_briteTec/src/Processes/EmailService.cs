@@ -77,7 +77,7 @@ namespace briteTec.Processes
                 // on success, or to "C:\in\doc123.txt" on failure below. An existing file of that
                 // name is overwritten, since append is false.
                 string resultFileTemplate = string.Format("{0}JSON.json", fileName);
-                var resultFileWriter = new StreamWriter(statusPath + "\\" + resultFileTemplate, false);
+                var resultFileWriter = new StreamWriter(Path.Combine(statusPath ?? string.Empty, resultFileTemplate), false);
                 // Message is serialized as a JSON string literal, so the file holds the response
                 // text quoted and escaped rather than the raw JSON object.
                 resultFileWriter.WriteLine(js.Serialize(taskResult.Message));
@@ -88,7 +88,7 @@ namespace briteTec.Processes
             else
             {
                 string resultFileTemplate = string.Format("{0}.txt", fileName);
-                var resultFileWriter = new StreamWriter(statusPath + "\\" + resultFileTemplate, false);
+                var resultFileWriter = new StreamWriter(Path.Combine(statusPath ?? string.Empty, resultFileTemplate), false);
                 resultFileWriter.WriteLine($"No se pudo consultar el estado del correo electrónico. {taskResult.Message}");
                 resultFileWriter.Close();
 
