@@ -183,7 +183,7 @@ namespace briteTec.Processes
             }
             // Unlike the send path, ErrorPath is treated here as a file path, and the response is
             // written next to it.
-            string fullResponsePath = Path.GetDirectoryName(parameters.ErrorPath) + "\\" + __checkEventResponseFile;
+            string fullResponsePath = Path.Combine(Path.GetDirectoryName(parameters.ErrorPath) ?? string.Empty, __checkEventResponseFile);
 
             // The writer below appends, so the old file is deleted first to keep results from
             // earlier runs out of it.
