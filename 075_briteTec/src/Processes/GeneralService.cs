@@ -126,7 +126,7 @@ namespace briteTec.Processes
             }
 
             var directoryOfDocumentData = Path.GetDirectoryName(parameters.operationData);
-            if (!directoryOfDocumentData.EndsWith("\\"))
+            if (directoryOfDocumentData.Length > 0 && !directoryOfDocumentData.EndsWith("\\"))
             {
                 directoryOfDocumentData += "\\";
             }
@@ -215,7 +215,7 @@ namespace briteTec.Processes
                 sEnabledWithholding = "S";
             }
             var directoryOfDocumentData = Path.GetDirectoryName(parameters.operationData);
-            if (!directoryOfDocumentData.EndsWith("\\"))
+            if (directoryOfDocumentData.Length > 0 && !directoryOfDocumentData.EndsWith("\\"))
             {
                 directoryOfDocumentData += "\\";
             }
