@@ -141,7 +141,7 @@ namespace briteTec.Processes
                 }
 
                 string directoryName = Path.GetDirectoryName(OperationData);
-                if (!directoryName.EndsWith("\\"))
+                if (directoryName.Length > 0 && !directoryName.EndsWith("\\"))
                 {
                     directoryName += "\\";
                 }
