@@ -902,19 +902,19 @@ namespace briteTec.Processes
                     {
                         string disposablemessage = "Error generando validación de identidad : " + nit;
                         // ExceptionError sets its own message and code. The two assignments after
-                        // it override the message and keep Success false until the final line sets
-                        // it to true.
+                        // it override the message and keep Success false.
                         Utils.ExceptionError(response, disposablemessage, (int)ConnectorEnum.ExitCode.StartIdentityValidationError);
                         Utils.ShowMsg("Error iniciando validacion de identidad: " + disposablemessage, ConnectorEnum.MessageType.Debug, "");
                         response.Message = disposablemessage;
                         response.Success = false;
+                        return response;
                     }
                 }
                 else
                 {
                     message = "No debe realizar validación de identidad";   
                 }
-                // The response file is written whether or not validation started, and whether or
+                // The response file is written unless validation failed to start, and whether or
                 // not tenants were found. Its single line is "state|message". For example,
                 // NoPending with no tenants gives "<NoPending value>|No debe realizar validación
                 // de identidad". The file is opened with append set to false, so each run replaces
@@ -923,10 +923,6 @@ namespace briteTec.Processes
                 string writeData = validationState.ToString() + "|" + message;
                 streamwriter.WriteLine(writeData);
                 streamwriter.Close();
-                // Success is forced to true here, even when StartIdentityValidation failed in the
-                // branch above. Only an exception reaching the catch below makes the method report
-                // failure, so callers must read the written state and message rather than rely on
-                // Success.
                 response.Success = true;
                 return response;
             }
