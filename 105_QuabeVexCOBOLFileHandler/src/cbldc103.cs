@@ -157,7 +157,7 @@ namespace QuabeVex.COBOL.FileHandler
         /// is followed by one byte (header plus one).
         /// </summary>
         private void _MF_PERFORM_423_11(ref _MF_LCTYPE_1 _MF_LCDATA) {
-            Buffer.BlockCopy(_MF_LCDATA.Parm_2, _MF_LCDATA.Parm_2_x + (int)(ws_2readPos - 1), _MF_WSBLOCK, 40, 3);
+            Buffer.BlockCopy(_MF_LCDATA.Parm_2, _MF_LCDATA.Parm_2_x + (int)(ws_2readPos - 1), _MF_WSBLOCK, 40, (int)Math.Min(3U, ws_2Ilen - ws_2readPos + 1));
             ws_2readPos++;
             ws_2flags = _MF_WSBLOCK[40];
             ws_2flags &= _MF_WSBLOCK[49];

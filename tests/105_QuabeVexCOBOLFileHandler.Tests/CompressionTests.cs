@@ -49,6 +49,20 @@ namespace QuabeVex.COBOL.FileHandler.Tests
             }
         }
 
+        // A record ending in a run of 4 spaces packs to 02 'A' 'B' 84 20: its last record is two
+        // bytes long and ends the exactly sized input.
+        [Theory]
+        [InlineData("CBL_DATA_COMPRESS_103", true)]
+        public void RecordEndingInAShortRunIsExpandedFromAnExactBuffer(string entry, bool wide)
+        {
+            RuntimeSessionManager session = new RuntimeSessionManager(false);
+            using (session.Enter())
+            {
+                byte[] expanded = Call(session, entry, wide, new byte[] { 0x02, 0x41, 0x42, 0x84, 0x20 }, 1);
+                Assert.Equal("AB    ", Encoding.ASCII.GetString(expanded, 0, 6));
+            }
+        }
+
         // A target too small for the result gives status 1; only what fits is written.
         [Theory]
         [InlineData("CBL_DATA_COMPRESS_001", false)]
