@@ -158,8 +158,8 @@ namespace QuabeVex.COBOL.FileHandler
         ref _MF_LCTYPE_1 _MF_LCDATA)
         {
             // This reads three bytes at once: the code plus up to two data bytes that may follow
-            // it. Near the end of the input, the read can take bytes past ws_2Ilen.
-            Buffer.BlockCopy(_MF_LCDATA.Parm_2,_MF_LCDATA.Parm_2_x+(ws_2readPos) - 1, _MF_WSBLOCK, 24, 3);
+            // it. Near the end of the input, the read stops at ws_2Ilen.
+            Buffer.BlockCopy(_MF_LCDATA.Parm_2,_MF_LCDATA.Parm_2_x+(ws_2readPos) - 1, _MF_WSBLOCK, 24, Math.Min(3, ws_2Ilen - ws_2readPos + 1));
             ws_2readPos += 1;
             ws_2flags = _MF_WSBLOCK[24];
             // Byte 33 is the flag bit that marks a count code. Without it, the byte starts a

@@ -52,6 +52,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         // A record ending in a run of 4 spaces packs to 02 'A' 'B' 84 20: its last record is two
         // bytes long and ends the exactly sized input.
         [Theory]
+        [InlineData("CBL_DATA_COMPRESS_003", false)]
         [InlineData("CBL_DATA_COMPRESS_103", true)]
         public void RecordEndingInAShortRunIsExpandedFromAnExactBuffer(string entry, bool wide)
         {
