@@ -1918,8 +1918,8 @@ namespace QuataZa {
                     // This branch checks Qualifier, but further down the schema slot is only set
                     // when Owner is not "%".
                     if (Qualifier != "%" || TblName != "%") {
-                        Qualifier = Qualifier.TrimEnd(new char[] { '%' });
-                        TblName = TblName.TrimEnd(new char[] { '%' });
+                        if (Qualifier != "%") { Qualifier = Qualifier.TrimEnd(new char[] { '%' }); }
+                        if (TblName != "%") { TblName = TblName.TrimEnd(new char[] { '%' }); }
                         argValue = new string[4];
                         if (Owner != "%") {
                             argValue[1] = Qualifier;
@@ -1933,8 +1933,8 @@ namespace QuataZa {
                 case "System.Data.Odbc":
                     if (dbbProduct != "ACCESS") {
                         if (Owner != "%" || TblName != "%") {
-                            Owner = Owner.TrimEnd(new char[] { '%' });
-                            TblName = TblName.TrimEnd(new char[] { '%' });
+                            if (Owner != "%") { Owner = Owner.TrimEnd(new char[] { '%' }); }
+                            if (TblName != "%") { TblName = TblName.TrimEnd(new char[] { '%' }); }
                             argValue = new string[4];
                             if (Owner != "%") {
                                 argValue[1] = Owner;
@@ -1953,8 +1953,8 @@ namespace QuataZa {
                     if (Owner == "%" && TblName == "%") {
                         noRestrictions = true;
                     } else {
-                        Owner = Owner.TrimEnd(new char[] { '%' });
-                        TblName = TblName.TrimEnd(new char[] { '%' });
+                        if (Owner != "%") { Owner = Owner.TrimEnd(new char[] { '%' }); }
+                        if (TblName != "%") { TblName = TblName.TrimEnd(new char[] { '%' }); }
                         if (Owner != "%") {
                             argValue[1] = Owner.ToLower();
                         }
@@ -1971,8 +1971,8 @@ namespace QuataZa {
                 case "System.Data.OracleClient":
                     if (Owner != "%" || TblName != "%")
                     {
-                        Owner = Owner.TrimEnd(new char[] { '%' });
-                        TblName = TblName.TrimEnd(new char[] { '%' });
+                        if (Owner != "%") { Owner = Owner.TrimEnd(new char[] { '%' }); }
+                        if (TblName != "%") { TblName = TblName.TrimEnd(new char[] { '%' }); }
                         argValue = new string[2];
                         if (Owner != "%")
                         {
@@ -1991,8 +1991,8 @@ namespace QuataZa {
                     break;
                 case "System.Data.SqlClient":
                     if (Owner != "%" || TblName != "%") {
-                        Owner = Owner.TrimEnd(new char[] { '%' });
-                        TblName = TblName.TrimEnd(new char[] { '%' });
+                        if (Owner != "%") { Owner = Owner.TrimEnd(new char[] { '%' }); }
+                        if (TblName != "%") { TblName = TblName.TrimEnd(new char[] { '%' }); }
                         if (Owner != "%") {
                             argValue[1] = Owner;
                         }
@@ -2004,8 +2004,8 @@ namespace QuataZa {
                     break;
                 case "MySql.Data.MySqlClient":
                     if (Owner != "%" || TblName != "%") {
-                        Owner = Owner.TrimEnd(new char[] { '%' });
-                        TblName = TblName.TrimEnd(new char[] { '%' });
+                        if (Owner != "%") { Owner = Owner.TrimEnd(new char[] { '%' }); }
+                        if (TblName != "%") { TblName = TblName.TrimEnd(new char[] { '%' }); }
                         if (Owner != "%") {
                             argValue[1] = Owner;
                         }
@@ -2019,8 +2019,8 @@ namespace QuataZa {
                     argValue[3] = "TABLE";
                     if (Owner != "%" || TblName != "%")
                     {
-                        Owner = Owner.TrimEnd(new char[] { '%' });
-                        TblName = TblName.TrimEnd(new char[] { '%' });
+                        if (Owner != "%") { Owner = Owner.TrimEnd(new char[] { '%' }); }
+                        if (TblName != "%") { TblName = TblName.TrimEnd(new char[] { '%' }); }
                         if (Owner != "%")
                         {
                             argValue[1] = Owner;
@@ -2485,10 +2485,9 @@ namespace QuataZa {
                 Int16 whereGroup = (Int16)rows1["groupCd"];
                 string andOr = (string)rows1["andOr"];
                 string wValue = (string)rows1["whereValue"];
-                // The comparison is against exactly three spaces, so a row whose stored value is
-                // any other text, including a single space, is still written into the WHERE
-                // clause.
-                if (wValue.CompareTo("   ") != 0) {
+                // A row whose stored value is blank, such as a key row kept only for ORDER BY, is
+                // left out of the WHERE clause.
+                if (wValue.Trim().Length != 0) {
                     sb.Append(connect);
                     if (rows > 0)
                     {
@@ -3870,7 +3869,7 @@ namespace QuataZa {
                                 response = alias + "-" + column.Replace(' ', '-');
                             }
                             if (response.Length > 30) {
-                                response = alias + "-Col-" + cIx.ToString("g");
+                                response = (alias == " " ? "A" : alias) + "-Col-" + cIx.ToString("g");
                             }
                             break;
                     }
@@ -3904,7 +3903,7 @@ namespace QuataZa {
                                 response = alias + "_" + column;
                             }
                             if (response.Length > 30) {
-                                response = alias + "_Col_" + cIx.ToString("g");
+                                response = (alias == " " ? "A" : alias) + "_Col_" + cIx.ToString("g");
                             }
                             break;
                     }

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using WebServices;
 using Xunit;
 
@@ -367,6 +368,24 @@ namespace briteTec.Tests
         }
 
         [Fact]
+        public void ABlankEntryTypeStillRunsTheOperation()
+        {
+            CreateCompany("Tercero SAS");
+
+            Assert.Equal(0, Run(Args(root + "tercero.txt", 49, "x", ",N,,,,,,,,,,31," + nit)));
+
+            Assert.StartsWith("0|Tercero SAS|", File.ReadAllText(root + "tercero.txt"));
+        }
+
+        [Fact]
+        public void AThirdPartyQueryTheServiceRefusesExitsWithItsErrorCode()
+        {
+            Assert.Equal(99035 & 0xFF, Run(Args(root + "tercero.txt", 49, "x", ",N,,,,,0,,,,,,123")));
+
+            Assert.StartsWith("1|99035|", File.ReadAllText(root + "tercero.txt"));
+        }
+
+        [Fact]
         public void WithoutAPurchaseTheBalanceIsZeroAndNoDocumentIsLoaded()
         {
             string tenant = CreateCompany();
@@ -406,6 +425,19 @@ namespace briteTec.Tests
             Assert.Equal(4, Run(Args(root + "x.txt", 98, "Secreta1", ",N,,," + tenant)));
 
             Assert.Contains("Operacion solicitada no valida", File.ReadAllText(root + "result.txt"));
+        }
+
+        [Fact]
+        public void TheDailyTraceKeepsTheMessagesOfEveryRun()
+        {
+            string tenant = CreateCompany();
+            string trace = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, DateTime.Now.ToString("yyyy_MM_dd") + "_trace.txt");
+            File.Delete(trace);
+
+            Assert.Equal(4, Run(Args(root + "x.txt", 98, "Secreta1", ",N,,," + tenant)));
+            Assert.Equal(4, Run(Args(root + "x.txt", 98, "Secreta1", ",N,,," + tenant)));
+
+            Assert.Equal(2, File.ReadAllLines(trace).Count(l => l.Contains("msg:ERROR: Operación solicitada no valida")));
         }
     }
 }

@@ -636,7 +636,7 @@ namespace WeldeTix
 							{
 								qdSQLText = ((QuabeVex.OpenESQL.IHCOParser)DB2Parser).QualifySQLDT(IXLETEC.currentConnection.currentQualifier, dqSQLText, '5', '5');
 							}
-							if (connection.dynamicrules == "R" && connection.currentSqlId.Length > 0)
+							if (qdSQLText != null && connection.dynamicrules == "R" && connection.currentSqlId.Length > 0)
 							{
 								// Single quotes in the id are doubled so it stays inside the
 								// quoted literal. The statement runs between "execute as user" and
@@ -1090,7 +1090,7 @@ namespace WeldeTix
 						if (token.StartsWith("@"))
 						{
 							stat.Append(" ");
-							if (paramNames != null && paramNames[procCallParam] != null && ((string)paramNames[procCallParam]).Length > 0)
+							if (paramNames != null && procCallParam < paramNames.Count && paramNames[procCallParam] != null && ((string)paramNames[procCallParam]).Length > 0)
 							{
 								stat.Append(paramNames[procCallParam]);
 								stat.Append("=");

@@ -140,7 +140,7 @@ namespace briteTec.Processes
             _logUtils.writeInFile(fullpath, $"servicio: UploadDocument con respuesta: {service.Message} - {service.Success}", service.Success ? ConnectorEnum.MessageType.Confirmation : ConnectorEnum.MessageType.Warning);
             //Retorna respuesta del servicio
             return !voucherBalanceResponse.Success ?
-                 new AppResponse(voucherBalanceResponse.Success, voucherBalanceResponse.Message, service.ExitCode) :
+                 new AppResponse(voucherBalanceResponse.Success, voucherBalanceResponse.Message, (ConnectorEnum.ExitCode)voucherBalanceResponse.ExitCode) :
                  new AppResponse(service.Success, service.Message, service.ExitCode);
         }
 
@@ -357,7 +357,7 @@ namespace briteTec.Processes
             // The tenant prefix is dropped from the file name. For tenant T and cufe ABC, the key
             // is T-ABC and the file is UUID-ABC.txt.
             var file = string.Format("UUID-{0}.txt", key.Replace(parameters.tenantCode + "-", string.Empty));
-            var destinationFullFileName = parentDirectory + @"\" + file;
+            var destinationFullFileName = Path.Combine(parentDirectory ?? string.Empty, file);
 
             //Eliminar archivo si existe previamente
             if (File.Exists(destinationFullFileName))
@@ -415,7 +415,7 @@ namespace briteTec.Processes
             }
             var parentDirectory = Path.GetDirectoryName(parameters.operationData);
             var file = string.Format("UUID-{0}.txt", key.Replace(parameters.tenantCode + "-", string.Empty));
-            var destinationFullFileName = parentDirectory + @"\" + file;
+            var destinationFullFileName = Path.Combine(parentDirectory ?? string.Empty, file);
 
             //Eliminar archivo si existe previamente
             if (File.Exists(destinationFullFileName))
@@ -498,7 +498,7 @@ namespace briteTec.Processes
             // input file.
             var file = string.Format("TransactId-{0}.txt", Path.GetFileName(parameters.operationData).Replace(".json", ""));
 
-            var destinationFullFileName = Path.GetDirectoryName(parameters.operationData) + @"\" + file;
+            var destinationFullFileName = Path.Combine(Path.GetDirectoryName(parameters.operationData) ?? string.Empty, file);
             //Eliminar archivo si existe previamente
             if (File.Exists(destinationFullFileName))
             {

@@ -1498,10 +1498,9 @@ namespace com.hp.autopassn.core.config
                         // added, so the new listeners take effect.
                         if (bNewListener)
                         {
-                            if (m_heartBeatManager.Running)
-                            {
-                                m_heartBeatManager.stop();
-                            }
+                            // stop also ends a timer that has not ticked yet, so start does not
+                            // leave a second timer running.
+                            m_heartBeatManager.stop();
                             m_heartBeatManager.start();
                         }
                     }
@@ -3949,8 +3948,10 @@ namespace com.hp.autopassn.core.config
                     SychronizePersistenceListener listenerToSynch
                     = configureUsageSynchronizeEventListner(argAutopassJProperties, argConfigurationBean);
 
+                    // The task resolves the scheduler with Type.GetType, which needs the
+                    // assembly-qualified name; the bare class name resolves to nothing.
                     SchedulerPersistenceHandler schedulerPersistanceHandler =
-                        new SchedulerPersistenceHandler(schClassRef.Name, m_autopassGroup, argAutopassJProperties);
+                        new SchedulerPersistenceHandler(schClassRef.AssemblyQualifiedName, m_autopassGroup, argAutopassJProperties);
                     schedulerPersistanceHandler.setListnerToSynchronize(listenerToSynch);
 
                     schedulerPersistanceHandler.performSchedulerRelatedConfiguration();
