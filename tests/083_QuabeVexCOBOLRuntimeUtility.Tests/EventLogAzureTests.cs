@@ -87,13 +87,23 @@ namespace QuabeVex.COBOL.Runtime.Utility.Tests
         [Fact]
         public void ExtractWithDeleteRemovesTheRows()
         {
-            string marker = "k04-" + Guid.NewGuid().ToString("N");
-            string rowKey = PutEvent(marker);
-            string file = Path.Combine(Path.GetTempPath(), marker + ".xml");
-            string output;
-            Assert.Equal(0, EventLogAzure(out output, "extract -account: -key: -file:" + file + " -delete"));
-            Assert.Contains(marker, File.ReadAllText(file));
-            Assert.Null(EventLogTable().Execute(TableOperation.Retrieve("k04", rowKey)).Result);
+            // Mono's web client at times fails a request with "Error writing headers" after the
+            // store has carried it out; the storage client's retry of a row's delete then gets 404
+            // and the run ends with EVT0009. Such a run is made again, with a new row.
+            for (int attempt = 1; ; attempt++)
+            {
+                string marker = "k04-" + Guid.NewGuid().ToString("N");
+                string rowKey = PutEvent(marker);
+                string file = Path.Combine(Path.GetTempPath(), marker + ".xml");
+                string output;
+                int returnCode = EventLogAzure(out output, "extract -account: -key: -file:" + file + " -delete");
+                if (returnCode != 0 && attempt < 3 && output.Contains("(404) Not Found"))
+                    continue;
+                Assert.True(returnCode == 0, output);
+                Assert.Contains(marker, File.ReadAllText(file));
+                Assert.Null(EventLogTable().Execute(TableOperation.Retrieve("k04", rowKey)).Result);
+                return;
+            }
         }
 
         [Fact]
