@@ -207,7 +207,7 @@ namespace QuabeVex.COBOL.FileHandler
                 else
                 {
                     // COBOL       : MOVE internal
-                    Comp5.Store32bit(_MF_MEMBLOCK[320 + (int)(Display.Load32bitU(_MF_LCDATA._MF_LCBLOCK, 167, 1) + 1 - 1)], _MF_LCDATA._MF_LCBLOCK, 36);
+                    Comp5.Store32bit(_MF_MEMBLOCK[320 + (int)(Display.Load32bitU(_MF_LCDATA._MF_LCBLOCK, 166, 1) + 1 - 1)], _MF_LCDATA._MF_LCBLOCK, 36);
                     // COBOL       : End-MOVE
                 }
             }
