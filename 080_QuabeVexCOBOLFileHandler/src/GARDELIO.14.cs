@@ -119,7 +119,6 @@ namespace QuabeVex.COBOL.FileHandler
 				Buffer.BlockCopy(_MF_LCDATA.aiv, _MF_LCDATA.aiw + 6, _MF_LCDATA.aix, _MF_LCDATA.aiy + 12 + ((int)_MF_LCDATA.amd - 1) * 16, 4);
 				// Each entry takes 16 bytes, so alq always points at the next entry's first byte.
 				_MF_LCDATA.alq = (ushort)(_MF_LCDATA.alq + 16U);
-				_MF_LCDATA.amd = _MF_LCDATA.amd + 1U;
 				byte[] _MF_TEMP_32 = _MF_LCDATA.air;
 				int _MF_TEMP_33 = _MF_LCDATA.ais;
 				byte[] _MF_LCTMP_6 = _MF_TEMP_32;
@@ -363,7 +362,7 @@ namespace QuabeVex.COBOL.FileHandler
 				int _MF_VARREF_FORREWRITE_100 = _MF_VARREF_FORREWRITE_98 + _MF_VARREF_FORREWRITE_99;
 				_MF_LCDATA.ait = _MF_VARREF_FORREWRITE_97;
 				_MF_LCDATA.aiu = _MF_VARREF_FORREWRITE_100;
-				int _MF_TEMP_101 = 14;
+				int _MF_TEMP_101 = 15;
 				byte[] _MF_TEMP_102 = _MF_LCDATA.air;
 				int _MF_TEMP_103 = _MF_LCDATA.ais + 6;
 				byte[] _MF_LCTMP_18 = _MF_TEMP_102;
@@ -374,8 +373,8 @@ namespace QuabeVex.COBOL.FileHandler
 					int _MF_LCTEMP_11 = _MF_LCTMP2_4 << 8;
 					_MF_LCTMP2_4 = _MF_LCTEMP_11 + _MF_LCTMP_18[++_MF_TEMP_103];
 				}
-				// After the move, each entry's tail offset is rewritten. The new value is 14 +
-				// count*16 + (i-1)*10, so with 2 entries, entry 1 gets 46 and entry 2 gets 56.
+				// After the move, each entry's tail offset is rewritten. The new value is 15 +
+				// count*16 + (i-1)*10, so with 2 entries, entry 1 gets 47 and entry 2 gets 57.
 				int _MF_TEMP_104 = _MF_TEMP_101 + _MF_LCTMP2_4 * 16 + (_MF_LCDATA.alr - 1) * 10;
 				byte[] _MF_TEMP_105 = _MF_LCDATA.ait;
 				int _MF_TEMP_106 = _MF_LCDATA.aiu + 2;
