@@ -386,7 +386,7 @@ namespace QuabeVex.COBOL.FileHandler
         {
             var _MF_WSBL = _MF_WSBLOCK;
             _MF_PERFORM_346_87(ref _MF_LCDATA);
-            if (((Comp5.Load32bitU(_MF_LCDATA._MF_LCBLOCK, 24, 4)) <= 255)) {
+            {
                 // The 32-bit value is stored big-endian into 752..755. For example, 300 becomes 00
                 // 00 01 2C.
                 var loaded = Comp5.Load32bitU(_MF_LCDATA._MF_LCBLOCK, 24, 4); Byte[] target = _MF_WSBL; Int32 value = (Int32)loaded; target[755] = (byte)value; target[754] = (byte)(value >>= 8); target[753] = (byte)(value >>= 8); target[752] = (byte)(value >>= 8);
