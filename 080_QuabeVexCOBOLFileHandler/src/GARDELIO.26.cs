@@ -300,7 +300,7 @@ namespace QuabeVex.COBOL.FileHandler
             {
                 // Otherwise, textLength bytes are taken starting at the character that ended the
                 // scan, and appended after the value.
-                int textLength = (int)Comp5.Load32bitU(block, 40, 4);
+                int textLength = (int)Comp5.Load32bitU(block, 40, 4) - ((int)Comp5.Load32bitU(block, 32, 4) - 1);
                 // This text is staged at 4312 first, because the path area is cleared on the next
                 // line before it is rebuilt.
                 Buffer.BlockCopy(block, 3584 + (int)Comp5.Load32bitU(block, 32, 4) - 1, _MF_WSBLOCK, 4312, textLength);
