@@ -201,7 +201,7 @@ else if(_MF_EV_8_9_==14&&Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA._MF_LCBLOCK
 {
 _MF_PERFORM_346_236(ref _MF_LCDATA);
 }
-else if(_MF_EV_8_9_==14&&Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA._MF_LCBLOCK, 11776, _MF_LITBLOCK, 1663, 18, 18)==0)
+else if(_MF_EV_8_9_==18&&Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA._MF_LCBLOCK, 11776, _MF_LITBLOCK, 1663, 18, 18)==0)
 {
 _MF_PERFORM_346_237(ref _MF_LCDATA);
 }
@@ -373,7 +373,7 @@ else if(_MF_EV_8_9_==14&&Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA._MF_LCBLOCK
 {
 _MF_PERFORM_346_279(ref _MF_LCDATA);
 }
-else if(_MF_EV_8_9_==7&&Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA._MF_LCBLOCK, 11776, _MF_LITBLOCK, 2146, 9, 7)==0)
+else if(_MF_EV_8_9_==7&&Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA._MF_LCBLOCK, 11776, _MF_LITBLOCK, 2146, 7, 7)==0)
 {
 _MF_PERFORM_346_280(ref _MF_LCDATA);
 }
@@ -381,7 +381,7 @@ else if(_MF_EV_8_9_==14&&Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA._MF_LCBLOCK
 {
 _MF_PERFORM_346_281(ref _MF_LCDATA);
 }
-else if(_MF_EV_8_9_==15&&Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA._MF_LCBLOCK, 11776, _MF_LITBLOCK, 2167, 14, 15)==0)
+else if(_MF_EV_8_9_==15&&Alphanumeric.CompareAlphaToAlpha(_MF_LCDATA._MF_LCBLOCK, 11776, _MF_LITBLOCK, 2167, 15, 15)==0)
 {
 _MF_PERFORM_346_282(ref _MF_LCDATA);
 }
