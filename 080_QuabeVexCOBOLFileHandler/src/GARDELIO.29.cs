@@ -444,10 +444,10 @@ namespace QuabeVex.COBOL.FileHandler
 			#pragma warning disable 168, 219, 649
 			byte[] GARDELIO = this._MF_WSBLOCK;
 			#pragma warning restore 168, 219, 649
-			// The event is built only when the word at offset 44 is 1 or lower; this is the flag
+			// The event is built only when the word at offset 48 is 1 or lower; this is the flag
 			// that _MF_PERFORM_346_294 derives for bit 2 (value 4), and it holds -1 when that flag
 			// is off. Because the test is unsigned, -1 reads as 0xFFFFFFFF and skips the event.
-			if ((uint) 1 >= global::QuabeVex.COBOL.Program.Comp5.Load32bitU(GARDELIO, (int) 44, (int) 4))
+			if ((uint) 1 >= global::QuabeVex.COBOL.Program.Comp5.Load32bitU(GARDELIO, (int) 48, (int) 4))
 			{
 				global::QuabeVex.COBOL.Program.Comp5.Store32bit(
 					(int) 5, 
