@@ -58,9 +58,10 @@ namespace QuabeVex.COBOL.FileHandler {
 					_MF_PERFORM_496014_87(ref _MF_LCDATA);
 				}
 				// COMPUTE OI         = FUNCTION MOD(OI, 1000000000)
-				int remainder = (int)oi % 1000000000;
-				// C# % keeps the dividend's sign, so a negative OI stays negative: -1234567890
-				// gives -234567890. The result is written back big-endian like the call result.
+				int remainder = ((ws[15464] << 24) | (ws[15465] << 16) | (ws[15466] << 8) | ws[15467]) % 1000000000;
+				if (remainder < 0) remainder += 1000000000;
+				// A negative remainder is moved up by the divisor, as COBOL MOD does: -1234567890
+				// gives 765432110. The result is written back big-endian like the call result.
 				ws[15467] = (byte)remainder;
 				ws[15466] = (byte)(remainder >> 8);
 				ws[15465] = (byte)(remainder >> 16);
