@@ -134,9 +134,9 @@ namespace QuabeVex.COBOL.FileHandler
                             }
                         }
                         else {
-                            // When neither prefix matches, the unconverted name goes to the
-                            // scratch area at 28656 rather than into the entry at 16965.
-                            System.Buffer.BlockCopy(_MF_LCDATA.ann, _MF_LCDATA.ano, _MF_WSBLOCK, 28656, GARDELIO.LoadBinary16(_MF_WSBLOCK, 16961));
+                            // When neither prefix matches, the unconverted name goes straight
+                            // into the entry at 16965.
+                            System.Buffer.BlockCopy(_MF_LCDATA.ann, _MF_LCDATA.ano, _MF_WSBLOCK, 16965, GARDELIO.LoadBinary16(_MF_WSBLOCK, 16961));
                         }
                     }
                     else {
