@@ -26,9 +26,9 @@ namespace QuabeVex.COBOL.FileHandler
             ws[15466] = (byte)((status >> 8));
             ws[15465] = (byte)((status >> 16));
             ws[15464] = (byte)((status >> 24));
-            // This swaps the two codes: a zero status becomes the code at literal 2608 and any
-            // other status becomes zero, so callers test for zero to see the non-zero case.
-            if (Alphanumeric.CompareAlphaToAlpha(ws, 15464, _MF_LITBLOCK, 0, 4) == 0) {
+            // Any non-zero status becomes the code at literal 2608 and a zero status stays zero,
+            // so callers test for zero to see success.
+            if (Alphanumeric.CompareAlphaToAlpha(ws, 15464, _MF_LITBLOCK, 0, 4) != 0) {
                 Alphanumeric.CopyBlock(ws, 15464, _MF_LITBLOCK, 2608, 4);
             } else {
                 Alphanumeric.CopyBlock(ws, 15464, _MF_LITBLOCK, 0, 4);
