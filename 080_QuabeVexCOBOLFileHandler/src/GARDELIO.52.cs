@@ -267,17 +267,16 @@ namespace QuabeVex.COBOL.FileHandler
             if (Display.IsNumericU(_MF_TEMP_BLOCK, 65326, 1))
             {
                 // A table entry of 255 means the level comes from the second table at 35040,
-                // indexed by the first digit. Otherwise the second status byte indexes the first
-                // table.
+                // indexed by the second status byte. Otherwise the first table entry is the level.
                 if (_MF_TEMP_BLOCK[35024 + (Display.Load32bitU(_MF_TEMP_BLOCK, 65326, 1) + 1 - 1)] == 255)
                 {
                     Comp5.Store32bit(
-                            _MF_TEMP_BLOCK[35040 + (Display.Load32bitU(_MF_TEMP_BLOCK, 65326, 1) + 1 - 1)], _MF_TEMP_BLOCK, 65196);
+                            _MF_TEMP_BLOCK[35040 + (Display.Load32bitU(_MF_TEMP_BLOCK, 65327, 1) + 1 - 1)], _MF_TEMP_BLOCK, 65196);
                 }
                 else
                 {
                     Comp5.Store32bit(
-                            _MF_TEMP_BLOCK[35024 + (Display.Load32bitU(_MF_TEMP_BLOCK, 65327, 1) + 1 - 1)], _MF_TEMP_BLOCK, 65196);
+                            _MF_TEMP_BLOCK[35024 + (Display.Load32bitU(_MF_TEMP_BLOCK, 65326, 1) + 1 - 1)], _MF_TEMP_BLOCK, 65196);
                 }
             }
             else
