@@ -196,13 +196,13 @@ namespace QuabeVex.COBOL.FileHandler
                 #line 1305 "GARDELIO.CBL"
                 // The qy != 0 test skips the check for the first record in the whole load, since
                 // 52796 was cleared to zeros and holds no earlier key yet.
-                if (Alphanumeric.CompareAlphaToAlpha(_MF_WSBLOCK, 44612, _MF_WSBLOCK, 52796, (int)Comp5.Load32bitU(_MF_WSBLOCK, 40212, 4)) >= 0 && qy != 0UL)
+                if (Alphanumeric.CompareAlphaToAlpha(_MF_WSBLOCK, 44612, _MF_WSBLOCK, 52796, (int)Comp5.Load32bitU(_MF_WSBLOCK, 40212, 4)) <= 0 && qy != 0UL)
                 {
                     #line 1306 "GARDELIO.CBL"
                     if (_MF_WSBLOCK[40273] != 0)
                     {
                         #line 1307 "GARDELIO.CBL"
-                        if (Alphanumeric.CompareAlphaToAlpha(_MF_WSBLOCK, 44612, _MF_WSBLOCK, 52796, (int)Comp5.Load32bitU(_MF_WSBLOCK, 40212, 4)) > 0)
+                        if (Alphanumeric.CompareAlphaToAlpha(_MF_WSBLOCK, 44612, _MF_WSBLOCK, 52796, (int)Comp5.Load32bitU(_MF_WSBLOCK, 40212, 4)) < 0)
                         {
                             #line 1308 "GARDELIO.CBL"
                             Alphanumeric.CopyBlock(_MF_WSBLOCK, 35296, _MF_LITBLOCK, 2961, 2);
