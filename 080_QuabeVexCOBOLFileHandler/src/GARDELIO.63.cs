@@ -456,7 +456,7 @@ namespace QuabeVex.COBOL.FileHandler
 						_MF_PERFORM_802794_232(ref _MF_LCDATA);
 
 						//MOVE tmp-old-block-offset TO saved-block-base-offset
-						vi = vj;
+						Comp5.Store64bit((long)vj, _MF_TMP18, 35320);
 
 						//IF status-code = 0
 						if (_MF_TMP18[35296] == 48)
