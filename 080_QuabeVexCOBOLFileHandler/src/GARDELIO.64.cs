@@ -493,7 +493,7 @@ namespace QuabeVex.COBOL.FileHandler
                         {
                             // 024200     else
                             // 024300        move 243              to LC-ERROR-INDEX
-                            global::QuabeVex.COBOL.Program.Alphanumeric.CopyBlock(_MF_WSBLOCK, 35296, _MF_LITBLOCK, 2881, 2);
+                            global::QuabeVex.COBOL.Program.Alphanumeric.CopyBlock(_MF_WSBLOCK, 35296, _MF_LITBLOCK, 2989, 2);
                         }
                     }
                     else
