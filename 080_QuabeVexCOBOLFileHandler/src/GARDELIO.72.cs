@@ -292,7 +292,7 @@ namespace QuabeVex.COBOL.FileHandler
 				else
 				{
 					// 111000           MOVE PD-RECLEN TO PB-CANT-REC
-					System.Buffer.BlockCopy( ( System.Array )_MF_WSBLOCK, 37384, ( System.Array )_MF_WSBLOCK, 35396, 4 );
+					System.Buffer.BlockCopy( ( System.Array )_MF_WSBLOCK, 37388, ( System.Array )_MF_WSBLOCK, 35396, 4 );
 					// 111100           IF TP-VARIABLELEN THEN
 					_MF_PERFORM_802794_137( ref _MF_LCDATA );
 					// 111400             COMPUTE TL-CURRBUFPTR = PB-CURRRECPTR + CY-RECIDSZ - 1
@@ -454,7 +454,7 @@ namespace QuabeVex.COBOL.FileHandler
 						if( (( QuabeVex.COBOL.Program.Alphanumeric.CompareAlphaToAlpha( _MF_WSBLOCK, 37078, _MF_LITBLOCK, 2939, 2 ) != 0 )) )
 						{
 							_MF_PERFORM_802794_955( ref _MF_LCDATA );
-							if( (( ( int )( _MF_WSBLOCK[35296] ) != ( int )( 0 ) )) )
+							if( (( ( int )( _MF_WSBLOCK[35296] ) != ( int )( 48 ) )) )
 							{
 								_MF_WSBLOCK[64540] = ( byte )( 0 );
 								_MF_PERFORM_802794_56( ref _MF_LCDATA );
