@@ -605,13 +605,14 @@ namespace QuabeVex.COBOL.FileHandler
             Comp5.Store32bit(
             (int)(Comp5.Load32bitU(Block, 35512, 4) + Comp5.Load32bitU(Block, 35516, 4)), Block, 35512);
             // This literal overwrites the start offset copied just above, and mode 2 then replaces
-            // it again with 256.
+            // it again with 256. The start offset is copied back afterwards for the loop.
             Alphanumeric.CopyBlock(Block, 35480, _MF_LITBLOCK, 0, 4);
             if (Block[64578] == 2)
             {
                 Comp5.Store32bit(
                 256, Block, 35480);
             }
+            System.Buffer.BlockCopy(Block, 35516, Block, 35480, 4);
             while (!(false))
             {
                 int offsetIndex = (int)Comp5.Load32bitU(Block, 35480, 4) + 1 - 1;
