@@ -110,10 +110,12 @@ namespace QuabeVex.COBOL.FileHandler
             {
                 _MF_PERFORM_346_106(ref _MF_LCDATA);
             }
-            // The byte at 729 is taken only when it is not the unset marker 255 and 14217 has not
-            // been set yet.
+            // The byte at 729 is taken only when it is not the unset marker 255, is not 17 to 22,
+            // and 14217 has not been set yet. Values 17 to 22 are handled by the guarded rule
+            // below.
             if (_MF_WSBLOCK[729] != 
-            (byte)255 && _MF_LCDATA._MF_LCBLOCK[14217] == (byte)0)
+            (byte)255 && (_MF_WSBLOCK[729] < (byte)17 || _MF_WSBLOCK[729] > (byte)22) && 
+            _MF_LCDATA._MF_LCBLOCK[14217] == (byte)0)
             {
 
                 _MF_LCDATA._MF_LCBLOCK[14217] = 
