@@ -266,7 +266,7 @@ public partial class GARDELIO:
                 }
                 //END-IF
                 //MOVE bv TO BufferOfRecords (nv) 
-                Buffer.BlockCopy(op, 35368, _MF_LCDATA.aqr, _MF_LCDATA.aqs + (int) (Comp5.Load32bitU(op, 64944, 4) + 1 - 1) * 8, 8);
+                Buffer.BlockCopy(op, 35320, _MF_LCDATA.aqr, _MF_LCDATA.aqs + (int) (Comp5.Load32bitU(op, 64944, 4) + 1 - 1) * 8, 8);
                 //COMPUTE nv = nv + 1 
                 Comp5.Store32bit((int) (Comp5.Load32bitU(op, 64944, 4) + 1), op, 64944);
                 //END-PERFORM
