@@ -34,9 +34,9 @@ namespace QuabeVex.COBOL.FileHandler {
                 // Block-length field is two bytes big-endian; for example bytes 0x81 0x10 give
                 // 33040 before the flag test below.
                 Comp5.Store32bit(((((_MFWS[40456]) << 8) + _MFWS[40457])), _MFWS, 40416);
-                // A length above 32768 carries the high bit as a flag, so the bit is stripped and
-                // the entry is marked through vq and vp; exactly 32768 is left unchanged here.
-                if ((Comp5.Load32bitU(_MFWS, 40416, 4) > 32768u))
+                // A length of 32768 or above carries the high bit as a flag, so the bit is stripped
+                // and the entry is marked through vq and vp.
+                if ((Comp5.Load32bitU(_MFWS, 40416, 4) >= 32768u))
                 {
                     Comp5.Store32bit(((int)(Comp5.Load32bitU(_MFWS, 40416, 4)) - 32768), _MFWS, 40416);
                     this.vq = 1;
