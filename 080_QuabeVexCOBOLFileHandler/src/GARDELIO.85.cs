@@ -84,16 +84,19 @@ namespace QuabeVex.COBOL.FileHandler
                     this.qm++;
                 }
                 // When full the tables are replaced by new ones twice as long, for example 8
-                // entries become 16; the new arrays start empty and the old entries are not
-                // carried over.
+                // entries become 16; the old entries are copied into the new arrays.
                 if (this.qm > this.qk.Length)
                 {
                     Comp5.Store32bit(this.qk.Length, __array, 0x8a9c);
                     Comp5.Store32bit(((int) Comp5.Load32bitU(__array, 0x8a9c, 4)) * 2, __array, 0x8a9c);
                     int len = (int) Comp5.Load32bitU(__array, 0x8a9c, 4);
+                    byte[][] oldQk = this.qk;
+                    int[] oldQl = this.ql;
                     this.qk = new byte[len][];
                     int[] temp_7 = new int[len];
                     this.ql = temp_7;
+                    Array.Copy(oldQk, this.qk, oldQk.Length);
+                    Array.Copy(oldQl, this.ql, oldQk.Length);
                 }
                 this.ql[((int) this.qm) - 1] = this.qb;
                 this.qk[((int) this.qm) - 1] = this.qa;
@@ -428,9 +431,13 @@ namespace QuabeVex.COBOL.FileHandler
                     Comp5.Store32bit(this.qn.Length, __array, 0x8a9c);
                     Comp5.Store32bit(((int) Comp5.Load32bitU(__array, 0x8a9c, 4)) * 2, __array, 0x8a9c);
                     int len = (int) Comp5.Load32bitU(__array, 0x8a9c, 4);
+                    byte[][] oldQn = this.qn;
+                    int[] oldQo = this.qo;
                     this.qn = new byte[len][];
                     int[] temp_7 = new int[len];
                     this.qo = temp_7;
+                    Array.Copy(oldQn, this.qn, oldQn.Length);
+                    Array.Copy(oldQo, this.qo, oldQn.Length);
                 }
                 Comp5.Store32bit((int) this.qp, __array, 0xfba0);
                 Comp5.Store32bit((int) this.qp, __array, 0xfc60);
