@@ -386,9 +386,9 @@ namespace QuabeVex.COBOL.FileHandler
                 _MF_LCDATA.art[_MF_LCDATA.aru + 4] = (global::System.Byte)(dataLength >> 8);
                 _MF_LCDATA.art[_MF_LCDATA.aru + 5] = (global::System.Byte)(dataLength);
                 global::QuabeVex.COBOL.Program.Alphanumeric.CopyBlock(_MF_LCDATA.art, (_MF_LCDATA.aru) + (6), _MF_LITBLOCK, 696, 2);
-                temp_SE = global::QuabeVex.COBOL.Program.Comp5.Load32bitU(_MF_WSBLOCK, 35396, 4);
-                // Bytes 0..1 are then overwritten with the plain length. Only the second field
-                // keeps its +4.
+                temp_SE = (uint)headerLength;
+                // Bytes 0..1 are then rewritten with the first field, so it keeps its +8 and the
+                // second field keeps its +4.
                 _MF_LCDATA.art[_MF_LCDATA.aru] = (global::System.Byte)(temp_SE >> 8);
                 _MF_LCDATA.art[_MF_LCDATA.aru + 1] = (global::System.Byte)(temp_SE);
                 global::System.Buffer.BlockCopy(_MF_WSBLOCK, 64952, _MF_WSBLOCK, 35396, 4);
