@@ -386,7 +386,7 @@ namespace QuabeVex.COBOL.FileHandler
             Alphanumeric.CopyBlock(_MF_LCDATA.art, _MF_LCDATA.aru + 134, _MF_LITBLOCK, 3184, 12);
             // Only the last six digits of the size fit; for example 1234567 is stored as 234567.
             Display.Store32bitUU((uint)((int)QuabeVex.COBOL.Program.Comp5.Load32bitU(_MF_LCWS, 37372, 4) % 1000000), _MF_LCDATA.art, _MF_LCDATA.aru + 146, 6);
-            Display.Store32bitUU((uint)((int)QuabeVex.COBOL.Program.Comp5.Load32bitU(_MF_LCWS, 37372, 4) % 1000000), _MF_LCDATA.art, _MF_LCDATA.aru + 152, 6);
+            Display.Store32bitUU((uint)((int)QuabeVex.COBOL.Program.Comp5.Load32bitU(_MF_LCWS, 37368, 4) % 1000000), _MF_LCDATA.art, _MF_LCDATA.aru + 152, 6);
             Alphanumeric.MoveAlphaToAlpha(_MF_LITBLOCK, 3196, _MF_LCDATA.art, _MF_LCDATA.aru + 240, 15, 16);
         }
         [System.Runtime.CompilerServices.SpecialName]
