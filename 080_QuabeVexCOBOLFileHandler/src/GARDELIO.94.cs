@@ -444,9 +444,10 @@ namespace QuabeVex.COBOL.FileHandler
 			byte[] data = _MF_WSBLOCK;
 			Alphanumeric.CopyBlock(data, 35396, _MF_LITBLOCK, 0, 4);
 			Alphanumeric.CopyBlock(data, 35504, _MF_LITBLOCK, 0, 4);
+			UInt64 readPos = Comp5.Load64bitU(data, 35320, 8);
 			while (true)
 			{
-				Comp5.Store64bit((Int64) ((UInt64)(Comp5.Load32bitU(data, 35504, 4))), data, 35320);
+				Comp5.Store64bit((Int64) readPos, data, 35320);
 				_MF_PERFORM_802794_853(ref _MF_LCDATA);
 				if (data[35296]!= 0x30)
 				{
@@ -472,6 +473,7 @@ namespace QuabeVex.COBOL.FileHandler
 				{
 					break;
 				}
+				readPos = Comp5.Load64bitU(data, 35320, 8) + 1;
 			}
 		}
 		
