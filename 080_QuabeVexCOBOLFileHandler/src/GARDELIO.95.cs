@@ -139,6 +139,10 @@ namespace QuabeVex.COBOL.FileHandler
 						if ((_MF_WSBLOCK[37451] & 64) == 64 && (QuabeVex.COBOL.Program.Comp5.Load32bitU(_MF_WSBLOCK, (int) 64936, 4) == 1 || (QuabeVex.COBOL.Program.Comp5.Load32bitU(_MF_WSBLOCK, (int) 64936, 4) == 2 && _MF_LCDATA_aqb[_MF_LCDATA_aqc + (int) QuabeVex.COBOL.Program.Comp5.Load32bitU(_MF_WSBLOCK, (int) 64888, 4) + 1 - 1] != _MF_WSBLOCK[64966])))
 						{
 							_MF_PERFORM_802794_850(ref _MF_LCDATA);
+							if (QuabeVex.COBOL.Program.Comp5.Load32bitU(_MF_WSBLOCK, (int) 35512, 4) == 1)
+							{
+								break;
+							}
 						}
 						else
 						{
