@@ -473,7 +473,7 @@ namespace QuabeVex.COBOL.FileHandler
 						System.Buffer.BlockCopy(_MF_LCDATA.apl, _MF_LCDATA.apm, _MF_WSL, 39896, 14);
 						// Both copies end up holding the greater of the two timestamps, so the
 						// stored one never goes backwards.
-						if((Alphanumeric.CompareAlphaToAlpha(_MF_WSL, 39896, _MF_WSL, 64850, 14))<(0))
+						if((Alphanumeric.CompareAlphaToAlpha(_MF_WSL, 39896, _MF_WSL, 64850, 14))>(0))
 						{
 							System.Buffer.BlockCopy(_MF_WSL, 39896, _MF_WSL, 64850, 14);
 						}
