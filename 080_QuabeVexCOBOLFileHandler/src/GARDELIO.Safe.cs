@@ -758,7 +758,7 @@ namespace QuabeVex.COBOL.FileHandler
 					// 996, 992, 988 and so on.
 					Comp5.Store64bit((Int64)Comp5.Load64bitU(WSBLOCK, 35320, 8) - 4, WSBLOCK, 35320);
 					// IF (0)
-					if (Comp5.Load64bitU(WSBLOCK, 35320, 8) < (UInt64)Comp5.Load32bitU(WSBLOCK, 64772, 4))
+					if ((Int64)Comp5.Load64bitU(WSBLOCK, 35320, 8) < (Int64)Comp5.Load32bitU(WSBLOCK, 64772, 4))
 					{
 						// Stepping below the file's base offset at 64772 ends the inner loop with
 						// the status at 1087, so a file with no valid record above that base never
