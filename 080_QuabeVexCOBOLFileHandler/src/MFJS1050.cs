@@ -666,7 +666,7 @@ namespace QuabeVex.COBOL.FileHandler
                 }
                 if (0 != _MF_LCDATA.ebcdicFlag)
                 {
-                    if (_MF_WSBLOCK[(5169) + (int)Comp5.Load32bitU(_MF_WSBLOCK, 532, 4) - 1] != 64)
+                    if (_MF_WSBLOCK[(5169) + (int)Comp5.Load32bitU(_MF_WSBLOCK, 532, 4)] != 64)
                     {
                         break;
                     }
@@ -674,12 +674,12 @@ namespace QuabeVex.COBOL.FileHandler
                     _MF_LITBLOCK
                     , 36
                     , _MF_WSBLOCK
-                    , (5169) + (int)Comp5.Load32bitU(_MF_WSBLOCK, 532, 4) - 1
+                    , (5169) + (int)Comp5.Load32bitU(_MF_WSBLOCK, 532, 4)
                     , 1);
                 }
                 else
                 {
-                    if (_MF_WSBLOCK[(5169) + (int)Comp5.Load32bitU(_MF_WSBLOCK, 532, 4) - 1] != 32)
+                    if (_MF_WSBLOCK[(5169) + (int)Comp5.Load32bitU(_MF_WSBLOCK, 532, 4)] != 32)
                     {
                         break;
                     }
@@ -687,7 +687,7 @@ namespace QuabeVex.COBOL.FileHandler
                     _MF_LITBLOCK
                     , 37
                     , _MF_WSBLOCK
-                    , (5169) + (int)Comp5.Load32bitU(_MF_WSBLOCK, 532, 4) - 1
+                    , (5169) + (int)Comp5.Load32bitU(_MF_WSBLOCK, 532, 4)
                     , 1);
                 }
                 Comp5.Store32bit(
