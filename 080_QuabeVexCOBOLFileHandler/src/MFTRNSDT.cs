@@ -207,8 +207,8 @@ namespace QuabeVex.COBOL.FileHandler
             else
             {
                 // Without MFCODESET_DBCSDIR the path starts from a 24-byte literal; with it, the
-                // directory value is written at offset 272 and followed by a 23-byte literal, and
-                // pathLength records where the code set digits go.
+                // directory value is written at the start of the path field and followed by a
+                // 23-byte literal, and pathLength records where the code set digits go.
                 QuabeVex.COBOL.Program.EnvVar.SetName("MFCODESET_DBCSDIR", this);
                 string dbcsDirectory = QuabeVex.COBOL.Program.EnvVar.GetEnvVar(this);
                 if (QuabeVex.COBOL.Program.EnvVar.IsOnException(this))
@@ -218,9 +218,14 @@ namespace QuabeVex.COBOL.FileHandler
                 }
                 else
                 {
-                    QuabeVex.COBOL.Program.Helper.MoveStringToAlpha(MF_LCDATA._MF_LCBLOCK, 272, 1, dbcsDirectory, this);
-                    System.Buffer.BlockCopy(_MF_LITBLOCK, 160, MF_LCDATA._MF_LCBLOCK, 280, 23);
-                    MF_LCDATA.pathLength = 23;
+                    QuabeVex.COBOL.Program.Helper.MoveStringToAlpha(MF_LCDATA._MF_LCBLOCK, 280, 64, dbcsDirectory, this);
+                    int directoryLength = 64;
+                    while (directoryLength > 0 && MF_LCDATA._MF_LCBLOCK[280 + directoryLength - 1] == (byte)' ')
+                    {
+                        directoryLength = directoryLength - 1;
+                    }
+                    System.Buffer.BlockCopy(_MF_LITBLOCK, 160, MF_LCDATA._MF_LCBLOCK, 280 + directoryLength, 23);
+                    MF_LCDATA.pathLength = (uint)(directoryLength + 23);
                 }
                 {
                     // The code set is written as four display digits just after the path prefix,
