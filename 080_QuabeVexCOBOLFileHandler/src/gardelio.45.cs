@@ -314,6 +314,7 @@ namespace QuabeVex.COBOL.FileHandler
                     Buffer.BlockCopy(_MF_LCWSBLOCK, 18792, _MF_LCDATA.aoc, (_MF_LCDATA.aod + 616), 260);
                     this._MF_PERFORM_496014_43(ref _MF_LCDATA);
                     this._MF_PERFORM_496014_7(ref _MF_LCDATA);
+                    Buffer.BlockCopy(_MF_LCWSBLOCK, 19584, _MF_LCDATA.aoc, (_MF_LCDATA.aod + 616), 260);
                 }
                 {
                     bool _MF_ResultCompare;
@@ -573,9 +574,9 @@ namespace QuabeVex.COBOL.FileHandler
             {
                 _MF_LCCDATA18[15464] = ((byte)(_MF_TEMP_6 & 255));
             }
-            // When the conversion status matches the success literal, it is replaced by the
+            // When the conversion status does not match the success literal, it is replaced by the
             // literal at 2608, and the space check is not run.
-            if ((Alphanumeric.CompareAlphaToAlpha(_MF_LCWSBLOCK, 15464, _MF_LITBLOCK, 0, 4) == 0))
+            if ((Alphanumeric.CompareAlphaToAlpha(_MF_LCWSBLOCK, 15464, _MF_LITBLOCK, 0, 4) != 0))
             {
                 Alphanumeric.CopyBlock(_MF_LCWSBLOCK, 15464, _MF_LITBLOCK, 2608, 4);
             }
