@@ -432,7 +432,7 @@ namespace QuabeVex.COBOL.FileHandler
 					}
 				}
 			}
-			if (wm == 0 && Alphanumeric.CompareAlphaToAlpha(mF_WSBLOCK, 44612 + ((int)we - 1), mF_WSBLOCK, 30264 + ((int)wd - 1), (int)wg) != 0)
+			if (wm == 0 && Alphanumeric.CompareAlphaToAlpha(mF_WSBLOCK, 44612 + ((int)we - 1), mF_WSBLOCK, 30264, (int)wg) != 0)
 			{
 				wn = 0;
 				return;
