@@ -110,9 +110,16 @@ if (QuabeVex.COBOL.Program.Alphanumeric.CompareAlphaToAllAlpha(_MF_LCDATA.aoc, _
         // PERFORM LFH0107-CLOSE-LFH-LOCK-DB
         if (QuabeVex.COBOL.Program.Alphanumeric.CompareAlphaToAlpha(_MF_LOCAL_WORKING, 15464, _MF_LITBLOCK, 0, 4) == 0)
         {
-            // The lock DB is closed only while the status is still OK, so an earlier failure skips
-            // the close.
+            // The lock DB is always closed. After an earlier failure the failing status is kept
+            // rather than the close's return code.
             _MF_PERFORM_496014_71(ref _MF_LCDATA);
+        }
+        else
+        {
+            byte[] statusHold = new byte[4];
+            System.Buffer.BlockCopy(_MF_LOCAL_WORKING, 15464, statusHold, 0, 4);
+            _MF_PERFORM_496014_71(ref _MF_LCDATA);
+            System.Buffer.BlockCopy(statusHold, 0, _MF_LOCAL_WORKING, 15464, 4);
         }
         // IF WSLH-TEST-MODE
         if (QuabeVex.COBOL.Program.Alphanumeric.CompareAlphaToAlpha(_MF_LOCAL_WORKING, 15464, _MF_LITBLOCK, 0, 4) == 0)
