@@ -530,7 +530,7 @@ namespace QuabeVex.COBOL.FileHandler
             // position ends the scan even when it is escaped.
             while (true)
             {
-                if (_MF_SAVEWS[872 + Comp5.Load32bitU(_MF_SAVEWS, 2152, 2) + 1 - 1] != _MF_SAVEWS[2126])
+                if (_MF_SAVEWS[872 + Comp5.Load32bitU(_MF_SAVEWS, 2152, 2) + 1 - 1] != _MF_SAVEWS[2126] && Comp5.Load32bitU(_MF_SAVEWS, 2152, 2) < Comp5.Load32bitU(_MF_SAVEWS, 2094, 2))
                 {
                     {
                         Comp5.Store16bit((short) (Comp5.Load32bitU(_MF_SAVEWS, 2152, 2) + 1), _MF_SAVEWS, 2152);
