@@ -282,7 +282,7 @@ namespace QuabeVex.COBOL.FileHandler
          if (this.dk())
          {
             // 000160         move 1 to ini-copy-or-ins
-            _MF_WSBLOCK[2190] = (byte)1;
+            _MF_WSBLOCK[3210] = (byte)1;
             Buffer.BlockCopy(_MF_WSBLOCK, 2172, _MF_WSBLOCK, 2052, 4);
             // When the header line length is zero, the left offset at 2112 is used in its place,
             // so the later steps never work from a zero length.
