@@ -285,7 +285,15 @@ namespace QuabeVex.COBOL.FileHandler
 			Comp5.Store32bit((int)Comp5.Load32bitU(bytes, 3242, 2), bytes, 1988);
 			Comp5.Store32bit((int)Comp5.Load32bitU(bytes, 1988, 4) * 2, bytes, 1988);
 			Comp5.Store32bit((int)Comp5.Load32bitU(bytes, 1988, 4) + 22, bytes, 1988);
-			Comp5.Store16bit(1, bytes, 2076);
+			if (bytes[3250] == 0)
+			{
+				Comp5.Store16bit(1, bytes, 2076);
+			}
+			else
+			{
+				Buffer.BlockCopy(bytes, 3242, (Array)bytes, 2076, 2);
+				Comp5.Store16bit((short)((int)Comp5.Load32bitU(bytes, 2076, 2) + 1), bytes, 2076);
+			}
 			while (true)
 			{
 				if (this.dj() || Comp5.Load32bitU(bytes, 1984, 4) == 0U)
