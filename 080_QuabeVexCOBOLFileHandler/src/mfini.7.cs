@@ -92,9 +92,9 @@ namespace QuabeVex.COBOL.FileHandler {
 					Comp5.Store16bit( (short)((int)Comp5.Load32bitU(_MF_WSBLOCK,2086,2) + (int)1) , _MF_WSBLOCK,2086);
 				}
 			}
-			// Moves the index back one so it points just before the '='.
+			// Turns the index into the key length, from the key start in 2152 to just before the '='.
 			if (((bool)((_MF_WSBLOCK[872 + (int)Comp5.Load32bitU(_MF_WSBLOCK,2086,2) - 1] == 61)))) { /* {346,91,0,0} */
-				Comp5.Store16bit( (short)((int)Comp5.Load32bitU(_MF_WSBLOCK,2086,2) - (int)1) , _MF_WSBLOCK,2086);
+				Comp5.Store16bit( (short)((int)Comp5.Load32bitU(_MF_WSBLOCK,2086,2) - (int)Comp5.Load32bitU(_MF_WSBLOCK,2152,2)) , _MF_WSBLOCK,2086);
 				// Assembles four bytes in big-endian order into one 32-bit value.
 				Comp5.Store32bit( (((((_MF_WSBLOCK[2140] << 8) + _MF_WSBLOCK[2141]) << 8) + _MF_WSBLOCK[2142]) << 8) + _MF_WSBLOCK[2143], _MF_WSBLOCK,2168 );
 				Comp5.Store32bit( (((((_MF_WSBLOCK[2144] << 8) + _MF_WSBLOCK[2145]) << 8) + _MF_WSBLOCK[2146]) << 8) + _MF_WSBLOCK[2147], _MF_WSBLOCK,2172 );
