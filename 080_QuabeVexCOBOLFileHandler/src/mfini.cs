@@ -307,15 +307,15 @@ namespace QuabeVex.COBOL.FileHandler
 
                 Comp5.Store16bit(((short)(1)), COBOLWORKSTORAGE, 2090);
                 Alphanumeric.CopyBlock(COBOLWORKSTORAGE, 2150, _MF_LITBLOCK, 2, 2);
+                Alphanumeric.CopyBlock(COBOLWORKSTORAGE, 2088, _MF_LITBLOCK, 2, 2);
                 // The mode is lowered by one during the loop so the last name is kept back. It is
                 // restored afterwards, and that last name goes to _MF_PERFORM_346_22 as the output
                 // file.
                 COBOLWORKSTORAGE[3248] = (byte)(COBOLWORKSTORAGE[3248] - 1);
                 for (; ; )
                 {
-                    // The loop ends on the number of files actually opened, not on the number of
-                    // names tried.
-                    if (Comp5.Load32bitU(COBOLWORKSTORAGE, 2150, 2) == COBOLWORKSTORAGE[3248])
+                    // The loop ends on the number of names tried, counted at 2088.
+                    if (Comp5.Load32bitU(COBOLWORKSTORAGE, 2088, 2) == COBOLWORKSTORAGE[3248])
                     {
                         break;
                     }
@@ -327,6 +327,7 @@ namespace QuabeVex.COBOL.FileHandler
                     Alphanumeric.MoveAlphaToAlpha(MFTEMP0007, MFTEMP0008 + MFTEMP0009, COBOLWORKSTORAGE, 304, MFTEMP0010, 265);
                     _MF_PERFORM_346_21(ref _MF_LCDATA);
                     Comp5.Store16bit(((short)(Comp5.Load32bitU(COBOLWORKSTORAGE, 2090, 2) + Comp5.Load32bitU(COBOLWORKSTORAGE, 3244, 2))), COBOLWORKSTORAGE, 2090);
+                    Comp5.Store16bit(((short)(Comp5.Load32bitU(COBOLWORKSTORAGE, 2088, 2) + 1)), COBOLWORKSTORAGE, 2088);
                 }
 
                 COBOLWORKSTORAGE[3248] = (byte)(COBOLWORKSTORAGE[3248] + 1);
