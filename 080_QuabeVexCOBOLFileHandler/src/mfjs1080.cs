@@ -132,7 +132,7 @@ namespace QuabeVex.COBOL.FileHandler
             var _MF_LCWSBLOCK = _MF_WSBLOCK;
             Alphanumeric.CopyBlock(_MF_LCWSBLOCK, 580, _MF_LITBLOCK, 0, 4);
             Buffer.BlockCopy(_MF_LCWSBLOCK, 472, _MF_LCDATA.controlBytes, _MF_LCDATA.controlIndex + (int)Comp5.Load32bitU(_MF_LCWSBLOCK, 36, 4) + 1 - 1, (int)Comp5.Load32bitU(_MF_LCWSBLOCK, 472, 4));
-            _MF_PERFORM_346_8(ref _MF_LCDATA);
+            _MF_PERFORM_346_31(ref _MF_LCDATA);
         }
 
         /// <summary>

@@ -83,6 +83,32 @@ namespace QuabeVex.COBOL.FileHandler.Tests
             }
         }
 
+        // A time stamp entry (code 129) in the 12-hour form ("12" at entry +20, ":" at +22) takes
+        // 12 off an afternoon hour only, and puts " AM" before noon and " PM" from noon on.
+        [Theory]
+        [InlineData("053000", "05:30:00 AM")]
+        [InlineData("173000", "05:30:00 PM")]
+        public void TimeStampInTwelveHourFormGetsItsHourAndSuffix(string time, string expected)
+        {
+            RuntimeSessionManager session = new RuntimeSessionManager(false);
+            using (session.Enter())
+            {
+                mfjs1080 build = (mfjs1080)Control.Load(typeof(mfjs1080).TypeHandle, (IObjectControl)null);
+                byte[] control = new byte[37];
+                control[4] = 37;
+                control[9] = 28; control[13] = 129; control[17] = 1;  // entry length, code, column
+                control[29] = (byte)'1'; control[30] = (byte)'2'; control[31] = (byte)':';
+                byte[] dateTime = Encoding.ASCII.GetBytes("2024010100000000" + time);
+                byte[] output = new byte[20];
+                uint length = 10, maximum = 20, mode = 0, sequence = 0;
+                byte ebcdic = 0, lengthOnly = 0, sign = 0;
+                build.ago(new Reference(control, 0, 37), new Reference(Encoding.ASCII.GetBytes("ABCDEFGHIJ"), 0, 10), new Reference(new byte[20], 0, 20), new Reference(output, 0, 20),
+                    ref length, ref maximum, ref ebcdic, new Reference(new byte[8], 0, 8), ref mode, new Reference(dateTime, 0, 22), ref sequence,
+                    new Reference(new byte[1], 0, 1), new Reference(new byte[] { 32 }, 0, 1), ref lengthOnly, new Reference(new byte[8], 0, 8), ref sign);
+                Assert.Equal(expected, Encoding.ASCII.GetString(output, 0, 11));
+            }
+        }
+
         // ESDSSUB keeps an entry-sequenced file as an indexed file keyed on each record's RBA: an
         // OPEN OUTPUT creates it with the 4-byte RBA in front of every record, and the caller's FCD
         // comes back with its own organization and lengths.
