@@ -147,8 +147,8 @@ namespace QuabeVex.COBOL.FileHandler
 					QuabeVex.COBOL.Program.Alphanumeric.CopyBlock(_MF_LOCALSTORAGE, 4662, _MF_LITBLOCK, 147, 2);
 					{
 						uint _MF_TEMP_36 = ayz;
-						_MF_LOCALSTORAGE[4659] = (byte)_MF_TEMP_36;
-						_MF_LOCALSTORAGE[4658] = (byte)(_MF_TEMP_36 >> 8);
+						_MF_LOCALSTORAGE[4661] = (byte)_MF_TEMP_36;
+						_MF_LOCALSTORAGE[4660] = (byte)(_MF_TEMP_36 >> 8);
 					}
 					QuabeVex.COBOL.Program.Alphanumeric.CopyBlock(_MF_LOCALSTORAGE, 4656, _MF_LITBLOCK, 291, 2);
 					System.Buffer.BlockCopy(_MF_LOCALSTORAGE, 2848, _MF_LOCALSTORAGE, 4658, 2);
