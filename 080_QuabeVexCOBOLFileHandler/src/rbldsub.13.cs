@@ -35,7 +35,7 @@ namespace QuabeVex.COBOL.FileHandler {
             // For example, 3 components take 30 bytes. The entry's own 16 bytes are staged just
             // before it, at +1000, so an add can copy both back later.
             QuabeVex.COBOL.Program.Alphanumeric.MoveAlphaToAlpha(
-               _MF_LCDATA.bcg, (int) (_MF_LCDATA.bch + 1000), _MF_LCDATA.bci, (int) (_MF_LCDATA.bcj + 1016), (int) (10 * ((_ws[2568] << (int) 8) + (_ws[2569]))), (int) (10 * ((_ws[2568] << (int) 8) + (_ws[2569]))));
+               _MF_LCDATA.bcg, (int) (_MF_LCDATA.bch + ((_ws[2570] << (int) 8) + _ws[2571])), _MF_LCDATA.bci, (int) (_MF_LCDATA.bcj + 1016), (int) (10 * ((_ws[2568] << (int) 8) + (_ws[2569]))), (int) (10 * ((_ws[2568] << (int) 8) + (_ws[2569]))));
             aym = (byte) 0;
             QuabeVex.COBOL.Program.Alphanumeric.CopyBlock(
                _ws, (int) 404, _MF_LITBLOCK, (int) 31, (int) 4);
@@ -172,8 +172,8 @@ _ws, (int) 416, (int) 4) * 16, _ws, (int) 416, (int) 4);
                     // count is then reduced by one.
                     Buffer.BlockCopy(
                        _MF_LCDATA.bci, (int) (_MF_LCDATA.bcj + ((int)
-QuabeVex.COBOL.Program.Comp5.Load32bitU(_ws, (int) 412, (int) 4) + 14) - (int) 1), _MF_LCDATA.bci, (int) (_MF_LCDATA.bcj + ((int)
-QuabeVex.COBOL.Program.Comp5.Load32bitU(_ws, (int) 412, (int) 4) + 14) - 16 - (int) 1), (int) QuabeVex.COBOL.Program.Comp5.Load32bitU(
+QuabeVex.COBOL.Program.Comp5.Load32bitU(_ws, (int) 412, (int) 4) + 14)), _MF_LCDATA.bci, (int) (_MF_LCDATA.bcj + ((int)
+QuabeVex.COBOL.Program.Comp5.Load32bitU(_ws, (int) 412, (int) 4) + 14) - 16), (int) QuabeVex.COBOL.Program.Comp5.Load32bitU(
 _ws, (int) 416, (int) 4));
                     int _count = (((int)
 _MF_LCDATA.bci[_MF_LCDATA.bcj + 6] << (int) 8) + (int)
