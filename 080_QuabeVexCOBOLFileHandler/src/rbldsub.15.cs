@@ -286,7 +286,6 @@ namespace QuabeVex.COBOL.FileHandler
         {
             byte[] ws = _MF_WSBLOCK;
             // ws[493] is set to 1 before the header probe. The reset routine sets it back to 0.
-            ws[471] = 0;
             ws[493] = 1;
             _MF_PERFORM_346_50(ref _MF_LCDATA);
             ayv = 1;
