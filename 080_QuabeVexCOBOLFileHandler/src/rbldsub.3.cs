@@ -117,6 +117,10 @@ namespace QuabeVex.COBOL.FileHandler
 					Alphanumeric.CopyBlock(ws, 408, _MF_LITBLOCK, 31, 4);
 					while (true)
 					{
+						if ((int)Comp5.Load32bitU(ws, 408, 4) == ReadBigEndian(ws, 2568, 2))
+						{
+							break;
+						}
 						int offset = (int)Comp5.Load32bitU(ws, 412, 4);
 						Buffer.BlockCopy(_MF_LCDATA.bci, _MF_LCDATA.bcj + offset, ws, 2584, 10);
 						Comp5.Store32bit((int)Comp5.Load32bitU(ws, 412, 4) + 10, ws, 412);
@@ -131,8 +135,8 @@ namespace QuabeVex.COBOL.FileHandler
 						_MF_PERFORM_346_122(ref _MF_LCDATA);
 
 						Comp5.Store32bit((int)Comp5.Load32bitU(ws, 408, 4) + 1, ws, 408);
-						// The part counter and its limit are compared only after a part is
-						// printed, so a key with zero parts never reaches this exit.
+						// The part counter and its limit are compared again after a part is
+						// printed; a key with zero parts leaves at the test above.
 						if ((int)Comp5.Load32bitU(ws, 408, 4) == ReadBigEndian(ws, 2568, 2))
 						{
 							break;
