@@ -108,6 +108,9 @@ namespace QuabeVex.COBOL.FileHandler
     	private void _MF_PERFORM_346_5(ref _MF_LCTYPE_1 _MF_LCDATA) {
     	var _MF_WSLOCAL=_MF_WSBLOCK;
     		combinedPositions = _MF_WSLOCAL[512];
+    		// The low nibble holds at most 15; a count of 16 is kept as 15 so the next call
+    		// reads slot 16 again.
+    		if (combinedPositions > 15) combinedPositions = 15;
     		// This scales the stored trailer count in place. That is harmless only because step 0
     		// rebuilds it from positions on every call.
     		_MF_WSLOCAL[513]= (byte)(_MF_WSLOCAL[513] * 16);
