@@ -23,9 +23,9 @@ namespace EnvioMail.Language
                 // is updated for any value.
                 if (value.Equals("es-ES") || value.Equals("us-EN"))
                     _LanguageFullCode = value;
-                // Takes the first two letters, so "us-EN" gives "US", which is not "EN" and
-                // therefore selects Spanish. A value shorter than two characters throws here.
-                _LanguageCode = value.Substring(0, 2).ToUpper();
+                // Takes the first two letters, except that "us-EN" gives "EN" so that it selects
+                // English. A value shorter than two characters throws here.
+                _LanguageCode = value.Equals("us-EN") ? "EN" : value.Substring(0, 2).ToUpper();
             }
         }
         /// <summary>
