@@ -62,6 +62,13 @@ namespace EnvioMail.Tests
             Assert.False(File.Exists(root + "respHA.txt"));
         }
 
+        [Fact]
+        public void AnHttpErrorOfTheHistoryServiceEndsInTheLoadDocumentExit()
+        {
+            // An unknown function goes to the balance service, which answers 404.
+            Assert.Equal(5, Run("History|900123456|GetNothing|PYME-1-000000000|" + root + "resp.txt"));
+        }
+
         [Theory]
         [InlineData("EMail||juan@example.com|Factura||||cuerpo|1,2")]
         [InlineData("History|900123456||ID|{0}resp.txt")]

@@ -109,6 +109,13 @@ namespace EnvioMail.Processes
             {
                 bSucessH = false;
                 sMessageH = "Funcion y ID de consulta son obligatorios";
+                return new ParameterResponseH
+                {
+                    bSucessH = bSucessH,
+                    sMessageH = sMessageH,
+                    sMessageTechH = sMessageTechH,
+                    iStatusCodeH = ConnectorEnum.ExitCodeEnum.OperationCodeNotFound.GetHashCode()
+                };
             }
             try
             {
@@ -238,6 +245,14 @@ namespace EnvioMail.Processes
             }
             catch (WebException e)
             {
+                iStatusCodeH = ConnectorEnum.ExitCodeEnum.LoadDocumentException.GetHashCode();
+                if (e.Response == null)
+                {
+                    sMessageH = e.Message;
+                    sMessageTechH = e.Message;
+                    bSucessH = false;
+                }
+                else
                 using (WebResponse wResponse = e.Response)
                 {
                     HttpWebResponse httpResponse = (HttpWebResponse)wResponse;
