@@ -82,9 +82,9 @@ namespace EnvioMail.Services
                 string fileName = string.Format(@"{0}_trace.txt", DateTime.Now.ToString("yyyy_MM_dd"));
 
                 string strMsg = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), caption, strMessage);
-                // WriteFile overwrites, so this daily file keeps only the last message, unlike the
+                // Each message is appended, so this daily file keeps every message, like the
                 // append-style trace in the connector.
-                WriteFile(strMsg, "", fileName);
+                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, fileName), strMsg + Environment.NewLine);
             }
         }
 
