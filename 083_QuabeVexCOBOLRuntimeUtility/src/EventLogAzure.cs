@@ -176,14 +176,18 @@ namespace QuabeVex.COBOL.Runtime.Utility
                 }
 
                 // Close runs whether or not the loop succeeded so the output file is flushed and
-                // released; errors on close are ignored so they cannot change the return code.
+                // released; an error on close is reported and makes the return code -1.
                 if (xmlWriter!=null)
                 {
                     try
                     {
                         xmlWriter.Close();
                     }
-                    catch { }
+                    catch (Exception ex)
+                    {
+                        Console.WriteLine(String.Format(Messages.EVT0009, g_fileName, ex.Message));
+                        returnCode = -1;
+                    }
                 }
             }
             else

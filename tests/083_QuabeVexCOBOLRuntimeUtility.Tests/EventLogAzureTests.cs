@@ -107,6 +107,16 @@ namespace QuabeVex.COBOL.Runtime.Utility.Tests
         }
 
         [Fact]
+        public void ExtractFailsWhenTheFileCannotBeWrittenOut()
+        {
+            PutEvent("k04-" + Guid.NewGuid().ToString("N"));
+            string output;
+            // The full device opens, and the output kept in the writer's buffer fails when it is closed.
+            Assert.Equal(255, EventLogAzure(out output, "extract -account: -key: -file:/dev/full"));
+            Assert.Contains("/dev/full", output);
+        }
+
+        [Fact]
         public void DeleteDropsTheTable()
         {
             PutEvent("to be deleted");
