@@ -229,13 +229,13 @@ namespace QuabeVex.VsCodeDebugProtocol
 
                 if (_signalBreakpoints.TryGetValue(signalBp.Id, out SignalBreakpoint signalBreakpoint))
                 {
-                    // The stored Behaviour is never overwritten here. After one change, every
-                    // later request that repeats the new behaviour still differs from the stored
-                    // value, so it toggles the breakpoint again.
+                    // The stored Behaviour is updated, so later requests compare against the
+                    // latest behaviour.
                     if (signalBp.Behaviour != signalBreakpoint.Behaviour)
                     {
                         var enable = signalBp.Behaviour == SignalHandlingBehavior.Catch;
                         EnableAndBindPendingBreakpoint(signalBreakpoint.PendingId, enable);
+                        signalBreakpoint.Behaviour = signalBp.Behaviour;
                     }
                     continue;
                 }
