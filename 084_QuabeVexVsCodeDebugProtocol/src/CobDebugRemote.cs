@@ -216,7 +216,14 @@ namespace QuabeVex.VsCodeDebugProtocol
         private void _daemon_Exited(object sender, EventArgs e)
         {
             // Raised on a thread-pool thread.
-            g_logger.LogDebug("cobdebugremote exited with exit code {0}", _daemon.ExitCode);
+            try
+            {
+                g_logger.LogDebug("cobdebugremote exited with exit code {0}", ((Process)sender).ExitCode);
+            }
+            catch (InvalidOperationException)
+            {
+                g_logger.LogDebug("cobdebugremote exited");
+            }
         }
 
         private void _daemon_OutputDataReceived(object sender, DataReceivedEventArgs e)
