@@ -38,9 +38,9 @@ namespace QuabeVex.VsCodeDebugProtocol
             {
                 lock (_boundIdsLock)
                 {
-                    // This is a live read-only view, not a snapshot, so later changes show through
+                    // This is a read-only snapshot, so later changes do not show through
                     // it.
-                    return _boundIds.AsReadOnly();
+                    return new List<DBID>(_boundIds).AsReadOnly();
                 }
             }
         }
