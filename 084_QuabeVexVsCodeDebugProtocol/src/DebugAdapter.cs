@@ -580,12 +580,12 @@ namespace QuabeVex.VsCodeDebugProtocol
                 {
                     this._threadManager.StopDebugging();
                 }
-            }
-            // The VS Code client waits here until the process-destroyed event signals completion.
-            // Without it a stop or detach that never finishes would hang this request.
-            if (IsVSCode())
-            {
-                this._waitForDebugCompleted.WaitOne();
+                // The VS Code client waits here until the process-destroyed event signals completion.
+                // Without it a stop or detach that never finishes would hang this request.
+                if (IsVSCode())
+                {
+                    this._waitForDebugCompleted.WaitOne();
+                }
             }
             LogDebug(nameof(HandleDisconnectRequest) + "[after detach/stop]");
 
