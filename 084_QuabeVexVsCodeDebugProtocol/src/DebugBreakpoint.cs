@@ -25,9 +25,9 @@ namespace QuabeVex.VsCodeDebugProtocol
 
         public ReadOnlyCollection<DBID> BoundIds
         {
-            // The wrapper reads the live list, so later adds and removes made outside the lock
-            // show through it.
-            get { lock (_boundIdsLock) return _boundIds.AsReadOnly(); }
+            // The wrapper reads a copy taken under the lock, so later adds and removes
+            // do not show through it.
+            get { lock (_boundIdsLock) return new List<DBID>(_boundIds).AsReadOnly(); }
         }
 
         public int BoundIdCount
