@@ -226,5 +226,12 @@ namespace QuabeVex.VsCodeDebugProtocol.Tests
             Assert.Equal(passCount, condition.PassCount);
             Assert.Equal(style, condition.Style);
         }
+
+        [Fact]
+        public void ChildStatusSignalIsKnownByItsName()
+        {
+            Assert.True(PLI.PliSignalNames.IsKnownSignal("SIGCHLD", out int id));
+            Assert.Equal(17, id);
+        }
     }
 }

@@ -28,7 +28,7 @@ namespace QuabeVex.VsCodeDebugProtocol.PLI
             new Tuple<string,int>("SIGALRM", 14),
             new Tuple<string,int>("SIGTERM", 15),
             new Tuple<string,int>("SIGSTKFLT", 16),
-            new Tuple<string,int>("SIGCHDP", 17),
+            new Tuple<string,int>("SIGCHLD", 17),
             new Tuple<string,int>("SIGCONT", 18),
             new Tuple<string,int>("SIGSTOP", 19),
             new Tuple<string,int>("SIGTSTP", 20),
