@@ -39,9 +39,9 @@ namespace QuabeVex.VsCodeDebugProtocol
             {
                 lock (_boundIdsLock)
                 { 
-                   // The read-only view still wraps the live list, so it is not a snapshot and can
-                   // change after the lock is released.
-                   return _boundIds.AsReadOnly();
+                   // The read-only view wraps a copy taken under the lock, so it is a snapshot and does
+                   // not change after the lock is released.
+                   return _boundIds.ToList().AsReadOnly();
                 }
             }
         }
