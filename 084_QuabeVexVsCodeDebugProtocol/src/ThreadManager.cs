@@ -843,7 +843,7 @@ namespace QuabeVex.VsCodeDebugProtocol
 
             // Retrieve all locs in the specified path and line, then extract CanSetNextStatement values validated
             // against our stopped frame to give us our 'targets'
-            var list = DebugEngine.GetCodeContexts(arguments.Source.Path, threadId.Context, (uint)arguments.Line, (uint)arguments.Column.Value);
+            var list = DebugEngine.GetCodeContexts(arguments.Source.Path, threadId.Context, (uint)arguments.Line, (uint)(arguments.Column ?? 0));
             var currentDbid = threadId.Handle;
             var retList = new List<GotoTarget>(list.Count);
             foreach (var li in list)
@@ -1050,6 +1050,7 @@ namespace QuabeVex.VsCodeDebugProtocol
             if (hr != 0)
             {
                 g_logger.LogError("ERROR: WriteMemory failed with status {0}", hr);
+                throw new ProtocolException("Failed to write memory.");
             }
             var response = new WriteMemoryResponse();
             // Offset and BytesWritten are reported only when the client allowed a partial write.
