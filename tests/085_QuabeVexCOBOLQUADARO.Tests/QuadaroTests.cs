@@ -16,6 +16,13 @@ public class QuadaroTests
         Xunit.Assert.Equal("Expected: <equal> but was: 1 != 2", e.AssertMessage);
     }
 
+    [Fact]
+    public void AreEqual_OnDecimalsFailsOnADifferentFraction()
+    {
+        FAssert.AreEqual(1.5m, 1.50m);
+        Xunit.Assert.Throws<AssertionFailedException>(() => FAssert.AreEqual(1.5m, 1.2m));
+    }
+
     [Theory]
     [InlineData("fail", typeof(AssertionFailedException))]
     [InlineData("pass", typeof(SuccessException))]

@@ -64,13 +64,11 @@ namespace QuabeVex.COBOL.QUADARO.Framework
 
         public static void AreEqual(decimal expected, decimal actual)
         {
-            // Both decimals go through ConvertDecimalToLong with a second argument of 0 before
-            // comparing, so the check runs on the converted long values and not on the decimals
-            // themselves.
-            if (!CompareNumbersAreEqual(BigDecimal.ConvertDecimalToLong((decimal)expected, 0), BigDecimal.ConvertDecimalToLong((decimal)actual, 0)))
+            // Both decimals are compared directly, so any difference in the fractional part
+            // counts.
+            if (expected.CompareTo(actual) != 0)
             {
-                // The failure text shows the decimals as passed in, not the converted values that
-                // were compared.
+                // The failure text shows the decimals as passed in.
                 failNotEqual(expected, actual);
             }
         }
