@@ -132,6 +132,8 @@ namespace QuabeVex.COBOL.QUADARO.@internal {
                     if ((63488 - t) < 0)
                         throw new global::QuabeVex.COBOL.Program.COBOLRefModOverflowException();
                     global::QuabeVex.COBOL.Program.Alphanumeric.MoveAlphaToAlpha(_MF_WSBLOCK, 0, _MF_LCDATA.zx, _MF_LCDATA.zy + 8197 + t, 63488, ap);
+                    _MF_LCDATA.zz = (_MF_LCDATA.zz + 1);
+                    continue;
                 }
 
                 // Each unpaired quote toggles between 'y' and 'n', so separators inside quoted
@@ -222,7 +224,13 @@ namespace QuabeVex.COBOL.QUADARO.@internal {
                 if ((global::QuabeVex.COBOL.Program.Alphanumeric.CompareAlphaToAllAlpha(_MF_LCDATA.zx, _MF_LCDATA.zy + 8197 + (global::QuabeVex.COBOL.Program.Comp5.Load32bitS(_MF_LCDATA.zx, start, 4) - 1), _MF_LITBLOCK, 0, global::QuabeVex.COBOL.Program.Comp5.Load32bitS(_MF_LCDATA.zx, length, 4), 1) == 0))
                 {
                     global::QuabeVex.COBOL.Program.Alphanumeric.CopyBlock(_MF_LCDATA.zx, length, _MF_LITBLOCK, 1, 4);
-                    break;
+                    if ((_MF_LCDATA.zz == global::QuabeVex.COBOL.Program.Comp5.Load32bitS(_MF_LCDATA.zx, (_MF_LCDATA.zy + 1), 4)))
+                    {
+                        break;
+                    }
+
+                    _MF_LCDATA.zz = (_MF_LCDATA.zz + 1);
+                    continue;
                 }
 
                 if ((_MF_LCDATA.zx[_MF_LCDATA.zy + 8197 + (global::QuabeVex.COBOL.Program.Comp5.Load32bitS(_MF_LCDATA.zx, start, 4) - 1)] == 32))
