@@ -172,9 +172,12 @@ namespace QuabeVex.COBOL.QUADARO.@internal
                         fileHandle = global::QuabeVex.COBOL.Program.Comp5.Load32bitU(handleBytes, 0, 4);
                         if ((returnCode  !=  0))
                         {
-                            // If the write fails, the function returns without closing the file,
-                            // and fileHandle keeps the open handle.
+                            // If the write fails, the file is closed and returnCode keeps the
+                            // write status.
                             _MF_LCDATA._MF_RETTEMP  =  7;
+                            handleBytes = new byte[4];
+                            global::QuabeVex.COBOL.Program.Comp5.Store32bit((int)fileHandle, handleBytes, 0);
+                            QuabeVex.COBOL.Runtime.ByteStreamAPI.CBL_CLOSE_FILE(new global::QuabeVex.COBOL.Program.Reference(handleBytes, 0, 4, 185122819));
                             break;
                         }
                         else
@@ -321,6 +324,9 @@ namespace QuabeVex.COBOL.QUADARO.@internal
                             if ((returnCode  !=  0))
                             {
                                 _MF_LCDATA._MF_RETTEMP  =  4;
+                                handleBytes = new byte[4];
+                                global::QuabeVex.COBOL.Program.Comp5.Store32bit((int)fileHandle, handleBytes, 0);
+                                QuabeVex.COBOL.Runtime.ByteStreamAPI.CBL_CLOSE_FILE(new global::QuabeVex.COBOL.Program.Reference(handleBytes, 0, 4, 185122819));
                                 break;
                             }
                             else
