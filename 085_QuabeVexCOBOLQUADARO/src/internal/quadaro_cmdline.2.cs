@@ -30,10 +30,9 @@ namespace QuabeVex.COBOL.QUADARO.@internal {
             Buffer.BlockCopy(_MF_LCDATA.bpi, _MF_LCDATA.bpj, _MF_LCDATA.bpu, RowOffset(ref _MF_LCDATA, 85817), 80);
             // The name and its length are only taken from boy when rb is false for this row;
             // otherwise the stored name stays as it was.
-            if(!rb(_MF_LCDATA.bpu, _MF_LCDATA.bpv)) {
+            bool copyName = !rb(_MF_LCDATA.bpu, _MF_LCDATA.bpv);
+            if(copyName) {
                 Buffer.BlockCopy(_MF_LCDATA.boy, _MF_LCDATA.boz, _MF_LCDATA.bpu, RowOffset(ref _MF_LCDATA, 12168), 128);
-                long nameLength = ReverseLength(ref _MF_CIPTR_15, ref _MF_LCDATA, 12168, 128);
-                Comp5.Store64bitS(nameLength, _MF_LCDATA.bpu, RowOffset(ref _MF_LCDATA, 12296), 4);
             }
             // Conversion runs only after every field has been copied in, and before the lengths
             // are measured, so the stored lengths match the converted text.
@@ -60,6 +59,10 @@ namespace QuabeVex.COBOL.QUADARO.@internal {
                 ConvertField(ref _MF_CIPTR_33, ref _MF_LCDATA, 152, 85649, 80, -1744830464);
                 ConvertField(ref _MF_CIPTR_34, ref _MF_LCDATA, 152, 85733, 80, -1744830464);
                 ConvertField(ref _MF_CIPTR_35, ref _MF_LCDATA, 152, 85817, 80, -1744830464);
+            }
+            if(copyName) {
+                long nameLength = ReverseLength(ref _MF_CIPTR_15, ref _MF_LCDATA, 12168, 128);
+                Comp5.Store64bitS(nameLength, _MF_LCDATA.bpu, RowOffset(ref _MF_LCDATA, 12296), 4);
             }
             // A zero length leaves the stored length unchanged, so a blank option does not wipe an
             // earlier length for these three fields.
