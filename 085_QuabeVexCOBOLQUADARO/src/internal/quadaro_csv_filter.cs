@@ -167,10 +167,10 @@ namespace QuabeVex.COBOL.QUADARO.@internal
                 byte[] _MF_STRINGTEMP_1 = _MF_LCDATA.parserBytes;
                 int _MF_STRINGTEMP_2 = _MF_LCDATA.parserIndex;
                 // The 32-bit field at offset 148 in the parser block is a 1-based cursor. The loop
-                // moves it forward past spaces (ASCII 32) and stops on the first non-space at a
-                // position of 128 or less.
+                // moves it forward past spaces (ASCII 32) and stops on the first non-space, or
+                // once the position is past 128.
                 _MF_COMPTEMP_1 = QuabeVex.COBOL.Program.Comp5.Load32bitS(_MF_LCDATA.parserBytes, _MF_LCDATA.parserIndex + 148, 4) - 1;
-                if(_MF_STRINGTEMP_1[_MF_STRINGTEMP_2 + _MF_COMPTEMP_1] != 32 && QuabeVex.COBOL.Program.Comp5.Load32bitS(_MF_LCDATA.parserBytes, _MF_LCDATA.parserIndex + 148, 4) <= 128)
+                if(QuabeVex.COBOL.Program.Comp5.Load32bitS(_MF_LCDATA.parserBytes, _MF_LCDATA.parserIndex + 148, 4) > 128 || _MF_STRINGTEMP_1[_MF_STRINGTEMP_2 + _MF_COMPTEMP_1] != 32)
                     break;
                 QuabeVex.COBOL.Program.Comp5.Store32bit(QuabeVex.COBOL.Program.Comp5.Load32bitS(_MF_LCDATA.parserBytes, _MF_LCDATA.parserIndex + 148, 4) + 1, _MF_LCDATA.parserBytes, _MF_LCDATA.parserIndex + 148);
             }
