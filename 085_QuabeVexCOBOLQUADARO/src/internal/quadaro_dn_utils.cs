@@ -90,8 +90,8 @@ namespace QuabeVex.COBOL.QUADARO.@internal
 		/// <summary>
 		/// Copies environment entries from an XML configuration file into the run unit. Returns
 		/// false when the file does not exist. Returns true, without reading the file, when the run
-		/// unit already holds "MF.CONFIG" user data. After a successful load it still returns
-		/// false.
+		/// unit already holds "MF.CONFIG" user data. After a successful load it returns
+		/// true.
 		/// </summary>
 		public static bool ApplyFromFile(string sfile, IRunUnit  runUnit)
 		{
@@ -164,6 +164,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal
 
 	            // Records the file as the marker, so later calls on this run unit return early.
 	            runUnit.SetUserData("MF.CONFIG", sfile);
+	            rc = true;
 	        }
 
 	        return rc;
