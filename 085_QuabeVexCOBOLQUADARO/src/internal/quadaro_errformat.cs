@@ -111,11 +111,12 @@ namespace QuabeVex.COBOL.QUADARO.@internal {
 		private void _MF_PERFORM_1270235_0(ref _MF_LCTYPE_1 _MF_LCDATA)
 		{
 			byte[] _MF_ADDR = _MF_WSBLOCK;
-			// Both the suite text at 264 and the three output fields from 63752 are blanked before
-			// the category check, so a test with category code 2 leaves nothing from an earlier
-			// test behind.
+			// The suite text at 264, the three output fields from 63752 and the location field at
+			// 254224 are blanked before the category check, so a test with category code 2 leaves
+			// nothing from an earlier test behind.
 			Alphanumeric.InitBlock(_MF_ADDR, 264, unchecked((byte)(32)), 63488);
 			Alphanumeric.InitBlock(_MF_ADDR, 63752, unchecked((byte)(32)), 190464);
+			Alphanumeric.InitBlock(_MF_ADDR, 254224, unchecked((byte)(32)), 63488);
 			if (isCategoryTwo(_MF_LCDATA.results, _MF_LCDATA.resultsOffset, testIndex - 1)) {
 				return;
 			}
