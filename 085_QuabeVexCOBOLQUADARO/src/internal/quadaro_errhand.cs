@@ -148,7 +148,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal
 				Display.Store32bitUU((uint)((int)Comp5.Load32bitU(_MF_LCDATA.testResults, _MF_LCDATA.testResultsOffset + 84570 + CurrentTestIndex(ref _MF_LCDATA) * 77336, 4) % 1000000000), _MF_ADDR, 116, 9);
 				// The digits are moved into the test's 325-byte text field, which was blanked
 				// above so that no old text remains after them.
-				Alphanumeric.MoveAlphaToAlpha(_MF_LCDATA.testResults, _MF_LCDATA.testResultsOffset + 84245 + CurrentTestIndex(ref _MF_LCDATA) * 77336, _MF_ADDR, 125, Display.Load32bitU(_MF_ADDR, 116, 9), 325);
+				Alphanumeric.MoveAlphaToAlpha(_MF_ADDR, 116, _MF_LCDATA.testResults, _MF_LCDATA.testResultsOffset + 84245 + CurrentTestIndex(ref _MF_LCDATA) * 77336, 9, 325);
 			}
 			// The current test number is copied to 8486, so that slot follows the latest test even
 			// when nothing was marked.
