@@ -449,8 +449,8 @@ namespace QuabeVex.COBOL.QUADARO.@internal
 				// restored afterwards, so the caller's buffer comes back unchanged. The callers
 				// must pass at least 4096 bytes.
 				System.Buffer.BlockCopy(data, start, _MF_LCDATA._MF_LCBLOCK, 0, 4096);
-				// count is used here as the loop index, so when the loop ends it is 4096 and not
-				// 0. That value is what the tag calls below start with.
+				// count is used here as the loop index, so it is set back to 0 before the tag
+				// calls below start with it.
 				for ( count = 0; count < 4096; count++ )
 				{
 					if ( data[start + count] == 0 )
@@ -458,6 +458,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal
 						data[start + count] = 32;
 					}
 				}
+				count = 0;
 				json = new byte[2048];
 				ResetJson();
 				if ( AddJsonTag(json, 293, 11, ref count, 0)
@@ -483,6 +484,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal
 						data[start + count] = 32;
 					}
 				}
+				count = 0;
 				json = new byte[2048];
 				ResetJson();
 				if ( AddJsonTag(json, 348, 11, ref count, 0)
