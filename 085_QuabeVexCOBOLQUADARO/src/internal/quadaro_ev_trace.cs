@@ -431,7 +431,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal
                 _MF_LCDATA.nameLength = 70;
             }
             QuabeVex.COBOL.Program.Alphanumeric.MoveAlphaToAlpha(_MF_LCDATA.nameBytes,_MF_LCDATA.nameOffset,_MF_WSBLOCK,36,((System.Int32)_MF_LCDATA.nameLength),70);
-            QuabeVex.COBOL.Program.Comp5.Store64bit((QuabeVex.COBOL.Program.ProcedurePointer.GetProcedurePointer64Handle(Helper.MoveAlphaToString(_MF_LCDATA.nameBytes,_MF_LCDATA.nameOffset,80,this),this)),_MF_WSBLOCK,120);
+            QuabeVex.COBOL.Program.Comp5.Store64bit((QuabeVex.COBOL.Program.ProcedurePointer.GetProcedurePointer64Handle(Helper.MoveAlphaToString(_MF_WSBLOCK,36,70,this),this)),_MF_WSBLOCK,120);
             _MF_PERFORM_1261562_0(ref _MF_LCDATA);
             _MF_LCDATA._MF_RETTEMP = 0;
             return true;
