@@ -536,9 +536,9 @@ namespace QuabeVex.COBOL.QUADARO.@internal
                 }
                 _MF_PERFORM_1261562_9(ref _MF_LCDATA);
                 // The per-test body is skipped when the 3-character count at 135596 equals the
-                // literal at 701 and the flag at 2385373 is not 'y' (121). The check is for
-                // lowercase 'y' only, so an uppercase 'Y' flag still skips the body.
-                if (Alphanumeric.CompareAlphaToAlpha(ws, 135596, _MF_LITBLOCK, 701, 3) == 0 && ws[2385373] != 121)
+                // literal at 701 and the flag at 2385373 is not 'Y' (89). The check is for
+                // uppercase 'Y', as in the other checks of this flag.
+                if (Alphanumeric.CompareAlphaToAlpha(ws, 135596, _MF_LITBLOCK, 701, 3) == 0 && ws[2385373] != 89)
                 {
                     Alphanumeric.MoveAlphaToAlpha(_MF_LITBLOCK, 704, ws, 2458611, 11, 8146);
                     _MF_PERFORM_1261562_9(ref _MF_LCDATA);
