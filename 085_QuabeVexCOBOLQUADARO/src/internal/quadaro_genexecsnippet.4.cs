@@ -227,8 +227,8 @@ namespace QuabeVex.COBOL.QUADARO.@internal
                 return count;
             }
 
-            // Blanks 1024 bytes at 2477992. Any later write into this area starts from spaces.
-            Alphanumeric.InitBlock(ws, 2477992, (byte)32, 1024);
+            // Blanks 1024 bytes at 2479016. Any later write into this area starts from spaces.
+            Alphanumeric.InitBlock(ws, 2479016, (byte)32, 1024);
             int dest = 2479016;
             int pos = 0;
             Alphanumeric.CopyBlock(ws, dest + pos, _MF_LITBLOCK, 1897, 6);
