@@ -633,12 +633,12 @@ namespace QuabeVex.COBOL.QUADARO.@internal {
         }
 
         /// <summary>
-        /// itemIndex is the field left behind by the caller's item loop, not a parameter. WorkName
-        /// is padded to 255 bytes so UpToSpace stops after the literal.
+        /// itemIndex is the field left behind by the caller's item loop, one past the last item,
+        /// not a parameter. WorkName is padded to 255 bytes so UpToSpace stops after the literal.
         /// </summary>
         private void WriteWorkNameLine(int literal, int length) {
             Alphanumeric.MoveAlphaToAlpha(literals, literal, storage, WorkName, length, WorkNameLength);
-            byte[] name = Trim(ItemAt(itemIndex, ItemName), ItemNameLength, 3);
+            byte[] name = Trim(ItemAt(itemIndex - 1, ItemName), ItemNameLength, 3);
             AreaB().Literal(1, 13).UpToSpace(WorkName, WorkNameLength).Literal(14, 11).UpToSpace(WorkName, WorkNameLength)
                 .Add(name).Literal(25, 4).Literal(29, 9)
                 .Field(EntryId, EntryIdLength).Literal(38, 4).Field(EntryId, EntryIdLength)
