@@ -897,7 +897,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal {
                                                                                                                                                 // The test number is stored as a 4-byte integer at
                                                                                                                                                 // 8757, and the entry type is set to the code that
                                                                                                                                                 // IsEntryTypeB checks.
-                                                                                                                                                BigDecimal _MF_BD4 = BigDecimal.NumVal(_MF_ADDR, (456 + 12), 63488, _MF_LITBLOCK, 0);
+                                                                                                                                                BigDecimal _MF_BD4 = BigDecimal.NumVal(_MF_ADDR, (456 + 12), 63476, _MF_LITBLOCK, 0);
                                                                                                                                                 byte[] _MF_ADDR98 = _MF_LCDATA.confBytes;
                                                                                                                                                 int _MF_ADDO98 = (_MF_LCDATA.confIndex + 8757);
                                                                                                                                                 int _MF_SUB_61 = (int)testIndex-1;
@@ -988,7 +988,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal {
                                                                                                                                                         if ((Alphanumeric.CompareAlphaToAlpha(_MF_ADDR, 456, _MF_LITBLOCK, 460, 14, 14) == 0)) {
                                                                                                                                                             // Parsed from the rest of the buffer and stored as a
                                                                                                                                                             // 4-byte integer at 75789.
-                                                                                                                                                            BigDecimal _MF_BD5 = BigDecimal.NumVal(_MF_ADDR, (456 + 14), 63488, _MF_LITBLOCK, 0);
+                                                                                                                                                            BigDecimal _MF_BD5 = BigDecimal.NumVal(_MF_ADDR, (456 + 14), 63474, _MF_LITBLOCK, 0);
                                                                                                                                                             byte[] _MF_ADDR109 = _MF_LCDATA.confBytes;
                                                                                                                                                             int _MF_ADDO109 = (_MF_LCDATA.confIndex + 75789);
                                                                                                                                                             int _MF_SUB_69 = (int)testIndex-1;
