@@ -77,4 +77,25 @@ public class ResultWriterTests
         Assert.Contains("</testsuite>", failed);
         Directory.Delete(OutDir, true);
     }
+
+    [Fact]
+    public void JUnitWriter_EscapesAnErrorMessageInItsAttribute()
+    {
+        Directory.CreateDirectory(OutDir);
+        Environment.SetEnvironmentVariable("MFURUN_OUTDIR", OutDir);
+        using (RunUnit runUnit = new RunUnit())
+        using (runUnit.Enter())
+        {
+            var writer = (QuabeVex.COBOL.Program.IObjectControl)runUnit.GetInstance(typeof(QuabeVex.COBOL.QUADARO.@internal.quadaro_junit_results), true);
+            var area = QuabeVex.COBOL.Program.ExternalData.GetExternalData("MFU-TEST-RESULTS", 79365058, writer);
+            FillResults(area.Bytes, area.Index);
+            SetTest(area.Bytes, area.Index, 1, "MFUT-SUB", '3', "expected \"4\" got <5>", 250d);
+            area.Bytes[area.Index + 77336 + 8572] = (byte)'4';
+            runUnit.Call("quadaro_junit_result", new QuabeVex.COBOL.Program.Reference(area.Bytes, area.Index, 79365058), 2UL);
+        }
+
+        string errored = File.ReadAllText(Path.Combine(OutDir, "TEST-MFUT-SUB.xml"));
+        Assert.Contains("<error type=\"error\" message=\"expected &quot;4&quot; got &lt;5&gt;\">", errored);
+        Directory.Delete(OutDir, true);
+    }
 }

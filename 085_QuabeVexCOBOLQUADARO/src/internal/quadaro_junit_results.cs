@@ -325,7 +325,21 @@ namespace QuabeVex.COBOL.QUADARO.@internal
                             }
                         }
 
-                        linePos = Append(WS_BLOCK, 63496, linePos, WS_BLOCK, message, length);
+                        if (_MF_CIPTR_9 == null)
+                        {
+                            _MF_CIPTR_9 = Control.Load(typeof(quadaro_nls).TypeHandle, (IObjectControl)this);
+                        }
+
+                        quadaro_nls nls = (quadaro_nls)_MF_CIPTR_9;
+                        QuabeVex.COBOL.Program.Alphanumeric.InitBlock(
+                        _MF_LCDATA._MF_LCBLOCK, 4096,
+                        (byte)32, 8000);
+                        _MF_LCDATA.escapedLength = (int)nls.quadaro_escentity(
+                        new Reference(WS_BLOCK, message, 1, -1744830464),
+                        length, new Reference(_MF_LCDATA._MF_LCBLOCK, 4096, 8000, -1744830464),
+                        8000);
+                        linePos = Append(WS_BLOCK, 63496, linePos, _MF_LCDATA._MF_LCBLOCK, 4096,
+                        Math.Min(63488 - linePos, _MF_LCDATA.escapedLength));
                         Append(WS_BLOCK, 63496, linePos, _MF_LITBLOCK, 319, 2);
                         _MF_PERFORM_1261562_10(ref _MF_LCDATA);
                         QuabeVex.COBOL.Program.Alphanumeric.MoveAlphaToAlpha(
@@ -485,9 +499,9 @@ namespace QuabeVex.COBOL.QUADARO.@internal
             if (IsInputStatusOk())
             {
                 readState = 1;
-                // Reading continues until the handler status first byte is 49, which ends the
-                // loop. Lower status values are copied straight to the report.
-                while (!IsAtEnd())
+                // Reading continues until the handler status first byte is 49 or above, which ends
+                // the loop. Lower status values are copied straight to the report.
+                while (!IsAtEnd() && 49 >= WS_BLOCK[195520])
                 {
                     CallInputFile(245, ref _MF_LCDATA);
                     if (49 >= WS_BLOCK[195520])
@@ -677,7 +691,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal
         {
             ref byte[] WS_BLOCK = ref _MF_WSBLOCK;
             readState = 1;
-            while (!IsAtEnd())
+            while (!IsAtEnd() && 49 >= WS_BLOCK[195520])
             {
                 CallInputFile(245, ref _MF_LCDATA);
                 if (49 >= WS_BLOCK[195520])
