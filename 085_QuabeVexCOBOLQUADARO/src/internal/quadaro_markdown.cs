@@ -556,7 +556,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal
 		/// <summary>
 		/// Copies every record of the open trace file into the report as a fenced block. traceState
 		/// is 1 while reading and becomes 2 when the first status byte is 49. Any status byte above
-		/// 49 leaves the state unchanged and reads again.
+		/// 49 also sets it to 2 and ends the reading.
 		/// </summary>
 		private void _MF_PERFORM_1270235_18(ref _MF_LCTYPE_1 _MF_LCDATA)
 		{
@@ -566,6 +566,8 @@ namespace QuabeVex.COBOL.QUADARO.@internal
 				if(true==IsTraceAtEnd())
 					break;
 				CallTraceFile( 245,ref _MF_LCDATA);
+				if(49<ws[257064])
+					traceState=(byte)(2);
 				// A status byte below 49 means a record was read. The record area at 63496 is
 				// copied into the line area and written through the usual writer.
 				if(49>=ws[257064])
