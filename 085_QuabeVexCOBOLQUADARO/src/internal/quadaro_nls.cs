@@ -372,8 +372,8 @@ namespace QuabeVex.COBOL.QUADARO.@internal
                 position = 0;
             }
 
-            // Returns the instance's last conversion status, not the trimmed length.
-            _MF_LCDATA._MF_RETTEMP = convertStatus;
+            // Returns the trimmed text length.
+            _MF_LCDATA._MF_RETTEMP = position;
             return true;
         }
 
