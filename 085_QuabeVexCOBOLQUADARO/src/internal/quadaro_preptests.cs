@@ -224,8 +224,8 @@ namespace QuabeVex.COBOL.QUADARO.@internal
                     QuabeVex.COBOL.Program.Alphanumeric.InitBlock(_MF_WSBLOCK, 0, (byte)32, 255);
                     CallFileHandler(245, ref _MF_LCDATA);
                     // A first status byte below '1' is treated as a successful read and the record
-                    // is processed; exactly '1' sets end of file; anything higher is skipped and
-                    // the loop reads again.
+                    // is processed; '1' or anything higher sets end of file, so the loop
+                    // stops reading.
                     if (49 >= _MF_WSBLOCK[3336])
                     {
                         if (49 == _MF_WSBLOCK[3336])
@@ -238,6 +238,10 @@ namespace QuabeVex.COBOL.QUADARO.@internal
                             // with operation code 128 is skipped on that path.
                             return true;
                         }
+                    }
+                    else
+                    {
+                        _MF_WSBLOCK[1288] = 121;
                     }
                 }  
                 // The file is closed only after the loop ends through the end-of-file switch.
