@@ -1488,7 +1488,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal
 		}
 		/// <summary>
 		/// Reads records (245) until the status byte is 49, which ends the loop. A status above 49
-		/// neither writes nor stops the loop. Each record is written indented by two blanks, and
+		/// writes nothing and also ends the loop. Each record is written indented by two blanks, and
 		/// the record is cut to 63486 bytes. A blank line follows only when at least one record was
 		/// read. The file is then closed (128), and code 220 is issued on a separate zeroed control
 		/// block.
@@ -1518,6 +1518,10 @@ namespace QuabeVex.COBOL.QUADARO.@internal
 						Alphanumeric.InitBlock(t, 0, (byte)0x20, 2);
 						Buffer.BlockCopy(t, 63496, t, 2, 63486);
 						_MF_PERFORM_1270235_3(ref _MF_LCDATA);
+					}
+					else
+					{
+						auj = 2;
 					}
 				}
 				if (0 != auk)
