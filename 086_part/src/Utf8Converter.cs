@@ -125,7 +125,7 @@ using QuabeVex.COBOL.Program;
 			// The check comes after the step, so a character is rejected as soon as its last byte
 			// would lie beyond the limit. For example, with a limit of 3 and lengths 1 then 3, the
 			// cursor goes 1, 2, 5, which fails.
-			if( _MF_LCDATA.Position > _MF_LCDATA.Limit)
+			if( _MF_LCDATA.Position > _MF_LCDATA.Limit + 1)
 			{
 				_MF_LCDATA.Valid = 0;
 				break;

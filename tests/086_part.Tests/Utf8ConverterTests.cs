@@ -35,6 +35,16 @@ public class Utf8ConverterTests
         Assert.Equal(utf8, text.GetBytes((int)length));
     }
 
+    [Fact]
+    public void TruncatingToEveryCharacterTakesTheWholeText()
+    {
+        // "Grüße 日本-1" is 10 characters in 16 bytes; its last character ends on the last byte.
+        var text = new Reference(Encoding.UTF8.GetBytes("Grüße 日本-1"));
+        uint length = 16;
+        Assert.Equal(1L, converter.mfchk_utf8trunc(text, ref length, 10u));
+        Assert.Equal(16u, length);
+    }
+
     [Theory]
     [InlineData(new byte[] { 0x9F, 0x41 }, 1L, 1u)]   // a continuation byte starts nothing (so do F8-FF)
     [InlineData(new byte[] { 0xE6, 0x41, 0x41 }, 3L, 3u)] // a lead byte not followed by 10xxxxxx
