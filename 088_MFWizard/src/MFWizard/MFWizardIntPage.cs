@@ -40,12 +40,13 @@ namespace MFWizard
 			}
 		}
 		/// <summary>
-		/// InitializeComponent is not run, so the labels and picture box stay null and the
-		/// properties that use them throw.
+		/// InitializeComponent is run, so the labels and picture box exist for the
+		/// properties that use them.
 		/// </summary>
 		public MFWizardIntPage(ref MFWizardDlg wizard)
 			: base(ref wizard)
 		{
+			InitializeComponent();
 		}
 		#endregion
 		protected override void Dispose( bool disposing )
