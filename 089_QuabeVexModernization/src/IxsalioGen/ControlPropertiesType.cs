@@ -32,7 +32,7 @@ namespace QuabeVex.Modernization.IxsalioGen {
                     _propertyMap = new System.Collections.Generic.List<ControlPropertyTuple>();
 
                     ControlPropertyTuple prevprop = null;
-                    for(int indx = 0; indx < this.ItemsElementName.Length; indx++)
+                    for(int indx = 0; this.ItemsElementName != null && indx < this.ItemsElementName.Length; indx++)
                     {
                         var itemType = ItemsElementName[indx];
                         if(
