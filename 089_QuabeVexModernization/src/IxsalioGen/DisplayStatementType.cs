@@ -465,6 +465,7 @@ namespace QuabeVex.Modernization.IxsalioGen
         {
             foreach (AcceptDisplayOperandsType operand in this.Operands)
             {
+                if (operand.With == null) continue;
                 foreach (AcceptDisplayWithClauseType prop in operand.With)
                 {
                     if (prop.WithType != AcceptDisplayWithEnumType.Handle &&
