@@ -166,7 +166,7 @@ namespace QuabeVex.Modernization.IxsalioGen
                 }
             }
             
-            if(this.WhenOtherSpecified) {
+            if(!lastStmt && this.WhenOtherSpecified && this.WhenOther.IsaLastStatement(stmt)) {
                 lastStmt = true;
             }
 
