@@ -783,7 +783,7 @@ namespace QuabeVex.Modernization.IxsalioGen {
 
         public System.Collections.Generic.IEnumerable<StatementType> FindStatementsAfter(StatementType currentStmt) {
             System.Collections.Generic.IEnumerable<StatementType> result = null;
-            if (EndBranch.Contains(currentStmt)) {
+            if (EndBranch != null && EndBranch.Contains(currentStmt)) {
                 int idx = System.Array.IndexOf(EndBranch, currentStmt);
                 if (-1 < idx && idx < (EndBranch.Length - 1)) {
                     result = EndBranch.Skip(idx + 1);
@@ -794,7 +794,7 @@ namespace QuabeVex.Modernization.IxsalioGen {
         
         public System.Collections.Generic.IEnumerable<StatementType> FindStatementsBefore(StatementType currentStmt) {
             System.Collections.Generic.IEnumerable<StatementType> result = null;
-            if (EndBranch.Contains(currentStmt)) {
+            if (EndBranch != null && EndBranch.Contains(currentStmt)) {
                 int idx = System.Array.IndexOf(EndBranch, currentStmt);
                 if (0 < idx) {
                     result = EndBranch.Take(idx);
