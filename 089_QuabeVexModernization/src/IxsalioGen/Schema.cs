@@ -253,7 +253,7 @@ namespace QuabeVex.Modernization.IxsalioGen {
         {
             CodeExpression expr;
             if (!OperandSpecified)
-                expr = new CodePrimitiveExpression("INVALID_DATAOPERAND_TYPE_" + ToCobolText());
+                expr = new CodePrimitiveExpression("INVALID_DATAOPERAND_TYPE_" + (Operand == null ? "HANDLE OF " : ToCobolText()));
             else
             {
                 expr = Operand.ToCodeDomExpr();
@@ -334,7 +334,7 @@ namespace QuabeVex.Modernization.IxsalioGen {
         {
             CodeExpression expr;
             if (!OperandSpecified)
-                expr = new CodePrimitiveExpression("INVALID_DATAOPERAND_TYPE_" + ToCobolText());
+                expr = new CodePrimitiveExpression("INVALID_DATAOPERAND_TYPE_" + (Operand == null ? "ADDRESS OF " : ToCobolText()));
             else
             {
                 expr = Operand.ToCodeDomExpr();
@@ -416,7 +416,7 @@ namespace QuabeVex.Modernization.IxsalioGen {
         {
             CodeExpression expr;
             if (!OperandSpecified)
-                expr = new CodePrimitiveExpression("INVALID_DATAOPERAND_TYPE_" + ToCobolText());
+                expr = new CodePrimitiveExpression("INVALID_DATAOPERAND_TYPE_" + (Operand == null ? "RECORD-POSITION OF " : ToCobolText()));
             else
             {
                 expr = Operand.ToCodeDomExpr();
@@ -1064,6 +1064,8 @@ namespace QuabeVex.Modernization.IxsalioGen {
 
             internal override CodeExpression ToCodeDomExpr()
             {
+                if (Operator == BinaryExpressionEnumType.EXPONENT)
+                    return new CodeMethodInvokeExpression(new CodeTypeReferenceExpression(typeof(Math)), "Pow", Left.ToCodeDomExpr(), Right.ToCodeDomExpr());
                 // Expression is a brute conglomeration of left and right
                 return new CodeBinaryOperatorExpression {Operator = CodeDomOperator(), Left = Left.ToCodeDomExpr(), Right = Right.ToCodeDomExpr()};
             }
