@@ -34,6 +34,26 @@ namespace QuabeVex.Modernization.Tests
         }
 
         [Fact]
+        public void TheWidthBetweenTwoEdgesCountsBothEdges()
+        {
+            var left = new SolbenorScalarPosition(5, SolbenorScalar.Units.Cells, 8);
+            var right = new SolbenorScalarPosition(14, SolbenorScalar.Units.Cells, 8);
+
+            Assert.Equal(10, right.Difference(left).Value);
+        }
+
+        [Fact]
+        public void TheRightEdgeOfARelativeControlFollowsItsWidth()
+        {
+            // COL + 2 after a control at column 5: column 7, so 10 cells wide ends at 16.
+            var left = new SolbenorScalarPosition(2, SolbenorScalar.Units.Cells, 8, SolbenorScalar.PlusMinus.Plus);
+            left.FinalizePositionUsingPlusMinus(new SolbenorScalarPosition(5, SolbenorScalar.Units.Cells, 8));
+            var rect = new SolbenorRect(left, new SolbenorScalarPosition(3, SolbenorScalar.Units.Cells, 8), new SolbenorScalarSize(10, SolbenorScalar.Units.Cells, 8), new SolbenorScalarSize(1, SolbenorScalar.Units.Cells, 8));
+
+            Assert.Equal(16, rect.Right.Value);
+        }
+
+        [Fact]
         public void LaysOutTheControlsOfALegacyScreen()
         {
             Common.OutputPane = new StringWriter();

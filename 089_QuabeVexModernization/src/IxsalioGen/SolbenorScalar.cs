@@ -234,7 +234,7 @@ namespace QuabeVex.Modernization.IxsalioGen
                 if (!Double.IsNaN(offset.Value))
                     c += offset.InPixels - 1;
             }
-            return new SolbenorScalarPosition(c, Unit, CellSize, PlusOrMinus);
+            return new SolbenorScalarPosition(c, Unit, CellSize) { PlusOrMinus = PlusOrMinus };
         }
 
         /// <summary>
@@ -248,15 +248,15 @@ namespace QuabeVex.Modernization.IxsalioGen
             {
                 c = InSolbenorCells;
                 if (!Double.IsNaN(offset.Value))
-                    c -= offset.InCells - 1;
+                    c -= offset.InSolbenorCells - 1;
             }
             else
             {
                 c = InSolbenorPixels;
                 if (!Double.IsNaN(offset.Value))
-                    c -= offset.InPixels - 1;
+                    c -= offset.InSolbenorPixels - 1;
             }
-            return new SolbenorScalarSize(c, Unit, CellSize, PlusOrMinus) { CobolText = c.ToString(System.Globalization.CultureInfo.InvariantCulture) };
+            return new SolbenorScalarSize(c, Unit, CellSize) { PlusOrMinus = PlusOrMinus, CobolText = c.ToString(System.Globalization.CultureInfo.InvariantCulture) };
         }
     }
 
