@@ -316,10 +316,14 @@ namespace QuabeVex.Modernization.IxsalioGen
                 Type != ControlTypeEnumType.label &&
                 Type != ControlTypeEnumType.frame)
             {
-                // A start set on the control takes its own end from nowhere; only an inherited
-                // start brings the end from the same ancestor that supplied it.
+                // A start set on the control takes the control's own end; an inherited start
+                // brings the end from the same ancestor that supplied it.
                 if (cntrl.ExceptionStartSpecified)
+                {
                     ExceptionStartProc = cntrl.ExceptionStart;
+                    if (cntrl.ExceptionEndSpecified)
+                        ExceptionEndProc = cntrl.ExceptionEnd;
+                }
                 else
                 {
                     // Walks up the parents until one declares a start. The loop stops on that
@@ -347,7 +351,7 @@ namespace QuabeVex.Modernization.IxsalioGen
                         ExceptionProc += "_thru_" + ExceptionEndProc.ToCobolText();
                 }
 
-                // Unlike exceptions, a start on the control itself also takes the control's own
+                // As for exceptions, a start on the control itself also takes the control's own
                 // end.
                 if (cntrl.BeforeStartSpecified)
                 {
