@@ -367,7 +367,7 @@ namespace QuabeVex.Modernization.KenlyErr {
 
         public int MissingCopybookCount () {
             int result = -1;
-            if (Totals.MissingCopybooksSpecified) {
+            if (Totals != null && Totals.MissingCopybooksSpecified) {
                 Int32.TryParse (Totals.MissingCopybooks, out result);
                 return result;
             }
@@ -376,7 +376,7 @@ namespace QuabeVex.Modernization.KenlyErr {
         
         public int MissingDeclarationCount () {
             int result = -1;
-            if (Totals.OperandsNotDeclaredSpecified) {
+            if (Totals != null && Totals.OperandsNotDeclaredSpecified) {
                 Int32.TryParse (Totals.OperandsNotDeclared, out result);
                 return result;
             }
