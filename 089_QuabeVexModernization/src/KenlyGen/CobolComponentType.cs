@@ -45,6 +45,10 @@ namespace QuabeVex.Modernization.KenlyGen
 
         private bool _versionSpecified;
 
+        private static System.Xml.Serialization.XmlSerializer _componentSerializer;
+
+        private static readonly object _componentSerializerLock = new object();
+
         /// <summary>
         /// Serializes the whole object at one time rather than one element at a time.
         /// </summary>
@@ -60,8 +64,14 @@ namespace QuabeVex.Modernization.KenlyGen
                 root.Namespace   = "http://quabevex.com/Modernization/KenlyGen";
                 root.IsNullable  = true;
 
-                System.Xml.Serialization.XmlSerializer ser = new System.Xml.Serialization.XmlSerializer(typeof(CobolComponent),
-                    root);
+                System.Xml.Serialization.XmlSerializer ser;
+                lock (_componentSerializerLock)
+                {
+                    if (_componentSerializer == null)
+                        _componentSerializer = new System.Xml.Serialization.XmlSerializer(typeof(CobolComponent),
+                            root);
+                    ser = _componentSerializer;
+                }
                 ms = new System.IO.MemoryStream();
                 ser.Serialize(ms, this);
                 ms.Seek(0,System.IO.SeekOrigin.Begin);
