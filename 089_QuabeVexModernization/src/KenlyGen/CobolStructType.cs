@@ -138,7 +138,7 @@ namespace QuabeVex.Modernization.KenlyGen
 				if (_returnCode == null)
 				{
 					var specialRegisterSymbols = FindDefinitionByName<NumericDataItemType>("RETURN-CODE");
-					foreach (var sym in specialRegisterSymbols)
+					foreach (var sym in specialRegisterSymbols ?? Enumerable.Empty<NumericDataItemType>())
 					{
 						if (_returnCode == null && sym.Parent is SpecialRegistersType)
 						{   // The "First()" one is the first one from the beginning of the program instruction text
