@@ -839,7 +839,6 @@ namespace QuabeVex.Modernization.KenlyGen
                     case '$':
                         var b = ParseRepeatCount(walker, ref hasMore);
                         size += b;
-                        hasMore = walker.MoveNext();
                         break;
                     case 'C':
                         if (walker.MoveNext() && walker.Current == 'R')
@@ -868,6 +867,9 @@ namespace QuabeVex.Modernization.KenlyGen
                         var p = ParseRepeatCount(walker, ref hasMore);
                         fractionLength += p;
                         if (fractionSeen) size += p;
+                        break;
+                    default:
+                        hasMore = walker.MoveNext();
                         break;
                 }
             }
