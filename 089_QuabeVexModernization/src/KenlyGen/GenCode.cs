@@ -34,7 +34,7 @@ namespace QuabeVex.Modernization.KenlyGen
                 if (_propertyMap == null)
                 {
                     _propertyMap = new List<System.Tuple<ItemsChoiceType1, ASTMObjectType>>();
-                    for (var i = 0; i < ItemsElementName.Length; i++)
+                    for (var i = 0; ItemsElementName != null && i < ItemsElementName.Length; i++)
                     {
                         var style = ItemsElementName[i];
                         _propertyMap.Add(new System.Tuple<ItemsChoiceType1, ASTMObjectType>(style, Items[i]));
@@ -227,7 +227,7 @@ namespace QuabeVex.Modernization.KenlyGen
             if (_propertyMap == null)
             {
                 _propertyMap = new List<ControlPropertyTuple>();
-                if (ModifyInquireIndex.Length > 0)
+                if (ModifyInquireIndex != null && ModifyInquireIndex.Length > 0)
                 {
                     switch (cntrl.ControlType)
                     {
@@ -256,7 +256,7 @@ namespace QuabeVex.Modernization.KenlyGen
             if (_propertyMap == null)
             {
                 _propertyMap = new List<ControlPropertyTuple>();
-                if (ModifyInquireIndex.Length > 0)
+                if (ModifyInquireIndex != null && ModifyInquireIndex.Length > 0)
                 {
                     switch (cntrl.HandleType)
                     {
