@@ -559,14 +559,15 @@ namespace QuabeVex.Modernization.KenlyGen {
         public bool IsUpToDate(DateTime kenlyGenDTime)
         {
             bool uptodate = true;
-            DateTime mtime = System.IO.File.GetLastWriteTime(this.Path);
+            DateTime mtime = System.IO.File.GetLastWriteTimeUtc(this.Path);
+            DateTime lastWrite = this.LastWrite.ToUniversalTime();
             var ftime = new TimeSpan(9999999L);
-            if(!this.LastWriteSpecified || mtime > this.LastWrite + ftime)
+            if(!this.LastWriteSpecified || mtime > lastWrite + ftime)
             {
-                if (mtime < kenlyGenDTime)
+                if (mtime < kenlyGenDTime.ToUniversalTime())
                 {
                     var dtime = new TimeSpan(1, 0, 0, 0);
-                    uptodate = mtime < (this.LastWrite + dtime);
+                    uptodate = mtime < (lastWrite + dtime);
                 }
                 else
                 {
