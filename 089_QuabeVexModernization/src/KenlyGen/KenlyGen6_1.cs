@@ -80,7 +80,7 @@ namespace QuabeVex.Modernization.KenlyGen {
         public System.Collections.Generic.IEnumerable<StatementType> FindStatementsAfter(StatementType currentStmt)
         {
             System.Collections.Generic.IEnumerable<StatementType> stmts = null;
-            if (this.Statements.Contains(currentStmt))
+            if (this.Statements != null && this.Statements.Contains(currentStmt))
             {
                 int pos = System.Array.IndexOf(this.Statements, currentStmt);
                 if ((-1 < pos) && (pos < this.Statements.Length - 1))
@@ -96,7 +96,7 @@ namespace QuabeVex.Modernization.KenlyGen {
         public System.Collections.Generic.IEnumerable<StatementType> FindStatementsBefore(StatementType currentStmt)
         {
             System.Collections.Generic.IEnumerable<StatementType> stmts = null;
-            if (this.Statements.Contains(currentStmt))
+            if (this.Statements != null && this.Statements.Contains(currentStmt))
             {
                 int pos = System.Array.IndexOf(this.Statements, currentStmt);
                 if (0 < pos)
