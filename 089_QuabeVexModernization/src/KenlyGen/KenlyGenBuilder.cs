@@ -23,6 +23,7 @@ namespace QuabeVex.Modernization.KenlyGen
         private readonly SourceFormatEnumType _sourceFormat;
         private System.Collections.Generic.IList<string> _references;
         private string _envCobDir;
+        private readonly object _outputLock = new object();
 
         private string FileName
         {
@@ -268,6 +269,7 @@ namespace QuabeVex.Modernization.KenlyGen
                 // Exit codes 0 and 4 count as success; 8, 12 and 16 return false. The exit code is
                 // only read when the process ended within the time limit.
                 retVal = process.ExitCode <= (int)CobolReturnCode.Warning;
+                process.WaitForExit();
                 process.Close();
             }
             else
@@ -472,7 +474,7 @@ namespace QuabeVex.Modernization.KenlyGen
             // A null Data marks the end of the stream. Blank lines are also skipped.
             if (!string.IsNullOrEmpty(outLine.Data))
             {
-                OutputBuilder.AppendLine(outLine.Data);
+                lock (_outputLock) OutputBuilder.AppendLine(outLine.Data);
             }
         }
 
@@ -481,7 +483,7 @@ namespace QuabeVex.Modernization.KenlyGen
             if (!string.IsNullOrEmpty(errLine.Data))
             {
                 // The prefix keeps stderr lines apart from stdout lines in the shared output.
-                OutputBuilder.AppendLine("Error> " + errLine.Data);
+                lock (_outputLock) OutputBuilder.AppendLine("Error> " + errLine.Data);
             }
         }
     }
