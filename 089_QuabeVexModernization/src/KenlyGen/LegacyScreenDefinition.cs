@@ -650,11 +650,11 @@ namespace QuabeVex.Modernization.KenlyGen
                     // The control type, if any, is taken from the cell height settings.
                     var width_size = GetFontCellSize(fontName, cellHeightInfo?.ControlType, cblModule.FontDefinitions.SolbenorFontDefinitionList);
                     // If the font is unknown, GetFontCellSize returns Size.Empty. Its Width and
-                    // Height are negative infinity, not NaN, so those values would be copied onto
+                    // Height are negative infinity, not NaN, so they are not copied onto
                     // the unresolved axes.
-                    if (Double.IsNaN(cellSize.Width))
+                    if (Double.IsNaN(cellSize.Width) && !width_size.IsEmpty)
                         cellSize.Width = width_size.Width;
-                    if (Double.IsNaN(cellSize.Height))
+                    if (Double.IsNaN(cellSize.Height) && !width_size.IsEmpty)
                         cellSize.Height = width_size.Height;
                 }
             }
