@@ -539,8 +539,8 @@ namespace QuabeVex.Modernization.KenlyGen
 
         public override bool ValueVaries()
         {
-            DataItemType idv = (DataItemType)FindDefinition();
-            return idv.ModifiedSpecified ? idv.Modified : false;
+            DataItemType idv = FindDefinition() as DataItemType;
+            return idv != null && idv.ModifiedSpecified ? idv.Modified : false;
         }
 
         public override bool HasIndexName()
@@ -591,7 +591,7 @@ namespace QuabeVex.Modernization.KenlyGen
         public override int CobolDataSize()
         {
             int retVal;
-            DataItemType dd = (DataItemType)FindDefinition();
+            DataItemType dd = FindDefinition() as DataItemType;
             if (dd != null)
             {
                 retVal = dd.NLength();
@@ -667,6 +667,7 @@ namespace QuabeVex.Modernization.KenlyGen
                         {
                             expr = new CodeBinaryOperatorExpression
                             {
+                                Left = new CodeVariableReferenceExpression(ancestor.Name),
                                 Right = expr
                             };
                         }
@@ -676,6 +677,7 @@ namespace QuabeVex.Modernization.KenlyGen
                     {
                         expr = new CodeBinaryOperatorExpression
                         {
+                            Left = new CodeVariableReferenceExpression(ancestor.Name),
                             Right = expr
                         };
                     }
