@@ -19,7 +19,7 @@ namespace QuabeVex.Modernization.KenlyGen
 
             // Only the first matching CURRENCYSIGN option counts, and an empty value is skipped so
             // the default '$' stays.
-            var currencyOption = CompileOption.FirstOrDefault(x => x.OptionSpecified && x.Option == DirectiveEnumType.CURRENCYSIGN && x.ParameterSpecified && x.Parameter[0].ValueSpecified && x.Parameter[0].Value.Any());
+            var currencyOption = CompileOption?.FirstOrDefault(x => x.OptionSpecified && x.Option == DirectiveEnumType.CURRENCYSIGN && x.ParameterSpecified && x.Parameter[0].ValueSpecified && x.Parameter[0].Value.Any());
 
             // The value is a character code as decimal text, e.g. "163" gives '£'. Text that does
             // not parse keeps '$'.
@@ -41,7 +41,7 @@ namespace QuabeVex.Modernization.KenlyGen
             // With no COMP5BYTEORDER value the byte order counts as native. Any value other than
             // "native", in any case, means not native.
             var compOption =
-                CompileOption.FirstOrDefault(x => x.OptionSpecified && x.Option == DirectiveEnumType.COMP5BYTEORDER && x.ParameterSpecified && x.Parameter[0].ValueSpecified);
+                CompileOption?.FirstOrDefault(x => x.OptionSpecified && x.Option == DirectiveEnumType.COMP5BYTEORDER && x.ParameterSpecified && x.Parameter[0].ValueSpecified);
 
             if (compOption != null)
             {
@@ -55,7 +55,7 @@ namespace QuabeVex.Modernization.KenlyGen
         {
             CobolDialects retVal = CobolDialects.MF;
 
-            var dialect = CompileOption.FirstOrDefault(x => x.OptionSpecified && x.Option == DirectiveEnumType.DIALECT && x.ParameterSpecified && x.Parameter[0].ValueSpecified);
+            var dialect = CompileOption?.FirstOrDefault(x => x.OptionSpecified && x.Option == DirectiveEnumType.DIALECT && x.ParameterSpecified && x.Parameter[0].ValueSpecified);
 
             if (dialect != null)
             {
@@ -69,7 +69,7 @@ namespace QuabeVex.Modernization.KenlyGen
         public CobolCharSets CharacterSetNative()
         {
             CobolCharSets retVal = CobolCharSets.ASCII;
-            var charset = CompileOption.FirstOrDefault(x => x.OptionSpecified && x.Option == DirectiveEnumType.CHARSET && x.ParameterSpecified && x.Parameter[0].ValueSpecified);
+            var charset = CompileOption?.FirstOrDefault(x => x.OptionSpecified && x.Option == DirectiveEnumType.CHARSET && x.ParameterSpecified && x.Parameter[0].ValueSpecified);
 
             if (charset != null)
             {
@@ -86,7 +86,7 @@ namespace QuabeVex.Modernization.KenlyGen
             // Null means RECMODE was not given. RecModeEnum instead falls back to F.
             string retVal = null;
 
-            var recModeDirective = CompileOption.FirstOrDefault(x => x.OptionSpecified && x.Option == DirectiveEnumType.RECMODE && x.ParameterSpecified && x.Parameter[0].ValueSpecified);
+            var recModeDirective = CompileOption?.FirstOrDefault(x => x.OptionSpecified && x.Option == DirectiveEnumType.RECMODE && x.ParameterSpecified && x.Parameter[0].ValueSpecified);
 
             if (recModeDirective != null)
             {
@@ -98,7 +98,7 @@ namespace QuabeVex.Modernization.KenlyGen
         {
             RecModeDirectiveEnum retVal = RecModeDirectiveEnum.F;
 
-            var recModeDirective = CompileOption.FirstOrDefault(x => x.OptionSpecified && x.Option == DirectiveEnumType.RECMODE && x.ParameterSpecified && x.Parameter[0].ValueSpecified);
+            var recModeDirective = CompileOption?.FirstOrDefault(x => x.OptionSpecified && x.Option == DirectiveEnumType.RECMODE && x.ParameterSpecified && x.Parameter[0].ValueSpecified);
 
             if (recModeDirective != null)
             {
@@ -112,7 +112,7 @@ namespace QuabeVex.Modernization.KenlyGen
             short retVal = 8;
             // Unlike the other lookups, this does not require the value to be specified before
             // parsing.
-            var tabstopDirective = CompileOption.FirstOrDefault(x => x.OptionSpecified && x.Option.Equals(DirectiveEnumType.SOURCETABSTOP));
+            var tabstopDirective = CompileOption?.FirstOrDefault(x => x.OptionSpecified && x.Option.Equals(DirectiveEnumType.SOURCETABSTOP));
 
             if (tabstopDirective is object && tabstopDirective.ParameterSpecified && tabstopDirective.Parameter.Count() > 0)
             {
