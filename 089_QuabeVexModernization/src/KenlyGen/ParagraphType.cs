@@ -61,6 +61,8 @@ namespace QuabeVex.Modernization.KenlyGen {
 					} else {
 						value = rest;
 					}
+				} else {
+					value = rest;
 				}
 			}
 			return value;
