@@ -93,9 +93,9 @@ namespace QuabeVex.Modernization.KenlyGen {
 				PerformedProcedureStar = new HashSet<ProcedureType>();
 			}
 			if (performStack.Contains(this)) {
-				var looperProcedures = performStack.SkipWhile(x => x == this);
+				var looperProcedures = performStack.TakeWhile(x => x != this).Concat(new[] { this }).ToList();
 				foreach (var looperProcedure in looperProcedures) {
-					looperProcedure.PerformedProcedureStar.Union(looperProcedures);
+					looperProcedure.PerformedProcedureStar.UnionWith(looperProcedures);
 				}
 				return;
 			}
@@ -104,9 +104,10 @@ namespace QuabeVex.Modernization.KenlyGen {
 			}
 			performStack.Push(this);
 			if (this.PerformedProcedures != null & this.PerformedProcedures.Count > 0) {
-				var procedure = this.PerformedProcedures.First();
-				if (procedure != null) {
-					procedure.InitializePerformedProcedureStar(performStack);
+				foreach (var procedure in this.PerformedProcedures) {
+					if (procedure != null) {
+						procedure.InitializePerformedProcedureStar(performStack);
+					}
 				}
 			}
 			performStack.Pop();
