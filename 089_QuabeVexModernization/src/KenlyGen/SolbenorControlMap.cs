@@ -78,6 +78,7 @@ namespace QuabeVex.Modernization.KenlyGen {
 			switch (ctrlType) {
 				case ControlTypeEnumType.checkbox:
 				case ControlTypeEnumType.radiobutton: 
+					return "IsChecked";
 				case ControlTypeEnumType.pushbutton: return "Content";
 				case ControlTypeEnumType.combobox:	 return "SelectedItem";
 				case ControlTypeEnumType.entryfield: return "Text";
