@@ -69,6 +69,19 @@ namespace QuabeVex.Modernization.Tests
         }
 
         [Fact]
+        public void ReadsTheCrtStatusOfTheSpecialNames()
+        {
+            var loader = LoadChanged("    <DataDivision", "    <EnvironmentDivision Line=\"2\" Column=\"8\"><Configuration Line=\"2\" Column=\"8\"><SpecialNames Line=\"2\" Column=\"8\"><CrtStatus CIDRef=\"SC2\" Line=\"2\" Column=\"20\" /></SpecialNames></Configuration></EnvironmentDivision>\n    <DataDivision");
+
+            Assert.Equal(Loader.ReturnCode.KenlyGenReady, loader.LoadCobolComponentOfProgram(true, true));
+
+            var specialNames = ((CobolModuleType)loader.KenlyGen.Programs.Single()).EnvironmentDiv.Configuration.SpecialNames;
+            Assert.Equal("SC2", specialNames.CrtStatus.CIDRef);
+            Assert.False(specialNames.CursorSpecified);
+            Assert.True(specialNames.HasEntries());
+        }
+
+        [Fact]
         public void AMissingErrorFileMakesTheModelUnreadable()
         {
             Common.OutputPane = new StringWriter();
@@ -77,6 +90,19 @@ namespace QuabeVex.Modernization.Tests
             Assert.Equal(Loader.ReturnCode.KenlyErrUnReadable, loader.LoadCobolComponentOfProgram(true, true));
             Assert.Null(loader.KenlyGen);
             Assert.StartsWith("The parse output is missing: ", loader.Exception.Message);
+        }
+
+        // Loads a copy of CUSTPROG whose model text has one change.
+        private static Loader LoadChanged(string oldText, string newText)
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "089-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            var model = File.ReadAllText(Path.Combine(DataDir, "CUSTPROG.cst.xml"));
+            Assert.Contains(oldText, model);
+            File.WriteAllText(Path.Combine(dir, "CUSTPROG.cst.xml"), model.Replace(oldText, newText));
+            File.Copy(Path.Combine(DataDir, "CUSTPROG.err.xml"), Path.Combine(dir, "CUSTPROG.err.xml"));
+            Common.OutputPane = new StringWriter();
+            return new Loader(dir, "CUSTPROG.cst.xml", "", "", SourceFormatEnumType.Free);
         }
     }
 }

@@ -280,7 +280,7 @@ namespace QuabeVex.Modernization.QuadaNo
         {
             get
             {
-                if (ItemsSpecified && ItemsElementNameSpecified)
+                if (ItemsSpecified && ItemsElementName != null)
                 {
                     var curInd = Array.FindIndex(ItemsElementName, n => n == ItemsChoiceType3.Cursor);
                     if (curInd >= 0)
@@ -309,14 +309,14 @@ namespace QuabeVex.Modernization.QuadaNo
         }
 
         [XmlIgnore]
-        public bool CursorSpecified => ItemsSpecified && Items.Any(i => i is DataOperandType);
+        public bool CursorSpecified => ItemsSpecified && Cursor != null;
 
         [XmlIgnore]
         public DataOperandType CrtStatus
         {
             get
             {
-                if (ItemsSpecified && ItemsElementNameSpecified)
+                if (ItemsSpecified && ItemsElementName != null)
                 {
                     var crtInd = Array.FindIndex(ItemsElementName, n => n == ItemsChoiceType3.CrtStatus);
                     if (crtInd >= 0)
@@ -345,16 +345,16 @@ namespace QuabeVex.Modernization.QuadaNo
         }
 
         [XmlIgnore]
-        public bool CrtStatusSpecified => ItemsSpecified && Items.Any(i => i is DataOperandType);
+        public bool CrtStatusSpecified => ItemsSpecified && CrtStatus != null;
 
         [XmlIgnore]
         public DataOperandType ChartStatus
         {
             get
             {
-                if (ItemsSpecified && ItemsElementNameSpecified)
+                if (ItemsSpecified && ItemsElementName != null)
                 {
-                    var chartInd = Array.FindIndex(ItemsElementName, n => n == ItemsChoiceType3.CrtStatus);
+                    var chartInd = Array.FindIndex(ItemsElementName, n => n == ItemsChoiceType3.ChartStatus);
                     if (chartInd >= 0)
                         return Items[chartInd] as DataOperandType;
                     
@@ -381,16 +381,16 @@ namespace QuabeVex.Modernization.QuadaNo
         }
 
         [XmlIgnore]
-        public bool ChartStatusSpecified => ItemsSpecified && Items.Any(i => i is DataOperandType);
+        public bool ChartStatusSpecified => ItemsSpecified && ChartStatus != null;
 
         [XmlIgnore]
         public DataOperandType EventStatus
         {
             get
             {
-                if (ItemsSpecified && ItemsElementNameSpecified)
+                if (ItemsSpecified && ItemsElementName != null)
                 {
-                    var eventInd = Array.FindIndex(ItemsElementName, n => n == ItemsChoiceType3.CrtStatus);
+                    var eventInd = Array.FindIndex(ItemsElementName, n => n == ItemsChoiceType3.EventStatus);
                     if (eventInd >= 0)
                         return Items[eventInd] as DataOperandType;
                     
@@ -417,16 +417,16 @@ namespace QuabeVex.Modernization.QuadaNo
         }
 
         [XmlIgnore]
-        public bool EventStatusSpecified => ItemsSpecified && Items.Any(i => i is DataOperandType);
+        public bool EventStatusSpecified => ItemsSpecified && EventStatus != null;
 
         [XmlIgnore]
         public DataOperandType ScreenControl
         {
             get
             {
-                if (ItemsSpecified && ItemsElementNameSpecified)
+                if (ItemsSpecified && ItemsElementName != null)
                 {
-                    var screenInd = Array.FindIndex(ItemsElementName, n => n == ItemsChoiceType3.CrtStatus);
+                    var screenInd = Array.FindIndex(ItemsElementName, n => n == ItemsChoiceType3.ScreenControl);
                     if (screenInd >= 0)
                         return Items[screenInd] as DataOperandType;
                     else
@@ -453,7 +453,7 @@ namespace QuabeVex.Modernization.QuadaNo
         }
 
         [XmlIgnore]
-        public bool ScreenControlSpecified => ItemsSpecified && Items.Any(i => i is DataOperandType);
+        public bool ScreenControlSpecified => ItemsSpecified && ScreenControl != null;
 
         [XmlIgnore]
         public NumericSignType NumericSign
@@ -516,6 +516,7 @@ namespace QuabeVex.Modernization.QuadaNo
                 || (DecimalpointSpecified && Decimalpoint.LineSpecified)
                 || (EventStatusSpecified && EventStatus.LineSpecified)
                 || (ScreenControlSpecified && ScreenControl.LineSpecified)
+                || (NumericSignSpecified && NumericSign.LineSpecified)
                 || SwitchesSpecified
                 || SymbolicCharactersSpecified);
         }
