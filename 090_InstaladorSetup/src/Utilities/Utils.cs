@@ -73,7 +73,10 @@ namespace InstaladorSetup.Utilities
                 if (!filePath.Trim().Equals(Null.NullString))
                     fileLocation = filePath;
 
-                // Only filePath is checked and deleted; fileName is never used.
+                // fileName is joined to the folder, as in WriteFile, before checking and deleting;
+                // a blank fileName means filePath already names the file itself.
+                if (!String.IsNullOrWhiteSpace(fileName))
+                    fileLocation = string.Format("{0}\\{1}", fileLocation.TrimEnd('\\'), fileName);
                 if (File.Exists(fileLocation))  //  if the file exists 
                 {
                     File.Delete(fileLocation);
