@@ -16,8 +16,8 @@ namespace QuabeVex.COBOL.BuildTasks
         #region Fields
 
         /// <summary>
-        /// Stays null until a readable outputs file is found, so ExtraOutputs must not be read when
-        /// the file is absent or empty of entries.
+        /// Stays null until a readable outputs file is found; ExtraOutputs then yields an empty array
+        /// when the file is absent or empty of entries.
         /// </summary>
         List<ITaskItem> _extraOutputs;
 
@@ -55,9 +55,9 @@ namespace QuabeVex.COBOL.BuildTasks
         [Output]
         public ITaskItem[] ExtraOutputs
         {
-            // Throws if the early exits in ProcessExtraOutputs left the list null, because no file
+            // Yields an empty array if the early exits in ProcessExtraOutputs left the list null, because no file
             // name was given or the file does not exist.
-            get { return _extraOutputs.ToArray(); }
+            get { return _extraOutputs == null ? new ITaskItem[0] : _extraOutputs.ToArray(); }
         }
 
         #endregion

@@ -184,6 +184,18 @@ namespace QuabeVex.COBOL.BuildTasks.Tests
         }
 
         [Fact]
+        public void AssignExtraOutputs_GivesNoOutputsWhenTheOutputsFileIsMissing()
+        {
+            bool built = _msbuild.Build(_dir, "AssignExtraOutputs",
+                "    <AssignExtraOutputs ExtraOutputsFile=\"missing.xml\">\n" +
+                "      <Output TaskParameter=\"ExtraOutputs\" ItemName=\"Extra\" />\n" +
+                "    </AssignExtraOutputs>");
+
+            Assert.True(built, string.Join("\n", _msbuild.Errors));
+            Assert.Empty(_msbuild.Items("Extra"));
+        }
+
+        [Fact]
         public void CleanRCTask_DeletesTheCompiledResources()
         {
             Directory.CreateDirectory(Path.Combine(_dir, "obj"));
