@@ -78,7 +78,7 @@ namespace QuabeVex.COBOL.BuildTasks
 
                 if (falseOnError)
                 {
-                    // The copy-local item uses the unresolved file name, not the path found by the
+                    // The copy-local item is created here; its spec is set to the path found by the
                     // search below.
                     var itemToAdd = new TaskItem(filename, p.CloneCustomMetadata());
                     copyLocalFiles.Add(itemToAdd);
@@ -145,6 +145,10 @@ namespace QuabeVex.COBOL.BuildTasks
                 }
                 var copyLocalTempItem = new TaskItem(resolvedPath, kvMap);
                 ResolvedPInvokeReferences[i] = copyLocalTempItem;
+                if (falseOnError)
+                {
+                    ((ITaskItem)copyLocalFiles[copyLocalFiles.Count - 1]).ItemSpec = resolvedPath;
+                }
             }
             CopyLocalFiles = new ITaskItem[copyLocalFiles.Count];
             copyLocalFiles.CopyTo(CopyLocalFiles,0);
