@@ -373,11 +373,11 @@ namespace QuabeVex.COBOL.BuildTasks
                 //Add these directives only if any managed code is being compiled - if any file is a .cbl
                 if (ManagedCode)
                 {
-                    // Starts at index 1, so the first source gets no ILSOURCE line. This throws if
-                    // ManagedCode is true and no source list was ever created.
-                    for (int i = 1; i < _sources.Count; i++)
+                    // Starts at index 1, so the first source gets no ILSOURCE line. With no
+                    // sources, no ILSOURCE lines are written.
+                    for (int i = 1; i < SourceList.Count; i++)
                     {
-                        writer.WriteLine("ILSOURCE\"" + _sources[i].Name + "\"");
+                        writer.WriteLine("ILSOURCE\"" + SourceList[i].Name + "\"");
                     }
                     writer.Write("ILOUTPUT\"");
                     writer.Write(ILOutputDirectory);
