@@ -406,8 +406,8 @@ namespace QuabeVex.COBOL.BuildTasks
                 currentDirective.Value = directives.Substring(currentDirective.ValueStartPos, currentDirective.ValueLength);
                 currentDirective.HasValue = true;
                 // A terminating quote or ')' belongs to the directive, so the end moves past it;
-                // whitespace or end of string does not.
-                if (currentPos < directives.Length && !char.IsWhiteSpace(directives[currentPos]))
+                // whitespace, a terminating ';' or end of string does not.
+                if (currentPos < directives.Length && !char.IsWhiteSpace(directives[currentPos]) && directives[currentPos] != ';')
                 {
                     currentDirective.EndPos = currentPos + 1;
                 }
