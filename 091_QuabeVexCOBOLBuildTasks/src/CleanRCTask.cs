@@ -40,6 +40,10 @@ namespace QuabeVex.COBOL.BuildTasks
     private List<string> GetFilesToDelete()
     {
       List<string> filesToDelete = new List<string>();
+      if (this.Inputs == null)
+      {
+        return filesToDelete;
+      }
       foreach (ITaskItem taskItem in this.Inputs)
       {
         if (!String.IsNullOrEmpty(taskItem.ItemSpec))

@@ -207,6 +207,14 @@ namespace QuabeVex.COBOL.BuildTasks.Tests
             Assert.False(File.Exists(Path.Combine(_dir, "obj", "app.res")));
         }
 
+        [Fact]
+        public void CleanRCTask_DoesNothingWithoutResourceScripts()
+        {
+            bool built = _msbuild.Build(_dir, "CleanRCTask", "    <CleanRCTask IntermediateOutputPath=\"obj/\" />");
+
+            Assert.True(built, string.Join("\n", _msbuild.Errors));
+        }
+
         [Theory]
         [InlineData("AnyCPU", "Unknown target platform 'AnyCPU'.")]
         [InlineData("x64", "Cannot determine the path to the resource compiler.")]
