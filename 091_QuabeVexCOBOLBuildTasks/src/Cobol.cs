@@ -97,6 +97,10 @@ namespace QuabeVex.COBOL.BuildTasks
         private object _firstModuleCreationLock = new object();
         // The sync object for add/list to the extra link modules list
         private object _linkModulesLock = new object();
+        // The sync object for the deleted outputs list
+        private object _cobolDeletedLock = new object();
+        // The sync object for the extra outputs and int/gnt lists
+        private object _outputListsLock = new object();
         // The keeping-track list for files processed by the compiler
         private List<string> _cobolCompiled = new List<string>();
 
@@ -1982,7 +1986,10 @@ namespace QuabeVex.COBOL.BuildTasks
                     // and tracker data.
                     if (exitCode != -1 && exitCode < 12) // no error surfaced by Interop
                     {
-                        _cobolCompiled.Add(source.GetMetadata(FULLPATH));
+                        lock (_cobolCompiled)
+                        {
+                            _cobolCompiled.Add(source.GetMetadata(FULLPATH));
+                        }
                         TaskItem[] readTlogs;
                         TaskItem[] writeTlogs;
                         GetTrackerFiles(source, out readTlogs, out writeTlogs);
@@ -2031,12 +2038,15 @@ namespace QuabeVex.COBOL.BuildTasks
                             var targetPath = System.IO.Path.GetFullPath(OutputPath);
                             foreach (var itm in removedOutputs)
                             {
-                                if (_cobolDeleted == null)
+                                lock (_cobolDeletedLock)
                                 {
-                                    _cobolDeleted = new List<string>();
-                                }
+                                    if (_cobolDeleted == null)
+                                    {
+                                        _cobolDeleted = new List<string>();
+                                    }
 
-                                _cobolDeleted.Add(itm.ItemSpec);
+                                    _cobolDeleted.Add(itm.ItemSpec);
+                                }
 
                                 var ext = itm.GetMetadata(EXTENSION);
                                 // A removed .int or .gnt is also listed in OutputPath, where a
@@ -2044,7 +2054,10 @@ namespace QuabeVex.COBOL.BuildTasks
                                 if (String.Equals(ext, ".INT", StringComparison.InvariantCultureIgnoreCase)
                                     || String.Equals(ext, ".GNT", StringComparison.InvariantCultureIgnoreCase))
                                 {
-                                    _cobolDeleted.Add(System.IO.Path.Combine(targetPath, System.IO.Path.GetFileName(itm.ItemSpec)));
+                                    lock (_cobolDeletedLock)
+                                    {
+                                        _cobolDeleted.Add(System.IO.Path.Combine(targetPath, System.IO.Path.GetFileName(itm.ItemSpec)));
+                                    }
                                 }
                             }
                         }
@@ -2221,13 +2234,16 @@ namespace QuabeVex.COBOL.BuildTasks
                     if (this.OutputTypeAsEnum == QuabeVex.COBOL.BuildTasks.OutputType.IntGnt)
                     {
                         var optimize = this.GetAttributeWithDefault(source, "Optimize", this.Optimize);
-                        if (_intgntFiles == null)
+                        lock (_outputListsLock)
                         {
-                            _intgntFiles = new List<ITaskItem>();
-                        }
-                        if (File.Exists(target.ItemSpec))
-                        {
-                            _intgntFiles.Add(new TaskItem(target.ItemSpec));
+                            if (_intgntFiles == null)
+                            {
+                                _intgntFiles = new List<ITaskItem>();
+                            }
+                            if (File.Exists(target.ItemSpec))
+                            {
+                                _intgntFiles.Add(new TaskItem(target.ItemSpec));
+                            }
                         }
                     }
                     return;
@@ -2266,12 +2282,15 @@ namespace QuabeVex.COBOL.BuildTasks
                 var targetExtension = target.GetMetadata(Cobol.EXTENSION); // extension of modules
                 if (this.OutputTypeAsEnum == QuabeVex.COBOL.BuildTasks.OutputType.IntGnt)
                 {
-                    if (_intgntFiles == null)
+                    lock (_outputListsLock)
                     {
-                        _intgntFiles = new List<ITaskItem>();
+                        if (_intgntFiles == null)
+                        {
+                            _intgntFiles = new List<ITaskItem>();
+                        }
+                        // We dont always need to change outputBaseName above, but it wont hurt
+                        _intgntFiles.Add(new TaskItem(Path.GetFullPath(Path.ChangeExtension(outputBaseName, targetExtension))));
                     }
-                    // We dont always need to change outputBaseName above, but it wont hurt
-                    _intgntFiles.Add(new TaskItem(Path.GetFullPath(Path.ChangeExtension(outputBaseName, targetExtension))));
                 }
 
                 // Not empty - get the extra int outputs
@@ -2283,7 +2302,10 @@ namespace QuabeVex.COBOL.BuildTasks
                     extraOutputs.Add(s);
                     if (this.OutputTypeAsEnum == QuabeVex.COBOL.BuildTasks.OutputType.IntGnt)
                     {
-                        _intgntFiles.Add(new TaskItem(Path.GetFullPath(s)));
+                        lock (_outputListsLock)
+                        {
+                            _intgntFiles.Add(new TaskItem(Path.GetFullPath(s)));
+                        }
                     }
                     outputBaseName = inputFile.ReadLine();
                 }
@@ -2322,15 +2344,18 @@ namespace QuabeVex.COBOL.BuildTasks
             var outInfo = new ExtraOutputsInfo(item);
             outInfo.Basename = outputname;
             outInfo.ExtraOutputs = extraOutputs;
-            var index = _extraOutputsList.IndexOf(outInfo);
-            if (index != -1)
+            lock (_outputListsLock)
             {
-                // Item already there - replace
-                _extraOutputsList[index] = outInfo;
-            }
-            else
-            {
-                _extraOutputsList.Add(outInfo);
+                var index = _extraOutputsList.IndexOf(outInfo);
+                if (index != -1)
+                {
+                    // Item already there - replace
+                    _extraOutputsList[index] = outInfo;
+                }
+                else
+                {
+                    _extraOutputsList.Add(outInfo);
+                }
             }
         }
 
@@ -3770,7 +3795,12 @@ namespace QuabeVex.COBOL.BuildTasks
                 {
                     // Run the same link for all additional Output Files
                     files.Remove(targetPath);
-                    foreach (var ext1 in this._extraOutputsList)
+                    ExtraOutputsInfo[] extraOutputsSnapshot;
+                    lock (this._outputListsLock)
+                    {
+                        extraOutputsSnapshot = this._extraOutputsList.ToArray();
+                    }
+                    foreach (var ext1 in extraOutputsSnapshot)
                     {
                         if (ext1.ItemSpec == source.ItemSpec)
                         {
@@ -3792,7 +3822,7 @@ namespace QuabeVex.COBOL.BuildTasks
 
                                 itemOutputPath = Path.Combine(IntermediateOutputPath, exeName);
 
-                                LinkSource(files.ToArray(), itemOutputPath, source);
+                                result = LinkSource(files.ToArray(), itemOutputPath, source) && result;
                                 files.RemoveAt(0);
                             }
                         }
