@@ -1241,7 +1241,7 @@ namespace QuabeVex.COBOL.BuildTasks
         public void RemoveCICS()
         {
             const string keywordPattern = @"\bcicsecm\b";
-            const string optionPattern = keywordPattern + @"\s*[\(""].*[\)""]";
+            const string optionPattern = keywordPattern + @"\s*(\([^)]*\)|""[^""]*"")";
             string directivesString = _commandLine.ToString();
             RemoveDirectives(keywordPattern, optionPattern, directivesString);
         }
