@@ -306,10 +306,10 @@ namespace QuabeVex.COBOL.BuildTasks
                             }
                         }
 
-                        // The file list is written relative to the build's current directory and
-                        // passed to imtkmake as a response file via '@'.
+                        // The file list is written relative to the project directory, where imtkmake
+                        // runs, and passed to imtkmake as a response file via '@'.
                         deployAppFileList = Path.Combine(IntermediateOutputPath, targetCarFile + ".filelist");
-                        using (TextWriter writer = new StreamWriter(deployAppFileList, false, Encoding.Default))
+                        using (TextWriter writer = new StreamWriter(Path.Combine(WorkingDirectory, deployAppFileList), false, Encoding.Default))
                         {
                             foreach (string fileVal in deployAppFileValues)
                             {
