@@ -12,12 +12,12 @@ namespace QuabeVex.COBOL.BuildTasks
         private String _sourcefile;
         private String _serviceName;
 
-        private String ServiceName
+        public String ServiceName
         {
             set { _serviceName = value; }
         }
 
-        private String SourceFile
+        public String SourceFile
         {
             set { _sourcefile = value; }
         }

@@ -137,6 +137,15 @@ namespace QuabeVex.COBOL.BuildTasks.Tests
             Assert.True(built, string.Join("\n", _msbuild.Errors));
             Assert.Contains(_msbuild.Messages, m => m.StartsWith("imtkmake src= service= -generate"));
         }
+
+        [Fact]
+        public void IMTKMake_PassesTheSourceAndServiceToTheGenerator()
+        {
+            bool built = _msbuild.Build(_dir, "IMTKMake", "    <IMTKMake SourceFile=\"orders.cbl\" ServiceName=\"Orders\" />");
+
+            Assert.True(built, string.Join("\n", _msbuild.Errors));
+            Assert.Contains(_msbuild.Messages, m => m.StartsWith("imtkmake src=orders.cbl service=Orders -generate"));
+        }
     
         [Fact]
         public void CreateESDeploymentPkg_GeneratesAPackageForEachServiceDefinition()
