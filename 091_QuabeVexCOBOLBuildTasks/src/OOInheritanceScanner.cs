@@ -418,7 +418,7 @@ namespace QuabeVex.COBOL.BuildTasks
           else
           {
             // 'abc' has length 5, and Substring(1, 3) gives abc.
-            tokens.Add(new COBOLToken() { Type = COBOLTokenType.LITERAL, Value = token.Substring(1, token.Length - 2) });
+            tokens.Add(new COBOLToken() { Type = COBOLTokenType.LITERAL, Value = (token.Length > 1 && token[token.Length - 1] == token[0]) ? token.Substring(1, token.Length - 2) : token.Substring(1) });
           }
         }
         else if (token.Equals(ST_PERIOD))
@@ -557,7 +557,7 @@ namespace QuabeVex.COBOL.BuildTasks
         noMatch = _inheritanceDictionary.TryGetValue(programToFind, out filename);
         if (noMatch)
         {
-          if (names.Contains(filename))
+          if (names.Contains(findSourceName && _sourceDicitionary.TryGetValue(filename, out string seenName) ? seenName : filename))
             noMatch = false;
           else
           {
