@@ -163,8 +163,8 @@ namespace QuabeVex.COBOL.BuildTasks
                 // Both sides are normalised identically before comparing, so dropping
                 // EAGEN/EAGENXML2 directives (with one trailing whitespace and line break) means a
                 // change in their quoted values alone never forces a rebuild.
-                prevOptions = Regex.Replace(prevOptions, "(EAGEN|EAGENXML2)\\(\"(.)*\"\\)(\\s){0,1}(\n|\r|\r\n)?", string.Empty, RegexOptions.IgnoreCase);
-                options = Regex.Replace(options, "(EAGEN|EAGENXML2)\\(\"(.)*\"\\)(\\s){0,1}(\n|\r|\r\n)?", string.Empty, RegexOptions.IgnoreCase);
+                prevOptions = Regex.Replace(prevOptions, "(EAGEN|EAGENXML2)\\(\"(.)*?\"\\)(\\s){0,1}(\n|\r|\r\n)?", string.Empty, RegexOptions.IgnoreCase);
+                options = Regex.Replace(options, "(EAGEN|EAGENXML2)\\(\"(.)*?\"\\)(\\s){0,1}(\n|\r|\r\n)?", string.Empty, RegexOptions.IgnoreCase);
                 // Removes int, gnt, obj and cobidy followed by a quoted value, so a different
                 // output location on its own does not count as an options change.
                 prevOptions = Regex.Replace(prevOptions, "(int|gnt|obj|cobidy)(\\\"(.*?)\\\")", string.Empty, RegexOptions.IgnoreCase);
