@@ -300,12 +300,12 @@ namespace QuabeVex.COBOL.BuildTasks
 
             ITaskItem[] outputs = outputFiles.OutputsForSource(new ITaskItem[] { file });
 
-            // A null outputs result means no outputs were recorded for this source, and the empty
-            // array signals that it must be recompiled to be safe.
+            // A null outputs result means no outputs were recorded for this source, and the source
+            // itself is returned so that it is recompiled to be safe.
             if (outputs == null)
             {
                 // If there were no outputs recorded for this source, recompile to be safe.
-                return new ITaskItem[0];
+                return new ITaskItem[] { file };
             }
             ITaskItem[] excludedPaths = GetExcludedPaths(outputs, target);
             ITrackedInputFiles inputFiles = TrackedFilesProvider.CreateTrackedInputFiles(this, readTlogs, file, excludedPaths, outputFiles, false, hideMissingFiles: true);
@@ -586,6 +586,10 @@ namespace QuabeVex.COBOL.BuildTasks
             {
                 ITrackedOutputFiles outputFiles = TrackedFilesProvider.CreateTrackedOutputFiles(writeTlogs);
                 ITaskItem[] writeOutputs = outputFiles.OutputsForSource(files);
+                if (writeOutputs == null)
+                {
+                    return false;
+                }
 
                 HashSet<string> extCache = new HashSet<string>(extensions, StringComparer.OrdinalIgnoreCase);
 
