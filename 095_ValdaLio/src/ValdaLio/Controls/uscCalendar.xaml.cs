@@ -117,6 +117,11 @@ namespace ValdaLio.Controls
             int vmes = Convert.ToInt32(txtDatMes.Text);
             int vdia = Convert.ToInt32(txtDatDia.Text);
 
+            if (vmes == 13)
+            {
+                vmes = 12;
+            }
+
             return new DateTime(vano, vmes, vdia);
         }
 
@@ -516,7 +521,7 @@ namespace ValdaLio.Controls
                 if (FENSATIXSession.FindKey("USANIIF-W") == "S" && FENSATIXSession.FindKey("EJENIIF-W") == "S")
                 {
                     string ffechaIniNIIF = _dtotblq.getFechaIniNIIF();
-                    DateTime dFechIniEjePar = new DateTime(Convert.ToInt32(ffechaIniNIIF.Substring(0, 4)), Convert.ToInt32(ffechaIniNIIF.Substring(5, 2)), Convert.ToInt32(ffechaIniNIIF.Substring(5, 2)));
+                    DateTime dFechIniEjePar = new DateTime(Convert.ToInt32(ffechaIniNIIF.Substring(0, 4)), Convert.ToInt32(ffechaIniNIIF.Substring(4, 2)), Convert.ToInt32(ffechaIniNIIF.Substring(6, 2)));
 
                     if (dFechIniEjePar > this.getdate())
                     {
@@ -606,7 +611,7 @@ namespace ValdaLio.Controls
             try
             {
                 if (textBox.Text != null)
-                    double.Parse(textBox.Text);
+                    int.Parse(textBox.Text);
                 else
                    double.Parse(textBox.Text.ToString());
             }
@@ -850,7 +855,10 @@ namespace ValdaLio.Controls
 
         private void UserControl_GotKeyboardFocus(object sender, KeyboardFocusChangedEventArgs e)
         {
-            txtDatAno.Focus();
+            if (e.NewFocus == this)
+            {
+                txtDatAno.Focus();
+            }
         }
         #endregion
 
