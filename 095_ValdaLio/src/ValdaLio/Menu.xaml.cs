@@ -93,11 +93,11 @@ namespace ValdaLio
                                             "\n\nPor favor contacte al administrador del sistema." ,"ValdaLio - Permisos insuficientes", MessageBoxButton.OK, MessageBoxImage.Warning);
                 sMsgAlDia = "S";
             }
-            // Aldia.LOG is always deleted at startup. It is recreated empty only when BTNUPD-LK is
+            // Aldia.LOG is deleted at startup when the folder is writable. It is recreated empty only when BTNUPD-LK is
             // not "1" and the folder is writable, so its presence marks this session as up to
             // date.
             sAldia = Convert.ToString(FENSATIXSession.FindKey("RAIZA")).Trim() + "00\\Aldia.LOG";
-            if (File.Exists(sAldia))
+            if (sMsgAlDia != "S" && File.Exists(sAldia))
             {
                 File.Delete(sAldia);
             }
