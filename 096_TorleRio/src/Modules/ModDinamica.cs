@@ -38,6 +38,7 @@ namespace TorleRio.Modules
 
         {
             Stream stream = null;
+            bool excelCargado = false;
             try
             {
                 if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile") == true)
@@ -141,6 +142,7 @@ namespace TorleRio.Modules
                 }
 
                 appResponseExcel = ModFunction.LoadExcel(appResponseExcel);
+                excelCargado = true;
                 if (appResponseExcel.Success == false)
                 {
                     VarGlobal.Cadena = appResponseExcel.Message.Trim();
@@ -255,6 +257,7 @@ namespace TorleRio.Modules
                 }
                 
                 appResponseExcel = ModFunction.CleanUp(appResponseExcel);
+                excelCargado = false;
                 if (appResponseExcel.Success == false)
                 {
                     VarGlobal.Cadena = appResponseExcel.Message.Trim();
@@ -280,6 +283,21 @@ namespace TorleRio.Modules
                 {
                     string strInfo = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), "TorleRio-InterfaseDinamica", "errExcep-" + response.Message);
                     Utils.WriteFileTrace(oWriter1, strInfo);
+                }
+                if (excelCargado)
+                {
+                    try
+                    {
+                        AppResponse2 appResponseCierre = new AppResponse2();
+                        if (VarGlobal.vQuitExcel == "S")
+                        {
+                            appResponseCierre = ModFunction.CloseAndQuitExcel(appResponseCierre);
+                        }
+                        appResponseCierre = ModFunction.CleanUp(appResponseCierre);
+                    }
+                    catch (Exception)
+                    {
+                    }
                 }
                 return response;
             }
