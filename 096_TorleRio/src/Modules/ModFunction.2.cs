@@ -695,13 +695,15 @@ namespace TorleRio.Modules
                 ObjExcel.m_objExcel.Visible = true;
 
                 // The thread culture is briefly switched to Excel's UI language, but the finally
-                // block always restores the original. So SheetName below depends only on the
-                // thread's original culture, not on Excel's language.
+                // block always restores the original. SheetName below follows Excel's language,
+                // or the thread's original culture when that language cannot be read.
                 CultureInfo originalCulture = Thread.CurrentThread.CurrentCulture;
+                CultureInfo excelCulture = originalCulture;
                 try
                 {
                     int lcid = ObjExcel.m_objExcel.LanguageSettings[MsoAppLanguageID.msoLanguageIDUI];
-                    Thread.CurrentThread.CurrentCulture = new CultureInfo(lcid);
+                    excelCulture = new CultureInfo(lcid);
+                    Thread.CurrentThread.CurrentCulture = excelCulture;
                 }
                 catch
                 {
@@ -713,7 +715,7 @@ namespace TorleRio.Modules
 
                 // A culture name starting with "es" gives "Hoja" as the sheet name prefix. Any
                 // other culture gives "Sheet".
-                VarGlobal.SheetName = originalCulture.Name.StartsWith("es") ? "Hoja" : "Sheet";
+                VarGlobal.SheetName = excelCulture.Name.StartsWith("es") ? "Hoja" : "Sheet";
 
                 vModel.strTexto = "Excel detectado correctamente. Versión instalada: " + version;
             }
