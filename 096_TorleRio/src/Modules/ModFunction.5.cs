@@ -239,7 +239,7 @@ namespace TorleRio.Modules
                                             delimiter == ',',              // Comma
                                             delimiter == ' ',              // Space
                                             delimiter != '\t' && delimiter != ';' && delimiter != ',' && delimiter != ' ', // Other
-                                            Type.Missing,                  // Other delimiter char
+                                            (delimiter != '\t' && delimiter != ';' && delimiter != ',' && delimiter != ' ') ? (object)delimiter.ToString() : Type.Missing, // Other delimiter char
                                             Type.Missing,                  // FieldInfo
                                             Type.Missing,                  // TextVisualLayout
                                             ".",                           // DecimalSeparator
