@@ -305,7 +305,7 @@ namespace TorleRio.Modules
                 bool anyData = false;
                 for (int r = 1; r <= rowsUsed; r++)
                 {
-                    var val = ((Microsoft.Office.Interop.Excel.Range)ws.Cells[r, c]).Value2;
+                    var val = ((Microsoft.Office.Interop.Excel.Range)used.Cells[r, c]).Value2;
                     // Cells holding only whitespace count as empty.
                     if (val != null && val.ToString().Trim().Length > 0)
                     {
@@ -324,7 +324,7 @@ namespace TorleRio.Modules
             if (lastNonEmptyCol > 0 && lastNonEmptyCol < colsUsed)
             {
                 // Borrar columnas trailing vacías de forma desplazando a la izquierda
-                Microsoft.Office.Interop.Excel.Range trailing = ws.Range[ws.Cells[1, lastNonEmptyCol + 1], ws.Cells[rowsUsed, colsUsed]];
+                Microsoft.Office.Interop.Excel.Range trailing = ws.Range[used.Cells[1, lastNonEmptyCol + 1], used.Cells[rowsUsed, colsUsed]];
                 // Shifting left removes the blank columns entirely, so they no longer extend the
                 // used range.
                 trailing.Delete(XlDeleteShiftDirection.xlShiftToLeft);
