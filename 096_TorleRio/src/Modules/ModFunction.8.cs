@@ -508,8 +508,9 @@ namespace TorleRio.Modules
             // Sheet names compare case-insensitively, matching how Excel treats duplicates.
             for (int i = 1; i <= wb.Sheets.Count; i++)
             {
-                Excel.Worksheet sh = (Excel.Worksheet)wb.Sheets[i];
-                nombres.Add(sh.Name);
+                object sh = wb.Sheets[i];
+                if (sh is Excel.Worksheet ws) nombres.Add(ws.Name);
+                else if (sh is Excel.Chart ch) nombres.Add(ch.Name);
             }
 
             string candidato = baseName;
