@@ -59,16 +59,16 @@ namespace TorleRio.Modules
                             int r = ur != null ? ur.Rows.Count : 0;
                             int c = ur != null ? ur.Columns.Count : 0;
 
-                            // “Vacío” = A1 vacío y usedrange <= 1x1
-                            if ((r <= 1 && c <= 1) && (ws.Cells[1, 1].Value2 == null))
+                            // “Vacío” = usedrange <= 1x1 y su única celda vacía
+                            if ((r <= 1 && c <= 1) && (ur == null || ur.Cells[1, 1].Value2 == null))
                                 isOrphan = true;
                         }
 
                         // Nombre típico de libro huérfano
                         string nm = w.Name ?? "";
-                        // A name such as Book12.xlsx marks the workbook for closing even when it
-                        // holds data, because this match overrides the emptiness test above.
-                        if (Regex.IsMatch(nm, @"^(Libro1|Book1|Libro\d+|Book\d+)\.xls(x)?$", RegexOptions.IgnoreCase))
+                        // A name such as Book12.xlsx marks the workbook for closing when it has no
+                        // unsaved changes, because this match overrides the emptiness test above.
+                        if (w.Saved && Regex.IsMatch(nm, @"^(Libro1|Book1|Libro\d+|Book\d+)\.xls(x)?$", RegexOptions.IgnoreCase))
                             isOrphan = true;
                     }
                     catch { }

@@ -33,6 +33,8 @@ namespace Microsoft.Office.Interop.Excel
         public Charts Charts { get; }
         public Styles Styles { get; } = new Styles();
         public Connections Connections { get; } = new Connections();
+        /// <summary>Edits are not tracked, so a workbook counts as saved unless the caller says otherwise.</summary>
+        public bool Saved { get; set; } = true;
 
         public object ActiveSheet
         {
