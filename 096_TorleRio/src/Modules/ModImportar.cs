@@ -167,17 +167,17 @@ namespace TorleRio.Modules
                         oTextWriter = new System.IO.StreamWriter(VarGlobal.vPathTempo, true, System.Text.Encoding.GetEncoding("iso-8859-1"));
                         while (!oTextReader.EndOfStream)
                         {
-                            // ReadLine removes the line terminator, so the NewLine and placeholder
-                            // replacements below find nothing to change. Each line gets its own
-                            // CRLF from WriteLine instead.
-                            fileContent = oTextReader.ReadLine();
+                            // LeerRegistro stops only at a CRLF row end and removes it, so the NewLine
+                            // and placeholder replacements below find nothing to change, while bare LF
+                            // breaks inside cells are removed. Each row gets its own CRLF from WriteLine.
+                            fileContent = LeerRegistro(oTextReader);
                             tempChar = System.Convert.ToChar(217).ToString();
                             fileContent = fileContent.Replace(System.Environment.NewLine, tempChar);
                             fileContent = fileContent.Replace("\n", "");
                             fileContent = fileContent.Replace(tempChar, System.Environment.NewLine);
-                            // Unlike the whole-file path, Trim also removes leading and trailing
-                            // tabs, so empty cells at either edge of a row produce no pipes here.
-                            oTextWriter.WriteLine(fileContent.Trim().Replace(",", "").Replace(System.Convert.ToChar(9), '|'));
+                            // Unlike the whole-file path, leading and trailing spaces are trimmed;
+                            // tabs at either edge are kept, so empty edge cells still produce pipes.
+                            oTextWriter.WriteLine(fileContent.Trim(' ').Replace(",", "").Replace(System.Convert.ToChar(9), '|'));
                         }
                         oTextReader.Close(); oTextWriter.Close();
                         Utils.DeleteFile(PathExcelNew.Trim());
@@ -224,6 +224,22 @@ namespace TorleRio.Modules
             }
 
             return response;
+        }
+
+        private static string LeerRegistro(System.IO.StreamReader reader)
+        {
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
+            int c;
+            while ((c = reader.Read()) != -1)
+            {
+                if (c == '\r' && reader.Peek() == '\n')
+                {
+                    reader.Read();
+                    break;
+                }
+                sb.Append((char)c);
+            }
+            return sb.ToString();
         }
     }
 }
