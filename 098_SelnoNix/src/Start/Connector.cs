@@ -203,8 +203,8 @@ namespace SelnoNix.Start
             }
             catch (Exception ex)
             {
-                // After an exception Main returns normally, so the process ends with exit code 0.
-                // The message goes to logName.
+                // After an exception the process ends with AuthorizationError (2), so the caller
+                // does not read it as success. The message goes to logName.
                 string sRutaArchivo = "";
 
                 if (!string.IsNullOrEmpty(NombreArchivoErrorLog))
@@ -218,6 +218,7 @@ namespace SelnoNix.Start
                 }
 
                 traceArchive.Close();
+                Environment.Exit(SelnoNixEnum.ExitCodeEnum.AuthorizationError.GetHashCode());
             }
         }
     }
