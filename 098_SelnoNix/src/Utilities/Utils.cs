@@ -44,6 +44,8 @@ namespace SelnoNix.Utilities
                 string path = AppDomain.CurrentDomain.BaseDirectory;
                 if (!filePath.Trim().Equals(Null.NullString))
                     path = filePath;
+                if (!string.IsNullOrEmpty(fileName))
+                    path = string.Format("{0}\\{1}", path.TrimEnd('\\'), fileName);
                 if (File.Exists(path))
                 {
                     File.Delete(path);
@@ -344,7 +346,7 @@ namespace SelnoNix.Utilities
                 ErrorSolution = RemoveAccentMark(ErrorSolution);
                 Origin = RemoveAccentMark(Origin);
 
-                StreamWriter oWriter = new StreamWriter(FullPathErrores);
+                StreamWriter oWriter = new StreamWriter(FullPathErrores, true);
                 if (ErrorDetail.Contains("|")) // In order to Support Multilines In the TxT File. Needed For validation Errors
                 {
                     string[] Errors = ErrorDetail.Split('|');
