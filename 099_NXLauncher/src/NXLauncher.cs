@@ -75,9 +75,17 @@ namespace NXLauncher
                     return openCommand.Split('"')[1];
                 else
                 {
-                    // An unquoted command is returned whole, including any arguments after the
-                    // executable path.
-                    return openCommand.Split('"')[0];
+                    // An unquoted command is cut after the shortest leading run of words that names
+                    // an existing file; failing that, at the first space.
+                    string[] parts = openCommand.Split(' ');
+                    string candidate = parts[0];
+                    for (int i = 1; i < parts.Length; i++)
+                    {
+                        if (File.Exists(candidate))
+                            return candidate;
+                        candidate += " " + parts[i];
+                    }
+                    return File.Exists(candidate) ? candidate : parts[0];
                 }
             }
             catch

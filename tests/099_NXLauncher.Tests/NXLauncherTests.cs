@@ -46,6 +46,18 @@ namespace NXLauncher.Tests
         }
 
         [Fact]
+        public void UnquotedCommandWithArgumentsStartsItsProgram()
+        {
+            using (var cmd = Registry.ClassesRoot.CreateSubKey(@"K24Test.File\Shell\Open\command")) cmd.SetValue("", Path.Combine(dir, "open.sh") + " %1");
+            string file = Path.Combine(dir, "datos.k24t");
+            File.WriteAllText(file, "");
+
+            Main(file);
+
+            Assert.Equal(file, File.ReadAllText(Path.Combine(dir, "out.txt")).Trim());
+        }
+
+        [Fact]
         public void UnregisteredExtensionStartsNothing()
         {
             Main(Path.Combine(dir, "datos.sinregistro"));
