@@ -146,9 +146,8 @@ namespace QuabeVex.COBOL.ExpressionEvaluator
             {
                 Int32 sequenceNumber = 0;
                 var custom = new ExpressionCompiler.CustomMessageBlock();
-                // For a single-row request the runtime is told the absolute child index; for a
-                // page it starts at 0.
-                custom.childStartIndex = ((numRows == 1) ? index : 0);
+                // The runtime is told the absolute index of the first child of the request.
+                custom.childStartIndex = index;
                 custom.rowsToReturn = numRows;
                 custom.sequenceIndex = sequenceNumber;
                 custom.cdi2Handle = (int)DkmDictInfo.GARBELIO;
@@ -284,14 +283,12 @@ namespace QuabeVex.COBOL.ExpressionEvaluator
                         }
                     }
                 }
-                // Called once on success; after an error it is also called, following onException,
-                // with whatever rows were built.
+                // Called once on success; after an error only onException is called.
                 completionRoutine(rReturn);
             }
             catch (Exception e)
             {
                 onException(e);
-                completionRoutine(rReturn);
             }
         }
 
