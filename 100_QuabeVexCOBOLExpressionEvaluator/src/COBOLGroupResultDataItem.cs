@@ -425,11 +425,17 @@ namespace QuabeVex.COBOL.ExpressionEvaluator
                                         // item's own dictionary info. It is marked alphanumeric
                                         // and expansion-blocked so the child shows the pointed-to
                                         // data and cannot be expanded again.
+                                        var savedSubType = memberDDI.SubType;
+                                        var savedExpansionBlocked = memberDDI.IsExpansionBlocked;
+                                        var savedPointerData = memberDDI.IsPointerData;
                                         memberDDI.SubType = DictSubType.alphanumeric;
                                         memberDDI.IsExpansionBlocked = true;
                                         memberDDI.IsPointerData = true;
 
                                         byteData = new ReadOnlyCollection<byte>(memberDDI.ToByteArray());
+                                        memberDDI.SubType = savedSubType;
+                                        memberDDI.IsExpansionBlocked = savedExpansionBlocked;
+                                        memberDDI.IsPointerData = savedPointerData;
                                     }
                                     else
                                     {
@@ -535,10 +541,8 @@ namespace QuabeVex.COBOL.ExpressionEvaluator
             }
             catch (Exception ex)
             {
-                // The exception is reported first, and then the routine still completes with
-                // whatever results were gathered, so callers that fill missing slots keep working.
+                // The exception is reported, and the error result completes the request.
                 onException(ex);
-                completionRoutine(rVals);
             }
         }
     }
