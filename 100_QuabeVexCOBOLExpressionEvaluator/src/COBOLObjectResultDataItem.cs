@@ -144,7 +144,7 @@ namespace QuabeVex.COBOL.ExpressionEvaluator
                 byte[] inputArray = customMessageBlock.ToByteArray();
                 DkmCustomMessage customMessage = DkmCustomMessage.Create(null, InspectionContext.RuntimeInstance.Process, ProviderComponent.guidCOBOLProviderComponentId, (int)_currentParseFunction, _currentId, inputArray);
                 // The request goes synchronously to a higher component; a null reply produces no
-                // results and the completion routine is not called on that path.
+                // results and the completion routine receives an empty list.
                 DkmCustomMessage cobolDataResult = customMessage.SendHigher();
                 if (cobolDataResult != null)
                 {
@@ -260,9 +260,11 @@ namespace QuabeVex.COBOL.ExpressionEvaluator
                                 }
                             }
                             completionRoutine.Invoke(resultList);
+                            return;
                         }
                     }
                 }
+                completionRoutine.Invoke(resultList);
             }
             catch
             {
