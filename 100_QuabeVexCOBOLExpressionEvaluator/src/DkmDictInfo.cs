@@ -366,14 +366,14 @@ namespace QuabeVex.COBOL.ExpressionEvaluator
         }
 
         /// <summary>
-        /// Copies the whole buffer, so it must hold at least one full record; a shorter buffer
-        /// makes the struct read fail and null is returned.
+        /// Copies one record from the start of the buffer, so it must hold at least one full
+        /// record; a shorter buffer makes the copy fail and null is returned.
         /// </summary>
         public static DkmDictInfo CreateDictInfo(byte[] bytes)
         {
             try
             {
-                var byteCount = bytes.Length;
+                var byteCount = ByteCount;
                 var ptr = Marshal.AllocCoTaskMem(byteCount);
                 Marshal.Copy(bytes, 0, ptr, byteCount);
 
