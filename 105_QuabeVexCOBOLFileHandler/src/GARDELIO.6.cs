@@ -152,12 +152,12 @@ namespace QuabeVex.COBOL.FileHandler
 		private void _MF_PERFORM_544361_841(ref _MF_LCTYPE_3 _MF_LCDATA)
 		{
 			// Scans back from position 260 to find the last non-blank character, which leaves rl
-			// as the trimmed length of the 260-byte name field. The loop has no lower bound, so an
-			// all-blank field runs the index below the start of the field.
+			// as the trimmed length of the 260-byte name field. The loop stops at length 1, so an
+			// all-blank field gives a length of one.
 			rl = 260;
 			while (true)
 			{
-				if (Alphanumeric.CompareAlphaToAllAlpha(_MF_WSBLOCK, 15824 + ((int)rl - 1),
+				if (rl == 1 || Alphanumeric.CompareAlphaToAllAlpha(_MF_WSBLOCK, 15824 + ((int)rl - 1),
 				_MF_LITBLOCK, 0, 1, 1) != 0) break;
 				rl = rl - 1;
 			}
