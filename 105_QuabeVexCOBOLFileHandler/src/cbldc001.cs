@@ -287,6 +287,8 @@ namespace QuabeVex.COBOL.FileHandler {
         private void _MF_PERFORM_423_0(ref _MF_LCTYPE_1 _MF_LCDATA) {
         	// Direction 0 takes the path that collapses repeats and direction 1 the path that only
         	// handles non-printable bytes; any other value produces nothing, so the count is 0.
+        	if (LPOS == 0)
+        		return;
         	switch (_MF_LCDATA.DIRECTION) {
         	case (byte)0x00:
         	  _MF_PERFORM_423_2(ref _MF_LCDATA);

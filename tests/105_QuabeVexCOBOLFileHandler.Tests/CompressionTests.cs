@@ -64,6 +64,27 @@ namespace QuabeVex.COBOL.FileHandler.Tests
             }
         }
 
+        // An input length of zero gives nothing, either way: the byte past the input (here "A")
+        // is not read and written out.
+        [Theory]
+        [InlineData("CBL_DATA_COMPRESS_001", false, 0)]
+        [InlineData("CBL_DATA_COMPRESS_001", false, 1)]
+        public void EmptyInputGivesNothing(string entry, bool wide, byte direction)
+        {
+            RuntimeSessionManager session = new RuntimeSessionManager(false);
+            using (session.Enter())
+            {
+                Reference source = new Reference(Encoding.ASCII.GetBytes("ABC"), 0, 3);
+                Reference target = new Reference(100);
+                object[] args = wide
+                    ? new object[] { source, 0u, target, 100u, direction }
+                    : new object[] { source, (ushort)0, target, (ushort)100, direction };
+                Assert.Equal(0, session.Execute(entry, args));
+                Assert.Equal(0, Convert.ToInt32(args[3]));
+                Assert.Equal(0, target.GetBytes(1)[0]);
+            }
+        }
+
         // A target too small for the result gives status 1; only what fits is written.
         [Theory]
         [InlineData("CBL_DATA_COMPRESS_001", false)]
