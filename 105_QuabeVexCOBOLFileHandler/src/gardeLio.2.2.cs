@@ -450,7 +450,7 @@ namespace QuabeVex.COBOL.FileHandler
 			}
 		}
 		/// <summary>
-		/// Finds the first byte from offset 968 that equals the picture's first byte at 352 and
+		/// Finds the first byte from offset 352 that equals the picture's first byte at 352 and
 		/// overwrites it with a space. akv ends as the count of bytes before it.
 		/// </summary>
 		[System.Runtime.CompilerServices.SpecialName]
@@ -461,16 +461,16 @@ namespace QuabeVex.COBOL.FileHandler
 			/*"347      Perform until DISPMESS-FLDPIC (MF-Quotes-pos + 1:1) = DISPMESS-FLDPIC (1:1)*/
 			for(;;)
 			{
-				// 968 + akv is the current byte, because the +1 and -1 cancel when the one-based
-				// position becomes an offset. Example: with 'a', 'b' and then the delimiter, akv
-				// ends at 2 and byte 970 is blanked.
-				if(!(_MF_LCDATA._MF_LCBLOCK[968 + (int)_MF_LCDATA.akv + 1 - 1] != _MF_LCDATA._MF_LCBLOCK[352]))
+				// 352 + akv is the current byte, because the +1 and -1 cancel when the one-based
+				// position becomes an offset. At akv 0 that is the picture's first byte itself, so
+				// akv stays 0 and byte 352 is blanked.
+				if(!(_MF_LCDATA._MF_LCBLOCK[352 + (int)_MF_LCDATA.akv + 1 - 1] != _MF_LCDATA._MF_LCBLOCK[352]))
 					break;
 				/*"348      MOVE MF-Quotes-Pos + 1 to MF-Quotes-Pos                */
 				_MF_LCDATA.akv = _MF_LCDATA.akv + 1u;
 			}
 			/*"360      MOVE SPACE to DISPMESS-FLDPIC (MF-Quotes-pos + 1:1)       */
-			_MF_LCDATA._MF_LCBLOCK[968 + (int)_MF_LCDATA.akv + 1 - 1] = ((32)) & 0xFF;
+			_MF_LCDATA._MF_LCBLOCK[352 + (int)_MF_LCDATA.akv + 1 - 1] = ((32)) & 0xFF;
 		}
 		/// <summary>
 		/// Byte 3482 is 1 only when me equals 128. Both list-box positions are reset on every call,
