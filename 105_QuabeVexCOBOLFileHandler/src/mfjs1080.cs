@@ -80,14 +80,16 @@ namespace QuabeVex.COBOL.FileHandler
         {
             this.L_000058A6 = ((uint)(1U));
             // Scans the work area from offset 184 one byte at a time while each byte matches the
-            // one-byte literal at offset 54; stops at the first byte that differs.
-            while ((Alphanumeric.CompareAlphaToAllAlpha(this._MF_WSBLOCK, (184 + (((int)(this.L_000058A6)) - 1)), mfjs1080._MF_LITBLOCK, 54, 1, 1) == 0))
+            // one-byte literal at offset 54; stops at the first byte that differs or at the last
+            // byte of the 32-byte field.
+            while ((this.L_000058A6 < 32U)
+                        && (Alphanumeric.CompareAlphaToAllAlpha(this._MF_WSBLOCK, (184 + (((int)(this.L_000058A6)) - 1)), mfjs1080._MF_LITBLOCK, 54, 1, 1) == 0))
             {
                 this.L_000058A6 = ((uint)((this.L_000058A6 + 1U)));
             }
             // Turns the scan position into a length over a 32-byte field: if the first differing
             // byte is at position 5, the four matching bytes are leading and the length is 32 - 5
-            // + 1 = 28. This assumes the scan stops within the field.
+            // + 1 = 28. A field that matches throughout gives a length of 1.
             this.L_000058A6 = ((uint)((((32U - this.L_000058A6))+1)));
         }
         
