@@ -881,9 +881,9 @@ namespace QuabeVex.OpenESQL {
           case 1100:
           case 1101:
             // For national and DBCS text, len counts characters of two bytes each. The byte count
-            // passed to the helper is twice byteLength.
+            // passed to the helper is byteLength.
             byteLength = len * 2;
-            text = Helper.MoveNationalToString(data,dataOffset,byteLength+byteLength,false);
+            text = Helper.MoveNationalToString(data,dataOffset,byteLength,false);
             text = IXLETEC.TrimTrailingSpaces(text);
             rts.sqlasetvstring(daId,varIndex,SQLTYPE,len,text,LoadInt16(ind,indOffset),sessionId);
             break;
@@ -892,7 +892,7 @@ namespace QuabeVex.OpenESQL {
           case 464:
           case 465:
             byteLength = len * 2;
-            text = Helper.MoveDbcsToString(data,dataOffset,byteLength+byteLength);
+            text = Helper.MoveDbcsToString(data,dataOffset,byteLength);
             text = IXLETEC.TrimTrailingSpaces(text);
             rts.sqlasetvstring(daId,varIndex,SQLTYPE,len,text,LoadInt16(ind,indOffset),sessionId);
             break;
@@ -2231,7 +2231,7 @@ namespace QuabeVex.OpenESQL {
           // Copies at most 255 bytes. The terminator goes at messageLength*2-1 when that fits;
           // otherwise it goes at bufferSize-2. With bufferSize 100: a 30-character message puts it
           // at 59, and a 60-character message puts it at 98.
-          Helper.MoveStringToAlpha(buffer,bufferOffset,255,message);
+          Helper.MoveStringToAlpha(buffer,bufferOffset,Math.Min(255,(int)bufferSize),message);
           if(messageLength * 2 < bufferSize)
           {					
             Buffer.BlockCopy(_MF_LITBLOCK,23,buffer,bufferOffset+(messageLength*2-1),1);

@@ -118,6 +118,21 @@ namespace QuabeVex.OpenESQL.Tests
             Assert.Contains(message, Encoding.ASCII.GetString(sqlca, 18, BitConverter.ToInt16(sqlca, 16)));
         }
 
+        /// <summary>The message of the last error is copied into a message buffer of less than 255 bytes.</summary>
+        [Fact]
+        public void ErrorMessageFitsAMessageBufferSmallerThan255Bytes()
+        {
+            byte[] sqlca = new byte[136];
+            byte[] buffer = new byte[100];
+            using (var unit = new QuabeVex.COBOL.RuntimeServices.RunUnit())
+            using (unit.Enter())
+            {
+                Assert.Equal(-19702, ESQLDEMO.Exec(ESQLDEMO.Options("ESQLMSG", '1'), ESQLDEMO.SQLA_EXECIMMD, 1, "SELECT 1", new Reference(sqlca)));
+                ESQL2ADO.adogintp(100, 80, new Reference(sqlca), new Reference(buffer));
+            }
+            Assert.Contains("No connection", Encoding.ASCII.GetString(buffer));
+        }
+
         /// <summary>FACTORY= as the last entry of the connection string, with no ';' after it.</summary>
         [Fact]
         public void ConnectStringEndingInFactoryWithoutSemicolonConnects()
