@@ -175,5 +175,15 @@ namespace TorleRio.Tests
 
             Assert.Contains("Opcion no se ha programado", File.ReadAllText(Directory.GetFiles(dir, "TorleRioError*.txt").Single()));
         }
+
+        [Fact]
+        public void UnknownOperationErrorFileIsJsonNamingTheOperation()
+        {
+            Assert.Equal(1, Run("Otra;" + PathOf("plano0042") + ";" + PathOf("salida") + ";S;S"));
+
+            byte[] error = File.ReadAllBytes(Directory.GetFiles(dir, "TorleRioError*.txt").Single());
+            using (XmlDictionaryReader json = JsonReaderWriterFactory.CreateJsonReader(error, XmlDictionaryReaderQuotas.Max))
+                Assert.Equal("Opcion no se ha programado Otra", XElement.Load(json).Element("resultMessage").Value);
+        }
     }
 }

@@ -54,7 +54,7 @@ namespace TorleRio.Start
                 {
                     // The result file name holds no placeholder, so this Format call leaves it
                     // unchanged and it lands next to the executable.
-                    Utils.WriteFile(@"{""success"":""false"", ""resultMessage"":""Faltan parametros de entrada""}" + args.Length.ToString(), "", string.Format(VarGlobal.resultFileName, ""));
+                    Utils.WriteFile(@"{""success"":""false"", ""resultMessage"":""Faltan parametros de entrada""}", "", string.Format(VarGlobal.resultFileName, ""));
                     Utils.ShowMsg("ERROR: Faltan parametros de entrada", ConnectorEnum.MessageType.Debug);
 
                     if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
@@ -225,7 +225,7 @@ namespace TorleRio.Start
 
                         // The same "no such option" result is written, and the same
                         // NoEnoughParameters exit code used, as for missing parameters.
-                        Utils.WriteFile(@"{""success"":""false"", ""resultMessage"":""Opcion no se ha programado""}" + vFuncionEjecuX.Trim(), TorleRioErrorPath, string.Format(enameFilePath, ""));
+                        Utils.WriteFile(@"{""success"":""false"", ""resultMessage"":""Opcion no se ha programado " + System.Web.HttpUtility.JavaScriptStringEncode(vFuncionEjecuX.Trim()) + @"""}", TorleRioErrorPath, string.Format(enameFilePath, ""));
                         Utils.ShowMsg("ERROR: Opcion no se ha programado " + vFuncionEjecuX.Trim(), ConnectorEnum.MessageType.Debug);
 
                         if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
