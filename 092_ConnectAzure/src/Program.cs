@@ -48,7 +48,7 @@ namespace ConnectAzure
                 {
                     // Formatting resultFileName with an empty argument leaves it unchanged unless
                     // the name contains a {0} placeholder.
-                    Utilities.Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"Faltan parametros de entrada\"}" + args.Length.ToString(), "", string.Format(Models.VarGlobal.resultFileName, ""));
+                    Utilities.Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"Faltan parametros de entrada\"}", "", string.Format(Models.VarGlobal.resultFileName, ""));
                     Utilities.Utils.ShowMsg("ERROR: Faltan parametros de entrada", C.MessageType.Debug);
                     if (Utilities.AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                     {
