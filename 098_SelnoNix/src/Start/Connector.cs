@@ -43,7 +43,7 @@ namespace SelnoNix.Start
                 // NoEnoughParameters (1).
                 if (args.Length < 1)
                 {
-                    Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"Faltan parametros de entrada\"}" + args.Length.ToString(), "", string.Format(logName, ""));
+                    Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"Faltan parametros de entrada\"}", "", string.Format(logName, ""));
                     Utils.ShowMsg("ERROR:Faltan parametros de entrada", SelnoNixEnum.MessageType.Debug, "");
                     if (Utilities.AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                     {
