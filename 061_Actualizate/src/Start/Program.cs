@@ -64,7 +64,7 @@ namespace Actualizate.Start
                 // exits with NoEnoughParameters.
                 if (args.Length < 1)
                 {
-                    Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"Faltan parametros de entrada\"}" + args.Length.ToString(), "", string.Format(VarGlobal.resultFileName, ""));
+                    Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"Faltan parametros de entrada\"}", "", string.Format(VarGlobal.resultFileName, ""));
                     Utils.ShowMsg("ERROR: Faltan parametros de entrada", ConnectorEnum.MessageType.Debug);
 
                     if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
