@@ -39,7 +39,7 @@ namespace FenvoTia
                 // With no arguments this writes the error file and stops.
                 if (args.Length < 1)
                 {
-                    Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"Faltan parametros de entrada\"}"+ args.Length.ToString(), "", string.Format(VarGlobal.resultFileName, ""));
+                    Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"Faltan parametros de entrada\"}", "", string.Format(VarGlobal.resultFileName, ""));
                     Utils.ShowMsg("ERROR: Faltan parametros de entrada", ConnectorEnum.MessageType.Debug, "");
                     oWriterTrace.Close();
                     Environment.Exit(ConnectorEnum.ExitCodeEnum.NoEnoughParameters.GetHashCode());
