@@ -80,9 +80,7 @@ namespace EnvioMail.Start
                 // ErrorPath is still empty at this point.
                 if (args.Length < 1)          //Valida n° de parametros requeridos
                 {
-                    // The argument count is appended after the closing brace, so this result file
-                    // is not valid JSON; readers must allow for that.
-                    Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"Faltan parametros de entrada\"}" + args.Length.ToString(),
+                    Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"Faltan parametros de entrada\"}",
                                         "",
                                         string.Format(VarGlobal.resultFileName, ""));
 
