@@ -41,9 +41,7 @@ namespace LannoNex.Start
                 Utils utils = new Utils();
                 if (args.Length < 1)
                 {
-                    // The argument count is appended after the closing brace, so this log line is
-                    // not valid JSON.
-                    Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"Faltan parametros de entrada\"}" + args.Length.ToString(), "", string.Format(logFileName, (object)""));
+                    Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"Faltan parametros de entrada\"}", "", string.Format(logFileName, (object)""));
                     Utils.ShowMsg("ERROR:Faltan parametros de entrada", ConnectorEnum.MessageType.Debug, "");
                     if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                     {
