@@ -45,7 +45,7 @@ namespace DianXML
                 // parámetros recibidos ------> [1]=3 [2]=53 [3]=verror.txt [4]=145  [1]=03 [2]=3 [3]=194 [4]=ASUS 
                 if (args.Length < 1)
                 {
-                    Utils.WriteFile(@"{""success"":""false"", ""resultMessage"":""Faltan parametros de entrada""}" + args.Length, "", string.Format(VarGlobal.resultFileName, ""));
+                    Utils.WriteFile(@"{""success"":""false"", ""resultMessage"":""Faltan parametros de entrada""}", "", string.Format(VarGlobal.resultFileName, ""));
                     Utils.ShowMsg("ERROR: Faltan parametros de entrada", ConnectorEnum.MessageType.Debug, "");
                 }
                 Utils.ShowMsg(string.Concat("PROGRAM-4: ", string.Concat(args)), ConnectorEnum.MessageType.Debug, "");
