@@ -59,9 +59,7 @@ namespace eConnectorPeru.Start
                 // because ErrorPath has not been derived yet.
                 if (args.Length < 1)
                 {
-                    // The argument count is appended after the closing brace, so this file content
-                    // is not valid JSON on its own.
-                    Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"Faltan parametros de entrada\"}" + args.Length.ToString(), "", string.Format(VarGlobal.resultFileName, ""));
+                    Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"Faltan parametros de entrada\"}", "", string.Format(VarGlobal.resultFileName, ""));
                     Utils.ShowMsg("ERROR: Faltan parametros de entrada", ConnectorEnum.MessageType.Debug, "");
                     
 
@@ -213,9 +211,7 @@ namespace eConnectorPeru.Start
                         {
                             enameFilePath = VarGlobal.resultFileName;
                         }
-                       // The operation name is appended after the closing brace, so this file
-                       // content is not valid JSON on its own.
-                       Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"Opcion no se ha programado\"}" + vFuncionEjecuX.Trim(), eConnectorPeruErrorPath, string.Format(enameFilePath, ""));
+                       Utils.WriteFile("{\"success\":\"false\", \"resultMessage\":\"Opcion no se ha programado " + System.Web.HttpUtility.JavaScriptStringEncode(vFuncionEjecuX.Trim()) + "\"}", eConnectorPeruErrorPath, string.Format(enameFilePath, ""));
                         Utils.ShowMsg("ERROR: Opcion no se ha programado " + vFuncionEjecuX.Trim(), ConnectorEnum.MessageType.Debug, "");
                         if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                         {
