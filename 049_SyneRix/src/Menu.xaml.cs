@@ -113,11 +113,11 @@ namespace SyneRix
                 sMsgAlDia = "S";
             }
 
-            // The Aldia marker from the last run is always removed at start-up. It is recreated
+            // The Aldia marker from the last run is removed at start-up when the folder is writable. It is recreated
             // below only when the update button is turned off by BTNUPD-LK and the folder is
             // writable.
             sAldia = Convert.ToString(FENSATIXSession.FindKey("RAIZA")).Trim() + "00\\Aldia.LOG";
-            if (File.Exists(sAldia))
+            if (sMsgAlDia != "S" && File.Exists(sAldia))
             {
                 File.Delete(sAldia);
             }
