@@ -161,9 +161,10 @@ namespace DianXML
                     FensatixXMLErrorPath = Path.GetDirectoryName(VarGlobal.ErrorPath);
 
                 // ErrorPath is never assigned in this program, so the error text normally lands in
-                // Result.txt in the executable folder. The process then ends with exit code 0.
+                // Result.txt in the executable folder. The process then ends with LoadDocumentException.
                 Utils.WriteFile(ex1.Message, FensatixXMLErrorPath, string.Format(VarGlobal.resultFileName, ""));
                 Utils.ShowMsg("ERROR: PROGRAM-3 -> " + ex1.Message, ConnectorEnum.MessageType.Debug, "");
+                Environment.Exit(ConnectorEnum.ExitCodeEnum.LoadDocumentException.GetHashCode());
             }
         }        
     }
