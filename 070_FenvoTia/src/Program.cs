@@ -105,13 +105,14 @@ namespace FenvoTia
             }
             catch (Exception ex)
             {
-                // The catch block writes the raw exception message (not JSON) and never closes the
-                // trace writer or sets an exit code.
+                // The catch block writes the raw exception message (not JSON), never closes the
+                // trace writer, and ends the process with LoadDocumentException.
                 FensatixXMLErrorPath = "";
                 if (!string.IsNullOrEmpty(VarGlobal.ErrorPath))
                     FensatixXMLErrorPath = Path.GetDirectoryName(VarGlobal.ErrorPath);
                 Utils.WriteFile(ex.Message, FensatixXMLErrorPath, VarGlobal.resultFileName);
                 Utils.ShowMsg("ERROR: PROGRAM-3 -> " + ex.Message, ConnectorEnum.MessageType.Debug, "");
+                Environment.Exit(ConnectorEnum.ExitCodeEnum.LoadDocumentException.GetHashCode());
             }
         }
 
