@@ -42,6 +42,7 @@ namespace TorleRio.Modules
         public static AppResponse1 ExportarInterfase(AppResponse1 response, StreamWriter oWriter1)
         {
             Stream stream = null;
+            bool excelCargado = false;
             try
             {
                 Utils.ShowMsg("Ingreso a ExportarInterfase ", ConnectorEnum.MessageType.Debug, "");
@@ -198,6 +199,7 @@ namespace TorleRio.Modules
                 }
                 Utils.ShowMsg("Paso 03: Carga objeto LoadExcel, inicia generación de excel", ConnectorEnum.MessageType.Debug, "");
                 responseWrite = ModFunction.LoadExcel(responseWrite);
+                excelCargado = true;
                 if (!responseWrite.Success)
                 {
                     VarGlobal.Cadena = responseWrite.Message.Trim();
@@ -430,6 +432,7 @@ namespace TorleRio.Modules
                     }
                 }
                 responseWrite = ModFunction.CleanUp(responseWrite);
+                excelCargado = false;
                 if (!responseWrite.Success)
                 {
                     VarGlobal.Cadena = responseWrite.Message.Trim();
@@ -456,6 +459,21 @@ namespace TorleRio.Modules
                 {
                     string msg = $"{DateTime.Now.ToString("HH:mm:ss")} => title:{"TorleRio-ExportarInterfase"} -- msg:{"errExcep-" + response.Message}";
                     Utils.WriteFileTrace(oWriter1, msg);
+                }
+                if (excelCargado)
+                {
+                    try
+                    {
+                        AppResponse2 appResponseCierre = new AppResponse2();
+                        if (VarGlobal.vQuitExcel == "S")
+                        {
+                            appResponseCierre = ModFunction.CloseAndQuitExcel(appResponseCierre);
+                        }
+                        appResponseCierre = ModFunction.CleanUp(appResponseCierre);
+                    }
+                    catch (Exception)
+                    {
+                    }
                 }
                 // Returning inside the catch block still runs the finally block.
                 return response;
