@@ -48,6 +48,7 @@ namespace TorleRio.Modules
 
             System.IO.StreamReader oTextReader = null;
             System.IO.StreamWriter oTextWriter = null;
+            bool excelCargado = false;
             try
             {
                 if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile") == true)
@@ -69,6 +70,7 @@ namespace TorleRio.Modules
                 responseCL = ModFunction.GetSymbolSeparator(responseCL);
                 if (!responseCL.Success) { VarGlobal.Cadena = responseCL.Message.Trim(); ExitCode = responseCL.ExitCode; ModFunction.HandleError(VarGlobal.Cadena, ExitCode, oWriter1); }
                 responseCL = ModFunction.LoadExcel(responseCL);
+                excelCargado = true;
                 if (!responseCL.Success) { VarGlobal.Cadena = responseCL.Message.Trim(); ExitCode = responseCL.ExitCode; ModFunction.HandleError(VarGlobal.Cadena, ExitCode, oWriter1); }
                 responseCL = ModFunction.FileOpen(VarGlobal.vPathExcel, responseCL);
                 if (!responseCL.Success) { VarGlobal.Cadena = responseCL.Message.Trim(); ExitCode = responseCL.ExitCode; ModFunction.HandleError(VarGlobal.Cadena, ExitCode, oWriter1); }
@@ -103,6 +105,7 @@ namespace TorleRio.Modules
                     if (!responseCL.Success) { VarGlobal.Cadena = responseCL.Message.Trim(); ExitCode = responseCL.ExitCode; ModFunction.HandleError(VarGlobal.Cadena, ExitCode, oWriter1); }
                 }
                 responseCL = ModFunction.CleanUp(responseCL);
+                excelCargado = false;
                 if (!responseCL.Success) { VarGlobal.Cadena = responseCL.Message.Trim(); ExitCode = responseCL.ExitCode; ModFunction.HandleError(VarGlobal.Cadena, ExitCode, oWriter1); }
 
                 // Check that SaveAs produced the .txt before reading it. intOpenExc is set to 1
@@ -153,6 +156,21 @@ namespace TorleRio.Modules
             }
             catch (Exception e)
             {
+                if (excelCargado)
+                {
+                    try
+                    {
+                        AppResponse2 appResponseCierre = new AppResponse2();
+                        if (VarGlobal.vQuitExcel == "S")
+                        {
+                            appResponseCierre = ModFunction.CloseAndQuitExcel(appResponseCierre);
+                        }
+                        appResponseCierre = ModFunction.CleanUp(appResponseCierre);
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
                 response.Message = "";
                 response.ExitCode = ConnectorEnum.ExitCodeEnum.OK.GetHashCode();
                 response.Success = true;
