@@ -707,10 +707,10 @@ namespace QuabeVex.Modernization.IxsalioGen {
         }
         
         public bool HasBitmapStyle() {
-            if ((this.StyleSpecified && this.Style.ItemsElementName.Contains(ItemsChoiceType1.BitMap))) {
+            if ((this.StyleSpecified && this.Style.ItemsElementName != null && this.Style.ItemsElementName.Contains(ItemsChoiceType1.BitMap))) {
                 return true;
             }
-            if (this.ControlPropertiesSpecified) {
+            if (this.ControlPropertiesSpecified && this.ControlProperties.ItemsElementName != null) {
                 if ((this.ControlProperties.ItemsElementName.Contains(ItemsChoiceType2.Bitmaphandle) 
                             || this.ControlProperties.ItemsElementName.Contains(ItemsChoiceType2.Bitmapnumber))) {
                     return true;
