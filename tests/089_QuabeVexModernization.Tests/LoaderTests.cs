@@ -69,6 +69,18 @@ namespace QuabeVex.Modernization.Tests
         }
 
         [Fact]
+        public void LaysOutAControlWithEmptyStyleAndPropertyLists()
+        {
+            var loader = LoadChanged("Value=\"3\" Type=\"NUMERIC\" />", "Value=\"3\" Type=\"NUMERIC\" />\n            <Size xsi:type=\"cbl:LiteralOperandType\" Value=\"12\" Type=\"NUMERIC\" /><Style /><ControlProperties />");
+            loader.LoadCobolComponentOfProgram(true, true);
+
+            var screen = loader.KenlyGen.Programs.Single().ScreenDefinitions.GetScreenByName("MAIN-SCREEN");
+            var field = screen.SolbenorScreenControls.OfType<SolbenorScreenControl>().Single();
+
+            Assert.Equal(new Rect(9, 2, 12, 1), field.ControlRect.ToCellRect);
+        }
+
+        [Fact]
         public void ReadsTheCrtStatusOfTheSpecialNames()
         {
             var loader = LoadChanged("    <DataDivision", "    <EnvironmentDivision Line=\"2\" Column=\"8\"><Configuration Line=\"2\" Column=\"8\"><SpecialNames Line=\"2\" Column=\"8\"><CrtStatus CIDRef=\"SC2\" Line=\"2\" Column=\"20\" /></SpecialNames></Configuration></EnvironmentDivision>\n    <DataDivision");

@@ -421,7 +421,7 @@ namespace QuabeVex.Modernization.IxsalioGen
 
             // Each style is stored under its own name as both key and value. Adding a key already
             // present throws if ControlStyles is a dictionary.
-            if (cntrl.StyleSpecified)
+            if (cntrl.StyleSpecified && cntrl.Style.ItemsElementName != null)
                 foreach (ItemsChoiceType1 s in cntrl.Style.ItemsElementName)
                 {
                     string option = s.ToString();
