@@ -492,7 +492,7 @@ namespace QuabeVex.Modernization.KenlyGen
             // The totals are checked in a fixed order: missing copybooks, then undeclared
             // operands, then other serious errors. The first failure decides the code, so a file
             // with both missing copybooks and undeclared operands reports MissingCopybooks.
-            if (!KenlyErr.Totals.MissingCopybooksSpecified)
+            if (KenlyErr.Totals == null || !KenlyErr.Totals.MissingCopybooksSpecified)
             {
                 Exception = new LoaderException(Properties.Resources.KenlyErrUnreadable 
                             + MakePathRelative(MyKenlyErrPathName));
