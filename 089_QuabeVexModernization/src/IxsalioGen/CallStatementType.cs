@@ -328,7 +328,7 @@ namespace QuabeVex.Modernization.IxsalioGen {
             OperandType parm = null;
             moveRtn = null;
             System.Collections.Generic.IEnumerable<StatementType> things = FindStatementsAfter();
-            if (things != null) {
+            if (things != null && MyModule().ReturnCodeDataItem != null) {
                 System.Collections.Generic.IEnumerator<StatementType> thingsEnumr = things.GetEnumerator();
                 bool found = false;
                 string rtnItem = MyModule().ReturnCodeDataItem.CID;
