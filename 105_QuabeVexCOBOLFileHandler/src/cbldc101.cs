@@ -288,6 +288,8 @@ namespace QuabeVex.COBOL.FileHandler {
         /// Direction 0 and 1 take the two paths; any other value leaves the output untouched.
         /// </summary>
         private void _MF_PERFORM_423_0(ref _MF_LCTYPE_1 _MF_LCDATA) {
+        	if (LPOS == 0)
+        		return;
         	switch (_MF_LCDATA.DIRECTION) {
         	case (byte)0x00:
         	  _MF_PERFORM_423_2(ref _MF_LCDATA);

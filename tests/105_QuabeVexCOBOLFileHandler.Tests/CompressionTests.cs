@@ -69,6 +69,8 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         [Theory]
         [InlineData("CBL_DATA_COMPRESS_001", false, 0)]
         [InlineData("CBL_DATA_COMPRESS_001", false, 1)]
+        [InlineData("CBL_DATA_COMPRESS_101", true, 0)]
+        [InlineData("CBL_DATA_COMPRESS_101", true, 1)]
         public void EmptyInputGivesNothing(string entry, bool wide, byte direction)
         {
             RuntimeSessionManager session = new RuntimeSessionManager(false);
