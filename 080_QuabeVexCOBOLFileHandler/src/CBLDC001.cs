@@ -398,6 +398,10 @@ namespace QuabeVex.COBOL.FileHandler
         {
             // Modes other than 0 and 1 write nothing. The call then reports length 0 with status
             // 0.
+            if (_MF_LCDATA.inputSize == 0u)
+            {
+                return;
+            }
             switch (_MF_LCDATA.mode)
             {
                 case 0:

@@ -73,5 +73,26 @@ namespace QuabeVex.COBOL.FileHandler.Tests
                 Assert.Equal(new byte[6], target.GetBytes(6));
             }
         }
+
+        // CBLDC001's entry ft and cbldc101's gk: an input length of zero gives nothing, either
+        // way; the byte past the input (here "A") is not read and written out.
+        [Theory]
+        [InlineData("ft", false, 0)]
+        [InlineData("ft", false, 1)]
+        public void EmptyInputGivesNothing(string entry, bool wide, byte mode)
+        {
+            RuntimeSessionManager session = new RuntimeSessionManager(false);
+            using (session.Enter())
+            {
+                Reference source = new Reference(Encoding.ASCII.GetBytes("ABC"), 0, 3);
+                Reference target = new Reference(100);
+                object[] args = wide
+                    ? new object[] { source, 0u, target, 100u, mode }
+                    : new object[] { source, (ushort)0, target, (ushort)100, mode };
+                Assert.Equal(0, session.Execute(entry, args));
+                Assert.Equal(0, Convert.ToInt32(args[3]));
+                Assert.Equal(0, target.GetBytes(1)[0]);
+            }
+        }
     }
 }
