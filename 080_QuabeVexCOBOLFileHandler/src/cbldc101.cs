@@ -364,6 +364,9 @@ namespace QuabeVex.COBOL.FileHandler {
         /// </summary>
         [SpecialName]
         private void _MF_PERFORM_346_0(ref _MF_LCTYPE_1 _MF_LCDATA) {
+            if ((_MF_LCDATA.sourceSize == 0)) {
+                return;
+            }
             byte _MF_E_1 = _MF_LCDATA.mode;
             if ((_MF_E_1 == 0)) {
                 this._MF_PERFORM_346_1(ref _MF_LCDATA);

@@ -79,6 +79,8 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         [Theory]
         [InlineData("ft", false, 0)]
         [InlineData("ft", false, 1)]
+        [InlineData("gk", true, 0)]
+        [InlineData("gk", true, 1)]
         public void EmptyInputGivesNothing(string entry, bool wide, byte mode)
         {
             RuntimeSessionManager session = new RuntimeSessionManager(false);
