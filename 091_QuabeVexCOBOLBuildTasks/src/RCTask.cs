@@ -133,6 +133,10 @@ namespace QuabeVex.COBOL.BuildTasks
       }
 
       bool isExecutionSuccessful = true;
+      if (this.Inputs == null)
+      {
+        return isExecutionSuccessful;
+      }
 
       // The list is replaced on every run, so outputs from an earlier Execute are not carried
       // over.
