@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using WebServices;
 using Xunit;
 
@@ -82,6 +83,18 @@ namespace EnvioMail.Tests
         public void MissingFieldsEndInTheExceptionExit()
         {
             Assert.NotEqual(0, Run("History|900123456"));
+        }
+
+        [Fact]
+        public void TheDailyTraceKeepsTheMessagesOfEveryRun()
+        {
+            string trace = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, DateTime.Now.ToString("yyyy_MM_dd") + "_trace.txt");
+            File.Delete(trace);
+
+            Assert.Equal(3, Run("History|900123456|GetExternalSendId|PYME-1-000000000|" + root + "resp.txt"));
+            Assert.Equal(3, Run("History|900123456|GetExternalSendId|PYME-1-000000000|" + root + "resp.txt"));
+
+            Assert.Equal(2, File.ReadAllLines(trace).Count(l => l.Contains("msg:Solicitando Historial de correos enviados")));
         }
     }
 }
