@@ -191,9 +191,8 @@ namespace eConnectorPeru.Utilities
             {
                 string traceFileName = string.Format("{0}_trace.txt", DateTime.Now.ToString("yyyy_MM_dd"));
                 string traceMessage = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), boxTitle, strMessage);
-                // WriteFile overwrites, so each call replaces the day's trace file in the
-                // application folder with this single line.
-                WriteFile(traceMessage, "", traceFileName);
+                // The daily trace is appended to, one line per message.
+                File.AppendAllText(string.Format("{0}\\{1}", AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\'), traceFileName), traceMessage + Environment.NewLine);
             }
         }
 
