@@ -12,7 +12,7 @@ namespace eConnectorPeru.Language
             {
                 if (value.Equals("es-ES") || value.Equals("us-EN"))
                     _LanguageFullCode = value;
-                _LanguageCode = value.Substring(0, 2).ToUpper();
+                _LanguageCode = value.Equals("us-EN") ? "EN" : value.Substring(0, 2).ToUpper();
             }
         }
 
