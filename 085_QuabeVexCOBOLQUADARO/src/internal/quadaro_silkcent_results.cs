@@ -704,8 +704,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal
         /// <summary>
         /// Copies the open input file into the report record by record. The status byte at 256648
         /// is checked: a value of 49 ends the loop, and values below it write the record. A higher
-        /// status neither writes nor ends the loop, so the loop relies on the file handler reaching
-        /// 49.
+        /// status writes nothing and also ends the loop.
         /// </summary>
         private void _MF_PERFORM_1261562_25(ref _MF_LCTYPE_1 _MF_LCDATA)
         {
@@ -743,6 +742,10 @@ namespace QuabeVex.COBOL.QUADARO.@internal
                         _MF_PERFORM_1261562_22(ref _MF_LCDATA);
                         WriteOutputRecord(ref _MF_LCDATA);
                     }
+                }
+                else
+                {
+                    outpg = 2;
                 }
             }
             Alphanumeric.MoveAlphaToAlpha(_MF_LITBLOCK, 125, ws, 63496, 10, 63488);
