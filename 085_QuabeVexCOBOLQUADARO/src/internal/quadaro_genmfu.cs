@@ -769,8 +769,8 @@ namespace QuabeVex.COBOL.QUADARO.@internal
             while (QuabeVex.COBOL.Program.Alphanumeric.CompareAlphaToAllAlpha(_MF_WSBLOCK, 63496, _MF_LITBLOCK, 376, RecordLength, 1) != 0)
             {
                 CallInputFileHandler(245, ref _MF_LCDATA);
-                // Statuses above '1' are neither processed nor stop the loop; only status '0'
-                // lines are checked for the comment prefix.
+                // Statuses above '1' end the loop as '1' does; only status '0' lines are checked
+                // for the comment prefix.
                 if (49 >= _MF_WSBLOCK[InputFcd])
                 {
                     if (49 == _MF_WSBLOCK[InputFcd])
@@ -787,6 +787,11 @@ namespace QuabeVex.COBOL.QUADARO.@internal
                         QuabeVex.COBOL.Program.CompX.Store32bitU(1U, _MF_WSBLOCK, OutputFcd + 62, 2);
                         CallOutputFileHandler(243, ref _MF_LCDATA);
                     }
+                }
+                else
+                {
+                    QuabeVex.COBOL.Program.Alphanumeric.InitBlock(_MF_WSBLOCK, 63496, (Byte)32, RecordLength);
+                    _MF_WSBLOCK[127072] = 121;
                 }
             }
         }
@@ -997,6 +1002,11 @@ namespace QuabeVex.COBOL.QUADARO.@internal
                         System.Buffer.BlockCopy(_MF_WSBLOCK, 63496, _MF_WSBLOCK, 0, RecordLength);
                         _MF_PERFORM_1261562_10(ref _MF_LCDATA);
                     }
+                }
+                else
+                {
+                    QuabeVex.COBOL.Program.Alphanumeric.InitBlock(_MF_WSBLOCK, 63496, (Byte)32, RecordLength);
+                    _MF_WSBLOCK[127072] = 121;
                 }
             }
         }
