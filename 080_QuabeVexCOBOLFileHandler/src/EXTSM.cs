@@ -197,11 +197,12 @@ namespace QuabeVex.COBOL.FileHandler
             if (Display.IsNumericU(_MF_LCDATA._MF_LCBLOCK, 166, 1))
             {
                 // Looks up a 16-byte table at 320 using the digit at 166 (value + 1 - 1 keeps the
-                // 1-based COBOL subscript); 255 there selects the paired table at 336.
+                // 1-based COBOL subscript); 255 there selects the paired table at 336, indexed by the
+                // second status byte at 167.
                 if (_MF_MEMBLOCK[320 + (int)(Display.Load32bitU(_MF_LCDATA._MF_LCBLOCK, 166, 1) + 1 - 1)] == 255)
                 {
                     // COBOL       : MOVE internal
-                    Comp5.Store32bit(_MF_MEMBLOCK[336 + (int)(Display.Load32bitU(_MF_LCDATA._MF_LCBLOCK, 166, 1) + 1 - 1)], _MF_LCDATA._MF_LCBLOCK, 36);
+                    Comp5.Store32bit(_MF_MEMBLOCK[336 + (int)(Display.Load32bitU(_MF_LCDATA._MF_LCBLOCK, 167, 1) + 1 - 1)], _MF_LCDATA._MF_LCBLOCK, 36);
                     // COBOL       : End-MOVE
                 }
                 else
