@@ -45,7 +45,7 @@ namespace DianXML
                 // parámetros recibidos ------> [1]=3 [2]=53 [3]=verror.txt [4]=145  [1]=03 [2]=3 [3]=194 [4]=ASUS 
                 if (args.Length < 1)
                 {
-                    Utils.WriteFile(@"{""success"":""false"", ""resultMessage"":""Faltan parametros de entrada""}" + args.Length, "", string.Format(VarGlobal.resultFileName, ""));
+                    Utils.WriteFile(@"{""success"":""false"", ""resultMessage"":""Faltan parametros de entrada""}", "", string.Format(VarGlobal.resultFileName, ""));
                     Utils.ShowMsg("ERROR: Faltan parametros de entrada", ConnectorEnum.MessageType.Debug, "");
                 }
                 Utils.ShowMsg(string.Concat("PROGRAM-4: ", string.Concat(args)), ConnectorEnum.MessageType.Debug, "");
@@ -161,9 +161,10 @@ namespace DianXML
                     FensatixXMLErrorPath = Path.GetDirectoryName(VarGlobal.ErrorPath);
 
                 // ErrorPath is never assigned in this program, so the error text normally lands in
-                // Result.txt in the executable folder. The process then ends with exit code 0.
+                // Result.txt in the executable folder. The process then ends with LoadDocumentException.
                 Utils.WriteFile(ex1.Message, FensatixXMLErrorPath, string.Format(VarGlobal.resultFileName, ""));
                 Utils.ShowMsg("ERROR: PROGRAM-3 -> " + ex1.Message, ConnectorEnum.MessageType.Debug, "");
+                Environment.Exit(ConnectorEnum.ExitCodeEnum.LoadDocumentException.GetHashCode());
             }
         }        
     }

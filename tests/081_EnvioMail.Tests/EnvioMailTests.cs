@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using WebServices;
 using Xunit;
 
@@ -62,6 +63,13 @@ namespace EnvioMail.Tests
             Assert.False(File.Exists(root + "respHA.txt"));
         }
 
+        [Fact]
+        public void AnHttpErrorOfTheHistoryServiceEndsInTheLoadDocumentExit()
+        {
+            // An unknown function goes to the balance service, which answers 404.
+            Assert.Equal(5, Run("History|900123456|GetNothing|PYME-1-000000000|" + root + "resp.txt"));
+        }
+
         [Theory]
         [InlineData("EMail||juan@example.com|Factura||||cuerpo|1,2")]
         [InlineData("History|900123456||ID|{0}resp.txt")]
@@ -75,6 +83,18 @@ namespace EnvioMail.Tests
         public void MissingFieldsEndInTheExceptionExit()
         {
             Assert.NotEqual(0, Run("History|900123456"));
+        }
+
+        [Fact]
+        public void TheDailyTraceKeepsTheMessagesOfEveryRun()
+        {
+            string trace = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, DateTime.Now.ToString("yyyy_MM_dd") + "_trace.txt");
+            File.Delete(trace);
+
+            Assert.Equal(3, Run("History|900123456|GetExternalSendId|PYME-1-000000000|" + root + "resp.txt"));
+            Assert.Equal(3, Run("History|900123456|GetExternalSendId|PYME-1-000000000|" + root + "resp.txt"));
+
+            Assert.Equal(2, File.ReadAllLines(trace).Count(l => l.Contains("msg:Solicitando Historial de correos enviados")));
         }
     }
 }

@@ -34,6 +34,26 @@ namespace QuabeVex.Modernization.Tests
         }
 
         [Fact]
+        public void TheWidthBetweenTwoEdgesCountsBothEdges()
+        {
+            var left = new SolbenorScalarPosition(5, SolbenorScalar.Units.Cells, 8);
+            var right = new SolbenorScalarPosition(14, SolbenorScalar.Units.Cells, 8);
+
+            Assert.Equal(10, right.Difference(left).Value);
+        }
+
+        [Fact]
+        public void TheRightEdgeOfARelativeControlFollowsItsWidth()
+        {
+            // COL + 2 after a control at column 5: column 7, so 10 cells wide ends at 16.
+            var left = new SolbenorScalarPosition(2, SolbenorScalar.Units.Cells, 8, SolbenorScalar.PlusMinus.Plus);
+            left.FinalizePositionUsingPlusMinus(new SolbenorScalarPosition(5, SolbenorScalar.Units.Cells, 8));
+            var rect = new SolbenorRect(left, new SolbenorScalarPosition(3, SolbenorScalar.Units.Cells, 8), new SolbenorScalarSize(10, SolbenorScalar.Units.Cells, 8), new SolbenorScalarSize(1, SolbenorScalar.Units.Cells, 8));
+
+            Assert.Equal(16, rect.Right.Value);
+        }
+
+        [Fact]
         public void LaysOutTheControlsOfALegacyScreen()
         {
             Common.OutputPane = new StringWriter();
@@ -49,6 +69,31 @@ namespace QuabeVex.Modernization.Tests
         }
 
         [Fact]
+        public void LaysOutAControlWithEmptyStyleAndPropertyLists()
+        {
+            var loader = LoadChanged("Value=\"3\" Type=\"NUMERIC\" />", "Value=\"3\" Type=\"NUMERIC\" />\n            <Size xsi:type=\"cbl:LiteralOperandType\" Value=\"12\" Type=\"NUMERIC\" /><Style /><ControlProperties />");
+            loader.LoadCobolComponentOfProgram(true, true);
+
+            var screen = loader.KenlyGen.Programs.Single().ScreenDefinitions.GetScreenByName("MAIN-SCREEN");
+            var field = screen.SolbenorScreenControls.OfType<SolbenorScreenControl>().Single();
+
+            Assert.Equal(new Rect(9, 2, 12, 1), field.ControlRect.ToCellRect);
+        }
+
+        [Fact]
+        public void ReadsTheCrtStatusOfTheSpecialNames()
+        {
+            var loader = LoadChanged("    <DataDivision", "    <EnvironmentDivision Line=\"2\" Column=\"8\"><Configuration Line=\"2\" Column=\"8\"><SpecialNames Line=\"2\" Column=\"8\"><CrtStatus CIDRef=\"SC2\" Line=\"2\" Column=\"20\" /></SpecialNames></Configuration></EnvironmentDivision>\n    <DataDivision");
+
+            Assert.Equal(Loader.ReturnCode.KenlyGenReady, loader.LoadCobolComponentOfProgram(true, true));
+
+            var specialNames = ((CobolModuleType)loader.KenlyGen.Programs.Single()).EnvironmentDiv.Configuration.SpecialNames;
+            Assert.Equal("SC2", specialNames.CrtStatus.CIDRef);
+            Assert.False(specialNames.CursorSpecified);
+            Assert.True(specialNames.HasEntries());
+        }
+
+        [Fact]
         public void AMissingErrorFileMakesTheModelUnreadable()
         {
             Common.OutputPane = new StringWriter();
@@ -57,6 +102,19 @@ namespace QuabeVex.Modernization.Tests
             Assert.Equal(Loader.ReturnCode.KenlyErrUnReadable, loader.LoadCobolComponentOfProgram(true, true));
             Assert.Null(loader.KenlyGen);
             Assert.StartsWith("The parse output is missing: ", loader.Exception.Message);
+        }
+
+        // Loads a copy of CUSTPROG whose model text has one change.
+        private static Loader LoadChanged(string oldText, string newText)
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "089-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            var model = File.ReadAllText(Path.Combine(DataDir, "CUSTPROG.cst.xml"));
+            Assert.Contains(oldText, model);
+            File.WriteAllText(Path.Combine(dir, "CUSTPROG.cst.xml"), model.Replace(oldText, newText));
+            File.Copy(Path.Combine(DataDir, "CUSTPROG.err.xml"), Path.Combine(dir, "CUSTPROG.err.xml"));
+            Common.OutputPane = new StringWriter();
+            return new Loader(dir, "CUSTPROG.cst.xml", "", "", SourceFormatEnumType.Free);
         }
     }
 }

@@ -137,6 +137,15 @@ namespace QuabeVex.COBOL.BuildTasks.Tests
             Assert.True(built, string.Join("\n", _msbuild.Errors));
             Assert.Contains(_msbuild.Messages, m => m.StartsWith("imtkmake src= service= -generate"));
         }
+
+        [Fact]
+        public void IMTKMake_PassesTheSourceAndServiceToTheGenerator()
+        {
+            bool built = _msbuild.Build(_dir, "IMTKMake", "    <IMTKMake SourceFile=\"orders.cbl\" ServiceName=\"Orders\" />");
+
+            Assert.True(built, string.Join("\n", _msbuild.Errors));
+            Assert.Contains(_msbuild.Messages, m => m.StartsWith("imtkmake src=orders.cbl service=Orders -generate"));
+        }
     
         [Fact]
         public void CreateESDeploymentPkg_GeneratesAPackageForEachServiceDefinition()
@@ -184,6 +193,18 @@ namespace QuabeVex.COBOL.BuildTasks.Tests
         }
 
         [Fact]
+        public void AssignExtraOutputs_GivesNoOutputsWhenTheOutputsFileIsMissing()
+        {
+            bool built = _msbuild.Build(_dir, "AssignExtraOutputs",
+                "    <AssignExtraOutputs ExtraOutputsFile=\"missing.xml\">\n" +
+                "      <Output TaskParameter=\"ExtraOutputs\" ItemName=\"Extra\" />\n" +
+                "    </AssignExtraOutputs>");
+
+            Assert.True(built, string.Join("\n", _msbuild.Errors));
+            Assert.Empty(_msbuild.Items("Extra"));
+        }
+
+        [Fact]
         public void CleanRCTask_DeletesTheCompiledResources()
         {
             Directory.CreateDirectory(Path.Combine(_dir, "obj"));
@@ -193,6 +214,14 @@ namespace QuabeVex.COBOL.BuildTasks.Tests
 
             Assert.True(built);
             Assert.False(File.Exists(Path.Combine(_dir, "obj", "app.res")));
+        }
+
+        [Fact]
+        public void CleanRCTask_DoesNothingWithoutResourceScripts()
+        {
+            bool built = _msbuild.Build(_dir, "CleanRCTask", "    <CleanRCTask IntermediateOutputPath=\"obj/\" />");
+
+            Assert.True(built, string.Join("\n", _msbuild.Errors));
         }
 
         [Theory]
