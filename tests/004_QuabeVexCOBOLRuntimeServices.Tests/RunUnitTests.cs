@@ -12,7 +12,7 @@ namespace QuabeVex.COBOL.RuntimeServices.Tests
         [Fact]
         public void CallWithTypedParametersRunsTheRoutine()
         {
-            string path = Path.Combine(Path.GetTempPath(), "k03_" + Guid.NewGuid().ToString("N") + ".txt");
+            string path = Path.Combine(Path.GetTempPath(), "rununit_tests_" + Guid.NewGuid().ToString("N") + ".txt");
             try
             {
                 using (RunUnit runUnit = new RunUnit())

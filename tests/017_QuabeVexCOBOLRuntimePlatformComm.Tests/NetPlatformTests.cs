@@ -89,9 +89,9 @@ namespace QuabeVex.COBOL.Runtime.Net.Tests
         [Fact]
         public void EnvironmentSetThroughThePlatformReachesNativeCode()
         {
-            Assert.True(RuntimePlatform.SetEnvironmentVariable("K03_NET_PLATFORM", "set"));
-            Assert.Equal("set", RuntimePlatform.GetEnvironmentVariable("K03_NET_PLATFORM"));
-            Assert.Equal("set", Marshal.PtrToStringAnsi(getenv("K03_NET_PLATFORM")));
+            Assert.True(RuntimePlatform.SetEnvironmentVariable("TESTS_NET_PLATFORM", "set"));
+            Assert.Equal("set", RuntimePlatform.GetEnvironmentVariable("TESTS_NET_PLATFORM"));
+            Assert.Equal("set", Marshal.PtrToStringAnsi(getenv("TESTS_NET_PLATFORM")));
         }
 
         [Fact]

@@ -42,8 +42,8 @@ namespace QuabeVex.COBOL.Runtime.Utility.Tests
     public class AzureTracingTests
     {
         private static readonly string Suffix = DateTime.UtcNow.ToString("HHmmssfff");
-        private static readonly string BinTable = "K04Bin" + Suffix;
-        private static readonly string TextTable = "K04Text" + Suffix;
+        private static readonly string BinTable = "TestsBin" + Suffix;
+        private static readonly string TextTable = "TestsText" + Suffix;
         private static readonly object TraceOnce = new object();
         private static bool traced;
 
@@ -53,7 +53,7 @@ namespace QuabeVex.COBOL.Runtime.Utility.Tests
             {
                 if (traced)
                     return;
-                string dir = Path.Combine(Path.GetTempPath(), "k04azure" + Suffix);
+                string dir = Path.Combine(Path.GetTempPath(), "azuretracing-tests" + Suffix);
                 Directory.CreateDirectory(dir);
                 string config = Path.Combine(dir, "ctf.cfg");
                 File.WriteAllLines(config, new[] {
@@ -154,7 +154,7 @@ namespace QuabeVex.COBOL.Runtime.Utility.Tests
         public void ExtractRebuildsTheBinaryFileWithItsHeader()
         {
             TraceRunUnitToTables();
-            string file = Path.Combine(Path.GetTempPath(), "k04extract" + Suffix + ".ctb");
+            string file = Path.Combine(Path.GetTempPath(), "azuretracing-extract" + Suffix + ".ctb");
             string output;
             Assert.Equal(0, CtfAzure(out output, "extract", "-account:", "-key:", "-table:" + BinTable, "-file:" + file, "-tracetype:binstorage"));
             byte[] bin = File.ReadAllBytes(file);
@@ -167,7 +167,7 @@ namespace QuabeVex.COBOL.Runtime.Utility.Tests
         public void ExtractWithoutTraceTypeWritesTheTextTable()
         {
             TraceRunUnitToTables();
-            string file = Path.Combine(Path.GetTempPath(), "k04extract" + Suffix + ".log");
+            string file = Path.Combine(Path.GetTempPath(), "azuretracing-extract" + Suffix + ".log");
             string output;
             Assert.Equal(0, CtfAzure(out output, "extract", "-account:", "-key:", "-table:" + TextTable, "-file:" + file));
             string[] lines = File.ReadAllLines(file);
@@ -178,7 +178,7 @@ namespace QuabeVex.COBOL.Runtime.Utility.Tests
         [Fact]
         public void DeleteRemovesTheTable()
         {
-            string name = "K04Del" + Suffix;
+            string name = "TestsDel" + Suffix;
             Table(name).CreateIfNotExists();
             string output;
             Assert.Equal(0, CtfAzure(out output, "delete", "-account:", "-key:", "-table:" + name));

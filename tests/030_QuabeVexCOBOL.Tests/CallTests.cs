@@ -141,7 +141,7 @@ namespace QuabeVex.COBOL.Tests
         public void FileRoutinesWriteAndReadAFile()
         {
             RuntimeSessionManager session = new RuntimeSessionManager(false);
-            string path = Path.Combine(Path.GetTempPath(), "k02_" + Guid.NewGuid().ToString("N") + ".dat");
+            string path = Path.Combine(Path.GetTempPath(), "calltests_" + Guid.NewGuid().ToString("N") + ".dat");
             Reference name = Text(path + " ");
             Reference handle = new Reference(4);
             Reference offset = new Reference(8);
@@ -177,7 +177,7 @@ namespace QuabeVex.COBOL.Tests
         public void StopRunClosesAFileLeftOpen()
         {
             RuntimeSessionManager session = new RuntimeSessionManager(false);
-            string path = Path.Combine(Path.GetTempPath(), "k02_" + Guid.NewGuid().ToString("N") + ".dat");
+            string path = Path.Combine(Path.GetTempPath(), "calltests_" + Guid.NewGuid().ToString("N") + ".dat");
             Reference count = new Reference(4);
             count.Put4CompX(5u);
             using (session.Enter())

@@ -38,7 +38,7 @@ namespace MSSqlTool.Tests
         [Fact]
         public void Check_ReportsTheLevelsAnAssemblyMeets()
         {
-            string clean = Compile("K13Clean", "public class A { public static readonly int X = 1; public int Y; }");
+            string clean = Compile("TestsClean", "public class A { public static readonly int X = 1; public int Y; }");
             string output = Run(out int rc, "-check " + clean);
             Assert.Contains("Safe == OK,  External == OK,  Unsafe == OK", output);
         }
@@ -49,7 +49,7 @@ namespace MSSqlTool.Tests
         [InlineData("public class D { ~D() { } }", "Type D has a finalizer")]
         public void CheckSafe_FailsWithTheBrokenRule(string source, string error)
         {
-            string dll = Compile("K13Check" + Math.Abs(source.GetHashCode()), source);
+            string dll = Compile("TestsCheck" + Math.Abs(source.GetHashCode()), source);
             string output = Run(out int rc, "-check:safe " + dll);
             Assert.Contains(dll + " -> Failed", output);
             Assert.Contains("E:" + error, output);
@@ -86,16 +86,16 @@ namespace MSSqlTool.Tests
         [Fact]
         public void ConnectionString_HoldsForTheGroupsThatFollow()
         {
-            string dll = Compile("K13Conn", "public class A { }");
-            string output = Run(out int rc, "\"-c:Data Source=k13host;Database=k13cat\" -check " + dll + " -verbose");
-            Assert.Contains("Connection String : Data Source=k13host;Database=k13cat", output);
+            string dll = Compile("TestsConn", "public class A { }");
+            string output = Run(out int rc, "\"-c:Data Source=testhost;Database=testcat\" -check " + dll + " -verbose");
+            Assert.Contains("Connection String : Data Source=testhost;Database=testcat", output);
         }
 
         [Fact]
         public void AddEnv_IsOneBatchWhenTheValueHoldsTheLettersGo()
         {
-            string output = Run(out int rc, "-noexec -verbose -addenv K13CAT=CATEGORY");
-            Assert.Contains("Add envvar = K13CAT=CATEGORY" + Environment.NewLine, output);
+            string output = Run(out int rc, "-noexec -verbose -addenv TESTCAT=CATEGORY");
+            Assert.Contains("Add envvar = TESTCAT=CATEGORY" + Environment.NewLine, output);
             Assert.DoesNotContain("(1/2)", output);
         }
     }

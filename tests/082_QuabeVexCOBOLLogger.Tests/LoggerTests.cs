@@ -30,16 +30,16 @@ namespace QuabeVex.COBOL.Logger.Tests
                 LogTracer tracer = new LogTracer();
                 LogLevel level = LogLevel.NONE;
                 int handle = 0;
-                if (!tracer.InitTrace(ref level, ref handle, "K04.LOGGER"))
+                if (!tracer.InitTrace(ref level, ref handle, "TESTS.LOGGER"))
                     return 1;
                 Level = level;
-                Logger logger = new Logger(level, (uint)handle, "K04.LOGGER", tracer);
+                Logger logger = new Logger(level, (uint)handle, "TESTS.LOGGER", tracer);
                 logger.LogErrorEvent += e => Errors.Add(e.LogMessage);
                 logger.LogDebug("debug is below the level");
                 logger.LogWarn("warned {0} times", 3);
                 logger.LogError("it failed");
                 // A handle that names no tracer: the tracer gets the handle again by the logger's name.
-                new Logger(level, 9999u, "K04.LOGGER", tracer).LogWarn("traced on a new handle");
+                new Logger(level, 9999u, "TESTS.LOGGER", tracer).LogWarn("traced on a new handle");
                 return 0;
             }
             finally
@@ -54,12 +54,12 @@ namespace QuabeVex.COBOL.Logger.Tests
         [Fact]
         public void CobolLoggerTracesAtItsLevelToTheLog()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "k04logger" + Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(Path.GetTempPath(), "logger-tests" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string config = Path.Combine(dir, "ctf.cfg");
             File.WriteAllLines(config, new[] {
                 "mftrace.dest = textfile",
-                "mftrace.level.k04.logger = warn",
+                "mftrace.level.tests.logger = warn",
                 "mftrace.emitter.textfile#location = " + dir,
             });
             Environment.SetEnvironmentVariable("MFTRACE_CONFIG", config);
@@ -73,19 +73,19 @@ namespace QuabeVex.COBOL.Logger.Tests
             using (var s = new FileStream(Directory.GetFiles(dir, "*.log")[0], FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             using (var r = new StreamReader(s))
                 log = r.ReadToEnd();
-            Assert.Contains("K04.LOGGER 0 2 \"warned 3 times\"", log);
-            Assert.Contains("K04.LOGGER 0 3 \"it failed\"", log);
+            Assert.Contains("TESTS.LOGGER 0 2 \"warned 3 times\"", log);
+            Assert.Contains("TESTS.LOGGER 0 3 \"it failed\"", log);
             Assert.DoesNotContain("debug is below", log);
-            Assert.Contains("K04.LOGGER 0 2 \"traced on a new handle\"", log);
+            Assert.Contains("TESTS.LOGGER 0 2 \"traced on a new handle\"", log);
             Assert.Equal(new[] { "it failed" }, LOGPROG.Errors);
         }
 
         [Fact]
         public void NamedLoggerWithoutNativeCtfFallsBackToDefaultAndRaisesErrors()
         {
-            ILogger logger = LogFactory.GetLogger("K04.NAMED");
+            ILogger logger = LogFactory.GetLogger("TESTS.NAMED");
             Assert.IsType<DefaultLogger>(logger);
-            Assert.Equal("K04.NAMED", logger.LoggerName);
+            Assert.Equal("TESTS.NAMED", logger.LoggerName);
             var listener = new CollectingLogErrorListener();
             logger.LogErrorEvent += listener.OnLogError;
             logger.LogInfo("info");

@@ -21,7 +21,7 @@ namespace QuabeVex.COBOL.Runtime.Utility.Tests
         {
             CloudTable table = EventLogTable();
             string rowKey = Guid.NewGuid().ToString("N");
-            var row = new DynamicTableEntity("k04", rowKey);
+            var row = new DynamicTableEntity("tests", rowKey);
             row.Properties["RawXml"] = new EntityProperty(
                 "<Event xmlns=\"http://schemas.microsoft.com/win/2004/08/events/event\"><System><Provider Name=\"Src\" /><EventID>7</EventID></System>" +
                 "<EventData><Data>" + message + "</Data></EventData></Event>");
@@ -66,7 +66,7 @@ namespace QuabeVex.COBOL.Runtime.Utility.Tests
         [Fact]
         public void ExtractWritesTheRowsAsEventXml()
         {
-            string marker = "k04-" + Guid.NewGuid().ToString("N");
+            string marker = "eventlog-tests-" + Guid.NewGuid().ToString("N");
             PutEvent(marker);
             string file = Path.Combine(Path.GetTempPath(), marker + ".xml");
             string output;
@@ -92,7 +92,7 @@ namespace QuabeVex.COBOL.Runtime.Utility.Tests
             // and the run ends with EVT0009. Such a run is made again, with a new row.
             for (int attempt = 1; ; attempt++)
             {
-                string marker = "k04-" + Guid.NewGuid().ToString("N");
+                string marker = "eventlog-tests-" + Guid.NewGuid().ToString("N");
                 string rowKey = PutEvent(marker);
                 string file = Path.Combine(Path.GetTempPath(), marker + ".xml");
                 string output;
@@ -101,7 +101,7 @@ namespace QuabeVex.COBOL.Runtime.Utility.Tests
                     continue;
                 Assert.True(returnCode == 0, output);
                 Assert.Contains(marker, File.ReadAllText(file));
-                Assert.Null(EventLogTable().Execute(TableOperation.Retrieve("k04", rowKey)).Result);
+                Assert.Null(EventLogTable().Execute(TableOperation.Retrieve("tests", rowKey)).Result);
                 return;
             }
         }
@@ -109,7 +109,7 @@ namespace QuabeVex.COBOL.Runtime.Utility.Tests
         [Fact]
         public void ExtractFailsWhenTheFileCannotBeWrittenOut()
         {
-            PutEvent("k04-" + Guid.NewGuid().ToString("N"));
+            PutEvent("eventlog-tests-" + Guid.NewGuid().ToString("N"));
             string output;
             // The full device opens, and the output kept in the writer's buffer fails when it is closed.
             Assert.Equal(255, EventLogAzure(out output, "extract -account: -key: -file:/dev/full"));

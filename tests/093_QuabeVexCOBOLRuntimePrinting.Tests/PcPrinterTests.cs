@@ -11,7 +11,7 @@ namespace QuabeVex.COBOL.Runtime.Printing.Tests
         public void OpenWithoutAnInstalledPrinterFails()
         {
             // This machine has no printer installed, so the document's printer is not valid.
-            Assert.Equal(1, new PcPrinter("K03 test").Open(0, 0, "K03 test"));
+            Assert.Equal(1, new PcPrinter("printer test").Open(0, 0, "printer test"));
         }
 
         [Fact]
@@ -31,7 +31,7 @@ namespace QuabeVex.COBOL.Runtime.Printing.Tests
         [Fact]
         public void OpenRefusesAParentWindow()
         {
-            Assert.Equal(22, new PcPrinter("K03 test").Open(32, 0, "K03 test"));
+            Assert.Equal(22, new PcPrinter("printer test").Open(32, 0, "printer test"));
         }
 
         [Theory]
@@ -40,13 +40,13 @@ namespace QuabeVex.COBOL.Runtime.Printing.Tests
         [InlineData(16, 22)]    // status dialog
         public void RawFileRefusesPageFlags(int flags, int status)
         {
-            Assert.Equal(status, new PcPrinter().WriteRawFile(flags, "K03", "any", "any.prn"));
+            Assert.Equal(status, new PcPrinter().WriteRawFile(flags, "Tests", "any", "any.prn"));
         }
 
         [Fact]
         public void RawFileThatCannotBeReadFails()
         {
-            Assert.Equal(1, RawPrinterUtils.SendFileToPrinter("K03", "any", Path.Combine(Path.GetTempPath(), "k03-missing.prn")));
+            Assert.Equal(1, RawPrinterUtils.SendFileToPrinter("Tests", "any", Path.Combine(Path.GetTempPath(), "missing-print-file.prn")));
         }
     }
 }

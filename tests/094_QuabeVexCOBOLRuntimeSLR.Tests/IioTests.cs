@@ -47,7 +47,7 @@ namespace QuabeVex.COBOL.Runtime.SLR.Tests
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
             {
-                byte[] name = Encoding.ASCII.GetBytes(Path.Combine(Path.GetTempPath(), "k05g_" + Guid.NewGuid().ToString("N") + ".dat"));
+                byte[] name = Encoding.ASCII.GetBytes(Path.Combine(Path.GetTempPath(), "slr_iio_" + Guid.NewGuid().ToString("N") + ".dat"));
                 Assert.Equal(0, Iio(session, Num(1), new Reference(name, 0, name.Length), Num(2), new Reference(8)));
                 Assert.Equal(0, Iio(session, Num(6), new Reference(8), new Reference(20)));
                 Assert.Equal(0, Iio(session, Num(2), new Reference(8)));

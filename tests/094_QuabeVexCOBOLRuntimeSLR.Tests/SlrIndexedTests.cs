@@ -46,7 +46,7 @@ namespace QuabeVex.COBOL.Runtime.SLR.Tests
         [Fact]
         public void IndexedFileRoundTripsThroughIio()
         {
-            string path = Path.Combine(Path.GetTempPath(), "k05t_" + Guid.NewGuid().ToString("N") + ".dat");
+            string path = Path.Combine(Path.GetTempPath(), "slr_indexed_" + Guid.NewGuid().ToString("N") + ".dat");
             // I$IO looks its entries up once for the process (ARUtils' table, shared by all run
             // units); entries another test's session looked up run in that run unit, where this
             // session's handles are unknown. The table is cleared so this run unit takes them all.

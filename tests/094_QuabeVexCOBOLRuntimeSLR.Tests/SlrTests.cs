@@ -55,7 +55,7 @@ namespace QuabeVex.COBOL.Runtime.SLR.Tests
         public void FullnameLocatesAnExistingFileAndFailsForAMissingOne()
         {
             RuntimeSessionManager session = new RuntimeSessionManager(false);
-            string name = "k05_" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".dat";
+            string name = "slr_" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".dat";
             string path = Path.Combine(Environment.CurrentDirectory, name);
             // With no path list in the name, the name found is the name given.
             File.WriteAllText(path, "HELLO");
