@@ -163,10 +163,10 @@ internal static class NativeHelpers
         string installPath;
         // The last \BIN is cut off to get the install root. For example, C:\Cob\Bin gives C:\Cob,
         // and a path without \BIN is used whole.
-        int num = binPath.LastIndexOf("\\BIN", StringComparison.OrdinalIgnoreCase);
-        if (num >= 0)
+        int binIndex = binPath.LastIndexOf("\\BIN", StringComparison.OrdinalIgnoreCase);
+        if (binIndex >= 0)
         {
-            installPath = binPath.Substring(0, num);
+            installPath = binPath.Substring(0, binIndex);
         }
         else
         {

@@ -108,8 +108,7 @@ namespace QuabeVex.COBOL.CompilerUtil
             {
                 b = 1;
             }
-            byte b2 = b;
-            System.Diagnostics.Debug.Assert(b2 != 0);
+            System.Diagnostics.Debug.Assert(b != 0);
             if (_umHandlers == null)
             {
                 b = 0;
@@ -118,8 +117,7 @@ namespace QuabeVex.COBOL.CompilerUtil
             {
                 b = 1;
             }
-            byte b3 = b;
-            System.Diagnostics.Debug.Assert(b3 != 0);
+            System.Diagnostics.Debug.Assert(b != 0);
             if (_handlers != null && _handlers.ContainsKey((UInt64)handle))
             {
                 _handlers.Remove((UInt64)handle);
@@ -176,14 +174,14 @@ namespace QuabeVex.COBOL.CompilerUtil
                 ICheckerEventHandler eventHandler = GetHandler(handle);
                 if (eventHandler != null)
                 {
-                    string text = Marshal.PtrToStringAnsi((IntPtr)((void*)mainfile));
-                    String text2 = Marshal.PtrToStringAnsi((IntPtr)((void*)copyfile));
+                    string mainFileName = Marshal.PtrToStringAnsi((IntPtr)((void*)mainfile));
+                    String copyFileName = Marshal.PtrToStringAnsi((IntPtr)((void*)copyfile));
                     // Only the message text is read as UTF-8; file names and the component code
                     // are read as ANSI.
                     string messageText = CheckerFactory.ReadUTF8String((ReadUTF8Func)Marshal.PtrToStringAnsi, message);
                     string component_code = Marshal.PtrToStringAnsi((IntPtr)((void*)componentCode));
                     g_logger.LogDebug("Checker Message = {0}", new object[] { messageText });
-                    eventHandler.Message(text, text2, seqno, copyLine, colStart, colEnd, messageText, (CheckerMessageSeverity)severity, errorNum, component_code);
+                    eventHandler.Message(mainFileName, copyFileName, seqno, copyLine, colStart, colEnd, messageText, (CheckerMessageSeverity)severity, errorNum, component_code);
                 }
             }
             catch (Exception e3)

@@ -125,10 +125,9 @@ namespace QuabeVex.COBOL.CompilerUtil
             {
                 b = 1;
             }
-            byte b2 = b;
             // Both maps are expected to exist by the time a handle is removed; release builds skip
             // these checks and fall through to the null guards.
-            System.Diagnostics.Debug.Assert(b2 != 0);
+            System.Diagnostics.Debug.Assert(b != 0);
             if (_umResolvers == null)
             {
                 b = 0;
@@ -137,8 +136,7 @@ namespace QuabeVex.COBOL.CompilerUtil
             {
                 b = 1;
             }
-            byte b3 = b;
-            System.Diagnostics.Debug.Assert(b3 != 0);
+            System.Diagnostics.Debug.Assert(b != 0);
             if (_resolvers != null && _resolvers.ContainsKey((UInt64)handle))
             {
                 _resolvers.Remove((UInt64)handle);

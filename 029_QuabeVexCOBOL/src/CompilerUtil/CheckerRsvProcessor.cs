@@ -101,8 +101,7 @@ namespace QuabeVex.COBOL.CompilerUtil
             {
                 b = 1;
             }
-            byte b2 = b;
-            System.Diagnostics.Debug.Assert(b2 != 0);
+            System.Diagnostics.Debug.Assert(b != 0);
             if (_umProcessors == null)
             {
                 b = 0;
@@ -111,8 +110,7 @@ namespace QuabeVex.COBOL.CompilerUtil
             {
                 b = 1;
             }
-            byte b3 = b;
-            System.Diagnostics.Debug.Assert(b3 != 0);
+            System.Diagnostics.Debug.Assert(b != 0);
             if (_processors != null && _processors.ContainsKey((UInt64)handle))
             {
                 _processors.Remove((UInt64)handle);

@@ -60,8 +60,7 @@ namespace QuabeVex.COBOL.CompilerUtil
             {
                 b = 1;
             }
-            byte b2 = b;
-            Debug.Assert(b2 != 0);
+            Debug.Assert(b != 0);
             _dataCache = null;
         }
 

@@ -194,13 +194,13 @@ namespace QuabeVex.COBOL.Garbelio
         /// </summary>
         static unsafe private int HandleException(uint exceptionCode, _EXCEPTION_POINTERS* exceptionInfo)
         {
-            if (exceptionCode != (uint)0xC00000FD)  /* STATUS_STACK_OVERFLOW */
+            if (exceptionCode != 0xC00000FD)  /* STATUS_STACK_OVERFLOW */
                 GenerateMiniDump(exceptionInfo);
 
-            int flag = 1;
+            int filterValue = 1;
             if (0xC0000005 != exceptionCode)    /* STATUS_ACCESS_VIOLATION */
-                flag = -flag;
-            return flag;
+                filterValue = -filterValue;
+            return filterValue;
         }
 
         /// <summary>
