@@ -22,7 +22,7 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
                 5,
                 0,
                 0,
-                (int)DataField.uNinesize[length],
+                DataField.uNinesize[length],
                 DataField.INTSCALING,
                 null
             )
@@ -41,7 +41,7 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
                 }
                 // Stored through the signed binary routine, with digits recomputed from uNinesize
                 // for the same length.
-                BigDecimal.StoreComp5S(BigDecimal.Parse(value), Bytes, Offset, FieldSize, (int)DataField.uNinesize[FieldSize], DataField.INTSCALING);
+                BigDecimal.StoreComp5S(BigDecimal.Parse(value), Bytes, Offset, FieldSize, DataField.uNinesize[FieldSize], DataField.INTSCALING);
             }
         }
     }

@@ -23,7 +23,7 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
                 4,
                 0,
                 0,
-                (int)DataField.uNinesize[length],
+                DataField.uNinesize[length],
                 DataField.INTSCALING,
                 null
             )
@@ -42,7 +42,7 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
                 }
                 // When a caller buffer is supplied, the value is written at Offset and overwrites
                 // FieldSize bytes there.
-                BigDecimal.StoreCompXS(BigDecimal.Parse(value), Bytes, Offset, FieldSize, (int)DataField.uNinesize[FieldSize], DataField.INTSCALING);
+                BigDecimal.StoreCompXS(BigDecimal.Parse(value), Bytes, Offset, FieldSize, DataField.uNinesize[FieldSize], DataField.INTSCALING);
             }
         }
     }

@@ -23,17 +23,17 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
     public class SSTRING : ExternalType
     {
         public SSTRING()
-          : this((byte[])null, 0, (string)null)
+          : this(null, 0, null)
         {
         }
 
         public SSTRING(string value)
-          : this((byte[])null, 0, value)
+          : this(null, 0, value)
         {
         }
 
         public SSTRING(byte[] bytes, int offset)
-          : this(bytes, offset, (string)null)
+          : this(bytes, offset, null)
         {
         }
 
@@ -58,7 +58,7 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
             // points back at that buffer. The caller's array is the storage, and FieldSize still
             // records the encoded length. The caller must leave room for the whole value: "abc"
             // needs 3 bytes from offset.
-            Buffer.BlockCopy((Array)this.Bytes, 0, (Array)bytes, offset, this.FieldSize);
+            Buffer.BlockCopy(this.Bytes, 0, bytes, offset, this.FieldSize);
             this.Bytes = bytes;
         }
     }
@@ -68,17 +68,17 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
     public class SFLOAT : ExternalType
     {
         public SFLOAT()
-          : this((byte[])null, 0, (string)null)
+          : this(null, 0, null)
         {
         }
 
         public SFLOAT(string value)
-          : this((byte[])null, 0, value)
+          : this(null, 0, value)
         {
         }
 
         public SFLOAT(byte[] bytes, int offset)
-          : this(bytes, offset, (string)null)
+          : this(bytes, offset, null)
         {
         }
 
@@ -99,7 +99,7 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
             this.FieldSize = this.Bytes.Length;
             if (bytes == null)
                 return;
-            Buffer.BlockCopy((Array)this.Bytes, 0, (Array)bytes, offset, this.FieldSize);
+            Buffer.BlockCopy(this.Bytes, 0, bytes, offset, this.FieldSize);
             this.Bytes = bytes;
         }
     }
@@ -109,17 +109,17 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
     public class SDOUBLE : ExternalType
     {
         public SDOUBLE()
-          : this((byte[])null, 0, (string)null)
+          : this(null, 0, null)
         {
         }
 
         public SDOUBLE(string value)
-          : this((byte[])null, 0, value)
+          : this(null, 0, value)
         {
         }
 
         public SDOUBLE(byte[] bytes, int offset)
-          : this(bytes, offset, (string)null)
+          : this(bytes, offset, null)
         {
         }
 
@@ -138,7 +138,7 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
             this.FieldSize = this.Bytes.Length;
             if (bytes == null)
                 return;
-            Buffer.BlockCopy((Array)this.Bytes, 0, (Array)bytes, offset, this.FieldSize);
+            Buffer.BlockCopy(this.Bytes, 0, bytes, offset, this.FieldSize);
             this.Bytes = bytes;
         }
     }
@@ -148,17 +148,17 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
     public class SDECIMAL : ExternalType
     {
         public SDECIMAL()
-          : this((byte[])null, 0, (string)null)
+          : this(null, 0, null)
         {
         }
 
         public SDECIMAL(string value)
-          : this((byte[])null, 0, value)
+          : this(null, 0, value)
         {
         }
 
         public SDECIMAL(byte[] bytes, int offset)
-          : this(bytes, offset, (string)null)
+          : this(bytes, offset, null)
         {
         }
 
@@ -177,7 +177,7 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
             this.FieldSize = this.Bytes.Length;
             if (bytes == null)
                 return;
-            Buffer.BlockCopy((Array)this.Bytes, 0, (Array)bytes, offset, this.FieldSize);
+            Buffer.BlockCopy(this.Bytes, 0, bytes, offset, this.FieldSize);
             this.Bytes = bytes;
         }
     }
@@ -187,17 +187,17 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
     public class SINTEGER : ExternalType
     {
         public SINTEGER()
-          : this((byte[])null, 0, (string)null)
+          : this(null, 0, null)
         {
         }
 
         public SINTEGER(string value)
-          : this((byte[])null, 0, value)
+          : this(null, 0, value)
         {
         }
 
         public SINTEGER(byte[] bytes, int offset)
-          : this(bytes, offset, (string)null)
+          : this(bytes, offset, null)
         {
         }
 
@@ -216,7 +216,7 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
             this.FieldSize = this.Bytes.Length;
             if (bytes == null)
                 return;
-            Buffer.BlockCopy((Array)this.Bytes, 0, (Array)bytes, offset, this.FieldSize);
+            Buffer.BlockCopy(this.Bytes, 0, bytes, offset, this.FieldSize);
             this.Bytes = bytes;
         }
     }
@@ -226,17 +226,17 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
     public class SLONG : ExternalType
     {
         public SLONG()
-          : this((byte[])null, 0, (string)null)
+          : this(null, 0, null)
         {
         }
 
         public SLONG(string value)
-          : this((byte[])null, 0, value)
+          : this(null, 0, value)
         {
         }
 
         public SLONG(byte[] bytes, int offset)
-          : this(bytes, offset, (string)null)
+          : this(bytes, offset, null)
         {
         }
 
@@ -254,7 +254,7 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
             this.FieldSize = this.Bytes.Length;
             if (bytes == null)
                 return;
-            Buffer.BlockCopy((Array)this.Bytes, 0, (Array)bytes, offset, this.FieldSize);
+            Buffer.BlockCopy(this.Bytes, 0, bytes, offset, this.FieldSize);
             this.Bytes = bytes;
         }
     }
@@ -264,17 +264,17 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
     public class SINT : ExternalType
     {
         public SINT()
-          : this((byte[])null, 0, (string)null)
+          : this(null, 0, null)
         {
         }
 
         public SINT(string value)
-          : this((byte[])null, 0, value)
+          : this(null, 0, value)
         {
         }
 
         public SINT(byte[] bytes, int offset)
-          : this(bytes, offset, (string)null)
+          : this(bytes, offset, null)
         {
         }
 
@@ -292,7 +292,7 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
             this.FieldSize = this.Bytes.Length;
             if (bytes == null)
                 return;
-            Buffer.BlockCopy((Array)this.Bytes, 0, (Array)bytes, offset, this.FieldSize);
+            Buffer.BlockCopy(this.Bytes, 0, bytes, offset, this.FieldSize);
             this.Bytes = bytes;
         }
     }
@@ -302,17 +302,17 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
     public class SSHORT : ExternalType
     {
         public SSHORT()
-          : this((byte[])null, 0, (string)null)
+          : this(null, 0, null)
         {
         }
 
         public SSHORT(string value)
-          : this((byte[])null, 0, value)
+          : this(null, 0, value)
         {
         }
 
         public SSHORT(byte[] bytes, int offset)
-          : this(bytes, offset, (string)null)
+          : this(bytes, offset, null)
         {
         }
 
@@ -330,7 +330,7 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
             this.FieldSize = this.Bytes.Length;
             if (bytes == null)
                 return;
-            Buffer.BlockCopy((Array)this.Bytes, 0, (Array)bytes, offset, this.FieldSize);
+            Buffer.BlockCopy(this.Bytes, 0, bytes, offset, this.FieldSize);
             this.Bytes = bytes;
         }
     }
@@ -340,17 +340,17 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
     public class SBYTE : ExternalType
     {
         public SBYTE()
-          : this((byte[])null, 0, (string)null)
+          : this(null, 0, null)
         {
         }
 
         public SBYTE(string value)
-          : this((byte[])null, 0, value)
+          : this(null, 0, value)
         {
         }
 
         public SBYTE(byte[] bytes, int offset)
-          : this(bytes, offset, (string)null)
+          : this(bytes, offset, null)
         {
         }
 
@@ -369,7 +369,7 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
             this.FieldSize = this.Bytes.Length;
             if (bytes == null)
                 return;
-            Buffer.BlockCopy((Array)this.Bytes, 0, (Array)bytes, offset, this.FieldSize);
+            Buffer.BlockCopy(this.Bytes, 0, bytes, offset, this.FieldSize);
             this.Bytes = bytes;
         }
     }
@@ -379,17 +379,17 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
     public class SULONG : ExternalType
     {
         public SULONG()
-          : this((byte[])null, 0, (string)null)
+          : this(null, 0, null)
         {
         }
 
         public SULONG(string value)
-          : this((byte[])null, 0, value)
+          : this(null, 0, value)
         {
         }
 
         public SULONG(byte[] bytes, int offset)
-          : this(bytes, offset, (string)null)
+          : this(bytes, offset, null)
         {
         }
 
@@ -407,7 +407,7 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
             this.FieldSize = this.Bytes.Length;
             if (bytes == null)
                 return;
-            Buffer.BlockCopy((Array)this.Bytes, 0, (Array)bytes, offset, this.FieldSize);
+            Buffer.BlockCopy(this.Bytes, 0, bytes, offset, this.FieldSize);
             this.Bytes = bytes;
         }
     }
@@ -417,17 +417,17 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
     public class SUINT : ExternalType
     {
         public SUINT()
-          : this((byte[])null, 0, (string)null)
+          : this(null, 0, null)
         {
         }
 
         public SUINT(string value)
-          : this((byte[])null, 0, value)
+          : this(null, 0, value)
         {
         }
 
         public SUINT(byte[] bytes, int offset)
-          : this(bytes, offset, (string)null)
+          : this(bytes, offset, null)
         {
         }
 
@@ -445,7 +445,7 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
             this.FieldSize = this.Bytes.Length;
             if (bytes == null)
                 return;
-            Buffer.BlockCopy((Array)this.Bytes, 0, (Array)bytes, offset, this.FieldSize);
+            Buffer.BlockCopy(this.Bytes, 0, bytes, offset, this.FieldSize);
             this.Bytes = bytes;
         }
     }
@@ -455,17 +455,17 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
     public class SUSHORT : ExternalType
     {
         public SUSHORT()
-          : this((byte[])null, 0, (string)null)
+          : this(null, 0, null)
         {
         }
 
         public SUSHORT(string value)
-          : this((byte[])null, 0, value)
+          : this(null, 0, value)
         {
         }
 
         public SUSHORT(byte[] bytes, int offset)
-          : this(bytes, offset, (string)null)
+          : this(bytes, offset, null)
         {
         }
 
@@ -483,7 +483,7 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
             this.FieldSize = this.Bytes.Length;
             if (bytes == null)
                 return;
-            Buffer.BlockCopy((Array)this.Bytes, 0, (Array)bytes, offset, this.FieldSize);
+            Buffer.BlockCopy(this.Bytes, 0, bytes, offset, this.FieldSize);
             this.Bytes = bytes;
         }
     }
@@ -493,17 +493,17 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
     public class SUBYTE : ExternalType
     {
         public SUBYTE()
-          : this((byte[])null, 0, (string)null)
+          : this(null, 0, null)
         {
         }
 
         public SUBYTE(string value)
-          : this((byte[])null, 0, value)
+          : this(null, 0, value)
         {
         }
 
         public SUBYTE(byte[] bytes, int offset)
-          : this(bytes, offset, (string)null)
+          : this(bytes, offset, null)
         {
         }
 
@@ -521,7 +521,7 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
             this.FieldSize = this.Bytes.Length;
             if (bytes == null)
                 return;
-            Buffer.BlockCopy((Array)this.Bytes, 0, (Array)bytes, offset, this.FieldSize);
+            Buffer.BlockCopy(this.Bytes, 0, bytes, offset, this.FieldSize);
             this.Bytes = bytes;
         }
     }
@@ -531,17 +531,17 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
     public class NSTRING : ExternalType
     {
         public NSTRING()
-          : this((byte[])null, 0, (string)null)
+          : this(null, 0, null)
         {
         }
 
         public NSTRING(string value)
-          : this((byte[])null, 0, value)
+          : this(null, 0, value)
         {
         }
 
         public NSTRING(byte[] bytes, int offset)
-          : this(bytes, offset, (string)null)
+          : this(bytes, offset, null)
         {
         }
 
@@ -562,7 +562,7 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
             this.FieldSize = utF8Bytes.Length + 1;
             if (bytes == null)
                 this.Bytes = new byte[this.FieldSize];
-            Buffer.BlockCopy((Array)utF8Bytes, 0, (Array)this.Bytes, offset, utF8Bytes.Length);
+            Buffer.BlockCopy(utF8Bytes, 0, this.Bytes, offset, utF8Bytes.Length);
             // The terminator is written explicitly because a caller-supplied buffer may already
             // hold nonzero data at that position.
             this.Bytes[offset + utF8Bytes.Length] = 0;
@@ -574,17 +574,17 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
     public class BBYTE : ExternalType
     {
         public BBYTE()
-          : this((byte[])null, 0, (string)null)
+          : this(null, 0, null)
         {
         }
 
         public BBYTE(string value)
-          : this((byte[])null, 0, value)
+          : this(null, 0, value)
         {
         }
 
         public BBYTE(byte[] bytes, int offset)
-          : this(bytes, offset, (string)null)
+          : this(bytes, offset, null)
         {
         }
 
@@ -605,7 +605,7 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
             // The text is parsed as a decimal and stored as a signed binary value of width 1. The
             // sNinesize entry for that width is passed as the digit limit. Every binary class
             // indexes its table by its own byte width.
-            QuabeVex.COBOL.Program.BigDecimal.StoreCompXS(QuabeVex.COBOL.Program.BigDecimal.Parse(value), this.Bytes, this.Offset, 1, (int)DataField.sNinesize[1], 0);
+            QuabeVex.COBOL.Program.BigDecimal.StoreCompXS(QuabeVex.COBOL.Program.BigDecimal.Parse(value), this.Bytes, this.Offset, 1, DataField.sNinesize[1], 0);
         }
     }
 
@@ -614,17 +614,17 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
     public class BSHORT : ExternalType
     {
         public BSHORT()
-          : this((byte[])null, 0, (string)null)
+          : this(null, 0, null)
         {
         }
 
         public BSHORT(string value)
-          : this((byte[])null, 0, value)
+          : this(null, 0, value)
         {
         }
 
         public BSHORT(byte[] bytes, int offset)
-          : this(bytes, offset, (string)null)
+          : this(bytes, offset, null)
         {
         }
 
@@ -642,7 +642,7 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
             this.FieldSize = 2;
             if (bytes == null)
                 this.Bytes = new byte[this.FieldSize];
-            QuabeVex.COBOL.Program.BigDecimal.StoreCompXS(QuabeVex.COBOL.Program.BigDecimal.Parse(value), this.Bytes, this.Offset, 2, (int)DataField.sNinesize[2], 0);
+            QuabeVex.COBOL.Program.BigDecimal.StoreCompXS(QuabeVex.COBOL.Program.BigDecimal.Parse(value), this.Bytes, this.Offset, 2, DataField.sNinesize[2], 0);
         }
     }
 
@@ -651,17 +651,17 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
     public class BINT : ExternalType
     {
         public BINT()
-          : this((byte[])null, 0, (string)null)
+          : this(null, 0, null)
         {
         }
 
         public BINT(string value)
-          : this((byte[])null, 0, value)
+          : this(null, 0, value)
         {
         }
 
         public BINT(byte[] bytes, int offset)
-          : this(bytes, offset, (string)null)
+          : this(bytes, offset, null)
         {
         }
 
@@ -679,7 +679,7 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
             this.FieldSize = 4;
             if (bytes == null)
                 this.Bytes = new byte[this.FieldSize];
-            QuabeVex.COBOL.Program.BigDecimal.StoreCompXS(QuabeVex.COBOL.Program.BigDecimal.Parse(value), this.Bytes, this.Offset, 4, (int)DataField.sNinesize[4], 0);
+            QuabeVex.COBOL.Program.BigDecimal.StoreCompXS(QuabeVex.COBOL.Program.BigDecimal.Parse(value), this.Bytes, this.Offset, 4, DataField.sNinesize[4], 0);
         }
     }
 
@@ -688,17 +688,17 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
     public class BLONG : ExternalType
     {
         public BLONG()
-          : this((byte[])null, 0, (string)null)
+          : this(null, 0, null)
         {
         }
 
         public BLONG(string value)
-          : this((byte[])null, 0, value)
+          : this(null, 0, value)
         {
         }
 
         public BLONG(byte[] bytes, int offset)
-          : this(bytes, offset, (string)null)
+          : this(bytes, offset, null)
         {
         }
 
@@ -716,7 +716,7 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
             this.FieldSize = 8;
             if (bytes == null)
                 this.Bytes = new byte[this.FieldSize];
-            QuabeVex.COBOL.Program.BigDecimal.StoreCompXS(QuabeVex.COBOL.Program.BigDecimal.Parse(value), this.Bytes, this.Offset, 8, (int)DataField.sNinesize[8], 0);
+            QuabeVex.COBOL.Program.BigDecimal.StoreCompXS(QuabeVex.COBOL.Program.BigDecimal.Parse(value), this.Bytes, this.Offset, 8, DataField.sNinesize[8], 0);
         }
     }
 
@@ -725,17 +725,17 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
     public class BUBYTE : ExternalType
     {
         public BUBYTE()
-          : this((byte[])null, 0, (string)null)
+          : this(null, 0, null)
         {
         }
 
         public BUBYTE(string value)
-          : this((byte[])null, 0, value)
+          : this(null, 0, value)
         {
         }
 
         public BUBYTE(byte[] bytes, int offset)
-          : this(bytes, offset, (string)null)
+          : this(bytes, offset, null)
         {
         }
 
@@ -754,7 +754,7 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
             if (bytes == null)
                 this.Bytes = new byte[this.FieldSize];
             // The width argument and the table index must stay equal. Here both are 1.
-            QuabeVex.COBOL.Program.BigDecimal.StoreCompXU(QuabeVex.COBOL.Program.BigDecimal.Parse(value), this.Bytes, this.Offset, 1, (int)DataField.uNinesize[1], 0);
+            QuabeVex.COBOL.Program.BigDecimal.StoreCompXU(QuabeVex.COBOL.Program.BigDecimal.Parse(value), this.Bytes, this.Offset, 1, DataField.uNinesize[1], 0);
         }
     }
 
@@ -763,17 +763,17 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
     public class BUSHORT : ExternalType
     {
         public BUSHORT()
-          : this((byte[])null, 0, (string)null)
+          : this(null, 0, null)
         {
         }
 
         public BUSHORT(string value)
-          : this((byte[])null, 0, value)
+          : this(null, 0, value)
         {
         }
 
         public BUSHORT(byte[] bytes, int offset)
-          : this(bytes, offset, (string)null)
+          : this(bytes, offset, null)
         {
         }
 
@@ -791,7 +791,7 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
             this.FieldSize = 2;
             if (bytes == null)
                 this.Bytes = new byte[this.FieldSize];
-            QuabeVex.COBOL.Program.BigDecimal.StoreCompXU(QuabeVex.COBOL.Program.BigDecimal.Parse(value), this.Bytes, this.Offset, 2, (int)DataField.uNinesize[2], 0);
+            QuabeVex.COBOL.Program.BigDecimal.StoreCompXU(QuabeVex.COBOL.Program.BigDecimal.Parse(value), this.Bytes, this.Offset, 2, DataField.uNinesize[2], 0);
         }
     }
 }

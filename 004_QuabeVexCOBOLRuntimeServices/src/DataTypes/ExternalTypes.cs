@@ -45,7 +45,7 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
 				}
 				// The value is stored as a 4-byte unsigned binary field, bounded by the nines
 				// limit for 4 bytes taken from DataField.uNinesize.
-				BigDecimal.StoreCompXU(BigDecimal.Parse(value), Bytes, Offset, 4, (int)DataField.uNinesize[4], 0);
+				BigDecimal.StoreCompXU(BigDecimal.Parse(value), Bytes, Offset, 4, DataField.uNinesize[4], 0);
 			}
 		}
 	}
@@ -82,7 +82,7 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
 					// length of the text value.
 					Bytes = new byte[FieldSize];
 				}
-				BigDecimal.StoreCompXU(BigDecimal.Parse(value), Bytes, Offset, 8, (int)DataField.uNinesize[8], 0);
+				BigDecimal.StoreCompXU(BigDecimal.Parse(value), Bytes, Offset, 8, DataField.uNinesize[8], 0);
 			}
 		}
 	}

@@ -10,17 +10,17 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
     public class NationalEdited : COBOLType
     {
         public NationalEdited(string picture)
-          : this(picture, (byte[])null, 0, (string)null)
+          : this(picture, null, 0, null)
         {
         }
 
         public NationalEdited(string picture, string value)
-          : this(picture, (byte[])null, 0, value)
+          : this(picture, null, 0, value)
         {
         }
 
         public NationalEdited(string picture, byte[] bytes, int offset)
-          : this(picture, bytes, offset, (string)null)
+          : this(picture, bytes, offset, null)
         {
         }
 
@@ -51,7 +51,7 @@ namespace QuabeVex.COBOL.RuntimeServices.DataTypes
             // anything is written, so a caller buffer is never partly overwritten.
             if (oemBytes.Length != this.FieldSize)
                 throw new ApplicationException("Invalid value for national edited field");
-            Buffer.BlockCopy((Array)oemBytes, 0, (Array)this.Bytes, this.Offset, this.FieldSize);
+            Buffer.BlockCopy(oemBytes, 0, this.Bytes, this.Offset, this.FieldSize);
         }
     }
 }
