@@ -320,7 +320,7 @@ namespace QuabeVex.COBOL.Runtime.Platform.Common
                     // The new record area is the maximum record length plus 12 bytes, plus one
                     // when the advancing flag is set; for example 80 gives 92 or 93. The reference
                     // starts 8 bytes into the area.
-                    bufferSize = (uint)new Reference(fcdBytes, fcdIdx).Get4CompX(FCD3_RECORD_AREA_MAX_LENGTH_OFFSET) + 12;
+                    bufferSize = new Reference(fcdBytes, fcdIdx).Get4CompX(FCD3_RECORD_AREA_MAX_LENGTH_OFFSET) + 12;
                     if ((fcdBytes[fcdIdx + FCD3_MISC_FLAGS2] & FCD3_ADV_SPECIFIED) != 0)
                     {
                         bufferSize++;

@@ -47,7 +47,7 @@ public class SafeConvert
 		if (item.Bytes == null)
 			return 0;
 
-		return (byte)item.Bytes[0];
+		return item.Bytes[0];
 	}
 
 	return Convert.ToByte(parm);
