@@ -64,7 +64,7 @@ namespace QuabeVex.COBOL.Runtime.Utility
                 Int16 eventLen = (Int16)(7 + nameBytes.Length);
                 eventData.AddRange(BitConverter.GetBytes(IPAddress.HostToNetworkOrder(eventLen)));
                 eventData.AddRange(BitConverter.GetBytes(IPAddress.HostToNetworkOrder((Int16)6)));
-                eventData.Add((byte)0);
+                eventData.Add(0);
                 eventData.AddRange(BitConverter.GetBytes(IPAddress.HostToNetworkOrder((Int16)nameBytes.Length)));
                 eventData.AddRange(nameBytes);
 
