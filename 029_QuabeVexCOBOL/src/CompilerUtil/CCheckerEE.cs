@@ -50,7 +50,7 @@ namespace QuabeVex.COBOL.CompilerUtil
         unsafe public IntPtr GetCallBack(IntPtr d)
         {
             IntPtr delegateRetVal;
-            delegateRetVal = (IntPtr)(void*)NativeModule.FurtherResolveCallback;
+            delegateRetVal = (IntPtr)NativeModule.FurtherResolveCallback;
             NativeModule.FurtherResolveTarget = (sbyte*)d.ToPointer();
             GC.KeepAlive(this);
             return delegateRetVal;

@@ -144,7 +144,7 @@ namespace QuabeVex.COBOL.CompilerUtil
                 {
                     // The undo method runs only on a break, and only when both the target and the
                     // method were supplied through SetUndoMethod.
-                    if (_typeHelper != null && _undoMethod != (MethodBase)null)
+                    if (_typeHelper != null && _undoMethod != null)
                     {
                         g_logger.LogDebug("Undoing TIH changes.");
                         _undoMethod.Invoke(_typeHelper, null);
@@ -178,7 +178,7 @@ namespace QuabeVex.COBOL.CompilerUtil
                     String copyFileName = Marshal.PtrToStringAnsi((IntPtr)((void*)copyfile));
                     // Only the message text is read as UTF-8; file names and the component code
                     // are read as ANSI.
-                    string messageText = CheckerFactory.ReadUTF8String((ReadUTF8Func)Marshal.PtrToStringAnsi, message);
+                    string messageText = CheckerFactory.ReadUTF8String(Marshal.PtrToStringAnsi, message);
                     string component_code = Marshal.PtrToStringAnsi((IntPtr)((void*)componentCode));
                     g_logger.LogDebug("Checker Message = {0}", new object[] { messageText });
                     eventHandler.Message(mainFileName, copyFileName, seqno, copyLine, colStart, colEnd, messageText, (CheckerMessageSeverity)severity, errorNum, component_code);

@@ -174,18 +174,18 @@ namespace QuabeVex.COBOL.CompilerUtil
                     // When the resolver has no answer, only the bare file name is retried through
                     // CBL_LOCATE_FILE; a hit needs both a zero result and a nonzero existence
                     // flag.
-                    if (physicalName == (string)null)
+                    if (physicalName == null)
                     {
                         string lbrPath = null;
                         string name = System.IO.Path.GetFileName(item);
                         CblLocateFileExists flags = CblLocateFileExists.FileNotFound;
                         int result = CheckerFactory.CBL_LOCATE_FILE(name, out lbrPath, out flags);
-                        if (result == 0 && (int)flags != 0)
+                        if (result == 0 && flags != 0)
                         {
                             physicalName = lbrPath;
                         }
                     }
-                    if (physicalName != (string)null)
+                    if (physicalName != null)
                     {
                         // The path is marshalled as ANSI and truncated to buflen by STRCPY; the
                         // temporary copy is freed straight after.

@@ -673,7 +673,7 @@ namespace QuabeVex.COBOL.CompilerUtil
             _buffers = null;
             _streams = null;
             _vtable = null;
-            if ((object)g_logger == null)
+            if (g_logger == null)
             {
                 g_logger = QuabeVex.COBOL.Logger.LogFactory.GetLogger("MF.IDE.CHECKER.STREAM");
             }

@@ -151,7 +151,7 @@ namespace QuabeVex.COBOL.Garbelio
             VerbType verb = m_verb;
             column = m_column;
             line = m_seqno;
-            stringBuilder.AppendFormat("Line={0},Col={1},Verb={2}", line, column, (VerbType)verb);
+            stringBuilder.AppendFormat("Line={0},Col={1},Verb={2}", line, column, verb);
             String toStr = stringBuilder.ToString();
             GC.KeepAlive(this);
             return toStr;
