@@ -83,7 +83,7 @@ namespace QuabeVex.COBOL.Runtime.MSSql {
         /// </summary>
         public override ulong GetTickCount64()
         {
-            return (ulong)(uint)Environment.TickCount;
+            return (uint)Environment.TickCount;
         }
 
         public override String[] GetTracingConfiguration() {
