@@ -267,7 +267,7 @@ namespace QuabeVex.COBOL.Runtime.Utility
 				// Percentage of estimated tasks done, capped at 100 because the estimate can be
 				// lower than the real count. For example 7 of 12 gives 58. Progress is counted
 				// only when a worker is attached.
-				int p = (int)(((double)numberOfTasksDone / (double)numberOfTasks) * 100);
+				int p = (int)(((double)numberOfTasksDone / numberOfTasks) * 100);
 				if (p > 100)
 				{
 					p = 100;
