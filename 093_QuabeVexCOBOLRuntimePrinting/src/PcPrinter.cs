@@ -195,11 +195,11 @@ namespace QuabeVex.COBOL.Runtime.Printing
                     // When bit 0x8000 of the style is set, bits 16 to 23 carry the GDI character
                     // set. For example, style 0x00018000 gives charset 1.
                     byte charset = (byte)((int)PCPrinterDefaults.Style >> 16);
-                    currentFont = new Font(PCPrinterDefaults.Font, (float)PCPrinterDefaults.FontSize, GetFontStyleGivenCobolFontStyle(PCPrinterDefaults.Style), GraphicsUnit.Point, charset);
+                    currentFont = new Font(PCPrinterDefaults.Font, PCPrinterDefaults.FontSize, GetFontStyleGivenCobolFontStyle(PCPrinterDefaults.Style), GraphicsUnit.Point, charset);
                 }
                 else
                 {
-                    currentFont = new Font(PCPrinterDefaults.Font, (float)PCPrinterDefaults.FontSize, GetFontStyleGivenCobolFontStyle(PCPrinterDefaults.Style));
+                    currentFont = new Font(PCPrinterDefaults.Font, PCPrinterDefaults.FontSize, GetFontStyleGivenCobolFontStyle(PCPrinterDefaults.Style));
                 }
 
                 pd = new PrintDocument();
@@ -843,15 +843,15 @@ namespace QuabeVex.COBOL.Runtime.Printing
 
             if (where == PrinterPen)
             {
-                red = ((int)(foreColor.R));
-                green = ((int)(foreColor.G));
-                blue = ((int)(foreColor.B));
+                red = foreColor.R;
+                green = foreColor.G;
+                blue = foreColor.B;
             }
             else
             {
-                red = ((int)(backColor.R));
-                green = ((int)(backColor.G));
-                blue = ((int)(backColor.B));
+                red = backColor.R;
+                green = backColor.G;
+                blue = backColor.B;
             }
             return 0;
         }
