@@ -465,7 +465,7 @@ namespace QuabeVex.COBOL.Program
             System.Array.Sort(arg1);
             if ((arg1.Length & 1) != 0)
                 return new BigDecimal(arg1[arg1.Length / 2]);
-            Int64 num = (Int64)arg1[arg1.Length / 2 - 1] + (Int64)arg1[arg1.Length / 2];
+            Int64 num = (Int64)arg1[arg1.Length / 2 - 1] + arg1[arg1.Length / 2];
             return (num & 1) != 0 ? new BigDecimal(num * 5, -1) : new BigDecimal(num / 2);
         }
 
@@ -1169,7 +1169,7 @@ namespace QuabeVex.COBOL.Program
                 {
                     havePoint = true;
                 }
-                else if (currB >= (Int32)('0') && currB <= (Int32)('9'))
+                else if (currB >= '0' && currB <= '9')
                 {
                     currB -= (byte)('0');
                     if (expon)
@@ -1525,7 +1525,7 @@ namespace QuabeVex.COBOL.Program
             }
             while (lo < limit)
             {
-                result = unchecked(result * 10 + (uint)dig[lo++]);
+                result = unchecked(result * 10 + dig[lo++]);
             }
             while (fillers != 0)
             {
@@ -2002,7 +2002,7 @@ namespace QuabeVex.COBOL.Program
                 UInt64 longlongval = negative ? unchecked((UInt64)(-1)) : 0;
                 do
                 {
-                    longlongval = unchecked(((UInt64)longlongval << 8) | (byte)src[hilo_val]);
+                    longlongval = unchecked((longlongval << 8) | src[hilo_val]);
                     hilo_val += hilo_delta;
                 }
                 while (hilo_val != hilo_end);
@@ -2018,14 +2018,14 @@ namespace QuabeVex.COBOL.Program
             var hilolimit = hilo_end - hilo_delta * (8);
             do
             {
-                hi = (long)(unchecked(((UInt64)hi << 8) | (byte)src[hilo_val]));
+                hi = (long)(unchecked(((UInt64)hi << 8) | src[hilo_val]));
                 hilo_val += hilo_delta;
             }
             while (hilo_val != hilolimit);
             UInt64 lo = 0;
             do
             {
-                lo = unchecked(((UInt64)lo << 8) | (byte)src[hilo_val]);
+                lo = unchecked((lo << 8) | src[hilo_val]);
                 hilo_val += hilo_delta;
             }
             while (hilo_val != hilo_end);
@@ -2033,7 +2033,7 @@ namespace QuabeVex.COBOL.Program
             // negated and hi is inverted, because the borrow out of lo is absorbed there.
             if (negative)
                 if (lo == 0)
-                    hi = unchecked((Int64)(-(Int64)hi));
+                    hi = unchecked(-hi);
                 else
                 {
                     lo = unchecked((UInt64)(-(Int64)lo));
@@ -2398,13 +2398,13 @@ namespace QuabeVex.COBOL.Program
         public static void StoreDisplayTIEA(BigDecimal bd, byte[] tgt, Int32 toff, Int32 tdig, Int32 alignment)
         {
             if (bd.StoreDisplay(tgt, toff, tdig, alignment, (byte)'\xf0') == 1 && bd.isNegative)
-                tgt[toff + tdig - 1] ^= (byte)0x20;
+                tgt[toff + tdig - 1] ^= 0x20;
         }
 
         public static void StoreDisplayLIEA(BigDecimal bd, byte[] tgt, Int32 toff, Int32 tdig, Int32 alignment)
         {
             if (bd.StoreDisplay(tgt, toff, tdig, alignment, (byte)'\xf0') == 1 && bd.isNegative)
-                tgt[toff] ^= (byte)0x20;
+                tgt[toff] ^= 0x20;
         }
 
         public static void StoreDisplayTH(BigDecimal bd, byte[] tgt, Int32 toff, Int32 tdig, Int32 alignment)
@@ -2426,13 +2426,13 @@ namespace QuabeVex.COBOL.Program
         public static void StoreDisplayTHA(BigDecimal bd, byte[] tgt, Int32 toff, Int32 tdig, Int32 alignment)
         {
             if (bd.StoreDisplay(tgt, toff, tdig, alignment, 0x30) == 1 && bd.isNegative)
-                tgt[toff + tdig - 1] = (byte)(Display.hollneg[tgt[toff + tdig - 1] ^ 0x30]);
+                tgt[toff + tdig - 1] = Display.hollneg[tgt[toff + tdig - 1] ^ 0x30];
         }
 
         public static void StoreDisplayLHA(BigDecimal bd, byte[] tgt, Int32 toff, Int32 tdig, Int32 alignment)
         {
             if (bd.StoreDisplay(tgt, toff, tdig, alignment, 0x30) == 1 && bd.isNegative)
-                tgt[toff] = (byte)(Display.hollneg[tgt[toff] ^ 0x30]);
+                tgt[toff] = Display.hollneg[tgt[toff] ^ 0x30];
         }
 
         /// <summary>
@@ -3530,7 +3530,7 @@ namespace QuabeVex.COBOL.Program
 
         private static BigDecimal Divide(BigDecimal dvnd, UInt32 dvr)
         {
-            return Divide(dvnd, new BigDecimal((Int64)dvr));
+            return Divide(dvnd, new BigDecimal(dvr));
         }
         #region IEEE float/double
 

@@ -236,7 +236,7 @@ namespace QuabeVex.COBOL.Program
 			if (inputValue._longForm == null)
 				{
 				// short form value
-				uint	x = (uint)(inputValue._shortForm & 0xFFFFFFE0);
+				uint	x = (inputValue._shortForm & 0xFFFFFFE0);
 				while ((tlen -= 1) >= 0)
 					{
 					if ((x & 0x80000000) == 0)
@@ -309,7 +309,7 @@ namespace QuabeVex.COBOL.Program
 			if (inputValue._longForm == null)
 				{
 				// short form value
-				uint	x = (uint)(inputValue._shortForm & 0xFFFFFFE0);
+				uint	x = (inputValue._shortForm & 0xFFFFFFE0);
 				while ((tlen -= 1) >= 0)
 					{
 					if (mask == 0)

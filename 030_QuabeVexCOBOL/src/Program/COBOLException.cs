@@ -138,7 +138,7 @@ namespace QuabeVex.COBOL
         }
 
         public COBOLRuntimeException(RunUnit runUnit, int errno, Exception innerException)
-            : this(runUnit, errno, (string)null, innerException)
+            : this(runUnit, errno, null, innerException)
         {
         }
 

@@ -95,7 +95,7 @@ namespace QuabeVex.COBOL.Program
 			// Shifting the date left by eight digits leaves room for HHMMSSss, e.g. 20240305 and
 			// 14302599 give 202403051430259. The cast to long comes first because the product
 			// passes the int range.
-			return (long)date*100000000L + time;
+			return date*100000000L + time;
 		}
 
 		/// <summary>Date extentions</summary>
@@ -105,7 +105,7 @@ namespace QuabeVex.COBOL.Program
 			DateTime now = DateAndTime.Now;
 			int date = now.Year*1000 + now.DayOfYear;
 			int time = now.Hour*1000000 + now.Minute*10000 + now.Second*100 + now.Millisecond/10;
-			return (long)date*100000000L + time;
+			return date*100000000L + time;
 		}
 
 		/// <summary>Date extentions</summary>

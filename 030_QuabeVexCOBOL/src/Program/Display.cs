@@ -152,14 +152,14 @@ namespace QuabeVex.COBOL.Program
 
         public static void Store32bitUU(uint value, byte[] tgt, int toff, int tdig) { StoreDigits((ulong)value, tgt, toff, tdig, AsciiZero); }
         public static void Store32bitUU(uint value, byte[] tgt, int toff, uint tdig) { Store32bitUU(value, tgt, toff, (int)tdig); }
-        public static void Store32bitU(int value, byte[] tgt, int toff, int tdig) { StoreDigits((long)value, tgt, toff, tdig, AsciiZero); }
+        public static void Store32bitU(int value, byte[] tgt, int toff, int tdig) { StoreDigits(value, tgt, toff, tdig, AsciiZero); }
         public static void Store32bitU(uint value, byte[] tgt, int toff, int tdig) { StoreDigits((ulong)value, tgt, toff, tdig, AsciiZero); }
         public static void Store32bitTI(int value, byte[] tgt, int toff, int tdig) { StoreIncluded(value, tgt, toff, tdig, toff + tdig - 1, false); }
         public static void Store32bitLI(int value, byte[] tgt, int toff, int tdig) { StoreIncluded(value, tgt, toff, tdig, toff, false); }
         public static void Store32bitTS(int value, byte[] tgt, int toff, int tdig) { StoreSeparate(value, tgt, toff, tdig, toff + tdig, false); }
         public static void Store32bitLS(int value, byte[] tgt, int toff, int tdig) { StoreSeparate(value, tgt, toff + 1, tdig, toff, false); }
         public static void Store32bitUUE(uint value, byte[] tgt, int toff, int tdig) { StoreDigits((ulong)value, tgt, toff, tdig, EbcdicZero); }
-        public static void Store32bitUE(int value, byte[] tgt, int toff, int tdig) { StoreDigits((long)value, tgt, toff, tdig, EbcdicZero); }
+        public static void Store32bitUE(int value, byte[] tgt, int toff, int tdig) { StoreDigits(value, tgt, toff, tdig, EbcdicZero); }
         public static void Store32bitTIE(int value, byte[] tgt, int toff, int tdig) { StoreIncluded(value, tgt, toff, tdig, toff + tdig - 1, true); }
         public static void Store32bitLSE(int value, byte[] tgt, int toff, int tdig) { StoreSeparate(value, tgt, toff + 1, tdig, toff, true); }
 
@@ -179,7 +179,7 @@ namespace QuabeVex.COBOL.Program
         /// </summary>
         public static void Store32bitUAlpha(uint value, byte[] tgt, int toff, int tlen, int sdig)
         {
-            StoreAlpha((ulong)value, tgt, toff, tlen, sdig);
+            StoreAlpha(value, tgt, toff, tlen, sdig);
         }
 
         public static void Store32bitAlpha(int value, byte[] tgt, int toff, int tlen, int sdig)
@@ -199,7 +199,7 @@ namespace QuabeVex.COBOL.Program
         /// <summary>Writes |value| as len digits in the code set whose zero is zero_ch.</summary>
         public static void store32bitI(int value, byte[] tgt, int toff, int len, byte zero_ch)
         {
-            StoreDigits((long)value, tgt, toff, len, zero_ch);
+            StoreDigits(value, tgt, toff, len, zero_ch);
         }
 
         public static void Fill(byte[] tgt, int toff, int len, byte ch)

@@ -138,7 +138,7 @@ namespace QuabeVex.COBOL.Program
         public static Reference LoadData(byte[] dli, int dliOff, IObjectControl pgInstance)
         {
             RunUnit ru = RunUnit.GetCurrentRunUnit(pgInstance);
-            int handle = (int)Comp5.Load32bitS(dli, dliOff);
+            int handle = Comp5.Load32bitS(dli, dliOff);
             uint flags = Comp5.Load32bitU(dli, dliOff+DL_FLAGS_OFFSET,4);
 
             // A missing buffer is created empty with length 0 and its handle stored, so a
@@ -159,10 +159,10 @@ namespace QuabeVex.COBOL.Program
 
             if ((flags & DL_INFO_FLAGS_LS) == 0)
             {
-                return new Reference((byte[])ru.WsDynamicLengthHandles.GetObject(handle), 0, (int)Comp5.Load32bitS(dli, dliOff + DL_LENGTH_OFFSET));
+                return new Reference((byte[])ru.WsDynamicLengthHandles.GetObject(handle), 0, Comp5.Load32bitS(dli, dliOff + DL_LENGTH_OFFSET));
             }
             RunUnitThread rt = RunUnit.GetCurrentRunUnitThread();
-            return new Reference((byte[])rt.CallStack[rt.stackNext - 1].LsDynamicLengthHandles.GetObject(handle), 0, (int)Comp5.Load32bitS(dli, dliOff + DL_LENGTH_OFFSET));
+            return new Reference((byte[])rt.CallStack[rt.stackNext - 1].LsDynamicLengthHandles.GetObject(handle), 0, Comp5.Load32bitS(dli, dliOff + DL_LENGTH_OFFSET));
         }
         #endregion
         #region ....specialized APIs for OSD direct invocation patter for comparison....

@@ -90,7 +90,7 @@ namespace QuabeVex.COBOL.Program
         }
 
         public static void Store32bitS(int val, byte[] tgt, int toff, int tdig) { Store(val, tgt, toff, tdig, true); }
-        public static void Store32bitU(uint val, byte[] tgt, int toff, int tdig) { Store((ulong)val, SignUnsigned, tgt, toff, tdig); }
+        public static void Store32bitU(uint val, byte[] tgt, int toff, int tdig) { Store(val, SignUnsigned, tgt, toff, tdig); }
         public static void Store32bitU(int val, byte[] tgt, int toff, int tdig) { Store(val, tgt, toff, tdig, false); }
         public static void Store64bitS(long val, byte[] tgt, int toff, int tdig) { Store(val, tgt, toff, tdig, true); }
         public static void Store64bitU(ulong val, byte[] tgt, int toff, int tdig) { Store(val, SignUnsigned, tgt, toff, tdig); }

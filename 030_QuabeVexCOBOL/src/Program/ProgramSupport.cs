@@ -998,7 +998,7 @@ namespace QuabeVex.COBOL.Program
             // trace flags or level does not reach an existing thread.
             if ((trace.Flags & (RTSTraceFlags.Programs | RTSTraceFlags.SystemPrograms)) != 0)
             {
-                if ((uint)trace.Level <= 1)
+                if (trace.Level <= 1)
                     traceEnterExit = true;
             }
         }

@@ -476,7 +476,7 @@ namespace QuabeVex.COBOL.Program
         {
             return runUnit.GetCurrentProgramPointerSize == 8
                 ? (long)Comp5.Load64bitU(bytes, index, 8)
-                : (long)Comp5.Load32bitU(bytes, index, 4);
+                : Comp5.Load32bitU(bytes, index, 4);
         }
 
         private static void StorePointer(RunUnit runUnit, long value, byte[] bytes, int index)

@@ -1643,7 +1643,7 @@ namespace QuabeVex.COBOL.Runtime
 			// The length is taken once, before the loop. The loop copies that many bytes, even if
 			// the file changes while it runs.
 			UInt64 fileLen = (UInt64)getCobolFileInfoFromHandle(runUnit, filehandle).stream.Length;
-			VirtualFile vfile = (VirtualFile)runUnit.X2Handles.GetObject((int)vfile_id, typeof(VirtualFile));
+			VirtualFile vfile = (VirtualFile)runUnit.X2Handles.GetObject(vfile_id, typeof(VirtualFile));
 
 			while (fileLen > 0)
 			{

@@ -360,7 +360,7 @@ namespace QuabeVex.COBOL.Runtime
             RunUnit ru = RunUnit.GetCurrentRunUnit();
             RuntimeTracing rt = ru.RtsTrace;
             // Tracing happens only when API tracing is on and the trace level is 0 or 1.
-            bool traceApiOn = (rt.Flags & RTSTraceFlags.API) != 0 && (uint)rt.Level <= 1;
+            bool traceApiOn = (rt.Flags & RTSTraceFlags.API) != 0 && rt.Level <= 1;
             if (traceApiOn)
             {
                 rt.APIEntry(APIEvents.PC_WIN_SET_CHARSET, new object[] { charset });
@@ -409,7 +409,7 @@ namespace QuabeVex.COBOL.Runtime
 
             RunUnit ru = RunUnit.GetCurrentRunUnit();
             RuntimeTracing rt = ru.RtsTrace;
-            bool traceApiOn = (rt.Flags & RTSTraceFlags.API) != 0 && (uint)rt.Level <= 1;
+            bool traceApiOn = (rt.Flags & RTSTraceFlags.API) != 0 && rt.Level <= 1;
             if (traceApiOn)
             {
                 rt.APIEntry(APIEvents.CBL_TOLOWER,
@@ -446,7 +446,7 @@ namespace QuabeVex.COBOL.Runtime
 
             RunUnit ru = RunUnit.GetCurrentRunUnit();
             RuntimeTracing rt = ru.RtsTrace;
-            bool traceApiOn = (rt.Flags & RTSTraceFlags.API) != 0 && (uint)rt.Level <= 1;
+            bool traceApiOn = (rt.Flags & RTSTraceFlags.API) != 0 && rt.Level <= 1;
             if (traceApiOn)
             {
                 rt.APIEntry(APIEvents.CBL_TOUPPER,
@@ -476,7 +476,7 @@ namespace QuabeVex.COBOL.Runtime
             int returnValue = 0;
 
             RuntimeTracing rt = RunUnit.GetCurrentRunUnit().RtsTrace;
-            bool traceApiOn = (rt.Flags & RTSTraceFlags.API) != 0 && (uint)rt.Level <= 1;
+            bool traceApiOn = (rt.Flags & RTSTraceFlags.API) != 0 && rt.Level <= 1;
 
             if (traceApiOn)
             {
@@ -522,7 +522,7 @@ namespace QuabeVex.COBOL.Runtime
             int returnValue = 0;
 
             RuntimeTracing rt = RunUnit.GetCurrentRunUnit().RtsTrace;
-            bool traceApiOn = (rt.Flags & RTSTraceFlags.API) != 0 && (uint)rt.Level <= 1;
+            bool traceApiOn = (rt.Flags & RTSTraceFlags.API) != 0 && rt.Level <= 1;
 
             if (traceApiOn)
             {
@@ -581,7 +581,7 @@ namespace QuabeVex.COBOL.Runtime
             uint actualLength = 0;
             RunUnit ru = RunUnit.GetCurrentRunUnit();
             RuntimeTracing rt = ru.RtsTrace;
-            bool traceApiOn = ((rt.Flags & RTSTraceFlags.API) != 0 && (uint)rt.Level <= 1);
+            bool traceApiOn = ((rt.Flags & RTSTraceFlags.API) != 0 && rt.Level <= 1);
 
             if (traceApiOn)
             {
@@ -620,7 +620,7 @@ namespace QuabeVex.COBOL.Runtime
             uint myccsid = 0;
 
             RuntimeTracing rt = RunUnit.GetCurrentRunUnit().RtsTrace;
-            bool traceApiOn = ((rt.Flags & RTSTraceFlags.API) != 0 && (uint)rt.Level <= 1);
+            bool traceApiOn = ((rt.Flags & RTSTraceFlags.API) != 0 && rt.Level <= 1);
 
             uint ascii_zero = '0';
             uint ascii_nine = '9';

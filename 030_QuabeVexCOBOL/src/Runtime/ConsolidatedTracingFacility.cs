@@ -175,7 +175,7 @@ namespace QuabeVex.COBOL.Runtime
                 // A null component reference selects handle 0.
                 if (ComponentId.IsNull)
                 {
-                    tracer = runUnit.RtsTrace.GetITracer((int)0);
+                    tracer = runUnit.RtsTrace.GetITracer(0);
                 }
                 else
                 {

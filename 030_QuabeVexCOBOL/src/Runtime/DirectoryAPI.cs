@@ -48,7 +48,7 @@ namespace QuabeVex.COBOL.Runtime
             catch (SystemException exc)
             {
                // Only SystemException is mapped to a status; other exceptions reach the caller.
-               rtn_code = RuntimeErrors.ErrorStatus((Exception)exc);
+               rtn_code = RuntimeErrors.ErrorStatus(exc);
             }
          }
 
@@ -80,7 +80,7 @@ namespace QuabeVex.COBOL.Runtime
          }
          catch (SystemException exc)
          {
-            rtn_code = RuntimeErrors.ErrorStatus((Exception)exc);
+            rtn_code = RuntimeErrors.ErrorStatus(exc);
          }
 
          if (trace)
@@ -111,7 +111,7 @@ namespace QuabeVex.COBOL.Runtime
          }
          catch (SystemException exc)
          {
-            rtn_code = RuntimeErrors.ErrorStatus((Exception)exc);
+            rtn_code = RuntimeErrors.ErrorStatus(exc);
          }
 
          if (trace)
@@ -186,12 +186,12 @@ namespace QuabeVex.COBOL.Runtime
                   oldworkingdirectory = oldworkingdirectory.Remove(0, 3);
             }
             // A name that does not fit gives status 188.
-            if (FilenamePart.StoreFilename(oldworkingdirectory, pathname, 0, (int)pathLength, false, false, ru) == 0)
+            if (FilenamePart.StoreFilename(oldworkingdirectory, pathname, 0, pathLength, false, false, ru) == 0)
                return RuntimeErrors.ErrorStatus(188);
          }
          catch (System.SystemException exc)
          {
-            return RuntimeErrors.ErrorStatus((Exception)exc);
+            return RuntimeErrors.ErrorStatus(exc);
          }
 
          return 0;

@@ -230,7 +230,7 @@ namespace QuabeVex.COBOL.Runtime
             var hvalue = 0;
             var runUnit = RunUnit.GetCurrentRunUnit();
             var tracing = runUnit.RtsTrace;
-            var doTrace = (tracing.Flags & RTSTraceFlags.API) != 0 && (uint)tracing.Level <= 1;
+            var doTrace = (tracing.Flags & RTSTraceFlags.API) != 0 && tracing.Level <= 1;
             // A length prefix of 0 means the pattern after the 2-byte prefix is NUL-terminated.
             // Otherwise it is read up to that length or the first NUL.
             var patternLength = pattern.Get2Comp5();
@@ -314,7 +314,7 @@ namespace QuabeVex.COBOL.Runtime
             FileSystemInfo fi = null;
             var runUnit = RunUnit.GetCurrentRunUnit();
             var tracing = runUnit.RtsTrace;
-            var doTrace = (tracing.Flags & RTSTraceFlags.API) != 0 && (uint)tracing.Level <= 1;
+            var doTrace = (tracing.Flags & RTSTraceFlags.API) != 0 && tracing.Level <= 1;
             var hvalue = handle.GetHandleAsPointer(runUnit);
             if (doTrace)
             {
@@ -368,7 +368,7 @@ namespace QuabeVex.COBOL.Runtime
                 uint trAttributes = 0;
                 // Non-success exits trace empty values, because fi and entry hold no valid data
                 // then.
-                TraceBinaryData trBytes = new TraceBinaryData(new Reference(1, (byte)0), 1, 0); // NULL
+                TraceBinaryData trBytes = new TraceBinaryData(new Reference(1, 0), 1, 0); // NULL
                 ulong trSize = 0;
                 string trName = "";
                 if (ret == CBDIR_NO_ERR)
@@ -423,7 +423,7 @@ namespace QuabeVex.COBOL.Runtime
             var ret = 0;
             var runUnit = RunUnit.GetCurrentRunUnit();
             var tracing = runUnit.RtsTrace;
-            var doTrace = (tracing.Flags & RTSTraceFlags.API) != 0 && (uint)tracing.Level <= 1;
+            var doTrace = (tracing.Flags & RTSTraceFlags.API) != 0 && tracing.Level <= 1;
             var hvalue = handle.GetHandleAsPointer(runUnit);
             if (doTrace)
             {

@@ -36,7 +36,7 @@ namespace QuabeVex.COBOL.Runtime
             int baseLength = (dot < 0 ? name.Length : dot) - pathLength;
             int extLength = dot < 0 ? 0 : name.Length - dot - 1;
             int first = name.IndexOfAny(separators);
-            splitParams.Put2CompX(4, (ushort)1);
+            splitParams.Put2CompX(4, 1);
             splitParams.Put2CompX(6, (ushort)pathLength);
             splitParams.Put2CompX(8, (ushort)(pathLength + 1));
             splitParams.Put2CompX(10, (ushort)baseLength);

@@ -35,7 +35,7 @@ namespace QuabeVex.COBOL.Runtime
         {
             // Writes a 2-byte binary zero at offset 2 of the parameter. Nothing else in the
             // parameter is written.
-            p1.Put2CompX(2, (UInt16)0);
+            p1.Put2CompX(2, 0);
         }
 
         [CLSCompliant(false)]
@@ -58,11 +58,11 @@ namespace QuabeVex.COBOL.Runtime
             // and p1 is left unchanged.
             if (-1 == key)
             {
-                p2.Put2CompX((UInt16)1);
+                p2.Put2CompX(1);
             }
             else
             {
-                p2.Put2CompX((UInt16)0);
+                p2.Put2CompX(0);
                 p1[0] = (byte)key;
             }
             return 0;

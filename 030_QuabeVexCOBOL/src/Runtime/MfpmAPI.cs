@@ -211,7 +211,7 @@ namespace QuabeVex.COBOL.Runtime
 			// memFlags.
 			if (ru.GetCurrentProgramPointerSize == 8)
 			{
-				nativeAddress.Put8Comp5((ulong)answer);
+				nativeAddress.Put8Comp5(answer);
 			}
 			else
 			{

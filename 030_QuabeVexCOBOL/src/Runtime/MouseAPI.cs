@@ -100,8 +100,8 @@ namespace QuabeVex.COBOL.Runtime {
             // bytes), column at 8 (2 bytes), 10 bytes in all.
             eventdata.Put2CompX((ushort)evt.EventType);
             eventdata.Put4CompX(2, evt.EventTime);
-            eventdata.Put2CompX(6, (ushort)evt.Row);
-            eventdata.Put2CompX(8, (ushort)evt.Col);
+            eventdata.Put2CompX(6, evt.Row);
+            eventdata.Put2CompX(8, evt.Col);
 
             return MOUSE_OK;
         }

@@ -19,8 +19,8 @@ using System.Threading;
 			RunUnit ru = RunUnit.GetCurrentRunUnit();
 			int clen = len.Get2CompX();
 			ushort offset = key_offset.Get2CompX();
-			string left = key1.GetString((int)offset, clen, ru);
-			string right = key2.GetString((int)offset, clen, ru);
+			string left = key1.GetString(offset, clen, ru);
+			string right = key2.GetString(offset, clen, ru);
 			// string.CompareTo compares by the current culture's rules, not by ordinal byte value.
 			int result = left.CompareTo(right);
 			if (result == 0)
@@ -35,8 +35,8 @@ using System.Threading;
 		{
 			
 			RunUnit ru = RunUnit.GetCurrentRunUnit();
-			string left = str1.GetString((int)len1, ru);
-			string right = str2.GetString((int)len2, ru);
+			string left = str1.GetString(len1, ru);
+			string right = str2.GetString(len2, ru);
 			int result = left.CompareTo(right);
 			// The sign is narrowed to -1, 0 or 1 so it fits the one-byte result; the return value
 			// is always 0.
@@ -49,7 +49,7 @@ using System.Threading;
 		{
 			//sometimes a couple extra bytes assigned by .Net causes issues with returning a string
 			RunUnit ru = RunUnit.GetCurrentRunUnit();
-			string part = input_string.GetString((int)input_length, ru);
+			string part = input_string.GetString(input_length, ru);
 			// The sort key comes from the current thread culture, so the same input can give
 			// different keys under different cultures.
 			byte[] val = Thread.CurrentThread.CurrentCulture.CompareInfo.GetSortKey(part).KeyData;

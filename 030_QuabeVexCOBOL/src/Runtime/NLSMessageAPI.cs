@@ -63,7 +63,7 @@ namespace QuabeVex.COBOL.Runtime {
             RunUnit ru = RunUnit.GetCurrentRunUnit();
             RuntimeTracing rtsTrace = ru.RtsTrace;
             // Traces only when API tracing is on and the trace level is 0 or 1.
-            bool trace = (((rtsTrace.Flags & RTSTraceFlags.API) != 0) && ((uint)rtsTrace.Level <= 1u));
+            bool trace = (((rtsTrace.Flags & RTSTraceFlags.API) != 0) && (rtsTrace.Level <= 1u));
             int ret = NLSMessageAPI.NGM_RET_OK;
             string message = null;
 
@@ -118,7 +118,7 @@ namespace QuabeVex.COBOL.Runtime {
                         // Writes at offset 0 with a trailing zero, so the buffer needs room for
                         // maxlen+1 bytes.
                         buffer.PutBytes(m, m.Length);
-                        buffer[m.Length] = (byte)0;
+                        buffer[m.Length] = 0;
                         // Put in actual length used
                         param.Put2CompX(NGM_PB_RETLEN, (ushort)m.Length);
                     }
@@ -144,7 +144,7 @@ namespace QuabeVex.COBOL.Runtime {
             int tmphandle = 0, retstatus = 0;
             RunUnit ru = RunUnit.GetCurrentRunUnit();
             RuntimeTracing rtsTrace = ru.RtsTrace;
-            bool trace = (((rtsTrace.Flags & RTSTraceFlags.API) != 0) && ((uint)rtsTrace.Level <= 1u));
+            bool trace = (((rtsTrace.Flags & RTSTraceFlags.API) != 0) && (rtsTrace.Level <= 1u));
             // Only 'length' bytes of the name are used.
             Filename messagefilename = new Filename(filename, 0, length, ru);
 
@@ -201,7 +201,7 @@ namespace QuabeVex.COBOL.Runtime {
 
             RunUnit ru = RunUnit.GetCurrentRunUnit();
             RuntimeTracing rtsTrace = ru.RtsTrace;
-            trace = (((rtsTrace.Flags & RTSTraceFlags.API) != 0) && ((uint)rtsTrace.Level <= 1u));
+            trace = (((rtsTrace.Flags & RTSTraceFlags.API) != 0) && (rtsTrace.Level <= 1u));
             if (trace) {
                 rtsTrace.APIEntry(APIEvents.CBL_NLS_CLOSE_MSG_FILE, new object[] { thandle });
             }
@@ -233,7 +233,7 @@ namespace QuabeVex.COBOL.Runtime {
             int status = NLSMessageAPI.NGM_RET_OK;
             RunUnit ru = RunUnit.GetCurrentRunUnit();
             RuntimeTracing rtsTrace = ru.RtsTrace;
-            bool trace = (((rtsTrace.Flags & RTSTraceFlags.API) != 0) && ((uint)rtsTrace.Level <= 1u));
+            bool trace = (((rtsTrace.Flags & RTSTraceFlags.API) != 0) && (rtsTrace.Level <= 1u));
             int thandle = (int)handle.Get4CompX();
             // READ_MSG's parameter block has only set and message number; no flags, so insertions
             // depend only on the count.

@@ -57,12 +57,12 @@ namespace QuabeVex.COBOL.Runtime
 			if (!ru.Is64bit)
 			{
 				hInstance.Put4Comp5((uint)(instance.ToInt32()));
-				hPrevInstance.Put4Comp5((uint)(int)(IntPtr)getPreviousInstance());
+				hPrevInstance.Put4Comp5((uint)(int)getPreviousInstance());
 			}
 			else
 			{
 				hInstance.Put8Comp5((ulong)(instance.ToInt64()));
-				hPrevInstance.Put8Comp5((ulong)(long)(IntPtr)getPreviousInstance());
+				hPrevInstance.Put8Comp5((ulong)(long)getPreviousInstance());
 			}
 			// The show state is always reported as normal, whatever the process was started with.
 			nCmdShow.Put4Comp5((uint)SW_NORMAL);

@@ -31,7 +31,7 @@ namespace QuabeVex.COBOL.Runtime
             for (int i = 0; i < physicalDrives.Length; i++)
             {
                 //bitshift 1 (i-'A') bits
-                int offset = (int)(physicalDrives[i][0] - 'A');
+                int offset = (physicalDrives[i][0] - 'A');
                 drv_mask |= (uint)(0x01 << offset);
             }
             drivemap.Put4CompX(drv_mask);

@@ -66,7 +66,7 @@ namespace QuabeVex.COBOL.Runtime
 
             // The size is taken as points with no scaling, and the font becomes the shared default
             // for later printers.
-            PrinterAPI.defaultFont = new Font(pfName, (float)fontSize, dotNetStyle);
+            PrinterAPI.defaultFont = new Font(pfName, fontSize, dotNetStyle);
             PCPrinterDefaults.Font = pfName;
             PCPrinterDefaults.FontSize = (int)fontSize;
             PCPrinterDefaults.Style = (PCPrinterlFontStyle)defaultStyle;
@@ -787,7 +787,7 @@ namespace QuabeVex.COBOL.Runtime
             if (pcPrinter != null)
             {
                 // The style word's bits are the printing module's font style bits.
-                pcPrinter.SetFont(fontName, (float)fontSize, (PCPrinterlFontStyle)fontStyle);
+                pcPrinter.SetFont(fontName, fontSize, (PCPrinterlFontStyle)fontStyle);
                 return 0;
             }
 
@@ -801,7 +801,7 @@ namespace QuabeVex.COBOL.Runtime
             if ((fontStyle & (uint)CobolFontStyle.Underline) != 0)
                 style |= FontStyle.Underline;
 
-            printer.SetFont(fontName, (float)fontSize, style);
+            printer.SetFont(fontName, fontSize, style);
             return 0;
         }
 

@@ -381,7 +381,7 @@ namespace QuabeVex.COBOL.Runtime
 
                 for (int indexCounter = 0; indexCounter < 96; indexCounter++)
                 {
-                    chars[indexCounter] = (char)((int)' ' + indexCounter);
+                    chars[indexCounter] = (char)(' ' + indexCounter);
                 }
                 float linebreak = currentFont.GetHeight(ev.Graphics);
 
@@ -696,7 +696,7 @@ namespace QuabeVex.COBOL.Runtime
             }
             // Applies to printers opened after this call; an already opened PcPrinter keeps its
             // settings.
-            defaultPrinter = pName.GetString(2, (int)pName.Get2Comp5());
+            defaultPrinter = pName.GetString(2, pName.Get2Comp5());
             PCPrinterDefaults.PrinterName = defaultPrinter;
             return 0;
         }

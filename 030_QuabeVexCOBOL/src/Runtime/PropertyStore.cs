@@ -71,8 +71,8 @@ namespace QuabeVex.COBOL.Runtime
 					object[] args = new object[5];
 					args[0] = new Reference(propData, 0);
 					args[1] = (uint)propData.Length;
-					args[2] = (uint)propertyValue.PropertyType;
-					args[3] = (Reference) null;
+					args[2] = propertyValue.PropertyType;
+					args[3] = null;
 					args[4] = 0U;
 	
 					foreach (ProcedurePointer pointer in setCallbacks)
@@ -103,9 +103,9 @@ namespace QuabeVex.COBOL.Runtime
 					object[] args = new object[5];
 					args[0] = new Reference(propData, 0);
 					args[1] = (uint)propData.Length;
-					args[2] = (uint)pvalue.PropertyType;
-					args[3] = (Reference)pvalue.Ref2PropertyValue;
-					args[4] = (uint)pvalue.PropertyLength;
+					args[2] = pvalue.PropertyType;
+					args[3] = pvalue.Ref2PropertyValue;
+					args[4] = pvalue.PropertyLength;
 
 					foreach (ProcedurePointer pointer in setCallbacks)
 					{

@@ -389,7 +389,7 @@ namespace QuabeVex.COBOL.Runtime
 			if (sEnvValue == null) {
 				// If env var does not exist, then EnvVal set to spaces,
                 // Flag1 to 1
-				EnvValue.FillBytes((byte)0x20, EnvValue.Length); 
+				EnvValue.FillBytes(0x20, EnvValue.Length); 
 				nExistFlag = 1;
 			}
 			else {
@@ -559,7 +559,7 @@ namespace QuabeVex.COBOL.Runtime
 			// Example: year 2024 gives century number 20, which is written as the digits '2' and
 			// '0', followed by spaces.
 			int centuryNum = (int)System.Math.Truncate(year/100.0);
-			centuryValue.FillBytes((byte)0x20, centuryValue.Length); 
+			centuryValue.FillBytes(0x20, centuryValue.Length); 
 			centuryValue[0] = (byte)((centuryNum/10) + 0x30);
 			centuryValue[1] = (byte)((centuryNum%10) + 0x30);
 

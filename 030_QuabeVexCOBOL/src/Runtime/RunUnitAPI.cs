@@ -103,7 +103,7 @@ namespace QuabeVex.COBOL.Runtime
             // A flag of 0 never reads the block, so it keeps the default priority of 64. Any other
             // flag takes a single byte, so the priority is always in the range 0 to 255.
             if(installFlag != 0)
-                priority = (uint)installParams[paramSize];
+                priority = installParams[paramSize];
 
             // Trace call only if trace flag is enabled.
             RuntimeTracing rtsTrace = ru.RtsTrace;
@@ -721,9 +721,9 @@ namespace QuabeVex.COBOL.Runtime
             // This method always throws, so its return value is never produced. A null additional
             // reference raises the error without extra text.
             if (additional.IsNull)
-                throw new COBOLRuntimeException(runUnit, (int)errno);
+                throw new COBOLRuntimeException(runUnit, errno);
             else
-                throw new COBOLRuntimeException(runUnit, (int)errno, additional.GetNullString(runUnit));
+                throw new COBOLRuntimeException(runUnit, errno, additional.GetNullString(runUnit));
         }
         /// <summary>
         /// This function is used by Mainframe to signal a runtime error with an inner Exception from within user code, which will then generate a CobolRuntimeException to kick off runtime error processing.
@@ -740,9 +740,9 @@ namespace QuabeVex.COBOL.Runtime
 
             // Like mF_RTSERR, this always throws. The inner exception is kept in both branches.
             if (additional.IsNull)
-                throw new COBOLRuntimeException(runUnit, (int)errno, innerException);
+                throw new COBOLRuntimeException(runUnit, errno, innerException);
             else
-                throw new COBOLRuntimeException(runUnit, (int)errno, innerException, additional.GetNullString(runUnit));
+                throw new COBOLRuntimeException(runUnit, errno, innerException, additional.GetNullString(runUnit));
         }
 
         /// <summary>

@@ -55,8 +55,8 @@ namespace QuabeVex.COBOL.Runtime
             // back as the hide request.
             if (!window.CursorVisible)
             {
-                ppos[0] = (byte)(255);
-                ppos[1] = (byte)(255);
+                ppos[0] = 255;
+                ppos[1] = 255;
             }
             else
             {
@@ -83,8 +83,8 @@ namespace QuabeVex.COBOL.Runtime
         {
             RunUnit ru = RunUnit.GetCurrentRunUnit();
             int len = plen.Get2CompX();
-            int r = (int)ppos[0];
-            int c = (int)ppos[1];
+            int r = ppos[0];
+            int c = ppos[1];
             IRuntimeWindow window = WindowRouter.EnterScreen(ru, true);
             // The row and column are taken as zero-based and turned into a linear cell index.
             // Example: row 2, column 5 on 80 columns gives 2*80+5 = 165. Nothing checks that the
@@ -99,8 +99,8 @@ namespace QuabeVex.COBOL.Runtime
         {
             RunUnit ru = RunUnit.GetCurrentRunUnit();
             int len = plen.Get2CompX();
-            int r = (int)ppos[0];
-            int c = (int)ppos[1];
+            int r = ppos[0];
+            int c = ppos[1];
 
             IRuntimeWindow window = ru.CurrentWindow;
             int pos = r * window.ScreenSize.Width + c;
@@ -113,8 +113,8 @@ namespace QuabeVex.COBOL.Runtime
         {
             RunUnit ru = RunUnit.GetCurrentRunUnit();
             int len = plen.Get2CompX();
-            int r = (int)ppos[0];
-            int c = (int)ppos[1];
+            int r = ppos[0];
+            int c = ppos[1];
 
             IRuntimeWindow window = ru.CurrentWindow;
             int pos = r * window.ScreenSize.Width + c;
@@ -134,7 +134,7 @@ namespace QuabeVex.COBOL.Runtime
             GenericSize ss = window.ScreenSize;
             // Row and column both 255 mean hide the cursor. This is the same pair that
             // CBL_GET_CSR_POS reports when the cursor is hidden.
-            bool hide = (int)(p.X) == 0xff && (int)(p.Y) == 0xff;
+            bool hide = p.X == 0xff && p.Y == 0xff;
             // A position off the screen returns -1 and leaves the cursor unchanged.
             if (!hide && (p.X >= ss.Width || p.Y >= ss.Height))
                 return -1;
@@ -153,8 +153,8 @@ namespace QuabeVex.COBOL.Runtime
         {
             RunUnit ru = RunUnit.GetCurrentRunUnit();
             int len = plen.Get2CompX();
-            int r = (int)ppos[0];
-            int c = (int)ppos[1];
+            int r = ppos[0];
+            int c = ppos[1];
 
             IRuntimeWindow window = ru.CurrentWindow;
             int pos = r * window.ScreenSize.Width + c;
@@ -179,8 +179,8 @@ namespace QuabeVex.COBOL.Runtime
         {
             RunUnit ru = RunUnit.GetCurrentRunUnit();
             int len = plen.Get2CompX();
-            int r = (int)ppos[0];
-            int c = (int)ppos[1];
+            int r = ppos[0];
+            int c = ppos[1];
 
             IRuntimeWindow window = ru.CurrentWindow;
             int pos = r * window.ScreenSize.Width + c;
@@ -193,8 +193,8 @@ namespace QuabeVex.COBOL.Runtime
         {
             RunUnit ru = RunUnit.GetCurrentRunUnit();
             int len = plen.Get2CompX();
-            int r = (int)ppos[0];
-            int c = (int)ppos[1];
+            int r = ppos[0];
+            int c = ppos[1];
 
             IRuntimeWindow window = ru.CurrentWindow;
             int pos = r * window.ScreenSize.Width + c;
@@ -209,8 +209,8 @@ namespace QuabeVex.COBOL.Runtime
 
             RunUnit ru = RunUnit.GetCurrentRunUnit();
             int len = plen.Get2CompX();
-            int r = (int)ppos[0];
-            int c = (int)ppos[1];
+            int r = ppos[0];
+            int c = ppos[1];
 
             IRuntimeWindow window = ru.CurrentWindow;
             int pos = r * window.ScreenSize.Width + c;
@@ -226,8 +226,8 @@ namespace QuabeVex.COBOL.Runtime
         {
             RunUnit ru = RunUnit.GetCurrentRunUnit();
             int len = plen.Get2CompX();
-            int r = (int)ppos[0];
-            int c = (int)ppos[1];
+            int r = ppos[0];
+            int c = ppos[1];
 
             IRuntimeWindow window = ru.CurrentWindow;
             int pos = r * window.ScreenSize.Width + c;
@@ -243,8 +243,8 @@ namespace QuabeVex.COBOL.Runtime
 
             RunUnit ru = RunUnit.GetCurrentRunUnit();
             int len = plen.Get2CompX();
-            int r = (int)ppos[0];
-            int c = (int)ppos[1];
+            int r = ppos[0];
+            int c = ppos[1];
 
             IRuntimeWindow window = ru.CurrentWindow;
             int pos = r * window.ScreenSize.Width + c;
@@ -262,8 +262,8 @@ namespace QuabeVex.COBOL.Runtime
 
             RunUnit ru = RunUnit.GetCurrentRunUnit();
             int len = plen.Get2CompX();
-            int r = (int)ppos[0];
-            int c = (int)ppos[1];
+            int r = ppos[0];
+            int c = ppos[1];
 
             IRuntimeWindow window = ru.CurrentWindow;
             int pos = r * window.ScreenSize.Width + c;
@@ -282,8 +282,8 @@ namespace QuabeVex.COBOL.Runtime
 
             RunUnit ru = RunUnit.GetCurrentRunUnit();
             int len = plen.Get2CompX();
-            int r = (int)ppos[0];
-            int c = (int)ppos[1];
+            int r = ppos[0];
+            int c = ppos[1];
 
             IRuntimeWindow window = ru.CurrentWindow;
             int pos = r * window.ScreenSize.Width + c;

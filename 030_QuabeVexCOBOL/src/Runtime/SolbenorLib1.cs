@@ -63,7 +63,7 @@ namespace QuabeVex.COBOL.Runtime {
 				// On allocation failure the pointer item is cleared to zeros. The width comes from
 				// the current program's pointer size, so it matches whatever pointer layout the
 				// program uses.
-				MemPtr.FillBytes((byte)0, runUnit.GetCurrentProgramPointerSize);
+				MemPtr.FillBytes(0, runUnit.GetCurrentProgramPointerSize);
 			}
 			return retVal;   
 		}
@@ -391,7 +391,7 @@ namespace QuabeVex.COBOL.Runtime {
 			// which reads the current directory back into the same field.
 			if(dirNameLength >=0 )
 			{
-				FilenamePart filename = new FilenamePart(dirName, i-1, (byte[])null, runUnit);
+				FilenamePart filename = new FilenamePart(dirName, i-1, null, runUnit);
 
 				try
 				{

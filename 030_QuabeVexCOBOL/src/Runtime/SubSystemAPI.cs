@@ -44,14 +44,14 @@ namespace QuabeVex.COBOL.Runtime
             // Tracing happens only when program or API tracing is enabled and the trace level is 0
             // or 1.
             bool doRtsTrace = ((rts.Flags & (Programs | API)) != 0)
-                             && ((uint)rts.Level <= 1);
+                             && (rts.Level <= 1);
             string subsystem = null;
 
             if (func == 0)
             {
                 // The subsystem name is read only for function 0, and only so it can be traced
                 // before that function is rejected below.
-                subsystem = pparam.GetString(iName, (int)pparam.Get2CompX(iNameLen), ru).Trim();
+                subsystem = pparam.GetString(iName, pparam.Get2CompX(iNameLen), ru).Trim();
             }
             if (doRtsTrace)
             {

@@ -14,7 +14,7 @@ namespace QuabeVex.COBOL.Runtime {
 			ref byte arg0
 		) {
 			// Always throws; the argument byte is used as the runtime error number.
-			throw new COBOLRuntimeException(RunUnit.GetCurrentRunUnit(), (int)arg0);
+			throw new COBOLRuntimeException(RunUnit.GetCurrentRunUnit(), arg0);
 		}
 	}
 }

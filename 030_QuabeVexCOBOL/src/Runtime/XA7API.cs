@@ -153,7 +153,7 @@ namespace QuabeVex.COBOL.Runtime
 					GenericSize size = window.ScreenSize;
 					// The block reports the start position as zero, then the last row and column
 					// as zero-based values, so 25x80 is returned as 24 and 79.
-					arg1.Put2CompX((UInt16)0);	// Start character position
+					arg1.Put2CompX(0);	// Start character position
 					arg1[2] = (byte)(size.Height - 1);
 					arg1[3] = (byte)(size.Width - 1);
 					break;

@@ -45,7 +45,7 @@ namespace QuabeVex.COBOL.Runtime
                     break;
                 case 0x02:
                     // cob_kb_mode(2, 0, &arg1[0]) {
-                    arg1.Put2CompX((int)0, runUnit.CurrentWindow.ShiftState);
+                    arg1.Put2CompX(0, runUnit.CurrentWindow.ShiftState);
                     break;
                 case 0x0C:
                     RunUnit.GetCurrentRunUnitThread().oneCycleIncludedSign = true;

@@ -66,9 +66,9 @@ namespace QuabeVex.COBOL.Runtime {
 
 			// All eight result bytes are cleared first; the two bytes then set to 0xff mark that
 			// no decimal point has been seen yet.
-			resptr.FillBytes((byte)0, P_SIZE);
-			resptr[P_DPSUBS + 1] = (byte)0xff;
-			resptr[P_DPSUBS] = (byte)0xff;
+			resptr.FillBytes(0, P_SIZE);
+			resptr[P_DPSUBS + 1] = 0xff;
+			resptr[P_DPSUBS] = 0xff;
 			// The first descriptor byte carries the blank-when-zero flag in bit 0x40 and, in its
 			// low five bits, the number of symbol entries minus one.
 			edesc = edstr[edstr_off++];

@@ -11,10 +11,10 @@ namespace QuabeVex.COBOL.Runtime {
 	public class XCheckAPI {
 
 		private const string URN = "AXCGG/AA0/00000";
-		private const byte FLAG0 = ((byte)0);
-		private const byte FLAG1 = ((byte)1);
-		private const byte FLAG2 = ((byte)2);
-		private const byte FLAG3 = ((byte)3);
+		private const byte FLAG0 = (0);
+		private const byte FLAG1 = (1);
+		private const byte FLAG2 = (2);
+		private const byte FLAG3 = (3);
 
 		[Callable]
 		public static void CBL_XF4(

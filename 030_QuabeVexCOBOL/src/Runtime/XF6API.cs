@@ -22,17 +22,17 @@ namespace QuabeVex.COBOL.Runtime {
 		) {
 			string unrecognized;
 			switch (funcp) {
-			case ((byte)0):
+			case (0):
 				v32pack(a1, a2, a3);
 				break;
-			case ((byte)1):
+			case (1):
 				v32unpack(a1, a2, a3);
 				break;
-			case ((byte)2):
+			case (2):
 				// For hex, a3 holds the binary length in byte 0 and the hex length in byte 1.
 				v32hex(a1, a2, a3[0], a3[1]);
 				break;
-			case ((byte)3): {
+			case (3): {
 				byte[] s1 = a1.Bytes;
 				byte[] s2 = a2.Bytes;
 				int i1 = a1.Index;
@@ -45,7 +45,7 @@ namespace QuabeVex.COBOL.Runtime {
 				}
 			}
 				break;
-			case ((byte)4): {
+			case (4): {
 				byte[] s1 = a1.Bytes;
 				byte[] s2 = a2.Bytes;
 				int i1 = a1.Index;
@@ -56,7 +56,7 @@ namespace QuabeVex.COBOL.Runtime {
 				}
 			}
 				break;
-			case ((byte)5): {
+			case (5): {
 				byte[] s1 = a1.Bytes;
 				byte[] s2 = a2.Bytes;
 				int i1 = a1.Index;

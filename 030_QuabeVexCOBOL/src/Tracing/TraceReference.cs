@@ -197,15 +197,15 @@ namespace QuabeVex.COBOL.Tracing {
             // Reads in host byte order, mirroring the integer constructors; bytes 04 03 02 01 give
             // 0x01020304 on little-endian.
             if (System.BitConverter.IsLittleEndian) {
-             result = (uint)Bytes[idx + 3];
-             result = (result << 8) + (uint)Bytes[idx + 2];
-             result = (result << 8) + (uint)Bytes[idx + 1];
-             result = (result << 8) + (uint)Bytes[idx]; }
+             result = Bytes[idx + 3];
+             result = (result << 8) + Bytes[idx + 2];
+             result = (result << 8) + Bytes[idx + 1];
+             result = (result << 8) + Bytes[idx]; }
             else {
-              result = (uint)Bytes[idx];
-              result = (result << 8) + (uint)Bytes[idx + 1];
-              result = (result << 8) + (uint)Bytes[idx + 2];
-              result = (result << 8) + (uint)Bytes[idx + 3]; }
+              result = Bytes[idx];
+              result = (result << 8) + Bytes[idx + 1];
+              result = (result << 8) + Bytes[idx + 2];
+              result = (result << 8) + Bytes[idx + 3]; }
             return result;
         }
 
@@ -222,26 +222,26 @@ namespace QuabeVex.COBOL.Tracing {
             // The upper half is built from bytes 4..7 and shifted left 32, then the lower half
             // from bytes 0..3 is added.
             if (System.BitConverter.IsLittleEndian) {
-             work = (uint)Bytes[idx + 7];
-             work = (work << 8) + (uint)Bytes[idx + 6];
-             work = (work << 8) + (uint)Bytes[idx + 5];
-             work = (work << 8) + (uint)Bytes[idx + 4];
+             work = Bytes[idx + 7];
+             work = (work << 8) + Bytes[idx + 6];
+             work = (work << 8) + Bytes[idx + 5];
+             work = (work << 8) + Bytes[idx + 4];
              result = ((ulong)work) << 32;
-             work = (uint)Bytes[idx + 3];
-             work = (work << 8) + (uint)Bytes[idx + 2];
-             work = (work << 8) + (uint)Bytes[idx + 1];
-             work = (work << 8) + (uint)Bytes[idx];
+             work = Bytes[idx + 3];
+             work = (work << 8) + Bytes[idx + 2];
+             work = (work << 8) + Bytes[idx + 1];
+             work = (work << 8) + Bytes[idx];
              result += work; }
             else {
-             work = (uint)Bytes[idx];
-             work = (work << 8) + (uint)Bytes[idx + 1];
-             work = (work << 8) + (uint)Bytes[idx + 2];
-             work = (work << 8) + (uint)Bytes[idx + 3];
+             work = Bytes[idx];
+             work = (work << 8) + Bytes[idx + 1];
+             work = (work << 8) + Bytes[idx + 2];
+             work = (work << 8) + Bytes[idx + 3];
              result = ((ulong)work) << 32;
-             work = (uint)Bytes[idx + 4];
-             work = (work << 8) + (uint)Bytes[idx + 5];
-             work = (work << 8) + (uint)Bytes[idx + 6];
-             work = (work << 8) + (uint)Bytes[idx + 7];
+             work = Bytes[idx + 4];
+             work = (work << 8) + Bytes[idx + 5];
+             work = (work << 8) + Bytes[idx + 6];
+             work = (work << 8) + Bytes[idx + 7];
              result += work; }
             return result;
         }

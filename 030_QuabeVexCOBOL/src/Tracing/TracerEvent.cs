@@ -86,7 +86,7 @@ namespace QuabeVex.COBOL.Tracing {
         /// <param name='items'>Event data</param>
         [System.Obsolete("Use TracerEvent ctor with RunUnitInfo")]
         public TracerEvent(TracerEventControl flags, TraceLevel level, int count, int eventId, int componentId,
-                                        BaseTraceDescriptor[] items) : this(flags, level, count, eventId, componentId, items, (RunUnitInfo)null) {
+                                        BaseTraceDescriptor[] items) : this(flags, level, count, eventId, componentId, items, null) {
         }
         /// <summary>
         /// Constructor
@@ -100,7 +100,7 @@ namespace QuabeVex.COBOL.Tracing {
         /// <param name='runUnitId'>Run unit id</param>
         [System.Obsolete("Use TracerEvent ctor with RunUnitInfo")]
         public TracerEvent(TracerEventControl flags, TraceLevel level, int count, int eventId, int componentId,
-                                        BaseTraceDescriptor[] items, long runUnitId) : this(flags, level, count, eventId, componentId, items, (RunUnitInfo)null) {
+                                        BaseTraceDescriptor[] items, long runUnitId) : this(flags, level, count, eventId, componentId, items, null) {
         }
         /// <summary>
         /// Constructor

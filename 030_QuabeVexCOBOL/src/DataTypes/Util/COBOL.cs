@@ -304,7 +304,7 @@ namespace QuabeVex.COBOL.DataTypes.Util
 		internal override int SetCOBOLItem(byte[] srcBytes, int srcOff, int srcLen, COBOLDesc tgtItem, byte[] tgtBytes, int tgtOff, out int ret)
 		{
 			// The first 4 bytes hold the byte length of the digit text that follows.
-			int bblen = (int)CompX.Load32bitS(srcBytes, srcOff, 4);
+			int bblen = CompX.Load32bitS(srcBytes, srcOff, 4);
 			return base.SetCOBOLItem(srcBytes, srcOff + 4, bblen, tgtItem, tgtBytes, tgtOff, out  ret);
 		}
 		internal override int GetCOBOLItem(COBOLDesc srcItem, byte[] srcBytes, int srcOff, byte[] tgtBytes, int tgtOff, out int ret)
@@ -510,7 +510,7 @@ namespace QuabeVex.COBOL.DataTypes.Util
 
 		internal override int SetCOBOLItem(byte[] srcBytes, int srcOff, int srcLen, COBOLDesc tgtItem, byte[] tgtBytes, int tgtOff, out int ret)
 		{
-			int bblen = (int) CompX.Load32bitS(srcBytes, srcOff, 4);
+			int bblen = CompX.Load32bitS(srcBytes, srcOff, 4);
 			return base.SetCOBOLItem(srcBytes, srcOff + 4, bblen, tgtItem, tgtBytes, tgtOff, out ret);
 		}
 
@@ -587,7 +587,7 @@ namespace QuabeVex.COBOL.DataTypes.Util
 		internal override int SetCOBOLItem(byte[] srcBytes, int srcOff, int srcLen, COBOLDesc tgtItem, byte[] tgtBytes, int tgtOff, out int ret)
 		{
 			//Skip first word because it should match csize, but may be unreliable
-			int bblen = (int)CompX.Load32bitS(srcBytes, srcOff + 4, 4);
+			int bblen = CompX.Load32bitS(srcBytes, srcOff + 4, 4);
 			return base.SetCOBOLItem(srcBytes, srcOff + 8, bblen, tgtItem, tgtBytes, tgtOff,out  ret);
 		}
 
@@ -613,7 +613,7 @@ namespace QuabeVex.COBOL.DataTypes.Util
 
 		internal override int SetCOBOLItem(byte[] srcBytes, int srcOff, int srcLen, COBOLDesc tgtItem, byte[] tgtBytes, int tgtOff, out int ret)
 		{
-			int bblen = (int)CompX.Load32bitS(srcBytes, srcOff, 4);
+			int bblen = CompX.Load32bitS(srcBytes, srcOff, 4);
 			return base.SetCOBOLItem(srcBytes, srcOff + 4, bblen, tgtItem, tgtBytes, tgtOff, out ret);
 		}
 

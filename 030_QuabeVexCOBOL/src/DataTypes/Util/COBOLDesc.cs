@@ -1084,7 +1084,7 @@ namespace QuabeVex.COBOL.DataTypes.Util
                     }
                     edescTemp[EditCurPos] = i;
 
-                    lcur = (byte)0;
+                    lcur = 0;
                 }
 
                 // This final flush does the same for the last symbol, which no later symbol change

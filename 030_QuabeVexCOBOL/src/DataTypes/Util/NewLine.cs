@@ -16,7 +16,7 @@ namespace QuabeVex.COBOL.DataTypes.Util
         /// </summary>
         internal static readonly char nl_char;
 
-        private static readonly byte[] nl_byte = { (byte)21 };
+        private static readonly byte[] nl_byte = { 21 };
 
         static NewLine()
         {

@@ -106,7 +106,7 @@ namespace QuabeVex.COBOL.Runtime.Common
                 int count = 0;
                 for (uint i = 0; i < mbaCount; i++)
                 {
-                    if ((uint)(i + 1) == mbaCount)
+                    if ((i + 1) == mbaCount)
                     {
                         break;
                     }
@@ -1131,11 +1131,11 @@ namespace QuabeVex.COBOL.Runtime.Common
             switch (addrBase - INVALID_INTERNAL)
             {
                 case 1:
-                    return (int)MFPM_ERR_NOMEM_LINEAR;
+                    return MFPM_ERR_NOMEM_LINEAR;
                 case 0:
                 case 2:
                 default:
-                    return (int)MFPM_ERR_INVALID_MF_POINTER;
+                    return MFPM_ERR_INVALID_MF_POINTER;
             }
         }
     }

@@ -224,7 +224,7 @@ namespace QuabeVex.COBOL.Runtime.Common
         {
             // Removes both the special-flag byte and the EBCDIC bit, so EBCDIC and ASCII sources
             // share one load case.
-            return (x & ~(uint)(U_SPLFLAGS | U_EBCDIC));
+            return (x & ~(U_SPLFLAGS | U_EBCDIC));
         }
 
         /// <summary>
@@ -234,7 +234,7 @@ namespace QuabeVex.COBOL.Runtime.Common
         /// <returns></returns>
         internal static uint ClearSpecials(uint x)
         {
-            return (x & ~(uint)U_SPLFLAGS);
+            return (x & ~U_SPLFLAGS);
         }
         #region onecycle functions decoder==============================================================
 
@@ -440,7 +440,7 @@ namespace QuabeVex.COBOL.Runtime.Common
 							// Signed binary uses the second half of binsize, offset by 38.
 							len +=38 ;
 						}
-						len = (uint) binsize[(int) len];	/* get byte count for type */
+						len = binsize[(int) len];	/* get byte count for type */
 					}
 					stp.st_len = len;
 					break;
@@ -586,7 +586,7 @@ namespace QuabeVex.COBOL.Runtime.Common
             // nothing.
             stp.st_len = (uint)(editfix[T_LENGTH] + strlen-1);
 
-            stp.st_start=(int) stp.st_ref.Index + (int)stp.st_len;
+            stp.st_start=stp.st_ref.Index + (int)stp.st_len;
         { /* Number field */         	/* Fit editing in available storage */
             // st_elen takes the descriptor byte length in its low byte and option bits from 0x100
             // up, which is why callers mask it with 0xFF.
@@ -663,7 +663,7 @@ namespace QuabeVex.COBOL.Runtime.Common
 			{
 			    // Long references carry a 2-byte reference; short ones must be 255, which maps to
 			    // AUXREF2.
-			    auxref = (uint) intcode.Get2Comp5(pc);
+			    auxref = intcode.Get2Comp5(pc);
 				pc+=2;
 			}
 			else

@@ -212,19 +212,19 @@ namespace QuabeVex.COBOL.Runtime.Common
 			switch (IntDecoder.ClearSpecialsEbcdic(source.st_type))
 			{
                 case 16:
-                    val=Display.Load64bitTI(source.st_ref.Bytes, (int)source.st_start, (int)source.st_digits);
+                    val=Display.Load64bitTI(source.st_ref.Bytes, source.st_start, source.st_digits);
 					break;
                 case 17:
-                    val=Display.Load64bitLI(source.st_ref.Bytes, (int)source.st_start, (int)source.st_digits);
+                    val=Display.Load64bitLI(source.st_ref.Bytes, source.st_start, source.st_digits);
 					break;
                 case 18:
-                    val=Display.Load64bitU(source.st_ref.Bytes, (int)source.st_start, (int)source.st_digits);
+                    val=Display.Load64bitU(source.st_ref.Bytes, source.st_start, source.st_digits);
 					break;
                 case 24:
-                    val=Display.Load64bitTS(source.st_ref.Bytes, (int)source.st_start, (int)source.st_digits);
+                    val=Display.Load64bitTS(source.st_ref.Bytes, source.st_start, source.st_digits);
 					break;
                 case 25:
-                    val=Display.Load64bitLS(source.st_ref.Bytes, (int)source.st_start, (int)source.st_digits);
+                    val=Display.Load64bitLS(source.st_ref.Bytes, source.st_start, source.st_digits);
 					break;
 				default:
 					throw new COBOLRuntimeException(runUnit, (int)OnecycleErrors.defunctDescriptor);
@@ -237,19 +237,19 @@ namespace QuabeVex.COBOL.Runtime.Common
 			switch (IntDecoder.ClearSpecials(target.st_type))
 			{
                 case 16:
-                    Display.Store64bitTI(val, target.st_ref.Bytes, (int)target.st_start, (int)target.st_digits);
+                    Display.Store64bitTI(val, target.st_ref.Bytes, target.st_start, target.st_digits);
 					break;	
 				case 17:
-					Display.Store64bitLI(val, target.st_ref.Bytes, (int)target.st_start, (int)target.st_digits);
+					Display.Store64bitLI(val, target.st_ref.Bytes, target.st_start, target.st_digits);
 					break;	
 				case 18:
-					Display.Store64bitU(val, target.st_ref.Bytes, (int)target.st_start, (int)target.st_digits);
+					Display.Store64bitU(val, target.st_ref.Bytes, target.st_start, target.st_digits);
 					break;	
 				case 24:
-					Display.Store64bitTS(val, target.st_ref.Bytes, (int)target.st_start, (int)target.st_digits);
+					Display.Store64bitTS(val, target.st_ref.Bytes, target.st_start, target.st_digits);
 					break;	
 				case 25:
-					Display.Store64bitLS(val, target.st_ref.Bytes, (int)target.st_start, (int)target.st_digits);
+					Display.Store64bitLS(val, target.st_ref.Bytes, target.st_start, target.st_digits);
 					break;
 				default:
 					throw new COBOLRuntimeException(runUnit, (int)OnecycleErrors.defunctDescriptor);

@@ -660,7 +660,7 @@ namespace QuabeVex.COBOL.Runtime.Common
                             // Encodings are compared by reference, not by equality, so two
                             // distinct Encoding objects for the same code page still count as a
                             // mismatch.
-                            if (svEntry.codePage != null && (Object)svEntry.codePage != (Object)CurrentCodePage)
+                            if (svEntry.codePage != null && svEntry.codePage != CurrentCodePage)
 							{
 								using (new SafeThreadLock(svEntry))
 								{
@@ -1612,7 +1612,7 @@ namespace QuabeVex.COBOL.Runtime.Common
 				}
 			}
 			
-			return systemData[(int)idx];
+			return systemData[idx];
 		}
 
 		internal void SetData(DataSlot slot, object val)

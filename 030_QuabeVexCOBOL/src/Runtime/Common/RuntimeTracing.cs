@@ -216,7 +216,7 @@ namespace QuabeVex.COBOL.Runtime.Common
                         }
                         else if (args[i] is SByte)
                         {
-                            descriptors[descno] = new TraceDescriptor(sizeof(int), TracerEventType.Comp5, new TraceReference((int)(sbyte)args[i]));
+                            descriptors[descno] = new TraceDescriptor(sizeof(int), TracerEventType.Comp5, new TraceReference((sbyte)args[i]));
                         }
                         else if (args[i] is Byte)
                         {
@@ -225,7 +225,7 @@ namespace QuabeVex.COBOL.Runtime.Common
                         }
                         else if (args[i] is Int16)
                         {
-                            descriptors[descno] = new TraceDescriptor(sizeof(Int16), TracerEventType.SignedC5, new TraceReference((int)(short)args[i]));
+                            descriptors[descno] = new TraceDescriptor(sizeof(Int16), TracerEventType.SignedC5, new TraceReference((short)args[i]));
                         }
                         else if (args[i] is UInt16)
                         {

@@ -307,7 +307,7 @@ namespace QuabeVex.COBOL.Runtime.Printing
 			Reference name2 = new Reference(length + 2);
 			name2.Put2Comp5((UInt16)length);
 			name2.PutString(2, name, ru);
-			ushort ret = (ushort)Printer2API.PC_PRINTER_SET_FONT(ref hPtr, name2, (UInt32)pointsize, (UInt32)style);
+			ushort ret = (ushort)Printer2API.PC_PRINTER_SET_FONT(ref hPtr, name2, pointsize, style);
 			return ret;
 		}
 
@@ -361,7 +361,7 @@ namespace QuabeVex.COBOL.Runtime.Printing
 			UInt32 hPtr = (UInt32)ru.X2Handles[hPrinter];
 			UInt32 pbmp = (UInt32)ru.X2Handles[pBmpId];
 			// Bitmap option 0 is passed; only position and size come from the caller.
-			ushort ret = (ushort)Printer2API.PC_PRINTER_WRITE_BMP(ref hPtr, pbmp, 0, (UInt32)row, (UInt32)col, (UInt32)width, (UInt32)height);
+			ushort ret = (ushort)Printer2API.PC_PRINTER_WRITE_BMP(ref hPtr, pbmp, 0, row, col, width, height);
 			return ret;
 		}
 
@@ -399,7 +399,7 @@ namespace QuabeVex.COBOL.Runtime.Printing
 			name2.Put2Comp5((UInt16)length);
 			name2.PutString(2, name, ru);
 			// Font style is passed as 0; only the name and size come from the caller.
-			ushort ret = (ushort)Printer2API.PC_PRINTER_DEFAULT_FONT(name2, (UInt32)fontsize, 0);
+			ushort ret = (ushort)Printer2API.PC_PRINTER_DEFAULT_FONT(name2, fontsize, 0);
 			return ret;
 		}
 	}

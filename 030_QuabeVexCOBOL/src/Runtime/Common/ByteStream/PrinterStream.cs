@@ -235,7 +235,7 @@ internal class PrinterStream : Stream
         public static int PC_PRINTER_REDIRECTION_PROC(uint flags, uint userproc)
         {
             PrinterStream.userRedirProc = userproc;
-            return (int)0;
+            return 0;
         }
 }
 }
