@@ -30,38 +30,38 @@ namespace QuabeVex.COBOL.Runtime.BuildTasks
 		{
             this.label1 = new System.Windows.Forms.Label();
             this.cancelButton = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
-            this.backgroundWorker1 = new System.ComponentModel.BackgroundWorker();
-            this.tabPage3 = new System.Windows.Forms.TabPage();
+            this.okButton = new System.Windows.Forms.Button();
+            this.installWorker = new System.ComponentModel.BackgroundWorker();
+            this.messagesTabPage = new System.Windows.Forms.TabPage();
             this.messagesListBox = new System.Windows.Forms.ListBox();
-            this.progressBar1 = new System.Windows.Forms.ProgressBar();
-            this.tabPage1 = new System.Windows.Forms.TabPage();
-            this.textBox1 = new System.Windows.Forms.TextBox();
-            this.useCLRV4Box = new System.Windows.Forms.GroupBox();
+            this.installProgressBar = new System.Windows.Forms.ProgressBar();
+            this.generalTabPage = new System.Windows.Forms.TabPage();
+            this.introTextBox = new System.Windows.Forms.TextBox();
+            this.deployGroupBox = new System.Windows.Forms.GroupBox();
             this.useCLRV4 = new System.Windows.Forms.CheckBox();
             this.assemblyOwner = new System.Windows.Forms.TextBox();
-            this.label2 = new System.Windows.Forms.Label();
-            this.groupBox3 = new System.Windows.Forms.GroupBox();
+            this.assemblyOwnerLabel = new System.Windows.Forms.Label();
+            this.extraAssembliesGroupBox = new System.Windows.Forms.GroupBox();
             this.adoNetSqlClrCheckBox = new System.Windows.Forms.CheckBox();
             this.localizationMessageAssembliesCheckbox = new System.Windows.Forms.CheckBox();
             this.fileHandlerCheckBox = new System.Windows.Forms.CheckBox();
-            this.groupBox2 = new System.Windows.Forms.GroupBox();
+            this.advancedOptionsGroupBox = new System.Windows.Forms.GroupBox();
             this.verboseCheckBox = new System.Windows.Forms.CheckBox();
             this.quitAfterInstallCheckBox = new System.Windows.Forms.CheckBox();
             this.uninstallRuntimeCheckBox = new System.Windows.Forms.CheckBox();
             this.keepScriptCheckBox = new System.Windows.Forms.CheckBox();
             this.connectionStringComboBox = new System.Windows.Forms.ComboBox();
-            this.linkLabel1 = new System.Windows.Forms.LinkLabel();
+            this.helpLinkLabel = new System.Windows.Forms.LinkLabel();
             this.permissionCombo = new System.Windows.Forms.ComboBox();
-            this.label3 = new System.Windows.Forms.Label();
-            this.button2 = new System.Windows.Forms.Button();
-            this.tabControl1 = new System.Windows.Forms.TabControl();
-            this.tabPage3.SuspendLayout();
-            this.tabPage1.SuspendLayout();
-            this.useCLRV4Box.SuspendLayout();
-            this.groupBox3.SuspendLayout();
-            this.groupBox2.SuspendLayout();
-            this.tabControl1.SuspendLayout();
+            this.permissionLevelLabel = new System.Windows.Forms.Label();
+            this.testConnectionButton = new System.Windows.Forms.Button();
+            this.tabControl = new System.Windows.Forms.TabControl();
+            this.messagesTabPage.SuspendLayout();
+            this.generalTabPage.SuspendLayout();
+            this.deployGroupBox.SuspendLayout();
+            this.extraAssembliesGroupBox.SuspendLayout();
+            this.advancedOptionsGroupBox.SuspendLayout();
+            this.tabControl.SuspendLayout();
             this.SuspendLayout();
             // 
             // label1
@@ -82,35 +82,35 @@ namespace QuabeVex.COBOL.Runtime.BuildTasks
             this.cancelButton.TabIndex = 4;
             this.cancelButton.Text = "Cancel";
             this.cancelButton.UseVisualStyleBackColor = true;
-            this.cancelButton.Click += new System.EventHandler(this.button2_Click);
+            this.cancelButton.Click += new System.EventHandler(this.cancelButton_Click);
             // 
-            // button1
+            // okButton
             // 
-            this.button1.Location = new System.Drawing.Point(363, 386);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(75, 23);
-            this.button1.TabIndex = 3;
-            this.button1.Text = "OK";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.okButton.Location = new System.Drawing.Point(363, 386);
+            this.okButton.Name = "okButton";
+            this.okButton.Size = new System.Drawing.Size(75, 23);
+            this.okButton.TabIndex = 3;
+            this.okButton.Text = "OK";
+            this.okButton.UseVisualStyleBackColor = true;
+            this.okButton.Click += new System.EventHandler(this.okButton_Click);
             // 
-            // backgroundWorker1
+            // installWorker
             // 
-            this.backgroundWorker1.WorkerReportsProgress = true;
-            this.backgroundWorker1.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorker1_DoWork);
-            this.backgroundWorker1.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.backgroundWorker1_DoProgress);
+            this.installWorker.WorkerReportsProgress = true;
+            this.installWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.installWorker_DoWork);
+            this.installWorker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.installWorker_DoProgress);
             // 
-            // tabPage3
+            // messagesTabPage
             // 
-            this.tabPage3.Controls.Add(this.messagesListBox);
-            this.tabPage3.Cursor = System.Windows.Forms.Cursors.Default;
-            this.tabPage3.Location = new System.Drawing.Point(4, 22);
-            this.tabPage3.Name = "tabPage3";
-            this.tabPage3.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage3.Size = new System.Drawing.Size(512, 308);
-            this.tabPage3.TabIndex = 2;
-            this.tabPage3.Text = "Messages";
-            this.tabPage3.UseVisualStyleBackColor = true;
+            this.messagesTabPage.Controls.Add(this.messagesListBox);
+            this.messagesTabPage.Cursor = System.Windows.Forms.Cursors.Default;
+            this.messagesTabPage.Location = new System.Drawing.Point(4, 22);
+            this.messagesTabPage.Name = "messagesTabPage";
+            this.messagesTabPage.Padding = new System.Windows.Forms.Padding(3);
+            this.messagesTabPage.Size = new System.Drawing.Size(512, 308);
+            this.messagesTabPage.TabIndex = 2;
+            this.messagesTabPage.Text = "Messages";
+            this.messagesTabPage.UseVisualStyleBackColor = true;
             // 
             // messagesListBox
             // 
@@ -126,58 +126,58 @@ namespace QuabeVex.COBOL.Runtime.BuildTasks
             this.messagesListBox.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.DrawItemHandler);
             this.messagesListBox.MeasureItem += new System.Windows.Forms.MeasureItemEventHandler(this.MeasureItemHandler);
             // 
-            // progressBar1
+            // installProgressBar
             // 
-            this.progressBar1.Location = new System.Drawing.Point(11, 386);
-            this.progressBar1.Name = "progressBar1";
-            this.progressBar1.Size = new System.Drawing.Size(346, 23);
-            this.progressBar1.TabIndex = 1;
-            this.progressBar1.Visible = false;
+            this.installProgressBar.Location = new System.Drawing.Point(11, 386);
+            this.installProgressBar.Name = "installProgressBar";
+            this.installProgressBar.Size = new System.Drawing.Size(346, 23);
+            this.installProgressBar.TabIndex = 1;
+            this.installProgressBar.Visible = false;
             // 
-            // tabPage1
+            // generalTabPage
             // 
-            this.tabPage1.Controls.Add(this.textBox1);
-            this.tabPage1.Controls.Add(this.useCLRV4Box);
-            this.tabPage1.Location = new System.Drawing.Point(4, 22);
-            this.tabPage1.Name = "tabPage1";
-            this.tabPage1.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage1.Size = new System.Drawing.Size(508, 349);
-            this.tabPage1.TabIndex = 0;
-            this.tabPage1.Text = "General";
-            this.tabPage1.UseVisualStyleBackColor = true;
+            this.generalTabPage.Controls.Add(this.introTextBox);
+            this.generalTabPage.Controls.Add(this.deployGroupBox);
+            this.generalTabPage.Location = new System.Drawing.Point(4, 22);
+            this.generalTabPage.Name = "generalTabPage";
+            this.generalTabPage.Padding = new System.Windows.Forms.Padding(3);
+            this.generalTabPage.Size = new System.Drawing.Size(508, 349);
+            this.generalTabPage.TabIndex = 0;
+            this.generalTabPage.Text = "General";
+            this.generalTabPage.UseVisualStyleBackColor = true;
             // 
-            // textBox1
+            // introTextBox
             // 
-            this.textBox1.BackColor = System.Drawing.SystemColors.Control;
-            this.textBox1.Cursor = System.Windows.Forms.Cursors.Default;
-            this.textBox1.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.textBox1.ForeColor = System.Drawing.SystemColors.WindowText;
-            this.textBox1.Location = new System.Drawing.Point(10, 20);
-            this.textBox1.Multiline = true;
-            this.textBox1.Name = "textBox1";
-            this.textBox1.ReadOnly = true;
-            this.textBox1.Size = new System.Drawing.Size(496, 46);
-            this.textBox1.TabIndex = 0;
-            this.textBox1.Text = "Enter information to connect to Microsoft SQL Server to deploy the COBOL runtime." +
+            this.introTextBox.BackColor = System.Drawing.SystemColors.Control;
+            this.introTextBox.Cursor = System.Windows.Forms.Cursors.Default;
+            this.introTextBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.introTextBox.ForeColor = System.Drawing.SystemColors.WindowText;
+            this.introTextBox.Location = new System.Drawing.Point(10, 20);
+            this.introTextBox.Multiline = true;
+            this.introTextBox.Name = "introTextBox";
+            this.introTextBox.ReadOnly = true;
+            this.introTextBox.Size = new System.Drawing.Size(496, 46);
+            this.introTextBox.TabIndex = 0;
+            this.introTextBox.Text = "Enter information to connect to Microsoft SQL Server to deploy the COBOL runtime." +
                 "   The SQL Server version must be 2008 R2";
             // 
-            // useCLRV4Box
+            // deployGroupBox
             // 
-            this.useCLRV4Box.Controls.Add(this.useCLRV4);
-            this.useCLRV4Box.Controls.Add(this.assemblyOwner);
-            this.useCLRV4Box.Controls.Add(this.label2);
-            this.useCLRV4Box.Controls.Add(this.groupBox3);
-            this.useCLRV4Box.Controls.Add(this.groupBox2);
-            this.useCLRV4Box.Controls.Add(this.connectionStringComboBox);
-            this.useCLRV4Box.Controls.Add(this.linkLabel1);
-            this.useCLRV4Box.Controls.Add(this.permissionCombo);
-            this.useCLRV4Box.Controls.Add(this.label3);
-            this.useCLRV4Box.Location = new System.Drawing.Point(10, 72);
-            this.useCLRV4Box.Name = "useCLRV4Box";
-            this.useCLRV4Box.Size = new System.Drawing.Size(496, 271);
-            this.useCLRV4Box.TabIndex = 8;
-            this.useCLRV4Box.TabStop = false;
-            this.useCLRV4Box.Text = "Deploy COBOL Runtime";
+            this.deployGroupBox.Controls.Add(this.useCLRV4);
+            this.deployGroupBox.Controls.Add(this.assemblyOwner);
+            this.deployGroupBox.Controls.Add(this.assemblyOwnerLabel);
+            this.deployGroupBox.Controls.Add(this.extraAssembliesGroupBox);
+            this.deployGroupBox.Controls.Add(this.advancedOptionsGroupBox);
+            this.deployGroupBox.Controls.Add(this.connectionStringComboBox);
+            this.deployGroupBox.Controls.Add(this.helpLinkLabel);
+            this.deployGroupBox.Controls.Add(this.permissionCombo);
+            this.deployGroupBox.Controls.Add(this.permissionLevelLabel);
+            this.deployGroupBox.Location = new System.Drawing.Point(10, 72);
+            this.deployGroupBox.Name = "deployGroupBox";
+            this.deployGroupBox.Size = new System.Drawing.Size(496, 271);
+            this.deployGroupBox.TabIndex = 8;
+            this.deployGroupBox.TabStop = false;
+            this.deployGroupBox.Text = "Deploy COBOL Runtime";
             // 
             // useCLRV4
             // 
@@ -199,26 +199,26 @@ namespace QuabeVex.COBOL.Runtime.BuildTasks
             this.assemblyOwner.TabIndex = 13;
             this.assemblyOwner.Text = "dbo";
             // 
-            // label2
+            // assemblyOwnerLabel
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(252, 68);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(85, 13);
-            this.label2.TabIndex = 12;
-            this.label2.Text = "Assembly Owner";
+            this.assemblyOwnerLabel.AutoSize = true;
+            this.assemblyOwnerLabel.Location = new System.Drawing.Point(252, 68);
+            this.assemblyOwnerLabel.Name = "assemblyOwnerLabel";
+            this.assemblyOwnerLabel.Size = new System.Drawing.Size(85, 13);
+            this.assemblyOwnerLabel.TabIndex = 12;
+            this.assemblyOwnerLabel.Text = "Assembly Owner";
             // 
-            // groupBox3
+            // extraAssembliesGroupBox
             // 
-            this.groupBox3.Controls.Add(this.adoNetSqlClrCheckBox);
-            this.groupBox3.Controls.Add(this.localizationMessageAssembliesCheckbox);
-            this.groupBox3.Controls.Add(this.fileHandlerCheckBox);
-            this.groupBox3.Location = new System.Drawing.Point(7, 134);
-            this.groupBox3.Name = "groupBox3";
-            this.groupBox3.Size = new System.Drawing.Size(235, 85);
-            this.groupBox3.TabIndex = 11;
-            this.groupBox3.TabStop = false;
-            this.groupBox3.Text = "Extra Assemblies";
+            this.extraAssembliesGroupBox.Controls.Add(this.adoNetSqlClrCheckBox);
+            this.extraAssembliesGroupBox.Controls.Add(this.localizationMessageAssembliesCheckbox);
+            this.extraAssembliesGroupBox.Controls.Add(this.fileHandlerCheckBox);
+            this.extraAssembliesGroupBox.Location = new System.Drawing.Point(7, 134);
+            this.extraAssembliesGroupBox.Name = "extraAssembliesGroupBox";
+            this.extraAssembliesGroupBox.Size = new System.Drawing.Size(235, 85);
+            this.extraAssembliesGroupBox.TabIndex = 11;
+            this.extraAssembliesGroupBox.TabStop = false;
+            this.extraAssembliesGroupBox.Text = "Extra Assemblies";
             // 
             // adoNetSqlClrCheckBox
             // 
@@ -254,18 +254,18 @@ namespace QuabeVex.COBOL.Runtime.BuildTasks
             this.fileHandlerCheckBox.Text = "File Handler / SORT";
             this.fileHandlerCheckBox.UseVisualStyleBackColor = true;
             // 
-            // groupBox2
+            // advancedOptionsGroupBox
             // 
-            this.groupBox2.Controls.Add(this.verboseCheckBox);
-            this.groupBox2.Controls.Add(this.quitAfterInstallCheckBox);
-            this.groupBox2.Controls.Add(this.uninstallRuntimeCheckBox);
-            this.groupBox2.Controls.Add(this.keepScriptCheckBox);
-            this.groupBox2.Location = new System.Drawing.Point(255, 104);
-            this.groupBox2.Name = "groupBox2";
-            this.groupBox2.Size = new System.Drawing.Size(235, 161);
-            this.groupBox2.TabIndex = 10;
-            this.groupBox2.TabStop = false;
-            this.groupBox2.Text = "Advanced Options";
+            this.advancedOptionsGroupBox.Controls.Add(this.verboseCheckBox);
+            this.advancedOptionsGroupBox.Controls.Add(this.quitAfterInstallCheckBox);
+            this.advancedOptionsGroupBox.Controls.Add(this.uninstallRuntimeCheckBox);
+            this.advancedOptionsGroupBox.Controls.Add(this.keepScriptCheckBox);
+            this.advancedOptionsGroupBox.Location = new System.Drawing.Point(255, 104);
+            this.advancedOptionsGroupBox.Name = "advancedOptionsGroupBox";
+            this.advancedOptionsGroupBox.Size = new System.Drawing.Size(235, 161);
+            this.advancedOptionsGroupBox.TabIndex = 10;
+            this.advancedOptionsGroupBox.TabStop = false;
+            this.advancedOptionsGroupBox.Text = "Advanced Options";
             // 
             // verboseCheckBox
             // 
@@ -327,16 +327,16 @@ namespace QuabeVex.COBOL.Runtime.BuildTasks
             this.connectionStringComboBox.Size = new System.Drawing.Size(483, 21);
             this.connectionStringComboBox.TabIndex = 1;
             // 
-            // linkLabel1
+            // helpLinkLabel
             // 
-            this.linkLabel1.AutoSize = true;
-            this.linkLabel1.Location = new System.Drawing.Point(516, 19);
-            this.linkLabel1.Name = "linkLabel1";
-            this.linkLabel1.Size = new System.Drawing.Size(35, 13);
-            this.linkLabel1.TabIndex = 8;
-            this.linkLabel1.TabStop = true;
-            this.linkLabel1.Text = "Help?";
-            this.linkLabel1.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+            this.helpLinkLabel.AutoSize = true;
+            this.helpLinkLabel.Location = new System.Drawing.Point(516, 19);
+            this.helpLinkLabel.Name = "helpLinkLabel";
+            this.helpLinkLabel.Size = new System.Drawing.Size(35, 13);
+            this.helpLinkLabel.TabIndex = 8;
+            this.helpLinkLabel.TabStop = true;
+            this.helpLinkLabel.Text = "Help?";
+            this.helpLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.helpLinkLabel_LinkClicked);
             // 
             // permissionCombo
             // 
@@ -353,34 +353,34 @@ namespace QuabeVex.COBOL.Runtime.BuildTasks
             this.permissionCombo.TabIndex = 2;
             this.permissionCombo.SelectedIndexChanged += new System.EventHandler(this.permissionCombo_SelectedIndexChanged);
             // 
-            // label3
+            // permissionLevelLabel
             // 
-            this.label3.AutoSize = true;
-            this.label3.Location = new System.Drawing.Point(7, 52);
-            this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(134, 13);
-            this.label3.TabIndex = 6;
-            this.label3.Text = "SQLCLR Permission Level:";
+            this.permissionLevelLabel.AutoSize = true;
+            this.permissionLevelLabel.Location = new System.Drawing.Point(7, 52);
+            this.permissionLevelLabel.Name = "permissionLevelLabel";
+            this.permissionLevelLabel.Size = new System.Drawing.Size(134, 13);
+            this.permissionLevelLabel.TabIndex = 6;
+            this.permissionLevelLabel.Text = "SQLCLR Permission Level:";
             // 
-            // button2
+            // testConnectionButton
             // 
-            this.button2.Location = new System.Drawing.Point(11, 386);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(114, 23);
-            this.button2.TabIndex = 9;
-            this.button2.Text = "Test Connection";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.button2_Click_1);
+            this.testConnectionButton.Location = new System.Drawing.Point(11, 386);
+            this.testConnectionButton.Name = "testConnectionButton";
+            this.testConnectionButton.Size = new System.Drawing.Size(114, 23);
+            this.testConnectionButton.TabIndex = 9;
+            this.testConnectionButton.Text = "Test Connection";
+            this.testConnectionButton.UseVisualStyleBackColor = true;
+            this.testConnectionButton.Click += new System.EventHandler(this.testConnectionButton_Click);
             // 
-            // tabControl1
+            // tabControl
             // 
-            this.tabControl1.Controls.Add(this.tabPage1);
-            this.tabControl1.Controls.Add(this.tabPage3);
-            this.tabControl1.Location = new System.Drawing.Point(7, 5);
-            this.tabControl1.Name = "tabControl1";
-            this.tabControl1.SelectedIndex = 0;
-            this.tabControl1.Size = new System.Drawing.Size(516, 375);
-            this.tabControl1.TabIndex = 9;
+            this.tabControl.Controls.Add(this.generalTabPage);
+            this.tabControl.Controls.Add(this.messagesTabPage);
+            this.tabControl.Location = new System.Drawing.Point(7, 5);
+            this.tabControl.Name = "tabControl";
+            this.tabControl.SelectedIndex = 0;
+            this.tabControl.Size = new System.Drawing.Size(516, 375);
+            this.tabControl.TabIndex = 9;
             // 
             // SQLInstallerDialog
             // 
@@ -389,26 +389,26 @@ namespace QuabeVex.COBOL.Runtime.BuildTasks
             this.CancelButton = this.cancelButton;
             this.ClientSize = new System.Drawing.Size(531, 421);
             this.Controls.Add(this.label1);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.okButton);
             this.Controls.Add(this.cancelButton);
-            this.Controls.Add(this.progressBar1);
-            this.Controls.Add(this.button2);
-            this.Controls.Add(this.tabControl1);
+            this.Controls.Add(this.installProgressBar);
+            this.Controls.Add(this.testConnectionButton);
+            this.Controls.Add(this.tabControl);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.MaximizeBox = false;
             this.Name = "SQLInstallerDialog";
             this.Text = "Deploy COBOL Runtime";
             this.Load += new System.EventHandler(this.SQLInstallerDialog_Load);
-            this.tabPage3.ResumeLayout(false);
-            this.tabPage1.ResumeLayout(false);
-            this.tabPage1.PerformLayout();
-            this.useCLRV4Box.ResumeLayout(false);
-            this.useCLRV4Box.PerformLayout();
-            this.groupBox3.ResumeLayout(false);
-            this.groupBox3.PerformLayout();
-            this.groupBox2.ResumeLayout(false);
-            this.groupBox2.PerformLayout();
-            this.tabControl1.ResumeLayout(false);
+            this.messagesTabPage.ResumeLayout(false);
+            this.generalTabPage.ResumeLayout(false);
+            this.generalTabPage.PerformLayout();
+            this.deployGroupBox.ResumeLayout(false);
+            this.deployGroupBox.PerformLayout();
+            this.extraAssembliesGroupBox.ResumeLayout(false);
+            this.extraAssembliesGroupBox.PerformLayout();
+            this.advancedOptionsGroupBox.ResumeLayout(false);
+            this.advancedOptionsGroupBox.PerformLayout();
+            this.tabControl.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -418,31 +418,31 @@ namespace QuabeVex.COBOL.Runtime.BuildTasks
 
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.Button cancelButton;
-		private System.Windows.Forms.Button button1;
-		private System.ComponentModel.BackgroundWorker backgroundWorker1;
-		private System.Windows.Forms.TabPage tabPage3;
-		private System.Windows.Forms.ProgressBar progressBar1;
+		private System.Windows.Forms.Button okButton;
+		private System.ComponentModel.BackgroundWorker installWorker;
+		private System.Windows.Forms.TabPage messagesTabPage;
+		private System.Windows.Forms.ProgressBar installProgressBar;
 		private System.Windows.Forms.ListBox messagesListBox;
-		private System.Windows.Forms.TabPage tabPage1;
-		private System.Windows.Forms.TextBox textBox1;
-        private System.Windows.Forms.GroupBox useCLRV4Box; 
-        private System.Windows.Forms.GroupBox groupBox2;
+		private System.Windows.Forms.TabPage generalTabPage;
+		private System.Windows.Forms.TextBox introTextBox;
+        private System.Windows.Forms.GroupBox deployGroupBox; 
+        private System.Windows.Forms.GroupBox advancedOptionsGroupBox;
         private System.Windows.Forms.CheckBox verboseCheckBox;
         private System.Windows.Forms.CheckBox quitAfterInstallCheckBox;
         private System.Windows.Forms.CheckBox uninstallRuntimeCheckBox;
         private System.Windows.Forms.CheckBox keepScriptCheckBox;
         private System.Windows.Forms.ComboBox connectionStringComboBox;
-        private System.Windows.Forms.LinkLabel linkLabel1;
+        private System.Windows.Forms.LinkLabel helpLinkLabel;
         private System.Windows.Forms.ComboBox permissionCombo;
-        private System.Windows.Forms.Label label3;
-        private System.Windows.Forms.Button button2;
-        private System.Windows.Forms.TabControl tabControl1;
-        private System.Windows.Forms.GroupBox groupBox3;
+        private System.Windows.Forms.Label permissionLevelLabel;
+        private System.Windows.Forms.Button testConnectionButton;
+        private System.Windows.Forms.TabControl tabControl;
+        private System.Windows.Forms.GroupBox extraAssembliesGroupBox;
         private System.Windows.Forms.CheckBox fileHandlerCheckBox;
         private System.Windows.Forms.CheckBox localizationMessageAssembliesCheckbox;
         private System.Windows.Forms.CheckBox adoNetSqlClrCheckBox;
         private System.Windows.Forms.TextBox assemblyOwner;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label assemblyOwnerLabel;
         private System.Windows.Forms.CheckBox useCLRV4;
 	}
 }

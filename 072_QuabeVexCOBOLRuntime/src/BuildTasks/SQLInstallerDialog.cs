@@ -139,12 +139,12 @@ namespace QuabeVex.COBOL.Runtime.BuildTasks
             e.ItemHeight = 13;
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void okButton_Click(object sender, EventArgs e)
         {
             try
             {
-                this.progressBar1.Visible = true;
-                this.button1.Enabled = false;
+                this.installProgressBar.Visible = true;
+                this.okButton.Enabled = false;
                 if (this.messagesListBox.Items.Count > 0)
                 {
                     this.messagesListBox.SelectedIndex = 0;
@@ -157,7 +157,7 @@ namespace QuabeVex.COBOL.Runtime.BuildTasks
                 this.messagesListBox.ScrollAlwaysVisible = false;
                 // The install runs on the worker thread. Its callbacks into this form go through
                 // the Invoke wrappers.
-                this.backgroundWorker1.RunWorkerAsync();
+                this.installWorker.RunWorkerAsync();
             }
             catch (Exception ex)
             {
@@ -165,7 +165,7 @@ namespace QuabeVex.COBOL.Runtime.BuildTasks
             }
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void cancelButton_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.Cancel;
             this.Close();
@@ -179,7 +179,7 @@ namespace QuabeVex.COBOL.Runtime.BuildTasks
             this.connectionStringComboBox.SelectedIndex = 0;
         }
 
-        private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void helpLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             Process.Start("http://msdn2.microsoft.com/en-us/library/system.data.sqlclient.sqlconnection.connectionstring(VS.80).aspx");
         }
@@ -225,7 +225,7 @@ namespace QuabeVex.COBOL.Runtime.BuildTasks
             return assemblyOwner.Text;
         }
 
-        private void button2_Click_1(object sender, EventArgs e)
+        private void testConnectionButton_Click(object sender, EventArgs e)
         {
             string connectionFailMsg = Resources.FailedToConnect;
             SqlAssemblyInstaller sqlInstall = null;
@@ -359,7 +359,7 @@ namespace QuabeVex.COBOL.Runtime.BuildTasks
             else
             {
                 // Every message brings the Messages tab to the front.
-                this.tabControl1.SelectTab(1);
+                this.tabControl.SelectTab(1);
                 // A multi-line message becomes one row per line, each with its own brush entry.
                 // The '\r' is trimmed so CRLF text works. Continuation rows get one leading space,
                 // so "a\r\nb" shows as "a" and " b".
@@ -518,26 +518,26 @@ namespace QuabeVex.COBOL.Runtime.BuildTasks
         delegate void EnableOrDisableProgressBarCallback( bool action);
         void EnableOrDisableProgressBar(bool action)
         {
-            if (this.progressBar1.InvokeRequired)
+            if (this.installProgressBar.InvokeRequired)
             {
-                this.progressBar1.Invoke(new EnableOrDisableProgressBarCallback(EnableOrDisableProgressBar), new object[] { action });
+                this.installProgressBar.Invoke(new EnableOrDisableProgressBarCallback(EnableOrDisableProgressBar), new object[] { action });
             }
             else
             {
                 if (action == false)
                 {
-                    this.progressBar1.Visible = false;
-                    this.button1.Enabled = true;
+                    this.installProgressBar.Visible = false;
+                    this.okButton.Enabled = true;
                 }
                 else
                 {
-                    this.progressBar1.Visible = true;
-                    this.button1.Enabled = false;
+                    this.installProgressBar.Visible = true;
+                    this.okButton.Enabled = false;
                 }
             }
         }
 
-        private void backgroundWorker1_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        private void installWorker_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             try
             {
@@ -553,7 +553,7 @@ namespace QuabeVex.COBOL.Runtime.BuildTasks
                 if (!this.IsFileHandlerRequiredChecked()) permStyle |= SqlAssemblyInstaller.PermStyle.NO_FILEHANDLER;
                 if (this.IsInstallMessagesChecked()) permStyle |= SqlAssemblyInstaller.PermStyle.INCLUDE_MESSAGES;
                 if (this.IsADONetSQLCLRChecked()) permStyle |= SqlAssemblyInstaller.PermStyle.INCLUDE_ADONET_SQLCLR;
-                sqlInstall.BackgroundWorker = this.backgroundWorker1;
+                sqlInstall.BackgroundWorker = this.installWorker;
                 if (this.IsKeepScriptCheckBoxChecked())
                 {
                     // Opens a save dialog on the UI thread. If the user cancels, the file name is
@@ -600,9 +600,9 @@ namespace QuabeVex.COBOL.Runtime.BuildTasks
             }
         }
 
-        private void backgroundWorker1_DoProgress(object sender, System.ComponentModel.ProgressChangedEventArgs e)
+        private void installWorker_DoProgress(object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
-            this.progressBar1.Value = e.ProgressPercentage;
+            this.installProgressBar.Value = e.ProgressPercentage;
         }
 
         private void button3_Click(object sender, EventArgs e)
