@@ -465,8 +465,8 @@ namespace QuabeVex.COBOL.Program
             System.Array.Sort(arg1);
             if ((arg1.Length & 1) != 0)
                 return new BigDecimal(arg1[arg1.Length / 2]);
-            Int64 num = (Int64)arg1[arg1.Length / 2 - 1] + arg1[arg1.Length / 2];
-            return (num & 1) != 0 ? new BigDecimal(num * 5, -1) : new BigDecimal(num / 2);
+            Int64 sum = (Int64)arg1[arg1.Length / 2 - 1] + arg1[arg1.Length / 2];
+            return (sum & 1) != 0 ? new BigDecimal(sum * 5, -1) : new BigDecimal(sum / 2);
         }
 
         public static BigDecimal Median(Int64[] arg1)

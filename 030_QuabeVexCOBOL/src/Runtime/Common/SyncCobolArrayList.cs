@@ -13,13 +13,13 @@ namespace QuabeVex.COBOL.Runtime.Common {
 
         public int Count {
             get {
-                int num;
+                int count;
 
                 lock (_root) {
-                    num = _list.Count;
+                    count = _list.Count;
                 }
 
-                return num;
+                return count;
             }
         }
 
@@ -34,13 +34,13 @@ namespace QuabeVex.COBOL.Runtime.Common {
 
         public object this[int index] {
             get {
-                object obj;
+                object item;
 
                 lock (_root) {
-                    obj = _list[index];
+                    item = _list[index];
                 }
 
-                return obj;
+                return item;
             }
             set {
                 // The inner list is cast to IList for the store because only the setter goes
@@ -63,13 +63,13 @@ namespace QuabeVex.COBOL.Runtime.Common {
         }
 
         public int Add(object value) {
-            int num;
+            int index;
 
             lock (_root) {
-                num = _list.Add(value);
+                index = _list.Add(value);
             }
 
-            return num;
+            return index;
         }
 
         public void Clear() {
@@ -79,13 +79,13 @@ namespace QuabeVex.COBOL.Runtime.Common {
         }
 
         public bool Contains(object item) {
-            bool flag;
+            bool contains;
 
             lock (_root) {
-                flag = _list.Contains(item);
+                contains = _list.Contains(item);
             }
 
-            return flag;
+            return contains;
         }
 
         public void CopyTo(Array array, int index) {
@@ -109,13 +109,13 @@ namespace QuabeVex.COBOL.Runtime.Common {
         }
 
         public int IndexOf(object value) {
-            int num;
+            int index;
 
             lock (_root) {
-                num = _list.IndexOf(value);
+                index = _list.IndexOf(value);
             }
 
-            return num;
+            return index;
         }
 
         public void Insert(int index, object value) {
