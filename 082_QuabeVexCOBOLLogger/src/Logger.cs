@@ -91,8 +91,7 @@ namespace QuabeVex.COBOL.Logger {
         /// </summary>
         public virtual LogLevel TraceLevel {
 			get {
-				LogLevel result = this._traceLevel;
-				return result;
+				return this._traceLevel;
 			}
 
 			set {
