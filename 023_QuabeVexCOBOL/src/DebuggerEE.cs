@@ -1023,8 +1023,7 @@ namespace QuabeVex.COBOL
             private static string Format(ulong ulValue, int nBits)
             {
                 string s = COBOLBoolean.ConvertToString(ulValue, nBits);
-                string s2 = "B'" + s + "'";
-                return s2;
+                return "B'" + s + "'";
             }
 
             #endregion
