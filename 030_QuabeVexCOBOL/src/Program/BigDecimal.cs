@@ -3366,7 +3366,7 @@ namespace QuabeVex.COBOL.Program
                 dex = 0;
                 while (dex != qctrl)
                 {
-                    qarr[dex] = MathMF.DivRem((rem * 10000) + (qtnt[dex + 1]),
+                    qarr[dex] = MathMF.DivRem((rem * divradix) + (qtnt[dex + 1]),
                                               work[0], out rem);
                     dex++;
                 }
@@ -3379,21 +3379,21 @@ namespace QuabeVex.COBOL.Program
                 // 10000/(work[0]+1), which makes the leading divisor limb large enough for the
                 // two-limb quotient estimate below to be off by no more than two. For example,
                 // work[0] = 12 gives factor 769.
-                Int32 factor = 10000 / (work[0] + 1);
+                Int32 factor = divradix / (work[0] + 1);
                 Int32 t;
                 if (factor != 1)
                 {
                     for (t = 0, nxt = dvrcnt; ; )
                     {
                         nxt--;
-                        t = MathMF.DivRem(work[nxt] * factor + t, 10000,
+                        t = MathMF.DivRem(work[nxt] * factor + t, divradix,
                                           out work[nxt]);
                         if (nxt == 0) break;
                     }
                     for (t = 0, nxt = (dvnd.count + 7 - lshift) >> 2; ; )
                     {
                         nxt--;
-                        t = MathMF.DivRem(qtnt[nxt] * factor + t, 10000,
+                        t = MathMF.DivRem(qtnt[nxt] * factor + t, divradix,
                                           out qtnt[nxt]);
                         if (nxt == 0) break;
                     }
@@ -3403,18 +3403,18 @@ namespace QuabeVex.COBOL.Program
                 while (dex != qctrl)
                 {
                     Int32 lquo;
-                    Int32 quo = MathMF.DivRem(qtnt[dex] * 10000
+                    Int32 quo = MathMF.DivRem(qtnt[dex] * divradix
                                               + qtnt[dex + 1],
                                               work[0], out lquo);
                     // The estimated quotient limb can be too large. It is lowered once or twice by
                     // checking it against the second divisor limb and the next dividend limb.
-                    if (quo >= 10000 || (quo * work[1]
-                                          > 10000 * lquo + qtnt[dex + 2]))
+                    if (quo >= divradix || (quo * work[1]
+                                          > divradix * lquo + qtnt[dex + 2]))
                     {
                         quo--;
                         lquo += work[0];
-                        if (lquo < 10000 && (quo * work[1]
-                                              > 10000 * lquo + qtnt[dex + 2]))
+                        if (lquo < divradix && (quo * work[1]
+                                              > divradix * lquo + qtnt[dex + 2]))
                         {
                             quo--;
                         }
@@ -3425,10 +3425,10 @@ namespace QuabeVex.COBOL.Program
                     {
                         carry = MathMF.DivRem(qtnt[nxt + dex]
                                               + carry - quo * work[nxt - 1],
-                                              10000, out t);
+                                              divradix, out t);
                         if (t < 0)
                         {
-                            t += 10000;
+                            t += divradix;
                             carry--;
                         }
                         qtnt[nxt + dex] = t;
@@ -3441,15 +3441,15 @@ namespace QuabeVex.COBOL.Program
                     if (qtnt[dex] < 0)
                     {
                         quo--;
-                        qtnt[dex] += 10000;
+                        qtnt[dex] += divradix;
                         carry = 0;
                         nxt = dvrcnt;
                         for (; ; )
                         {
                             t = qtnt[nxt + dex] + work[nxt - 1] + carry;
-                            if (t >= 10000)
+                            if (t >= divradix)
                             {
-                                t -= 10000;
+                                t -= divradix;
                                 carry = 1;
                             }
                             else
@@ -3473,7 +3473,7 @@ namespace QuabeVex.COBOL.Program
                     for (nxt = 0; r == 0 && nxt < (dvrcnt + 1); nxt++)
                     {
                         r = ((work[nxt] + carry) >> 1) - qtnt[qctrl + nxt];
-                        carry = ((work[nxt] & 1) != 0) ? 10000 : 0;
+                        carry = ((work[nxt] & 1) != 0) ? divradix : 0;
                     }
                     needsKludge = (r <= 0);
                 }
@@ -3486,7 +3486,7 @@ namespace QuabeVex.COBOL.Program
                     Int32 carry = 0;
                     for (nxt = qctrl; nxt < t; nxt++)
                     {
-                        qtnt[nxt] = MathMF.DivRem(carry * 10000 + qtnt[nxt], factor,
+                        qtnt[nxt] = MathMF.DivRem(carry * divradix + qtnt[nxt], factor,
                                                  out carry);
                     }
                 }
@@ -3501,7 +3501,7 @@ namespace QuabeVex.COBOL.Program
                 while (nxt != 0 && carry != 0)
                 {
                     nxt--;
-                    if (++qarr[nxt] == 10000)
+                    if (++qarr[nxt] == divradix)
                     {
                         qarr[nxt] = 0;
                     }

@@ -305,7 +305,7 @@ namespace QuabeVex.COBOL.Runtime
 		private static int IsOpenFCD(Reference lsfcd)
 		{
 			// A status byte of 128 in the open field means the file is closed.
-			if (lsfcd[fcd_org] != FCDTYPE_LS || lsfcd[fcd_opn] == 128)
+			if (lsfcd[fcd_org] != FCDTYPE_LS || lsfcd[fcd_opn] == FCDSTAT_CLOSED)
 			{
 				return 1;
 			}
