@@ -74,10 +74,10 @@ namespace QuabeVex.COBOL.CompilerUtil
         public unsafe void AutosAddOperand(Int32 length, sbyte* operand)
         {
             String str;
-            byte[] array = new byte[length];
-            Marshal.Copy((IntPtr)((void*)operand), array, 0, length);
+            byte[] operandBytes = new byte[length];
+            Marshal.Copy((IntPtr)((void*)operand), operandBytes, 0, length);
             UTF8Encoding target = new UTF8Encoding();
-            str = target.GetString(array);
+            str = target.GetString(operandBytes);
             using (List<String>.Enumerator enumerator = m_pAutosList.GetEnumerator())
             {
                 while (enumerator.MoveNext())

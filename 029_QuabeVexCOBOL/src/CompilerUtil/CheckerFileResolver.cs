@@ -189,9 +189,9 @@ namespace QuabeVex.COBOL.CompilerUtil
                     {
                         // The path is marshalled as ANSI and truncated to buflen by STRCPY; the
                         // temporary copy is freed straight after.
-                        IntPtr intPtr = Marshal.StringToHGlobalAnsi(physicalName);
-                        CheckerFactory.STRCPY((sbyte*)intPtr.ToPointer(), (UInt64)buflen, dest);
-                        Marshal.FreeHGlobal(intPtr);
+                        IntPtr ansiName = Marshal.StringToHGlobalAnsi(physicalName);
+                        CheckerFactory.STRCPY((sbyte*)ansiName.ToPointer(), (UInt64)buflen, dest);
+                        Marshal.FreeHGlobal(ansiName);
                         return 3u;
                     }
                 }

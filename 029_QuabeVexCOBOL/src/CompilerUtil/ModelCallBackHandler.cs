@@ -70,9 +70,9 @@ namespace QuabeVex.COBOL.CompilerUtil
         /// </summary>
         public unsafe void ModelAppendChunk(sbyte* xmlChunk, Int32 length)
         {
-            byte[] array = new byte[length];
-            Marshal.Copy((IntPtr)((void*)xmlChunk), array, 0, length);
-            _dataCache.AppendChunk(array);
+            byte[] chunkBytes = new byte[length];
+            Marshal.Copy((IntPtr)((void*)xmlChunk), chunkBytes, 0, length);
+            _dataCache.AppendChunk(chunkBytes);
             GC.KeepAlive(this);
         }
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
