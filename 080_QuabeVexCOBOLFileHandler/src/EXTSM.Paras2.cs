@@ -46,7 +46,7 @@ namespace QuabeVex.COBOL.FileHandler
         /// 346_50, the step the USING-file loop of 346_19 runs for each record it reads. The
         /// length is the fixed one at 5248, or for variable records (5275) the FCD's current
         /// length: four bytes at 88 in the long FCD (byte 4 = 1), two at 55 in the short one, the
-        /// fields the RETURN path writes back (EXTSM.12, EXTSM.cbl). True ends the call.
+        /// fields the RETURN path writes back (EXTSM.StatusAndAbend, EXTSM.cbl). True ends the call.
         /// </summary>
         [SpecialName]
         private bool _MF_PERFORM_346_4(ref _MF_LCTYPE_1 _MF_LCDATA)
