@@ -5,7 +5,7 @@ namespace QuabeVex.COBOL.FileHandler
 {
     /// <summary>
     /// The XFH_TLOG* entries (GARDELIO.XfhTlogEntries, GARDELIO.XfhTlogCommitEntries) each perform one of these paragraphs. Each
-    /// calls the matching TLOG* entry (GARDELIO.48, GARDELIO.49, gardelio.50) on a loaded GARDELIO,
+    /// calls the matching TLOG* entry (GARDELIO.TlogInitEntries, GARDELIO.TlogEntries, GARDELIO.TlogRecordEntries) on a loaded GARDELIO,
     /// the same way _MF_PERFORM_346_312 to 314 and 321 do: the entry's by-reference number (aho,
     /// ahw) is passed by reference, its caller areas go on as references, the result is stored
     /// big-endian at 15464 and read back signed as the entry's return value. The call pointers
