@@ -26,7 +26,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         [Fact]
         public void LineSequentialFileRoundTrips()
         {
-            string path = Path.Combine(Path.GetTempPath(), "k05e_" + Guid.NewGuid().ToString("N") + ".txt");
+            string path = Path.Combine(Path.GetTempPath(), "linesequential_" + Guid.NewGuid().ToString("N") + ".txt");
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
             {
@@ -63,7 +63,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         [Fact]
         public void FileLeftOpenIsClosedAtRunUnitEnd()
         {
-            string path = Path.Combine(Path.GetTempPath(), "k05i_" + Guid.NewGuid().ToString("N") + ".txt");
+            string path = Path.Combine(Path.GetTempPath(), "leftopen_" + Guid.NewGuid().ToString("N") + ".txt");
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
             {
@@ -86,7 +86,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         [Fact]
         public void OpenInputOfMissingFileGivesStatus35()
         {
-            string path = Path.Combine(Path.GetTempPath(), "k05j_" + Guid.NewGuid().ToString("N") + ".txt");
+            string path = Path.Combine(Path.GetTempPath(), "missing_" + Guid.NewGuid().ToString("N") + ".txt");
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
             {
@@ -107,7 +107,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         [Fact]
         public void RelativeWriteToRecordThatExistsGivesStatus22()
         {
-            string path = Path.Combine(Path.GetTempPath(), "k05k_" + Guid.NewGuid().ToString("N") + ".dat");
+            string path = Path.Combine(Path.GetTempPath(), "relativewrite_" + Guid.NewGuid().ToString("N") + ".dat");
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
             {

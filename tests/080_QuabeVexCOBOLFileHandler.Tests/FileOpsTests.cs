@@ -36,7 +36,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         [Fact]
         public void DeleteFileRemovesTheFile()
         {
-            string path = Path.Combine(Path.GetTempPath(), "k05p_" + Guid.NewGuid().ToString("N") + ".txt");
+            string path = Path.Combine(Path.GetTempPath(), "fileops_" + Guid.NewGuid().ToString("N") + ".txt");
             File.WriteAllText(path, "OLD LINE" + Environment.NewLine);
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
@@ -52,7 +52,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         [Fact]
         public void OpenExtendOfMissingFileCreatesIt()
         {
-            string path = Path.Combine(Path.GetTempPath(), "k05p_" + Guid.NewGuid().ToString("N") + ".txt");
+            string path = Path.Combine(Path.GetTempPath(), "fileops_" + Guid.NewGuid().ToString("N") + ".txt");
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
             {

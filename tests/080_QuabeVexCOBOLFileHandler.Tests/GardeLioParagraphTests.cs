@@ -38,7 +38,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         [Fact]
         public void FormatZeroOpenReadsAnExistingIndexedFile()
         {
-            string path = Path.Combine(Path.GetTempPath(), "k069_" + Guid.NewGuid().ToString("N") + ".dat");
+            string path = Path.Combine(Path.GetTempPath(), "formatzero_" + Guid.NewGuid().ToString("N") + ".dat");
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
             {

@@ -31,7 +31,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         [Fact]
         public void IndexedFileRoundTrips()
         {
-            string path = Path.Combine(Path.GetTempPath(), "k05m_" + Guid.NewGuid().ToString("N") + ".dat");
+            string path = Path.Combine(Path.GetTempPath(), "indexed_" + Guid.NewGuid().ToString("N") + ".dat");
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
             {
@@ -100,7 +100,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         [Fact]
         public void StartPositionsTheNextRead()
         {
-            string path = Path.Combine(Path.GetTempPath(), "k05s_" + Guid.NewGuid().ToString("N") + ".dat");
+            string path = Path.Combine(Path.GetTempPath(), "indexedkeys_" + Guid.NewGuid().ToString("N") + ".dat");
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
             {
@@ -135,7 +135,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         public void ManyKeysInRandomOrderReadBackInOrder()
         {
             // 200 keys of 11-byte entries overflow a 512-byte node: the index splits into levels.
-            string path = Path.Combine(Path.GetTempPath(), "k05s_" + Guid.NewGuid().ToString("N") + ".dat");
+            string path = Path.Combine(Path.GetTempPath(), "indexedkeys_" + Guid.NewGuid().ToString("N") + ".dat");
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
             {
@@ -168,7 +168,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         [Fact]
         public void StartFirstAndLast()
         {
-            string path = Path.Combine(Path.GetTempPath(), "k05w_" + Guid.NewGuid().ToString("N") + ".dat");
+            string path = Path.Combine(Path.GetTempPath(), "indexedstart_" + Guid.NewGuid().ToString("N") + ".dat");
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
             {
@@ -201,7 +201,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         {
             // x"FA0F" has no request class: 74 answers 9/100,
             // and the file is not marked as corrupt (9/041) for the requests after it.
-            string path = Path.Combine(Path.GetTempPath(), "k05w_" + Guid.NewGuid().ToString("N") + ".dat");
+            string path = Path.Combine(Path.GetTempPath(), "indexedstart_" + Guid.NewGuid().ToString("N") + ".dat");
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
             {
@@ -230,7 +230,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         {
             // From 4095 bytes on a record has a 4-byte header, and in format 8 so has each index
             // node: the node's used end (header +172) is the node size less that header.
-            string path = Path.Combine(Path.GetTempPath(), "k28b_" + Guid.NewGuid().ToString("N") + ".dat");
+            string path = Path.Combine(Path.GetTempPath(), "longrecords_" + Guid.NewGuid().ToString("N") + ".dat");
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
             {
@@ -263,7 +263,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         {
             // A record of format 1 ends with its mark (725), which had no room after a record
             // area of the record's length.
-            string path = Path.Combine(Path.GetTempPath(), "k36f1_" + Guid.NewGuid().ToString("N") + ".dat");
+            string path = Path.Combine(Path.GetTempPath(), "formatone_" + Guid.NewGuid().ToString("N") + ".dat");
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
             {
@@ -295,7 +295,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         {
             // The slot a record leaves (a REWRITE that moves it, a WRITE refused with 22) is freed
             // in the data file (403): -F found it live and not in the index, RC 4.
-            string path = Path.Combine(Path.GetTempPath(), "k36sl_" + Guid.NewGuid().ToString("N") + ".dat");
+            string path = Path.Combine(Path.GetTempPath(), "freeslots_" + Guid.NewGuid().ToString("N") + ".dat");
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
             {
@@ -324,7 +324,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         {
             // The short path of a search answers "found" for the current record's key only while
             // its index entry is still there.
-            string path = Path.Combine(Path.GetTempPath(), "k28d_" + Guid.NewGuid().ToString("N") + ".dat");
+            string path = Path.Combine(Path.GetTempPath(), "deletekey_" + Guid.NewGuid().ToString("N") + ".dat");
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
             {

@@ -20,7 +20,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         [Fact]
         public void MessageFileIsOpenedThroughTheFileHandler()
         {
-            string path = Path.Combine(Path.GetTempPath(), "k05r_" + Guid.NewGuid().ToString("N") + ".txt");
+            string path = Path.Combine(Path.GetTempPath(), "jcl_" + Guid.NewGuid().ToString("N") + ".txt");
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
             {
@@ -115,7 +115,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         [Fact]
         public void EsdsIsCreatedAsAnIndexedFileWithItsRbaKey()
         {
-            string path = Path.Combine(Path.GetTempPath(), "k05r_" + Guid.NewGuid().ToString("N") + ".dat");
+            string path = Path.Combine(Path.GetTempPath(), "jcl_" + Guid.NewGuid().ToString("N") + ".dat");
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
             {
@@ -148,7 +148,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         [InlineData(15)]
         public void EsdsRecordsAreReadInEntryOrderAndByRba(byte format)
         {
-            string path = Path.Combine(Path.GetTempPath(), "k05esds_" + Guid.NewGuid().ToString("N") + ".dat");
+            string path = Path.Combine(Path.GetTempPath(), "esds_" + Guid.NewGuid().ToString("N") + ".dat");
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
             {
@@ -199,7 +199,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         [InlineData(16)]
         public void EsdsWrittenInOneRunOpensInALaterRun(byte format)
         {
-            string path = Path.Combine(Path.GetTempPath(), "k39esds_" + Guid.NewGuid().ToString("N") + ".dat");
+            string path = Path.Combine(Path.GetTempPath(), "esdslater_" + Guid.NewGuid().ToString("N") + ".dat");
             InRun(path, format, (request, record, fcd) =>
             {
                 Assert.Equal("00", request(0x01));

@@ -45,7 +45,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         [InlineData(0x0E, "42")]
         public void RequestOnAFileNotOpenGivesItsStatus(int function, string status)
         {
-            string path = Path.Combine(Path.GetTempPath(), "k05open_" + Guid.NewGuid().ToString("N") + ".dat");
+            string path = Path.Combine(Path.GetTempPath(), "openpath_" + Guid.NewGuid().ToString("N") + ".dat");
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
             {
@@ -61,7 +61,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         [Fact]
         public void OpenIOOfAMissingIndexedFileCreatesIt()
         {
-            string path = Path.Combine(Path.GetTempPath(), "k05open_" + Guid.NewGuid().ToString("N") + ".dat");
+            string path = Path.Combine(Path.GetTempPath(), "openpath_" + Guid.NewGuid().ToString("N") + ".dat");
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
             {
@@ -88,7 +88,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         [Fact]
         public void UnlockOfAnOpenFileAnswers00()
         {
-            string path = Path.Combine(Path.GetTempPath(), "k05open_" + Guid.NewGuid().ToString("N") + ".dat");
+            string path = Path.Combine(Path.GetTempPath(), "openpath_" + Guid.NewGuid().ToString("N") + ".dat");
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
             {

@@ -31,7 +31,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         [Fact]
         public void ReadNextAfterReadByKeyGivesTheFollowingRecord()
         {
-            string path = Path.Combine(Path.GetTempPath(), "k05y_" + Guid.NewGuid().ToString("N") + ".dat");
+            string path = Path.Combine(Path.GetTempPath(), "readposition_" + Guid.NewGuid().ToString("N") + ".dat");
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
             {

@@ -37,7 +37,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         [InlineData(true)]
         public void FormatZeroFileHasItsIndexInAFileOfItsOwn(bool bareName)
         {
-            string path = Path.Combine(Path.GetTempPath(), "k05idx_" + Guid.NewGuid().ToString("N") + ".dat");
+            string path = Path.Combine(Path.GetTempPath(), "separateindex_" + Guid.NewGuid().ToString("N") + ".dat");
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
             {

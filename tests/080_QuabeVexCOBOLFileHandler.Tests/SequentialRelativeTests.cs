@@ -52,7 +52,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         [InlineData(1)]   // variable-length records (file header, length before each record)
         public void RecordSequentialFileRoundTrips(int recordingMode)
         {
-            string path = Path.Combine(Path.GetTempPath(), "k05x_" + Guid.NewGuid().ToString("N") + ".dat");
+            string path = Path.Combine(Path.GetTempPath(), "seqrelative_" + Guid.NewGuid().ToString("N") + ".dat");
             Func<string, string> stored = data => recordingMode == 0 ? data.PadRight(20) : data;
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
@@ -93,7 +93,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         [Fact]
         public void RelativeFileRoundTrips()
         {
-            string path = Path.Combine(Path.GetTempPath(), "k05x_" + Guid.NewGuid().ToString("N") + ".dat");
+            string path = Path.Combine(Path.GetTempPath(), "seqrelative_" + Guid.NewGuid().ToString("N") + ".dat");
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
             {

@@ -47,7 +47,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         [Fact]
         public void ReadNextKeepsItsPlaceWhenAnotherOpenWrites()
         {
-            string path = Path.Combine(Path.GetTempPath(), "k05pos_" + Guid.NewGuid().ToString("N") + ".dat");
+            string path = Path.Combine(Path.GetTempPath(), "sharedposition_" + Guid.NewGuid().ToString("N") + ".dat");
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
             {
@@ -82,7 +82,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         [InlineData(8)]
         public void OpenInputOfAMissingOptionalIndexedFile(int format)
         {
-            string path = Path.Combine(Path.GetTempPath(), "k05pos_" + Guid.NewGuid().ToString("N") + ".dat");
+            string path = Path.Combine(Path.GetTempPath(), "sharedposition_" + Guid.NewGuid().ToString("N") + ".dat");
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
             {

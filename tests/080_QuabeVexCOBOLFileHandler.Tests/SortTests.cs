@@ -120,8 +120,8 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         [Fact]
         public void FileIsSortedUsingGiving()
         {
-            string input = Path.Combine(Path.GetTempPath(), "k05l_in_" + Guid.NewGuid().ToString("N") + ".txt");
-            string output = Path.Combine(Path.GetTempPath(), "k05l_out_" + Guid.NewGuid().ToString("N") + ".txt");
+            string input = Path.Combine(Path.GetTempPath(), "sort_in_" + Guid.NewGuid().ToString("N") + ".txt");
+            string output = Path.Combine(Path.GetTempPath(), "sort_out_" + Guid.NewGuid().ToString("N") + ".txt");
             File.WriteAllText(input, "AABBB2\nBBCCC3\nCCAAA1\nDDCCC4\n");
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())

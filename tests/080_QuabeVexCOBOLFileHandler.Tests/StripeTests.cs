@@ -34,7 +34,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         [Fact]
         public void StripeFileIsWrittenReadAndWrittenBackFromMemory()
         {
-            string name = Path.Combine(Path.GetTempPath(), "k05d_stripe.dat");
+            string name = Path.Combine(Path.GetTempPath(), "bsio_stripe.dat");
             File.Delete(name);
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
