@@ -253,7 +253,7 @@ namespace QuabeVex.COBOL.FileHandler
             // 2921 and 2923: rbldsub's check walks the index of one key (its 319, 305): 2921 sets
             // 64549 to 1, so that 84 (2923) begins at the key's first entry; 84 then gives the
             // next entry each time, and "10" with the key's index figures (35776) after the last.
-            // 2937: 96 (GARDELIO.MFFH2.cs) also gives the run block (rbldsub's 369).
+            // 2937: 96 (GARDELIO.MffhRequestFrame.cs) also gives the run block (rbldsub's 369).
             _MF_LIT[2921 + 1] = 0x87;
             _MF_LIT[2923 + 1] = 0x88;
             _MF_LIT[2937 + 1] = 0x89;
