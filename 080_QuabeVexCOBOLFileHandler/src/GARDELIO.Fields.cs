@@ -5,9 +5,10 @@ using QuabeVex.COBOL.Program;
 namespace QuabeVex.COBOL.FileHandler
 {
     /// <summary>
-    /// GARDELIO's field block. The types and order follow the _MF_INITDAT_ steps (GARDELIO.InitDataAndConditions and
-    /// GARDELIO.TlogRecordEntries), which set every field below in this order: 0U is uint, 0UL ulong, (byte) and
-    /// two-digit hex values byte, plain 0 int, and null the buffer or table the field is copied to.
+    /// GARDELIO's field block. The types and order follow the _MF_INITDAT_ steps
+    /// (GARDELIO.InitDataAndConditions and GARDELIO.TlogRecordEntries), which set every field
+    /// below in this order: 0U is uint, 0UL ulong, (byte) and two-digit hex values byte, plain
+    /// 0 int, and null the buffer or table the field is copied to.
     /// </summary>
     public partial class GARDELIO : IObjectControl
     {

@@ -4,13 +4,14 @@ using QuabeVex.COBOL.Program;
 namespace QuabeVex.COBOL.FileHandler
 {
     /// <summary>
-    /// The XFH_TLOG* entries (GARDELIO.XfhTlogEntries, GARDELIO.XfhTlogCommitEntries) each perform one of these paragraphs. Each
-    /// calls the matching TLOG* entry (GARDELIO.TlogInitEntries, GARDELIO.TlogEntries, GARDELIO.TlogRecordEntries) on a loaded GARDELIO,
-    /// the same way _MF_PERFORM_346_312 to 314 and 321 do: the entry's by-reference number (aho,
-    /// ahw) is passed by reference, its caller areas go on as references, the result is stored
-    /// big-endian at 15464 and read back signed as the entry's return value. The call pointers
-    /// follow the order of the calls, 1 to 7 before 346_312 (8) and 11 to 16 between 346_314 (10)
-    /// and 346_321 (17).
+    /// The XFH_TLOG* entries (GARDELIO.XfhTlogEntries, GARDELIO.XfhTlogCommitEntries) each
+    /// perform one of these paragraphs. Each calls the matching TLOG* entry
+    /// (GARDELIO.TlogInitEntries, GARDELIO.TlogEntries, GARDELIO.TlogRecordEntries) on a loaded
+    /// GARDELIO, the same way _MF_PERFORM_346_312 to 314 and 321 do: the entry's by-reference
+    /// number (aho, ahw) is passed by reference, its caller areas go on as references, the
+    /// result is stored big-endian at 15464 and read back signed as the entry's return value.
+    /// The call pointers follow the order of the calls, 1 to 7 before 346_312 (8) and 11 to 16
+    /// between 346_314 (10) and 346_321 (17).
     /// </summary>
     public partial class GARDELIO
         : QuabeVex.COBOL.Program.IObjectControl
