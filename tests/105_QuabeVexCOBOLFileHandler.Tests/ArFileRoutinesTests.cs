@@ -43,12 +43,12 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         [Fact]
         public void FilesUnderARegisteredPrefixGoToItsHandler()
         {
-            string path = "k0610pfx_" + Guid.NewGuid().ToString("N") + ".txt";
+            string path = "arprefix_" + Guid.NewGuid().ToString("N") + ".txt";
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
             {
                 IObjectControl handler = Control.Load(typeof(GARDELIO).TypeHandle, (IObjectControl)null);
-                Reference prefix = new Reference(Encoding.ASCII.GetBytes("k0610pfx_".PadRight(25)), 0, 25);
+                Reference prefix = new Reference(Encoding.ASCII.GetBytes("arprefix_".PadRight(25)), 0, 25);
                 byte[] pointer = new byte[8];
                 Comp5.Store64bit(ProcedurePointer.GetProcedurePointer64Handle("PFXHANDLER", handler), pointer, 0);
                 Assert.Equal(0, session.Execute("XFH_REG_PREFIX_REDIR", new object[] { prefix, (byte)9, new Reference(pointer, 0, 8) }));
@@ -80,7 +80,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         [Fact]
         public void LastErrorNamesTheFileAndItsStatus()
         {
-            string path = Path.Combine(Path.GetTempPath(), "k0610none_" + Guid.NewGuid().ToString("N") + ".dat");
+            string path = Path.Combine(Path.GetTempPath(), "arfile-missing_" + Guid.NewGuid().ToString("N") + ".dat");
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
             {

@@ -29,7 +29,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
             using (session.Enter())
             {
                 byte[] record = new byte[80];
-                byte[] name = Encoding.ASCII.GetBytes("/tmp/k068.btr");
+                byte[] name = Encoding.ASCII.GetBytes("/tmp/btrieve-tests.btr");
                 byte[] fcd = new byte[216];
                 IObjectControl handler = Control.Load(typeof(BtrieveFileHandler).TypeHandle, (IObjectControl)null);
                 fcd[3] = 216; fcd[4] = 1; fcd[5] = 2; fcd[7] = 128;

@@ -19,7 +19,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         // Each ddname names its file through DD_ddname; TOOLMSG gets the report lines.
         private static string Dir(params string[] files)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "k065_" + Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(Path.GetTempPath(), "mfjtool-tests_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             foreach (string dd in new[] { "INDD", "OUTDD", "DISCDD", "TOOLMSG", "TOOLIN" })
                 Environment.SetEnvironmentVariable("DD_" + dd, Path.Combine(dir, dd.ToLowerInvariant() + ".txt"));
@@ -117,7 +117,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         [InlineData(" SORT FIELDS=(1,5,CH,A\n", 16)]
         public void SortStatementsAreChecked(string statements, int expected)
         {
-            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "k065_" + Guid.NewGuid().ToString("N") + ".txt");
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "mfjtool-tests_" + Guid.NewGuid().ToString("N") + ".txt");
             System.IO.File.WriteAllText(path, statements);
             Environment.SetEnvironmentVariable("DD_SYSIN", path);
             RuntimeSessionManager session = new RuntimeSessionManager(false);

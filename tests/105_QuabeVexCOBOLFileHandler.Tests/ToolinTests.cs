@@ -24,7 +24,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         [Fact]
         public void ToolinRunListsItsStatementsAndReports()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "k05n_" + Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(Path.GetTempPath(), "toolin-tests_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             foreach (string dd in new[] { "TOOLIN", "TOOLMSG", "INDD", "OUTDD" })
                 Environment.SetEnvironmentVariable("DD_" + dd, Path.Combine(dir, dd.ToLowerInvariant() + ".txt"));

@@ -63,7 +63,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
         [InlineData("XFH_TLOGRESTF", "FIRST LINE|LINE 2|NOT COMMITTED|")]
         public void LoggedWritesAreRestoredIntoTheFile(string entry, string restored)
         {
-            string data = Path.Combine(Path.GetTempPath(), "k06t_" + Guid.NewGuid().ToString("N") + ".txt");
+            string data = Path.Combine(Path.GetTempPath(), "translog-tests_" + Guid.NewGuid().ToString("N") + ".txt");
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             string log;
             using (session.Enter())
@@ -90,7 +90,7 @@ namespace QuabeVex.COBOL.FileHandler.Tests
             using (session.Enter())
             {
                 byte[] area = new byte[516];
-                byte[] logName = Encoding.ASCII.GetBytes(Path.Combine(Path.GetTempPath(), "k06t_none.tlog"));
+                byte[] logName = Encoding.ASCII.GetBytes(Path.Combine(Path.GetTempPath(), "translog-tests_none.tlog"));
                 Comp5.Store32bit(logName.Length, area, 0);
                 logName.CopyTo(area, 4);
                 Assert.Equal(35, session.Execute("XFH_TLOGREST", new object[] { new Reference(area, 0, 516) }));
