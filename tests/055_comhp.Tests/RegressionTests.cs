@@ -15,11 +15,11 @@ using Response = com.hp.autopassn.common.interfaces.Response;
 
 namespace AutopassNCommon.Tests
 {
-    public class MendedFaultsTests : IDisposable
+    public class RegressionTests : IDisposable
     {
         private readonly string m_dir = Path.Combine(Path.GetTempPath(), "apn-tests-" + Guid.NewGuid().ToString("N"));
 
-        public MendedFaultsTests()
+        public RegressionTests()
         {
             Directory.CreateDirectory(m_dir);
         }
