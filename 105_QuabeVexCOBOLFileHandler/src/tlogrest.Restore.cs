@@ -6,7 +6,7 @@ namespace QuabeVex.COBOL.FileHandler
 {
     /// <summary>
     /// The restore paragraphs of tlogrest: it reads a transaction log that TRANSLOG wrote (a
-    /// 28-byte header, the data file's name, the record; see TRANSLOG.2.cs) and does its writes,
+    /// 28-byte header, the data file's name, the record; see TRANSLOG.Paragraphs.cs) and does its writes,
     /// rewrites and deletes again on their files through the file handler. By default only what
     /// a commit or a close ended is done again; the forced restore (overrideFlag 1) does all.
     /// Working storage added to the given offsets: 5048 the log's byte-stream handle (x4), 5056
