@@ -761,7 +761,7 @@ private struct _MF_LCTYPE_1 {
 	public uint cbt;
 	/// <summary>
 	/// The two in-out bytes of the archive entries (FS_AR_DELETE, FS_AR_RENAME, FS_AR_COPY). No rendering
-	/// shows which of the byte slots above they are, so they stand under the names RemoteFileHandler.3.cs
+	/// shows which of the byte slots above they are, so they stand under the names RemoteFileHandler.ArchiveAndXaOpen.cs
 	/// gives them.
 	/// </summary>
 	public byte ar_len;
