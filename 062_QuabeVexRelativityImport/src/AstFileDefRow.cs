@@ -82,7 +82,7 @@ namespace QuabeVex.Relativity.Import
 
         protected override bool IsaPrintFile()
         {
-            bool flag = false;
+            bool isPrintFile = false;
             // Only Printer and LabeledPrinter count as print files; Report and Terminal still map
             // to an Output device below but are not flagged as print files.
             if (_fileDeclaration.AssignSpecified
@@ -92,12 +92,12 @@ namespace QuabeVex.Relativity.Import
                 {
                     case CobolSelectTypeEnumType.Printer:
                     case CobolSelectTypeEnumType.LabeledPrinter:
-                        flag = true;
+                        isPrintFile = true;
                         break;
                 }
             }
 
-            return flag;
+            return isPrintFile;
         }
 
         protected override DeviceType DeviceType()
