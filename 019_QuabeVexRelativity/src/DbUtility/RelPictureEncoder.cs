@@ -184,7 +184,7 @@ namespace QuabeVex.Relativity.DbUtility
                         if(picChar == nxtChar || (nxtChar == '('))
                         {
                             var tuple = GetRepeatCnt("Z", inputPic.Substring(picIndx)); // Increments picIndex on return.
-                            picCharRepeated = (int)tuple.Item1;
+                            picCharRepeated = tuple.Item1;
                             picIndx += tuple.Item2;
                         }
 
@@ -205,7 +205,7 @@ namespace QuabeVex.Relativity.DbUtility
                         if ((picChar == nxtChar) || (nxtChar == '('))
                         {
                             var tuple = GetRepeatCnt("\\+", inputPic.Substring(picIndx)); // Increments picIndex on return.
-                            picCharRepeated = (int)tuple.Item1;
+                            picCharRepeated = tuple.Item1;
                             picIndx += tuple.Item2;
                         }
                         if (!floatInserted)
@@ -230,7 +230,7 @@ namespace QuabeVex.Relativity.DbUtility
                         if(picChar == nxtChar || (nxtChar == '('))
                         {
                             var tuple = GetRepeatCnt("\\-", inputPic.Substring(picIndx)); // Increments picIndex on return.
-                            picCharRepeated = (int)tuple.Item1;
+                            picCharRepeated = tuple.Item1;
                             picIndx += tuple.Item2;
                         }
                         if (!floatInserted)
@@ -253,7 +253,7 @@ namespace QuabeVex.Relativity.DbUtility
                         if(picChar == nxtChar || (nxtChar == '('))
                         {
                             var tuple = GetRepeatCnt("\\*", inputPic.Substring(picIndx)); // Increments picIndex on return.
-                            picCharRepeated = (int)tuple.Item1;
+                            picCharRepeated = tuple.Item1;
                             picIndx += tuple.Item2;
                         }
 
@@ -272,7 +272,7 @@ namespace QuabeVex.Relativity.DbUtility
                         if(picChar == nxtChar || (nxtChar == '('))
                         {
                             var tuple = GetRepeatCnt("9", inputPic.Substring(picIndx)); // Increments picIndex on return.
-                            picCharRepeated = (int)tuple.Item1;
+                            picCharRepeated = tuple.Item1;
                             picIndx += tuple.Item2;
                         }
                         picCharEncoding = (int)PicCharEncoding.NumericDigitSelect;
@@ -297,7 +297,7 @@ namespace QuabeVex.Relativity.DbUtility
                         if(picChar == nxtChar || (nxtChar == '('))
                         {
                             var tuple = GetRepeatCnt("B", inputPic.Substring(picIndx)); // Increments picIndex on return.
-                            picCharRepeated = (int)tuple.Item1;
+                            picCharRepeated = tuple.Item1;
                             picIndx += tuple.Item2;
                         }
                         picCharEncoding = (int)PicCharEncoding.NumericSpace;
@@ -307,7 +307,7 @@ namespace QuabeVex.Relativity.DbUtility
                         if(picChar == nxtChar || (nxtChar == '('))
                         {
                             var tuple = GetRepeatCnt("0", inputPic.Substring(picIndx)); // Increments picIndex on return.
-                            picCharRepeated = (int)tuple.Item1;
+                            picCharRepeated = tuple.Item1;
                             picIndx += tuple.Item2;
                         }
                         picCharEncoding = (int)PicCharEncoding.NumericZero;
@@ -317,7 +317,7 @@ namespace QuabeVex.Relativity.DbUtility
                         if (picChar == nxtChar || (nxtChar == '('))
                         {
                             var tuple = GetRepeatCnt("\\/", inputPic.Substring(picIndx)); // Increments picIndex on return.
-                            picCharRepeated = (int) tuple.Item1;
+                            picCharRepeated = tuple.Item1;
                             picIndx += tuple.Item2;
                         }
                         picCharEncoding = (int) PicCharEncoding.NumericSlash;
@@ -327,7 +327,7 @@ namespace QuabeVex.Relativity.DbUtility
                         if(picChar == nxtChar || (nxtChar == '('))
                         {
                             var tuple = GetRepeatCnt(@"\$", inputPic.Substring(picIndx)); // Increments picIndex on return.
-                            picCharRepeated = (int)tuple.Item1;
+                            picCharRepeated = tuple.Item1;
                             picIndx += tuple.Item2;
                         }
 
@@ -373,7 +373,7 @@ namespace QuabeVex.Relativity.DbUtility
                             if (picChar == nxtChar || (nxtChar == '('))
                             {
                                 var tuple = GetRepeatCnt(CurrencySymbol.ToString(CultureInfo.InvariantCulture), inputPic.Substring(picIndx)); // Increments picIndex on return.
-                                picCharRepeated = (int)tuple.Item1;
+                                picCharRepeated = tuple.Item1;
                                 picIndx += tuple.Item2;
                             }
 
@@ -460,7 +460,7 @@ namespace QuabeVex.Relativity.DbUtility
                         if(Regex.IsMatch(nxtChar.ToString(CultureInfo.InvariantCulture), "A|9|X") || (nxtChar == '('))
                         {
                             var tuple = GetRepeatCnt("A|9|X", inputPic.Substring(picIndx)); // Increments picIndex on return.
-                            picCharRepeated = (int)tuple.Item1 + 1;
+                            picCharRepeated = tuple.Item1 + 1;
                             picIndx += tuple.Item2;
                         }
 
@@ -471,7 +471,7 @@ namespace QuabeVex.Relativity.DbUtility
                         if((picChar == nxtChar) || (nxtChar == '('))
                         {
                             var tuple = GetRepeatCnt(nxtChar.ToString(CultureInfo.InvariantCulture), inputPic.Substring(picIndx)); // Increments picIndex on return.
-                            picCharRepeated = (int)tuple.Item1 + 1;
+                            picCharRepeated = tuple.Item1 + 1;
                             picIndx += tuple.Item2;
                         }
 
@@ -482,7 +482,7 @@ namespace QuabeVex.Relativity.DbUtility
                         if((picChar == nxtChar) || (nxtChar == '('))
                         {
                             var tuple = GetRepeatCnt(nxtChar.ToString(CultureInfo.InvariantCulture), inputPic.Substring(picIndx)); // Increments picIndex on return.
-                            picCharRepeated = (int)tuple.Item1 + 1;
+                            picCharRepeated = tuple.Item1 + 1;
                             picIndx += tuple.Item2;
                         }
                         picCharEncoding = (int)PicCharEncoding.AlphanumericZero;
@@ -492,7 +492,7 @@ namespace QuabeVex.Relativity.DbUtility
                         if((picChar == nxtChar) || (nxtChar == '('))
                         {
                             var tuple = GetRepeatCnt(nxtChar.ToString(CultureInfo.InvariantCulture), inputPic.Substring(picIndx)); // Increments picIndex on return.
-                            picCharRepeated = (int)tuple.Item1 + 1;
+                            picCharRepeated = tuple.Item1 + 1;
                             picIndx += tuple.Item2;
                         }
                         picCharEncoding = (int)PicCharEncoding.AlphanumericSlash;
@@ -629,11 +629,11 @@ namespace QuabeVex.Relativity.DbUtility
             int indVal = 0;
             if (encodingType == EncodingType.NumericEdited)
             {
-                indVal = (int)encodedPicChar / 8;
+                indVal = encodedPicChar / 8;
             }
             else
             {
-                indVal = (int)encodedPicChar % 8;
+                indVal = encodedPicChar % 8;
             }
 
             if (indVal >= 0 && Enum.IsDefined(typeof (PicCharEncoding), indVal))
@@ -655,11 +655,11 @@ namespace QuabeVex.Relativity.DbUtility
 
             if (encodingType == EncodingType.NumericEdited)
             {
-                retVal = (int)encodedPicChar % 8;
+                retVal = encodedPicChar % 8;
             }
             else
             {
-                retVal = (int)encodedPicChar / 8;
+                retVal = encodedPicChar / 8;
             }
 
             return retVal;
