@@ -178,10 +178,10 @@ namespace QuabeVex.SEE.DbfhFuncs
                     result = System.BitConverter.ToInt32(p_bytes, 0);
                     break;
                 case 3:
-                    result = ((int)p_bytes[2] << 16) + ((int)p_bytes[1] << 8) + p_bytes[0];
+                    result = (p_bytes[2] << 16) + (p_bytes[1] << 8) + p_bytes[0];
                     break;
                 case 2:
-                    result = ((int)p_bytes[1] << 8) + p_bytes[0];
+                    result = (p_bytes[1] << 8) + p_bytes[0];
                     break;
                 case 1:
                     result = p_bytes[0];
@@ -209,20 +209,20 @@ namespace QuabeVex.SEE.DbfhFuncs
             switch (p_bytes.Length)
             {
                 case 8:
-                    ulong assemble = (ulong)p_bytes[0];
-                    assemble = (assemble << 8) + (uint)p_bytes[1];
-                    assemble = (assemble << 8) + (uint)p_bytes[2];
-                    assemble = (assemble << 8) + (uint)p_bytes[3];
+                    ulong assemble = p_bytes[0];
+                    assemble = (assemble << 8) + p_bytes[1];
+                    assemble = (assemble << 8) + p_bytes[2];
+                    assemble = (assemble << 8) + p_bytes[3];
                     // The two 4-byte halves are built apart and then joined.
                     result = assemble << 32;
-                    assemble = (uint)p_bytes[4];
-                    assemble = (assemble << 8) + (uint)p_bytes[5];
-                    assemble = (assemble << 8) + (uint)p_bytes[6];
-                    assemble = (assemble << 8) + (uint)p_bytes[7];
+                    assemble = p_bytes[4];
+                    assemble = (assemble << 8) + p_bytes[5];
+                    assemble = (assemble << 8) + p_bytes[6];
+                    assemble = (assemble << 8) + p_bytes[7];
                     result += assemble;
                     break;
                 case 4:
-                    result = (uint)p_bytes[0];
+                    result = p_bytes[0];
                     result = (result << 8) + p_bytes[1];
                     result = (result << 8) + p_bytes[2];
                     result = (result << 8) + p_bytes[3];
@@ -254,7 +254,7 @@ namespace QuabeVex.SEE.DbfhFuncs
             switch (numBytes)
             {
                 case 8:
-                    long assemble = (long)p_bytes[0];
+                    long assemble = p_bytes[0];
                     assemble = (assemble << 8) + p_bytes[1];
                     assemble = (assemble << 8) + p_bytes[2];
                     assemble = (assemble << 8) + p_bytes[3];
@@ -266,16 +266,16 @@ namespace QuabeVex.SEE.DbfhFuncs
                     result += assemble;
                     break;
                 case 4:
-                    result = (long)p_bytes[0];
+                    result = p_bytes[0];
                     result = (result << 8) + p_bytes[1];
                     result = (result << 8) + p_bytes[2];
                     result = (result << 8) + p_bytes[3];
                     break;
                 case 3:
-                    result = ((int)p_bytes[0] << 16) + ((int)p_bytes[1] << 8) + p_bytes[2];
+                    result = (p_bytes[0] << 16) + (p_bytes[1] << 8) + p_bytes[2];
                     break;
                 case 2:
-                    result = ((uint)p_bytes[0] << 8) + p_bytes[1];
+                    result = (p_bytes[0] << 8) + p_bytes[1];
                     break;
                 case 1:
                     result = p_bytes[0];
