@@ -263,7 +263,7 @@ namespace QuabeVex.Relativity.Import
             }
             retval += SetParamsCondList(
                 parentDataItemCatId, ordinal,
-                (long)lowerCatId, (long)upperCatId);
+                lowerCatId, upperCatId);
             return retval;
         }
 
@@ -833,7 +833,7 @@ namespace QuabeVex.Relativity.Import
                         catType = CatDataType.TYPE_ANS;
                     }
                     var visibleString = CobolImporter.ConvertCatValue(staticValueStr);
-                    retval += SetParamsValue((long) catId, (int) catType, isNoninteractive,
+                    retval += SetParamsValue(catId, (int) catType, isNoninteractive,
                         visibleString, null, null, CharsetId437);
                 }
             }
@@ -904,8 +904,7 @@ namespace QuabeVex.Relativity.Import
             {
                 return 15;
             }
-            int requiredDigits = numDataItem.DecimalLength();
-            return (short)requiredDigits;
+            return (short)numDataItem.DecimalLength();
         }
 
         private static short GetItemScale(NumericDataItemType numDataItem)
