@@ -312,7 +312,7 @@ namespace MFWizard
 			{
                 // Command 1 is HELP_CONTEXT: open the topic mapped to HelpID in the file at
                 // HelpPath.
-                if (VSWIZWinHelp32.WinHelp(this.Handle, page.HelpPath, 1, (uint)page.HelpID))
+                if (VSWIZWinHelp32.WinHelp(this.Handle, page.HelpPath, 1, page.HelpID))
 				{
 					return true;
 				}
@@ -323,7 +323,7 @@ namespace MFWizard
 		{
 			if (HelpIsValid(uiHelpID, strHelpPath, true))
             {
-                if (VSWIZWinHelp32.WinHelp(this.Handle, strHelpPath, 1, (uint)uiHelpID))
+                if (VSWIZWinHelp32.WinHelp(this.Handle, strHelpPath, 1, uiHelpID))
 				{
 					return true;
 				}
