@@ -587,7 +587,7 @@ namespace QuabeVex.Relativity.Import
     {
       // Value type 2 with no precision or scale, and charset ID 0.
       return
-        SetParamsValue(picCatId, 2,
+        SetParamsValue(picCatId, (int)CatDataType.TYPE_ANS,
                               false,
                               catalogHexValue,
                               null,
