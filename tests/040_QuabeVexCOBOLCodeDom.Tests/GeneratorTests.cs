@@ -112,7 +112,7 @@ public class GeneratorTests
     [Fact]
     public void CompileRunsTheCompilerAndCollectsItsErrors()
     {
-        string cobdir = Path.Combine(Path.GetTempPath(), "k10-codedom-cobdir");
+        string cobdir = Path.Combine(Path.GetTempPath(), "codedom-tests-cobdir");
         string compiler = Path.Combine(cobdir, "bin", "cobol.exe");
         Directory.CreateDirectory(Path.GetDirectoryName(compiler));
         File.WriteAllText(compiler, "#!/bin/sh\necho \"$1(3,8) : error COBCH0012 : Operand X is not declared\"\nexit 12\n");
@@ -135,7 +135,7 @@ public class GeneratorTests
     [Fact]
     public void CompileKeepsAnErrorLineWithoutAPosition()
     {
-        string cobdir = Path.Combine(Path.GetTempPath(), "k10-codedom-cobdir");
+        string cobdir = Path.Combine(Path.GetTempPath(), "codedom-tests-cobdir");
         string compiler = Path.Combine(cobdir, "bin", "cobol.exe");
         Directory.CreateDirectory(Path.GetDirectoryName(compiler));
         File.WriteAllText(compiler, "#!/bin/sh\necho \"cobol : error COBCH0001 : Cannot open the source\"\nexit 12\n");
