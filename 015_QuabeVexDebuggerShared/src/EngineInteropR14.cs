@@ -171,7 +171,7 @@ namespace QuabeVex.Debugger.Shared
                 {
                     // Shorter names are padded with blanks to the full 16 bytes; characters past
                     // 16 bytes are dropped.
-                    b = (byte)0x20;
+                    b = 0x20;
                 }
                 Marshal.WriteByte(c, i, b);
             }

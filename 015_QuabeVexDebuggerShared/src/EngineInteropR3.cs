@@ -153,7 +153,7 @@ namespace QuabeVex.Debugger.Shared
             {
                 // The block sent to the engine is a COMP4X length prefix followed by the bytes.
                 // For a 100-byte block, 100 is written first, then the 100 bytes.
-                localRtsEnvBlock = Marshal.AllocHGlobal(rtsEnvironmentBlock.Length + (int)COMP4X.Size());
+                localRtsEnvBlock = Marshal.AllocHGlobal(rtsEnvironmentBlock.Length + COMP4X.Size());
                 COMP4X localKeyValue = new COMP4X();
                 localKeyValue.SetInt((uint)(rtsEnvironmentBlock.Length));
                 localKeyValue.ToIntPtr(localRtsEnvBlock);

@@ -64,7 +64,7 @@ namespace QuabeVex.Debugger.Shared
             try
             {
                 // The cast to UInt32 repeats the parameter's own type and has no effect.
-                return cobdebugengineR4.PARSEEXPRESSION((UInt32)parseFlags, radix, ref processHandle, ref expressionContext, parseString,
+                return cobdebugengineR4.PARSEEXPRESSION(parseFlags, radix, ref processHandle, ref expressionContext, parseString,
                               ref expressionHandle, parseErrorText);
             }
             catch (AccessViolationException ae)
@@ -88,7 +88,7 @@ namespace QuabeVex.Debugger.Shared
             try
             {
                 // Line and column pick the source position the expression is resolved against.
-                return cobdebugengineR4.PARSEEXPRESSIONINCONTEXT((UInt32)parseFlags, radix, ref processHandle, ref expressionContext, parseString,
+                return cobdebugengineR4.PARSEEXPRESSIONINCONTEXT(parseFlags, radix, ref processHandle, ref expressionContext, parseString,
                               ref expressionHandle, parseErrorText, line, column);
             }
             catch (AccessViolationException ae)

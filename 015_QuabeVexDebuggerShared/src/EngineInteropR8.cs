@@ -112,7 +112,7 @@ namespace QuabeVex.Debugger.Shared
 
             byte lBPWPFlag = 0;
             IntPtr programName = Marshal.AllocHGlobal(265);
-            IntPtr seqNoX = Marshal.AllocHGlobal((int)COMP4X.Size());
+            IntPtr seqNoX = Marshal.AllocHGlobal(COMP4X.Size());
             Marshal.WriteByte(programName, 0);
             try
             {
