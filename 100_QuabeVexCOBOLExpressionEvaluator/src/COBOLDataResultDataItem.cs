@@ -188,7 +188,7 @@ namespace QuabeVex.COBOL.ExpressionEvaluator
                             {
                                 if (childIndex < rowsAvailable)
                                 {
-                                    DkmDictInfo childInfo = DkmDictInfo.CreateDictInfo(dictInfo, childIndex) as DkmDictInfo;
+                                    DkmDictInfo childInfo = DkmDictInfo.CreateDictInfo(dictInfo, childIndex);
 
                                     strNameQuery = childInfo.ParseResult.Name;
                                     // Inside an element of a repeated item, the name carries the

@@ -39,7 +39,7 @@ namespace QuabeVex.COBOL.ExpressionEvaluator
         {
             // A null dictionary entry starts the walk at id 0; the start id keeps the first value
             // while the current id moves as rows are parsed.
-            _currentId = (uint)(dictInfo != null ? dictInfo.Id : 0);
+            _currentId = dictInfo != null ? dictInfo.Id : 0;
             _startId = _currentId;
             InnerResult = innerResult;
         }

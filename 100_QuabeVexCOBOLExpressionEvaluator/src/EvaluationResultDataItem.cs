@@ -274,7 +274,7 @@ namespace QuabeVex.COBOL.ExpressionEvaluator
                     bool trunc = false;
                     int start = (int)index.HostObjectValue;
                     int len = (int)length.HostObjectValue;
-                    int size = (int)bytes.ArrayDimensions[0];
+                    int size = bytes.ArrayDimensions[0];
 
                     // If the length is 0 for a PIC X based Reference, then we need to use size to limit the output.
                     if (len > 0x20 || len == 0)

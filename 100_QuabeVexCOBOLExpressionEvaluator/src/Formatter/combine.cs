@@ -54,7 +54,7 @@ namespace QuabeVex.COBOL.ExpressionEvaluator.Formatter
                     // single element.
                     if (info.SubType != QuabeVex.COBOL.Garbelio.Types.DictSubType.object_reference && !string.IsNullOrEmpty(info.Picture))
                     {
-                        CorElementType corElementType = (CorElementType)(int)clrType.CorElementType;
+                        CorElementType corElementType = (CorElementType)clrType.CorElementType;
                         // The array check keeps " OCCURS" off tables that are not backed by an
                         // array.
                         string occurs = (!info.IsOccursElement && info.ParseResult.HasOccurs && (corElementType == CorElementType.ELEMENT_TYPE_ARRAY || corElementType == CorElementType.ELEMENT_TYPE_SZARRAY)) ? " OCCURS" : "";
@@ -80,7 +80,7 @@ namespace QuabeVex.COBOL.ExpressionEvaluator.Formatter
                 return null;
             }
 
-            CorElementType corElementType = (CorElementType)(int)type.CorElementType;
+            CorElementType corElementType = (CorElementType)type.CorElementType;
             switch (corElementType)
             {
                 case CorElementType.ELEMENT_TYPE_ARRAY:

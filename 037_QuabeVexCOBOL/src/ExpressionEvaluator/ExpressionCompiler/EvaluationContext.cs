@@ -178,7 +178,7 @@ namespace QuabeVex.COBOL.ExpressionEvaluator.ExpressionCompiler
             InspectionContext = (lValue is null) ? inspectionContext : lValue.InspectionContext;
             DkmInspectionSession inspectionSession = InspectionContext?.InspectionSession;
             // A missing inspection context falls back to base 10.
-            Radix = (uint)(InspectionContext is not null ? InspectionContext.Radix : 10); // FOr some local expressions this is null. E.g. If the radix is changed in the inspection context or if a cushion link is clicked
+            Radix = InspectionContext is not null ? InspectionContext.Radix : 10; // FOr some local expressions this is null. E.g. If the radix is changed in the inspection context or if a cushion link is clicked
 
             if (formatSpecifiers is not null)
             {
