@@ -23,7 +23,7 @@ namespace QuabeVex.COBOL.CodeDom.Compiler
 			if (tag.Contains(CheckerAttributeName.TYPE_ID))
 			{
 				int itemid = tag.GetIntegerAttribute(CheckerAttributeName.TYPE_ID);
-				DataItem di = _builder.DataDictionary[itemid] as DataItem;
+				DataItem di = _builder.DataDictionary[itemid];
 				MethodMachine mm = _builder.PeekStateMachine() as MethodMachine;
 				mm.AddParameter(di, _byValue);
 			}

@@ -747,21 +747,21 @@ namespace QuabeVex.COBOL.CodeDom.Compiler
 				return new CodeTypeReferenceExpression(externalName);
 			}
 
-            if (((DataItem)data).Name.ToUpper(CultureInfo.InvariantCulture).Equals("SELF"))
+            if (data.Name.ToUpper(CultureInfo.InvariantCulture).Equals("SELF"))
             {
                 return new CodeThisReferenceExpression();
             }
             CodeArrayCreateExpression cv;
-            if (_arraycrt_dict.TryGetValue(((DataItem)data).Name, out cv))
+            if (_arraycrt_dict.TryGetValue(data.Name, out cv))
             {
                 return cv;
             }
 
-            if (((DataItem)data).Storage == DataItem.STORAGE.OBJECT_STORAGE || ((DataItem)data).Storage == DataItem.STORAGE.FACTORY_STORAGE)
+            if (data.Storage == DataItem.STORAGE.OBJECT_STORAGE || data.Storage == DataItem.STORAGE.FACTORY_STORAGE)
             {
                 return (CodeFieldReferenceExpression)data;
             }
-            return new CodeVariableReferenceExpression(((DataItem)data).Name);
+            return new CodeVariableReferenceExpression(data.Name);
 		}
 
 		private CodeExpression BuildByExpression(Expression exp)
@@ -1389,7 +1389,7 @@ namespace QuabeVex.COBOL.CodeDom.Compiler
             {
                 // Children are replaced in place, so the tree that AddStatement later builds
                 // already holds the substituted ArrayInitializer nodes.
-                node.Children[i] = ScanAndSubstituteRecursion(node.Children[i] as Node);
+                node.Children[i] = ScanAndSubstituteRecursion(node.Children[i]);
             }
             return node;
         }
