@@ -1247,7 +1247,7 @@ namespace QuabeVex.VsCodeDebugProtocol
 
             // special handling for the information events we need to process for they
             // can not be handled by a standard breakpoint event
-            if ((int)userinfo.Code == 6665) // PLI condition raised
+            if (userinfo.Code == 6665) // PLI condition raised
             {
                 var substitution = userinfo.SubstitutionString;
 
@@ -1258,7 +1258,7 @@ namespace QuabeVex.VsCodeDebugProtocol
                     BreakMode = ExceptionBreakMode.Always
                 };
             }
-            else if ((int)userinfo.Code == 6415) // PLI SIGNAL event
+            else if (userinfo.Code == 6415) // PLI SIGNAL event
             {
                 var substitution = userinfo.SubstitutionString;
 
@@ -1269,7 +1269,7 @@ namespace QuabeVex.VsCodeDebugProtocol
                     BreakMode = ExceptionBreakMode.Always
                 };
             }
-            else if ((int)userinfo.Code == 6381) // Attempt to STEP a routine that isn't PLI
+            else if (userinfo.Code == 6381) // Attempt to STEP a routine that isn't PLI
             {
                 var substitution = userinfo.SubstitutionString;
 
