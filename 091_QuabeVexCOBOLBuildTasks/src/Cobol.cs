@@ -3069,7 +3069,7 @@ namespace QuabeVex.COBOL.BuildTasks
             const BuilderType cobBuilder = BuilderType.COBOLTask;
 
             var commonDirectivesCL = new CommandLineBuilder("\r\n", SwitchToken.None);
-            var commonDirectivesBuilder = new COBOLDirectivesBuilder(commonDirectivesCL, (ICOBOLBuildProperties)this, cobBuilder, this.HasExtensionlessFiles);
+            var commonDirectivesBuilder = new COBOLDirectivesBuilder(commonDirectivesCL, this, cobBuilder, this.HasExtensionlessFiles);
             commonDirectivesBuilder.AppendCommonCfgDirectives(true);
             commonDirectivesBuilder.AppendMSSCfgDirectives();
             var commonDirectives = commonDirectivesCL.ToString();
@@ -3082,7 +3082,7 @@ namespace QuabeVex.COBOL.BuildTasks
 
                 // initialize and parse the directive properties in case it changed in the source file
                 var sourceDirectivesCommandLine = new CommandLineBuilder("\r\n", SwitchToken.None);
-                var sourceDirectivesBuilder = new COBOLDirectivesBuilder(sourceDirectivesCommandLine, (ICOBOLBuildProperties)this, cobBuilder, !Path.HasExtension(source.ItemSpec));
+                var sourceDirectivesBuilder = new COBOLDirectivesBuilder(sourceDirectivesCommandLine, this, cobBuilder, !Path.HasExtension(source.ItemSpec));
                 var assemblyname = source.GetMetadata(Cobol.FILENAME);
                 sourceDirectivesBuilder.AppendManagedMultiOutputDirectives(assemblyname, commonDirectives);
 
@@ -3256,7 +3256,7 @@ namespace QuabeVex.COBOL.BuildTasks
         private bool TrySetSourceItemDirectivesForManagedMultiOutput(ITaskItem source, CommandLineBuilder itemDirectivesCommandLineBuilder, ItemBuildOptions itemOptions)
         {
             var setDirectiveSucces = true;
-            var itemDirectivesBuilder = new COBOLDirectivesBuilder(itemDirectivesCommandLineBuilder, (ICOBOLBuildProperties)this, BuilderType.COBOLTask, !Path.HasExtension(source.ItemSpec));
+            var itemDirectivesBuilder = new COBOLDirectivesBuilder(itemDirectivesCommandLineBuilder, this, BuilderType.COBOLTask, !Path.HasExtension(source.ItemSpec));
 
             SetItemTreatWarningsAsErrors(source, itemOptions);
             SetItemGenerateDirectivesFile(source, itemOptions);
@@ -3898,7 +3898,7 @@ namespace QuabeVex.COBOL.BuildTasks
         private string GetConfigurationDirectives()
         {
             var cfgdirectivesCL = new CommandLineBuilder("\r\n", SwitchToken.None);
-            var cfgDirBuilder = new COBOLDirectivesBuilder(cfgdirectivesCL, (ICOBOLBuildProperties)this, BuilderType.COBOLTask, this.HasExtensionlessFiles);
+            var cfgDirBuilder = new COBOLDirectivesBuilder(cfgdirectivesCL, this, BuilderType.COBOLTask, this.HasExtensionlessFiles);
             var usesql = this.ShouldAppendProjectSQL();
             cfgDirBuilder.AppendCommonCfgDirectives(usesql);
 
@@ -3956,7 +3956,7 @@ namespace QuabeVex.COBOL.BuildTasks
         {
             var sourceDirectivesCommandLine = new CommandLineBuilder("\r\n", SwitchToken.None);
             sourceDirectivesCommandLine.AppendSwitch(cfgdirectives);
-            var itemDirectivesBuilder = new COBOLDirectivesBuilder(sourceDirectivesCommandLine, (ICOBOLBuildProperties)this, BuilderType.COBOLTask, !Path.HasExtension(source.ItemSpec));
+            var itemDirectivesBuilder = new COBOLDirectivesBuilder(sourceDirectivesCommandLine, this, BuilderType.COBOLTask, !Path.HasExtension(source.ItemSpec));
             SetItemDialect(source, itemDirectivesBuilder);
 
             var outputPath = targetPath.ItemSpec;

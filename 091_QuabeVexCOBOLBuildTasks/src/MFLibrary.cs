@@ -192,7 +192,7 @@ namespace QuabeVex.COBOL.BuildTasks
       }
 
       // Only library output types are built. Any other type logs an error and fails the task.
-      OutputType outputType = (OutputType)OutputTypeAsEnum;
+      OutputType outputType = OutputTypeAsEnum;
       if (outputType == QuabeVex.COBOL.BuildTasks.OutputType.Library ||
         outputType == QuabeVex.COBOL.BuildTasks.OutputType.ManagedLibrary)
         return (DoRunLibrary());
