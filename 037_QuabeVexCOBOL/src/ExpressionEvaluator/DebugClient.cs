@@ -266,8 +266,7 @@ namespace QuabeVex.COBOL.ExpressionEvaluator
             const int cookieMakeHex = 0x80;
             string[] loadAssemblies = null;
 
-            var result = await s_debugServer.CreateTypeInfoAsync(loadAssemblies, cookieMakeHex, true);
-            return result;
+            return await s_debugServer.CreateTypeInfoAsync(loadAssemblies, cookieMakeHex, true);
         }
 
         public static async Task DestroyTypeInfoHelperAsync(int cookie)
@@ -361,50 +360,43 @@ namespace QuabeVex.COBOL.ExpressionEvaluator
         public static async Task<ISingleEvaluationResult> AssignAsync(EvaluationContext evaluationContext)
         {
             var rpcEvaluationContext = GetRPCEvaluationContext(evaluationContext);
-            var result = await s_debugServer.AssignExpressionAsync(rpcEvaluationContext);
-            return result;
+            return await s_debugServer.AssignExpressionAsync(rpcEvaluationContext);
         }
 
         internal static async Task<IManyEvaluationResult> QueryLocalsAsync(EvaluationContext evaluationContext)
         {
             RpcEvaluationContext rpcEvaluationContext = GetRPCEvaluationContext(evaluationContext);
-            IManyEvaluationResult result = await s_debugServer.QueryLocalsAsync(rpcEvaluationContext);
-            return result;
+            return await s_debugServer.QueryLocalsAsync(rpcEvaluationContext);
         }
 
         internal static async Task<IEvaluationResult> QueryDereferenceAsync(EvaluationContext evaluationContext)
         {
            RpcEvaluationContext rpcEvaluationContext = GetRPCEvaluationContext(evaluationContext);
-            IEvaluationResult result = await s_debugServer.QueryDereferenceAsync(rpcEvaluationContext);
-            return result;
+            return await s_debugServer.QueryDereferenceAsync(rpcEvaluationContext);
         }
 
         internal static async Task<IManyEvaluationResult> QueryBrothersAsync(EvaluationContext evaluationContext)
         {
             RpcEvaluationContext rpcEvaluationContext = GetRPCEvaluationContext(evaluationContext);
-            IManyEvaluationResult result = await s_debugServer.QueryBrothersAsync(rpcEvaluationContext);
-            return result;
+            return await s_debugServer.QueryBrothersAsync(rpcEvaluationContext);
         }
 
         internal static async Task<IManyEvaluationResult> QueryChildrenAsync(EvaluationContext evaluationContext)
         {
             RpcEvaluationContext rpcEvaluationContext = GetRPCEvaluationContext(evaluationContext);
-            IManyEvaluationResult result = await s_debugServer.QueryChildrenAsync(rpcEvaluationContext);
-            return result;
+            return await s_debugServer.QueryChildrenAsync(rpcEvaluationContext);
         }
 
         internal static async Task<IEvaluationResult> QueryElementsAsync(EvaluationContext evaluationContext)
         {
             RpcEvaluationContext rpcEvaluationContext = GetRPCEvaluationContext(evaluationContext);
-            IEvaluationResult result = await s_debugServer.QueryElementsAsync(rpcEvaluationContext);
-            return result;
+            return await s_debugServer.QueryElementsAsync(rpcEvaluationContext);
         }
 
         internal static async Task<IManyEvaluationResult> QueryMembersAsync(EvaluationContext evaluationContext)
         {
             RpcEvaluationContext rpcEvaluationContext = GetRPCEvaluationContext(evaluationContext);
-            IManyEvaluationResult result = await s_debugServer.QueryMembersAsync(rpcEvaluationContext);
-            return result;
+            return await s_debugServer.QueryMembersAsync(rpcEvaluationContext);
         }
 
         /// <summary>

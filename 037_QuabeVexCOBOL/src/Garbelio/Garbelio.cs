@@ -41,8 +41,7 @@ namespace QuabeVex.COBOL.Garbelio
         internal static Garbelio Open(string path, DkmInspectionSession session)
         {
             int handle = DebugClient.OpenIdyAsync(path, session).Result;
-            var ci = new Garbelio() {  I2Handle = handle, IDYFile = path};
-            return ci;
+            return new Garbelio() {  I2Handle = handle, IDYFile = path};
         }
 
         internal bool IsClosed {  get { return I2Handle == GARBELIO_NULL_HANDLE; } }

@@ -186,8 +186,7 @@ namespace QuabeVex.COBOL.ExpressionEvaluator.Formatter
             {
                 if (clrValue.HostObjectValue != null)
                 {
-                    string raw = clrValue.HostObjectValue as string;
-                    return raw;
+                    return clrValue.HostObjectValue as string;
                 }
                 return null;
             }
