@@ -67,15 +67,13 @@ namespace QuabeVex.COBOL.CodeDom
         public override ICodeCompiler CreateCompiler()
         {
             g_logger.LogDebug("CreateCompiler()");
-            COBOLCompiler cc = new COBOLCompiler();
-            return cc;
+            return new COBOLCompiler();
         }
 
         public COBOLCompiler CreateCOBOLCompiler()
         {
             g_logger.LogDebug("CreateCOBOLCompiler()");
-            COBOLCompiler cc = new COBOLCompiler();
-            return cc;
+            return new COBOLCompiler();
         }
 
         /// <summary>
@@ -104,8 +102,7 @@ namespace QuabeVex.COBOL.CodeDom
         [System.Security.Permissions.PermissionSetAttribute(System.Security.Permissions.SecurityAction.LinkDemand, Name = "FullTrust")]
         public override ICodeParser CreateParser()
         {
-            COBOLCodeParser codeParser = new COBOLCodeParser();
-            return codeParser;
+            return new COBOLCodeParser();
         }
 
         /// <summary>
@@ -115,8 +112,7 @@ namespace QuabeVex.COBOL.CodeDom
         /// <returns><see cref="System.CodeDom.Compiler.ICodeParser"/></returns>
         public virtual ICodeParser CreateParser(CodeDomContextInfo context)
         {
-            COBOLCodeParser codeParser = new COBOLCodeParser(context);
-            return codeParser;
+            return new COBOLCodeParser(context);
         }
 
         /// <summary>
@@ -126,8 +122,7 @@ namespace QuabeVex.COBOL.CodeDom
         /// <returns><see cref="System.CodeDom.Compiler.ICodeParser"/></returns>
         public COBOLCodeParser CreateCOBOLParser()
         {
-            COBOLCodeParser codeParser = new COBOLCodeParser();
-            return codeParser;
+            return new COBOLCodeParser();
         }
 
         /// <summary>
@@ -137,8 +132,7 @@ namespace QuabeVex.COBOL.CodeDom
         /// <returns><see cref="System.CodeDom.Compiler.ICodeParser"/></returns>
         public COBOLCodeParser CreateCOBOLParser(CodeDomContextInfo context)
         {
-            COBOLCodeParser codeParser = new COBOLCodeParser(context);
-            return codeParser;
+            return new COBOLCodeParser(context);
         }
 
         /// <summary>

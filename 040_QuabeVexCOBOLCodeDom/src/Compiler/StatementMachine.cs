@@ -701,8 +701,7 @@ namespace QuabeVex.COBOL.CodeDom.Compiler
                 {
                     target = BuildExpression(exp.Children[0] as Expression);
                 }
-                CodeFieldReferenceExpression cf = new CodeFieldReferenceExpression(target, ((Enum)exp).Name);
-                return cf;
+                return new CodeFieldReferenceExpression(target, ((Enum)exp).Name);
             }
 
             if (exp is BinaryOr)
