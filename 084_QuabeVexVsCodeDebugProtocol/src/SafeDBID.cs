@@ -63,8 +63,7 @@ namespace QuabeVex.VsCodeDebugProtocol
         /// </summary>
         public static SafeDBID From(DBID dbid, IDebugEngine engine)
         {
-            SafeDBID result = new SafeDBID(dbid, engine);
-            return result;
+            return new SafeDBID(dbid, engine);
         }
 
         /// <summary>
