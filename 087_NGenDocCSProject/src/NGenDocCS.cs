@@ -757,8 +757,7 @@ namespace NGenDocCSProject
             try
             {
                 // Obtiene la ruta de la carpeta del archivo XML, la cual sera la misma del PDF
-                string sruta = sFile.Substring(0, sFile.LastIndexOf(@"\") + 1);
-                return sruta;
+                return sFile.Substring(0, sFile.LastIndexOf(@"\") + 1);
             }
             catch (Exception)
             {
