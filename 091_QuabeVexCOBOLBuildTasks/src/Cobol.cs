@@ -1599,8 +1599,7 @@ namespace QuabeVex.COBOL.BuildTasks
         {
             get
             {
-                var result = this.GetRdfFiles();
-                return result;
+                return this.GetRdfFiles();
             }
         }
         #endregion properties

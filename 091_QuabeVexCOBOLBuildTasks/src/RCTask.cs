@@ -57,8 +57,7 @@ namespace QuabeVex.COBOL.BuildTasks
         {
           // When Execute has not run, an empty array is returned rather than null, so callers can
           // loop over it without a check.
-          ITaskItem[] items = new TaskItem[0];
-          return items;
+          return new TaskItem[0];
         }
       }
     }
