@@ -2070,7 +2070,7 @@ namespace QuabeVex.COBOL.BuildTasks
                 return false;
             }
 
-            if (exitCode == -5) // build cancelled by the user
+            if (exitCode == BuildCancelledByUser) // build cancelled by the user
             {
                 isBuildCancelledByUser = true;
                 if (this.EAOnDemandCodeAnalysisRequest)
