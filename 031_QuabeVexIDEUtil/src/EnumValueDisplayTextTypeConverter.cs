@@ -175,10 +175,10 @@ namespace QuabeVex.IDE.Util
                     {
                         // get the field name associated with the current field under test
                         // test for a match against the current value - that is, the field value matches the enum value passed in.
-                        object obj = field.GetValue(null);
+                        object fieldValue = field.GetValue(null);
                         // A value that matches no declared member, such as a combination of flag
                         // members, finds no field and yields null.
-                        if (value.Equals(obj))
+                        if (value.Equals(fieldValue))
                         {
                             string desc = GetFieldDescription(field);
                             return desc;
