@@ -37,11 +37,11 @@ namespace QuabeVex.COBOL.CodeDom.Compiler
             {
                 di.Declared = true;
             }
-			object obj = tag.GetAttributeValue(CheckerAttributeName.BASETYPE);
+			object baseType = tag.GetAttributeValue(CheckerAttributeName.BASETYPE);
 			// Object items take their type from the repository when a typedef id is given (-1
 			// means none), otherwise from the type name, and fall back to System.Object when both
 			// are empty.
-			if (obj != null  && ((String)obj).Equals("OBJECT"))
+			if (baseType != null  && ((String)baseType).Equals("OBJECT"))
 			{
 				di._isObject = true;
                 String type = null;
@@ -59,7 +59,7 @@ namespace QuabeVex.COBOL.CodeDom.Compiler
 				}
 				di.Type = type;
 			}
-			else if (obj != null && obj.Equals("CONDITION-VALUE"))
+			else if (baseType != null && baseType.Equals("CONDITION-VALUE"))
 			{
 				di._isObject = true;
 				di.Type = "System.Boolean";
@@ -222,9 +222,9 @@ namespace QuabeVex.COBOL.CodeDom.Compiler
 						{
 							CobolDesignerDataObject data = new CobolDesignerDataObject();
 							data.UserData.Add(typeof(Range), new Range(_builder.CurrentSource, start.Line, end.Line));
-							ClassMachine obj = _builder.PeekStateMachine() as ClassMachine;
-							if (obj != null) {
-								obj.SetObjectStorageRange(data);
+							ClassMachine classMachine = _builder.PeekStateMachine() as ClassMachine;
+							if (classMachine != null) {
+								classMachine.SetObjectStorageRange(data);
 								break;
 							}
 						}

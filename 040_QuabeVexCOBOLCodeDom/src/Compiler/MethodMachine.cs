@@ -74,10 +74,10 @@ namespace QuabeVex.COBOL.CodeDom.Compiler
 				}
 			}
 			// Methods of a factory are made static.
-			ClassMachine obj = _builder.PeekStateMachine() as ClassMachine;
-			if (obj != null)
+			ClassMachine classMachine = _builder.PeekStateMachine() as ClassMachine;
+			if (classMachine != null)
 			{
-				if (obj.IsFactory)
+				if (classMachine.IsFactory)
 				{
 					_method.Attributes |= MemberAttributes.Static;
 				}
@@ -191,9 +191,9 @@ namespace QuabeVex.COBOL.CodeDom.Compiler
 					}
 					break;
 				case CheckerTagName.CUST_ITEMLIST:
-					CustomAttributeMachine obj = new CustomAttributeMachine(_builder, _method);
-					_builder.PushStateMachine(this, obj);
-					obj.OpenTag(tag);
+					CustomAttributeMachine attributeMachine = new CustomAttributeMachine(_builder, _method);
+					_builder.PushStateMachine(this, attributeMachine);
+					attributeMachine.OpenTag(tag);
 					break;
 				case CheckerTagName.CUST_ATTRLIST:
 				case CheckerTagName.CUST_ATTR:
