@@ -457,12 +457,12 @@ namespace QuabeVex.COBOL.BuildTasks
                 {
                     // Enum.Parse here is case-sensitive and throws on an unknown name. It never
                     // returns null, so the null branch below is not reached.
-                    object obj = Enum.Parse(typeof(PlatformTarget), platformTarget);
-                    if (obj == null)
+                    object parsedTarget = Enum.Parse(typeof(PlatformTarget), platformTarget);
+                    if (parsedTarget == null)
                     {
                         return BuildTasks.PlatformTarget.AnyCPU;
                     }
-                    return (PlatformTarget)obj;
+                    return (PlatformTarget)parsedTarget;
                 }
             }
         }
