@@ -28,7 +28,7 @@ namespace QuabeVex.VsCodeDebugProtocol.Tests
 
         private static string WriteProgram()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "k14dap" + Path.GetRandomFileName());
+            string dir = Path.Combine(Path.GetTempPath(), "debugadapter-tests-" + Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
             string path = Path.Combine(dir, "HELLO.cbl");
             File.WriteAllText(path, Program);
