@@ -52,23 +52,23 @@ namespace QuabeVex.COBOL.Garbelio.Types
     /// </summary>
     public enum DictSectionType : byte
     {
-        class_id = (byte)1,
-		class_object = (byte)2,
-		class_method = (byte)3,
-		instance_object = (byte)4,
-		instance_method = (byte)5,
-        section_parameter = (byte)243,	// section internal storage
-        declare_local = (byte)244,	// declarative local storage
-        screen_storage = (byte)245,	// screen global record
-        external_storage = (byte)246, // external storage
-        object_storage = (byte)247, // object global record
-        thread_storage = (byte)249, // thread global record
-        file_section = (byte)250,	// file description record
-        working_storage = (byte)251,	// working storage section
-        special_register = (byte)252,	// special storage section
-        local_storage = (byte)253,	// local storage record
-        linkage_section = (byte)254,	// linkage storage section
-        null_storage = (byte)240,	// no storage 
+        class_id = 1,
+		class_object = 2,
+		class_method = 3,
+		instance_object = 4,
+		instance_method = 5,
+        section_parameter = 243,	// section internal storage
+        declare_local = 244,	// declarative local storage
+        screen_storage = 245,	// screen global record
+        external_storage = 246, // external storage
+        object_storage = 247, // object global record
+        thread_storage = 249, // thread global record
+        file_section = 250,	// file description record
+        working_storage = 251,	// working storage section
+        special_register = 252,	// special storage section
+        local_storage = 253,	// local storage record
+        linkage_section = 254,	// linkage storage section
+        null_storage = 240,	// no storage 
     };
 
     /// <summary>
