@@ -6,11 +6,11 @@ namespace QuabeVex.COBOL.Tracing.Tests
     public class ConfigurationTests
     {
         [Theory]
-        [InlineData("mftrace.level.k04.a = warn", "K04.A", TraceLevel.Warn)]
-        [InlineData("MFTRACE.LEVEL.K04.B = Fatal", "K04.B", TraceLevel.Fatal)]
-        [InlineData("mftrace.level.k04.d = loud", "K04.D", TraceLevel.Error)]
-        [InlineData("# mftrace.level.k04.e = debug", "K04.E", TraceLevel.Error)]
-        [InlineData("trace.level.k04.f = debug", "K04.F", TraceLevel.Error)]
+        [InlineData("mftrace.level.tests.a = warn", "TESTS.A", TraceLevel.Warn)]
+        [InlineData("MFTRACE.LEVEL.TESTS.B = Fatal", "TESTS.B", TraceLevel.Fatal)]
+        [InlineData("mftrace.level.tests.d = loud", "TESTS.D", TraceLevel.Error)]
+        [InlineData("# mftrace.level.tests.e = debug", "TESTS.E", TraceLevel.Error)]
+        [InlineData("trace.level.tests.f = debug", "TESTS.F", TraceLevel.Error)]
         public void LevelLinesSetTheComponentLevel(string line, string component, TraceLevel expected)
         {
             IConsolidatedTracing tracing = new ConsolidatedTracing();
@@ -24,9 +24,9 @@ namespace QuabeVex.COBOL.Tracing.Tests
         public void ComponentPropertiesReadAsIntegers(string value, int expected)
         {
             IConsolidatedTracing tracing = new ConsolidatedTracing();
-            tracing.ApplyConfiguration(new[] { "mftrace.comp.k04.p#flag = " + value });
+            tracing.ApplyConfiguration(new[] { "mftrace.comp.tests.p#flag = " + value });
             int actual;
-            Assert.True(tracing.GetITracer("K04.P").GetIntegerProperty("FLAG", out actual));
+            Assert.True(tracing.GetITracer("TESTS.P").GetIntegerProperty("FLAG", out actual));
             Assert.Equal(expected, actual);
         }
     }

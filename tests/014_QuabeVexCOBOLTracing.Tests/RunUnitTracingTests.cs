@@ -43,7 +43,7 @@ namespace QuabeVex.COBOL.Tracing.Tests
         [Fact]
         public void RunUnitWithTracingConfiguredWritesLogAndCtb()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "k04trace" + Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(Path.GetTempPath(), "rununit-trace-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string config = Path.Combine(dir, "ctf.cfg");
             File.WriteAllLines(config, new[] {
