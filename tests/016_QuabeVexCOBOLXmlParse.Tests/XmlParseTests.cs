@@ -71,10 +71,10 @@ namespace QuabeVex.COBOL.XmlParse.Tests
         [InlineData(2)]
         public void SchemaFromTextPathOrVariableValidates(int source)
         {
-            string path = Path.Combine(Path.GetTempPath(), "k08_" + Guid.NewGuid().ToString("N") + ".xsd");
+            string path = Path.Combine(Path.GetTempPath(), "xmlparse-schema-" + Guid.NewGuid().ToString("N") + ".xsd");
             File.WriteAllText(path, Schema);
-            Environment.SetEnvironmentVariable("K08_XSD", path);
-            string schema = source == 0 ? Schema : source == 1 ? path : "K08_XSD";
+            Environment.SetEnvironmentVariable("XMLPARSE_TESTS_XSD", path);
+            string schema = source == 0 ? Schema : source == 1 ? path : "XMLPARSE_TESTS_XSD";
             try
             {
                 bool result;
