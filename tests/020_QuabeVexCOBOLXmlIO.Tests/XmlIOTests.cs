@@ -97,7 +97,7 @@ namespace QuabeVex.COBOL.XmlIO.Tests
         [Fact]
         public void RecordsAreWrittenToAnXmlFileAndReadBackInOrder()
         {
-            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "k08_" + Guid.NewGuid().ToString("N") + ".xml");
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "xmlio-records-" + Guid.NewGuid().ToString("N") + ".xml");
             string xml = null;
             string records = null;
             int[] statuses = null;
@@ -221,7 +221,7 @@ namespace QuabeVex.COBOL.XmlIO.Tests
         public void BrokenOrInvalidDocumentEndsInAnException()
         {
             Assert.EndsWith("|EXCEPTION !|", Events("<a><b></a>", ""));
-            string xsd = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "k08_" + Guid.NewGuid().ToString("N") + ".xsd");
+            string xsd = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "xmlio-schema-" + Guid.NewGuid().ToString("N") + ".xsd");
             System.IO.File.WriteAllText(xsd, "<xs:schema xmlns:xs=\"http://www.w3.org/2001/XMLSchema\"><xs:element name=\"a\" type=\"xs:int\"/></xs:schema>");
             try
             {
