@@ -116,7 +116,7 @@ namespace QuabeVex.CTF.Viewer.Tests
         {
             CTFTrace trace = Load(TraceFiles.CtbWithoutRunUnitIds);
             CTFTraceRecord record = Record(trace, 0);
-            string file = Path.Combine(Path.GetTempPath(), "k17ann" + Guid.NewGuid().ToString("N") + ".xml");
+            string file = Path.Combine(Path.GetTempPath(), "ctfviewer-annotation-" + Guid.NewGuid().ToString("N") + ".xml");
             File.WriteAllText(file,
                 "<CTFComponentAnnotation><Component Name=\"MF.RTS\" Description=\"Run-time system\">" +
                 "<Events><Event Id=\"" + record.InternalEvent + "\" Description=\"First event\" /></Events>" +
