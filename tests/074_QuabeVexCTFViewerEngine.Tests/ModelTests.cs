@@ -120,7 +120,7 @@ namespace QuabeVex.CTF.Viewer.Engine.Tests
             try
             {
                 TraceEntry entry = observer.Entries[0];
-                string dir = Path.Combine(Path.GetTempPath(), "k17ann" + Guid.NewGuid().ToString("N"));
+                string dir = Path.Combine(Path.GetTempPath(), "ctfengine-annotations-" + Guid.NewGuid().ToString("N"));
                 Directory.CreateDirectory(dir);
                 File.WriteAllLines(Path.Combine(dir, "MF.RTS.xml"), new[] {
                     "<CTFComponentAnnotation>",
@@ -146,7 +146,7 @@ namespace QuabeVex.CTF.Viewer.Engine.Tests
         [Fact]
         public void BookmarksToggleAndSurviveSaveAndLoad()
         {
-            string file = Path.Combine(Path.GetTempPath(), "k17bm" + Guid.NewGuid().ToString("N") + ".xml");
+            string file = Path.Combine(Path.GetTempPath(), "ctfengine-bookmarks-" + Guid.NewGuid().ToString("N") + ".xml");
             BookmarkManager bookmarks = new BookmarkManager();
             bookmarks.ToggleBookmark(5, "trace.ctb", "five");
             bookmarks.ToggleBookmark(9, "trace.ctb", "nine");

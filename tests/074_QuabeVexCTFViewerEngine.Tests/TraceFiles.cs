@@ -60,7 +60,7 @@ namespace QuabeVex.CTF.Viewer.Engine.Tests
 
         private static string Write(bool runUnitIds)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "k17trace" + Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(Path.GetTempPath(), "ctfengine-trace-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string config = Path.Combine(dir, "ctf.cfg");
             File.WriteAllLines(config, new[] {
