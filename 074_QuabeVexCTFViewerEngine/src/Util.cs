@@ -101,31 +101,30 @@ namespace QuabeVex.CTF.Viewer.Engine
         /// </summary>
         public static bool ByteArraysMatch(byte[] p_array1, byte[] p_array2)
         {
-            bool flag;
+            bool match;
             if (p_array1.Length == p_array2.Length) {
-                flag = true;
-                int num = 0;
+                match = true;
+                int index = 0;
                 while (true) {
-                    if (num == p_array1.Length) {
+                    if (index == p_array1.Length) {
                         break;
                     }
-                    if (p_array1[num] != p_array2[num]) {
-                        flag = false;
+                    if (p_array1[index] != p_array2[index]) {
+                        match = false;
                         break;
                     } else {
-                        num++;
+                        index++;
                     }
                 }
             } else {
-                flag = false;
+                match = false;
             }
-            return flag;
+            return match;
         }
 
         public static string GetCOMPXString(byte[] p_compx)
         {
-            var str = GetCOMPXString(p_compx, false);
-            return str;
+            return GetCOMPXString(p_compx, false);
         }
 
         /// <summary>
@@ -135,136 +134,136 @@ namespace QuabeVex.CTF.Viewer.Engine
         /// </summary>
         public static string GetCOMPXString(byte[] p_compx, bool p_signed)
         {
-            short[] numArray = null;
-            byte[] numArray1 = null;
-            short[] numArray2 = null;
-            int num;
-            bool flag;
+            short[] words = null;
+            byte[] bytes = null;
+            short[] trialWords = null;
+            int power;
+            bool digitFound;
             StringBuilder stringBuilder;
-            int num1;
-            int num2;
-            bool flag1;
-            int num3;
-            int num4;
-            short num5;
-            int num6;
+            int i;
+            int byteIndex;
+            bool leadingZeros;
+            int digit;
+            int borrow;
+            short difference;
+            int wordCount;
             string str;
-            if (p_compx.Length > 16) {
+            if (p_compx.Length > MAX_BINSIZ) {
                 str = "<Unknown>";
             } else {
-                numArray = new short[8];
-                numArray1 = new byte[16];
-                numArray2 = new short[8];
+                words = new short[8];
+                bytes = new byte[16];
+                trialWords = new short[8];
                 stringBuilder = new StringBuilder(MAX_ASCSIZ);
-                flag1 = true;
+                leadingZeros = true;
                 // The copy fills only the first Length bytes; the rest of the 16-byte buffer stays
                 // zero, and only the first Length bytes are read later.
-                Buffer.BlockCopy(p_compx, 0, numArray1, 0, p_compx.Length);
-                if (p_signed && (numArray1[0] & 128) != 0) {
-                    int num7 = 1;
-                    int num8 = 0;
-                    num1 = (int)(p_compx.Length - 1);
+                Buffer.BlockCopy(p_compx, 0, bytes, 0, p_compx.Length);
+                if (p_signed && (bytes[0] & 128) != 0) {
+                    int carry = 1;
+                    int sum = 0;
+                    i = p_compx.Length - 1;
                     while (true) {
-                        if (num1 < 0) {
+                        if (i < 0) {
                             break;
                         }
                         // Two's-complement negation: invert each byte and add the carry, going
                         // from the last byte to the first.
-                        num8 = (int)(~numArray1[num1] & 255) + num7;
-                        numArray1[num1] = (byte)num8;
-                        if ((num8 & 256) != 0) {
-                            num7 = 1;
+                        sum = (~bytes[i] & 255) + carry;
+                        bytes[i] = (byte)sum;
+                        if ((sum & 256) != 0) {
+                            carry = 1;
                         } else {
-                            num7 = 0;
+                            carry = 0;
                         }
-                        num1 += -1;
+                        i += -1;
                     }
                     stringBuilder.Append('-');
                 }
-                // num6 counts the 16-bit words needed, for example 3 bytes give 2 words.
-                num6 = p_compx.Length + 1;
-                num6 >>= 1;
-                num1 = num6 - 1;
-                num2 = 0;
+                // wordCount counts the 16-bit words needed, for example 3 bytes give 2 words.
+                wordCount = p_compx.Length + 1;
+                wordCount >>= 1;
+                i = wordCount - 1;
+                byteIndex = 0;
                 // With an odd length, the first byte alone becomes the top word, so the remaining
                 // bytes split into whole pairs.
                 if ((p_compx.Length & 1) != 0) {
-                    numArray[num1] = (short)(numArray1[num2] & 255);
-                    num1--;
-                    num2++;
+                    words[i] = (short)(bytes[byteIndex] & 255);
+                    i--;
+                    byteIndex++;
                 }
                 while (true) {
-                    if (num1 < 0) {
+                    if (i < 0) {
                         break;
                     }
                     // Words are stored least significant first, to match the TENPOWERS rows.
-                    numArray[num1] = (short)GetX2COMPX(numArray1, num2);
-                    num1--;
-                    num2 += 2;
+                    words[i] = (short)GetX2COMPX(bytes, byteIndex);
+                    i--;
+                    byteIndex += 2;
                 }
-                num = POWERTAB[p_compx.Length];
+                power = POWERTAB[p_compx.Length];
                 while (true) {
-                    if (num == 0) {
+                    if (power == 0) {
                         break;
                     }
-                    num1 = 0;
+                    i = 0;
                     while (true) {
-                        if (num1 >= num6) {
+                        if (i >= wordCount) {
                             break;
                         }
-                        numArray2[num1] = numArray[num1];
-                        num1++;
+                        trialWords[i] = words[i];
+                        i++;
                     }
-                    flag = false;
-                    num3 = 0;
+                    digitFound = false;
+                    digit = 0;
                     while (true) {
-                        if (flag) {
+                        if (digitFound) {
                             break;
                         }
-                        num4 = 0;
-                        num1 = 0;
+                        borrow = 0;
+                        i = 0;
                         while (true) {
-                            if (num1 >= num6) {
+                            if (i >= wordCount) {
                                 break;
                             }
                             // Multi-word subtraction with borrow; the result is compared as
                             // unsigned 16 bits to find the borrow.
-                            num5 = (short)(numArray2[num1] - TENPOWERS[num, num1] - num4);
-                            if ((65535 & num5) > (65535 & numArray2[num1])) {
-                                num4 = 1;
+                            difference = (short)(trialWords[i] - TENPOWERS[power, i] - borrow);
+                            if ((65535 & difference) > (65535 & trialWords[i])) {
+                                borrow = 1;
                             } else {
-                                num4 = 0;
+                                borrow = 0;
                             }
-                            numArray2[num1] = num5;
-                            num1++;
+                            trialWords[i] = difference;
+                            i++;
                         }
                         // A borrow out of the top word means the power was subtracted once too
-                        // often, so num3 is the digit for this position.
-                        if (num4 != 0) {
+                        // often, so digit holds the digit for this position.
+                        if (borrow != 0) {
                             // Leading zeros are dropped until the first non-zero digit has been
                             // written.
-                            if (num3 != 0 || !flag1) {
-                                stringBuilder.Append(NUMCHAR[num3]);
-                                flag1 = false;
+                            if (digit != 0 || !leadingZeros) {
+                                stringBuilder.Append(NUMCHAR[digit]);
+                                leadingZeros = false;
                             }
-                            flag = true;
+                            digitFound = true;
                         } else {
-                            num3++;
-                            num1 = 0;
+                            digit++;
+                            i = 0;
                             while (true) {
-                                if (num1 >= num6) {
+                                if (i >= wordCount) {
                                     break;
                                 }
-                                numArray[num1] = numArray2[num1];
-                                num1++;
+                                words[i] = trialWords[i];
+                                i++;
                             }
                         }
                     }
-                    num += -1;
+                    power += -1;
                 }
                 // After every power down to 10 has been removed, the value left is below 10 and
                 // becomes the last digit, so zero gives "0".
-                stringBuilder.Append(NUMCHAR[65535 & numArray[0]]);
+                stringBuilder.Append(NUMCHAR[65535 & words[0]]);
                 str = stringBuilder.ToString();
             }
             return str;
@@ -272,13 +271,13 @@ namespace QuabeVex.CTF.Viewer.Engine
 
         public static string GetDateString(int p_date)
         {
-            int num = (p_date & 31) >> 0;
+            int day = (p_date & (int)TRACER_EVENT_DATE_DAY_MASK) >> TRACER_EVENT_DATE_DAY_SHIFT;
             DateTime dateTime;
-            int num1 = (p_date & 480) >> 5;
+            int month = (p_date & (int)TRACER_EVENT_DATE_MONTH_MASK) >> TRACER_EVENT_DATE_MONTH_SHIFT;
             // Bad fields such as month 0 or day 0 make the DateTime constructor throw; the result
             // uses the current culture's short date format.
-            int num2 = (p_date & 33553920) >> 9;
-            dateTime = new System.DateTime(num2, num1, num);
+            int year = (p_date & (int)TRACER_EVENT_DATE_YEAR_MASK) >> TRACER_EVENT_DATE_YEAR_SHIFT;
+            dateTime = new System.DateTime(year, month, day);
             var str = dateTime.ToString("d");
             return str;
         }
@@ -289,37 +288,37 @@ namespace QuabeVex.CTF.Viewer.Engine
         /// </summary>
         public static string GetHexString(byte[] p_buf, bool p_delimit)
         {
-            byte num;
-            int num1;
+            byte value;
+            int bytesToDelimiter;
             StringBuilder stringBuilder;
             int length = p_buf.Length;
             // Three characters for each byte leaves room for the delimiters.
             stringBuilder = new StringBuilder((length << 1) + length);
             if (p_delimit) {
-                num1 = 8;
+                bytesToDelimiter = 8;
             } else {
-                num1 = 0;
+                bytesToDelimiter = 0;
                 stringBuilder.Append('0');
                 stringBuilder.Append('x');
             }
             string str;
-            int num2 = 0;
+            int index = 0;
             while (true) {
-                if (num2 >= length) {
+                if (index >= length) {
                     break;
                 }
                 if (p_delimit) {
-                    if (num1 == 0) {
+                    if (bytesToDelimiter == 0) {
                         stringBuilder.Append('-');
-                        num1 = 8;
+                        bytesToDelimiter = 8;
                     } else {
-                        num1--;
+                        bytesToDelimiter--;
                     }
                 }
-                num = p_buf[num2];
-                stringBuilder.Append((char)HEX_DIGIT[num >> 4 & 15]);
-                stringBuilder.Append((char)HEX_DIGIT[num & 15]);
-                num2++;
+                value = p_buf[index];
+                stringBuilder.Append((char)HEX_DIGIT[value >> 4 & 15]);
+                stringBuilder.Append((char)HEX_DIGIT[value & 15]);
+                index++;
             }
             str = stringBuilder.ToString();
             return str;
@@ -337,7 +336,7 @@ namespace QuabeVex.CTF.Viewer.Engine
                 string item = null;
                 System.Collections.Generic.IList<string> items1 = null;
                 StringBuilder stringBuilder = null;
-                int num = 0;
+                int start = 0;
                 stringBuilder = new StringBuilder();
                 items1 = new System.Collections.Generic.List<string>();
 
@@ -350,17 +349,17 @@ namespace QuabeVex.CTF.Viewer.Engine
                     stringBuilder.Length = 0;
                     stringBuilder.Append(item);
                     if (stringBuilder.Length > 0) {
-                        num = 0;
+                        start = 0;
                         if (stringBuilder[0] == '"') {
-                            num++;
+                            start++;
 
                             // a token that does not end in a "-quote, or holds nothing between the quotes, is skipped
-                            if (stringBuilder[stringBuilder.Length - 1] != '"' || (stringBuilder.Length - 1) == num) {
+                            if (stringBuilder[stringBuilder.Length - 1] != '"' || (stringBuilder.Length - 1) == start) {
                                 continue;
                             }
                             // Takes the text between the first and last characters, for example
                             // "\"a;b\"" would already have been split, but "\"abc\"" gives abc.
-                            item = stringBuilder.ToString().Substring(num , stringBuilder.Length - 2);
+                            item = stringBuilder.ToString().Substring(start , stringBuilder.Length - 2);
                         }
                     }
 
@@ -381,19 +380,18 @@ namespace QuabeVex.CTF.Viewer.Engine
         /// </summary>
         public static bool GetNumeric(string p_string, out int p_numericItem)
         {
-            bool flag = int.TryParse(p_string, out p_numericItem);
-            if (!flag) {
+            bool parsed = int.TryParse(p_string, out p_numericItem);
+            if (!parsed) {
                 p_numericItem = -1;
             }
-            return flag;
+            return parsed;
         }
 
         public static string GetString(byte[] p_array, int p_i, int p_len)
         {
             // Decodes with the machine's ANSI code page, so the same bytes can give different text
             // on other systems.
-            var str = Encoding.Default.GetString(p_array, p_i, p_len);
-            return str;
+            return Encoding.Default.GetString(p_array, p_i, p_len);
         }
 
         /// <summary>
@@ -404,12 +402,12 @@ namespace QuabeVex.CTF.Viewer.Engine
         {
             DateTime dateTime;
 
-            int num = (p_time & (int)TRACER_EVENT_TIME_HOURS_MASK) >> TRACER_EVENT_TIME_HOURS_SHIFT;
-            int num1 = (p_time & (int)TRACER_EVENT_TIME_MINS_MASK) >> TRACER_EVENT_TIME_MINS_SHIFT;
-            int num2;
-            int num3 = (p_time & (int)TRACER_EVENT_TIME_SECS_MASK) >> TRACER_EVENT_TIME_SECS_SHIFT;
-            num2 = (p_time & (int)TRACER_EVENT_TIME_MSECS_MASK) >> TRACER_EVENT_TIME_MSECS_SHIFT;
-            dateTime = new DateTime(1, 1, 1, num, num1, num3, num2);
+            int hours = (p_time & (int)TRACER_EVENT_TIME_HOURS_MASK) >> TRACER_EVENT_TIME_HOURS_SHIFT;
+            int minutes = (p_time & (int)TRACER_EVENT_TIME_MINS_MASK) >> TRACER_EVENT_TIME_MINS_SHIFT;
+            int milliseconds;
+            int seconds = (p_time & (int)TRACER_EVENT_TIME_SECS_MASK) >> TRACER_EVENT_TIME_SECS_SHIFT;
+            milliseconds = (p_time & (int)TRACER_EVENT_TIME_MSECS_MASK) >> TRACER_EVENT_TIME_MSECS_SHIFT;
+            dateTime = new DateTime(1, 1, 1, hours, minutes, seconds, milliseconds);
             var str = dateTime.ToString("HH:mm:ss.fff");
             return str;
         }
@@ -420,7 +418,7 @@ namespace QuabeVex.CTF.Viewer.Engine
         /// </summary>
         public static int GetX2COMPX(byte[] p_array, int p_i)
         {
-            int num;
+            int value;
             byte[] block;
             QuabeVex.COBOL.Program.RunUnitThread runUnitThread = default(QuabeVex.COBOL.Program.RunUnitThread);
             try {
@@ -428,12 +426,12 @@ namespace QuabeVex.CTF.Viewer.Engine
                 block = QuabeVex.COBOL.Program.Control.AllocateLocalStorage(runUnitThread, 8);
                 QuabeVex.COBOL.Program.Helper.MoveByteArrayToAlpha(block, 0, 2, QuabeVex.COBOL.Program.Helper.SubArray(p_array, p_i + 1 - 1, 2));
                 byte[] blockPtr = block;
-                num = (blockPtr[0] << 8) + blockPtr[1];
+                value = (blockPtr[0] << 8) + blockPtr[1];
             } finally {
                 // Exit must run even if the copy throws, or the run unit stays entered.
                 QuabeVex.COBOL.Program.Control.ProgramExit(runUnitThread);
             }
-            return num;
+            return value;
         }
 
         /// <summary>
