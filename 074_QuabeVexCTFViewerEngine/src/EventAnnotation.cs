@@ -65,14 +65,14 @@ namespace QuabeVex.CTF.Viewer.Engine
                     return null;
                 }
 
-                int num = 0;
+                int id = 0;
                 try {
-                    num = int.Parse(p_id);
+                    id = int.Parse(p_id);
                 } catch (Exception) {
                     return null;
                 }
                 // Ids are normalised through int, so "07" and "7" count as the same argument.
-                if (_arguments.ContainsKey(num.ToString())) {
+                if (_arguments.ContainsKey(id.ToString())) {
                     return null;
                 }
                 // A missing description is stored as empty text so readers do not need a null
@@ -82,7 +82,7 @@ namespace QuabeVex.CTF.Viewer.Engine
                 }
 
                 IArgumentAnnotation annotation = new ArgumentAnnotation(p_description, p_descriptionFormat);
-                _arguments[num.ToString()] = annotation;
+                _arguments[id.ToString()] = annotation;
                 annotation1 = annotation;
             } finally {
                 if (lockTaken) {

@@ -2654,7 +2654,7 @@ namespace QuabeVex.CTF.Viewer.Engine
                             int i = 0;
                             int k = 0;
                             bool matchFlag = false;
-                            int num = 0;
+                            int fieldIndex = 0;
                             int type = 0;
                             int current = 0;
                             int param = 0;
@@ -2683,14 +2683,14 @@ namespace QuabeVex.CTF.Viewer.Engine
                                     str = descFmt.Substring(param + 1, i - param - 1);
                                     matchFlag = false;
                                     k = str.IndexOf('.');
-                                    if (k != -1 && Util.GetNumeric(str.Substring(0, k), out num) && num >= 0)
+                                    if (k != -1 && Util.GetNumeric(str.Substring(0, k), out fieldIndex) && fieldIndex >= 0)
                                     {
                                         str = str.Substring(k + 1);
-                                        if (num < fv.Count)
+                                        if (fieldIndex < fv.Count)
                                         {
                                             if (String.Compare(str, "description", true) == 0)
                                             {
-                                                arg = eventInfo.GetArgumentAnnotation(num);
+                                                arg = eventInfo.GetArgumentAnnotation(fieldIndex);
                                                 str = arg != null ? arg.GetArgumentAnnotation(fv) : null;
                                                 if (str != null)
                                                 {
@@ -2701,7 +2701,7 @@ namespace QuabeVex.CTF.Viewer.Engine
                                             else if (String.Compare(str, "data", true) == 0)
                                             {
                                                 matchFlag = true;
-                                                p_value = fv[num];
+                                                p_value = fv[fieldIndex];
                                                 fmtFieldTypemask = 16;
                                                 // 16 shifted right by 4 is 1. Fields of type 1 are
                                                 // shown in quotes, and an empty one shows as "".
@@ -3067,13 +3067,13 @@ namespace QuabeVex.CTF.Viewer.Engine
             int index;
             lock (_sortedMachines)
             {
-                int i = 0, num = 0;
+                int i = 0, rows = 0;
                 while (i < _sortedMachines.Count && _sortedMachines.Values[i] != p_machine)
                 {
-                    num += _sortedMachines.Values[i].NumVisibleChildren + 1;
+                    rows += _sortedMachines.Values[i].NumVisibleChildren + 1;
                     i++;
                 }
-                index = num;
+                index = rows;
             }
             return index;
         }
