@@ -108,12 +108,12 @@ namespace QuabeVex.CTF.Viewer.UI
                         // The list count is read from the collection every tick, so entries
                         // appended to a trace that is still being written appear without reopening
                         // it.
-                        SelectedFileViewer.listView1.ItemCount = SelectedFileViewer.TraceEntryCollection.Count;
+                        SelectedFileViewer.traceListView.ItemCount = SelectedFileViewer.TraceEntryCollection.Count;
                         // This raises the event with no null check. It relies on the binding to
                         // Status having subscribed during construction, before the first tick.
                         PropertyChanged(this, new PropertyChangedEventArgs("ItemCount"));
 
-                        SelectedFileViewer.listView1.Refresh(true);
+                        SelectedFileViewer.traceListView.Refresh(true);
                     }));
                 }
                 finally
@@ -616,7 +616,7 @@ namespace QuabeVex.CTF.Viewer.UI
         {
             // The list index is zero-based but the dialog shows one-based line numbers, so row 0
             // appears as line 1 and the chosen line is reduced by one below.
-            GotoDialog dialog = new GotoDialog((int)SelectedFileViewer.listView1.SelectedItemIndex + 1, (int)SelectedFileViewer.listView1.ItemCount);
+            GotoDialog dialog = new GotoDialog((int)SelectedFileViewer.traceListView.SelectedItemIndex + 1, (int)SelectedFileViewer.traceListView.ItemCount);
             dialog.Owner = MainWindow;
 
             if (dialog.ShowDialog() == true)

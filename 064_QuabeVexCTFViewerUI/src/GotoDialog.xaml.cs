@@ -16,20 +16,20 @@ namespace QuabeVex.CTF.Viewer.UI
             InitializeComponent();
             this.maxNumber = maxNumber;
             lblMaxNumber.Content = string.Format((string)lblMaxNumber.Content, Convert.ToString(maxNumber));
-            textBox1.Text = Convert.ToString(currentNumber);
+            txtLineNumber.Text = Convert.ToString(currentNumber);
         }
 
 		public bool ContainsText
 		{
 			get
 			{
-				return textBox1.Text.Length > 0;
+				return txtLineNumber.Text.Length > 0;
 			}
 		}
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            textBox1.Focus();
+            txtLineNumber.Focus();
         }
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace QuabeVex.CTF.Viewer.UI
             get
             {
                 long l = 0;
-                Int64.TryParse(textBox1.Text, out l);
+                Int64.TryParse(txtLineNumber.Text, out l);
                 return l;
             }
         }
@@ -76,7 +76,7 @@ namespace QuabeVex.CTF.Viewer.UI
         {
             // Leaving CanExecute false keeps OK disabled until the text parses to a line number in
             // 1..maxNumber.
-            if (textBox1.Text.Length == 0)
+            if (txtLineNumber.Text.Length == 0)
                 return;
             if (LineNumber < 1 || LineNumber > maxNumber)
                 return;
@@ -93,7 +93,7 @@ namespace QuabeVex.CTF.Viewer.UI
         /// Blocks typed characters that are not digits. Pasted text does not go through this
         /// handler, so LineNumber has to tolerate text that is not a number.
         /// </summary>
-        private void textBox1_PreviewTextInput(object sender, TextCompositionEventArgs e)
+        private void txtLineNumber_PreviewTextInput(object sender, TextCompositionEventArgs e)
         {
             string keyString = e.Text;
 

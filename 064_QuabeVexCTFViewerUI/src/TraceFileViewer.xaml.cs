@@ -41,8 +41,8 @@ namespace QuabeVex.CTF.Viewer.UI
         public TraceFileViewer()
         {
             InitializeComponent();
-            this.listView1.OnSelectedItemChanged += ListView1_OnSelectedItemChanged;
-            this.listView1.SetHandler(new CustomListViewHandler(this));
+            this.traceListView.OnSelectedItemChanged += TraceListView_OnSelectedItemChanged;
+            this.traceListView.SetHandler(new CustomListViewHandler(this));
             // When the underlying TraceObjectCollection has a reset event we will call the cleanup on any active controls.
             // This resets our listview which is on the screen.  This poorly for data virtualization. Instead we will just clear
             // the listview, lets not render stuff that doesnt exist anymore.
@@ -58,11 +58,11 @@ namespace QuabeVex.CTF.Viewer.UI
         {
             if (e.Action == NotifyCollectionChangedAction.Reset)
             {
-                this.listView1.ClearItems();
+                this.traceListView.ClearItems();
             }
         }
 
-        private void ListView1_OnSelectedItemChanged()
+        private void TraceListView_OnSelectedItemChanged()
         {
             // Tells the viewer to go fetch me the latest and greatest status message for the display.
 
@@ -79,13 +79,13 @@ namespace QuabeVex.CTF.Viewer.UI
             {
                 // A row of -1 means nothing is selected. Any other value indexes
                 // TraceEntryCollection, which is keyed by visible row, not by record id.
-                if( (int)this.listView1.SelectedItemIndex == -1 )
+                if( (int)this.traceListView.SelectedItemIndex == -1 )
                 {
                     return null;
                 }
                 else
                 {
-                    return (TraceEntryWrapper)this.TraceEntryCollection[(int)this.listView1.SelectedItemIndex];
+                    return (TraceEntryWrapper)this.TraceEntryCollection[(int)this.traceListView.SelectedItemIndex];
                 }
             }
         }
@@ -128,7 +128,7 @@ namespace QuabeVex.CTF.Viewer.UI
         /// </summary>
         public CustomListView ListView
         {
-            get { return this.listView1; }
+            get { return this.traceListView; }
         }
 
         /// <summary>
@@ -144,7 +144,7 @@ namespace QuabeVex.CTF.Viewer.UI
                 {
                     return this.treeview;
                 }
-                return this.listView1;
+                return this.traceListView;
             }
         }
 
@@ -373,7 +373,7 @@ namespace QuabeVex.CTF.Viewer.UI
             {
                 return false;
             }
-            this.listView1.SelectedItemIndex = rowNumber;
+            this.traceListView.SelectedItemIndex = rowNumber;
             return true;
         }
 
@@ -384,7 +384,7 @@ namespace QuabeVex.CTF.Viewer.UI
         {
             get
             {
-                Decorator border = (Decorator)VisualTreeHelper.GetChild(this.listView1, 0);
+                Decorator border = (Decorator)VisualTreeHelper.GetChild(this.traceListView, 0);
                 ScrollViewer scrollViewer = (ScrollViewer)border.Child;
                 // The viewport height is taken in items, which holds only when the list scrolls by
                 // item. One row is kept for overlap, with at least 1: a viewport of 1 gives 1, and
@@ -401,7 +401,7 @@ namespace QuabeVex.CTF.Viewer.UI
         {
             get
             {
-                Decorator border = (Decorator)VisualTreeHelper.GetChild(this.listView1, 0);
+                Decorator border = (Decorator)VisualTreeHelper.GetChild(this.traceListView, 0);
                 ScrollViewer scrollViewer = (ScrollViewer)border.Child;
                 // With item-based scrolling the vertical offset is the index of the first visible
                 // item.
@@ -471,7 +471,7 @@ namespace QuabeVex.CTF.Viewer.UI
             }
             else
             {
-                criteria.Row = (long)this.listView1.SelectedItemIndex;
+                criteria.Row = (long)this.traceListView.SelectedItemIndex;
             }
             this.model.Find(criteria);
         }
@@ -549,7 +549,7 @@ namespace QuabeVex.CTF.Viewer.UI
                     // RecordNum is -1 for records appended during a normal load and an index when
                     // a live file updates an existing record. UpdateItem handles both cases.
                     this._collection.UpdateItem(changeEvent.RecordNum, entry);
-                    this.listView1.OnItemUpdated(changeEvent.RecordNum);
+                    this.traceListView.OnItemUpdated(changeEvent.RecordNum);
                     break;
                 case ChangeEventTypes.LoadComplete:
                     this.Status = "Ready";
@@ -562,7 +562,7 @@ namespace QuabeVex.CTF.Viewer.UI
                 case ChangeEventTypes.ResetListView:
                     // Together with clearing components, this empties the view before the model
                     // reloads.
-                    this.listView1.ItemCount = 0;
+                    this.traceListView.ItemCount = 0;
                     components.Clear();
                     break;
                 case ChangeEventTypes.ComponentChanged:
