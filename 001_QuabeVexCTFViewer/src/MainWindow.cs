@@ -20,13 +20,13 @@ namespace QuabeVex.CTF.Viewer
         private void Window_Loaded(object sender, System.Windows.RoutedEventArgs e)
         {
             // The panel gets its host window before focus is set or any file is opened.
-            ctfMainWindow1.MainWindow = this;
-            ctfMainWindow1.SetInitialFocus();
+            ctfMainWindow.MainWindow = this;
+            ctfMainWindow.SetInitialFocus();
             // Each command-line path is opened in the order given; with no arguments the loop does
             // nothing.
             foreach (string i in App.Args)
             {
-                ctfMainWindow1.OpenFile(i, false);
+                ctfMainWindow.OpenFile(i, false);
             }
         }
         /// <summary>
@@ -34,28 +34,28 @@ namespace QuabeVex.CTF.Viewer
         /// </summary>
         public void OpenFileCommandBinding_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e)
         {
-            ctfMainWindow1.OpenFileCommandBinding_CanExecute(sender, e);
+            ctfMainWindow.OpenFileCommandBinding_CanExecute(sender, e);
         }
 
         public void OpenFileCommandBinding_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
         {
-            ctfMainWindow1.OpenFileCommandBinding_Executed(sender, e);
+            ctfMainWindow.OpenFileCommandBinding_Executed(sender, e);
         }
 
         private void OpenActiveFileCommandBinding_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e)
         {
-            ctfMainWindow1.OpenActiveFileCommandBinding_CanExecute(sender, e);
+            ctfMainWindow.OpenActiveFileCommandBinding_CanExecute(sender, e);
         }
 
         private void OpenActiveFileCommandBinding_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
         {
-            ctfMainWindow1.OpenActiveFileCommandBinding_Executed(sender, e);
+            ctfMainWindow.OpenActiveFileCommandBinding_Executed(sender, e);
         }
 
         void Window_Closing(object sender, CancelEventArgs e)
         {
             // Files are closed before Shutdown so they are released while the panel still exists.
-            ctfMainWindow1.CloseAllFiles();
+            ctfMainWindow.CloseAllFiles();
             // Go ahead and exit
             System.Windows.Application.Current.Shutdown();
         }
