@@ -14,7 +14,7 @@ namespace QuabeVex.CTF.Viewer
         private System.Windows.Forms.OpenFileDialog annotationFileDialog;
         private System.Windows.Forms.ImageList imageList;
         private System.Windows.Forms.ToolStripMenuItem findToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem bookmarksToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem clearBookmarksToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem toggleBookmarkToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem compressBookmarksToolStripMenuItem;
@@ -54,7 +54,7 @@ namespace QuabeVex.CTF.Viewer
             this.findToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.findNextToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.bookmarksToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toggleBookmarkToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.clearBookmarksToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.compressBookmarksToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -92,7 +92,7 @@ namespace QuabeVex.CTF.Viewer
             this.findToolStripMenuItem,
             this.findNextToolStripMenuItem,
             this.toolStripSeparator2,
-            this.toolStripMenuItem1,
+            this.bookmarksToolStripMenuItem,
             this.saveAsToolStripMenuItem,
             this.saveToolStripMenuItem,
             this.mergeToolStripMenuItem,
@@ -148,17 +148,17 @@ namespace QuabeVex.CTF.Viewer
             this.toolStripSeparator2.Name = "toolStripSeparator2";
             this.toolStripSeparator2.Size = new System.Drawing.Size(185, 6);
             // 
-            // toolStripMenuItem1
+            // bookmarksToolStripMenuItem
             // 
-            this.toolStripMenuItem1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.bookmarksToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toggleBookmarkToolStripMenuItem,
             this.clearBookmarksToolStripMenuItem,
             this.compressBookmarksToolStripMenuItem});
-            this.toolStripMenuItem1.Image = global::CTFViewer.Properties.Resources.BOOK;
-            this.toolStripMenuItem1.ImageTransparentColor = System.Drawing.Color.Transparent;
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(188, 22);
-            this.toolStripMenuItem1.Text = "Bookmarks";
+            this.bookmarksToolStripMenuItem.Image = global::CTFViewer.Properties.Resources.BOOK;
+            this.bookmarksToolStripMenuItem.ImageTransparentColor = System.Drawing.Color.Transparent;
+            this.bookmarksToolStripMenuItem.Name = "bookmarksToolStripMenuItem";
+            this.bookmarksToolStripMenuItem.Size = new System.Drawing.Size(188, 22);
+            this.bookmarksToolStripMenuItem.Text = "Bookmarks";
             // 
             // toggleBookmarkToolStripMenuItem
             // 
