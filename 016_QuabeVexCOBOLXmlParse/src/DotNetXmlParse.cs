@@ -41,8 +41,7 @@ private XmlParseSettings _parseSettings;
 /// </summary>
 static public bool Parse(string initialDocument, XmlParseResultDelegate eventHandler, XmlParseSettings parseSettings)  
 {
-    bool retVal = Parse(initialDocument, eventHandler, parseSettings, new XmlReaderSettings());
-    return retVal;
+    return Parse(initialDocument, eventHandler, parseSettings, new XmlReaderSettings());
 }
 
 /// <summary>

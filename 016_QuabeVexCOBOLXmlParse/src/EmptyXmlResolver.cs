@@ -13,8 +13,7 @@ namespace QuabeVex.COBOL.XmlParse {
             if (returnType != typeof(Stream)) {
                 throw new System.Xml.XmlException();
             }
-            Object x = Stream.Null;
-            return x;
+            return Stream.Null;
         }
 
         public override ICredentials Credentials {

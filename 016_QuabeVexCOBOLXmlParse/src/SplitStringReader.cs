@@ -44,23 +44,19 @@ protected override void Dispose(bool disposing)
 }
 public override int Peek()
 {
-    int retVal = _stringReader.Peek();
-    return retVal;
+    return _stringReader.Peek();
 }
 public override string ReadLine()
 {
-    string retVal = _stringReader.ReadLine();
-    return retVal;
+    return _stringReader.ReadLine();
 }
 public override string ReadToEnd()
 {
-    string retVal = _stringReader.ReadToEnd();
-    return retVal;
+    return _stringReader.ReadToEnd();
 }
 public override int Read()
 {
-    int retVal = _stringReader.Read();
-    return retVal;
+    return _stringReader.Read();
 }
 /// <summary>
 /// The XmlReader reads through this overload. Once a piece is used up, the next call fetches more
