@@ -701,8 +701,7 @@ namespace QuabeVex.CTF.Viewer
     // Return the IEnumerator for the traceRecords collections.
     public IEnumerator GetTraceRecordEnumerator()
     {
-      IEnumerator ie = _traceRecords.GetEnumerator();
-      return ie;
+      return _traceRecords.GetEnumerator();
     }
 
     // Get the CTFTraceRecord array.
@@ -728,13 +727,11 @@ namespace QuabeVex.CTF.Viewer
       // Next create the appropriate record based upon the type.
       if (type == (int)CTFRecord.RecordType.CTF_TRACE_RECORD)
       {
-        CTFTraceRecord trace = new CTFTraceRecord(this, length, content, index);
-        return trace;
+        return new CTFTraceRecord(this, length, content, index);
       }
       else if (type == (int)CTFRecord.RecordType.CTF_TRACE_RECORD_2)
       {
-        CTFTraceRecord trace = new CTFTraceRecord2(this, length, content, index);
-        return trace;
+        return new CTFTraceRecord2(this, length, content, index);
       }
       else return null;
     }
