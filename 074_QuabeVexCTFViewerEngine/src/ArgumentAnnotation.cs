@@ -76,14 +76,12 @@ namespace QuabeVex.CTF.Viewer.Engine
 	
         public virtual String GetArgumentDescription()
         {
-            String l_toReturn = _description;
-            return l_toReturn;
+            return _description;
         }
         
         public virtual String GetTraceDataItemDescriptionFormat()
         {
-            String l_toReturn = _descriptionFormat;
-            return l_toReturn;
+            return _descriptionFormat;
         }
 
     }

@@ -181,26 +181,22 @@ namespace QuabeVex.CTF.Viewer.Engine
 		
 		    public virtual int GetIndex()
 		    {
-			    int l_toReturn = _index;
-			    return l_toReturn;
+			    return _index;
 		    }
 		
 		    public virtual String GetValue()
 		    {
-			    String l_toReturn = _value;
-			    return l_toReturn;
+			    return _value;
 		    }
 		    
 		    public int GetValueInt()
 		    {
-		        int l_toReturn = _valueInt;
-		        return l_toReturn;
+		        return _valueInt;
 		    }
 		    
 		    public virtual bool IsValueInt() 
 		    {
-		        bool l_toReturn = _isValueInt;
-		        return l_toReturn;
+		        return _isValueInt;
 		    }
         }
     }

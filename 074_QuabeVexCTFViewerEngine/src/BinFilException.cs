@@ -43,8 +43,7 @@ namespace QuabeVex.CTF.Viewer.Engine
         
         public virtual int GetReason()
         {
-            int l_toReturn = _reason;
-            return l_toReturn;
+            return _reason;
         }
         
         public override String ToString()

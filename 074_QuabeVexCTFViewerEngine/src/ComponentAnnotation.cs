@@ -40,8 +40,7 @@ namespace QuabeVex.CTF.Viewer.Engine
         /// <returns>Component annotation - this is a name!!!</returns>
         public virtual String GetComponentAnnotation()
         {
-            String result = _componentAnnotation;
-            return result;
+            return _componentAnnotation;
         }
 
         /// <summary>
@@ -100,8 +99,7 @@ namespace QuabeVex.CTF.Viewer.Engine
         /// <returns>The name of the trace source</returns>
         public virtual String GetName()
         {
-            String result = _componentName;
-            return result;
+            return _componentName;
         }
 
         /// <summary>

@@ -94,14 +94,12 @@ namespace QuabeVex.CTF.Viewer.Engine
 
         public virtual string GetEventAnnotation()
         {
-            var str = _description;
-            return str;
+            return _description;
         }
 
         public virtual string GetTraceDataDescriptionFormat()
         {
-            var str = _dataFormat;
-            return str;
+            return _dataFormat;
         }
 
         static EventAnnotation()

@@ -21,8 +21,7 @@ namespace QuabeVex.CTF.Viewer.Engine
 
         public override long GetEventValue(Model p_model, TraceEntry p_traceEntry)
         {
-            long value = p_traceEntry.GetEventId();
-            return value;
+            return p_traceEntry.GetEventId();
         }
 
         protected override string RuleXmlTag

@@ -138,14 +138,12 @@ namespace QuabeVex.CTF.Viewer.Engine
         
         public virtual byte GetFieldType()
         {
-            byte l_toReturn = _type;
-            return l_toReturn;
+            return _type;
         }
         
         public virtual int GetVallen()
         {
-            int l_toReturn = _vallen;
-            return l_toReturn;
+            return _vallen;
         }
         
         public virtual byte[] GetValue()
@@ -421,8 +419,7 @@ namespace QuabeVex.CTF.Viewer.Engine
 		
 		    public virtual int GetOffset()
 		    {
-			    int l_toReturn = _offset;
-			    return l_toReturn;
+			    return _offset;
 		    }
 		
 		    public virtual void  SetOffset(int p_offset)

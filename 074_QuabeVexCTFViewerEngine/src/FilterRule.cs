@@ -142,8 +142,7 @@ namespace QuabeVex.CTF.Viewer.Engine
         {
             get
             {
-                String rc = "";
-                return rc;
+                return "";
             }
         }
 
@@ -167,8 +166,7 @@ namespace QuabeVex.CTF.Viewer.Engine
         /// </summary>
         public virtual Boolean Matches(Model p_model, TraceEntry p_traceEntry)
         {
-            Boolean rc = false;
-            return rc;
+            return false;
         }
 
         public virtual void SerializeToXml(XmlWriter p_writer)
@@ -179,8 +177,7 @@ namespace QuabeVex.CTF.Viewer.Engine
         {
             get
             {
-                String rc = this.OperatorToString(this._activeOperator);
-                return rc;
+                return this.OperatorToString(this._activeOperator);
             }
             set
             {
@@ -279,8 +276,7 @@ namespace QuabeVex.CTF.Viewer.Engine
         {
             get
             {
-                String rc = "";
-                return rc;
+                return "";
             }
         }
     }

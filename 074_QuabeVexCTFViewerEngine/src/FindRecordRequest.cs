@@ -19,8 +19,7 @@ namespace QuabeVex.CTF.Viewer.Engine {
 
 	    public virtual FindCriteria FindCriteria {
             get {
-                FindCriteria result__ = _findCriteria;
-                return result__;
+                return _findCriteria;
             }
         }
         

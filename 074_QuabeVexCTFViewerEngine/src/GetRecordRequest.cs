@@ -19,8 +19,7 @@ namespace QuabeVex.CTF.Viewer.Engine {
 
         public virtual long Id {
             get {
-                long result__ = _id;
-                return result__;
+                return _id;
             }
         }
 		private long _id;

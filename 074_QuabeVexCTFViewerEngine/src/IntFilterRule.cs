@@ -43,8 +43,7 @@ namespace QuabeVex.CTF.Viewer.Engine
         /// </summary>
         public virtual long GetEventValue(Model p_model, TraceEntry p_traceEntry)
         {
-            long eventValue = 0;
-            return eventValue;
+            return 0;
         }
 
         public override bool Matches(Model p_model, TraceEntry p_traceEntry)

@@ -19,8 +19,7 @@ namespace QuabeVex.CTF.Viewer.Engine
 
         public override string GetEventValue(Model p_model, TraceEntry p_traceEntry)
         {
-            string value = p_model.GetMachineName(p_traceEntry);
-            return value;
+            return p_model.GetMachineName(p_traceEntry);
         }
 
         protected override string RuleXmlTag

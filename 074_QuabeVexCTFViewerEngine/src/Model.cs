@@ -2400,8 +2400,7 @@ namespace QuabeVex.CTF.Viewer.Engine
         /// <returns> the event id for the specified trace event</returns> 
         public virtual String GetEvent(TraceEntry p_traceEntry)
         {
-            String re = p_traceEntry.GetEventId().ToString();
-            return re;
+            return p_traceEntry.GetEventId().ToString();
         }
 
         /// <summary>
@@ -2478,8 +2477,7 @@ namespace QuabeVex.CTF.Viewer.Engine
         /// <returns>the operating System of the trace file</returns> 
         public virtual String GetOperatingSystem()
         {
-            String re = _hdr.GetOperatingSystem();
-            return re;
+            return _hdr.GetOperatingSystem();
         }
 
         /// <summary>
@@ -2573,8 +2571,7 @@ namespace QuabeVex.CTF.Viewer.Engine
         /// <returns>the verbose trace data for the specified trace event</returns> 
         public virtual String GetTraceDataAnnotation(TraceEntry p_traceEntry)
         {
-            string annotation = GetTraceDataAnnotation(p_traceEntry, new StringBuilder(256), new FieldValue());
-            return annotation;
+            return GetTraceDataAnnotation(p_traceEntry, new StringBuilder(256), new FieldValue());
         }
 
         /// <summary>
@@ -2852,8 +2849,7 @@ namespace QuabeVex.CTF.Viewer.Engine
         /// <returns>the trace date of the process of the specified trace event</returns> 
         public virtual String GetTraceDate(TraceEntry p_traceEntry)
         {
-            String re = GetProcess(p_traceEntry).GetTraceDate();
-            return re;
+            return GetProcess(p_traceEntry).GetTraceDate();
         }
 
         /// <summary>
@@ -2901,14 +2897,12 @@ namespace QuabeVex.CTF.Viewer.Engine
         /// <returns>the trace time of the process of the specified trace event</returns> 
         public virtual String GetTraceTime(TraceEntry p_traceEntry)
         {
-            String re = GetProcess(p_traceEntry).GetTraceTime();
-            return re;
+            return GetProcess(p_traceEntry).GetTraceTime();
         }
 
         public virtual bool HasAppDomains()
         {
-            bool re = !((_hdr.GetFlags() & 8) == 0);
-            return re;
+            return !((_hdr.GetFlags() & 8) == 0);
         }
 
         /// <summary>
@@ -2918,8 +2912,7 @@ namespace QuabeVex.CTF.Viewer.Engine
         /// <returns> true if file has finished loading.</returns>
         public virtual bool IsLoadComplete()
         {
-            bool re = (_loadComplete);
-            return re;
+            return _loadComplete;
         }
 
         /// <summary>
@@ -2979,8 +2972,7 @@ namespace QuabeVex.CTF.Viewer.Engine
         /// <returns>the process for the specified trace event</returns> 
         public virtual ProcessInfo GetProcess(TraceEntry p_traceEntry)
         {
-            ProcessInfo processInfo = GetProcess((int)p_traceEntry.GetProcessIndex());
-            return processInfo;
+            return GetProcess((int)p_traceEntry.GetProcessIndex());
         }
 
         /// <summary>
@@ -3082,8 +3074,7 @@ namespace QuabeVex.CTF.Viewer.Engine
         {
             get
             {
-                IList<MachineInfo> machs = _sortedMachines.Values;
-                return machs;
+                return _sortedMachines.Values;
             }
         }
 

@@ -90,8 +90,7 @@ namespace QuabeVex.CTF.Viewer.Engine
 		/// <returns>The command line that was used to invoke this process.</returns>
 		public virtual string GetCommandLine()
 		{
-			string result = _commandLine;
-			return result;
+			return _commandLine;
 		}
 		/// <summary>
 		/// Getter for the ID of the first record pertaining to this Process.
@@ -99,8 +98,7 @@ namespace QuabeVex.CTF.Viewer.Engine
 		/// <returns>The record ID of the first record pertaining to this Process.</returns>
 		public virtual int GetFirstRec()
 		{
-			int result = _firstRec;
-			return result;
+			return _firstRec;
 		}
 		/// <summary>
 		/// Getter for the ID of the last record pertaining to this Process.
@@ -108,8 +106,7 @@ namespace QuabeVex.CTF.Viewer.Engine
 		/// <returns>The record ID of the last record pertaining to this Process.</returns>
 		public virtual int GetLastRec()
 		{
-			int result = _lastRec;
-			return result;
+			return _lastRec;
 		}
 		/// <summary>
 		/// Getter for the ProcessId value.
@@ -127,8 +124,7 @@ namespace QuabeVex.CTF.Viewer.Engine
 		/// <returns>The date on which the trace of the process were collected.</returns>
 		public virtual string GetTraceDate()
 		{
-			string result = _traceDate;
-			return result;
+			return _traceDate;
 		}
 		/// <summary>
 		/// Getter for the time at which the trace for the process was collected.
@@ -136,8 +132,7 @@ namespace QuabeVex.CTF.Viewer.Engine
 		/// <returns>The time at which the trace for the process was collected.</returns>
 		public virtual string GetTraceTime()
 		{
-			string result = _traceTime;
-			return result;
+			return _traceTime;
 		}
 		/// <summary>
 		/// Setter for the Command Line.
@@ -432,8 +427,7 @@ namespace QuabeVex.CTF.Viewer.Engine
 			get
 			{
 				// The id is unique only within one machine, so the machine name is put in front.
-				string result = _machine.Name + "." + Convert.ToString(_id);
-				return result;
+				return _machine.Name + "." + Convert.ToString(_id);
 			}
 		}
 
@@ -487,8 +481,7 @@ namespace QuabeVex.CTF.Viewer.Engine
 		{
 			get
 			{
-				ITreeItem result = _machine;
-				return result;
+				return _machine;
 			}
 		}
 

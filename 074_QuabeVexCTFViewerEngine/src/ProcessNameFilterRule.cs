@@ -19,8 +19,7 @@ namespace QuabeVex.CTF.Viewer.Engine
 
         public override string GetEventValue(Model p_model, TraceEntry p_traceEntry)
         {
-            string value = p_model.GetProcess(p_traceEntry).ProcessName;
-            return value;
+            return p_model.GetProcess(p_traceEntry).ProcessName;
         }
 
         protected override string RuleXmlTag

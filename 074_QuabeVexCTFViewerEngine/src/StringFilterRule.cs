@@ -32,8 +32,7 @@ namespace QuabeVex.CTF.Viewer.Engine
 
         public virtual string GetEventValue(Model p_model, TraceEntry p_traceEntry)
         {
-            string value = "";
-            return value;
+            return "";
         }
 
         public override bool Matches(Model p_model, TraceEntry p_traceEntry)

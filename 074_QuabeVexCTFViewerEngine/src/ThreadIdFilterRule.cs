@@ -20,8 +20,7 @@ namespace QuabeVex.CTF.Viewer.Engine
 
         public override long GetEventValue(Model p_model, TraceEntry p_traceEntry)
         {
-            long value = p_model.GetThread(p_traceEntry).Id;
-            return value;
+            return p_model.GetThread(p_traceEntry).Id;
         }
 
         protected override string RuleXmlTag

@@ -351,8 +351,7 @@ namespace QuabeVex.CTF.Viewer.Engine
 		/// <returns> TraceEntryInfo Object.</returns>
 		public virtual TraceEntryInfo GetTraceEntryInfo(int p_index)
 		{
-			TraceEntryInfo teInfo = new TraceEntryInfo(_model, _process, this, p_index);
-			return teInfo;
+			return new TraceEntryInfo(_model, _process, this, p_index);
 		}
 
 		public override ITreeItem Next()
@@ -489,8 +488,7 @@ namespace QuabeVex.CTF.Viewer.Engine
 		{
 			get
 			{
-				string result = _process.UniqueId + "." + _threadId;
-				return result;
+				return _process.UniqueId + "." + _threadId;
 			}
 		}
 
@@ -498,8 +496,7 @@ namespace QuabeVex.CTF.Viewer.Engine
 		{
 			get
 			{
-				MachineInfo machine = _process.Machine;
-				return machine;
+				return _process.Machine;
 			}
 		}
 
@@ -517,8 +514,7 @@ namespace QuabeVex.CTF.Viewer.Engine
 		{
 			get
 			{
-				ITreeItem result = _process;
-				return result;
+				return _process;
 			}
 		}
 

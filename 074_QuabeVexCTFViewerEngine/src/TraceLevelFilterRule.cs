@@ -21,8 +21,7 @@ namespace QuabeVex.CTF.Viewer.Engine
 
         public override long GetEventValue(Model p_model, TraceEntry p_traceEntry)
         {
-            long traceLevel = (int)p_traceEntry.GetTraceLevel();
-            return traceLevel;
+            return (int)p_traceEntry.GetTraceLevel();
         }
 
         protected override string RuleXmlTag

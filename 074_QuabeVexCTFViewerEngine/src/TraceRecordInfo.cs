@@ -28,31 +28,26 @@ namespace QuabeVex.CTF.Viewer.Engine {
 		}
 		
 		public virtual int GetAppDomainIndex() {
-			int result__ = _traceRecordLocation.GetAppDomainIndex();
-			return result__;
+			return _traceRecordLocation.GetAppDomainIndex();
 		}
 		
 		public virtual int GetDate() {
-			int result__ = _traceRecordLocation.GetDate();
-			return result__;
+			return _traceRecordLocation.GetDate();
 		}
 		
 		/// <summary>
 		/// File pointer is kept here, separate from the record pointer held in the location.
 		/// </summary>
 		public virtual long GetFilePointer() {
-			long result__ = _filePointer;
-			return result__;
+			return _filePointer;
 		}
 		
 		public virtual int GetMachineIndex() {
-			int result__ = _traceRecordLocation.GetMachineIndex();
-			return result__;
+			return _traceRecordLocation.GetMachineIndex();
 		}
 		
 		public virtual byte GetPidIndex() {
-			byte result__ = _traceRecordLocation.GetPidIndex();
-			return result__;
+			return _traceRecordLocation.GetPidIndex();
 		}
 		
 		/// <summary>
@@ -65,18 +60,15 @@ namespace QuabeVex.CTF.Viewer.Engine {
 		}
 		
 		public virtual int GetRecLength() {
-			int result__ = _recLength;
-			return result__;
+			return _recLength;
 		}
 		
 		public virtual int GetRecNo() {
-			int result__ = _traceRecordLocation.GetRecNo();
-			return result__;
+			return _traceRecordLocation.GetRecNo();
 		}
 		
 		public virtual long GetRecPointer() {
-			long result__ = _traceRecordLocation.GetRecPointer();
-			return result__;
+			return _traceRecordLocation.GetRecPointer();
 		}
 		
 		/// <summary>
@@ -84,28 +76,23 @@ namespace QuabeVex.CTF.Viewer.Engine {
 		/// those bytes first.
 		/// </summary>
 		public virtual int GetRecType() {
-			int result__ = Util.GetX2COMPX(_recBuf, 2);
-			return result__;
+			return Util.GetX2COMPX(_recBuf, 2);
 		}
 		
 		public virtual int GetRunUnitIndex() {
-			int result__ = _traceRecordLocation.GetRunUnitIndex();
-			return result__;
+			return _traceRecordLocation.GetRunUnitIndex();
 		}
 		
 		public virtual int GetTidIndex() {
-			int result__ = _traceRecordLocation.GetTidIndex();
-			return result__;
+			return _traceRecordLocation.GetTidIndex();
 		}
 		
 		public virtual int GetTime() {
-			int result__ = _traceRecordLocation.GetTime();
-			return result__;
+			return _traceRecordLocation.GetTime();
 		}
 		
 		public virtual TraceRecordLocation GetTraceRecordLocation() {
-			TraceRecordLocation result__ = _traceRecordLocation;
-			return result__;
+			return _traceRecordLocation;
 		}
 		
 		public virtual void SetAppDomainIndex(int p_appDomainIndex) {

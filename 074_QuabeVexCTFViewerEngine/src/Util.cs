@@ -278,8 +278,7 @@ namespace QuabeVex.CTF.Viewer.Engine
             // uses the current culture's short date format.
             int year = (p_date & (int)TRACER_EVENT_DATE_YEAR_MASK) >> TRACER_EVENT_DATE_YEAR_SHIFT;
             dateTime = new System.DateTime(year, month, day);
-            var str = dateTime.ToString("d");
-            return str;
+            return dateTime.ToString("d");
         }
 
         /// <summary>
@@ -408,8 +407,7 @@ namespace QuabeVex.CTF.Viewer.Engine
             int seconds = (p_time & (int)TRACER_EVENT_TIME_SECS_MASK) >> TRACER_EVENT_TIME_SECS_SHIFT;
             milliseconds = (p_time & (int)TRACER_EVENT_TIME_MSECS_MASK) >> TRACER_EVENT_TIME_MSECS_SHIFT;
             dateTime = new DateTime(1, 1, 1, hours, minutes, seconds, milliseconds);
-            var str = dateTime.ToString("HH:mm:ss.fff");
-            return str;
+            return dateTime.ToString("HH:mm:ss.fff");
         }
 
         /// <summary>
