@@ -166,7 +166,7 @@ namespace QuabeVex.COBOL.Tracing {
 		/// On process exit or domain unload every registered emitter is shut down and then
 		/// forgotten, under the lock that also guards dynamic registration.
 		/// </summary>
-		private void onAppDomainExit(object obj, EventArgs arg) {
+		private void onAppDomainExit(object sender, EventArgs arg) {
 			using (new dNetCommon.SafeThreadLock(registeredEmitters)) {
 				IDictionaryEnumerator en = (IDictionaryEnumerator)registeredEmitters.GetEnumerator();
 				while (en.MoveNext()) {

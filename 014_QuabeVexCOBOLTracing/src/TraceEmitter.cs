@@ -13,16 +13,16 @@ namespace QuabeVex.COBOL.Tracing
         internal Boolean KnownProperty;
         internal Boolean IsInteger;
 
-        internal EmitterProperty(string obj, Boolean known)
+        internal EmitterProperty(string value, Boolean known)
         {
-            Value = obj;
+            Value = value;
             KnownProperty = known;
             IsInteger = false;
         }
 
-        internal EmitterProperty(int obj, Boolean known)
+        internal EmitterProperty(int value, Boolean known)
         {
-            Value = obj;
+            Value = value;
             KnownProperty = known;
             IsInteger = true;
         }
@@ -30,16 +30,16 @@ namespace QuabeVex.COBOL.Tracing
         /// <summary>
         /// Properties made without a known flag are treated as not known.
         /// </summary>
-        internal EmitterProperty(string obj)
+        internal EmitterProperty(string value)
         {
-            Value = obj;
+            Value = value;
             KnownProperty = false;
             IsInteger = false;
         }
 
-        internal EmitterProperty(int obj)
+        internal EmitterProperty(int value)
         {
-            Value = obj;
+            Value = value;
             KnownProperty = false;
             IsInteger = true;
         }
