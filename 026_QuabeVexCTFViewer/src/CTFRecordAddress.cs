@@ -332,7 +332,7 @@ namespace QuabeVex.CTF.Viewer
                     {
                         // A null result means the record at this position was not usable, so i is
                         // decremented and the same index is read again.
-                        if ((traceRecord = _deserializer.DeserializeRecord((CTFBinaryReader)_binReader, _tableBaseIndex + _cacheBaseIndex + i)) != null)
+                        if ((traceRecord = _deserializer.DeserializeRecord(_binReader, _tableBaseIndex + _cacheBaseIndex + i)) != null)
                         {
                             // tieup the files (assumes that we have a generational gap)
                             keyData = _deserializer.UpdateKey(ref traceRecord, keyData);

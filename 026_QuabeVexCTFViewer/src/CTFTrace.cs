@@ -161,7 +161,7 @@ namespace QuabeVex.CTF.Viewer
 
       // The address table reads through a second reader on the same stream and calls back into
       // this trace through ICTFCacheDeserializer to rebuild records when needed.
-      _recordAddressTable = new CTFRecordAddressTable(new CTFBinaryReader(ref s), (ICTFCacheDeserializer)this);
+      _recordAddressTable = new CTFRecordAddressTable(new CTFBinaryReader(ref s), this);
 
       try
       {
@@ -829,8 +829,8 @@ namespace QuabeVex.CTF.Viewer
       {
         try
         {
-          CTFRecordAddressTable recordCollection = new CTFRecordAddressTable((string)fileName);
-          LoadTraceFromStream2(recordCollection, traceCallback, viewCallback, (string)fileName, fileWatch, addToTrace);
+          CTFRecordAddressTable recordCollection = new CTFRecordAddressTable(fileName);
+          LoadTraceFromStream2(recordCollection, traceCallback, viewCallback, fileName, fileWatch, addToTrace);
         }
         catch (Exception e)
         {
