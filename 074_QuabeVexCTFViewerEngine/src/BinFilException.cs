@@ -7,29 +7,29 @@ namespace QuabeVex.CTF.Viewer.Engine
     [SourceVersion("@(#) $Id$")]
     public class BinFilException : System.Exception
     {
-        public static int INVALID_HEADER_RECORD = (int) 0;
+        public static int INVALID_HEADER_RECORD = 0;
 
-        public static int INVALID_COMPONENT_RECORD = (int) 1;
+        public static int INVALID_COMPONENT_RECORD = 1;
 
-        public static int INVALID_TRACE_RECORD = (int) 2;
+        public static int INVALID_TRACE_RECORD = 2;
 
-        public static int INVALID_THREAD_ID_SIZE = (int) 3;
+        public static int INVALID_THREAD_ID_SIZE = 3;
 
-        public static int INVALID_PROCESS_ID_SIZE = (int) 4;
+        public static int INVALID_PROCESS_ID_SIZE = 4;
 
-        public static int INVALID_COMPONENT_ID = (int) 5;
+        public static int INVALID_COMPONENT_ID = 5;
 
-        public static int INVALID_EVENT_ID = (int) 6;
+        public static int INVALID_EVENT_ID = 6;
 
-        public static int INVALID_FIELD_TYPE = (int) 7;
+        public static int INVALID_FIELD_TYPE = 7;
 
-        public static int INVALID_FIELD_SIZE = (int) 8;
+        public static int INVALID_FIELD_SIZE = 8;
 
-        public static int INVALID_FILE_VERSION = (int) 9;
+        public static int INVALID_FILE_VERSION = 9;
 
-        public static int INVALID_APPDOMAIN_ID_SIZE = (int) 10;
+        public static int INVALID_APPDOMAIN_ID_SIZE = 10;
 
-        public static int INVALID_RUNUNIT_ID_SIZE = (int) 11;
+        public static int INVALID_RUNUNIT_ID_SIZE = 11;
 
         private int _reason;
         private readonly String[] _exceptionString;

@@ -20,7 +20,7 @@ namespace QuabeVex.CTF.Viewer.Engine
 	    public FieldValue()
 	    {
 		    _value = null;
-		    _type = unchecked((byte) (0xFF));
+		    _type = 0xFF;
 	    }
 	
 	    public FieldValue(byte[] p_buf, int p_offset)
@@ -42,21 +42,21 @@ namespace QuabeVex.CTF.Viewer.Engine
             int l_toReturn;
             int l_offset = p_descOffset.GetOffset();
             byte l_length_type = p_buf[l_offset];
-            int l_length = (int) 0;
+            int l_length = 0;
             l_offset++;
 
-            if ((l_length_type & (byte) 0x80) != 0)
+            if ((l_length_type & 0x80) != 0)
             {
                 byte[] l_length_extention = new byte[4];
                 int l_length_extention_size = 0;
                 
                 byte l_sizeBits = 0;
-                l_sizeBits = (byte) (byte) (byte) ((byte) (l_length_type & ((byte) 0x03)));
-                if (l_sizeBits == (byte) 1)
+                l_sizeBits = (byte) (l_length_type & 0x03);
+                if (l_sizeBits == 1)
                 {
                     l_length_extention_size = 1;
                 }
-                else if (l_sizeBits == (byte) 2)
+                else if (l_sizeBits == 2)
                 {
                     l_length_extention_size = 2;
                 }
@@ -67,8 +67,8 @@ namespace QuabeVex.CTF.Viewer.Engine
                 
                 System.Buffer.BlockCopy(p_buf, l_offset, l_length_extention, 4 - l_length_extention_size, l_length_extention_size);
 
-                l_length = (int) Util.GetX4COMPX(l_length_extention, 0);
-                l_offset = (int) (l_offset + l_length_extention_size);
+                l_length = Util.GetX4COMPX(l_length_extention, 0);
+                l_offset = l_offset + l_length_extention_size;
 
                 if (l_length < 0)
                 {
@@ -108,19 +108,19 @@ namespace QuabeVex.CTF.Viewer.Engine
             {
                 switch (p_valueSize)
                 {
-                    case (int) 1:
-                        l_toReturn = ((int) _value[0]) & 0xFF;
+                    case 1:
+                        l_toReturn = _value[0] & 0xFF;
                         break;
                     
-                    case (int) 2:
-                        l_toReturn = (int) Util.GetX2COMPX(_value, 0);
+                    case 2:
+                        l_toReturn = Util.GetX2COMPX(_value, 0);
                         break;
                     
-                    case (int) 4:
-                        l_toReturn = (int) Util.GetX4COMPX(_value, 0);
+                    case 4:
+                        l_toReturn = Util.GetX4COMPX(_value, 0);
                         break;
                     
-                    case (int) 8:
+                    case 8:
                         l_toReturn = (int) Util.GetX8COMPX(_value, 0);
                         break;
                     
@@ -236,7 +236,7 @@ namespace QuabeVex.CTF.Viewer.Engine
             int l_pelength = 0;
             byte[] l_value = null;
 
-            l_typelen = (byte) p_buf[p_offset];
+            l_typelen = p_buf[p_offset];
             p_offset++;
 
             l_value = null;
@@ -246,13 +246,13 @@ namespace QuabeVex.CTF.Viewer.Engine
                 _descOffset = new CTFDescriptorOffset(p_offset);
             }
 
-            _type = unchecked((byte) (0xFF));
+            _type = 0xFF;
             _value = null;
             _vallen = 0;
 
             l_type = (byte) (l_typelen >> 4);
 
-            if ((l_typelen & (byte) 0x04) != 0)
+            if ((l_typelen & 0x04) != 0)
             {
                 _descOffset.SetOffset(p_offset);
                 l_pelength = GetLengthFromDescriptor(p_buf, _descOffset);
@@ -261,17 +261,17 @@ namespace QuabeVex.CTF.Viewer.Engine
             else
             {
                 byte l_sizeBits = 0;
-                l_sizeBits = (byte) (byte) (byte) ((byte) (l_typelen) & ((byte) 0x03));
+                l_sizeBits = (byte) (l_typelen & 0x03);
                 
-                if (l_sizeBits == (byte) 0)
+                if (l_sizeBits == 0)
                 {
                     l_pelength = 1;
                 }
-                else if (l_sizeBits == (byte) 1)
+                else if (l_sizeBits == 1)
                 {
                     l_pelength = 2;
                 }
-                else if (l_sizeBits == (byte) 2)
+                else if (l_sizeBits == 2)
                 {
                     l_pelength = 4;
                 }
@@ -281,14 +281,14 @@ namespace QuabeVex.CTF.Viewer.Engine
                 }
             }
 
-            if ((l_typelen & (byte) 0x8) != 0)
+            if ((l_typelen & 0x8) != 0)
             {
-                byte l_lengthtype = (byte) p_buf[p_offset];
+                byte l_lengthtype = p_buf[p_offset];
 
                 l_value = new byte[l_pelength];
                 int l_valueLength = 0;
                 
-                if ((l_lengthtype & (byte) 0x80) != 0)
+                if ((l_lengthtype & 0x80) != 0)
                 {
                     p_offset++;
 
@@ -308,7 +308,7 @@ namespace QuabeVex.CTF.Viewer.Engine
                         throw new BinFilException(BinFilException.INVALID_FIELD_SIZE);
                     }
 
-                    if ((l_lengthtype & (byte) 0x40) != 0)
+                    if ((l_lengthtype & 0x40) != 0)
                     {
                         /* Compressed bytes handling */
                         
@@ -350,7 +350,7 @@ namespace QuabeVex.CTF.Viewer.Engine
                                 
                                 l_tempByte = (byte) (l_tempByte & 0x7F);
                                 
-                                while (l_tempByte != (byte) 0 && l_vIndex < l_value.Length)
+                                while (l_tempByte != 0 && l_vIndex < l_value.Length)
                                 {
                                     l_value[l_vIndex] = l_repeatedByte;
                                     l_vIndex++;
@@ -364,8 +364,8 @@ namespace QuabeVex.CTF.Viewer.Engine
                                 l_tempByte = (byte)System.Math.Min(l_tempByte, p_buf.Length - l_inputBuffOffset);
                                 l_tempByte = (byte)System.Math.Min(l_tempByte, l_value.Length - l_vIndex);
                                 System.Buffer.BlockCopy(p_buf, l_inputBuffOffset, l_value, l_vIndex, l_tempByte);
-                                l_vIndex += (int) l_tempByte;
-                                l_inputBuffOffset += (int) l_tempByte;
+                                l_vIndex += l_tempByte;
+                                l_inputBuffOffset += l_tempByte;
                             }
                         }
                     }
@@ -391,7 +391,7 @@ namespace QuabeVex.CTF.Viewer.Engine
                     l_value[l_pelength - 1] = p_buf[p_offset];
                 }
                 
-                p_offset = (int) (p_offset + l_valueLength);
+                p_offset = p_offset + l_valueLength;
             }
             
             if (l_value == null)

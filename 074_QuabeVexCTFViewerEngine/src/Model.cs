@@ -1064,7 +1064,7 @@ namespace QuabeVex.CTF.Viewer.Engine
             mach = AddMachine(GetMachineName(traceEntry));
 
             // get process details
-            process = GetProcess((int)machineIndex);
+            process = GetProcess(machineIndex);
 
             lock (_threads)
             {
@@ -1101,7 +1101,7 @@ namespace QuabeVex.CTF.Viewer.Engine
             // Get remaining data bytes
             if (pos < recLen)
             {
-                int size = (int)((long)recLen - (long)pos);
+                int size = (int)(recLen - pos);
                 byte[] bytes = new byte[size];
                 System.Buffer.BlockCopy(buf, pos, bytes, 0, size);
                 traceEntry.SetTraceData(bytes);
@@ -1698,7 +1698,7 @@ namespace QuabeVex.CTF.Viewer.Engine
                             }
                             else
                             {
-                                maxIndex = (int)((long)topIndex - count);
+                                maxIndex = (int)(topIndex - count);
                             }
 
                             // Progress is done divided by done plus remaining. Example: forward
@@ -1978,7 +1978,7 @@ namespace QuabeVex.CTF.Viewer.Engine
                     return re;
                 }
                 trId = buf[0] & 0x7f;
-                bnTemp = BigDecimal.Add(BigDecimal.LoadLong(seekpos), BigDecimal.LoadUInt((uint)1));
+                bnTemp = BigDecimal.Add(BigDecimal.LoadLong(seekpos), BigDecimal.LoadUInt(1));
                 seekpos = BigDecimal.GetLong(bnTemp, 18, 0);
                 if ((buf[0] & 128) != 0)
                 {
@@ -2531,7 +2531,7 @@ namespace QuabeVex.CTF.Viewer.Engine
                     }
                     else
                     {
-                        runUnitId = (int)runUnitBytes[0];
+                        runUnitId = runUnitBytes[0];
                     }
                 }
                 else
@@ -2972,7 +2972,7 @@ namespace QuabeVex.CTF.Viewer.Engine
         /// <returns>the process for the specified trace event</returns> 
         public virtual ProcessInfo GetProcess(TraceEntry p_traceEntry)
         {
-            return GetProcess((int)p_traceEntry.GetProcessIndex());
+            return GetProcess(p_traceEntry.GetProcessIndex());
         }
 
         /// <summary>

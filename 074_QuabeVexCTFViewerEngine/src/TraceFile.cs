@@ -278,7 +278,7 @@ namespace QuabeVex.CTF.Viewer.Engine {
       // The last position covered by the range, inclusive. The sum is done in long so it cannot
       // overflow before the cast. For example, Pos 10 and Length 5 give 14. A Length of 0 gives
       // Pos - 1.
-      get { return (int) ((long) _pos + (long) _length - 1L); }
+      get { return (int) (_pos + _length - 1L); }
     }
     #endregion LastPos
 

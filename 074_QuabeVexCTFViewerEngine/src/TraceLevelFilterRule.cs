@@ -21,7 +21,7 @@ namespace QuabeVex.CTF.Viewer.Engine
 
         public override long GetEventValue(Model p_model, TraceEntry p_traceEntry)
         {
-            return (int)p_traceEntry.GetTraceLevel();
+            return p_traceEntry.GetTraceLevel();
         }
 
         protected override string RuleXmlTag
