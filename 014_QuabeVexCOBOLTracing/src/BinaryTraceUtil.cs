@@ -275,28 +275,28 @@ namespace QuabeVex.COBOL.Tracing
             switch (type)
             {
                 case TracerEventType.Binary:
-                    dataDescriptor[0] = (byte)BINDESC_TYPE_BINARY;
+                    dataDescriptor[0] = BINDESC_TYPE_BINARY;
                     break;
                 case TracerEventType.String:
-                    dataDescriptor[0] = (byte)BINDESC_TYPE_STRING;
+                    dataDescriptor[0] = BINDESC_TYPE_STRING;
                     break;
                 case TracerEventType.Pointer:
-                    dataDescriptor[0] = (byte)BINDESC_TYPE_POINTER;
+                    dataDescriptor[0] = BINDESC_TYPE_POINTER;
                     break;
                 case TracerEventType.Comp5:
-                    dataDescriptor[0] = (byte)BINDESC_TYPE_COMP5;
+                    dataDescriptor[0] = BINDESC_TYPE_COMP5;
                     break;
                 case TracerEventType.CompX:
-                    dataDescriptor[0] = (byte)BINDESC_TYPE_COMPX;
+                    dataDescriptor[0] = BINDESC_TYPE_COMPX;
                     break;
                 case TracerEventType.UTF8:
-                    dataDescriptor[0] = (byte)BINDESC_TYPE_UTF8;
+                    dataDescriptor[0] = BINDESC_TYPE_UTF8;
                     break;
                 case TracerEventType.SignedComp5:
-                    dataDescriptor[0] = (byte)BINDESC_TYPE_COMP5S;
+                    dataDescriptor[0] = BINDESC_TYPE_COMP5S;
                     break;
                 case TracerEventType.SignedCompX:
-                    dataDescriptor[0] = (byte)BINDESC_TYPE_COMPXS;
+                    dataDescriptor[0] = BINDESC_TYPE_COMPXS;
                     break;
             }
 
@@ -441,7 +441,7 @@ namespace QuabeVex.COBOL.Tracing
                 // Short pointers can be encoded hard into the descriptor.
                 if ((((dataDescriptor[index] & BINDESC_VALUE_RLE) == 0)) && effectiveLength == 1 && (data[0] < 0x80))
                 {
-                    dataDescriptor[index] = (byte)(data[0]);
+                    dataDescriptor[index] = data[0];
                     effectiveLength = 0;
                 }
                 else
@@ -735,7 +735,7 @@ namespace QuabeVex.COBOL.Tracing
             AddCompX2(workBuffer, 4); // Internal compiler flags, version 2 on
             // Variable fields start after the 0x80-byte fixed header and the four-byte process id.
             // That is why offset moves forward by 4 before the command-line offset is written.
-            offset = (ushort)FIXED_HEADER_SIZE;
+            offset = FIXED_HEADER_SIZE;
             AddCompX2(workBuffer, offset); //Record offset
             offset += 4;
             AddCompX2(workBuffer, 4); // Event ID length in bytes, version 2 on 

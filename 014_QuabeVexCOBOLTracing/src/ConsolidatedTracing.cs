@@ -168,7 +168,7 @@ namespace QuabeVex.COBOL.Tracing {
 		/// </summary>
 		private void onAppDomainExit(object sender, EventArgs arg) {
 			using (new dNetCommon.SafeThreadLock(registeredEmitters)) {
-				IDictionaryEnumerator en = (IDictionaryEnumerator)registeredEmitters.GetEnumerator();
+				IDictionaryEnumerator en = registeredEmitters.GetEnumerator();
 				while (en.MoveNext()) {
 					((RegisteredEmitter)en.Value).Emitter.Deinit(EmitterDeinitFlags.AppDomainTermination);
 				}
@@ -184,7 +184,7 @@ namespace QuabeVex.COBOL.Tracing {
 
 		[Obsolete("Please do not use this method if you want your emitter to work with multiple RunUnits. To avoid this warning... change your emitter to use xx(string, IConsolidatedTracing t) and use t.GetITracer(name) instead.")]
 		public static ITracer GetTracer(string name) {
-			dNetCommon.ComponentTracer ct = (dNetCommon.ComponentTracer)(dNetCommon.RunUnit.GetCurrentRunUnit().RtsTrace);
+			dNetCommon.ComponentTracer ct = dNetCommon.RunUnit.GetCurrentRunUnit().RtsTrace;
 			return ct.GetITracer(name);
 		}
 
