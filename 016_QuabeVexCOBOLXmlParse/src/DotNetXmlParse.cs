@@ -79,7 +79,7 @@ static private bool Parse(string initialDocument, XmlParseResultDelegate eventHa
     settings.IgnoreWhitespace = false;
     settings.DtdProcessing = DtdProcessing.Parse;
     // DTDs are parsed, but external entities and DTDs are resolved through EmptyXmlResolver.
-    settings.XmlResolver = (XmlResolver)new EmptyXmlResolver();
+    settings.XmlResolver = new EmptyXmlResolver();
     using (DotNetXmlParse xmlParse = new DotNetXmlParse(initialDocument, eventHandler, parseSettings, settings)) {
         retVal = xmlParse.Run();
     }
