@@ -109,7 +109,7 @@ namespace QuabeVex.COBOL.XmlIO
                 }
                 else
                 {
-                    return (uint)xd_xd.Get4Comp5(12);
+                    return xd_xd.Get4Comp5(12);
                 }
             }
         }
@@ -187,7 +187,7 @@ namespace QuabeVex.COBOL.XmlIO
                 }
                 else
                 {
-                    return (uint)xd_xd.Get4Comp5(36);
+                    return xd_xd.Get4Comp5(36);
                 }
             }
         }
@@ -214,7 +214,7 @@ namespace QuabeVex.COBOL.XmlIO
                 }
                 else
                 {
-                    return (uint)xd_xd.Get4CompX(40);
+                    return xd_xd.Get4CompX(40);
                 }                
             }
         }

@@ -123,7 +123,7 @@ namespace QuabeVex.COBOL.XmlIO
             }
             else
             {
-                if ((Int64)(this.buff_len + len) > this.buff_maxlen)
+                if ((this.buff_len + len) > this.buff_maxlen)
                 {
                     if (this.buff_fd != 0)
                     {

@@ -431,7 +431,7 @@ namespace QuabeVex.COBOL.XmlIO
 						count = 1;
 					}
 				}
-				else if ((long)count > (long)((ulong)xdid.xdid_occrs))
+				else if (count > (long)((ulong)xdid.xdid_occrs))
 				{
 					count = (int)xdid.xdid_occrs;
 					if (count == 0)
@@ -472,7 +472,7 @@ namespace QuabeVex.COBOL.XmlIO
 			XDCountArray counts = new XDCountArray(xdrd.xdrd_count);
 			// The count array holds xdid_ostrd + 1 slots per record. xdid_ostrd of the record head
 			// is the total number of count slots built by xdi_update_ostrd.
-			for (int i = 0; (long)i < (long)((ulong)head.xdid_ostrd + 1uL); i++)
+			for (int i = 0; i < (long)(head.xdid_ostrd + 1uL); i++)
 			{
 				counts[i] = 0;
 			}
@@ -482,7 +482,7 @@ namespace QuabeVex.COBOL.XmlIO
 		{
 			XDItemStruct head = new XDItemStruct(xdrd.xdrd_itmlhead);
 			XDCountArray counts = new XDCountArray(xdrd.xdrd_count);
-			for (int i = 0; (long)i < (long)((ulong)head.xdid_ostrd + 1uL); i++)
+			for (int i = 0; i < (long)(head.xdid_ostrd + 1uL); i++)
 			{
 				counts[i] = -1;
 			}
@@ -782,7 +782,7 @@ namespace QuabeVex.COBOL.XmlIO
 				int usage = 0;
 				int itemFlag = 0;
 				int sign = 0;
-				int digit = (int)xdid.xdid_digit;
+				int digit = xdid.xdid_digit;
 				switch ((XmlIO_Consts.XDID_CATEGORY)xdid.xdid_catgy)
 				{
 				case XmlIO_Consts.XDID_CATEGORY.ALPHA:
@@ -882,9 +882,9 @@ namespace QuabeVex.COBOL.XmlIO
 				}
 				// The scale is passed negated: xdid_place counts decimal places, and the field
 				// takes the power-of-ten exponent.
-				COBOLField field = new COBOLField(category, size, usage, itemFlag, sign, digit, (int)(-(int)xdid.xdid_place), editPicture, new byte[size], 0);
+				COBOLField field = new COBOLField(category, size, usage, itemFlag, sign, digit, -xdid.xdid_place, editPicture, new byte[size], 0);
 				new ExternalField(64, utf8Bytes, 0).ConvertTo(field);
-				xdrd.xdrd_addr.PutBytes(offset, ((DataField)field).Bytes, size);
+				xdrd.xdrd_addr.PutBytes(offset, field.Bytes, size);
 			}
 		}
 
@@ -905,7 +905,7 @@ namespace QuabeVex.COBOL.XmlIO
 			int usage = 0;
 			int itemFlag = 0;
 			int sign = 0;
-			int digit = (int)xdid.xdid_digit;
+			int digit = xdid.xdid_digit;
 			int externalType = 64;
 			switch ((XmlIO_Consts.XDID_CATEGORY)xdid.xdid_catgy)
 			{
@@ -1007,7 +1007,7 @@ namespace QuabeVex.COBOL.XmlIO
 			{
 				editPicture = "";
 			}
-			COBOLField field = new COBOLField(category, size, usage, itemFlag, sign, digit, (int)(-(int)xdid.xdid_place), editPicture, xdrd.xdrd_addr.GetBytes(offset, size), 0);
+			COBOLField field = new COBOLField(category, size, usage, itemFlag, sign, digit, -xdid.xdid_place, editPicture, xdrd.xdrd_addr.GetBytes(offset, size), 0);
 			// The output buffer is 16 bytes per storage byte, which leaves room for edited or
 			// expanded text and for the terminator.
 			ExternalField externalField = new ExternalField(externalType, new byte[size * 16], 0);
@@ -1020,7 +1020,7 @@ namespace QuabeVex.COBOL.XmlIO
 					// dropped before decoding.
 					converted--;
 				}
-				byte[] bytes = System.Text.Encoding.Convert(System.Text.Encoding.UTF8, CodePage.GetCurrent(), ((DataField)externalField).Bytes, 0, converted);
+				byte[] bytes = System.Text.Encoding.Convert(System.Text.Encoding.UTF8, CodePage.GetCurrent(), externalField.Bytes, 0, converted);
 				data = Helper.MoveAlphaToString(bytes, 0, bytes.Length);
 			}
 			return 0;
@@ -1250,7 +1250,7 @@ namespace QuabeVex.COBOL.XmlIO
 								occurs = (int)attrItem.xdid_occrs;
 							}
 							attrItem.xdid_scrtch = 1u;
-							while ((long)((ulong)attrItem.xdid_scrtch) <= (long)occurs)
+							while ((long)((ulong)attrItem.xdid_scrtch) <= occurs)
 							{
 								occurrence++;
 								if (wildcardIndex == occurrence)
@@ -1296,7 +1296,7 @@ namespace QuabeVex.COBOL.XmlIO
 								if (text != null)
 								{
 									XmlCobolInt.putData(xdrd, text, subItem, Helper.GetStringToAlphaLength(text), mph);
-									if ((long)((ulong)subItem.xdid_size) < (long)Helper.GetStringToAlphaLength(text))
+									if ((long)((ulong)subItem.xdid_size) < Helper.GetStringToAlphaLength(text))
 									{
 										text = text.Substring((int)subItem.xdid_size);
 									}
@@ -1388,7 +1388,7 @@ namespace QuabeVex.COBOL.XmlIO
 				if (child.xddn_ntype == XmlDomTree.dn_type.DOM_ELEMENT_NODE && XmlCobolInt.verify_node_item(child, item))
 				{
 					count++;
-					if ((long)count == (long)((ulong)item.xdid_scrtch))
+					if (count == (long)((ulong)item.xdid_scrtch))
 					{
 						bool more = true;
 						bool descended = false;
@@ -1406,7 +1406,7 @@ namespace QuabeVex.COBOL.XmlIO
 									occurs = (int)childItem.xdid_occrs;
 								}
 								childItem.xdid_scrtch = 1u;
-								while ((long)((ulong)childItem.xdid_scrtch) <= (long)occurs)
+								while ((long)((ulong)childItem.xdid_scrtch) <= occurs)
 								{
 									descended = true;
 									XmlCobolInt.populateRecords(state, child, childItem);
@@ -1472,7 +1472,7 @@ namespace QuabeVex.COBOL.XmlIO
 									occurs = (int)childItem.xdid_occrs;
 								}
 								childItem.xdid_scrtch = 1u;
-								while ((long)((ulong)childItem.xdid_scrtch) <= (long)occurs)
+								while ((long)((ulong)childItem.xdid_scrtch) <= occurs)
 								{
 									XmlCobolInt.populateRecords(state, curNode, childItem);
 									childItem.xdid_scrtch += 1u;
@@ -1527,7 +1527,7 @@ namespace QuabeVex.COBOL.XmlIO
 						occurs = (int)childItem.xdid_occrs;
 					}
 					childItem.xdid_scrtch = 1u;
-					while ((long)((ulong)childItem.xdid_scrtch) <= (long)occurs)
+					while ((long)((ulong)childItem.xdid_scrtch) <= occurs)
 					{
 						XmlCobolInt.populateRecords(state, curNode, childItem);
 						childItem.xdid_scrtch += 1u;
@@ -1781,7 +1781,7 @@ namespace QuabeVex.COBOL.XmlIO
 						int readStatus = ByteStreamAPI.CBL_FILE_READ(xd.xd_fd, xd.xd_foff, (uint)expected, bufferRef);
 						if (readStatus == 0)
 						{
-							xd.xd_foff += (ulong)((uint)expected);
+							xd.xd_foff += (uint)expected;
 							received = expected;
 							readWhole = true;
 						}
@@ -2411,7 +2411,7 @@ namespace QuabeVex.COBOL.XmlIO
 				count = 1;
 			}
 			item.xdid_scrtch = 1u;
-			while ((long)((ulong)item.xdid_scrtch) <= (long)count)
+			while ((long)((ulong)item.xdid_scrtch) <= count)
 			{
 				XDItemStruct child = item.GetCHead();
 				value = null;
@@ -2467,7 +2467,7 @@ namespace QuabeVex.COBOL.XmlIO
 					state.xs_curNode = node;
 					if (!child.IsNull)
 					{
-						more = child.SetToIndx((int)item.xdid_c_head);
+						more = child.SetToIndx(item.xdid_c_head);
 					}
 					else
 					{
@@ -2479,7 +2479,7 @@ namespace QuabeVex.COBOL.XmlIO
 						{
 							int attrCount = XmlCobolInt.mFt_xe_xml_itm_count_max(xdrd, child, 1);
 							child.xdid_scrtch = 1u;
-							while ((long)((ulong)child.xdid_scrtch) <= (long)attrCount)
+							while ((long)((ulong)child.xdid_scrtch) <= attrCount)
 							{
 								if (!child.HasCHead())
 								{
@@ -2507,7 +2507,7 @@ namespace QuabeVex.COBOL.XmlIO
 											// Sub-item parts are padded back to full field width,
 											// so a value split over several fields joins with the
 											// original spacing.
-											if (part != null && (long)Helper.GetStringToAlphaLength(part) != (long)((ulong)subItem.xdid_size))
+											if (part != null && Helper.GetStringToAlphaLength(part) != (long)((ulong)subItem.xdid_size))
 											{
 												value += new string(' ', (int)((long)((ulong)subItem.xdid_size) - Helper.GetStringToAlphaLength(part)));
 											}
@@ -2561,7 +2561,7 @@ namespace QuabeVex.COBOL.XmlIO
 					}
 					if (!child.IsNull)
 					{
-						more = child.SetToIndx((int)item.xdid_c_head);
+						more = child.SetToIndx(item.xdid_c_head);
 					}
 					else
 					{
@@ -2625,7 +2625,7 @@ namespace QuabeVex.COBOL.XmlIO
 								value = null;
 								child.xdid_scrtch = 1u;
 								XmlCobolInt.get_addrdata(ref value, xdrd, child, state.xs_mph);
-								if (value != null && (long)Helper.GetStringToAlphaLength(value) != (long)((ulong)child.xdid_size))
+								if (value != null && Helper.GetStringToAlphaLength(value) != (long)((ulong)child.xdid_size))
 								{
 									value += new string(' ', (int)((long)((ulong)child.xdid_size) - Helper.GetStringToAlphaLength(value)));
 								}
@@ -2801,7 +2801,7 @@ namespace QuabeVex.COBOL.XmlIO
 							xd.xd_asgnln = 0u;
 						}
 						xd.xd_asn.PutBytes((int)xd.xd_foff, xmlBuffer.GetBuffer(), (int)length);
-						xd.xd_foff += (ulong)length;
+						xd.xd_foff += length;
 					}
 				}
 				if (xd.xd_dom != 0u)
@@ -2930,7 +2930,7 @@ namespace QuabeVex.COBOL.XmlIO
 							if (text != null)
 							{
 								XmlCobolInt.putData(xdrd, text, subItem, Helper.GetStringToAlphaLength(text), mph);
-								if ((long)((ulong)subItem.xdid_size) < (long)Helper.GetStringToAlphaLength(text))
+								if ((long)((ulong)subItem.xdid_size) < Helper.GetStringToAlphaLength(text))
 								{
 									text = text.Substring((int)subItem.xdid_size);
 								}
@@ -2966,7 +2966,7 @@ namespace QuabeVex.COBOL.XmlIO
 			}
 			for (int i = 0; i < countSize + 1; i++)
 			{
-				if ((keyItem.xdid_flags & 1u) != 0u || i < itemCountAddress || (long)i > (long)itemCountAddress + (long)((ulong)keyItem.xdid_ostrd))
+				if ((keyItem.xdid_flags & 1u) != 0u || i < itemCountAddress || i > itemCountAddress + (long)((ulong)keyItem.xdid_ostrd))
 				{
 					counts[i] = savedCounts[i];
 				}
@@ -3412,7 +3412,7 @@ namespace QuabeVex.COBOL.XmlIO
 							Reference handle = new Reference(new byte[4], 0);
 							if (ByteStreamAPI.CBL_OPEN_FILE(nameRef, ref accessMode, ref denyMode, ref device, handle) == 0)
 							{
-								xd.xd_fd = (uint)handle.Get4CompX();
+								xd.xd_fd = handle.Get4CompX();
 								// Mode 4 positions at the end of the file so that output is
 								// appended. Mode 2 truncates the file to zero length first.
 								if (xd.xd_mode == 4)
@@ -3864,7 +3864,7 @@ namespace QuabeVex.COBOL.XmlIO
 						{
 							levelNode = startNode.xddn_parent;
 						}
-						XmlDomTree.xd_dom_node foundNode = XmlCobolInt.mFt_xe_xml_dom_search(startNode, keyItem, (uint)xd.xd_keyindx);
+						XmlDomTree.xd_dom_node foundNode = XmlCobolInt.mFt_xe_xml_dom_search(startNode, keyItem, xd.xd_keyindx);
 						if (foundNode != null)
 						{
 							domStruct.xddd_curNode = foundNode;
@@ -3879,7 +3879,7 @@ namespace QuabeVex.COBOL.XmlIO
 								xd.xd_status = -6;
 								break;
 							}
-							foundNode = XmlCobolInt.mFt_xe_xml_dom_search(startNode, keyItem, (uint)xd.xd_keyindx);
+							foundNode = XmlCobolInt.mFt_xe_xml_dom_search(startNode, keyItem, xd.xd_keyindx);
 						}
 						if (foundNode != null && XmlCobolInt.check_node_level(foundNode) <= XmlCobolInt.check_node_level(levelNode))
 						{

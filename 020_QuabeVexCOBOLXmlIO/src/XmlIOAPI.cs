@@ -36,7 +36,7 @@ namespace QuabeVex.COBOL.XmlIO {
                 // Keys start at 1 and only ever grow, so 0 never names an entry; GetFromHash
                 // relies on this to treat 0 as "no value". A removed key is never handed out
                 // again.
-                key = (uint) (staticData.hashtable_count+1);
+                key = staticData.hashtable_count+1;
                 // Hashtable.Add throws on a duplicate key; since the counter only increases, that
                 // can only happen if it wraps past uint.MaxValue back to a key still in use.
                 staticData.hashtable.Add(key.ToString(), value);

@@ -96,7 +96,7 @@ namespace QuabeVex.COBOL.XmlIO
         {
             int pos = 0;
 
-            const int LF = (int)10;
+            const int LF = 10;
 
             // Line 1 starts at offset 0, so no bytes are skipped. If the buffer has fewer LF bytes
             // than LineNo - 1, pos ends at the buffer length and the column is added past the end.
