@@ -62,7 +62,7 @@ namespace QuabeVex.IMRT.JSON
                 // In EBCDIC mode COBOLDesc is given the EBCDIC currency sign and the bytes 0x4B
                 // and 0x6B for the other two characters; otherwise those settings are cleared.
                 if (((FG.EBCDIC & flags) == FG.EBCDIC))
-                    COBOLDesc.SetBehavior((int)flags, 0, EBCDIC_DOLLAR, (byte)0x4B, (byte)0x6B);
+                    COBOLDesc.SetBehavior((int)flags, 0, EBCDIC_DOLLAR, 0x4B, 0x6B);
                 else
                     COBOLDesc.SetBehavior((int)flags, 0, null, 0, 0);
                 // Stored after the CHECK_VALID_ALL expansion, so JSGetMode may report more bits
@@ -88,7 +88,7 @@ namespace QuabeVex.IMRT.JSON
                 if ((flags & FG.CHECK_VALID_ALL) != 0)
                     flags = flags | FG.CHECK_VALID;
                 if (((FG.EBCDIC & flags) == FG.EBCDIC))
-                    COBOLDesc.SetBehavior((int)flags, 0, EBCDIC_DOLLAR, (byte)0x4B, (byte)0x6B);
+                    COBOLDesc.SetBehavior((int)flags, 0, EBCDIC_DOLLAR, 0x4B, 0x6B);
                 else
                     COBOLDesc.SetBehavior((int)flags, 0, null, 0, 0);
                 jsFlags = flags;
