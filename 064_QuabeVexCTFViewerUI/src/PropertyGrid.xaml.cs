@@ -51,7 +51,7 @@ namespace QuabeVex.CTF.Viewer.UI
         {
             get
             {
-                return (object)GetValue(SelectedObjectProperty);
+                return GetValue(SelectedObjectProperty);
             }
             set
             {

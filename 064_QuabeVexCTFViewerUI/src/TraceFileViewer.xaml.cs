@@ -466,12 +466,12 @@ namespace QuabeVex.CTF.Viewer.UI
             // with no selected item the search starts from -1, as it does in the list.
             if (this.SelectedView == this.treeview)
             {
-                criteria.Row = this.treeview.SelectedItem == null ? -1 : (long)this.treeview.SelectedItem.RowNumber;
+                criteria.Row = this.treeview.SelectedItem == null ? -1 : this.treeview.SelectedItem.RowNumber;
                 criteria.TreeSearch = true;
             }
             else
             {
-                criteria.Row = (long)this.traceListView.SelectedItemIndex;
+                criteria.Row = this.traceListView.SelectedItemIndex;
             }
             this.model.Find(criteria);
         }
