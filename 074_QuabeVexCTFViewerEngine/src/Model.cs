@@ -1846,12 +1846,12 @@ namespace QuabeVex.CTF.Viewer.Engine
                         // The text built here mirrors one view row: time, component, optional pid
                         // and app domain, pid, thread, event and data. The search term is then
                         // matched against it.
-                        if ((l_hdrFlags & 4) != 0)
+                        if ((l_hdrFlags & IBinfil.BINFILHDR_FLAGS_MULTIPROC) != 0)
                         {
                             l_sb.Append(GetProcessId(l_traceEntry));
                             l_sb.Append(' ');
                         }
-                        if ((l_hdrFlags & 8) != 0)
+                        if ((l_hdrFlags & IBinfil.BINFILHDR_FLAGS_APPDOMAINS) != 0)
                         {
                             l_sb.Append(GetAppDomain(l_traceEntry));
                             l_sb.Append(' ');
@@ -1965,7 +1965,7 @@ namespace QuabeVex.CTF.Viewer.Engine
             // Header flag 16 means each record is preceded by a machine index of one byte, or two
             // bytes when the top bit of the first byte is set. Example: bytes 0x81 0x05 give
             // machine (1 << 8) | 5 = 261.
-            if ((_hdr.GetFlags() & 16) != 0)
+            if ((_hdr.GetFlags() & IBinfil.BINFILHDR_FLAGS_MACHINEID_PREFIX) != 0)
             {
                 int trId = 0;
                 if (p_fstream.Read(buf, 0, 1) != 1)
@@ -2902,7 +2902,7 @@ namespace QuabeVex.CTF.Viewer.Engine
 
         public virtual bool HasAppDomains()
         {
-            return !((_hdr.GetFlags() & 8) == 0);
+            return !((_hdr.GetFlags() & IBinfil.BINFILHDR_FLAGS_APPDOMAINS) == 0);
         }
 
         /// <summary>
