@@ -489,7 +489,7 @@ namespace QuabeVex.COBOL.XmlExtensions
                         args[i].a_length = (uint)values[i].Length;
                         // Every entry is tagged with type 152 whatever the source item was, and
                         // a_length is the length of the text, not the storage size of the item.
-                        args[i].a_type = (ushort)(152);
+                        args[i].a_type = 152;
                         args[i].a_digits = 0;
                         args[i].a_scale = 0;
                     }
