@@ -32,18 +32,18 @@ namespace QuabeVex.CTF.Viewer.Engine
 
         public virtual IArgumentAnnotation GetArgumentAnnotation(int p_id)
         {
-            IArgumentAnnotation annotation1;
+            IArgumentAnnotation result;
             // The key is the decimal text of the id, matching the normalised keys written by
             // SetArgumentAnnotation.
-            string i = p_id.ToString();
+            string key = p_id.ToString();
 
-            if (_arguments.ContainsKey(i)) {
-                annotation1 = _arguments[i];
+            if (_arguments.ContainsKey(key)) {
+                result = _arguments[key];
             } else {
-                annotation1 = null;
+                result = null;
             }
 
-            return annotation1;
+            return result;
         }
 
         /// <summary>
@@ -52,14 +52,14 @@ namespace QuabeVex.CTF.Viewer.Engine
         /// </summary>
         public virtual IArgumentAnnotation SetArgumentAnnotation(string p_id, string p_description, string p_descriptionFormat)
         {
-            IArgumentAnnotation annotation1;
-            EventAnnotation eventAnnotation1;
+            IArgumentAnnotation result;
+            EventAnnotation lockObject;
             bool lockTaken = false;
-            eventAnnotation1 = this;
+            lockObject = this;
             try {
                 // Locks this instance so two threads cannot both pass the duplicate check and add
                 // the same id.
-                Monitor.Enter(eventAnnotation1, ref lockTaken);
+                Monitor.Enter(lockObject, ref lockTaken);
 
                 if (p_id == null) {
                     return null;
@@ -83,13 +83,13 @@ namespace QuabeVex.CTF.Viewer.Engine
 
                 IArgumentAnnotation annotation = new ArgumentAnnotation(p_description, p_descriptionFormat);
                 _arguments[id.ToString()] = annotation;
-                annotation1 = annotation;
+                result = annotation;
             } finally {
                 if (lockTaken) {
-                    Monitor.Exit(eventAnnotation1);
+                    Monitor.Exit(lockObject);
                 }
             }
-            return annotation1;
+            return result;
         }
 
         public virtual string GetEventAnnotation()

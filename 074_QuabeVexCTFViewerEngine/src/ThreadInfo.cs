@@ -178,19 +178,19 @@ namespace QuabeVex.CTF.Viewer.Engine
 
 					long block = 0;
 					IList<Range> detailRange = null; // cached block of data
-					int result1;
+					int blockComparison;
 					// The loop ends only when a block contains the position. Positions that fall
 					// outside all stored ranges are not handled here.
 					while (true)
 					{
-						result1 = ReadBlock(block, p_position, out detailRange);
-						if (result1 == 0)
+						blockComparison = ReadBlock(block, p_position, out detailRange);
+						if (blockComparison == 0)
 						{
 							// Binary search over the list in memory
 							result = GetIdOfEntry(p_position, detailRange);
 							break;
 						}
-						else if (result1 < 0)
+						else if (blockComparison < 0)
 						{
 							blockHigh = block - 1;
 						}

@@ -333,11 +333,11 @@ namespace QuabeVex.CTF.Viewer.Engine
 
             if (p_list != null) {
                 string item = null;
-                System.Collections.Generic.IList<string> items1 = null;
+                System.Collections.Generic.IList<string> keptItems = null;
                 StringBuilder stringBuilder = null;
                 int start = 0;
                 stringBuilder = new StringBuilder();
-                items1 = new System.Collections.Generic.List<string>();
+                keptItems = new System.Collections.Generic.List<string>();
 
                 items = p_list.Split(';');
 
@@ -362,10 +362,10 @@ namespace QuabeVex.CTF.Viewer.Engine
                         }
                     }
 
-                    items1.Add(item);
+                    keptItems.Add(item);
                 }
 
-                items = System.Linq.Enumerable.ToArray(items1);
+                items = System.Linq.Enumerable.ToArray(keptItems);
             } else {
                 items = new string[0];
             }
