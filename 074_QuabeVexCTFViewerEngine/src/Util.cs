@@ -300,7 +300,6 @@ namespace QuabeVex.CTF.Viewer.Engine
                 stringBuilder.Append('0');
                 stringBuilder.Append('x');
             }
-            string str;
             int index = 0;
             while (true) {
                 if (index >= length) {
@@ -319,8 +318,7 @@ namespace QuabeVex.CTF.Viewer.Engine
                 stringBuilder.Append((char)HEX_DIGIT[value & 15]);
                 index++;
             }
-            str = stringBuilder.ToString();
-            return str;
+            return stringBuilder.ToString();
         }
 
         /// <summary>
