@@ -18,16 +18,16 @@ namespace QuabeVex.SEE.LE370.Tests
         public void TheLineIsWrittenToThePrintFile()
         {
             typeof(LESSOUTA).Assembly.GetTypes();
-            File.Delete("K07OUT");
+            File.Delete("PRTOUT");
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
             {
-                session.Execute("LESSOUTA", Request(1, "K07OUT"));
+                session.Execute("LESSOUTA", Request(1, "PRTOUT"));
                 session.Execute("LESSOUTA", Request(2, "HELLO"));
                 session.Execute("LESSOUTA", Request(3, " "));
             }
-            Assert.Equal("HELLO" + System.Environment.NewLine, File.ReadAllText("K07OUT"));
-            File.Delete("K07OUT");
+            Assert.Equal("HELLO" + System.Environment.NewLine, File.ReadAllText("PRTOUT"));
+            File.Delete("PRTOUT");
         }
     }
 }

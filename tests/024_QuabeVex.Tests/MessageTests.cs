@@ -24,7 +24,7 @@ namespace QuabeVex.SEE.LE370.Tests
             RuntimeSessionManager session = new RuntimeSessionManager(false);
             using (session.Enter())
             {
-                session.Execute("MF_PIPI", new object[] { new Reference(new byte[] { 0, 2 }), EbcdicVString("MSGFILE(K07MSG)"), new Reference(new byte[] { 0, 0 }), new Reference(new byte[2]) });
+                session.Execute("MF_PIPI", new object[] { new Reference(new byte[] { 0, 2 }), EbcdicVString("MSGFILE(MSGOUT)"), new Reference(new byte[] { 0, 0 }), new Reference(new byte[2]) });
                 calls(session);
             }
         }
@@ -32,7 +32,7 @@ namespace QuabeVex.SEE.LE370.Tests
         [Fact]
         public void TheMessageIsWrittenToTheMsgfileFile()
         {
-            File.Delete("K07MSG");
+            File.Delete("MSGOUT");
             Run(session =>
             {
                 Reference fc = new Reference(new byte[12]);
@@ -41,8 +41,8 @@ namespace QuabeVex.SEE.LE370.Tests
                 // a CANCEL closes the message file
                 session.Cancel("CEEMOUT");
             });
-            Assert.StartsWith("HELLO", File.ReadAllText("K07MSG"));
-            File.Delete("K07MSG");
+            Assert.StartsWith("HELLO", File.ReadAllText("MSGOUT"));
+            File.Delete("MSGOUT");
         }
 
         [Fact]

@@ -15,7 +15,7 @@ namespace XMLEXTCOB.Tests
     /// </summary>
     public class XmlExtensionsTests : IDisposable
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "k08_" + Guid.NewGuid().ToString("N"));
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "xmlext_" + Guid.NewGuid().ToString("N"));
         private readonly RuntimeSessionManager session = new RuntimeSessionManager(false);
         private readonly IDisposable entered;
 

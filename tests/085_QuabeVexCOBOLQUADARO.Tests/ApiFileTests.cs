@@ -12,7 +12,7 @@ public class ApiFileTests
     [Fact]
     public void PutThenGet_WritesAndLoadsTheWholeFile()
     {
-        string path = Path.Combine(Path.GetTempPath(), "k09_" + Guid.NewGuid().ToString("N") + ".dat");
+        string path = Path.Combine(Path.GetTempPath(), "mfufile_" + Guid.NewGuid().ToString("N") + ".dat");
         try
         {
             using (RunUnit runUnit = new RunUnit())
@@ -40,7 +40,7 @@ public class ApiFileTests
     [Fact]
     public void Get_MissingFileReturnsOneAndNoData()
     {
-        string path = Path.Combine(Path.GetTempPath(), "k09_missing_" + Guid.NewGuid().ToString("N") + ".dat");
+        string path = Path.Combine(Path.GetTempPath(), "mfufile_missing_" + Guid.NewGuid().ToString("N") + ".dat");
         using (RunUnit runUnit = new RunUnit())
         using (runUnit.Enter())
         {

@@ -13,7 +13,7 @@ public class IdeApiTests
         + "[MFUTEST-ADD]\r\ndescription=adds two numbers\r\ntraits=fast\r\ntimeout=5s\r\npriority=3\r\n\r\n"
         + "[MFUTEST-SUB]\nskip=true\nsource_filename=sub.cbl\nsource_lineno=42\n";
 
-    static string TempFile(string ext) => Path.Combine(Path.GetTempPath(), "k092_" + Guid.NewGuid().ToString("N") + ext);
+    static string TempFile(string ext) => Path.Combine(Path.GetTempPath(), "mfuide_" + Guid.NewGuid().ToString("N") + ext);
 
     [Fact]
     public void GetFixtureFromMFUFile_ReadsTheTestCasesAndTheirKeys()

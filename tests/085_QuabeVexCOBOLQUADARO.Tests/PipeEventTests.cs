@@ -13,7 +13,7 @@ public class PipeEventTests
     [Fact]
     public void SendsTheEventToTheNamedPipe()
     {
-        string name = "k092_" + Guid.NewGuid().ToString("N");
+        string name = "mfupipe_" + Guid.NewGuid().ToString("N");
         using (NamedPipeServerStream server = new NamedPipeServerStream(name, PipeDirection.InOut))
         {
             Task<byte[]> received = Task.Run(() =>

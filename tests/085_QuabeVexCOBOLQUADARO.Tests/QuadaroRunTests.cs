@@ -10,7 +10,7 @@ public class QuadaroRunTests
     [Fact]
     public void Launcher_RunsTheSuite_ReportsEachTestAndTheMissingProgram()
     {
-        string outDir = Path.Combine(Path.GetTempPath(), "k096_" + Guid.NewGuid().ToString("N"));
+        string outDir = Path.Combine(Path.GetTempPath(), "mfurun_" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(outDir);
         string suite = typeof(MFUTADD).Assembly.Location;
         TextWriter console = Console.Out;

@@ -17,7 +17,7 @@ public class QuadaroStreamsTests
 {
     private static string Run(string options, out string outDir)
     {
-        outDir = Path.Combine(Path.GetTempPath(), "k097_" + Guid.NewGuid().ToString("N"));
+        outDir = Path.Combine(Path.GetTempPath(), "mfustreams_" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(outDir);
         TextWriter console = Console.Out;
         StringWriter output = new StringWriter();
@@ -79,7 +79,7 @@ public class QuadaroStreamsTests
     [Fact]
     public void JsonLog_RecordsTheRunEvents()
     {
-        string log = Path.Combine(Path.GetTempPath(), "k097_" + Guid.NewGuid().ToString("N") + ".json");
+        string log = Path.Combine(Path.GetTempPath(), "mfustreams_" + Guid.NewGuid().ToString("N") + ".json");
         Run("-jsonlog:" + log, out string outDir);
         Directory.Delete(outDir, true);
         string[] lines = File.ReadAllLines(log);

@@ -39,7 +39,7 @@ public class QuadaroTests
     [Fact]
     public void CsvHeader_ReadsTheColumnNames()
     {
-        string path = Path.Combine(Path.GetTempPath(), "k09_quadaro_cases.csv");
+        string path = Path.Combine(Path.GetTempPath(), "quadaro_cases.csv");
         File.WriteAllText(path, "name, expected ,actual\nt1,1,1\n");
         MFUCSVHeader header = MFUDataSource.GetCSVHeader("csv:" + path);
         Xunit.Assert.Equal(path, header.FileName);
@@ -49,7 +49,7 @@ public class QuadaroTests
     [Fact]
     public void CsvHeader_MissingFileAndUnknownSource()
     {
-        string path = Path.Combine(Path.GetTempPath(), "k09_no_such_file.csv");
+        string path = Path.Combine(Path.GetTempPath(), "quadaro_no_such_file.csv");
         var e = Xunit.Assert.Throws<QuadaRoCSVFileNotFoundException>(() => MFUDataSource.GetCSVHeader(path));
         Xunit.Assert.Equal(path, e.Filename);
         Xunit.Assert.Null(MFUDataSource.GetCSVHeader("cases.txt"));

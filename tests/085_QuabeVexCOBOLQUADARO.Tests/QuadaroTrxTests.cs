@@ -12,7 +12,7 @@ public class QuadaroTrxTests
     [Fact]
     public void Trx_NamesBothTestsWithTheirOutcomes()
     {
-        string outDir = Path.Combine(Path.GetTempPath(), "k098_" + Guid.NewGuid().ToString("N"));
+        string outDir = Path.Combine(Path.GetTempPath(), "mfutrx_" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(outDir);
         TextWriter console = Console.Out;
         try

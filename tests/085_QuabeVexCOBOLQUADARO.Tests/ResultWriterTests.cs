@@ -9,7 +9,7 @@ using Xunit;
 public class ResultWriterTests
 {
     // The writers name their files "$MFURUN_OUTDIR/...", the results folder the command line sets.
-    static readonly string OutDir = Path.Combine(Path.GetTempPath(), "k095_" + Guid.NewGuid().ToString("N"));
+    static readonly string OutDir = Path.Combine(Path.GetTempPath(), "mfuresults_" + Guid.NewGuid().ToString("N"));
 
     static void FillResults(byte[] b, int i)
     {
