@@ -1,6 +1,6 @@
 /// <summary>
 /// ControlCheckProgram's check (_MF_PERFORM_9547_4) and its literal pool. What stands fixes the
-/// table the check reads (the first-time setup in ControlCheckProgram_part1.cs): from working
+/// table the check reads (the first-time setup in ControlCheckProgram.TableSetUp.cs): from working
 /// storage 920, 86 code entries of 4 bytes (COMP-5), each the 1-based byte offset of a list in the
 /// words from 168, or spaces for a code with no list; the lists are words ended by a 0 word and share
 /// their tails (entries 40, 45 and 52 point into one list). The walk below is that reading:
