@@ -50,30 +50,30 @@ namespace QuabeVex.COBOL.ReservedWord
 
         /// <summary>
         /// Two interleaved hash chains over the upper-cased characters, starting at 5381.
-        /// Characters at even offsets feed num1 and odd offsets feed num2. Upper-casing matches the
+        /// Characters at even offsets feed evenHash and odd offsets feed oddHash. Upper-casing matches the
         /// case-insensitive Equals, so keys that are equal always hash equal.
         /// </summary>
         public override int GetHashCode()
         {
-            var num1 = 5381;
-            var num2 = num1;
+            var evenHash = 5381;
+            var oddHash = evenHash;
             var index = _index;
             // The end is computed as a long, so adding index and length cannot overflow.
-            var num3 = _index + (long) _length;
+            var end = _index + (long) _length;
             while (true)
             {
-                if (index >= num3)
+                if (index >= end)
                     break;
                 var upper1 = char.ToUpperInvariant(_buffer[index]);
-                num1 = (num1 << 5) + num1 ^ upper1;
+                evenHash = (evenHash << 5) + evenHash ^ upper1;
                 ++index;
-                if (index >= num3)
+                if (index >= end)
                     break;
                 var upper2 = char.ToUpperInvariant(_buffer[index]);
-                num2 = (num2 << 5) + num2 ^ upper2;
+                oddHash = (oddHash << 5) + oddHash ^ upper2;
                 ++index;
             }
-            return num1 + num2 * 1566083941;
+            return evenHash + oddHash * 1566083941;
         }
 
         public override string ToString()
