@@ -41,7 +41,7 @@ namespace QuabeVex.COBOL.ReservedWord
 
         public override string ToString()
         {
-            return string.Format("{0:X} MF({1:X})", (object) _dialect, (object) _mflevel);
+            return string.Format("{0:X} MF({1:X})", _dialect, _mflevel);
         }
 
         /// <summary>

@@ -81,7 +81,7 @@ namespace QuabeVex.COBOL.ReservedWord
 
         public string GetFrameworkName(ReservedWordString cobolName)
         {
-            var result = (string) null;
+            string result = null;
             if (_typeMap.TryGetValue(cobolName, out var predefinedType))
                 result = predefinedType.FrameworkName;
             return result;
@@ -93,7 +93,7 @@ namespace QuabeVex.COBOL.ReservedWord
         /// </summary>
         public string GetCobolNameFromCdi2Name(string cdi2Name)
         {
-            var result = (string) null;
+            string result = null;
             // A null cdi2Name throws here.
             var upperInvariant = ToUpperInvariant(cdi2Name);
             using (var enumerator = _typeMap.GetEnumerator())
@@ -117,7 +117,7 @@ namespace QuabeVex.COBOL.ReservedWord
         /// </summary>
         public string GetCobolNameFromFrameworkName(string frameworkName)
         {
-            var str = (string) null;
+            string result = null;
             using (var enumerator = _typeMap.GetEnumerator())
             {
                 while (enumerator.MoveNext())
@@ -125,12 +125,12 @@ namespace QuabeVex.COBOL.ReservedWord
                     var predefinedType = enumerator.Current.Value;
                     if (predefinedType.FrameworkName == frameworkName)
                     {
-                        str = predefinedType.CobolName;
+                        result = predefinedType.CobolName;
                         break;
                     }
                 }
             }
-            return str;
+            return result;
         }
 
         public static string ToUpperInvariant(string str) => str.ToUpperInvariant();

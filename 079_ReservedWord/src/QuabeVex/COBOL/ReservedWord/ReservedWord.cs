@@ -67,7 +67,7 @@ namespace QuabeVex.COBOL.ReservedWord
 
         public override string ToString()
         {
-            return string.Format("ReservedWord: {0} in {1}", (object) _token, (object) _dialect);
+            return string.Format("ReservedWord: {0} in {1}", _token, _dialect);
         }
 
         public virtual CobolToken Token => _token;

@@ -69,7 +69,7 @@ namespace QuabeVex.COBOL.ReservedWord
 
         public virtual IReservedWord Lookup(ReservedWordString wordName, Dialect dialect)
         {
-            var result = (IReservedWord) null;
+            IReservedWord result = null;
             if (_dictWord.TryGetValue(wordName, out var reservedWord) && reservedWord.IsAllowedByDialect(dialect))
                 result = reservedWord;
             return result;
