@@ -15,7 +15,7 @@ namespace MITADOR.Tests
     [Collection("FENSATIXSession")] // the session is static: one class at a time
     public class FileJobsTests : IDisposable
     {
-        private readonly string raiz = Path.Combine(Path.GetTempPath(), "k21_" + Guid.NewGuid().ToString("N")) + "/";
+        private readonly string raiz = Path.Combine(Path.GetTempPath(), "mitador-tests-" + Guid.NewGuid().ToString("N")) + "/";
 
         public FileJobsTests()
         {

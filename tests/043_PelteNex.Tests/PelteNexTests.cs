@@ -32,24 +32,24 @@ namespace PelteNex.Tests
 
         private Category SampleTree()
         {
-            var top = Category.Create("Category - System", "HOST-K24");
+            var top = Category.Create("Category - System", "TEST-HOST");
             top.AddFact("Operating System", "Debian");
             var reg = Category.Create(@"HKEY_LOCAL_MACHINE\SOFTWARE\QuabeVex", "QuabeVex", top);
             reg.AddFact("InstallDir", @"C:\QuabeVex", "REG_SZ");
-            Category.Create("Category - Environment", "Environment Variables", top).AddFact("K24_NEEDLE", "aguja");
+            Category.Create("Category - Environment", "Environment Variables", top).AddFact("TEST_NEEDLE", "aguja");
             return top;
         }
 
         [Fact]
         public void CollectingEnvironmentAddsEachVariable()
         {
-            Environment.SetEnvironmentVariable("K24_PELTENEX", "valor-k24");
-            mfsi.TopCategory = Category.Create("Category - System", "HOST-K24");
+            Environment.SetEnvironmentVariable("PELTENEX_TEST_VAR", "valor-prueba");
+            mfsi.TopCategory = Category.Create("Category - System", "TEST-HOST");
 
             Call(mfsi, "ProcessEnvVars");
 
             var env = mfsi.TopCategory.subCategories.Single(c => c.Name == "Category - Environment");
-            Assert.Contains(env.facts, f => f.Item == "K24_PELTENEX" && f.Value == "valor-k24" && f.Category == env);
+            Assert.Contains(env.facts, f => f.Item == "PELTENEX_TEST_VAR" && f.Value == "valor-prueba" && f.Category == env);
         }
 
         [Fact]
@@ -62,7 +62,7 @@ namespace PelteNex.Tests
             var loaded = (Category)typeof(DallaTia).GetMethod("LoadLogFileAsCategory", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mfsi, args);
 
             Assert.Equal(Path.Combine(dir, "log.xml"), args[1]);
-            Assert.Equal("HOST-K24", loaded.Description);
+            Assert.Equal("TEST-HOST", loaded.Description);
             Assert.Equal(new[] { @"HKEY_LOCAL_MACHINE\SOFTWARE\QuabeVex", "Category - Environment" }, loaded.subCategories.Select(c => c.Name));
             var fact = loaded.subCategories[0].facts.Single();
             Assert.Equal(new[] { "InstallDir", @"C:\QuabeVex", "REG_SZ" }, new[] { fact.Item, fact.Value, fact.RegType });
@@ -105,7 +105,7 @@ namespace PelteNex.Tests
             using (var form = new Form1(log))
             {
                 var tree = (System.Windows.Forms.TreeView)typeof(Form1).GetField("treeView1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                Assert.Equal("HOST-K24", tree.Nodes[0].Text);
+                Assert.Equal("TEST-HOST", tree.Nodes[0].Text);
                 Assert.Equal(2, tree.Nodes[0].Nodes.Count);
                 Assert.EndsWith(" - " + log, form.Text);
             }
@@ -117,18 +117,18 @@ namespace PelteNex.Tests
             string regkey = @"Software\PelteNexTests" + Guid.NewGuid().ToString("N") + @"\Uninstall\";
             using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(regkey))
             {
-                using (var app = key.CreateSubKey("AppK24"))
+                using (var app = key.CreateSubKey("TestApp"))
                 {
-                    app.SetValue("DisplayName", "Aplicacion K24");
+                    app.SetValue("DisplayName", "Aplicacion de prueba");
                     app.SetValue("SystemComponent", 0, Microsoft.Win32.RegistryValueKind.DWord);
                 }
-                using (var plain = key.CreateSubKey("PlainK24"))
+                using (var plain = key.CreateSubKey("TestPlain"))
                 {
-                    plain.SetValue("DisplayName", "Sin marca K24");
+                    plain.SetValue("DisplayName", "Sin marca de prueba");
                 }
-                using (var hidden = key.CreateSubKey("HiddenK24"))
+                using (var hidden = key.CreateSubKey("TestHidden"))
                 {
-                    hidden.SetValue("DisplayName", "Componente K24");
+                    hidden.SetValue("DisplayName", "Componente de prueba");
                     hidden.SetValue("SystemComponent", 1, Microsoft.Win32.RegistryValueKind.DWord);
                 }
             }
@@ -138,7 +138,7 @@ namespace PelteNex.Tests
 
                 Call(mfsi, "ReadUserUninstallReg", regkey, false, products, false);
 
-                Assert.Equal(new[] { "Aplicacion K24", "Sin marca K24" }, products.subCategories.Select(c => c.Name).OrderBy(n => n));
+                Assert.Equal(new[] { "Aplicacion de prueba", "Sin marca de prueba" }, products.subCategories.Select(c => c.Name).OrderBy(n => n));
             }
             finally
             {

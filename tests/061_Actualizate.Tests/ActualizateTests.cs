@@ -85,7 +85,7 @@ namespace Actualizate.Tests
         [Fact]
         public void CheckedReleaseFilesArePlacedInTheReleaseFolder()
         {
-            var r = Download("k24-" + Guid.NewGuid().ToString("N").Substring(0, 8), "bin/prog.dll|{0}\n");
+            var r = Download("release-test-" + Guid.NewGuid().ToString("N").Substring(0, 8), "bin/prog.dll|{0}\n");
 
             Assert.True((bool)Get(r, "Success"), (string)Get(r, "Message"));
             Assert.Equal(new byte[] { 1, 2, 3, 4 }, File.ReadAllBytes(Path.Combine(dir, "Release", "bin", "prog.dll")));
@@ -94,7 +94,7 @@ namespace Actualizate.Tests
         [Fact]
         public void AFileWhoseMd5DiffersIsNotPlaced()
         {
-            var r = Download("k24-" + Guid.NewGuid().ToString("N").Substring(0, 8), "bin/prog.dll|00000000000000000000000000000000\n");
+            var r = Download("release-test-" + Guid.NewGuid().ToString("N").Substring(0, 8), "bin/prog.dll|00000000000000000000000000000000\n");
 
             Assert.False((bool)Get(r, "Success"));
             Assert.Equal(7, Get(r, "ExitCode")); // FileExistsError

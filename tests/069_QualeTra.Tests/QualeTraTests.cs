@@ -49,7 +49,7 @@ namespace QualeTra.Tests
         [Fact]
         public void PrintLineIsFalseWhenThePortCannotBeOpened()
         {
-            DisplayManager.SaveFromCommand("9600,N,8,1;12;/dev/k24-no-port;1;20");
+            DisplayManager.SaveFromCommand("9600,N,8,1;12;/dev/no-such-port;1;20");
             Assert.False(DisplayManager.PrintLine("HOLA"));
         }
     }

@@ -13,7 +13,7 @@ namespace GalneLorImport.Tests
     // it never read a machine.config that is being rewritten.
     public class GalneLorImportTests : IDisposable
     {
-        private readonly string cfgDir = Path.Combine(Path.GetTempPath(), "k13-cfg-" + Guid.NewGuid().ToString("N"));
+        private readonly string cfgDir = Path.Combine(Path.GetTempPath(), "galnelor-cfg-" + Guid.NewGuid().ToString("N"));
         private readonly string machineConfig;
         private readonly string xml = Path.GetTempFileName();
 
