@@ -122,22 +122,22 @@ namespace PelteNex
             tv.Nodes.Clear();
 
             // Use a subroutine for recursive node loading
-            Form1.BuildTreeView(tv, topCat);
+            MainForm.BuildTreeView(tv, topCat);
 
             // Select the top of the TreeView
             tv.SelectedNode = tv.Nodes[topCat.Name];
 
             // Do show all the data
-            Form1.ExpandNode(tv, topCat.Name, false);
+            MainForm.ExpandNode(tv, topCat.Name, false);
 
             // But open a few particular nodes that we want to always open
-            Form1.ExpandNode(tv, "Category - MF Products", true);
-            Form1.ExpandNode(tv, "Category - Storage", true);
+            MainForm.ExpandNode(tv, "Category - MF Products", true);
+            MainForm.ExpandNode(tv, "Category - Storage", true);
 
             // And sort the product and storage nodes
-            Form1.SortNodes(tv, "Category - MF Products");
-            Form1.SortNodes(tv, "Category - Other products");
-            Form1.SortNodes(tv, "Category - Storage");
+            MainForm.SortNodes(tv, "Category - MF Products");
+            MainForm.SortNodes(tv, "Category - Other products");
+            MainForm.SortNodes(tv, "Category - Storage");
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace PelteNex
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(args.Length > 0 ? new Form1(args[0]) : new Form1());
+            Application.Run(args.Length > 0 ? new MainForm(args[0]) : new MainForm());
         }
     }
 }

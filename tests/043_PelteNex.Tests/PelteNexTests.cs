@@ -102,9 +102,9 @@ namespace PelteNex.Tests
             mfsi.TopCategory = SampleTree();
             string log = (string)Call(mfsi, "SaveLogFile", false, "log.xml", dir);
 
-            using (var form = new Form1(log))
+            using (var form = new MainForm(log))
             {
-                var tree = (System.Windows.Forms.TreeView)typeof(Form1).GetField("treeView1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                var tree = (System.Windows.Forms.TreeView)typeof(MainForm).GetField("treeView1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
                 Assert.Equal("TEST-HOST", tree.Nodes[0].Text);
                 Assert.Equal(2, tree.Nodes[0].Nodes.Count);
                 Assert.EndsWith(" - " + log, form.Text);

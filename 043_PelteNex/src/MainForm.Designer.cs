@@ -4,7 +4,7 @@ namespace PelteNex
     using System.Windows.Forms;
     using PelteNex.Properties;
 
-    public sealed partial class Form1
+    public sealed partial class MainForm
     {
         private IContainer components;
         private TreeView treeView1;
@@ -63,7 +63,7 @@ namespace PelteNex
         private void InitializeComponent()
         {
             this.components = new Container();
-            ComponentResourceManager manager = new ComponentResourceManager(typeof(Form1));
+            ComponentResourceManager manager = new ComponentResourceManager(typeof(MainForm));
             this.splitContainer1 = new SplitContainer();
             this.treeView1 = new TreeView();
             this.listViewMain = new ListView();
@@ -257,8 +257,8 @@ namespace PelteNex
             base.Controls.Add(this.menuStrip1);
             base.Controls.Add(this.TopContainer);
             base.Icon = PelteNex.Properties.Resources.mflogo;
-            this.Name = "Form1";
-            base.Load += new System.EventHandler(this.Form1_Load);
+            this.Name = "MainForm";
+            base.Load += new System.EventHandler(this.MainForm_Load);
             this.splitContainer1.Panel1.ResumeLayout(false);
             this.splitContainer1.Panel2.ResumeLayout(false);
             this.splitContainer1.ResumeLayout(false);

@@ -11,7 +11,7 @@ using PelteNex.Properties;
 
 namespace PelteNex
 {
-    public sealed partial class Form1 : Form
+    public sealed partial class MainForm : Form
     {
         private readonly ListViewColumnSorter _lvwColumnSorter;
         private readonly DallaTia _mfsiProcess;
@@ -22,7 +22,7 @@ namespace PelteNex
         /// Opening with a log path that does not exist ends the process with exit code 2 after
         /// showing the error. The form is never displayed in that case.
         /// </summary>
-        public Form1(string log)
+        public MainForm(string log)
             : this()
         {
             if (File.Exists(log))
@@ -38,12 +38,12 @@ namespace PelteNex
         }
 
 
-        public Form1()
+        public MainForm()
         {
             InitializeComponent();
             AllowDrop = true;
-            DragEnter += Form1_DragEnter;
-            DragDrop += Form1_DragDrop;
+            DragEnter += MainForm_DragEnter;
+            DragDrop += MainForm_DragDrop;
             
             _lvwColumnSorter = new ListViewColumnSorter();
             listViewMain.ListViewItemSorter = _lvwColumnSorter;
@@ -52,17 +52,17 @@ namespace PelteNex
             listViewMain.AllowColumnReorder = true;
         }
 
-        private static void Form1_DragEnter(object sender, DragEventArgs e)
+        private static void MainForm_DragEnter(object sender, DragEventArgs e)
         {
             if (e.Data.GetDataPresent(DataFormats.FileDrop)) e.Effect = DragDropEffects.Copy;
         }
-        private void Form1_DragDrop(object sender, DragEventArgs e)
+        private void MainForm_DragDrop(object sender, DragEventArgs e)
         {
             string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
             LoadLog(files[0]);
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void MainForm_Load(object sender, EventArgs e)
         {
             // When the form was started with a log, the already-loaded log is shown instead of a
             // fresh scan of the local machine.
@@ -307,7 +307,7 @@ namespace PelteNex
 
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            AboutBox1 aboutBox = new AboutBox1();
+            AboutBox aboutBox = new AboutBox();
             aboutBox.ShowDialog();
         }
 
