@@ -73,8 +73,7 @@ namespace ValInternet.Utilities
                 if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                 {
                     basePath = string.Format("{0}\\{1}", basePath.TrimEnd('\\'), fileName);
-                    StreamWriter oWriter21 = File.AppendText(basePath);
-                    return oWriter21;
+                    return File.AppendText(basePath);
                 }
                 else
                 {
