@@ -31,8 +31,7 @@ namespace DianXML.Utilities
                 if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                 {
                     ruta = string.Format("{0}\\{1}", ruta.TrimEnd('\\'), fileName);  //compleata la ruta hasta con el nombre del archivo
-                    StreamWriter arch = File.AppendText(ruta);
-                    return arch;
+                    return File.AppendText(ruta);
                 }
                 else
                 {
