@@ -130,8 +130,7 @@ namespace eConnectorPeru.Utilities
                     // retrieve file
                     string originalFileName = fileName.Substring(11);
                     sPath = string.Format("{0}\\{1}", sPath.TrimEnd('\\'), originalFileName);
-                    StreamWriter writer2 = new StreamWriter(sPath);
-                    return writer2;
+                    return new StreamWriter(sPath);
                 }
             }
             catch (Exception ex)
