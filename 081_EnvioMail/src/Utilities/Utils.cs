@@ -152,8 +152,7 @@ namespace EnvioMail.Utilities
                     // retrieve file
                     string originalFileName = fileName.Substring(11, 18);
                     sPath = string.Format("{0}\\{1}", sPath.TrimEnd('\\'), originalFileName);
-                    StreamWriter writer2 = new StreamWriter(sPath);
-                    return writer2;
+                    return new StreamWriter(sPath);
                 }
             }
             catch (Exception ex)
