@@ -118,8 +118,7 @@ namespace TorleRio.Utilities
                     strRuta = string.Format("{0}\\{1}", strRuta.TrimEnd('\\'), filenameX);  // concatena el nombre del archivo a la ruta.
                     // The caller owns the returned writer and must close it. Nothing is written to
                     // disk until it is flushed or closed.
-                    StreamWriter oWriter1 = new StreamWriter(strRuta);
-                    return oWriter1;
+                    return new StreamWriter(strRuta);
                 }
             }
             catch (Exception)
