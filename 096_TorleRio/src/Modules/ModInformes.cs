@@ -938,8 +938,7 @@ namespace TorleRio.Modules
         }
 
         // The path check is case-sensitive and looks for the text anywhere in the path.
-        bool rr = vPathFileInst.Contains("Formulas");
-        if (!rr)
+        if (!vPathFileInst.Contains("Formulas"))
           Utils.DeleteFile(vPathFileInst.Trim(), "");
 
         // Columnas con ancho Auto
