@@ -225,12 +225,12 @@ namespace PelteNex
                 // board means Hyper-V or Virtual PC, and "intel" or "vmware" is reported as
                 // VMware; that second test comes after the first, so it wins when both strings
                 // appear.
-                var oo = o.GetPropertyValue("Manufacturer").ToString().ToLower();
-                if (oo.Contains("microsoft"))
+                var manufacturer = o.GetPropertyValue("Manufacturer").ToString().ToLower();
+                if (manufacturer.Contains("microsoft"))
                 {
                     value = "Yes (Hyper-V or Virtual PC)";
                 }
-                if (oo.Contains("intel") || oo.Contains("vmware"))
+                if (manufacturer.Contains("intel") || manufacturer.Contains("vmware"))
                 {
                     value = "Yes (VMWare)";
                 }
