@@ -997,16 +997,16 @@ namespace GalneLor
         }
         public static string DisplayError(string sa)
         {
-            String str1 = " ";
+            String message = " ";
             char[] cToken1 = { '\r' };
             char[] cToken2 = { ':' };
             try
             {
-                str1 = sa.Split(cToken1)[0];
-                string[] tokens1 = str1.Split(cToken2);
+                message = sa.Split(cToken1)[0];
+                string[] tokens1 = message.Split(cToken2);
                 if (tokens1.Length == 2)
                 {
-                    str1 = tokens1[1];
+                    message = tokens1[1];
                 }
             }
             catch (System.Exception ex)
@@ -1014,7 +1014,7 @@ namespace GalneLor
                 Console.WriteLine(ex.Message);
                 Environment.ExitCode = -1;
             }
-            return str1;
+            return message;
         }
 
         private static void CreatePathIfNotExist(string strPathToCheck)
