@@ -978,7 +978,7 @@ namespace briteTec.Processes
                             // "0|False".
                             exists = jsSerializer.Deserialize<bool>(reader.ReadToEnd());
                             response.Success = true;
-                            response.ExitCode = 0;
+                            response.ExitCode = (int)ConnectorEnum.ExitCode.OK;
                             response.Message = string.Format("{0}|{1}", 0, exists);
                             fileResponse.WriteLine(response.Message);
                         }
@@ -1066,7 +1066,7 @@ namespace briteTec.Processes
                             dataStream = null;
                             result = jsSerializer.Deserialize<IdentityValidationGenerateCodeResponse>(reader.ReadToEnd());
                             response.Success = true;
-                            response.ExitCode = 0;
+                            response.ExitCode = (int)ConnectorEnum.ExitCode.OK;
                             // A 200 answer is written as "0|<service message>".
                             response.Message = string.Format("{0}|{1}", 0, result.Message);
                             fileResponse?.WriteLine(response.Message);
@@ -1153,7 +1153,7 @@ namespace briteTec.Processes
                             dataStream = null;
                             result = jsSerializer.Deserialize<IdentityValidationValidateCodeResponse>(reader.ReadToEnd());
                             response.Success = true;
-                            response.ExitCode = 0;
+                            response.ExitCode = (int)ConnectorEnum.ExitCode.OK;
                             // A successful check writes six fields:
                             // "0|key|user|password|tenant|email". A null field leaves an empty
                             // slot, so the positions stay fixed.
