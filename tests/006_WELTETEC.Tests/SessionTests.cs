@@ -88,7 +88,7 @@ namespace WELTETEC.Tests
         [Fact]
         public void WritesAndReadsFontSizeConfig()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "k21cfg" + Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(Path.GetTempPath(), "weltetec-cfg-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string old = Directory.GetCurrentDirectory();
             try

@@ -16,7 +16,7 @@ namespace MITADOR.Tests
     [Collection("FENSATIXSession")] // the session is static: one class at a time
     public class IndexedJobsTests : IDisposable
     {
-        private readonly string raiz = Path.Combine(Path.GetTempPath(), "k21i_" + Guid.NewGuid().ToString("N")) + "/";
+        private readonly string raiz = Path.Combine(Path.GetTempPath(), "mitador-indexed-tests-" + Guid.NewGuid().ToString("N")) + "/";
 
         public IndexedJobsTests()
         {

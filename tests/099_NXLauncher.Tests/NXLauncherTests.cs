@@ -13,18 +13,18 @@ namespace NXLauncher.Tests
         public NXLauncherTests()
         {
             Directory.CreateDirectory(dir);
-            // The program registered for .k24t writes the arguments it gets into out.txt.
+            // The program registered for .nxltest writes the arguments it gets into out.txt.
             string opener = Path.Combine(dir, "open.sh");
             File.WriteAllText(opener, "#!/bin/sh\necho \"$@\" > \"" + Path.Combine(dir, "out.txt") + "\"\n");
             System.Diagnostics.Process.Start("chmod", "+x \"" + opener + "\"").WaitForExit();
-            using (var ext = Registry.ClassesRoot.CreateSubKey(".k24t")) ext.SetValue("", "K24Test.File");
-            using (var cmd = Registry.ClassesRoot.CreateSubKey(@"K24Test.File\Shell\Open\command")) cmd.SetValue("", "\"" + opener + "\" \"%1\"");
+            using (var ext = Registry.ClassesRoot.CreateSubKey(".nxltest")) ext.SetValue("", "NXLauncherTest.File");
+            using (var cmd = Registry.ClassesRoot.CreateSubKey(@"NXLauncherTest.File\Shell\Open\command")) cmd.SetValue("", "\"" + opener + "\" \"%1\"");
         }
 
         public void Dispose()
         {
-            Registry.ClassesRoot.DeleteSubKeyTree(".k24t", false);
-            Registry.ClassesRoot.DeleteSubKeyTree("K24Test.File", false);
+            Registry.ClassesRoot.DeleteSubKeyTree(".nxltest", false);
+            Registry.ClassesRoot.DeleteSubKeyTree("NXLauncherTest.File", false);
             Directory.Delete(dir, true);
         }
 
@@ -37,7 +37,7 @@ namespace NXLauncher.Tests
         [Fact]
         public void FileOpensWithItsRegisteredProgramAfterTheExtraArguments()
         {
-            string file = Path.Combine(dir, "datos.k24t");
+            string file = Path.Combine(dir, "datos.nxltest");
             File.WriteAllText(file, "");
 
             Main(file, "-x", "-y");
@@ -48,8 +48,8 @@ namespace NXLauncher.Tests
         [Fact]
         public void UnquotedCommandWithArgumentsStartsItsProgram()
         {
-            using (var cmd = Registry.ClassesRoot.CreateSubKey(@"K24Test.File\Shell\Open\command")) cmd.SetValue("", Path.Combine(dir, "open.sh") + " %1");
-            string file = Path.Combine(dir, "datos.k24t");
+            using (var cmd = Registry.ClassesRoot.CreateSubKey(@"NXLauncherTest.File\Shell\Open\command")) cmd.SetValue("", Path.Combine(dir, "open.sh") + " %1");
+            string file = Path.Combine(dir, "datos.nxltest");
             File.WriteAllText(file, "");
 
             Main(file);

@@ -72,9 +72,9 @@ namespace GalneLorImport.Tests
         [Fact]
         public void Import_AddsTheConnectionStringsToMachineConfig()
         {
-            WriteImportFile(new[] { "K13Pg", "Driver={PostgreSQL Unicode};Server=127.0.0.1", "System.Data.Odbc" });
+            WriteImportFile(new[] { "ImportPg", "Driver={PostgreSQL Unicode};Server=127.0.0.1", "System.Data.Odbc" });
             Assert.Equal(0, Import(xml));
-            ConnectionStringSettings s = Stored("K13Pg");
+            ConnectionStringSettings s = Stored("ImportPg");
             Assert.NotNull(s);
             Assert.Equal("System.Data.Odbc", s.ProviderName);
             Assert.Equal("Driver={PostgreSQL Unicode};Server=127.0.0.1", s.ConnectionString);
@@ -83,23 +83,23 @@ namespace GalneLorImport.Tests
         [Fact]
         public void Import_StopsAtAProviderThatIsNotInstalledButKeepsTheRowsBefore()
         {
-            WriteImportFile(new[] { "K13First", "Server=a", "System.Data.Odbc" },
-                            new[] { "K13Bad", "Server=b", "No.Such.Provider" },
-                            new[] { "K13After", "Server=c", "System.Data.Odbc" });
+            WriteImportFile(new[] { "ImportFirst", "Server=a", "System.Data.Odbc" },
+                            new[] { "ImportBad", "Server=b", "No.Such.Provider" },
+                            new[] { "ImportAfter", "Server=c", "System.Data.Odbc" });
             Import(xml);
-            Assert.NotNull(Stored("K13First"));
-            Assert.Null(Stored("K13Bad"));
-            Assert.Null(Stored("K13After"));
+            Assert.NotNull(Stored("ImportFirst"));
+            Assert.Null(Stored("ImportBad"));
+            Assert.Null(Stored("ImportAfter"));
         }
 
         [Fact]
         public void Import_KeepsAnExistingEntry()
         {
-            WriteImportFile(new[] { "K13Keep", "Server=old", "System.Data.Odbc" });
+            WriteImportFile(new[] { "ImportKeep", "Server=old", "System.Data.Odbc" });
             Import(xml);
-            WriteImportFile(new[] { "K13Keep", "Server=new", "System.Data.Odbc" });
+            WriteImportFile(new[] { "ImportKeep", "Server=new", "System.Data.Odbc" });
             Import(xml);
-            Assert.Equal("Server=old", Stored("K13Keep").ConnectionString);
+            Assert.Equal("Server=old", Stored("ImportKeep").ConnectionString);
         }
     }
 }
