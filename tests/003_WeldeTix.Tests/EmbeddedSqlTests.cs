@@ -350,11 +350,11 @@ namespace WeldeTix.Tests
             Run(p =>
             {
                 NewTable(p);
-                QuabeVex.SEE.SEP.Public.SEPInfo.RegionName = "CICSK11";
+                QuabeVex.SEE.SEP.Public.SEPInfo.RegionName = "CICSTEST";
                 QuabeVex.SEE.SEP.Public.SEPInfo.RegionType = region;
                 CICSX cicsx = new CICSX(p.Rts);
                 Assert.IsType<Npgsql.NpgsqlConnection>(cicsx.GetConnection(typeof(EmbeddedSqlTests).GetMethod("RegionConnection")));
-                Assert.Equal("CICSK11", p.Rts.ES_RegionName);
+                Assert.Equal("CICSTEST", p.Rts.ES_RegionName);
                 Assert.Equal(expected, p.Rts.ES_RegionType);
                 // a syncpoint with rollback undoes the unit of work
                 Assert.Equal(0, p.INSERTROW(7, "SYNC"));
@@ -372,11 +372,11 @@ namespace WeldeTix.Tests
                 // -19709 would mean no adapter; -19708 is the adapter finding no region connection
                 Assert.Equal(-19708, p.InProgram(() =>
                 {
-                    WeldeTix es = GetRts.GetSqlRtsEx("K11-ES", 0, true, "N");
+                    WeldeTix es = GetRts.GetSqlRtsEx("ES-TEST", 0, true, "N");
                     es.adoastrt(new Reference(SQLPROG.NewPid("ESPROG"), 0, 4292), p, new Reference(p.sqlca, 0, 136));
                     es.adoasets("SELECT 1");
                     es.adoacall(SQLPROG.SQLA_EXECIMMD, 1, 0, 0, new Reference(p.sqlca, 0, 136));
-                    GetRts.FreeSqlRts("K11-ES", 0);
+                    GetRts.FreeSqlRts("ES-TEST", 0);
                     return es.SQLCode;
                 }));
             });
