@@ -16,7 +16,7 @@ namespace ConnEditorLib.Tests
         // The user's local application data folder (XDG_DATA_HOME under Mono) is a private one for
         // this test assembly, so that test assemblies running side by side do not share the stores;
         // the galnelor helpers started by the code inherit it.
-        private static readonly string dataHome = SetDataHome(Path.Combine(Path.GetTempPath(), "k13-010-data"));
+        private static readonly string dataHome = SetDataHome(Path.Combine(Path.GetTempPath(), "conneditorlib-tests-data"));
 
         private static string SetDataHome(string path)
         {
@@ -25,7 +25,7 @@ namespace ConnEditorLib.Tests
         }
 
         private static readonly string store = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "QuabeVex", "UserConnections32_v4.config");
-        private readonly string backup = store + ".k13test";
+        private readonly string backup = store + ".testbackup";
 
         public DataAccessTests()
         {
@@ -58,24 +58,24 @@ namespace ConnEditorLib.Tests
         public void AddDSN_IsSavedToTheUserStore()
         {
             DataAccess d = OpenUserStore();
-            d.AddDSN("K13Pg", "System.Data.Odbc", true, false, PgOdbc, false);
+            d.AddDSN("TestPg", "System.Data.Odbc", true, false, PgOdbc, false);
             d.SaveConfig(false, DataAccess.DSNKind.User);
             Assert.Null(d.ErrMsg);
 
             DataAccess again = OpenUserStore();
-            Assert.Equal(PgOdbc, again.GetConnectionString("K13Pg"));
-            Assert.Equal("System.Data.Odbc", again.GetProvider("K13Pg"));
+            Assert.Equal(PgOdbc, again.GetConnectionString("TestPg"));
+            Assert.Equal("System.Data.Odbc", again.GetProvider("TestPg"));
         }
 
         [Fact]
         public void RemoveDSN_TakesItOutOfTheUserStore()
         {
             DataAccess d = OpenUserStore();
-            d.AddDSN("K13Gone", "System.Data.Odbc", true, false, PgOdbc, false);
+            d.AddDSN("TestGone", "System.Data.Odbc", true, false, PgOdbc, false);
             d.SaveConfig(false, DataAccess.DSNKind.User);
-            d.RemoveDSN("K13Gone");
+            d.RemoveDSN("TestGone");
             d.SaveConfig(false, DataAccess.DSNKind.User);
-            Assert.Null(OpenUserStore().GetConnectionString("K13Gone"));
+            Assert.Null(OpenUserStore().GetConnectionString("TestGone"));
         }
 
         [Fact]
@@ -92,9 +92,9 @@ namespace ConnEditorLib.Tests
         {
             DataAccess d = OpenUserStore();
             d.CreateNewConnectionString("System.Data.SqlClient", true, false);
-            d.AddDSN("K13Sql", "System.Data.SqlClient", true, false, "", false);
-            Assert.True(d.UpdateConnectionString("Data Source", "db1", "K13Sql", "System.Data.SqlClient", true, false));
-            Assert.Contains("Data Source=db1", d.GetConnectionString("K13Sql"));
+            d.AddDSN("TestSql", "System.Data.SqlClient", true, false, "", false);
+            Assert.True(d.UpdateConnectionString("Data Source", "db1", "TestSql", "System.Data.SqlClient", true, false));
+            Assert.Contains("Data Source=db1", d.GetConnectionString("TestSql"));
         }
     }
 }
