@@ -16,7 +16,7 @@ namespace ConnectionEditor2.Tests
         // The user's local application data folder (XDG_DATA_HOME under Mono) is a private one for
         // this test assembly, so that test assemblies running side by side do not share the stores;
         // the galnelor helpers started by the code inherit it.
-        private static readonly string dataHome = SetDataHome(Path.Combine(Path.GetTempPath(), "k13-035-data"));
+        private static readonly string dataHome = SetDataHome(Path.Combine(Path.GetTempPath(), "connectioneditor2-tests-data"));
 
         private static string SetDataHome(string path)
         {
@@ -33,12 +33,12 @@ namespace ConnectionEditor2.Tests
             Directory.CreateDirectory(dataDir);
             foreach (string f in new[] { store, settings })
             {
-                if (File.Exists(f)) File.Copy(f, f + ".k13test", true);
+                if (File.Exists(f)) File.Copy(f, f + ".testbackup", true);
             }
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "conntemplate.config"), store, true);
             var d = new DataAccess();
             d.LoadConnectionStrings(true, DataAccess.DSNKind.User, true, true, true);
-            d.AddDSN("K13Window", "System.Data.Odbc", true, false, "Driver={PostgreSQL Unicode};Server=127.0.0.1", false);
+            d.AddDSN("TestWindow", "System.Data.Odbc", true, false, "Driver={PostgreSQL Unicode};Server=127.0.0.1", false);
             d.SaveConfig(false, DataAccess.DSNKind.User);
             var startup = new CustomConnEditor.StartupSettings();
             startup.Settings.AddSettingsRow("32", "4", "User", false, false);
@@ -50,7 +50,7 @@ namespace ConnectionEditor2.Tests
             foreach (string f in new[] { store, settings })
             {
                 File.Delete(f);
-                if (File.Exists(f + ".k13test")) File.Move(f + ".k13test", f);
+                if (File.Exists(f + ".testbackup")) File.Move(f + ".testbackup", f);
             }
         }
 
@@ -64,7 +64,7 @@ namespace ConnectionEditor2.Tests
                 Assert.True(window.Visible);
                 Assert.Equal(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, editor.NXBin);
                 var list = (ListBox)typeof(CustomConnEditor.CustomConnEditor).GetField("lbDSN", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor);
-                Assert.Contains("K13Window", list.Items.Cast<object>().Select(o => o.ToString()));
+                Assert.Contains("TestWindow", list.Items.Cast<object>().Select(o => o.ToString()));
             }
             finally
             {
