@@ -20,7 +20,7 @@ namespace QuataZa.Tests
         // The user's local application data folder (XDG_DATA_HOME under Mono) is a private one for
         // this test assembly, so that test assemblies running side by side do not share the stores;
         // the galnelor helpers started by the code inherit it.
-        private static readonly string dataHome = SetDataHome(Path.Combine(Path.GetTempPath(), "k13-051-data"));
+        private static readonly string dataHome = SetDataHome(Path.Combine(Path.GetTempPath(), "quataza-tests-data"));
 
         private static string SetDataHome(string path)
         {
@@ -40,12 +40,12 @@ namespace QuataZa.Tests
             foreach (string f in files)
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(f));
-                if (File.Exists(f)) File.Copy(f, f + ".k13test", true);
+                if (File.Exists(f)) File.Copy(f, f + ".testbackup", true);
                 File.Copy(Path.Combine(here, f == options ? "oesqlassttemplate.config" : "conntemplate.config"), f, true);
             }
             var map = new ConfigurationFileMap { MachineConfigFilename = userStore };
             Configuration store = ConfigurationManager.OpenMappedMachineConfiguration(map);
-            store.ConnectionStrings.ConnectionStrings.Add(new ConnectionStringSettings("K13Pg", PgOdbc, "System.Data.Odbc"));
+            store.ConnectionStrings.ConnectionStrings.Add(new ConnectionStringSettings("TestPg", PgOdbc, "System.Data.Odbc"));
             store.ConnectionStrings.ConnectionStrings.Add(new ConnectionStringSettings("QuatazaNpgsql", PgNpgsql, "Npgsql"));
             store.Save(ConfigurationSaveMode.Minimal, true);
         }
@@ -55,7 +55,7 @@ namespace QuataZa.Tests
             foreach (string f in files)
             {
                 File.Delete(f);
-                if (File.Exists(f + ".k13test")) File.Move(f + ".k13test", f);
+                if (File.Exists(f + ".testbackup")) File.Move(f + ".testbackup", f);
             }
         }
 
@@ -90,7 +90,7 @@ namespace QuataZa.Tests
         public void ListDataSources_MergesTheUserStoreWithMachineConfig()
         {
             string[] names = new OpenESQLSettings().ListDataSources(false);
-            Assert.Contains("K13Pg", names);
+            Assert.Contains("TestPg", names);
             Assert.Contains("LocalSqlServer", names);
         }
 
@@ -100,7 +100,7 @@ namespace QuataZa.Tests
             var s = new OpenESQLSettings { BatchFlg = true };
             s.RunningUnderAssistant();
             s.ListDataSources(false);
-            Assert.True(s.ConnectDsn("K13Pg", "%", "%"), s.ErrMsg);
+            Assert.True(s.ConnectDsn("TestPg", "%", "%"), s.ErrMsg);
             Assert.True(s.RunQuery("SELECT 'HAAS' AS lastname UNION ALL SELECT 'KWAN'"), s.ErrMsg);
             Assert.Equal(new[] { "HAAS", "KWAN" }, s.QueryResults.Rows.Cast<DataRow>().Select(r => r[0].ToString()));
             Assert.False(s.Disconnect());   // returns the connected state
@@ -165,8 +165,8 @@ namespace QuataZa.Tests
         public void ConnectDsn_UnknownNameIsNotCataloged()
         {
             var s = new OpenESQLSettings { BatchFlg = true };
-            Assert.False(s.ConnectDsn("K13Missing", "%", "%"));
-            Assert.Equal("Error: DSN K13Missing not cataloged ", s.ErrMsg);
+            Assert.False(s.ConnectDsn("TestMissing", "%", "%"));
+            Assert.Equal("Error: DSN TestMissing not cataloged ", s.ErrMsg);
         }
 
         [Fact]
