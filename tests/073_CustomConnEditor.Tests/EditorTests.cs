@@ -20,7 +20,7 @@ namespace CustomConnEditor.Tests
         // The user's local application data folder (XDG_DATA_HOME under Mono) is a private one for
         // this test assembly, so that test assemblies running side by side do not share the stores;
         // the galnelor helpers started by the code inherit it.
-        private static readonly string dataHome = SetDataHome(Path.Combine(Path.GetTempPath(), "k13-073-data"));
+        private static readonly string dataHome = SetDataHome(Path.Combine(Path.GetTempPath(), "customconneditor-tests-data"));
 
         private static string SetDataHome(string path)
         {
@@ -32,7 +32,7 @@ namespace CustomConnEditor.Tests
         private static readonly string store = Path.Combine(dataDir, "UserConnections32_v4.config");
         private static readonly string store64 = Path.Combine(dataDir, "UserConnections64_v4.config");
         private static readonly string settings = Path.Combine(dataDir, "ADONETConnectionEditorStartupSettings.xml");
-        private readonly string exportFile = Path.Combine(Path.GetTempPath(), "k13-export.xml");
+        private readonly string exportFile = Path.Combine(Path.GetTempPath(), "customconneditor-export.xml");
 
         private readonly List<string> messages = new List<string>();
         private Action<MFWizardDlg> wizardStep;
@@ -45,12 +45,12 @@ namespace CustomConnEditor.Tests
             Directory.CreateDirectory(dataDir);
             foreach (string f in new[] { store, store64, settings })
             {
-                if (File.Exists(f)) File.Copy(f, f + ".k13test", true);
+                if (File.Exists(f)) File.Copy(f, f + ".testbackup", true);
             }
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "conntemplate.config"), store, true);
             var d = new DataAccess();
             d.LoadConnectionStrings(true, DataAccess.DSNKind.User, true, true, true);
-            d.AddDSN("K13Pg", "System.Data.Odbc", true, false, PgOdbc, false);
+            d.AddDSN("TestPg", "System.Data.Odbc", true, false, PgOdbc, false);
             d.SaveConfig(false, DataAccess.DSNKind.User);
 
             var startup = new StartupSettings();
@@ -73,7 +73,7 @@ namespace CustomConnEditor.Tests
             foreach (string f in new[] { store, store64, settings })
             {
                 File.Delete(f);
-                if (File.Exists(f + ".k13test")) File.Move(f + ".k13test", f);
+                if (File.Exists(f + ".testbackup")) File.Move(f + ".testbackup", f);
             }
             File.Delete(exportFile);
         }
@@ -116,7 +116,7 @@ namespace CustomConnEditor.Tests
         public void Editor_OpensOnTheUserStoreAndListsItsConnections()
         {
             ListBox lbDSN = Get<ListBox>("lbDSN");
-            Assert.Contains("K13Pg", lbDSN.Items.Cast<object>().Select(o => o.ToString()));
+            Assert.Contains("TestPg", lbDSN.Items.Cast<object>().Select(o => o.ToString()));
             Assert.Contains("User", Get<ToolStripStatusLabel>("toolStripStatusLabel1").Text);
         }
 
@@ -124,7 +124,7 @@ namespace CustomConnEditor.Tests
         public void TestButton_ReachesPostgreSqlThroughGalneLor()
         {
             ListBox lbDSN = Get<ListBox>("lbDSN");
-            lbDSN.SelectedItem = "K13Pg";
+            lbDSN.SelectedItem = "TestPg";
             Get<Button>("btnTest").PerformClick();
             Assert.Contains("Test connection succeeded.", messages);
         }
@@ -133,12 +133,12 @@ namespace CustomConnEditor.Tests
         public void AddDSN_IsSavedToTheUserStore()
         {
             typeof(CustomConnEditor).GetField("provider", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(editor, "System.Data.Odbc");
-            Assert.True((bool)Call("AddDSN", "K13Added", PgOdbc.Replace("postgres;Uid", "template1;Uid")));
+            Assert.True((bool)Call("AddDSN", "TestAdded", PgOdbc.Replace("postgres;Uid", "template1;Uid")));
 
-            Assert.Contains("K13Added", Get<ListBox>("lbDSN").Items.Cast<object>().Select(o => o.ToString()));
+            Assert.Contains("TestAdded", Get<ListBox>("lbDSN").Items.Cast<object>().Select(o => o.ToString()));
             var d = new DataAccess();
             d.LoadConnectionStrings(true, DataAccess.DSNKind.User, true, true, true);
-            Assert.Contains("Database=template1", d.GetConnectionString("K13Added"));
+            Assert.Contains("Database=template1", d.GetConnectionString("TestAdded"));
         }
 
         [Fact]
@@ -150,7 +150,7 @@ namespace CustomConnEditor.Tests
                 if (page is MFExportConnList || page is GalneLorList)
                 {
                     ListBox list = ((Control)page).Controls.OfType<ListBox>().First();
-                    list.SelectedItem = "K13Pg";
+                    list.SelectedItem = "TestPg";
                 }
                 else if (page is MFFilePage)
                 {
@@ -164,7 +164,7 @@ namespace CustomConnEditor.Tests
             var t = new DataTable();
             t.ReadXml(exportFile);
             DataRow row = t.Rows.Cast<DataRow>().Single();
-            Assert.Equal("K13Pg", row["name"]);
+            Assert.Equal("TestPg", row["name"]);
             Assert.Equal("System.Data.Odbc", row["providerName"]);
             Assert.Equal(true, row["isEncrypted"]);
             Assert.NotEqual(PgOdbc, row["connectString"]);
@@ -175,10 +175,10 @@ namespace CustomConnEditor.Tests
             Get<ToolStripMenuItem>("ToolStripMenuItem64").Checked = true;
             Call("ProcessToolStripMenuItem64Selected");
             Call("SetupandRunImportWizard");
-            Assert.Contains("K13Pg", Get<ListBox>("lbDSN").Items.Cast<object>().Select(o => o.ToString()));
+            Assert.Contains("TestPg", Get<ListBox>("lbDSN").Items.Cast<object>().Select(o => o.ToString()));
             var d = new DataAccess();
             d.LoadConnectionStrings(true, DataAccess.DSNKind.User, false, true, true);
-            Assert.Equal(PgOdbc, d.GetConnectionString("K13Pg"));
+            Assert.Equal(PgOdbc, d.GetConnectionString("TestPg"));
         }
 
         [Fact]
