@@ -138,5 +138,5 @@
              EntryPoint="CleanUpSessData",
              CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl,
              SetLastError=true)]
-        public static extern int CleanUpSessData(long A_0);
+        public static extern int CleanUpSessData(long sessionId);
     }

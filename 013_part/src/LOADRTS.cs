@@ -152,5 +152,5 @@ internal class Module {
 	// imports 
 
 	[DllImport("ODBCRW64.DLL", EntryPoint = "CleanUpSessData", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-	public static extern int CleanUpSessData(long A_0);
+	public static extern int CleanUpSessData(long sessionId);
 }

@@ -9,7 +9,7 @@ internal class Module
     /// </summary>
     [DllImport("ODBCRW64.DLL", EntryPoint = "CleanUpSessData", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern int CleanUpSessData(
-        Int64 A_0);
+        Int64 sessionId);
 
     /// <summary>
     /// Every entry point takes a trailing Int64 and returns an int status; the pointer arguments

@@ -178,7 +178,7 @@ namespace QuabeVex.COBOL.Sql.VLoadrts
         /// The long argument is passed to the native entry point as a 64-bit value.
         /// </summary>
         [System.Runtime.InteropServices.DllImport("ODBCRW32.DLL", EntryPoint = "CleanUpSessData", SetLastError = true)]
-        public static extern int CleanUpSessData(long A_0);
+        public static extern int CleanUpSessData(long sessionId);
     }
 }
 #pragma warning restore 0162

@@ -18,7 +18,7 @@ internal class Module
     /// </summary>
     [DllImport("ODBCRW32.DLL", SetLastError = true)]
     public extern static
-        System.Int32 CleanUpSessData(Int64 address0);
+        System.Int32 CleanUpSessData(Int64 sessionId);
     [DllImport("ODBCRW32.DLL", SetLastError = true)]
     public extern static
         System.Int32 ILOAALOC(System.Int16 AI, System.Int16 DTVAL1, System.Int16 DTVAL2, System.IntPtr address3, Int64 address4);
