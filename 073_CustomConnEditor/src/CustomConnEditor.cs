@@ -1469,7 +1469,7 @@ namespace CustomConnEditor
 			btnSave.Refresh();
 			btnTest.Refresh();
 			lblDSNs.Refresh();
-			label2.Refresh();
+			lblConnectionProperties.Refresh();
 			tstMainToolStrip.Refresh();
 			statusStrip1.Refresh();
 			pgConnectInfo.Refresh();
@@ -4584,7 +4584,7 @@ namespace CustomConnEditor
         private System.Windows.Forms.Label lblModifyStatus;
         private System.Windows.Forms.PropertyGrid pgConnectInfo;
         private System.Windows.Forms.Button btnSave;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label lblConnectionProperties;
         private System.Windows.Forms.Button btnRemove;
         private System.Windows.Forms.Label lblDSNs;
         private System.Windows.Forms.ListBox lbDSN;
@@ -4627,7 +4627,7 @@ namespace CustomConnEditor
             this.lblModifyStatus = new System.Windows.Forms.Label();
             this.pgConnectInfo = new System.Windows.Forms.PropertyGrid();
             this.btnSave = new System.Windows.Forms.Button();
-            this.label2 = new System.Windows.Forms.Label();
+            this.lblConnectionProperties = new System.Windows.Forms.Label();
             this.btnRemove = new System.Windows.Forms.Button();
             this.lblDSNs = new System.Windows.Forms.Label();
             this.lbDSN = new System.Windows.Forms.ListBox();
@@ -4695,10 +4695,10 @@ namespace CustomConnEditor
             this.btnSave.UseVisualStyleBackColor = true;
             this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
             // 
-            // label2
+            // lblConnectionProperties
             // 
-            resources.ApplyResources(this.label2, "label2");
-            this.label2.Name = "label2";
+            resources.ApplyResources(this.lblConnectionProperties, "lblConnectionProperties");
+            this.lblConnectionProperties.Name = "lblConnectionProperties";
             // 
             // btnRemove
             // 
@@ -4963,7 +4963,7 @@ namespace CustomConnEditor
             this.Controls.Add(this.lblModifyStatus);
             this.Controls.Add(this.pgConnectInfo);
             this.Controls.Add(this.btnSave);
-            this.Controls.Add(this.label2);
+            this.Controls.Add(this.lblConnectionProperties);
             this.Controls.Add(this.btnRemove);
             this.Controls.Add(this.lblDSNs);
             this.Controls.Add(this.lbDSN);
