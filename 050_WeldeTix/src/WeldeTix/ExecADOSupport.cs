@@ -1323,7 +1323,7 @@ namespace WeldeTix
 						throw new Exception(String.Format(MsgLookup.GetString("IDS_ADO_MSG_NO_DATASET_SPECIFIED"), "CLEAR"));
 
 					foreach (DataTable t in ds.Tables)
-						((DataTable) t).Clear();
+						t.Clear();
 				}
             }
             else

@@ -63,7 +63,7 @@ namespace WeldeTix
             // This snapshot is taken before this call's fetch options are decoded. The tests below
             // compare it with blockFetchSize to detect a move between single-row and block
             // fetching.
-            previousBlockFetchSize = (int)blockFetchSize;
+            previousBlockFetchSize = blockFetchSize;
 
             /*
                 * ROWSET CURSORS:
@@ -524,7 +524,7 @@ namespace WeldeTix
                                             // CurrentRow 90.
                                             case FetchType.SQL_FETCH_LAST:
                                                 {
-                                                    CurrentRow = StatementDataSet.Tables[0].Rows.Count - (int)blockFetchSize;
+                                                    CurrentRow = StatementDataSet.Tables[0].Rows.Count - blockFetchSize;
                                                     if (CurrentRow < 0)
                                                         CurrentRow = 0;
                                                     rowsetStart = CurrentRow;
@@ -541,7 +541,7 @@ namespace WeldeTix
                                                     // and 100 is reported.
                                                     if (rowsetStart > 0)
                                                     {
-                                                        CurrentRow = rowsetStart - (int)blockFetchSize;
+                                                        CurrentRow = rowsetStart - blockFetchSize;
                                                         if (CurrentRow < 0)
                                                         {
                                                             CurrentRow = 0;
@@ -643,7 +643,7 @@ namespace WeldeTix
                     }
                     // openRowCount grows only on the self-buffered path; Close folds it into the
                     // row-count statistics.
-                    openRowCount = openRowCount + (int)errorHandler.SQLErrD3;
+                    openRowCount = openRowCount + errorHandler.SQLErrD3;
                 }
                 catch (Exception ex)
                 {
@@ -1295,7 +1295,7 @@ namespace WeldeTix
                 }
             }
             // Only the procedure-call, dynamic SQL and PL/SQL reader branch reaches this point.
-            return (Int16)retcode;
+            return retcode;
         }
 
         /// <summary>

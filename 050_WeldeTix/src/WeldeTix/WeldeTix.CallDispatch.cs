@@ -231,7 +231,7 @@ namespace WeldeTix
 				rc = 0;
 
 				/* Check if we need to swap to T-SQL for this program */
-				switch ((short)call_type)
+				switch (call_type)
 				{
 					case SQLA_PREPARE:      /* PREPARE to remote DBMS */
 							rc = CheckPlan(currentConnection);
@@ -315,7 +315,7 @@ namespace WeldeTix
 							// INSERT_NON_ATOMIC runs as SQLA_EXECSP in the main switch. lastCall
 							// keeps SET_HOSTVAR_SQLID or CURRENT, and the SQLA_CALL branch tests
 							// that value to return the SQLID without executing.
-							switch ((short)call_type)
+							switch (call_type)
 							{
 								case SQLA_OPEN_CURSOR:
 									break;
@@ -902,7 +902,7 @@ namespace WeldeTix
 
 					if (SQLCode >= 0)
 					{
-						switch ((short)call_type)
+						switch (call_type)
 						{
 							// Positioned UPDATE and DELETE return with the statement kept open as
 							// the data and close-on-stop target.

@@ -1016,8 +1016,8 @@ namespace WeldeTix
 
 			foreach (byte B in Bytes)
 			{
-				Result.Append(HexAlphabet[(int)(B >> 4)]);
-				Result.Append(HexAlphabet[(int)(B & 0xF)]);
+				Result.Append(HexAlphabet[B >> 4]);
+				Result.Append(HexAlphabet[B & 0xF]);
 			}
 			return Result.ToString();
 		}

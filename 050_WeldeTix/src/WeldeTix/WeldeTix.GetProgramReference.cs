@@ -266,7 +266,7 @@ namespace WeldeTix
 				{
 					int val;
 					if (forcedVariable != null)
-						val = (int)forceInt(forcedVariable);
+						val = forceInt(forcedVariable);
 					else
 						val = adoagetvinteger(sqlda_id, sqlvar_index, sqltype, 8, ref sqlind, 0);
 
@@ -946,7 +946,7 @@ namespace WeldeTix
 				{
 					int val;
 					if (forcedVariable != null)
-						val = (int)forceInt(forcedVariable);
+						val = forceInt(forcedVariable);
 					else
 						val = adoagetvinteger(sqlda_id, sqlvar_index, sqltype, 8, ref sqlind, 0);
 										

@@ -615,14 +615,14 @@ public partial class WeldeTix
 			 int tmp = (int)sqldata.Get4Comp5();
 			 // Scalar values are stored with an array size of 1 rather than the caller's
 			 // arraysize.
-			 adoasetv(sqlda_id, sqlvar_index, (short)sqltype, sqllen, tmp, sqlind, (1));
+			 adoasetv(sqlda_id, sqlvar_index, sqltype, sqllen, tmp, sqlind, (1));
 			 return;
 		  }
 		case SQLDA.SQLTYPE.ESQL_DOUBLE:
 		case SQLDA.SQLTYPE.ESQL_DOUBLE_NULL:
 		  {
 			 double tmp = sqldata.GetDouble();
-			 adoasetv(sqlda_id, sqlvar_index, (short)sqltype, sqllen, tmp, sqlind, (1));
+			 adoasetv(sqlda_id, sqlvar_index, sqltype, sqllen, tmp, sqlind, (1));
 			 return;
 		  }
 			  
@@ -630,7 +630,7 @@ public partial class WeldeTix
 		case SQLDA.SQLTYPE.ESQL_REAL_NULL:
 		  {
 			 float tmp = sqldata.GetSingle();
-			 adoasetv(sqlda_id, sqlvar_index, (short)sqltype, sqllen, tmp, sqlind, (1));
+			 adoasetv(sqlda_id, sqlvar_index, sqltype, sqllen, tmp, sqlind, (1));
 			 return;
 		  }
 		case SQLDA.SQLTYPE.ESQL_DECIMAL:
@@ -644,7 +644,7 @@ public partial class WeldeTix
 			    tmp = BigDecimal.ConvertToDecimal(PackedDecimal.Load64bit(sqldata.Bytes, sqldata.Index, prec), -scale);
 			  else
 				tmp = BigDecimal.ConvertToDecimal(PackedDecimal.Load32bit(sqldata.Bytes, sqldata.Index, prec), -scale); 
-			 adoasetvdecimal(sqlda_id, sqlvar_index, (short)sqltype, sqllen, tmp, sqlind, (1));
+			 adoasetvdecimal(sqlda_id, sqlvar_index, sqltype, sqllen, tmp, sqlind, (1));
 			 return;
 		  }
 		case SQLDA.SQLTYPE.ESQL_BIGINT:
@@ -658,7 +658,7 @@ public partial class WeldeTix
 			else
 				tmp = (long)sqldata.Get8CompX();
 
-			adoasetv(sqlda_id, sqlvar_index, (short)sqltype, sqllen, tmp, sqlind, (1));
+			adoasetv(sqlda_id, sqlvar_index, sqltype, sqllen, tmp, sqlind, (1));
 			return;
 		}
 		case SQLDA.SQLTYPE.ESQL_INTEGER:
@@ -670,7 +670,7 @@ public partial class WeldeTix
 			  else
 				  tmp = (int)sqldata.Get4CompX();
 
-			 adoasetv(sqlda_id, sqlvar_index, (short)sqltype, sqllen, tmp, sqlind, (1));
+			 adoasetv(sqlda_id, sqlvar_index, sqltype, sqllen, tmp, sqlind, (1));
 			 return;
 		  }
 		case SQLDA.SQLTYPE.ESQL_SMALLINT:
@@ -681,7 +681,7 @@ public partial class WeldeTix
 				  tmp = (short)sqldata.Get2Comp5();
 			  else
 				  tmp = (short)sqldata.Get2CompX();
-			 adoasetv(sqlda_id, sqlvar_index, (short)sqltype, sqllen, tmp, sqlind, (1));
+			 adoasetv(sqlda_id, sqlvar_index, sqltype, sqllen, tmp, sqlind, (1));
 			 return;
 		  }
 		case SQLDA.SQLTYPE.ESQL_TINYINT:
@@ -690,7 +690,7 @@ public partial class WeldeTix
 			 byte  tmp ;
 			 // TINYINT is read as a single unsigned byte at the start of the buffer.
 			 tmp = sqldata.Bytes[sqldata.Index];
-			 adoasetv(sqlda_id, sqlvar_index, (short)sqltype, sqllen, tmp, sqlind, (1));
+			 adoasetv(sqlda_id, sqlvar_index, sqltype, sqllen, tmp, sqlind, (1));
 			 return;
 		  }
 		case SQLDA.SQLTYPE.ESQL_UDISP_UNSIGN:
@@ -703,7 +703,7 @@ public partial class WeldeTix
 				tmp = BigDecimal.ConvertToDecimal(Display.Load64bitU(sqldata.Bytes, sqldata.Index, prec), 0 - scale);
 			 else
 				tmp = BigDecimal.ConvertToDecimal(Display.Load32bitU(sqldata.Bytes, sqldata.Index, prec), 0 - scale);
-			 adoasetvdecimal(sqlda_id, sqlvar_index, (short)sqltype, sqllen, tmp, sqlind, (1));
+			 adoasetvdecimal(sqlda_id, sqlvar_index, sqltype, sqllen, tmp, sqlind, (1));
 			 return;
 		  }
 		case SQLDA.SQLTYPE.ESQL_UDISP_SIGN_LEAD_SEP:
@@ -714,7 +714,7 @@ public partial class WeldeTix
 				tmp = BigDecimal.ConvertToDecimal(Display.Load64bitLS(sqldata.Bytes, sqldata.Index, prec), 0 - scale);
 			 else
 				tmp = BigDecimal.ConvertToDecimal(Display.Load32bitLS(sqldata.Bytes, sqldata.Index, prec), 0 - scale);
-			 adoasetvdecimal(sqlda_id, sqlvar_index, (short)sqltype, sqllen, tmp, sqlind, (1));
+			 adoasetvdecimal(sqlda_id, sqlvar_index, sqltype, sqllen, tmp, sqlind, (1));
 			 return;
 		  }
 		case SQLDA.SQLTYPE.ESQL_UDISP_SIGN_TRAIL_SEP:
@@ -725,7 +725,7 @@ public partial class WeldeTix
 				tmp = BigDecimal.ConvertToDecimal(Display.Load64bitTS(sqldata.Bytes, sqldata.Index, prec), 0 - scale);
 			 else
 				tmp = BigDecimal.ConvertToDecimal(Display.Load32bitTS(sqldata.Bytes, sqldata.Index, prec), 0 - scale);
-			 adoasetvdecimal(sqlda_id, sqlvar_index, (short)sqltype, sqllen, tmp, sqlind, (1));
+			 adoasetvdecimal(sqlda_id, sqlvar_index, sqltype, sqllen, tmp, sqlind, (1));
 			 return;
 		  }
 		case SQLDA.SQLTYPE.ESQL_UDISP_SIGN_LEAD_INC:
@@ -736,7 +736,7 @@ public partial class WeldeTix
 				tmp = BigDecimal.ConvertToDecimal(Display.Load64bitLI(sqldata.Bytes, sqldata.Index, prec), 0 - scale);
 			 else
 				tmp = BigDecimal.ConvertToDecimal(Display.Load32bitLI(sqldata.Bytes, sqldata.Index, prec), 0 - scale);
-			 adoasetvdecimal(sqlda_id, sqlvar_index, (short)sqltype, sqllen, tmp, sqlind, (1));
+			 adoasetvdecimal(sqlda_id, sqlvar_index, sqltype, sqllen, tmp, sqlind, (1));
 			 return;
 		  }
 		case SQLDA.SQLTYPE.ESQL_UDISP_SIGN_TRAIL_INC:
@@ -747,7 +747,7 @@ public partial class WeldeTix
 				tmp = BigDecimal.ConvertToDecimal(Display.Load64bitTI(sqldata.Bytes, sqldata.Index, prec), 0 - scale);
 			 else
 				tmp = BigDecimal.ConvertToDecimal(Display.Load32bitTI(sqldata.Bytes, sqldata.Index, prec), 0 - scale);
-			 adoasetvdecimal(sqlda_id, sqlvar_index, (short)sqltype, sqllen, tmp, sqlind, (1));
+			 adoasetvdecimal(sqlda_id, sqlvar_index, sqltype, sqllen, tmp, sqlind, (1));
 			 return;
 		  }
 		}

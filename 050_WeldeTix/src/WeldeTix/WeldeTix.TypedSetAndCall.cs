@@ -241,8 +241,8 @@ namespace WeldeTix {
 					return;
 				}
 				// Precision and scale are both unpacked from the single sqllen value.
-				sqlParam.sqlprec = (byte) Converter.Precision(sqllen);
-				sqlParam.sqlscale = (byte) Converter.Scale(sqllen);
+				sqlParam.sqlprec = Converter.Precision(sqllen);
+				sqlParam.sqlscale = Converter.Scale(sqllen);
 			}
 		}	
 

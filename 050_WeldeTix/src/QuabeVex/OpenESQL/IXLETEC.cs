@@ -345,7 +345,7 @@ namespace QuabeVex.OpenESQL
 					}
 				}
 				for (int ii = 0; ii < 8; ii++) {
-					if (rts.errorHandler.sqlWarn[ii] != (char)' ') {
+					if (rts.errorHandler.sqlWarn[ii] != ' ') {
 						adotrace('2',"\t\tSQLWARN[" + ii + "] = " + rts.errorHandler.sqlWarn[ii], sessid);
 					}
 				}
@@ -713,7 +713,7 @@ namespace QuabeVex.OpenESQL
 					check  = rts.checkOnStop.Count;
 					// Same cardinality rule for bound row collections: fewer rows taken (SQLERRD3)
 					// than rows present means rows were left over.
-					if (rts.errorHandler.SQLErrD3 < (int)check) {
+					if (rts.errorHandler.SQLErrD3 < check) {
 						if (ANSI92 || CheckSingleton || esqlversion == ESQLVERSION_20) {
 							if  (CheckSingleton) {
 								rts.errorHandler.setSQLError(-811, "21000", "IDS_SQL_MSG_S21000");
@@ -1013,8 +1013,7 @@ namespace QuabeVex.OpenESQL
 						errorHandler.setSQLError(-19514,"24000","IDS_SQL_MSG_E514");
 						return -1;
 					}
-					short correctedIndex=statement.CorrectVarIndex(sqlvar_index);
-					return correctedIndex;
+					return statement.CorrectVarIndex(sqlvar_index);
 			}
 			return sqlvar_index;
 		}
@@ -2398,7 +2397,7 @@ namespace QuabeVex.OpenESQL
 					// GET CURSOR also makes the found statement the data source. An "AS name"
 					// anywhere in the text renames the first DataSet table, or raises -19501 when
 					// there is none.
-					Statement statement = currentConnection.FindStatement(currentProg, currentObject, (short)usSection);
+					Statement statement = currentConnection.FindStatement(currentProg, currentObject, usSection);
 					statementForData = statement;
 					String correl = Util.parse(SQLText, ref findat, true).ToUpper();
 					while (correl != "" && correl != "AS")
@@ -2582,7 +2581,7 @@ namespace QuabeVex.OpenESQL
 			adotrace('4', "\t\tsqlxcall", session_id);
 			if(abortStatement)
 				return;
-			lastSection = (short)usSection;
+			lastSection = usSection;
 			lastCall    = call_type;
 			// lastCall is copied to defaultRTS as well, because callers that use defaultRTS read
 			// it to decide how to return values.
@@ -2615,7 +2614,7 @@ namespace QuabeVex.OpenESQL
 					firstTime = false;
 				}
 				else {
-					Statement state = currentConnection.FindStatement(currentProg, currentObject, (short)usSection);
+					Statement state = currentConnection.FindStatement(currentProg, currentObject, usSection);
 					if (state == null)
 					{
 						firstTime = false;
@@ -2651,7 +2650,7 @@ namespace QuabeVex.OpenESQL
 						errorHandler.setSQLError(-19702, "IM001", "IDS_SQL_MSG_E702a");
 						break;
 					}
-					Statement cursor = currentConnection.FindStatement(currentProg, currentObject, (short)usSection);
+					Statement cursor = currentConnection.FindStatement(currentProg, currentObject, usSection);
 
 					if (cursor == null)
 					{
@@ -2669,7 +2668,7 @@ namespace QuabeVex.OpenESQL
 						if (Use_Pessimistic) {
 							currentConnection.RemoveCursor(cursor.cursorName, currentProg);
 						}
-						currentConnection.RemoveStatement(currentProg, currentObject, (short)usSection, errorHandler, session_id);
+						currentConnection.RemoveStatement(currentProg, currentObject, usSection, errorHandler, session_id);
 					}
 					break;
 				case SQLA_OPEN_WITH_HOLD:
@@ -2703,7 +2702,7 @@ namespace QuabeVex.OpenESQL
 						errorHandler.setSQLError(-19702, "IM001", "IDS_SQL_MSG_E702a");
 						break;
 					}
- 					Statement st = currentConnection.FindStatement(currentProg, currentObject, (short)usSection);
+ 					Statement st = currentConnection.FindStatement(currentProg, currentObject, usSection);
 					if (st != null)
 					{
  						try
@@ -2743,22 +2742,22 @@ namespace QuabeVex.OpenESQL
 							errorHandler.setSQLError(-19702, "IM001", "IDS_SQL_MSG_E702a");
 							break;
 						}
-						Statement statementEXECSP = currentConnection.FindStatement(currentProg, currentObject, (short)usSection);
+						Statement statementEXECSP = currentConnection.FindStatement(currentProg, currentObject, usSection);
 
 						if (statementEXECSP == null)
 						{
 							// A cached statement whose command object is null is removed and
 							// rebuilt before parameters are bound.
 							statementEXECSP = currentConnection.CreateStatement(StatementType.procedureCall, SQLText, 
-								 currentProg, currentObject, (short)usSection, StatementTimeout, 
+								 currentProg, currentObject, usSection, StatementTimeout, 
 								 SQLDAs[input_sqlda_id], errorHandler);
 						}
 						if (statementEXECSP != null)
 						{
 							if (statementEXECSP.cmd == null) {
-								currentConnection.RemoveStatement(currentProg, currentObject, (short)usSection, errorHandler, session_id);
+								currentConnection.RemoveStatement(currentProg, currentObject, usSection, errorHandler, session_id);
 								statementEXECSP = currentConnection.CreateStatement(StatementType.procedureCall, SQLText, 
-									 currentProg, currentObject, (short)usSection, StatementTimeout, 
+									 currentProg, currentObject, usSection, StatementTimeout, 
 									 SQLDAs[input_sqlda_id], errorHandler);
 							}
 							statementEXECSP.BindParameters(SQLDAs[input_sqlda_id], currentConnection.NamedParams, currentConnection.ParamPrefix, errorHandler, session_id);
@@ -2852,27 +2851,27 @@ namespace QuabeVex.OpenESQL
 						break;
 					}
 					
-					Statement statement = currentConnection.FindStatement(currentProg, currentObject, (short)usSection);
+					Statement statement = currentConnection.FindStatement(currentProg, currentObject, usSection);
 					if (statement == null)
 					{
 						// An output SQLDA means the statement returns rows (SELECT INTO), so it is
 						// built as a cursor. Otherwise it is a non-query.
 						if  (output_sqlda_id != 0) {
 							statement = currentConnection.CreateStatement(StatementType.staticCursor, SQLText, currentProg,
-							                                              currentObject, (short)usSection, StatementTimeout, SQLDAs[input_sqlda_id],
+							                                              currentObject, usSection, StatementTimeout, SQLDAs[input_sqlda_id],
 																 		  errorHandler);
 						}
 						else {
 							statement = currentConnection.CreateStatement(StatementType.nonQuery, SQLText, currentProg,
-					                                                      currentObject, (short)usSection, StatementTimeout, SQLDAs[input_sqlda_id],
+					                                                      currentObject, usSection, StatementTimeout, SQLDAs[input_sqlda_id],
 																		  errorHandler);
 						}
 					}
 					else if (statement.SQLText != SQLText && call_type == SQLA_EXECIMMD)
 					{
-						currentConnection.RemoveStatement(currentProg, currentObject, (short)usSection, errorHandler, session_id);
+						currentConnection.RemoveStatement(currentProg, currentObject, usSection, errorHandler, session_id);
 						statement = currentConnection.CreateStatement(StatementType.staticCursor, SQLText, currentProg,
-						                                              currentObject, (short)usSection, StatementTimeout, SQLDAs[input_sqlda_id],
+						                                              currentObject, usSection, StatementTimeout, SQLDAs[input_sqlda_id],
 															 		  errorHandler);
 					}
 					if (statement != null)
@@ -2936,7 +2935,7 @@ namespace QuabeVex.OpenESQL
 									// A non-query is closed and removed at once, so each EXECUTE
 									// IMMEDIATE builds its command again.
 									statement.Close(errorHandler, session_id);
-									currentConnection.RemoveStatement(currentProg, currentObject, (short)usSection, errorHandler, session_id);
+									currentConnection.RemoveStatement(currentProg, currentObject, usSection, errorHandler, session_id);
 								}
 							}
 						}
@@ -2945,7 +2944,7 @@ namespace QuabeVex.OpenESQL
 							if (firstTime || nist)
 							{
 								statement.Close(errorHandler, session_id);
-								currentConnection.RemoveStatement(currentProg, currentObject, (short)usSection, errorHandler, session_id);
+								currentConnection.RemoveStatement(currentProg, currentObject, usSection, errorHandler, session_id);
 							}
 						}
 					}
@@ -2975,7 +2974,7 @@ namespace QuabeVex.OpenESQL
 						errorHandler.setSQLError(-19702, "IM001", "IDS_SQL_MSG_E702a");
 						break;
 					}
-					st = currentConnection.FindStatement(currentProg, currentObject, (short)usSection);
+					st = currentConnection.FindStatement(currentProg, currentObject, usSection);
 					if (st != null)
 					{
 						st.SetDynamicCursorOptions(SQLText, errorHandler);
@@ -2991,7 +2990,7 @@ namespace QuabeVex.OpenESQL
 						errorHandler.setSQLError(-19702, "IM001", "IDS_SQL_MSG_E702a");
 						break;
 					}
-					cursor = currentConnection.FindStatement(currentProg, currentObject, (short)usSection);
+					cursor = currentConnection.FindStatement(currentProg, currentObject, usSection);
 					if (cursor != null)
 					{
 						if (cursor.HasData())
@@ -3012,7 +3011,7 @@ namespace QuabeVex.OpenESQL
 					}
 					if (cursor == null)
 					{
-						cursor = currentConnection.CreateStatement(StatementType.staticCursor, SQLText, currentProg, currentObject, (short)usSection, StatementTimeout, 
+						cursor = currentConnection.CreateStatement(StatementType.staticCursor, SQLText, currentProg, currentObject, usSection, StatementTimeout, 
 																 SQLDAs[input_sqlda_id], errorHandler);
 						adotrace('1', "\t--PROG=" + currentProg , session_id);
 						if (ilObjectify)
@@ -3035,7 +3034,7 @@ namespace QuabeVex.OpenESQL
 							// The scan stops at the first match.
 							if (cursor.paramModes != null) {
 								for (int pp = 0; pp < cursor.paramModes.Length; pp++) {
-									char pm = (char)cursor.paramModes[pp];
+									char pm = cursor.paramModes[pp];
 									switch (pm) {
 										case 'B':
 										case 'O':
@@ -3050,7 +3049,7 @@ namespace QuabeVex.OpenESQL
 						{
 							// A failed OPEN removes the statement, so the next OPEN recreates it.
 							cursor.Close(errorHandler, session_id);
-							currentConnection.RemoveStatement(currentProg, currentObject, (short)usSection, errorHandler, session_id);
+							currentConnection.RemoveStatement(currentProg, currentObject, usSection, errorHandler, session_id);
 						}
 					}
 					break;
@@ -3064,10 +3063,10 @@ namespace QuabeVex.OpenESQL
 						errorHandler.setSQLError(-19702, "IM001", "IDS_SQL_MSG_E702a");
 						break;
 					}
-					cursor = currentConnection.FindStatement(currentProg, currentObject, (short)usSection);
+					cursor = currentConnection.FindStatement(currentProg, currentObject, usSection);
 					if (cursor == null)
 					{
-						cursor = currentConnection.CreateStatement(StatementType.dynamicSQL, SQLText, currentProg, currentObject, (short)usSection, StatementTimeout,
+						cursor = currentConnection.CreateStatement(StatementType.dynamicSQL, SQLText, currentProg, currentObject, usSection, StatementTimeout,
 																 SQLDAs[input_sqlda_id], errorHandler);
 					}
 					else
@@ -3146,7 +3145,7 @@ namespace QuabeVex.OpenESQL
 				errorHandler.setSQLError(-19702, "IM001", "IDS_SQL_MSG_E702a");
 				return;
 			}
-			Statement cursor = currentConnection.FindStatement(currentProg, currentObject, (short)usSection);
+			Statement cursor = currentConnection.FindStatement(currentProg, currentObject, usSection);
 			if (cursor == null)
 			{
 				errorHandler.setSQLError(-19514, "24000", "IDS_SQL_MSG_E514");
@@ -4492,8 +4491,7 @@ namespace QuabeVex.OpenESQL
 		//-----------------------------------
 		public String sqlgintp(short buffer_length, short line_width)
 		{
-			String text = errorHandler.SQLMessage;
-			return text;
+			return errorHandler.SQLMessage;
 		}
 
 		public int SQLCode
