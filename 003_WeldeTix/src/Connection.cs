@@ -1208,7 +1208,7 @@ namespace WeldeTix {
             Connection c = new Connection();
             c.IXLETEC = IXLETEC;
             c.dbConnection = conn;
-            c.connectionString = (string)conn.ConnectionString;
+            c.connectionString = conn.ConnectionString;
             // With esqlversion '3' or later, names are stored in upper case so that lookups ignore
             // case.
             if (IXLETEC.esqlversion >= '3') {
