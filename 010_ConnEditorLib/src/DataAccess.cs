@@ -1290,7 +1290,7 @@ namespace ConnEditorLib
                 foreach (var item in strKeys)
                 {
                     object[] oKey = new object[2];
-                    oKey[0] = (string)item;
+                    oKey[0] = item;
                     if (b[item] != null)
                     {
                         oKey[1] = b[item].ToString();
@@ -1305,7 +1305,7 @@ namespace ConnEditorLib
                                 {
                                     char[] delim2 = { '=' };
                                     string[] splits = kv.Split(delim2);
-                                    if (splits[0].ToLower() == ((string)item).ToLower())
+                                    if (splits[0].ToLower() == item.ToLower())
                                     {
                                         DBConnBuilder.Add(oKey[0].ToString(), oKey[1].ToString());
                                     }
