@@ -741,7 +741,7 @@ namespace CustomConnEditor
                     string cString = QuataZa.Crypto.Encrypt(ceData.GetConnectionString(entryDSN), encryption_key);   //always export as encrypted 
 
                     myObj[1] = cString;
-                    myObj[2] = ceData.GetProvider((string)entryDSN);
+                    myObj[2] = ceData.GetProvider(entryDSN);
                     myObj[3] = true;
                     t1.Rows.Add(myObj);
                 }
@@ -2242,7 +2242,7 @@ namespace CustomConnEditor
 									message += GetMessage("Lit0081") + ", ";
 								}
 
-								message += ceData3.GetProvider((string)DSN);
+								message += ceData3.GetProvider(DSN);
 							}
 						}
 					}
@@ -2269,7 +2269,7 @@ namespace CustomConnEditor
 								message1 += GetMessage("Lit0082") + ", ";
 							}
 
-							message1 += ceData4.GetProvider((string)DSN);
+							message1 += ceData4.GetProvider(DSN);
 						}
 
                         if (this.is64bitOS)
@@ -2296,7 +2296,7 @@ namespace CustomConnEditor
                                         message2 += GetMessage("Lit0081") + ", ";
                                     }
 
-                                    message2 += ceData5.GetProvider((string)DSN);
+                                    message2 += ceData5.GetProvider(DSN);
                                 }
                             }
                         }
@@ -2415,10 +2415,10 @@ namespace CustomConnEditor
 						myObj[0] = entryDSN;
 						// The entry is written encrypted and marked isEncrypted so that each
 						// importer, whatever its bitness or framework, decrypts it before storing.
-						string cString = QuataZa.Crypto.Encrypt(ceData.GetConnectionString((string)entryDSN), encryption_key);   //always export as encrypted 
+						string cString = QuataZa.Crypto.Encrypt(ceData.GetConnectionString(entryDSN), encryption_key);   //always export as encrypted 
 
 						myObj[1] = cString;
-						myObj[2] = ceData.GetProvider((string)entryDSN);
+						myObj[2] = ceData.GetProvider(entryDSN);
 						myObj[3] = true;
 						t1.Rows.Add(myObj);
 						t1.WriteXml(myData.exportFile, XmlWriteMode.WriteSchema);
@@ -2486,7 +2486,7 @@ namespace CustomConnEditor
 								}
 							}
 
-							if (CheckSpaceyName((string)myData.importFile) == true)
+							if (CheckSpaceyName(myData.importFile) == true)
 							{
 								sb.Append("\"");
 								sb.Append(myData.importFile);
@@ -2654,7 +2654,7 @@ namespace CustomConnEditor
 						}
 
 						sb = new System.Text.StringBuilder();
-						if (CheckSpaceyName((string)myData.importFile) == true)
+						if (CheckSpaceyName(myData.importFile) == true)
 						{
 							sb.Append("\"");
 							sb.Append(myData.importFile);
@@ -2792,7 +2792,7 @@ namespace CustomConnEditor
 								}
 
 								sb = new System.Text.StringBuilder();
-								if (CheckSpaceyName((string)myData.importFile) == true)
+								if (CheckSpaceyName(myData.importFile) == true)
 								{
 									sb.Append("\"");
 									sb.Append(myData.importFile);
@@ -3011,7 +3011,7 @@ namespace CustomConnEditor
 					}
 				}
 
-				if (CheckSpaceyName((string)myFileName) == true)
+				if (CheckSpaceyName(myFileName) == true)
 				{
 					myOtherBuilder.Append("\"");
 					myOtherBuilder.Append(myFileName);
@@ -3088,7 +3088,7 @@ namespace CustomConnEditor
 				}
 
 				myOtherBuilder = new System.Text.StringBuilder();
-				if (CheckSpaceyName((string)myFileName) == true)
+				if (CheckSpaceyName(myFileName) == true)
 				{
 					myOtherBuilder.Append("\"");
 					myOtherBuilder.Append(myFileName);
@@ -3156,7 +3156,7 @@ namespace CustomConnEditor
 					}
 
 					myOtherBuilder = new System.Text.StringBuilder();
-					if (CheckSpaceyName((string)myFileName) == true)
+					if (CheckSpaceyName(myFileName) == true)
 					{
 						myOtherBuilder.Append("\"");
 						myOtherBuilder.Append(myFileName);
@@ -3651,7 +3651,7 @@ namespace CustomConnEditor
                 pgConnectInfo.SelectedGridItem = myCollection[0];
 
                 //update provider version label
-                if (ceData.GetProvider((string)DSN).Length > 0)
+                if (ceData.GetProvider(DSN).Length > 0)
                 {
                     if (getVersionForProvider().Trim() != "")
                     {
