@@ -1181,7 +1181,7 @@ namespace QuabeVex.OpenESQL
 					
 				// Call type 30 is SQLA_CONNECT. The connection string can be read back into a host
 				// variable.
-				case 30:							//  Connection string
+				case SQLA_CONNECT:							//  Connection string
 					if(abortStatement)
 						return null;
 					if (currentConnection == null) {
@@ -1345,7 +1345,7 @@ namespace QuabeVex.OpenESQL
 					}
 					return null;
 				}
-				case 30:							//  CONNECT CONN USING :CONNECTION
+				case SQLA_CONNECT:							//  CONNECT CONN USING :CONNECTION
 					abortStatement = true;
 					errorHandler.setSQLError(-19423, "HY003","IDS_SQL_MSG_E423");
 					return null;
@@ -1405,7 +1405,7 @@ namespace QuabeVex.OpenESQL
 				case ADO_TYPE_GET_CONNECTION:		//  GET CONNECTION	connect::connections[1]
 				case ADO_TYPE_GET_CURSOR:			//  GET CURSOR	connect::statements[1]
 				case ADO_TYPE_GET_RUNTIME:			//  GET RUNTIME on ESQLADO	RuntimeHolder
-				case 30:							//  Connection string
+				case SQLA_CONNECT:							//  Connection string
 					abortStatement = true;
 					errorHandler.setSQLError(-19423, "HY003","IDS_SQL_MSG_E423");
 					return false;
@@ -1465,7 +1465,7 @@ namespace QuabeVex.OpenESQL
 				case ADO_TYPE_GET_CONNECTION:		//  GET CONNECTION	connect::connections[1]
 				case ADO_TYPE_GET_CURSOR:			//  GET CURSOR	connect::statements[1]
 				case ADO_TYPE_GET_RUNTIME:			//  GET RUNTIME on ESQLADO	RuntimeHolder
-				case 30:							//  Connection string
+				case SQLA_CONNECT:							//  Connection string
 					abortStatement = true;
 					errorHandler.setSQLError(-19423, "HY003","IDS_SQL_MSG_E423");
 					return 0;
@@ -1527,7 +1527,7 @@ namespace QuabeVex.OpenESQL
 				case ADO_TYPE_GET_CONNECTION:		//  GET CONNECTION	connect::connections[1]
 				case ADO_TYPE_GET_CURSOR:			//  GET CURSOR	connect::statements[1]
 				case ADO_TYPE_GET_RUNTIME:			//  GET RUNTIME on ESQLADO	RuntimeHolder
-				case 30:							//  Connection string
+				case SQLA_CONNECT:							//  Connection string
 					abortStatement = true;
 					errorHandler.setSQLError(-19423, "HY003","IDS_SQL_MSG_E423");
 					return 0;
@@ -1596,7 +1596,7 @@ namespace QuabeVex.OpenESQL
 				case ADO_TYPE_GET_CONNECTION:		//  GET CONNECTION	connect::connections[1]
 				case ADO_TYPE_GET_CURSOR:			//  GET CURSOR	connect::statements[1]
 				case ADO_TYPE_GET_RUNTIME:			//  GET RUNTIME on ESQLADO	RuntimeHolder
-				case 30:							//  Connection string
+				case SQLA_CONNECT:							//  Connection string
 					abortStatement = true;
 					errorHandler.setSQLError(-19423, "HY003","IDS_SQL_MSG_E423");
 					return 0;
@@ -1668,7 +1668,7 @@ namespace QuabeVex.OpenESQL
 				case ADO_TYPE_GET_CONNECTION:		//  GET CONNECTION	connect::connections[1]
 				case ADO_TYPE_GET_CURSOR:			//  GET CURSOR	connect::statements[1]
 				case ADO_TYPE_GET_RUNTIME:			//  GET RUNTIME on ESQLADO	RuntimeHolder
-				case 30:							//  Connection string
+				case SQLA_CONNECT:							//  Connection string
 					abortStatement = true;
 					errorHandler.setSQLError(-19423, "HY003","IDS_SQL_MSG_E423");
 					return 0;
@@ -1736,7 +1736,7 @@ namespace QuabeVex.OpenESQL
 				case ADO_TYPE_GET_CONNECTION:		//  GET CONNECTION	connect::connections[1]
 				case ADO_TYPE_GET_CURSOR:			//  GET CURSOR	connect::statements[1]
 				case ADO_TYPE_GET_RUNTIME:			//  GET RUNTIME on ESQLADO	RuntimeHolder
-				case 30:							//  Connection string
+				case SQLA_CONNECT:							//  Connection string
 					abortStatement = true;
 					errorHandler.setSQLError(-19423, "HY003","IDS_SQL_MSG_E423");
 					return (float)0.0;
@@ -1799,7 +1799,7 @@ namespace QuabeVex.OpenESQL
 				case ADO_TYPE_GET_CONNECTION:		//  GET CONNECTION	connect::connections[1]
 				case ADO_TYPE_GET_CURSOR:			//  GET CURSOR	connect::statements[1]
 				case ADO_TYPE_GET_RUNTIME:			//  GET RUNTIME on ESQLADO	RuntimeHolder
-				case 30:							//  Connection string
+				case SQLA_CONNECT:							//  Connection string
 					abortStatement = true;
 					errorHandler.setSQLError(-19423, "HY003","IDS_SQL_MSG_E423");
 					return 0.0;
@@ -1862,7 +1862,7 @@ namespace QuabeVex.OpenESQL
 				case ADO_TYPE_GET_CONNECTION:		//  GET CONNECTION	connect::connections[1]
 				case ADO_TYPE_GET_CURSOR:			//  GET CURSOR	connect::statements[1]
 				case ADO_TYPE_GET_RUNTIME:			//  GET RUNTIME on ESQLADO	RuntimeHolder
-				case 30:							//  Connection string
+				case SQLA_CONNECT:							//  Connection string
 					abortStatement = true;
 					errorHandler.setSQLError(-19423, "HY003","IDS_SQL_MSG_E423");
 					return 0;
@@ -1927,7 +1927,7 @@ namespace QuabeVex.OpenESQL
 				case ADO_TYPE_GET_CONNECTION:		//  GET CONNECTION	connect::connections[1]
 				case ADO_TYPE_GET_CURSOR:			//  GET CURSOR	connect::statements[1]
 				case ADO_TYPE_GET_RUNTIME:			//  GET RUNTIME on ESQLADO	RuntimeHolder
-				case 30:							//  Connection string
+				case SQLA_CONNECT:							//  Connection string
 					abortStatement = true;
 					errorHandler.setSQLError(-19423, "HY003","IDS_SQL_MSG_E423");
 					return ret;
