@@ -2761,7 +2761,7 @@ namespace WeldeTix
 
 
 			// The columns are copied only when the fetch did not set SQLCODE 100.
-			if (runtime && callingRTS.SQLCode != 100)
+			if (runtime && callingRTS.SQLCode != SQLCode_h.SQLNODATA)
 			{
 				DataRow dr =  drc.rows[drc.currentRow];
 

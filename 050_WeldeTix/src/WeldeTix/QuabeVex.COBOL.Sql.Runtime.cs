@@ -871,7 +871,7 @@ namespace WeldeTix
         {
             // SQLCODE 100 means no row was fetched, so the caller's variables are left as they
             // are.
-            if (SQLCode == 100)
+            if (SQLCode == SQLCode_h.SQLNODATA)
             {
                 return;
             }
@@ -944,7 +944,7 @@ namespace WeldeTix
         {
             // The out parameter must be assigned before any return.
             sqldata = null;
-            if (SQLCode == 100)
+            if (SQLCode == SQLCode_h.SQLNODATA)
             {
                 return;
             }
@@ -1044,7 +1044,7 @@ namespace WeldeTix
 			// The value returned when nothing is fetched is a single space; adoagetvstringdata
 			// returns "" in the same cases.
 			string rtn=" ";
-        	if (SQLCode == 100)
+        	if (SQLCode == SQLCode_h.SQLNODATA)
         	{
         		return rtn;
         	}
@@ -1097,7 +1097,7 @@ namespace WeldeTix
               )
         {
     		object rtn="";
-        	if (SQLCode == 100)
+        	if (SQLCode == SQLCode_h.SQLNODATA)
         	{
         		return rtn;
         	}
@@ -1163,7 +1163,7 @@ namespace WeldeTix
               )
         {
             Boolean rtn = false;
-            if (SQLCode == 100)
+            if (SQLCode == SQLCode_h.SQLNODATA)
             {
                 return rtn;
             }
@@ -1230,7 +1230,7 @@ namespace WeldeTix
               )
         {
             SByte rtn = 0;
-            if (SQLCode == 100)
+            if (SQLCode == SQLCode_h.SQLNODATA)
             {
                 return rtn;
             }
@@ -1295,7 +1295,7 @@ namespace WeldeTix
               )
         {
             byte[] ByteArrayVal = null;
-            if (SQLCode == 100)
+            if (SQLCode == SQLCode_h.SQLNODATA)
             {
                 return ByteArrayVal;
             }
@@ -1398,7 +1398,7 @@ namespace WeldeTix
               )
         {
             sbyte rtn = 0;
-            if (SQLCode == 100)
+            if (SQLCode == SQLCode_h.SQLNODATA)
             {
                 return rtn;
             }
@@ -1490,7 +1490,7 @@ namespace WeldeTix
               )
         {
             Int16 rtn = 0;
-            if (SQLCode == 100)
+            if (SQLCode == SQLCode_h.SQLNODATA)
             {
                 return rtn;
             }
@@ -1582,7 +1582,7 @@ namespace WeldeTix
               )
         {
             Int32 rtn = 0;
-            if (SQLCode == 100)
+            if (SQLCode == SQLCode_h.SQLNODATA)
             {
                 return rtn;
             }
@@ -1675,7 +1675,7 @@ namespace WeldeTix
               )
         {
             Int64 rtn = 0;
-            if (SQLCode == 100)
+            if (SQLCode == SQLCode_h.SQLNODATA)
             {
                 return rtn;
             }
@@ -1746,7 +1746,7 @@ namespace WeldeTix
             // correctVarIndex.
             Int16 temp_index = sqlvar_index;
             
-            if (SQLCode == 100)
+            if (SQLCode == SQLCode_h.SQLNODATA)
             {
                 return rtn;
             }

@@ -316,7 +316,7 @@ namespace WeldeTix
 
                     // On error or no-data, CurrentRow keeps the value set by the switch and no row
                     // count is set.
-                    if (errorHandler.SQLCode < 0 || errorHandler.SQLCode == 100)
+                    if (errorHandler.SQLCode < 0 || errorHandler.SQLCode == SQLCode_h.SQLNODATA)
                         return;
                     /*
                      * The buffer is refreshed so position at top of buffer

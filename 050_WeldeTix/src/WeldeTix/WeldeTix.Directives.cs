@@ -219,7 +219,7 @@ namespace WeldeTix
 			statement.Fetch(f, errorHandler, SQLText, da);
 			if (statement.concurrencyMode == StatementConcurrency.SQL_CONCUR_LOCK &&
 				optimizeAdoCursors == AdoCursorMode.OptimizedForceLock && statement.isHold &&
-				errorHandler.SQLCode >= 0 && errorHandler.SQLCode != 100)
+				errorHandler.SQLCode >= 0 && errorHandler.SQLCode != SQLCode_h.SQLNODATA)
 			{
 				statement.LockRow(errorHandler, SQLText);
 			}
@@ -231,7 +231,7 @@ namespace WeldeTix
 
 			this.statementForData = statement;
 
-			if (errorHandler.SQLCode >= 0 && errorHandler.SQLCode != 100)
+			if (errorHandler.SQLCode >= 0 && errorHandler.SQLCode != SQLCode_h.SQLNODATA)
 			{
 				int rowIdAdded = 0;
 				if (statement.rowIdAdded)

@@ -29,7 +29,7 @@ namespace WeldeTix
 			float value = (float)0;
 
 			// SQLCODE 100 means there is no row. The method returns 0 and leaves sqlind unchanged.
-			if (this.SQLCode == 100)
+			if (this.SQLCode == SQLCode_h.SQLNODATA)
 			{
 				return value;
 			}
@@ -107,7 +107,7 @@ namespace WeldeTix
 		{
 			double value = (double)0;
 
-			if (this.SQLCode == 100)
+			if (this.SQLCode == SQLCode_h.SQLNODATA)
 			{
 				return value;
 			}
@@ -202,7 +202,7 @@ namespace WeldeTix
 				return 0;
 			}
 
-			if (this.SQLCode == 100)
+			if (this.SQLCode == SQLCode_h.SQLNODATA)
 			{
 				return value;
 			}
@@ -255,7 +255,7 @@ namespace WeldeTix
 		{
 			decimal value = 0;
 
-			if (this.SQLCode == 100)
+			if (this.SQLCode == SQLCode_h.SQLNODATA)
 			{
 				return value;
 			}
@@ -396,7 +396,7 @@ namespace WeldeTix
 			// truncation or a failed conversion.
 			System.DateTime value = new System.DateTime(0);
 
-			if (this.SQLCode == 100)
+			if (this.SQLCode == SQLCode_h.SQLNODATA)
 			{
 				return value;
 			}
@@ -478,7 +478,7 @@ namespace WeldeTix
             // conversion.
             System.DateTimeOffset value = new System.DateTimeOffset();
 
-            if (this.SQLCode == 100)
+            if (this.SQLCode == SQLCode_h.SQLNODATA)
             {
                 return value;
             }
@@ -557,7 +557,7 @@ namespace WeldeTix
         {
             System.DateTimeOffset value = new System.DateTimeOffset();
 
-            if (this.SQLCode == 100)
+            if (this.SQLCode == SQLCode_h.SQLNODATA)
             {
                 return value;
             }
@@ -636,7 +636,7 @@ namespace WeldeTix
 			// A zero TimeSpan is returned on no row, null, truncation or a failed conversion.
 			System.TimeSpan value = new System.TimeSpan();
 
-			if (this.SQLCode == 100)
+			if (this.SQLCode == SQLCode_h.SQLNODATA)
 			{
 				return value;
 			}
@@ -714,7 +714,7 @@ namespace WeldeTix
 			// A space is returned on no row, null, truncation or a failed read.
 			char value = ' ';
 
-			if (this.SQLCode == 100)
+			if (this.SQLCode == SQLCode_h.SQLNODATA)
 			{
 				return value;
 			}

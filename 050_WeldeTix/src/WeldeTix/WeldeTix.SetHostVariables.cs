@@ -224,11 +224,11 @@ namespace WeldeTix
             if (stopped || abortStatement || xCallIterationCount < 2)
                 return SQLCode;
 
-            if (SQLCode < 0 || SQLCode == 100)
+            if (SQLCode < 0 || SQLCode == SQLCode_h.SQLNODATA)
                 statementForData = null;
 
             // supress all errors except "SQL - end of data" 
-            if (SQLCode == 100)
+            if (SQLCode == SQLCode_h.SQLNODATA)
                 return 100;
 
             // have to return 0 because after last good operation SQLCODE would kill the loop

@@ -241,7 +241,7 @@ namespace WeldeTix
                                      ref UInt16 spare)
         {
             // After end of data (100) or an error, the descriptor is left as it is.
-            if (SQLCode == 100 || SQLCode < 0)
+            if (SQLCode == SQLCode_h.SQLNODATA || SQLCode < 0)
                 return;
 
             Int16 sqld = getSQLD(sqlda);

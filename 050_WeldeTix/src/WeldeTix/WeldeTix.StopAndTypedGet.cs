@@ -237,7 +237,7 @@ namespace WeldeTix
             // End of data after rows were already returned is reported as success. This applies
             // when rows were processed on a later iteration, or always outside procob, but never
             // for the mainframe dialect. Code 101 is always cleared.
-            if ((SQLCode == 100 && SQLErrD3 > 0 && ((!procob || xCallIterationCount > 1) && (dialect != DIALECT.MAINFRAME))) ||
+            if ((SQLCode == SQLCode_h.SQLNODATA && SQLErrD3 > 0 && ((!procob || xCallIterationCount > 1) && (dialect != DIALECT.MAINFRAME))) ||
                 (SQLCode == 101))
             {
                 errorHandler.SQLCode = 0;
