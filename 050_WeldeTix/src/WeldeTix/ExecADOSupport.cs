@@ -1072,7 +1072,7 @@ namespace WeldeTix
 					// No changes are reported as SQLCODE 100 / SQLSTATE 02000 after the null
 					// result has already been stored in the host variable.
 					if (!ds.HasChanges())
-						callingRTS.errorHandler.setSQLError(100, "02000");
+						callingRTS.errorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
 				}
 				else
 				{
@@ -1083,7 +1083,7 @@ namespace WeldeTix
 						setOutputHostVar(0, tempDT, 0); 
 						// If there are no changes, we need to return SQL-no-data-found
 						if (tempDT == null || tempDT.Rows.Count == 0)
-							callingRTS.errorHandler.setSQLError(100, "02000");
+							callingRTS.errorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
 					}
 					else
 						setOutputHostVar(0, dt, 0);
@@ -2172,7 +2172,7 @@ namespace WeldeTix
 									// tempRows null.
 									if (drc.currentRow < 0 || drc.currentRow >= drc.rows.Length)
 									{
-										callingRTS.ErrorHandler.setSQLError(100, "02000");
+										callingRTS.ErrorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
 			                            return;
 									}
 
@@ -2184,7 +2184,7 @@ namespace WeldeTix
                     
 									if (drc2.currentRow < 0 || drc2.currentRow >= drc2.rows.Length)
 									{
-										callingRTS.ErrorHandler.setSQLError(100, "02000");
+										callingRTS.ErrorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
 										return;
 									}
 
@@ -2220,7 +2220,7 @@ namespace WeldeTix
 					// variables are left as they were.
 					if (arrayrow >= callingRTS.tempRows.Length)
 					{
-						callingRTS.ErrorHandler.setSQLError(100, "02000");
+						callingRTS.ErrorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
 			            return;
                     }
 
@@ -2230,7 +2230,7 @@ namespace WeldeTix
 				{
 					if (arrayrow >= dt.Rows.Count)
 					{
-						callingRTS.ErrorHandler.setSQLError(100, "02000");
+						callingRTS.ErrorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
 			            return;
                     }
 
@@ -2490,7 +2490,7 @@ namespace WeldeTix
 							// rows null, and FETCH then reports no data.
 							if (drc.currentRow < 0 || drc.currentRow >= drc.rows.Length)
 							{
-								callingRTS.ErrorHandler.setSQLError(100, "02000");
+								callingRTS.ErrorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
 							}
 							else
 								rows = drc.rows[drc.currentRow].GetChildRows(column, originalOrCurent);
@@ -2503,7 +2503,7 @@ namespace WeldeTix
 						{
 							if (drc.currentRow < 0 || drc.currentRow >= drc.rows.Length)
 							{
-								callingRTS.ErrorHandler.setSQLError(100, "02000");
+								callingRTS.ErrorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
 							}
 							else
 								rows = drc.rows[drc.currentRow].GetParentRows(column, originalOrCurent);
@@ -2621,7 +2621,7 @@ namespace WeldeTix
             {
                 if (drc.rows == null || drc.rows.Length == 0)
                 {
-					callingRTS.ErrorHandler.setSQLError(100, "02000");
+					callingRTS.ErrorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
                 }
                 else
                 {
@@ -2640,7 +2640,7 @@ namespace WeldeTix
                                     // so SAME and later updates through the cursor see no current
                                     // row.
                                     drc.currentRow = drc.rows.Length;
-									callingRTS.ErrorHandler.setSQLError(100, "02000");
+									callingRTS.ErrorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
                                 }
                                 break;
                     
@@ -2654,7 +2654,7 @@ namespace WeldeTix
                                 else
                                 {
                                     drc.currentRow = drc.rows.Length;
-									callingRTS.ErrorHandler.setSQLError(100, "02000");
+									callingRTS.ErrorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
                                 }
                                 break;
 
@@ -2668,7 +2668,7 @@ namespace WeldeTix
                                 else
                                 {
                                     drc.currentRow = drc.rows.Length;
-									callingRTS.ErrorHandler.setSQLError(100, "02000");
+									callingRTS.ErrorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
                                }
                                 break;
 
@@ -2682,7 +2682,7 @@ namespace WeldeTix
                                 else
                                 {
                                     drc.currentRow = -1;
-									callingRTS.ErrorHandler.setSQLError(100, "02000");
+									callingRTS.ErrorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
                                 }
                                 break;
 
@@ -2690,7 +2690,7 @@ namespace WeldeTix
  
                                 if(drc.currentRow < 0 || drc.currentRow >= drc.rows.Length)
                                 {
-									callingRTS.ErrorHandler.setSQLError(100, "02000");
+									callingRTS.ErrorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
                                 }
 
 								else
@@ -2707,7 +2707,7 @@ namespace WeldeTix
                                 else
                                 {
                                     drc.currentRow = drc.rows.Length;
-									callingRTS.ErrorHandler.setSQLError(100, "02000");
+									callingRTS.ErrorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
                                 }
                                 break;
 

@@ -578,7 +578,7 @@ namespace WeldeTix
                         // SQLSTATE 02000. The count of 0 is still stored.
                         if (NumRows == 0 && isInsertUpdateDelete)
                         {
-                            errorHandler.setSQLError(100, "02000");
+                            errorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
                         }
 
                         errorHandler.SetNumRows(NumRows);
@@ -725,7 +725,7 @@ namespace WeldeTix
                                 }
                                 else
                                 {
-                                    errorHandler.setSQLError(100, "02000");
+                                    errorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
                                 }
                             }
                             else
@@ -1108,7 +1108,7 @@ namespace WeldeTix
 
                         if (NumRows == 0 && isInsertUpdateDelete)
                         {
-                            errorHandler.setSQLError(100, "02000");
+                            errorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
                         }
                         errorHandler.SetNumRows(NumRows);
                         canPurge = true;

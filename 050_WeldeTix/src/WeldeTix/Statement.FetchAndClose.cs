@@ -394,10 +394,10 @@ namespace WeldeTix
                                         // A closed reader is reported as end of data (100, 02000),
                                         // not as an error.
                                         if (DataReader.IsClosed)
-                                            errorHandler.setSQLError(100, "02000");
+                                            errorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
                                         else if (!DataReader.Read())
                                         {
-                                            errorHandler.setSQLError(100, "02000");
+                                            errorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
                                         }
                                         else
                                             errorHandler.SetNumRows(1);
@@ -416,7 +416,7 @@ namespace WeldeTix
                                     if (StatementDataSet.Tables.Count < 1 ||
                                         StatementDataSet.Tables[0].Rows.Count == 0)
                                     {
-                                        errorHandler.setSQLError(100, "02000");
+                                        errorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
                                     }
                                     else
                                     {
@@ -552,7 +552,7 @@ namespace WeldeTix
                                                     else
                                                     {
                                                         CurrentRow = -1;
-                                                        errorHandler.setSQLError(100, "02000");
+                                                        errorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
                                                     }
                                                     break;
                                                 }
@@ -568,7 +568,7 @@ namespace WeldeTix
                                                     else
                                                     {
                                                         CurrentRow = StatementDataSet.Tables[0].Rows.Count;
-                                                        errorHandler.setSQLError(100, "02000");
+                                                        errorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
 
                                                     }
                                                     // rowsetStart moves only outside array-call
@@ -589,7 +589,7 @@ namespace WeldeTix
                                                     if (Rownum == 0 || (-Rownum > StatementDataSet.Tables[0].Rows.Count) || Rownum > StatementDataSet.Tables[0].Rows.Count)
                                                     {
                                                         CurrentRow = -1;
-                                                        errorHandler.setSQLError(100, "02000");
+                                                        errorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
                                                     }
                                                     else if (Rownum > 0 && Rownum <= StatementDataSet.Tables[0].Rows.Count)
                                                     {
@@ -624,7 +624,7 @@ namespace WeldeTix
                                                         else
                                                             CurrentRow = -1;
 
-                                                        errorHandler.setSQLError(100, "02000");
+                                                        errorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
                                                     }
                                                     if (IXLETEC.xCallIterationCount < 2)
                                                     {
@@ -686,13 +686,13 @@ namespace WeldeTix
                                 StatementDataSet.Tables.RemoveAt(0);
                                 CurrentRow = -1;
                                 if (StatementDataSet.Tables.Count == 0)
-                                    errorHandler.setSQLError(100, "02000");
+                                    errorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
                             }
                             else if (DataReader.IsClosed)
-                                errorHandler.setSQLError(100, "02000");
+                                errorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
                             else if (!DataReader.NextResult())
                             {
-                                errorHandler.setSQLError(100, "02000");
+                                errorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
                                 // The reader is closed once results run out, so later calls take
                                 // the IsClosed branch and report 100.
                                 DataReader.Close();

@@ -386,7 +386,7 @@ namespace WeldeTix
                     // An empty block reports SQLCODE 100 with the no-data SQLSTATE.
                     if (blockRow == 0)
                     {
-                        errorHandler.setSQLError(100, ConstantsClass.SQLSTATE_NODATA);
+                        errorHandler.setSQLError(SQLCode_h.SQLNODATA, ConstantsClass.SQLSTATE_NODATA);
                     }
                     else
                     {
@@ -432,7 +432,7 @@ namespace WeldeTix
             // without sending a command.
             if (pgFetchtype == "PRIOR" && pgBeforeStartAdj != 0 && blockFetchSize == 1)
             {
-                errorHandler.setSQLError(100, ConstantsClass.SQLSTATE_NODATA);
+                errorHandler.setSQLError(SQLCode_h.SQLNODATA, ConstantsClass.SQLSTATE_NODATA);
                 return;
             }
 
@@ -764,7 +764,7 @@ namespace WeldeTix
                         // treated as a switch from single-row to block fetching.
                         previousBlockFetchSize = 0;
                         blockFetchSize = 0;
-                        errorHandler.setSQLError(100, ConstantsClass.SQLSTATE_NODATA);
+                        errorHandler.setSQLError(SQLCode_h.SQLNODATA, ConstantsClass.SQLSTATE_NODATA);
                     }
                     else
                     {
