@@ -2,10 +2,10 @@
 # Starts a throw-away PostgreSQL on 127.0.0.1 for the connection-editor tests and makes
 # sure the ODBC driver is there. Safe to run more than once. Needs root (apt-get; the server
 # itself runs as the postgres user).
-#   PGPORT (default 5432), PGDATA_DIR (default /tmp/k13-pgdata)
+#   PGPORT (default 5432), PGDATA_DIR (default /tmp/tests-pgdata)
 set -e
 PGPORT=${PGPORT:-5432}
-PGDATA_DIR=${PGDATA_DIR:-/tmp/k13-pgdata}
+PGDATA_DIR=${PGDATA_DIR:-/tmp/tests-pgdata}
 if ! grep -q "PostgreSQL Unicode" /etc/odbcinst.ini 2>/dev/null || ! command -v psql >/dev/null; then
   apt-get update -qq
   DEBIAN_FRONTEND=noninteractive apt-get install -y -qq postgresql unixodbc odbc-postgresql
