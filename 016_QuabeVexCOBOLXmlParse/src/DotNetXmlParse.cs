@@ -41,8 +41,7 @@ private XmlParseSettings _parseSettings;
 /// </summary>
 static public bool Parse(string initialDocument, XmlParseResultDelegate eventHandler, XmlParseSettings parseSettings)  
 {
-    bool retVal = Parse(initialDocument, eventHandler, parseSettings, new XmlReaderSettings());
-    return retVal;
+    return Parse(initialDocument, eventHandler, parseSettings, new XmlReaderSettings());
 }
 
 /// <summary>
@@ -80,7 +79,7 @@ static private bool Parse(string initialDocument, XmlParseResultDelegate eventHa
     settings.IgnoreWhitespace = false;
     settings.DtdProcessing = DtdProcessing.Parse;
     // DTDs are parsed, but external entities and DTDs are resolved through EmptyXmlResolver.
-    settings.XmlResolver = (XmlResolver)new EmptyXmlResolver();
+    settings.XmlResolver = new EmptyXmlResolver();
     using (DotNetXmlParse xmlParse = new DotNetXmlParse(initialDocument, eventHandler, parseSettings, settings)) {
         retVal = xmlParse.Run();
     }

@@ -741,7 +741,7 @@ namespace CustomConnEditor
                     string cString = QuataZa.Crypto.Encrypt(ceData.GetConnectionString(entryDSN), encryption_key);   //always export as encrypted 
 
                     myObj[1] = cString;
-                    myObj[2] = ceData.GetProvider((string)entryDSN);
+                    myObj[2] = ceData.GetProvider(entryDSN);
                     myObj[3] = true;
                     t1.Rows.Add(myObj);
                 }
@@ -1469,7 +1469,7 @@ namespace CustomConnEditor
 			btnSave.Refresh();
 			btnTest.Refresh();
 			lblDSNs.Refresh();
-			label2.Refresh();
+			lblConnectionProperties.Refresh();
 			tstMainToolStrip.Refresh();
 			statusStrip1.Refresh();
 			pgConnectInfo.Refresh();
@@ -2242,7 +2242,7 @@ namespace CustomConnEditor
 									message += GetMessage("Lit0081") + ", ";
 								}
 
-								message += ceData3.GetProvider((string)DSN);
+								message += ceData3.GetProvider(DSN);
 							}
 						}
 					}
@@ -2269,7 +2269,7 @@ namespace CustomConnEditor
 								message1 += GetMessage("Lit0082") + ", ";
 							}
 
-							message1 += ceData4.GetProvider((string)DSN);
+							message1 += ceData4.GetProvider(DSN);
 						}
 
                         if (this.is64bitOS)
@@ -2296,7 +2296,7 @@ namespace CustomConnEditor
                                         message2 += GetMessage("Lit0081") + ", ";
                                     }
 
-                                    message2 += ceData5.GetProvider((string)DSN);
+                                    message2 += ceData5.GetProvider(DSN);
                                 }
                             }
                         }
@@ -2415,10 +2415,10 @@ namespace CustomConnEditor
 						myObj[0] = entryDSN;
 						// The entry is written encrypted and marked isEncrypted so that each
 						// importer, whatever its bitness or framework, decrypts it before storing.
-						string cString = QuataZa.Crypto.Encrypt(ceData.GetConnectionString((string)entryDSN), encryption_key);   //always export as encrypted 
+						string cString = QuataZa.Crypto.Encrypt(ceData.GetConnectionString(entryDSN), encryption_key);   //always export as encrypted 
 
 						myObj[1] = cString;
-						myObj[2] = ceData.GetProvider((string)entryDSN);
+						myObj[2] = ceData.GetProvider(entryDSN);
 						myObj[3] = true;
 						t1.Rows.Add(myObj);
 						t1.WriteXml(myData.exportFile, XmlWriteMode.WriteSchema);
@@ -2486,7 +2486,7 @@ namespace CustomConnEditor
 								}
 							}
 
-							if (CheckSpaceyName((string)myData.importFile) == true)
+							if (CheckSpaceyName(myData.importFile) == true)
 							{
 								sb.Append("\"");
 								sb.Append(myData.importFile);
@@ -2654,7 +2654,7 @@ namespace CustomConnEditor
 						}
 
 						sb = new System.Text.StringBuilder();
-						if (CheckSpaceyName((string)myData.importFile) == true)
+						if (CheckSpaceyName(myData.importFile) == true)
 						{
 							sb.Append("\"");
 							sb.Append(myData.importFile);
@@ -2792,7 +2792,7 @@ namespace CustomConnEditor
 								}
 
 								sb = new System.Text.StringBuilder();
-								if (CheckSpaceyName((string)myData.importFile) == true)
+								if (CheckSpaceyName(myData.importFile) == true)
 								{
 									sb.Append("\"");
 									sb.Append(myData.importFile);
@@ -3011,7 +3011,7 @@ namespace CustomConnEditor
 					}
 				}
 
-				if (CheckSpaceyName((string)myFileName) == true)
+				if (CheckSpaceyName(myFileName) == true)
 				{
 					myOtherBuilder.Append("\"");
 					myOtherBuilder.Append(myFileName);
@@ -3088,7 +3088,7 @@ namespace CustomConnEditor
 				}
 
 				myOtherBuilder = new System.Text.StringBuilder();
-				if (CheckSpaceyName((string)myFileName) == true)
+				if (CheckSpaceyName(myFileName) == true)
 				{
 					myOtherBuilder.Append("\"");
 					myOtherBuilder.Append(myFileName);
@@ -3156,7 +3156,7 @@ namespace CustomConnEditor
 					}
 
 					myOtherBuilder = new System.Text.StringBuilder();
-					if (CheckSpaceyName((string)myFileName) == true)
+					if (CheckSpaceyName(myFileName) == true)
 					{
 						myOtherBuilder.Append("\"");
 						myOtherBuilder.Append(myFileName);
@@ -3651,7 +3651,7 @@ namespace CustomConnEditor
                 pgConnectInfo.SelectedGridItem = myCollection[0];
 
                 //update provider version label
-                if (ceData.GetProvider((string)DSN).Length > 0)
+                if (ceData.GetProvider(DSN).Length > 0)
                 {
                     if (getVersionForProvider().Trim() != "")
                     {
@@ -4584,7 +4584,7 @@ namespace CustomConnEditor
         private System.Windows.Forms.Label lblModifyStatus;
         private System.Windows.Forms.PropertyGrid pgConnectInfo;
         private System.Windows.Forms.Button btnSave;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label lblConnectionProperties;
         private System.Windows.Forms.Button btnRemove;
         private System.Windows.Forms.Label lblDSNs;
         private System.Windows.Forms.ListBox lbDSN;
@@ -4627,7 +4627,7 @@ namespace CustomConnEditor
             this.lblModifyStatus = new System.Windows.Forms.Label();
             this.pgConnectInfo = new System.Windows.Forms.PropertyGrid();
             this.btnSave = new System.Windows.Forms.Button();
-            this.label2 = new System.Windows.Forms.Label();
+            this.lblConnectionProperties = new System.Windows.Forms.Label();
             this.btnRemove = new System.Windows.Forms.Button();
             this.lblDSNs = new System.Windows.Forms.Label();
             this.lbDSN = new System.Windows.Forms.ListBox();
@@ -4695,10 +4695,10 @@ namespace CustomConnEditor
             this.btnSave.UseVisualStyleBackColor = true;
             this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
             // 
-            // label2
+            // lblConnectionProperties
             // 
-            resources.ApplyResources(this.label2, "label2");
-            this.label2.Name = "label2";
+            resources.ApplyResources(this.lblConnectionProperties, "lblConnectionProperties");
+            this.lblConnectionProperties.Name = "lblConnectionProperties";
             // 
             // btnRemove
             // 
@@ -4963,7 +4963,7 @@ namespace CustomConnEditor
             this.Controls.Add(this.lblModifyStatus);
             this.Controls.Add(this.pgConnectInfo);
             this.Controls.Add(this.btnSave);
-            this.Controls.Add(this.label2);
+            this.Controls.Add(this.lblConnectionProperties);
             this.Controls.Add(this.btnRemove);
             this.Controls.Add(this.lblDSNs);
             this.Controls.Add(this.lbDSN);

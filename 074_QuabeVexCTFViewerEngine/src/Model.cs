@@ -1064,7 +1064,7 @@ namespace QuabeVex.CTF.Viewer.Engine
             mach = AddMachine(GetMachineName(traceEntry));
 
             // get process details
-            process = GetProcess((int)machineIndex);
+            process = GetProcess(machineIndex);
 
             lock (_threads)
             {
@@ -1101,7 +1101,7 @@ namespace QuabeVex.CTF.Viewer.Engine
             // Get remaining data bytes
             if (pos < recLen)
             {
-                int size = (int)((long)recLen - (long)pos);
+                int size = (int)(recLen - pos);
                 byte[] bytes = new byte[size];
                 System.Buffer.BlockCopy(buf, pos, bytes, 0, size);
                 traceEntry.SetTraceData(bytes);
@@ -1698,7 +1698,7 @@ namespace QuabeVex.CTF.Viewer.Engine
                             }
                             else
                             {
-                                maxIndex = (int)((long)topIndex - count);
+                                maxIndex = (int)(topIndex - count);
                             }
 
                             // Progress is done divided by done plus remaining. Example: forward
@@ -1846,12 +1846,12 @@ namespace QuabeVex.CTF.Viewer.Engine
                         // The text built here mirrors one view row: time, component, optional pid
                         // and app domain, pid, thread, event and data. The search term is then
                         // matched against it.
-                        if ((l_hdrFlags & 4) != 0)
+                        if ((l_hdrFlags & IBinfil.BINFILHDR_FLAGS_MULTIPROC) != 0)
                         {
                             l_sb.Append(GetProcessId(l_traceEntry));
                             l_sb.Append(' ');
                         }
-                        if ((l_hdrFlags & 8) != 0)
+                        if ((l_hdrFlags & IBinfil.BINFILHDR_FLAGS_APPDOMAINS) != 0)
                         {
                             l_sb.Append(GetAppDomain(l_traceEntry));
                             l_sb.Append(' ');
@@ -1965,7 +1965,7 @@ namespace QuabeVex.CTF.Viewer.Engine
             // Header flag 16 means each record is preceded by a machine index of one byte, or two
             // bytes when the top bit of the first byte is set. Example: bytes 0x81 0x05 give
             // machine (1 << 8) | 5 = 261.
-            if ((_hdr.GetFlags() & 16) != 0)
+            if ((_hdr.GetFlags() & IBinfil.BINFILHDR_FLAGS_MACHINEID_PREFIX) != 0)
             {
                 int trId = 0;
                 if (p_fstream.Read(buf, 0, 1) != 1)
@@ -1978,7 +1978,7 @@ namespace QuabeVex.CTF.Viewer.Engine
                     return re;
                 }
                 trId = buf[0] & 0x7f;
-                bnTemp = BigDecimal.Add(BigDecimal.LoadLong(seekpos), BigDecimal.LoadUInt((uint)1));
+                bnTemp = BigDecimal.Add(BigDecimal.LoadLong(seekpos), BigDecimal.LoadUInt(1));
                 seekpos = BigDecimal.GetLong(bnTemp, 18, 0);
                 if ((buf[0] & 128) != 0)
                 {
@@ -2400,8 +2400,7 @@ namespace QuabeVex.CTF.Viewer.Engine
         /// <returns> the event id for the specified trace event</returns> 
         public virtual String GetEvent(TraceEntry p_traceEntry)
         {
-            String re = p_traceEntry.GetEventId().ToString();
-            return re;
+            return p_traceEntry.GetEventId().ToString();
         }
 
         /// <summary>
@@ -2478,8 +2477,7 @@ namespace QuabeVex.CTF.Viewer.Engine
         /// <returns>the operating System of the trace file</returns> 
         public virtual String GetOperatingSystem()
         {
-            String re = _hdr.GetOperatingSystem();
-            return re;
+            return _hdr.GetOperatingSystem();
         }
 
         /// <summary>
@@ -2533,7 +2531,7 @@ namespace QuabeVex.CTF.Viewer.Engine
                     }
                     else
                     {
-                        runUnitId = (int)runUnitBytes[0];
+                        runUnitId = runUnitBytes[0];
                     }
                 }
                 else
@@ -2573,8 +2571,7 @@ namespace QuabeVex.CTF.Viewer.Engine
         /// <returns>the verbose trace data for the specified trace event</returns> 
         public virtual String GetTraceDataAnnotation(TraceEntry p_traceEntry)
         {
-            string annotation = GetTraceDataAnnotation(p_traceEntry, new StringBuilder(256), new FieldValue());
-            return annotation;
+            return GetTraceDataAnnotation(p_traceEntry, new StringBuilder(256), new FieldValue());
         }
 
         /// <summary>
@@ -2654,7 +2651,7 @@ namespace QuabeVex.CTF.Viewer.Engine
                             int i = 0;
                             int k = 0;
                             bool matchFlag = false;
-                            int num = 0;
+                            int fieldIndex = 0;
                             int type = 0;
                             int current = 0;
                             int param = 0;
@@ -2683,14 +2680,14 @@ namespace QuabeVex.CTF.Viewer.Engine
                                     str = descFmt.Substring(param + 1, i - param - 1);
                                     matchFlag = false;
                                     k = str.IndexOf('.');
-                                    if (k != -1 && Util.GetNumeric(str.Substring(0, k), out num) && num >= 0)
+                                    if (k != -1 && Util.GetNumeric(str.Substring(0, k), out fieldIndex) && fieldIndex >= 0)
                                     {
                                         str = str.Substring(k + 1);
-                                        if (num < fv.Count)
+                                        if (fieldIndex < fv.Count)
                                         {
                                             if (String.Compare(str, "description", true) == 0)
                                             {
-                                                arg = eventInfo.GetArgumentAnnotation(num);
+                                                arg = eventInfo.GetArgumentAnnotation(fieldIndex);
                                                 str = arg != null ? arg.GetArgumentAnnotation(fv) : null;
                                                 if (str != null)
                                                 {
@@ -2701,7 +2698,7 @@ namespace QuabeVex.CTF.Viewer.Engine
                                             else if (String.Compare(str, "data", true) == 0)
                                             {
                                                 matchFlag = true;
-                                                p_value = fv[num];
+                                                p_value = fv[fieldIndex];
                                                 fmtFieldTypemask = 16;
                                                 // 16 shifted right by 4 is 1. Fields of type 1 are
                                                 // shown in quotes, and an empty one shows as "".
@@ -2852,8 +2849,7 @@ namespace QuabeVex.CTF.Viewer.Engine
         /// <returns>the trace date of the process of the specified trace event</returns> 
         public virtual String GetTraceDate(TraceEntry p_traceEntry)
         {
-            String re = GetProcess(p_traceEntry).GetTraceDate();
-            return re;
+            return GetProcess(p_traceEntry).GetTraceDate();
         }
 
         /// <summary>
@@ -2901,14 +2897,12 @@ namespace QuabeVex.CTF.Viewer.Engine
         /// <returns>the trace time of the process of the specified trace event</returns> 
         public virtual String GetTraceTime(TraceEntry p_traceEntry)
         {
-            String re = GetProcess(p_traceEntry).GetTraceTime();
-            return re;
+            return GetProcess(p_traceEntry).GetTraceTime();
         }
 
         public virtual bool HasAppDomains()
         {
-            bool re = !((_hdr.GetFlags() & 8) == 0);
-            return re;
+            return !((_hdr.GetFlags() & IBinfil.BINFILHDR_FLAGS_APPDOMAINS) == 0);
         }
 
         /// <summary>
@@ -2918,8 +2912,7 @@ namespace QuabeVex.CTF.Viewer.Engine
         /// <returns> true if file has finished loading.</returns>
         public virtual bool IsLoadComplete()
         {
-            bool re = (_loadComplete);
-            return re;
+            return _loadComplete;
         }
 
         /// <summary>
@@ -2979,8 +2972,7 @@ namespace QuabeVex.CTF.Viewer.Engine
         /// <returns>the process for the specified trace event</returns> 
         public virtual ProcessInfo GetProcess(TraceEntry p_traceEntry)
         {
-            ProcessInfo processInfo = GetProcess((int)p_traceEntry.GetProcessIndex());
-            return processInfo;
+            return GetProcess(p_traceEntry.GetProcessIndex());
         }
 
         /// <summary>
@@ -3067,13 +3059,13 @@ namespace QuabeVex.CTF.Viewer.Engine
             int index;
             lock (_sortedMachines)
             {
-                int i = 0, num = 0;
+                int i = 0, rows = 0;
                 while (i < _sortedMachines.Count && _sortedMachines.Values[i] != p_machine)
                 {
-                    num += _sortedMachines.Values[i].NumVisibleChildren + 1;
+                    rows += _sortedMachines.Values[i].NumVisibleChildren + 1;
                     i++;
                 }
-                index = num;
+                index = rows;
             }
             return index;
         }
@@ -3082,8 +3074,7 @@ namespace QuabeVex.CTF.Viewer.Engine
         {
             get
             {
-                IList<MachineInfo> machs = _sortedMachines.Values;
-                return machs;
+                return _sortedMachines.Values;
             }
         }
 

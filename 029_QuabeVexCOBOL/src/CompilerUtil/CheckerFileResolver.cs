@@ -125,10 +125,9 @@ namespace QuabeVex.COBOL.CompilerUtil
             {
                 b = 1;
             }
-            byte b2 = b;
             // Both maps are expected to exist by the time a handle is removed; release builds skip
             // these checks and fall through to the null guards.
-            System.Diagnostics.Debug.Assert(b2 != 0);
+            System.Diagnostics.Debug.Assert(b != 0);
             if (_umResolvers == null)
             {
                 b = 0;
@@ -137,8 +136,7 @@ namespace QuabeVex.COBOL.CompilerUtil
             {
                 b = 1;
             }
-            byte b3 = b;
-            System.Diagnostics.Debug.Assert(b3 != 0);
+            System.Diagnostics.Debug.Assert(b != 0);
             if (_resolvers != null && _resolvers.ContainsKey((UInt64)handle))
             {
                 _resolvers.Remove((UInt64)handle);
@@ -176,24 +174,24 @@ namespace QuabeVex.COBOL.CompilerUtil
                     // When the resolver has no answer, only the bare file name is retried through
                     // CBL_LOCATE_FILE; a hit needs both a zero result and a nonzero existence
                     // flag.
-                    if (physicalName == (string)null)
+                    if (physicalName == null)
                     {
                         string lbrPath = null;
                         string name = System.IO.Path.GetFileName(item);
                         CblLocateFileExists flags = CblLocateFileExists.FileNotFound;
                         int result = CheckerFactory.CBL_LOCATE_FILE(name, out lbrPath, out flags);
-                        if (result == 0 && (int)flags != 0)
+                        if (result == 0 && flags != 0)
                         {
                             physicalName = lbrPath;
                         }
                     }
-                    if (physicalName != (string)null)
+                    if (physicalName != null)
                     {
                         // The path is marshalled as ANSI and truncated to buflen by STRCPY; the
                         // temporary copy is freed straight after.
-                        IntPtr intPtr = Marshal.StringToHGlobalAnsi(physicalName);
-                        CheckerFactory.STRCPY((sbyte*)intPtr.ToPointer(), (UInt64)buflen, dest);
-                        Marshal.FreeHGlobal(intPtr);
+                        IntPtr ansiName = Marshal.StringToHGlobalAnsi(physicalName);
+                        CheckerFactory.STRCPY((sbyte*)ansiName.ToPointer(), (UInt64)buflen, dest);
+                        Marshal.FreeHGlobal(ansiName);
                         return 3u;
                     }
                 }

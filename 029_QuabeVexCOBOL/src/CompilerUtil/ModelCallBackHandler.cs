@@ -60,8 +60,7 @@ namespace QuabeVex.COBOL.CompilerUtil
             {
                 b = 1;
             }
-            byte b2 = b;
-            Debug.Assert(b2 != 0);
+            Debug.Assert(b != 0);
             _dataCache = null;
         }
 
@@ -71,9 +70,9 @@ namespace QuabeVex.COBOL.CompilerUtil
         /// </summary>
         public unsafe void ModelAppendChunk(sbyte* xmlChunk, Int32 length)
         {
-            byte[] array = new byte[length];
-            Marshal.Copy((IntPtr)((void*)xmlChunk), array, 0, length);
-            _dataCache.AppendChunk(array);
+            byte[] chunkBytes = new byte[length];
+            Marshal.Copy((IntPtr)((void*)xmlChunk), chunkBytes, 0, length);
+            _dataCache.AppendChunk(chunkBytes);
             GC.KeepAlive(this);
         }
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

@@ -63,7 +63,7 @@ namespace WeldeTix
             // This snapshot is taken before this call's fetch options are decoded. The tests below
             // compare it with blockFetchSize to detect a move between single-row and block
             // fetching.
-            previousBlockFetchSize = (int)blockFetchSize;
+            previousBlockFetchSize = blockFetchSize;
 
             /*
                 * ROWSET CURSORS:
@@ -316,7 +316,7 @@ namespace WeldeTix
 
                     // On error or no-data, CurrentRow keeps the value set by the switch and no row
                     // count is set.
-                    if (errorHandler.SQLCode < 0 || errorHandler.SQLCode == 100)
+                    if (errorHandler.SQLCode < 0 || errorHandler.SQLCode == SQLCode_h.SQLNODATA)
                         return;
                     /*
                      * The buffer is refreshed so position at top of buffer
@@ -394,10 +394,10 @@ namespace WeldeTix
                                         // A closed reader is reported as end of data (100, 02000),
                                         // not as an error.
                                         if (DataReader.IsClosed)
-                                            errorHandler.setSQLError(100, "02000");
+                                            errorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
                                         else if (!DataReader.Read())
                                         {
-                                            errorHandler.setSQLError(100, "02000");
+                                            errorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
                                         }
                                         else
                                             errorHandler.SetNumRows(1);
@@ -416,7 +416,7 @@ namespace WeldeTix
                                     if (StatementDataSet.Tables.Count < 1 ||
                                         StatementDataSet.Tables[0].Rows.Count == 0)
                                     {
-                                        errorHandler.setSQLError(100, "02000");
+                                        errorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
                                     }
                                     else
                                     {
@@ -524,7 +524,7 @@ namespace WeldeTix
                                             // CurrentRow 90.
                                             case FetchType.SQL_FETCH_LAST:
                                                 {
-                                                    CurrentRow = StatementDataSet.Tables[0].Rows.Count - (int)blockFetchSize;
+                                                    CurrentRow = StatementDataSet.Tables[0].Rows.Count - blockFetchSize;
                                                     if (CurrentRow < 0)
                                                         CurrentRow = 0;
                                                     rowsetStart = CurrentRow;
@@ -541,7 +541,7 @@ namespace WeldeTix
                                                     // and 100 is reported.
                                                     if (rowsetStart > 0)
                                                     {
-                                                        CurrentRow = rowsetStart - (int)blockFetchSize;
+                                                        CurrentRow = rowsetStart - blockFetchSize;
                                                         if (CurrentRow < 0)
                                                         {
                                                             CurrentRow = 0;
@@ -552,7 +552,7 @@ namespace WeldeTix
                                                     else
                                                     {
                                                         CurrentRow = -1;
-                                                        errorHandler.setSQLError(100, "02000");
+                                                        errorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
                                                     }
                                                     break;
                                                 }
@@ -568,7 +568,7 @@ namespace WeldeTix
                                                     else
                                                     {
                                                         CurrentRow = StatementDataSet.Tables[0].Rows.Count;
-                                                        errorHandler.setSQLError(100, "02000");
+                                                        errorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
 
                                                     }
                                                     // rowsetStart moves only outside array-call
@@ -589,7 +589,7 @@ namespace WeldeTix
                                                     if (Rownum == 0 || (-Rownum > StatementDataSet.Tables[0].Rows.Count) || Rownum > StatementDataSet.Tables[0].Rows.Count)
                                                     {
                                                         CurrentRow = -1;
-                                                        errorHandler.setSQLError(100, "02000");
+                                                        errorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
                                                     }
                                                     else if (Rownum > 0 && Rownum <= StatementDataSet.Tables[0].Rows.Count)
                                                     {
@@ -624,7 +624,7 @@ namespace WeldeTix
                                                         else
                                                             CurrentRow = -1;
 
-                                                        errorHandler.setSQLError(100, "02000");
+                                                        errorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
                                                     }
                                                     if (IXLETEC.xCallIterationCount < 2)
                                                     {
@@ -643,7 +643,7 @@ namespace WeldeTix
                     }
                     // openRowCount grows only on the self-buffered path; Close folds it into the
                     // row-count statistics.
-                    openRowCount = openRowCount + (int)errorHandler.SQLErrD3;
+                    openRowCount = openRowCount + errorHandler.SQLErrD3;
                 }
                 catch (Exception ex)
                 {
@@ -686,13 +686,13 @@ namespace WeldeTix
                                 StatementDataSet.Tables.RemoveAt(0);
                                 CurrentRow = -1;
                                 if (StatementDataSet.Tables.Count == 0)
-                                    errorHandler.setSQLError(100, "02000");
+                                    errorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
                             }
                             else if (DataReader.IsClosed)
-                                errorHandler.setSQLError(100, "02000");
+                                errorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
                             else if (!DataReader.NextResult())
                             {
-                                errorHandler.setSQLError(100, "02000");
+                                errorHandler.setSQLError(SQLCode_h.SQLNODATA, "02000");
                                 // The reader is closed once results run out, so later calls take
                                 // the IsClosed branch and report 100.
                                 DataReader.Close();
@@ -1295,7 +1295,7 @@ namespace WeldeTix
                 }
             }
             // Only the procedure-call, dynamic SQL and PL/SQL reader branch reaches this point.
-            return (Int16)retcode;
+            return retcode;
         }
 
         /// <summary>
