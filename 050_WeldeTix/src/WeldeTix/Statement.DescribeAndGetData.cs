@@ -243,7 +243,7 @@ namespace WeldeTix
         /// <returns></returns>
         public object GetStringData(short sqlvar_index, int sqllen, bool formatDates, bool allowBinary)
         {
-            object obj = null;
+            object value = null;
             bool forceString = false, hasTimePart = false;
             // badData is reset on every call, so it reflects only this fetch. Callers must read it
             // before the next Get call.
@@ -261,21 +261,21 @@ namespace WeldeTix
                     }
 
                     if (StatementDataSet == null)
-                        obj = DataReader.GetValue(sqlvar_index);
+                        value = DataReader.GetValue(sqlvar_index);
                     else
-                        obj = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
+                        value = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
                     break;
                 case StatementType.dynamicQuery:
                 case StatementType.staticQuery:
                 case StatementType.plsql:
                     if (DataReader != null)
-                        obj = DataReader[sqlvar_index];
+                        value = DataReader[sqlvar_index];
                     else
                     {
                         // With no reader and no parameters, there is nothing to return, so null is
                         // passed back to the caller.
                         if (cmd.Parameters.Count > 0)
-                            obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                            value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                         else
                             return null;
                     }
@@ -285,8 +285,8 @@ namespace WeldeTix
                     {
                         if (cmd.Parameters.Count > 0)
                         {
-                            obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
-                            if (obj is DateTime)
+                            value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                            if (value is DateTime)
                             {
                                 // A DateTime from a returning parameter is forced to string so it
                                 // takes the sqllen-driven date and timestamp formatting below.
@@ -318,15 +318,15 @@ namespace WeldeTix
                                             // by reflection and rendered with its own ToString.
                                             if (sqllen >= 19 && connection.dateFormat != null)
                                             {
-                                                obj = ((DateTime)DataReader.GetValue(sqlvar_index)).ToString(connection.dateFormat);
+                                                value = ((DateTime)DataReader.GetValue(sqlvar_index)).ToString(connection.dateFormat);
                                             }
                                             else if (sqllen < 19 && sqllen >= 9 && connection.dateFormat != null)
                                             {
-                                                obj = ((DateTime)DataReader.GetValue(sqlvar_index)).ToString(connection.dateFormat);
+                                                value = ((DateTime)DataReader.GetValue(sqlvar_index)).ToString(connection.dateFormat);
                                             }
                                             else if (sqllen <= 8 && connection.timeFormat != null)
                                             {
-                                                obj = ((DateTime)DataReader.GetValue(sqlvar_index)).ToString(connection.timeFormat);
+                                                value = ((DateTime)DataReader.GetValue(sqlvar_index)).ToString(connection.timeFormat);
                                             }
                                             else
                                             {
@@ -334,7 +334,7 @@ namespace WeldeTix
                                                 // provider assembly is not referenced at build time.
                                                 // The method name must exist on the reader's
                                                 // concrete type, or InvokeMember throws.
-                                                obj = DataReader.GetType().InvokeMember("GetOracleDate",
+                                                value = DataReader.GetType().InvokeMember("GetOracleDate",
                                                                                         BindingFlags.InvokeMethod, null,
                                                                                         DataReader,
                                                                                         new object[] { sqlvar_index });
@@ -344,19 +344,19 @@ namespace WeldeTix
                                         case "TIMESTAMP":
                                             if (sqllen >= 19 && connection.tsFormat != null)
                                             {
-                                                obj = ((DateTime)DataReader.GetValue(sqlvar_index)).ToString(connection.tsFormat);
+                                                value = ((DateTime)DataReader.GetValue(sqlvar_index)).ToString(connection.tsFormat);
                                             }
                                             else if (sqllen < 19 && sqllen >= 9 && connection.dateFormat != null)
                                             {
-                                                obj = ((DateTime)DataReader.GetValue(sqlvar_index)).ToString(connection.dateFormat);
+                                                value = ((DateTime)DataReader.GetValue(sqlvar_index)).ToString(connection.dateFormat);
                                             }
                                             else if (sqllen <= 8 && connection.timeFormat != null)
                                             {
-                                                obj = ((DateTime)DataReader.GetValue(sqlvar_index)).ToString(connection.timeFormat);
+                                                value = ((DateTime)DataReader.GetValue(sqlvar_index)).ToString(connection.timeFormat);
                                             }
                                             else
                                             {
-                                                obj = DataReader.GetType().InvokeMember("GetOracleTimeStamp",
+                                                value = DataReader.GetType().InvokeMember("GetOracleTimeStamp",
                                                                                         BindingFlags.InvokeMethod, null,
                                                                                         DataReader,
                                                                                         new object[] { sqlvar_index });
@@ -367,11 +367,11 @@ namespace WeldeTix
                                             forceString = true;
                                             if (connection.tsFormat != null)
                                             {
-                                                obj = ((DateTime)DataReader.GetValue(sqlvar_index)).ToString(connection.tsFormat);
+                                                value = ((DateTime)DataReader.GetValue(sqlvar_index)).ToString(connection.tsFormat);
                                             }
                                             else
                                             {
-                                                obj = DataReader.GetType().InvokeMember("GetOracleTimeStampLTZ",
+                                                value = DataReader.GetType().InvokeMember("GetOracleTimeStampLTZ",
                                                                                         BindingFlags.InvokeMethod, null,
                                                                                         DataReader,
                                                                                         new object[] { sqlvar_index });
@@ -381,7 +381,7 @@ namespace WeldeTix
                                             forceString = true;
                                             if (connection.tszFormat != null)
                                             {
-                                                obj = DataReader.GetType().InvokeMember("GetOracleTimeStampTZ",
+                                                value = DataReader.GetType().InvokeMember("GetOracleTimeStampTZ",
                                                                                         BindingFlags.InvokeMethod, null,
                                                                                         DataReader,
                                                                                         new object[] { sqlvar_index });
@@ -390,32 +390,32 @@ namespace WeldeTix
                                                 // string, so that tszFormat can apply. The TimeZone
                                                 // text, less any leading '+', must parse as a
                                                 // TimeSpan, such as "+05:30".
-                                                DateTime dt = (DateTime)obj.GetType().GetProperty("Value").GetValue(obj, null);
-                                                TimeSpan ts = TimeSpan.Parse(((string)obj.GetType().GetProperty("TimeZone").GetValue(obj, null)).TrimStart('+'));
+                                                DateTime dt = (DateTime)value.GetType().GetProperty("Value").GetValue(value, null);
+                                                TimeSpan ts = TimeSpan.Parse(((string)value.GetType().GetProperty("TimeZone").GetValue(value, null)).TrimStart('+'));
                                                 DateTimeOffset dto = new DateTimeOffset(dt, ts);
-                                                obj = dto.ToString(connection.tszFormat);
+                                                value = dto.ToString(connection.tszFormat);
                                             }
                                             else
                                             {
-                                                obj = DataReader.GetType().InvokeMember("GetOracleTimeStampTZ",
+                                                value = DataReader.GetType().InvokeMember("GetOracleTimeStampTZ",
                                                                                         BindingFlags.InvokeMethod, null,
                                                                                         DataReader,
                                                                                         new object[] { sqlvar_index });
                                             }
                                             break;
                                         default:
-                                            obj = DataReader.GetValue(sqlvar_index);
+                                            value = DataReader.GetValue(sqlvar_index);
                                             break;
                                     }
                                 }
                                 else
                                 {
-                                    obj = DataReader.GetValue(sqlvar_index);
+                                    value = DataReader.GetValue(sqlvar_index);
                                 }
                             }
                             else
                             {
-                                obj = DataReader.GetValue(sqlvar_index);
+                                value = DataReader.GetValue(sqlvar_index);
                                 // A DATE column read through a non-Oracle reader sets hasTimePart,
                                 // which sends the value down the date-only branch below whatever
                                 // its sqllen.
@@ -431,7 +431,7 @@ namespace WeldeTix
                         }
                         else
                         {
-                            obj = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
+                            value = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
                             // cntx is not read anywhere in this method.
                             var cntx = connection.dbConnection.GetType().Assembly;
                             if (connection.oraclePrefix.Length == 0)
@@ -456,15 +456,15 @@ namespace WeldeTix
                                                 // In this branch the cell holds a provider Oracle
                                                 // type, and its DateTime is read through the Value
                                                 // property by reflection.
-                                                obj = ((DateTime)obj.GetType().GetProperty("Value").GetValue(obj, null)).ToString(connection.dateFormat);
+                                                value = ((DateTime)value.GetType().GetProperty("Value").GetValue(value, null)).ToString(connection.dateFormat);
                                             }
                                             else if (sqllen < 19 && sqllen >= 9 && connection.dateFormat != null)
                                             {
-                                                obj = ((DateTime)obj.GetType().GetProperty("Value").GetValue(obj, null)).ToString(connection.dateFormat);
+                                                value = ((DateTime)value.GetType().GetProperty("Value").GetValue(value, null)).ToString(connection.dateFormat);
                                             }
                                             else if (sqllen <= 8 && connection.timeFormat != null)
                                             {
-                                                obj = ((DateTime)obj.GetType().GetProperty("Value").GetValue(obj, null)).ToString(connection.timeFormat);
+                                                value = ((DateTime)value.GetType().GetProperty("Value").GetValue(value, null)).ToString(connection.timeFormat);
                                             }
                                         }
                                         break;
@@ -475,15 +475,15 @@ namespace WeldeTix
                                         {
                                             if (sqllen >= 19 && connection.tsFormat != null)
                                             {
-                                                obj = ((DateTime)obj.GetType().GetProperty("Value").GetValue(obj, null)).ToString(connection.tsFormat);
+                                                value = ((DateTime)value.GetType().GetProperty("Value").GetValue(value, null)).ToString(connection.tsFormat);
                                             }
                                             else if (sqllen < 19 && sqllen >= 9 && connection.dateFormat != null)
                                             {
-                                                obj = ((DateTime)obj.GetType().GetProperty("Value").GetValue(obj, null)).ToString(connection.dateFormat);
+                                                value = ((DateTime)value.GetType().GetProperty("Value").GetValue(value, null)).ToString(connection.dateFormat);
                                             }
                                             else if (sqllen <= 8 && connection.timeFormat != null)
                                             {
-                                                obj = ((DateTime)obj.GetType().GetProperty("Value").GetValue(obj, null)).ToString(connection.timeFormat);
+                                                value = ((DateTime)value.GetType().GetProperty("Value").GetValue(value, null)).ToString(connection.timeFormat);
                                             }
                                         }
                                         break;
@@ -491,10 +491,10 @@ namespace WeldeTix
                                         forceString = true;
                                         if (IXLETEC.procob && IXLETEC.FormatDate == '5' && connection.tszFormat != null)
                                         {
-                                            DateTime dt = (DateTime)obj.GetType().GetProperty("Value").GetValue(obj, null);
-                                            TimeSpan ts = TimeSpan.Parse(((string)obj.GetType().GetProperty("TimeZone").GetValue(obj, null)).TrimStart('+'));
+                                            DateTime dt = (DateTime)value.GetType().GetProperty("Value").GetValue(value, null);
+                                            TimeSpan ts = TimeSpan.Parse(((string)value.GetType().GetProperty("TimeZone").GetValue(value, null)).TrimStart('+'));
                                             DateTimeOffset dto = new DateTimeOffset(dt, ts);
-                                            obj = dto.ToString(connection.tszFormat);
+                                            value = dto.ToString(connection.tszFormat);
 
                                         }
                                         break;
@@ -507,26 +507,26 @@ namespace WeldeTix
             }
             // Binary values are returned unchanged. They are flagged as bad data only when the
             // caller cannot accept binary.
-            if (obj is byte[])
+            if (value is byte[])
             {
                 if (allowBinary == false)
                     badData = true;
-                return obj;
+                return value;
             }
             // Values already formatted for Pro*COBOL under style '5' are cut to the host length.
             // For example, a 26-character timestamp placed in a 19-byte field keeps its first 19
             // characters.
             if (forceString && IXLETEC.procob && IXLETEC.FormatDate == '5')
             {
-                string tempStr = obj.ToString();
+                string tempStr = value.ToString();
                 if (tempStr.Length > sqllen)
                     tempStr = tempStr.Substring(0, sqllen);
-                obj = tempStr;
-                return obj;
+                value = tempStr;
+                return value;
             }
-            if (obj is DateTime)
+            if (value is DateTime)
             {
-                DateTime dt = (DateTime)obj;
+                DateTime dt = (DateTime)value;
                 // The branch order matters. Timestamp output is tried first, then date output
                 // (sqllen 10 or a DATE column), then time output (sqllen 8). A DateTime that
                 // matches none of them falls through to plain ToString at the end.
@@ -597,11 +597,11 @@ namespace WeldeTix
                             if (forceString)
                             {
                                 if (connection.dateFormat != null)
-                                    obj = ((DateTime)obj).ToString(connection.dateFormat);
+                                    value = ((DateTime)value).ToString(connection.dateFormat);
                                 else
-                                    obj = Activator.CreateInstance(connection.dbConnection.GetType().Assembly.GetType(connection.oraclePrefix + "Types.OracleDate"), obj);
+                                    value = Activator.CreateInstance(connection.dbConnection.GetType().Assembly.GetType(connection.oraclePrefix + "Types.OracleDate"), value);
                             }
-                            return obj.ToString();
+                            return value.ToString();
 
                     }
                 }
@@ -631,9 +631,9 @@ namespace WeldeTix
                     }
                 }
             }
-            if (obj is TimeSpan)
+            if (value is TimeSpan)
             {
-                TimeSpan ts = (TimeSpan)obj;
+                TimeSpan ts = (TimeSpan)value;
                 if (sqllen == 8)
                 {
                     string timestr = ts.ToString();
@@ -664,18 +664,18 @@ namespace WeldeTix
                     }
                 }
             }
-            if (obj is DateTimeOffset)
+            if (value is DateTimeOffset)
             {
-                DateTimeOffset dto = (DateTimeOffset)obj;
+                DateTimeOffset dto = (DateTimeOffset)value;
                 // DateTimeOffset is always rendered with seven fraction digits, a literal "00 "
                 // and the offset, whatever the value of sqllen.
                 return dto.ToString("yyyy'-'MM'-'dd'" + IXLETEC.tstampsep + "'HH':'mm':'ss'.'fffffff'00 'K");
             }
             // Strings and nulls are returned as they are, so a database null reaches the caller as
             // null rather than as empty text.
-            if (obj is string || obj == null)
-                return obj;
-            return obj.ToString();
+            if (value is string || value == null)
+                return value;
+            return value.ToString();
         }
 
         /// <summary>
@@ -726,46 +726,46 @@ namespace WeldeTix
         /// <returns></returns>
         public bool GetBoolean(short sqlvar_index)
         {
-            object obj;
+            object value;
             switch (statType)
             {
                 case StatementType.staticProcedureCursor:
                     if (IXLETEC.lastCall == 26)
-                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                        value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     else
                     {
                         if (StatementDataSet == null)
-                            obj = DataReader.GetValue(sqlvar_index);
+                            value = DataReader.GetValue(sqlvar_index);
                         else
-                            obj = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
+                            value = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
                     }
                     break;
                 case StatementType.dynamicQuery:
                 case StatementType.staticQuery:
                 case StatementType.plsql:
                     if (IXLETEC.dialect == DIALECT.MAINFRAME && isSingleton == true && DataReader != null)
-                        obj = DataReader[sqlvar_index];
+                        value = DataReader[sqlvar_index];
                     else
-                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                        value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     break;
                 default:
                     if (isOracleReturning)
-                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                        value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     else
                     {
                         if (StatementDataSet == null)
-                            obj = DataReader.GetValue(sqlvar_index);
+                            value = DataReader.GetValue(sqlvar_index);
                         else
-                            obj = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
+                            value = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
 
                     }
                     break;
             }
-            if (obj is bool)
-                return (bool)obj;
+            if (value is bool)
+                return (bool)value;
             // Values that are not bool must be the text "True" or "False", in any letter case. Any
             // other value, or a DBNull, throws.
-            return bool.Parse(obj.ToString());
+            return bool.Parse(value.ToString());
         }
 
         /// <summary>
@@ -775,56 +775,56 @@ namespace WeldeTix
         /// <returns></returns>
         public sbyte GetTiny(short sqlvar_index)
         {
-            object obj;
+            object value;
             switch (statType)
             {
                 case StatementType.staticProcedureCursor:
                     if (IXLETEC.lastCall == 26)
-                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                        value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     else
                     {
                         if (StatementDataSet == null)
-                            obj = DataReader.GetValue(sqlvar_index);
+                            value = DataReader.GetValue(sqlvar_index);
                         else
-                            obj = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
+                            value = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
                     }
                     break;
                 case StatementType.dynamicQuery:
                 case StatementType.staticQuery:
                 case StatementType.plsql:
                     if (IXLETEC.dialect == DIALECT.MAINFRAME && isSingleton == true && DataReader != null)
-                        obj = DataReader[sqlvar_index];
+                        value = DataReader[sqlvar_index];
                     else
-                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                        value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     break;
                 default:
                     if (isOracleReturning)
-                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                        value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     else
                     {
                         if (StatementDataSet == null)
-                            obj = DataReader.GetValue(sqlvar_index);
+                            value = DataReader.GetValue(sqlvar_index);
                         else
-                            obj = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
+                            value = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
                     }
                     break;
             }
-            if (obj is sbyte)
+            if (value is sbyte)
             {
-                return (sbyte)obj;
+                return (sbyte)value;
             }
-            if (obj is byte)
+            if (value is byte)
             {
-                byte u = (byte)obj;
+                byte u = (byte)value;
                 // Bytes are reinterpreted as two's complement. For example, 200 becomes 200 - 256
                 // = -56.
                 return (sbyte)((u < 128) ? u : (u - 256));
             }
-            if (obj is bool)
-                return Convert.ToSByte((bool)obj);
+            if (value is bool)
+                return Convert.ToSByte((bool)value);
             // Text outside -128 to 127 throws an OverflowException. badData is not used by this
             // method.
-            return sbyte.Parse(obj.ToString());
+            return sbyte.Parse(value.ToString());
         }
 
         /// <summary>
@@ -835,31 +835,31 @@ namespace WeldeTix
         public short GetSmall(short sqlvar_index)
         {
             badData = false;
-            object obj;
+            object value;
             switch (statType)
             {
                 case StatementType.staticProcedureCursor:
                     if (IXLETEC.lastCall == 26)
-                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                        value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     else
                     {
                         if (StatementDataSet == null)
-                            obj = DataReader.GetValue(sqlvar_index);
+                            value = DataReader.GetValue(sqlvar_index);
                         else
-                            obj = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
+                            value = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
                     }
                     break;
                 case StatementType.dynamicQuery:
                 case StatementType.staticQuery:
                 case StatementType.plsql:
                     if (IXLETEC.dialect == DIALECT.MAINFRAME && isSingleton == true && DataReader != null)
-                        obj = DataReader[sqlvar_index];
+                        value = DataReader[sqlvar_index];
                     else
-                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                        value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     break;
                 default:
                     if (isOracleReturning)
-                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                        value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     else
                     {
                         if (StatementDataSet == null)
@@ -872,23 +872,23 @@ namespace WeldeTix
                             }
                             catch (Exception)
                             {
-                                obj = DataReader.GetValue(sqlvar_index);
+                                value = DataReader.GetValue(sqlvar_index);
                             }
                         }
                         else
-                            obj = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
+                            value = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
                     }
                     break;
             }
-            if (obj is short)
-                return (short)obj;
-            if (obj is bool)
-                return Convert.ToInt16((bool)obj);
+            if (value is short)
+                return (short)value;
+            if (value is bool)
+                return Convert.ToInt16((bool)value);
             try
             {
                 // Text that does not parse or is out of range returns 0 with badData set, instead
                 // of throwing.
-                return short.Parse(obj.ToString());
+                return short.Parse(value.ToString());
             }
             catch (Exception)
             {
@@ -905,31 +905,31 @@ namespace WeldeTix
         public int GetInt(short sqlvar_index)
         {
             badData = false;
-            object obj;
+            object value;
             switch (statType)
             {
                 case StatementType.staticProcedureCursor:
                     if (IXLETEC.lastCall == 26)
-                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                        value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     else
                     {
                         if (StatementDataSet == null)
-                            obj = DataReader.GetValue(sqlvar_index);
+                            value = DataReader.GetValue(sqlvar_index);
                         else
-                            obj = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
+                            value = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
                     }
                     break;
                 case StatementType.dynamicQuery:
                 case StatementType.staticQuery:
                 case StatementType.plsql:
                     if (IXLETEC.dialect == DIALECT.MAINFRAME && isSingleton == true && DataReader != null)
-                        obj = DataReader[sqlvar_index];
+                        value = DataReader[sqlvar_index];
                     else
-                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                        value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     break;
                 default:
                     if (isOracleReturning)
-                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                        value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     else
                     {
                         if (StatementDataSet == null)
@@ -940,21 +940,21 @@ namespace WeldeTix
                             }
                             catch (Exception)
                             {
-                                obj = DataReader.GetValue(sqlvar_index);
+                                value = DataReader.GetValue(sqlvar_index);
                             }
                         }
                         else
-                            obj = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
+                            value = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
                     }
                     break;
             }
-            if (obj is int)
-                return (int)obj;
+            if (value is int)
+                return (int)value;
             try
             {
                 // NumberStyles.Number allows thousands separators and a decimal point, but a
                 // non-zero fraction still fails the parse and is flagged as bad data.
-                return int.Parse(obj.ToString(), System.Globalization.NumberStyles.Number);
+                return int.Parse(value.ToString(), System.Globalization.NumberStyles.Number);
             }
             catch (Exception)
             {
@@ -971,31 +971,31 @@ namespace WeldeTix
         public long GetBigint(short sqlvar_index)
         {
             badData = false;
-            object obj;
+            object value;
             switch (statType)
             {
                 case StatementType.staticProcedureCursor:
                     if (IXLETEC.lastCall == 26)
-                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                        value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     else
                     {
                         if (StatementDataSet == null)
-                            obj = DataReader.GetValue(sqlvar_index);
+                            value = DataReader.GetValue(sqlvar_index);
                         else
-                            obj = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
+                            value = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
                     }
                     break;
                 case StatementType.dynamicQuery:
                 case StatementType.staticQuery:
                 case StatementType.plsql:
                     if (IXLETEC.dialect == DIALECT.MAINFRAME && isSingleton == true && DataReader != null)
-                        obj = DataReader[sqlvar_index];
+                        value = DataReader[sqlvar_index];
                     else
-                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                        value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     break;
                 default:
                     if (isOracleReturning)
-                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                        value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     else
                     {
                         if (StatementDataSet == null)
@@ -1006,20 +1006,20 @@ namespace WeldeTix
                             }
                             catch (Exception)
                             {
-                                obj = DataReader.GetValue(sqlvar_index);
+                                value = DataReader.GetValue(sqlvar_index);
                             }
                         }
                         else
-                            obj = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
+                            value = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
                     }
                     break;
             }
-            if (obj is long)
-                return (long)obj;
+            if (value is long)
+                return (long)value;
             try
             {
                 // Parse errors and overflow both give 0 with badData set.
-                return long.Parse(obj.ToString());
+                return long.Parse(value.ToString());
             }
             catch (Exception)
             {

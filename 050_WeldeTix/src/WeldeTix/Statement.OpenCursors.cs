@@ -433,10 +433,10 @@ namespace WeldeTix {
 	    /// back afterwards for execution.
 	    /// </summary>
 	    internal void fetchSchemaInfo() {
-	        string text = cmd.CommandText;
+	        string commandText = cmd.CommandText;
 	        cmd.CommandText = this.processForUpdate(cmd.CommandText, true);
 	        this.DataAdapter.FillSchema(this.StatementDataSet, SchemaType.Source);
-	        cmd.CommandText = text;
+	        cmd.CommandText = commandText;
 	    }
 	}
 }
