@@ -627,17 +627,17 @@ namespace QuabeVex.COBOL.BuildTasks
             if (taskItem == null)
                 throw new ArgumentNullException("taskItem");
 
-            string text = taskItem.GetMetadata(attribute);
-            if (string.IsNullOrEmpty(text))
+            string metadata = taskItem.GetMetadata(attribute);
+            if (string.IsNullOrEmpty(metadata))
                 return defaultValue;
 
             try
             {
-                return bool.Parse(text);
+                return bool.Parse(metadata);
             }
             catch
             {
-                Log.LogWarningFromResources("BoolHasInvalidValue", taskItem.ItemSpec, attribute, text, defaultValue);
+                Log.LogWarningFromResources("BoolHasInvalidValue", taskItem.ItemSpec, attribute, metadata, defaultValue);
             }
 
             return defaultValue;
@@ -648,10 +648,10 @@ namespace QuabeVex.COBOL.BuildTasks
             if (taskItem == null)
                 throw new ArgumentNullException("taskItem");
 
-            string text = taskItem.GetMetadata(attribute);
-            if (!string.IsNullOrEmpty(text))
+            string metadata = taskItem.GetMetadata(attribute);
+            if (!string.IsNullOrEmpty(metadata))
             {
-                return text;
+                return metadata;
             }
 
             return defaultValue;
@@ -667,16 +667,16 @@ namespace QuabeVex.COBOL.BuildTasks
                 throw new ArgumentNullException("taskItem");
 
             value = false;
-            string text = taskItem.GetMetadata(attribute);
-            if (string.IsNullOrEmpty(text))
+            string metadata = taskItem.GetMetadata(attribute);
+            if (string.IsNullOrEmpty(metadata))
                 return false;
             try
             {
-                value = bool.Parse(text);
+                value = bool.Parse(metadata);
             }
             catch
             {
-                Log.LogWarningFromResources("BoolHasInvalidValue", taskItem.ItemSpec, attribute, text, false);
+                Log.LogWarningFromResources("BoolHasInvalidValue", taskItem.ItemSpec, attribute, metadata, false);
             }
 
             return true;
@@ -692,16 +692,16 @@ namespace QuabeVex.COBOL.BuildTasks
                 throw new ArgumentNullException("taskItem");
 
             value = 0;
-            string text = taskItem.GetMetadata(attribute);
-            if (string.IsNullOrEmpty(text))
+            string metadata = taskItem.GetMetadata(attribute);
+            if (string.IsNullOrEmpty(metadata))
                 return false;
             try
             {
-                value = int.Parse(text);
+                value = int.Parse(metadata);
             }
             catch
             {
-                Log.LogWarningFromResources("IntHasInvalidValue", taskItem.ItemSpec, attribute, text, 0);
+                Log.LogWarningFromResources("IntHasInvalidValue", taskItem.ItemSpec, attribute, metadata, 0);
             }
 
             return true;

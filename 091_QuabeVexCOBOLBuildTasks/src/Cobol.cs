@@ -3564,8 +3564,8 @@ namespace QuabeVex.COBOL.BuildTasks
             var buildOptions = new StringBuilder();
             buildOptions.Append("MFCBT_Directives=");
             var newlinedelim = new string[] { "\r\n", "\n" };
-            var array = info.FormattedDirectives.Split(newlinedelim, StringSplitOptions.None);
-            foreach (string s in array)
+            var directiveLines = info.FormattedDirectives.Split(newlinedelim, StringSplitOptions.None);
+            foreach (string s in directiveLines)
             {
                 //specifically remove the visualstudio directive as it would be hashed below
                 if (!s.StartsWith("visualstudio")) // Doesn't matter is the visualstudio directive has a value - don't include it
