@@ -22,7 +22,7 @@ namespace WeldeTix
         {
             badData = false;
 
-            Object obj;
+            Object value;
 
             switch (statType)
             {
@@ -31,51 +31,51 @@ namespace WeldeTix
                 case StatementType.staticProcedureCursor:
                     if (IXLETEC.lastCall == 26)
                     {
-                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                        value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     }
                     else
                         if (StatementDataSet == null)
-                            obj = DataReader.GetValue(sqlvar_index);
+                            value = DataReader.GetValue(sqlvar_index);
                         else
-                            obj = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
+                            value = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
                     break;
                 case StatementType.dynamicSelect:
                 case StatementType.execStoredProcedure:
                 // In the mainframe dialect a singleton with an open reader reads its column. Every
                 // other case in this group reads the command parameter at the same index.
                 case StatementType.plsql: if (IXLETEC.dialect == DIALECT.MAINFRAME && isSingleton && DataReader != null)
-                        obj = DataReader[sqlvar_index];
+                        value = DataReader[sqlvar_index];
                     else
-                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                        value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     break;
                 default:
                     // With isOracleReturning, values come back through parameters, not a result
                     // row.
                     if (isOracleReturning)
                     {
-                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                        value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     }
                     else
                     {
                         // With no DataSet the reader must be on the current row. With a DataSet,
                         // CurrentRow selects the row of table 0.
                         if (StatementDataSet == null)
-                            obj = DataReader.GetValue(sqlvar_index);
+                            value = DataReader.GetValue(sqlvar_index);
                         else
-                            obj = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
+                            value = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
                     }
                     break;
             }
 
             // A boxed float is returned unchanged. Any other type goes through its string form, so
             // it is parsed with the current culture.
-            if (obj is float) return (float)obj;
+            if (value is float) return (float)value;
 
             // A null value throws on ToString and a DBNull value fails to parse. Both end in the
             // catch and are flagged as bad data.
             try
             {
-                return Single.Parse((obj.ToString()));
+                return Single.Parse((value.ToString()));
             }
             catch (Exception )
             {
@@ -90,50 +90,50 @@ namespace WeldeTix
         public double GetDouble(Int16 sqlvar_index)
         {
             badData = false;
-            Object obj;
+            Object value;
 
             switch (statType)
             {
                 case StatementType.staticProcedureCursor:
                     if (IXLETEC.lastCall == 26)
                     {
-                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                        value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     }
                     else
                         if (StatementDataSet == null)
-                            obj = DataReader.GetValue(sqlvar_index);
+                            value = DataReader.GetValue(sqlvar_index);
                         else
-                            obj = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
+                            value = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
                     break;
                 case StatementType.dynamicSelect:
                 case StatementType.execStoredProcedure:
                 case StatementType.plsql: if (IXLETEC.dialect == DIALECT.MAINFRAME && isSingleton && DataReader != null)
-                        obj = DataReader[sqlvar_index];
+                        value = DataReader[sqlvar_index];
                     else
-                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                        value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     break;
                 default:
                     if (isOracleReturning)
                     {
-                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                        value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     }
                     else
                     {
                         if (StatementDataSet == null)
-                            obj = DataReader.GetValue(sqlvar_index);
+                            value = DataReader.GetValue(sqlvar_index);
                         else
-                            obj = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
+                            value = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
                     }
                     break;
             }
 
 
             // Anything that is not already a double is parsed from its string form.
-            if (obj is double) return (double)obj;
+            if (value is double) return (double)value;
 
             try
             {
-                return Double.Parse((obj.ToString()));
+                return Double.Parse((value.ToString()));
             }
             catch (Exception )
             {
@@ -148,23 +148,23 @@ namespace WeldeTix
         /// </summary>
         public Decimal GetDecimal(Int16 sqlvar_index)
         {
-            Object obj= null;
+            Object value= null;
             badData = false;
             switch (statType)
             {
                 case StatementType.staticProcedureCursor:
                     if (IXLETEC.lastCall == 26)
                     {
-                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                        value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     }
                     else
                         if (StatementDataSet == null)
                         {
                             try
                             {
-                                obj = null;
+                                value = null;
                                 // Inside these try blocks, each break leaves the enclosing switch
-                                // with obj already set. The GetValue call below runs only when
+                                // with value already set. The GetValue call below runs only when
                                 // both typed reads fail or the database is not Oracle.
                                 if (connection.dbmsType == DBMSType.DBMS_Oracle)
                                 {
@@ -174,10 +174,10 @@ namespace WeldeTix
                                         // the end. Calling GetDecimal on it would throw.
                                         if (DataReader.GetFieldType(sqlvar_index) == typeof(string))
                                         {
-                                            obj = DataReader.GetString(sqlvar_index);
+                                            value = DataReader.GetString(sqlvar_index);
                                             break;
                                         }
-                                        obj = DataReader.GetDecimal(sqlvar_index);
+                                        value = DataReader.GetDecimal(sqlvar_index);
                                         break;
                                     }
                                     catch
@@ -188,7 +188,7 @@ namespace WeldeTix
                                     // GetValue.
                                     try
                                     {
-                                        obj = DataReader.GetDouble(sqlvar_index);
+                                        value = DataReader.GetDouble(sqlvar_index);
                                         break;
                                     }
                                     catch
@@ -197,7 +197,7 @@ namespace WeldeTix
                                 }
                                 // A failure here returns 0 with badData set at once, skipping the
                                 // conversions below.
-                                obj = DataReader.GetValue(sqlvar_index);
+                                value = DataReader.GetValue(sqlvar_index);
                             }
                             catch (Exception )
                             {
@@ -206,7 +206,7 @@ namespace WeldeTix
                             }
                         }
                         else
-                            obj = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
+                            value = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
                     break;
                 case StatementType.dynamicSelect:
                 case StatementType.execStoredProcedure:
@@ -218,17 +218,17 @@ namespace WeldeTix
                             {
                                 try
                                 {
-                                    obj = null;
+                                    value = null;
                                     if (connection.dbmsType == DBMSType.DBMS_Oracle)
                                     {
                                         try
                                         {
                                             if (DataReader.GetFieldType(sqlvar_index) == typeof(string))
                                             {
-                                                obj = DataReader.GetString(sqlvar_index);
+                                                value = DataReader.GetString(sqlvar_index);
                                                 break;
                                             }
-                                            obj = DataReader.GetDecimal(sqlvar_index);
+                                            value = DataReader.GetDecimal(sqlvar_index);
                                             break;
                                         }
                                         catch
@@ -236,14 +236,14 @@ namespace WeldeTix
                                         }
                                         try
                                         {
-                                            obj = DataReader.GetDouble(sqlvar_index);
+                                            value = DataReader.GetDouble(sqlvar_index);
                                             break;
                                         }
                                         catch
                                         {
                                         }
                                     }
-                                    obj = DataReader.GetValue(sqlvar_index);
+                                    value = DataReader.GetValue(sqlvar_index);
                                 }
                                 catch (Exception )
                                 {
@@ -256,7 +256,7 @@ namespace WeldeTix
                                 // A failed row lookup is reported as bad data, not thrown.
                                 try
                                 {
-                                    obj = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
+                                    value = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
                                 }
                                 catch (Exception )
                                 {
@@ -266,12 +266,12 @@ namespace WeldeTix
                             }
                         }
                         else
-                            obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                            value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     break;
                 default:
                     if (isOracleReturning)
                     {
-                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                        value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     }
                     else
                     {
@@ -279,17 +279,17 @@ namespace WeldeTix
                         {
                             try
                             {
-                                obj = null;
+                                value = null;
                                 if (connection.dbmsType == DBMSType.DBMS_Oracle)
                                 {
                                     try
                                     {
                                         if (DataReader.GetFieldType(sqlvar_index) == typeof(string))
                                         {
-                                            obj = DataReader.GetString(sqlvar_index);
+                                            value = DataReader.GetString(sqlvar_index);
                                             break;
                                         }
-                                        obj = DataReader.GetDecimal(sqlvar_index);
+                                        value = DataReader.GetDecimal(sqlvar_index);
                                         break;
                                     }
                                     catch
@@ -297,14 +297,14 @@ namespace WeldeTix
                                     }
                                     try
                                     {
-                                        obj = DataReader.GetDouble(sqlvar_index);
+                                        value = DataReader.GetDouble(sqlvar_index);
                                         break;
                                     }
                                     catch
                                     {
                                     }
                                 }
-                                obj = DataReader.GetValue(sqlvar_index);
+                                value = DataReader.GetValue(sqlvar_index);
                             }
                             catch (Exception )
                             {
@@ -313,21 +313,21 @@ namespace WeldeTix
                             }
                         }
                         else
-                            obj = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
+                            value = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
                     }
                     break;
             }
 
             // Type checks run in order: decimal as is, then double by cast, then parsing the
             // string form.
-            if (obj is Decimal) return (Decimal)obj;
+            if (value is Decimal) return (Decimal)value;
 
             // Casting a double to decimal throws OverflowException for NaN, infinity or values
             // beyond the decimal range. That is flagged as bad data.
-            if (obj is double)  
+            if (value is double)  
                 try
                 {
-                    return (Decimal)(double)obj;
+                    return (Decimal)(double)value;
                 }
                 catch (Exception )
                 {
@@ -339,7 +339,7 @@ namespace WeldeTix
             // DBNull both land in the catch.
             try
             {
-                return Decimal.Parse((obj.ToString()));
+                return Decimal.Parse((value.ToString()));
             }
             catch (Exception )
             {
@@ -355,49 +355,49 @@ namespace WeldeTix
         {
             badData = false;
 
-            Object obj;
+            Object value;
 
             switch (statType)
             {
                 case StatementType.staticProcedureCursor:
                     if (IXLETEC.lastCall == 26)
                     {
-                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                        value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     }
                     else
                         if (StatementDataSet == null)
-                            obj = DataReader.GetValue(sqlvar_index);
+                            value = DataReader.GetValue(sqlvar_index);
                         else
-                            obj = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
+                            value = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
                     break;
                 case StatementType.dynamicSelect:
                 case StatementType.execStoredProcedure:
                 case StatementType.plsql: if (IXLETEC.dialect == DIALECT.MAINFRAME && isSingleton && DataReader != null)
-                        obj = DataReader[sqlvar_index];
+                        value = DataReader[sqlvar_index];
                     else
-                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                        value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     break;
                 default:
                     if (isOracleReturning)
                     {
-                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                        value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     }
                     else
                     {
                         if (StatementDataSet == null)
-                            obj = DataReader.GetValue(sqlvar_index);
+                            value = DataReader.GetValue(sqlvar_index);
                         else
-                            obj = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
+                            value = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
                     }
                     break;
             }
 
-            if (obj is DateTime) return (DateTime)obj;
+            if (value is DateTime) return (DateTime)value;
             
             try
             {
                 // Parsed with the current culture, so day/month order follows the thread settings.
-                return DateTime.Parse((obj.ToString()));
+                return DateTime.Parse((value.ToString()));
             }
             catch (Exception )
             {
@@ -415,48 +415,48 @@ namespace WeldeTix
         {
             badData = false;
 
-            Object obj;
+            Object value;
 
             switch (statType)
             {
                 case StatementType.staticProcedureCursor:
                     if (IXLETEC.lastCall == 26)
                     {
-                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                        value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     }
                     else
                         if (StatementDataSet == null)
-                            obj = DataReader.GetValue(sqlvar_index);
+                            value = DataReader.GetValue(sqlvar_index);
                         else
-                            obj = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
+                            value = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
                     break;
                 case StatementType.dynamicSelect:
                 case StatementType.execStoredProcedure:
                 case StatementType.plsql: if (IXLETEC.dialect == DIALECT.MAINFRAME && isSingleton && DataReader != null)
-                        obj = DataReader[sqlvar_index];
+                        value = DataReader[sqlvar_index];
                     else
-                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                        value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     break;
                 default:
                     if (isOracleReturning)
                     {
-                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                        value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     }
                     else
                     {
                         if (StatementDataSet == null)
-                            obj = DataReader.GetValue(sqlvar_index);
+                            value = DataReader.GetValue(sqlvar_index);
                         else
-                            obj = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
+                            value = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
                     }
                     break;
             }
 
-            if (obj is DateTimeOffset) return (DateTimeOffset)obj;
+            if (value is DateTimeOffset) return (DateTimeOffset)value;
 
             try
             {
-                return DateTimeOffset.Parse((obj.ToString()));
+                return DateTimeOffset.Parse((value.ToString()));
             }
             catch (Exception )
             {
@@ -474,32 +474,32 @@ namespace WeldeTix
         {
             badData = false;
 
-            Object obj;
+            Object value;
 
             switch (statType)
             {
                 case StatementType.staticProcedureCursor:
                     if (IXLETEC.lastCall == 26)
                     {                        
-                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                        value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     }
                     else
                         if (StatementDataSet == null)
-                            obj = DataReader.GetValue(sqlvar_index);
+                            value = DataReader.GetValue(sqlvar_index);
                         else
-                            obj = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
+                            value = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
                     break;
                 case StatementType.dynamicSelect:
                 case StatementType.execStoredProcedure:
                 case StatementType.plsql: if (IXLETEC.dialect == DIALECT.MAINFRAME && isSingleton && DataReader != null)
-                        obj = DataReader[sqlvar_index];
+                        value = DataReader[sqlvar_index];
                     else
-                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                        value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     break;
                 default:
                     if (isOracleReturning)
                     {
-                        obj = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
+                        value = ((IDbDataParameter)cmd.Parameters[sqlvar_index]).Value;
                     }
                     else
                     {
@@ -507,24 +507,24 @@ namespace WeldeTix
                         {
                             try
                             {
-                                obj = DataReader.GetValue(sqlvar_index);
+                                value = DataReader.GetValue(sqlvar_index);
                             }
                             catch (Exception )
                             {
-                                obj = DataReader.GetValue(sqlvar_index);
+                                value = DataReader.GetValue(sqlvar_index);
                             }
                         }
                         else
-                            obj = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
+                            value = StatementDataSet.Tables[0].Rows[CurrentRow][sqlvar_index];
                     }
                     break;
             }
 
-            if (obj is TimeSpan) return (TimeSpan)obj;
+            if (value is TimeSpan) return (TimeSpan)value;
 
             try
             {
-                return TimeSpan.Parse((obj.ToString()));
+                return TimeSpan.Parse((value.ToString()));
             }
             catch (Exception )
             {
