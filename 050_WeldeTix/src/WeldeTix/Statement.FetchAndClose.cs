@@ -440,23 +440,23 @@ namespace WeldeTix
                                              * */
                                             Int16 hostVarIndex = 0;
 
-                                            String str1 = origsql.Substring((origsql.IndexOf("/*") + 2),
+                                            String fetchInfo = origsql.Substring((origsql.IndexOf("/*") + 2),
                                                     ((origsql.IndexOf("*/")) - (origsql.IndexOf("/*"))) -2);
 
                                             int index1 = 0;
                                             int index2 = 0;
 
-                                            if (str1[index1] == 'L')
+                                            if (fetchInfo[index1] == 'L')
                                             {
                                                 /*get Block Size */
 
                                                 index1++;
                                                 index2 = index1;
-                                                while (Char.IsDigit(str1[index2]))
+                                                while (Char.IsDigit(fetchInfo[index2]))
                                                 {
                                                     index2++;
                                                 }
-                                                this.blockSize = Convert.ToInt32(str1.Substring(index1, (index2 - index1)));
+                                                this.blockSize = Convert.ToInt32(fetchInfo.Substring(index1, (index2 - index1)));
 
                                                 index1 = index2;
                                                 if (this.blockSize == 0)
@@ -468,7 +468,7 @@ namespace WeldeTix
                                                      * */
                                                     this.blockSize = IXLETEC.prevBlocksize;
                                             }
-                                            else if (str1[index1] == 'H')
+                                            else if (fetchInfo[index1] == 'H')
                                             {
                                                 /* again first value is host variable */
                                                 object value = da.SQLParams[0].sqldata;
@@ -483,18 +483,18 @@ namespace WeldeTix
                                             // again, so neither value is read. After an 'H' block
                                             // size, hostVarIndex is 1 and the row number comes
                                             // from the second SQLDA entry.
-                                            if (str1[index1] == 'L')
+                                            if (fetchInfo[index1] == 'L')
                                             {
                                                 /* Get fetch from absolute row num */
                                                 index1++;
                                                 index2 = index1;
-                                                while (Char.IsDigit(str1[index2]) || str1[index2] == '-')
+                                                while (Char.IsDigit(fetchInfo[index2]) || fetchInfo[index2] == '-')
                                                 {
                                                     index2++;
                                                 }
-                                                Rownum = Convert.ToInt32(str1.Substring(index1, (index2 - index1)));
+                                                Rownum = Convert.ToInt32(fetchInfo.Substring(index1, (index2 - index1)));
                                             }
-                                            else if (str1[index1] == 'H')
+                                            else if (fetchInfo[index1] == 'H')
                                             {
                                                 /* again first value is host variable */
                                                 if (hostVarIndex == 1)

@@ -1084,19 +1084,19 @@ namespace WeldeTix
            
             SQLDA sqlda = SQLDAs[sqldaId];
 
-            Object obj = null;
+            Object value = null;
 
     	    switch (sqlda.dataSource)
             {
                 case SQLDA.DATASOURCE.SRC_SQLDA:
                     {
-                        obj = sqlda.SQLParams[sqlvar_index].sqldata;
+                        value = sqlda.SQLParams[sqlvar_index].sqldata;
 
                         break;
                     }
                 case SQLDA.DATASOURCE.SRC_DATAROWS:
                     {
-                        obj = sqlda.dataRows[arrayCount][sqlvar_index];
+                        value = sqlda.dataRows[arrayCount][sqlvar_index];
 
                         break;
                     }
@@ -1107,7 +1107,7 @@ namespace WeldeTix
                         {
                             return null;
                         }
-                        obj = s.GetObject(sqlvar_index);
+                        value = s.GetObject(sqlvar_index);
 
                         break;
                     }
@@ -1118,17 +1118,17 @@ namespace WeldeTix
 	  	    {
     		       case SQLDA.SQLTYPE.ESQL_VARCHAR :
                     case SQLDA.SQLTYPE.ESQL_CHAR :
-                      if (obj is String)
+                      if (value is String)
                       {
-                          str = (String)obj;
+                          str = (String)value;
                       }
-                      else if (obj != null)
-                             str = obj.ToString();
+                      else if (value != null)
+                             str = value.ToString();
 
-                         obj = str;
+                         value = str;
                         break;
     	    }
-            return obj;
+            return value;
         }
 
         //Convert Date/Time object to string with leading zeros
