@@ -1285,24 +1285,24 @@ namespace QuabeVex.COBOL.XmlIO
 					}
 					else
 					{
-						string text = attr.xddn_value;
-						text = text.Trim();
+						string attrValue = attr.xddn_value;
+						attrValue = attrValue.Trim();
 						XDItemStruct subItem = attrItem.GetCHead();
 						more = !subItem.IsNull;
 						while (more)
 						{
 							if ((subItem.xdid_flags & 96u) == 0u)
 							{
-								if (text != null)
+								if (attrValue != null)
 								{
-									XmlCobolInt.putData(xdrd, text, subItem, Helper.GetStringToAlphaLength(text), mph);
-									if ((long)((ulong)subItem.xdid_size) < Helper.GetStringToAlphaLength(text))
+									XmlCobolInt.putData(xdrd, attrValue, subItem, Helper.GetStringToAlphaLength(attrValue), mph);
+									if ((long)((ulong)subItem.xdid_size) < Helper.GetStringToAlphaLength(attrValue))
 									{
-										text = text.Substring((int)subItem.xdid_size);
+										attrValue = attrValue.Substring((int)subItem.xdid_size);
 									}
 									else
 									{
-										text = null;
+										attrValue = null;
 									}
 								}
 								else
@@ -2920,23 +2920,23 @@ namespace QuabeVex.COBOL.XmlIO
 				else
 				{
 					XDItemStruct subItem = keyItem.Clone();
-					string text = curNode.xddn_value;
-					text = text.Trim();
+					string nodeValue = curNode.xddn_value;
+					nodeValue = nodeValue.Trim();
 					bool more = subItem.SetToCHead();
 					while (more)
 					{
 						if ((subItem.xdid_flags & 96u) == 0u)
 						{
-							if (text != null)
+							if (nodeValue != null)
 							{
-								XmlCobolInt.putData(xdrd, text, subItem, Helper.GetStringToAlphaLength(text), mph);
-								if ((long)((ulong)subItem.xdid_size) < Helper.GetStringToAlphaLength(text))
+								XmlCobolInt.putData(xdrd, nodeValue, subItem, Helper.GetStringToAlphaLength(nodeValue), mph);
+								if ((long)((ulong)subItem.xdid_size) < Helper.GetStringToAlphaLength(nodeValue))
 								{
-									text = text.Substring((int)subItem.xdid_size);
+									nodeValue = nodeValue.Substring((int)subItem.xdid_size);
 								}
 								else
 								{
-									text = null;
+									nodeValue = null;
 								}
 							}
 							else
