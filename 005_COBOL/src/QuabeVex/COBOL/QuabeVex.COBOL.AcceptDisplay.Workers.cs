@@ -99,9 +99,9 @@ public partial class AcceptDisplay
     /// </summary>
     private static void AcceptField(byte[] pos, byte[] bytes, int index, int width, byte attribute, int screenWidth)
     {
-        byte[] text = new byte[width];
-        System.Array.Copy(bytes, index, text, 0, width);
-        WriteField(pos, text, 0, width, attribute);
+        byte[] contents = new byte[width];
+        System.Array.Copy(bytes, index, contents, 0, width);
+        WriteField(pos, contents, 0, width, attribute);
         int cursor = 0;
         byte[] key = new byte[1];
         byte[] at = new byte[2];
@@ -129,17 +129,17 @@ public partial class AcceptDisplay
                 if (cursor > 0)
                 {
                     cursor--;
-                    text[cursor] = 32;
+                    contents[cursor] = 32;
                 }
             }
             else if (k >= 32)
             {
-                text[cursor] = k;
+                contents[cursor] = k;
                 if (cursor < width - 1)
                     cursor++;
             }
-            WriteField(pos, text, 0, width, attribute);
+            WriteField(pos, contents, 0, width, attribute);
         }
-        System.Array.Copy(text, 0, bytes, index, width);
+        System.Array.Copy(contents, 0, bytes, index, width);
     }
 }
