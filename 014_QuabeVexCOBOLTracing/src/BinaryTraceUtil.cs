@@ -495,9 +495,9 @@ namespace QuabeVex.COBOL.Tracing
             {
                 if (encoded)
                 {
-                    byte[] text = RunLengthEncode(data, dataLength);
+                    byte[] encodedData = RunLengthEncode(data, dataLength);
 
-                    AddBytes(workBuffer, text, false);
+                    AddBytes(workBuffer, encodedData, false);
 
                 }
                 else
