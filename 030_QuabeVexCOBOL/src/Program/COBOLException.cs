@@ -78,8 +78,8 @@ namespace QuabeVex.COBOL.Program
 
         private static string FormatMessage(int error, string info)
         {
-            string text = string.Format("COBOL error {0:000}", error);
-            return string.IsNullOrEmpty(info) ? text : text + " (" + info + ")";
+            string message = string.Format("COBOL error {0:000}", error);
+            return string.IsNullOrEmpty(info) ? message : message + " (" + info + ")";
         }
 
         /// <summary>The run-time error number (for example 173, called program not found).</summary>
@@ -194,20 +194,20 @@ namespace QuabeVex.COBOL
 
         private static string MessageText(RunUnit runUnit, int errno, string info)
         {
-            string text = null;
+            string message = null;
             try
             {
-                text = ErrorMessage.GetMessage(runUnit, errno);
+                message = ErrorMessage.GetMessage(runUnit, errno);
             }
             catch (Exception)
             {
                 // no message file: the number alone is reported
             }
-            if (string.IsNullOrEmpty(text))
+            if (string.IsNullOrEmpty(message))
             {
-                text = string.Format("{0:000} Run-Time error", errno);
+                message = string.Format("{0:000} Run-Time error", errno);
             }
-            return string.IsNullOrEmpty(info) ? text : text + " (" + info + ")";
+            return string.IsNullOrEmpty(info) ? message : message + " (" + info + ")";
         }
 
         /// <summary>

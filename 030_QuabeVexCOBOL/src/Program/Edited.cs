@@ -240,8 +240,8 @@ namespace QuabeVex.COBOL.Program
         {
             string currency;
             string pic = Picture(edesc, edoff, edlen, out currency);
-            string text = EditNumber(pic, digits, negative, EdsChar(eds, edsoff, 0, '.', ebcdic), EdsChar(eds, edsoff, 1, ',', ebcdic), currency);
-            PutText(text, tgt, toff, tlen, ebcdic);
+            string edited = EditNumber(pic, digits, negative, EdsChar(eds, edsoff, 0, '.', ebcdic), EdsChar(eds, edsoff, 1, ',', ebcdic), currency);
+            PutText(edited, tgt, toff, tlen, ebcdic);
         }
 
         private static string Digits(long value)

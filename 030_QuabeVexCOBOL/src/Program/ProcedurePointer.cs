@@ -85,11 +85,11 @@ namespace QuabeVex.COBOL.Program
             }
             else
             {
-                object obj;
+                object handleObject;
 
-                if (RunUnit.GetCurrentRunUnit(pgInstance).X4Handles.TryGetObject(procpointer, out obj))
+                if (RunUnit.GetCurrentRunUnit(pgInstance).X4Handles.TryGetObject(procpointer, out handleObject))
                 {
-                    ProcedurePointer pp = obj as ProcedurePointer;
+                    ProcedurePointer pp = handleObject as ProcedurePointer;
                     if (pp != null)
                     {
                         return pp.IsNative;
@@ -316,14 +316,14 @@ namespace QuabeVex.COBOL.Program
         /// <returns></returns>
         public static ProcedurePointer GetProcedurePointer32(Int32 pseudoPointer, IObjectControl pgInstance)
         {            
-            object obj;
+            object handleObject;
             ProcedurePointer pp = null;            
             RunUnit runUnit = RunUnit.GetCurrentRunUnit(pgInstance);            
             if (pseudoPointer != 0)
             {
-                if (runUnit.X4Handles.TryGetObject(pseudoPointer, out obj))
+                if (runUnit.X4Handles.TryGetObject(pseudoPointer, out handleObject))
                 {
-                    pp = (ProcedurePointer)obj;
+                    pp = (ProcedurePointer)handleObject;
                 }
                 else
                 {

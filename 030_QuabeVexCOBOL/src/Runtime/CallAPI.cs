@@ -402,7 +402,7 @@ namespace QuabeVex.COBOL.Runtime
     /// </summary>
     static private Object[] MarshalCBL_CALLParameters(RunUnit runUnit, Reference parms, ParameterInfo[] parameters, bool extendedParameters, ref bool postMarshalRequired)
     {
-      Object[] obj = new Object[parameters.Length];
+      Object[] args = new Object[parameters.Length];
 
       int index = 0;
       int offset = 0;
@@ -416,7 +416,7 @@ namespace QuabeVex.COBOL.Runtime
           parms.Get4Comp5(offset + ptrsize + 4);	// type/scale
         }
         //Marshal Here
-        obj[index++] = MarshalCobolParameter(runUnit, parms.GetPointer(offset, runUnit), p, paramLength, ref postMarshalRequired);
+        args[index++] = MarshalCobolParameter(runUnit, parms.GetPointer(offset, runUnit), p, paramLength, ref postMarshalRequired);
         offset += ptrsize;	// next offset...
         if (extendedParameters)
         {
@@ -424,7 +424,7 @@ namespace QuabeVex.COBOL.Runtime
         }
       }
 
-      return (obj);
+      return (args);
     }
 
     // This function is called when the first COBOL program in the run unit is executed.

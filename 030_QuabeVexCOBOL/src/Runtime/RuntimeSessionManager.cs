@@ -119,10 +119,10 @@ namespace QuabeVex.COBOL.Runtime
 		[DebuggerNonUserCode]
 		internal static object ExecuteObject(RunUnit runUnit, string program, object[] parms)
 		{
-			object obj;
+			object instance;
 
 			// Trailing spaces and NULs are cut, so fixed-width blank-padded names resolve.
-			MethodInfo mi = runUnit.GetLoadedOrNewProgram(program.TrimEnd(trimWhiteSpace), out obj);
+			MethodInfo mi = runUnit.GetLoadedOrNewProgram(program.TrimEnd(trimWhiteSpace), out instance);
 			if (mi == null)
 				throw new COBOLProgramNotFound(runUnit, program);
 			ParameterInfo[] pis = mi.GetParameters();
@@ -163,7 +163,7 @@ namespace QuabeVex.COBOL.Runtime
 				}
 
 			}
-			object result = mi.Invoke(obj, p2);
+			object result = mi.Invoke(instance, p2);
 			// A ref parameter (such as a COMP-2 passed as double) hands its value back to the caller's argument.
 			for (int i = 0; i < n; i++)
 				if (pis[i].ParameterType.IsByRef)

@@ -77,8 +77,8 @@ namespace QuabeVex.COBOL.Runtime
             try
             {
                 // No name is used, so every call creates a new semaphore with its own handle.
-                COBOLRuntime.CobolSemaphore obj = new COBOLRuntime.CobolSemaphore(initialcount);
-                handle = runUnit.X4Handles.AllocateHandle(obj);
+                COBOLRuntime.CobolSemaphore semaphore = new COBOLRuntime.CobolSemaphore(initialcount);
+                handle = runUnit.X4Handles.AllocateHandle(semaphore);
                 // The handle number is written back through the caller's pointer. Later calls
                 // recover it with IntPtr.ToInt32.
                 hsema.PutHandleAsPointer(handle, runUnit);
@@ -126,13 +126,13 @@ namespace QuabeVex.COBOL.Runtime
                 rtTracer.APIEntry(COBOLRuntime.APIEvents.CBL_SEMAPHORE_ACQUIRE, new object[] { handle, nowaitflags });
             }
 
-            Object obj;
+            Object handleObject;
             try
             {
                 // GetObject throws COBOLRuntimeException for a handle that is unknown or already
                 // freed. That case is reported as HandleClosed, which is kept separate from a
                 // handle that holds some other kind of object.
-                obj = runUnit.X4Handles.GetObject(handle);
+                handleObject = runUnit.X4Handles.GetObject(handle);
             }
             catch (COBOLRuntimeException)
             {
@@ -144,9 +144,9 @@ namespace QuabeVex.COBOL.Runtime
             }
 
             int rc;
-            if (obj is COBOLRuntime.CobolSemaphore)
+            if (handleObject is COBOLRuntime.CobolSemaphore)
             {
-                COBOLRuntime.CobolSemaphore sema = (COBOLRuntime.CobolSemaphore)obj;
+                COBOLRuntime.CobolSemaphore sema = (COBOLRuntime.CobolSemaphore)handleObject;
                 // Bit 0 of nowaitflags selects a non-blocking try. All other bits are ignored.
                 int waitflag = ((nowaitflags & 1) != 0) ? 0 : 1;
                 // In blocking mode this waits on the calling thread. NoResources is returned when
@@ -190,10 +190,10 @@ namespace QuabeVex.COBOL.Runtime
                 rtTracer.APIEntry(COBOLRuntime.APIEvents.CBL_SEMAPHORE_RELEASE, new object[] { handle });
             }
 
-            Object obj;
+            Object handleObject;
             try
             {
-                obj = runUnit.X4Handles.GetObject(handle);
+                handleObject = runUnit.X4Handles.GetObject(handle);
             }
             catch (COBOLRuntimeException)
             {
@@ -205,9 +205,9 @@ namespace QuabeVex.COBOL.Runtime
             }
 
             int rc;
-            if (obj is COBOLRuntime.CobolSemaphore)
+            if (handleObject is COBOLRuntime.CobolSemaphore)
             {
-                COBOLRuntime.CobolSemaphore sema = (COBOLRuntime.CobolSemaphore)obj;
+                COBOLRuntime.CobolSemaphore sema = (COBOLRuntime.CobolSemaphore)handleObject;
                 // The count is not checked here. The release always reports 0 once the handle
                 // resolves to a semaphore.
                 sema.Release();
@@ -250,10 +250,10 @@ namespace QuabeVex.COBOL.Runtime
                 rtTracer.APIEntry(COBOLRuntime.APIEvents.CBL_SEMAPHORE_CLOSE, new object[] { handle });
             }
 
-            Object obj;
+            Object handleObject;
             try
             {
-                obj = runUnit.X4Handles.GetObject(handle);
+                handleObject = runUnit.X4Handles.GetObject(handle);
             }
             catch (COBOLRuntimeException)
             {
@@ -265,7 +265,7 @@ namespace QuabeVex.COBOL.Runtime
             }
 
             int rc;
-            if (obj is COBOLRuntime.CobolSemaphore)
+            if (handleObject is COBOLRuntime.CobolSemaphore)
             {
                 // Freeing the handle is the only cleanup done here, so the semaphore object is no
                 // longer reachable through this handle. Threads blocked in Acquire are not

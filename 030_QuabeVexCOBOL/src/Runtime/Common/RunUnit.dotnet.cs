@@ -767,10 +767,10 @@ namespace QuabeVex.COBOL.Runtime.Common
                 {
                     DllImportAttribute dllImportAttr = null;
 
-                    foreach (object obj in minfo.GetCustomAttributes(true))
+                    foreach (object attribute in minfo.GetCustomAttributes(true))
                     {
-                        if (obj is DllImportAttribute)
-                            dllImportAttr = (DllImportAttribute) obj;
+                        if (attribute is DllImportAttribute)
+                            dllImportAttr = (DllImportAttribute) attribute;
                     }
                     if (dllImportAttr != null)
                     {

@@ -137,18 +137,18 @@ namespace QuabeVex.COBOL.Runtime.ScreenIO
                 eofflag = false;
                 return -1;
             }
-            int flag = 0;
+            int readState = 0;
             len1 = offset;
             // dbcslen is the exclusive end of the caller's space. len1 can run past it while echo
             // continues, so every store is guarded against it.
             dbcslen = len1 + len;
-            while (flag == 0)
+            while (readState == 0)
             {
                 ch = GetByte(-1);
                 if (ch == -1)
                 {
                     ch = -2;
-                    flag = 1; // Exit from while loop
+                    readState = 1; // Exit from while loop
                     continue;
                 }
 
@@ -173,7 +173,7 @@ namespace QuabeVex.COBOL.Runtime.ScreenIO
                         }
                         PutByte((byte)'\r');
                         PutByte((byte)'\n');
-                        flag = 2;
+                        readState = 2;
                         continue;
                 }
 
@@ -256,7 +256,7 @@ namespace QuabeVex.COBOL.Runtime.ScreenIO
 
                 if (ch == TT_EOL) //Ctrl D or EOL
                 {
-                    flag = 2;
+                    readState = 2;
                     continue;
                 }
 
@@ -271,7 +271,7 @@ namespace QuabeVex.COBOL.Runtime.ScreenIO
             }
 
 
-            if (flag == 2)
+            if (readState == 2)
             {
                 // Input past the caller's length was echoed but not stored, so the count is capped
                 // at len.
