@@ -1488,8 +1488,7 @@ namespace QuataZa {
                 }
 
                 ConnectForm cf = new ConnectForm();
-                string text = cf.Text;
-                cf.Text = text + " DSN=" + dsn;
+                cf.Text = cf.Text + " DSN=" + dsn;
                 cf.Password = Password;
                 cf.User = UserName;
                 cf.Error = ErrMsg;
@@ -1516,8 +1515,7 @@ namespace QuataZa {
                 }
 
                 ConnectForm cf = new ConnectForm();
-                string text = cf.Text;
-                cf.Text = text + " DSN=" + dsn;
+                cf.Text = cf.Text + " DSN=" + dsn;
                 cf.Password = Password;
                 cf.User = UserName;
                 cf.Error = dbe.Message;
