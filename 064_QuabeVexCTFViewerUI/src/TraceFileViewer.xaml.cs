@@ -635,16 +635,16 @@ namespace QuabeVex.CTF.Viewer.UI
                     return mainWindow;
                 }
 
-                DependencyObject obj = this;
+                DependencyObject element = this;
                 // The walk continues to the root after a match, so the outermost CtfMainWindow
                 // wins. A null result is not cached and the search repeats on the next call.
-                while (obj != null)
+                while (element != null)
                 {
-                    if (obj.GetType() == typeof(CtfMainWindow))
+                    if (element.GetType() == typeof(CtfMainWindow))
                     {
-                        mainWindow = (CtfMainWindow)obj;
+                        mainWindow = (CtfMainWindow)element;
                     }
-                    obj = VisualTreeHelper.GetParent(obj);
+                    element = VisualTreeHelper.GetParent(element);
                 }
                 return mainWindow;
             }
