@@ -405,28 +405,28 @@ namespace QuabeVex.COBOL.Runtime {
                     // System programs are filtered while walking from the top down, then each list
                     // is reversed. This keeps the same bottom-to-top order as the unfiltered
                     // branch, so stackPos always indexes the top.
-                    List<CallStackEntry> list = new List<CallStackEntry>();
-                    List<SettingsAttribute> list1 = new List<SettingsAttribute>();
-                    List<SaveArea> list2 = new List<SaveArea>();
+                    List<CallStackEntry> entryList = new List<CallStackEntry>();
+                    List<SettingsAttribute> attribList = new List<SettingsAttribute>();
+                    List<SaveArea> saveAreaList = new List<SaveArea>();
                     for (int iter = runUnitThread.stackNext - 1; iter >= 0; iter--) {
                         CallStackEntry csEntry = runUnitThread.CallStack[iter];
                         SaveArea curSaveArea = runUnit.GetSaveArea(csEntry.ProgramType);
                         SettingsAttribute attr = curSaveArea.classInfo.attrs;
                         if (!attr.IsSystemProgram) {
-                            list.Add(csEntry);
-                            list1.Add(attr);
-                            list2.Add(curSaveArea);
+                            entryList.Add(csEntry);
+                            attribList.Add(attr);
+                            saveAreaList.Add(curSaveArea);
                         }
                     }
-                    list.Reverse();
-                    list1.Reverse();
-                    list2.Reverse();
-                    classStackEnties = new CallStackEntry[list.Count];
-                    Array.Copy(list.ToArray(), classStackEnties, list.Count);
-                    programAtribs = new SettingsAttribute[list1.Count];
-                    Array.Copy(list1.ToArray(), programAtribs, list1.Count);
-                    saveAreas = new SaveArea[list2.Count];
-                    Array.Copy(list2.ToArray(), saveAreas, list2.Count);
+                    entryList.Reverse();
+                    attribList.Reverse();
+                    saveAreaList.Reverse();
+                    classStackEnties = new CallStackEntry[entryList.Count];
+                    Array.Copy(entryList.ToArray(), classStackEnties, entryList.Count);
+                    programAtribs = new SettingsAttribute[attribList.Count];
+                    Array.Copy(attribList.ToArray(), programAtribs, attribList.Count);
+                    saveAreas = new SaveArea[saveAreaList.Count];
+                    Array.Copy(saveAreaList.ToArray(), saveAreas, saveAreaList.Count);
                     // On an empty stack, stackPos becomes -1. The first constructor would then
                     // index saveAreas[-1] and fail.
                     stackPos = classStackEnties.Length - 1;
