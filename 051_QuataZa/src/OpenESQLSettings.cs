@@ -15,7 +15,7 @@ namespace QuataZa {
 		private bool getRegistry=true;
         private System.Configuration.Configuration config;
         private ConnectionStringSettingsCollection cs;
-        private ConnectionStringSettings s2;
+        private ConnectionStringSettings connStringSettings;
         private DbConnectionStringBuilder b;
         private DataTable tblInfo;
         private DataTable colInfo;
@@ -1455,15 +1455,15 @@ namespace QuataZa {
             // application's own connectionStrings. On a miss, that section is reread from disk
             // once before the name is reported as not cataloged.
             if (cs != null) {
-                s2 = cs[dsn];
+                connStringSettings = cs[dsn];
             } else {
-                s2 = System.Configuration.ConfigurationManager.ConnectionStrings[dsn];
+                connStringSettings = System.Configuration.ConfigurationManager.ConnectionStrings[dsn];
             }
 
-            if (s2 == null) { 
+            if (connStringSettings == null) { 
                 ConfigurationManager.RefreshSection("connectionStrings");
-                s2 = ConfigurationManager.ConnectionStrings[dsn];
-                if (s2 == null) {
+                connStringSettings = ConfigurationManager.ConnectionStrings[dsn];
+                if (connStringSettings == null) {
                     ErrMsg = "Error: DSN " + dsn + " not cataloged ";
                     return isConnected;
                 }
@@ -1471,15 +1471,15 @@ namespace QuataZa {
 
             // GetFactory is outside the try, so a provider name that is not registered throws to
             // the caller instead of setting ErrMsg.
-            fx = DbProviderFactories.GetFactory(s2.ProviderName);
+            fx = DbProviderFactories.GetFactory(connStringSettings.ProviderName);
             // CreateConnection also builds a new cn from the factory, so it has to run before
             // cn.ConnectionString is set on the next line. The factory in fx has to be chosen
             // first, because CreateConnection uses it for both the builder and the connection.
-            String cStr = CreateConnection(s2.ConnectionString, s2.ProviderName, id, password);
+            String cStr = CreateConnection(connStringSettings.ConnectionString, connStringSettings.ProviderName, id, password);
             try { 
                 cn.ConnectionString = cStr;
                 ConnectionInfo = cStr;
-                ProviderName = s2.ProviderName;
+                ProviderName = connStringSettings.ProviderName;
                 cn.Open();
             } catch (ArgumentException xe) {
                 ErrMsg = xe.Message;
@@ -1494,13 +1494,13 @@ namespace QuataZa {
                 cf.Error = ErrMsg;
                 if (cf.ShowDialog() == DialogResult.OK) {
                     try {
-                        cStr = CreateConnection(s2.ConnectionString, s2.ProviderName, cf.User, cf.Password);
+                        cStr = CreateConnection(connStringSettings.ConnectionString, connStringSettings.ProviderName, cf.User, cf.Password);
                         cn.ConnectionString = cStr;
                         ConnectionInfo = cStr;
                         cn.Open();
                         Password = cf.Password;
                         UserName = cf.User;
-                        ProviderName = s2.ProviderName;
+                        ProviderName = connStringSettings.ProviderName;
                     } catch (DbException de) {
                         ErrMsg = de.Message;
                         return false;
@@ -1521,13 +1521,13 @@ namespace QuataZa {
                 cf.Error = dbe.Message;
                 if (cf.ShowDialog() == DialogResult.OK) {
                     try { 
-                        cStr = CreateConnection(s2.ConnectionString, s2.ProviderName, cf.User, cf.Password);
+                        cStr = CreateConnection(connStringSettings.ConnectionString, connStringSettings.ProviderName, cf.User, cf.Password);
                         cn.ConnectionString = cStr;
                         ConnectionInfo = cStr;
                         cn.Open();
                         Password = cf.Password;
                         UserName = cf.User;
-                        ProviderName = s2.ProviderName;
+                        ProviderName = connStringSettings.ProviderName;
                     } catch (DbException de) {
                         ErrMsg = de.Message;
                         return false;
@@ -1548,7 +1548,7 @@ namespace QuataZa {
                     // early: its types come from GetDataTypes, and DsnInfo and the quote
                     // characters are never filled for it.
                     dtConn = cn.GetSchema(DbMetaDataCollectionNames.DataSourceInformation);
-                    if (s2.ProviderName.StartsWith("Npgsql")) { 
+                    if (connStringSettings.ProviderName.StartsWith("Npgsql")) { 
                         GetDataTypes(this.CatInfo);
                         return isConnected;
                     }
@@ -1559,10 +1559,10 @@ namespace QuataZa {
                 }
 
                 string providerName;
-                if (s2.ProviderName.StartsWith("IBM.Data.DB2")) {
+                if (connStringSettings.ProviderName.StartsWith("IBM.Data.DB2")) {
                     providerName = "IBM.Data.DB2";
                 } else {
-                    providerName = s2.ProviderName;
+                    providerName = connStringSettings.ProviderName;
                 }
                 // typ is only assigned in the SqlClient branch, so the checks against 31 and 32
                 // below only mean anything for SqlClient rows.
@@ -1745,7 +1745,7 @@ namespace QuataZa {
 
         }
         /// <summary>
-        /// This overload opens with a raw connection string and provider. It does not set s2, dbc,
+        /// This overload opens with a raw connection string and provider. It does not set connStringSettings, dbc,
         /// CatInfo or DsnInfo, so GetTables and GetColumns need the DSN overload first.
         /// </summary>
         public bool ConnectDsn(String ConnectString, string Provider) {
@@ -1905,10 +1905,10 @@ namespace QuataZa {
             oracleProvider = false;
             string dbVersion = cn.ServerVersion;
             string providerName;
-            if (s2.ProviderName.StartsWith("IBM.Data.DB2")) {
+            if (connStringSettings.ProviderName.StartsWith("IBM.Data.DB2")) {
                 providerName = "IBM.Data.DB2";
             } else {
-                providerName = s2.ProviderName;
+                providerName = connStringSettings.ProviderName;
             }
 
             switch (providerName) {
@@ -2579,7 +2579,7 @@ namespace QuataZa {
             schCmd.CommandText = ColQuery;
             try
             {
-                if (s2.ProviderName == "System.Data.OleDb")
+                if (connStringSettings.ProviderName == "System.Data.OleDb")
                 {
                     fx = schCmd.ExecuteReader(CommandBehavior.SchemaOnly);
                 }
@@ -2605,7 +2605,7 @@ namespace QuataZa {
 
 		    // DataTypes is cached across calls until Disconnect clears it. Npgsql never loads it,
 		    // because its type names come straight from the reader.
-		    if (dataTypeInfo == null && s2.ProviderName != "Npgsql") {
+		    if (dataTypeInfo == null && connStringSettings.ProviderName != "Npgsql") {
                 dataTypeInfo = cn.GetSchema("DataTypes");
             }
 
@@ -2615,10 +2615,10 @@ namespace QuataZa {
             string[] inCol = new string[10];
             string[] convCol = new string[3];
             string dataSrc;
-            if (s2.ProviderName.StartsWith("IBM.Data.DB2")) {
+            if (connStringSettings.ProviderName.StartsWith("IBM.Data.DB2")) {
                 dataSrc = "IBM.Data.DB2";
             } else {
-                dataSrc = s2.ProviderName;
+                dataSrc = connStringSettings.ProviderName;
             }
             switch (dataSrc) {
                 case "System.Data.Odbc":
@@ -2763,7 +2763,7 @@ namespace QuataZa {
                     provType = Convert.ToInt32(drv[inCol[5]]);
                     argValue1[9] = provType;
                 }
-                switch (s2.ProviderName) {
+                switch (connStringSettings.ProviderName) {
                     case "System.Data.SqlClient":
                     case "Npgsql":
                         typeName = sqlDf;
@@ -2791,7 +2791,7 @@ namespace QuataZa {
 
                 // For OleDb and DB2, the provider type code overrides the name found above for the
                 // .NET types listed. Codes not listed keep the earlier name.
-                if (s2.ProviderName == "System.Data.OleDb") {
+                if (connStringSettings.ProviderName == "System.Data.OleDb") {
                     switch (sqlDf.ToUpper()) {
                         case "SYSTEM.STRING":
                             if (provType == 129) { typeName = "CHAR"; }
@@ -2809,7 +2809,7 @@ namespace QuataZa {
                 }
                 // Npgsql's internal type names are turned into the SQL names matched below. Others
                 // keep the reader's name.
-                if (s2.ProviderName == "Npgsql") {
+                if (connStringSettings.ProviderName == "Npgsql") {
                     switch (sqlDf.ToUpper()) {
                         case "INT2":
                             typeName = "smallint";
@@ -2832,7 +2832,7 @@ namespace QuataZa {
                     }
                 }
 
-                if (s2.ProviderName.StartsWith("IBM.Data.DB2")) {
+                if (connStringSettings.ProviderName.StartsWith("IBM.Data.DB2")) {
                     switch (sqlDf.ToUpper()) {
                         case "SYSTEM.BYTE[]":
                             if (provType == 15) { typeName = "BINARY"; }
@@ -2897,7 +2897,7 @@ namespace QuataZa {
                             argValue1[8] = 0;
                         } else {
                             argValue1[8] = drv[inCol[4]];
-                            if (s2.ProviderName == "System.Data.SqlClient")
+                            if (connStringSettings.ProviderName == "System.Data.SqlClient")
                             {
                                 // SqlClient money columns always get scale 4 when the reader
                                 // reports any scale.
