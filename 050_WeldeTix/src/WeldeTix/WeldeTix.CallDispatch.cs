@@ -732,11 +732,11 @@ namespace WeldeTix
 
 					// Here the FOR count is taken from the last parameter and dropped by shrinking
 					// sqld. Nothing is done if the correction was already applied.
-					Object o1 = input_sqlda.SQLParams[input_sqlda.sqld - 1].sqldata;
-					if (o1 is int)
-						forCount = (int)o1;
-					else if (o1 is short)
-						forCount = (short)o1;
+					Object forValue = input_sqlda.SQLParams[input_sqlda.sqld - 1].sqldata;
+					if (forValue is int)
+						forCount = (int)forValue;
+					else if (forValue is short)
+						forCount = (short)forValue;
 					else
 					{
 						/* Bad data type for for-clause (SQLSTATE HY003)	*/
@@ -1029,7 +1029,7 @@ namespace WeldeTix
 					// CONNECTION and CURRENT DATABASE give "NONE" without a connection, while the
 					// other names need one.
 					string[] tokens = text.Split(delim, StringSplitOptions.RemoveEmptyEntries);
-					string s2;
+					string optionName;
 
 					int pos;
 					String parameter = null;
@@ -1116,8 +1116,8 @@ namespace WeldeTix
 								if (tokens[pos].ToUpper() == "OPTION")
 							{
 								pos++;
-								s2 = tokens[pos].ToUpper();
-								switch (s2)
+								optionName = tokens[pos].ToUpper();
+								switch (optionName)
 								{
 									case "DATE":
 										switch (currentConnection.dateOption)

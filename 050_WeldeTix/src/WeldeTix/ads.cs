@@ -957,7 +957,6 @@ namespace WeldeTix
         private bool isSQLIdent(string s)
         {
             int len = s.Length;
-            string s1 = "";
 
             if (len == 0)
                 return false;
@@ -968,9 +967,7 @@ namespace WeldeTix
             if (!Char.IsLetter(s[0]) && s[0] != '@' && s[0] != '#' && s[0] != '_')
                 return false;
 
-            s1 = s;
-
-            foreach (char c in s1)
+            foreach (char c in s)
             {
                 if (!Char.IsLetterOrDigit(c) && c != '@' && c != '#' && c != '$' && c != '_' && c != '.')
                     return false;
@@ -1001,17 +998,13 @@ namespace WeldeTix
         {
             int len = s.Length;
 
-            string s1 = "";
-
             if (len == 0)
                 return false;
 
             if (!Char.IsLetter(s[0]))
                 return false;
 
-            s1 = s;
-
-            foreach (char c in s1)
+            foreach (char c in s)
             {
                 if (!Char.IsLetterOrDigit(c) && c != '-')
                     return false;

@@ -659,19 +659,19 @@ namespace QuabeVex.OpenESQL
 					if (ch == '[') 
                     {
 					    // named parameters  
-					    StringBuilder s1;
-                        s1 = new StringBuilder();
+					    StringBuilder paramName;
+                        paramName = new StringBuilder();
 					    ch = paramModes[j++];
 					    do
 					    {   
-						    s1.Append(ch);
+						    paramName.Append(ch);
                             ch = paramModes[j++];
 					    } while (ch != ']');
 					    // support passing actual parameter names
 					    if (paramNames == null)
 						    paramNames = new System.Collections.ArrayList();
 					    while (paramNames.Count < pstart - 1) paramNames.Add("");
-					    paramNames.Add(s1.ToString());
+					    paramNames.Add(paramName.ToString());
 				    }
 					else
 					{
