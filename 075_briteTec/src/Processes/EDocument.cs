@@ -377,16 +377,16 @@ namespace briteTec.Processes
                 using (HttpWebResponse httpResponse = (HttpWebResponse)request.GetResponse())
                 using (StreamReader reader = new StreamReader(httpResponse.GetResponseStream()))
                 {
-                    string text = reader.ReadToEnd();
-                    if (text.TrimStart().StartsWith("{") && text.Contains("\"Success\""))
-                        return jsSerializer.Deserialize<ResponseModel>(text);
-                    return new ResponseModel { Success = true, Response = text };
+                    string responseBody = reader.ReadToEnd();
+                    if (responseBody.TrimStart().StartsWith("{") && responseBody.Contains("\"Success\""))
+                        return jsSerializer.Deserialize<ResponseModel>(responseBody);
+                    return new ResponseModel { Success = true, Response = responseBody };
                 }
             }
             catch (WebException webEx)
             {
-                string text = webEx.Response == null ? Utils.ConvertWebException(webEx) : new StreamReader(webEx.Response.GetResponseStream()).ReadToEnd();
-                return new ResponseModel { Success = false, Message = text };
+                string errorBody = webEx.Response == null ? Utils.ConvertWebException(webEx) : new StreamReader(webEx.Response.GetResponseStream()).ReadToEnd();
+                return new ResponseModel { Success = false, Message = errorBody };
             }
             catch (Exception ex)
             {

@@ -311,11 +311,11 @@ namespace briteTec.Processes
                     {
                         using (var reader = new StreamReader(data))
                         {
-                            string text = reader.ReadToEnd();
-                            var message = ("Error adjuntos adicionales: " + text);
+                            string errorBody = reader.ReadToEnd();
+                            var message = ("Error adjuntos adicionales: " + errorBody);
                             Utils.ExceptionError(response, message, ConnectorEnum.ExitCode.FailedToLoadPDFFile.GetHashCode());
-                            Utils.ShowMsg("Respuesta carga adjuntos adicionales: " + text, ConnectorEnum.MessageType.Debug, "");
-                            response.Message = text;
+                            Utils.ShowMsg("Respuesta carga adjuntos adicionales: " + errorBody, ConnectorEnum.MessageType.Debug, "");
+                            response.Message = errorBody;
                             response.Success = false;
                         }
                     }

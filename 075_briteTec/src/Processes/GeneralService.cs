@@ -945,11 +945,11 @@ namespace briteTec.Processes
                     {
                         using (var reader = new StreamReader(data))
                         {
-                            string text = reader.ReadToEnd();
-                            string sMessage = "Error actualizando usuario: " + text;
+                            string errorBody = reader.ReadToEnd();
+                            string sMessage = "Error actualizando usuario: " + errorBody;
                             Utils.ExceptionError(response, sMessage, ConnectorEnum.ExitCode.LoadDocumentException.GetHashCode());
-                            Utils.ShowMsg("Respuesta actualizacion de usuario: " + text, MessageType.Debug, "");
-                            response.Message = text;
+                            Utils.ShowMsg("Respuesta actualizacion de usuario: " + errorBody, MessageType.Debug, "");
+                            response.Message = errorBody;
                             response.Success = false;
                         }
                     }
@@ -1312,8 +1312,8 @@ namespace briteTec.Processes
                             using (StreamReader reader = new StreamReader(dataStream))
                             {
                                 dataStream = null;
-                                string text = reader.ReadToEnd();
-                                PosCodeCompareResponse posCodeCompareResponse = serializer.Deserialize<PosCodeCompareResponse>(text);
+                                string responseBody = reader.ReadToEnd();
+                                PosCodeCompareResponse posCodeCompareResponse = serializer.Deserialize<PosCodeCompareResponse>(responseBody);
                                 string sInfo;
 
                                 if (posCodeCompareResponse.ApiKeyValidation)
@@ -1355,11 +1355,11 @@ namespace briteTec.Processes
                     {
                         using (var reader = new StreamReader(data))
                         {
-                            string text = reader.ReadToEnd();
-                            string sMessage = "Error habilitando pos: " + text;
+                            string errorBody = reader.ReadToEnd();
+                            string sMessage = "Error habilitando pos: " + errorBody;
                             Utils.ExceptionError(response, sMessage, ConnectorEnum.ExitCode.LoadDocumentException.GetHashCode());
-                            Utils.ShowMsg("Respuesta actualizacion de usuario: " + text, MessageType.Debug, "");
-                            response.Message = text;
+                            Utils.ShowMsg("Respuesta actualizacion de usuario: " + errorBody, MessageType.Debug, "");
+                            response.Message = errorBody;
                             response.Success = false;
                         }
                     }
@@ -1425,8 +1425,8 @@ namespace briteTec.Processes
                             using (StreamReader reader = new StreamReader(dataStream))
                             {
                                 dataStream = null;
-                                string text = reader.ReadToEnd();
-                                List<UpdateNamesResponse> listResponses = serializer.Deserialize<List<UpdateNamesResponse>>(text);
+                                string responseBody = reader.ReadToEnd();
+                                List<UpdateNamesResponse> listResponses = serializer.Deserialize<List<UpdateNamesResponse>>(responseBody);
                                 if (listResponses != null && listResponses.Count > 0)
                                 {
                                     listResponses.ForEach(item =>
@@ -1457,11 +1457,11 @@ namespace briteTec.Processes
                     {
                         using (var reader = new StreamReader(data))
                         {
-                            string text = reader.ReadToEnd();
-                            string sMessage = "Error actualizando nombres pos: " + text;
+                            string errorBody = reader.ReadToEnd();
+                            string sMessage = "Error actualizando nombres pos: " + errorBody;
                             Utils.ExceptionError(response, sMessage, ConnectorEnum.ExitCode.DocumentNotFound.GetHashCode());
-                            Utils.ShowMsg("Respuesta actualizacion de usuario: " + text, MessageType.Debug, "");
-                            response.Message = text;
+                            Utils.ShowMsg("Respuesta actualizacion de usuario: " + errorBody, MessageType.Debug, "");
+                            response.Message = errorBody;
                             response.Success = false;
                         }
                     }
@@ -1509,8 +1509,8 @@ namespace briteTec.Processes
                         using (StreamReader reader = new StreamReader(dataStream))
                         {
                             dataStream = null;
-                            string text = reader.ReadToEnd();
-                            CloudTenantSerialsPosResponse clodTenantSerialsPos = serializer.Deserialize<CloudTenantSerialsPosResponse>(text);
+                            string responseBody = reader.ReadToEnd();
+                            CloudTenantSerialsPosResponse clodTenantSerialsPos = serializer.Deserialize<CloudTenantSerialsPosResponse>(responseBody);
                             if (clodTenantSerialsPos != null)
                             {
                                 //Se generará un archivo txt con los estados consultados para estos se convertiran en datos numericos
@@ -1544,11 +1544,11 @@ namespace briteTec.Processes
                     {
                         using (var reader = new StreamReader(data))
                         {
-                            string text = reader.ReadToEnd();
-                            string sMessage = "Error consultado estado de cajas: " + text;
+                            string errorBody = reader.ReadToEnd();
+                            string sMessage = "Error consultado estado de cajas: " + errorBody;
                             Utils.ExceptionError(response, sMessage, ConnectorEnum.ExitCode.PosNotFoundByTenant.GetHashCode());
-                            Utils.ShowMsg("Respuesta consulta de estado de cajas: " + text, MessageType.Debug, "");
-                            response.Message = text;
+                            Utils.ShowMsg("Respuesta consulta de estado de cajas: " + errorBody, MessageType.Debug, "");
+                            response.Message = errorBody;
                             response.Success = false;
                         }
                     }
