@@ -367,11 +367,11 @@ namespace EnvioMail.Processes
                     using (Stream data = wResponse.GetResponseStream())
                     using (var reader = new StreamReader(data))
                     {
-                        string text = reader.ReadToEnd();
-                        string errorMsg = "Error Archivo: " + text;
+                        string errorBody = reader.ReadToEnd();
+                        string errorMsg = "Error Archivo: " + errorBody;
                         Utils.ExceptionError(response, errorMsg, ConnectorEnum.ExitCodeEnum.LoadDocumentException.GetHashCode());
-                        sMessage = text;
-                        sMessageTech = text;
+                        sMessage = errorBody;
+                        sMessageTech = errorBody;
                         bSucess = false;
                     }
                 }

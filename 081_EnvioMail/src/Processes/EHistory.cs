@@ -260,23 +260,23 @@ namespace EnvioMail.Processes
                     using (Stream data = wResponse.GetResponseStream())
                     using (var reader = new StreamReader(data))
                     {
-                        string text = reader.ReadToEnd();
-                        string errorMsg = "Error Archivo: " + text;
+                        string errorBody = reader.ReadToEnd();
+                        string errorMsg = "Error Archivo: " + errorBody;
                         Utils.ExceptionError2(response2, errorMsg, ConnectorEnum.ExitCodeEnum.LoadDocumentException.GetHashCode());
-                        sMessageH = text;
-                        sMessageTechH = text;
+                        sMessageH = errorBody;
+                        sMessageTechH = errorBody;
                         bSucessH = false;
                     }
                 }
             }
             catch (Exception ex)
             {
-                string text = "Excepcion correo " + ex.Message;
-                string errorMsg = "Error Archivo: " + text;
+                string exceptionMessage = "Excepcion correo " + ex.Message;
+                string errorMsg = "Error Archivo: " + exceptionMessage;
                 Utils.ExceptionError2(response2, errorMsg, ConnectorEnum.ExitCodeEnum.LoadDocumentException.GetHashCode());
                 iStatusCodeH = ConnectorEnum.ExitCodeEnum.LoadDocumentException.GetHashCode();
-                sMessageH = text;
-                sMessageTechH = text; 
+                sMessageH = exceptionMessage;
+                sMessageTechH = exceptionMessage; 
                 bSucessH = false;
             }
             finally
