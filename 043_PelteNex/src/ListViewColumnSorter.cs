@@ -34,9 +34,9 @@ namespace PelteNex
         {
             if (columnIndex < 0 || columnIndex >= listView.Columns.Count) return;
             var header = listView.Columns[columnIndex];
-            var text = header.Text ?? "";
-            if (text.EndsWith(Up) || text.EndsWith(Down)) text = text.Substring(0, text.Length - Up.Length);
-            header.Text = order == SortOrder.Ascending ? text + Up : order == SortOrder.Descending ? text + Down : text;
+            var headerText = header.Text ?? "";
+            if (headerText.EndsWith(Up) || headerText.EndsWith(Down)) headerText = headerText.Substring(0, headerText.Length - Up.Length);
+            header.Text = order == SortOrder.Ascending ? headerText + Up : order == SortOrder.Descending ? headerText + Down : headerText;
         }
     }
 }

@@ -183,8 +183,8 @@ namespace PelteNex
             _logFileName = _mfsiProcess.SaveLogFile(false, null, null);
             if (_logFileName==null) return;
 
-            string str = _mfsiProcess.SaveZipFile(_logFileName, true, null);
-            if (str == null)
+            string zipFileName = _mfsiProcess.SaveZipFile(_logFileName, true, null);
+            if (zipFileName == null)
             {
                 return;
             }
@@ -195,7 +195,7 @@ namespace PelteNex
                                                          {
                                                              UseShellExecute = true,
                                                              FileName = "explorer.exe",
-                                                             Arguments = "/select," + str
+                                                             Arguments = "/select," + zipFileName
                                                          }
                                                  };
             browserStarter.Start();
