@@ -33,26 +33,26 @@ namespace eConnectorPeru.Language
 
         private static string GetMessageEN(int MessageID, string MessageText)
         {
-            string str;
+            string message;
             switch (MessageID)
             {
-                case 27053: str = "The connection with SERES has taken too long, try again later"; break;
-                case 27054: str = "We have problems with our proxy server with Sunat"; break;
-                default: str = MessageText; break;
+                case 27053: message = "The connection with SERES has taken too long, try again later"; break;
+                case 27054: message = "We have problems with our proxy server with Sunat"; break;
+                default: message = MessageText; break;
             }
-            return str;
+            return message;
         }
 
         private static string GetMessageES(int MessageID, string MessageText)
         {
-            string str;
+            string message;
             switch (MessageID)
             {
-                case 27053: str = "La conexión con SERES ha tomado demasiado tiempo, inténtalo más tarde"; break;
-                case 27054: str = "Tenemos problemas con nuestro servidor proxy con Sunat"; break;
-                default: str = MessageText; break;
+                case 27053: message = "La conexión con SERES ha tomado demasiado tiempo, inténtalo más tarde"; break;
+                case 27054: message = "Tenemos problemas con nuestro servidor proxy con Sunat"; break;
+                default: message = MessageText; break;
             }
-            return str;
+            return message;
         }
     }
 }
