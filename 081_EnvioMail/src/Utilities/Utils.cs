@@ -298,16 +298,16 @@ namespace EnvioMail.Utilities
             }
 
             // check dash
-            var str = documentName.Split('-');
+            var parts = documentName.Split('-');
             try
             {
                 //PASO 1 SERIE  (CHAR-3)
                 //PASO 2 PREFIJO (CHAR-3)
                 //PASO 3 NUMERO (NUMERIC-11) 
                 var documentToGen = new StringBuilder();
-                documentToGen.Append(str[0].ToString().Trim());
-                documentToGen.Append(CompleteString(str[1].ToString(), 3, '0'));
-                documentToGen.Append(CompleteString(str[2].ToString(), 11, '0'));
+                documentToGen.Append(parts[0].ToString().Trim());
+                documentToGen.Append(CompleteString(parts[1].ToString(), 3, '0'));
+                documentToGen.Append(CompleteString(parts[2].ToString(), 11, '0'));
                 return documentToGen.ToString();
             }
             catch (Exception ex)
