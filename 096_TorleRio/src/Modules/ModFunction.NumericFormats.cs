@@ -182,12 +182,12 @@ namespace TorleRio.Modules
 
                         s = s.Replace(",", "");
 
-                        double num;
-                        if (double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out num))
+                        double parsedNumber;
+                        if (double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out parsedNumber))
                         {
                             // Cells that still fail to parse keep their original text value in the
                             // array written back.
-                            arr[r, c1] = num;
+                            arr[r, c1] = parsedNumber;
                             changed = true;
                         }
                     }
