@@ -85,11 +85,11 @@ namespace RunCobol
                 return double.Parse(arg.Substring(2), System.Globalization.CultureInfo.InvariantCulture);
             if (arg.StartsWith("v:"))
             {
-                byte[] text = Encoding.GetEncoding(37).GetBytes(arg.Substring(2));
-                byte[] vstring = new byte[text.Length + 2];
-                vstring[0] = (byte)(text.Length >> 8);
-                vstring[1] = (byte)text.Length;
-                text.CopyTo(vstring, 2);
+                byte[] ebcdicBytes = Encoding.GetEncoding(37).GetBytes(arg.Substring(2));
+                byte[] vstring = new byte[ebcdicBytes.Length + 2];
+                vstring[0] = (byte)(ebcdicBytes.Length >> 8);
+                vstring[1] = (byte)ebcdicBytes.Length;
+                ebcdicBytes.CopyTo(vstring, 2);
                 return new Reference(vstring, 0);
             }
 
