@@ -444,7 +444,7 @@ namespace CustomConnEditor
 						dgConnectInfo.Rows.Clear();
 						// Npgsql always shows its six fixed rows first, in table order, followed
 						// by the filtered keys.
-						int i1 = 0;
+						int rowIndex = 0;
 						if (myData.ProviderSelected.ToLower() == ("npgsql").ToLower())
 						{
 							ind = 0;
@@ -481,14 +481,14 @@ namespace CustomConnEditor
 											dgvcbcKeyVal.Items.AddRange(new string[] { GetMessage("Lit0104"), GetMessage("Lit0105") });
 										}
 										catch { }
-										// i1 tracks the row just added, so the combo box cell
+										// rowIndex tracks the row just added, so the combo box cell
 										// replaces the text cell in that same row. It must advance
 										// once for every row added, in both loops.
-										dgConnectInfo[1, i1] = dgvcbcKeyVal;
-										dgConnectInfo[1, i1].Value = arrKeyVal[1].ToString();
+										dgConnectInfo[1, rowIndex] = dgvcbcKeyVal;
+										dgConnectInfo[1, rowIndex].Value = arrKeyVal[1].ToString();
 									}
 								}
-								i1 = i1 + 1;
+								rowIndex = rowIndex + 1;
 							}
 						}
 
@@ -529,12 +529,12 @@ namespace CustomConnEditor
 											// Setting a cell's Value before it is placed in the
 											// grid would be lost, so the combo cell is assigned
 											// first and its value is set after.
-											dgConnectInfo[1, i1] = dgvcbcKeyVal;
-											dgConnectInfo[1, i1].Value = dcsb[KeyVal].ToString();
+											dgConnectInfo[1, rowIndex] = dgvcbcKeyVal;
+											dgConnectInfo[1, rowIndex].Value = dcsb[KeyVal].ToString();
 										}
 									}
 								}
-								i1 = i1 + 1;
+								rowIndex = rowIndex + 1;
 							}
 						}
 					}
