@@ -38,8 +38,7 @@ namespace DianXML.Utilities
                     string FileNameWithoutExtension = fileName.Trim();
 
                     ruta = string.Format("{0}\\{1}", ruta.TrimEnd('\\'), FileNameWithoutExtension);  //compleata la ruta hasta con el nombre del archivo
-                    StreamWriter cs = new StreamWriter(ruta);
-                    return cs;
+                    return new StreamWriter(ruta);
                 }
             }
             catch (Exception ex)
