@@ -30,15 +30,13 @@ namespace FenvoTia.Utilities
                 if(AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                 {
                     exeFolder = string.Format("{0}\\{1}", exeFolder.TrimEnd('\\'), fileName);
-                    StreamWriter vWriter = File.AppendText(exeFolder);
-                    return vWriter;
+                    return File.AppendText(exeFolder);
                 }
                 else
                 {
                     string fileName2 = fileName.Trim().ToString();
                     exeFolder = string.Format("{0}\\{1}", exeFolder.TrimEnd('\\'), fileName2);
-                    StreamWriter vWriter = new StreamWriter(exeFolder);
-                    return vWriter;
+                    return new StreamWriter(exeFolder);
                 }
             }
             catch (Exception)
