@@ -42,15 +42,13 @@ namespace SelnoNix.Processes
             {
                 // Throws FormatException when the input is not valid Base64.
                 byte[] encode = System.Convert.FromBase64String(valor);
-                string code = Encoding.UTF8.GetString(encode);
-                return code;
+                return Encoding.UTF8.GetString(encode);
             }
 
             public static string EncodeStrToBase64(string valor)
             {
                 byte[] encode = Encoding.UTF8.GetBytes(valor);
-                string code = Convert.ToBase64String(encode);
-                return code;
+                return Convert.ToBase64String(encode);
             }
         }
     }

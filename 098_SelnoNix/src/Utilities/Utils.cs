@@ -72,15 +72,13 @@ namespace SelnoNix.Utilities
                 if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                 {
                     path = string.Format("{0}\\{1}", path.TrimEnd('\\'), fileName);
-                    StreamWriter sw = File.AppendText(path);
-                    return sw;
+                    return File.AppendText(path);
                 }
                 else
                 {
                     string name = fileName.Substring(11, 17); // retornar nombre contiene fecha y minutos
                     path = string.Format("{0}\\{1}", path.TrimEnd('\\'), name);
-                    StreamWriter sw = new StreamWriter(path);
-                    return sw;
+                    return new StreamWriter(path);
                 }
             }
             catch (Exception)
