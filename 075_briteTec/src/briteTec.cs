@@ -51,7 +51,7 @@ namespace briteTec
             _container = builder.Build();
             
             //Use TLS 1.2 for all connections
-            System.Net.ServicePointManager.SecurityProtocol = (System.Net.SecurityProtocolType)(System.Net.SecurityProtocolType.Tls12);
+            System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls12;
 
             // Use the dependency injection container to start the process
             using (var scope = _container.BeginLifetimeScope())
