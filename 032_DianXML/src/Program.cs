@@ -12,7 +12,7 @@ namespace DianXML
 {
     static class Program
     {
-        public static string text = "";
+        public static string traceLine = "";
         public static string sFullArgs = "";        
         public static string[] parameters;
         public static string ArchivosABorrar = "";
@@ -131,9 +131,9 @@ namespace DianXML
 
                 if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                 {
-                    text = "";    
-                    text = string.Format("{0} => title:{1} -- msg:{2} {3}", DateTime.Now.ToString("HH:mm:ss"), "DianXML", "Regresa de llamar la función ", "ExportarPlano");
-                    Utils.WriteFileTrace(oWriter2, text);
+                    traceLine = "";    
+                    traceLine = string.Format("{0} => title:{1} -- msg:{2} {3}", DateTime.Now.ToString("HH:mm:ss"), "DianXML", "Regresa de llamar la función ", "ExportarPlano");
+                    Utils.WriteFileTrace(oWriter2, traceLine);
 
 
                 }
