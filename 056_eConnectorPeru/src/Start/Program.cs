@@ -16,7 +16,7 @@ namespace eConnectorPeru.Start
     class Program
    {
        public static string sToken = "";
-        public static string text = "";
+        public static string traceLine = "";
         public static string[] parameters;
         public static string sFullArgs = "";
         public static string cadena = "";
@@ -48,9 +48,9 @@ namespace eConnectorPeru.Start
 
                 if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                 {
-                    text = "";
-                    text = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), "eConnectorPeru-Ini", "inicio programa" );
-                    Utils.WriteFileTrace(oWriter1, text);
+                    traceLine = "";
+                    traceLine = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), "eConnectorPeru-Ini", "inicio programa" );
+                    Utils.WriteFileTrace(oWriter1, traceLine);
                 }
 
                 Utils rutils = new Utils();
@@ -65,9 +65,9 @@ namespace eConnectorPeru.Start
 
                     if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                     {
-                        text = "";
-                        text = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), "eConnectorPeru-Error:", " Faltan parametros de entrada ");
-                        Utils.WriteFileTrace(oWriter1, text);
+                        traceLine = "";
+                        traceLine = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), "eConnectorPeru-Error:", " Faltan parametros de entrada ");
+                        Utils.WriteFileTrace(oWriter1, traceLine);
                         oWriter1.Close();
                     }
                     
@@ -112,14 +112,14 @@ namespace eConnectorPeru.Start
                                 
                                 if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                                 {
-                                    text = "";
+                                    traceLine = "";
                                     cadena = "";
                                     cadena = " Parametros: 1-" + vFuncionEjecuX + "; 2-" + vProcessX;
                                     // The password is masked in the trace; only the fact that one
                                     // was given is recorded.
                                     cadena = cadena + "; 3-" + vUserX + "; 4-" + (string.IsNullOrEmpty(vPasswdX) ? "" : "****") + "; 5-" + vFileXMLX;
-                                    text = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), "eConnectorPeru-Error:", " valores no permitidos en parametros de entrada " + cadena);
-                                    Utils.WriteFileTrace(oWriter1, text);
+                                    traceLine = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), "eConnectorPeru-Error:", " valores no permitidos en parametros de entrada " + cadena);
+                                    Utils.WriteFileTrace(oWriter1, traceLine);
                                     oWriter1.Close();
                                 }
 
@@ -162,9 +162,9 @@ namespace eConnectorPeru.Start
                             
                             if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                             {
-                                text = "";
-                                text = string.Format("{0} => title:{1} -- msg:{2} {3}", DateTime.Now.ToString("HH:mm:ss"), "eConnectorPeru", "Va a llamar a la función ", vFuncionEjecuX);
-                                Utils.WriteFileTrace(oWriter1, text);
+                                traceLine = "";
+                                traceLine = string.Format("{0} => title:{1} -- msg:{2} {3}", DateTime.Now.ToString("HH:mm:ss"), "eConnectorPeru", "Va a llamar a la función ", vFuncionEjecuX);
+                                Utils.WriteFileTrace(oWriter1, traceLine);
                             }
 
                             AppResponse response = new AppResponse();
@@ -188,9 +188,9 @@ namespace eConnectorPeru.Start
 
                             if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                             {
-                                text = "";
-                                text = string.Format("{0} => title:{1} -- msg:{2} {3}", DateTime.Now.ToString("HH:mm:ss"), "eConnectorPeru", "Regresa de llamar la función LoadDocument", vFuncionEjecuX);
-                                Utils.WriteFileTrace(oWriter1, text);
+                                traceLine = "";
+                                traceLine = string.Format("{0} => title:{1} -- msg:{2} {3}", DateTime.Now.ToString("HH:mm:ss"), "eConnectorPeru", "Regresa de llamar la función LoadDocument", vFuncionEjecuX);
+                                Utils.WriteFileTrace(oWriter1, traceLine);
                             }
                         }
                         break;
@@ -215,9 +215,9 @@ namespace eConnectorPeru.Start
                         Utils.ShowMsg("ERROR: Opcion no se ha programado " + vFuncionEjecuX.Trim(), ConnectorEnum.MessageType.Debug, "");
                         if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                         {
-                            text = "";
-                            text = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), "eConnectorPeru-Error:", " Opcion no se ha programado - " + vFuncionEjecuX);
-                            Utils.WriteFileTrace(oWriter1, text);
+                            traceLine = "";
+                            traceLine = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), "eConnectorPeru-Error:", " Opcion no se ha programado - " + vFuncionEjecuX);
+                            Utils.WriteFileTrace(oWriter1, traceLine);
                             oWriter1.Close();
                         }
 
@@ -232,9 +232,9 @@ namespace eConnectorPeru.Start
 
                 if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                 {
-                    text = "";
-                    text = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), "eConnectorPeru - Ok:", " Programa finalizo sin problemas ");
-                    Utils.WriteFileTrace(oWriter1, text);
+                    traceLine = "";
+                    traceLine = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), "eConnectorPeru - Ok:", " Programa finalizo sin problemas ");
+                    Utils.WriteFileTrace(oWriter1, traceLine);
                 }
                 // This close is reached only on success. Error paths close the writer themselves,
                 // and only when tracing is on.
@@ -254,9 +254,9 @@ namespace eConnectorPeru.Start
                 Utils.ShowMsg("ERROR: " + ex.Message, ConnectorEnum.MessageType.Debug, "");
                 if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                 {
-                    text = "";
-                    text = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), "eConnectorPeru-Excepcion:", ex.Message);
-                    Utils.WriteFileTrace(oWriter1, text);
+                    traceLine = "";
+                    traceLine = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), "eConnectorPeru-Excepcion:", ex.Message);
+                    Utils.WriteFileTrace(oWriter1, traceLine);
                 }
                 oWriter1.Close();
 
@@ -291,9 +291,9 @@ namespace eConnectorPeru.Start
             Utils.ShowMsg("ERROR: " + response.Message, ConnectorEnum.MessageType.Debug, "");
             if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
             {
-                text = "";
-                text = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), "eConnectorPeru-Error: " + vFuncionEjecuX.Trim(), response.Message);
-                Utils.WriteFileTrace(oWriter1, text);
+                traceLine = "";
+                traceLine = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), "eConnectorPeru-Error: " + vFuncionEjecuX.Trim(), response.Message);
+                Utils.WriteFileTrace(oWriter1, traceLine);
             }
             Environment.Exit(response.ExitCode);
         }
@@ -320,9 +320,9 @@ namespace eConnectorPeru.Start
             Utils.ShowMsg("ERROR: " + response.Message, ConnectorEnum.MessageType.Debug, "");
             if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
             {
-                text = "";
-                text = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), "eConnectorPeru-Error: " + vFuncionEjecuX.Trim(), response.Message);
-                Utils.WriteFileTrace(oWriter1, text);
+                traceLine = "";
+                traceLine = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), "eConnectorPeru-Error: " + vFuncionEjecuX.Trim(), response.Message);
+                Utils.WriteFileTrace(oWriter1, traceLine);
             }
             Environment.Exit(response.ExitCode);
         }
