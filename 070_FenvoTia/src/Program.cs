@@ -17,7 +17,7 @@ namespace FenvoTia
     static class Program
     {
         public static string[] parameters;
-        public static string text = "";
+        public static string traceLine = "";
         public static string sFullArgs = "";
         public static string FenvoTiaErrorPath = "";
         public static string enameFilePath = "";
@@ -89,13 +89,13 @@ namespace FenvoTia
 
                 if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                 {
-                    text = "";
-                    text = string.Format("{0} => title:{1} -- msg:{2} {3}",
+                    traceLine = "";
+                    traceLine = string.Format("{0} => title:{1} -- msg:{2} {3}",
                         DateTime.Now.ToString("HH:mm:ss"),
                         "FenvoTia",
                         "Regresa de llamar la función ",
                         "ExportarPlano");
-                    Utils.WriteFileTrace(oWriterTrace, text);
+                    Utils.WriteFileTrace(oWriterTrace, traceLine);
                 }
 
                 oWriterTrace.Close();
@@ -144,12 +144,12 @@ namespace FenvoTia
 
             if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
             {
-                text = "";
-                text = string.Format("{0} => title:{1} -- msg:{2}",
+                traceLine = "";
+                traceLine = string.Format("{0} => title:{1} -- msg:{2}",
                     DateTime.Now.ToString("HH:mm:ss"),
                     "FenvoTia" + "-Error: " + vFuncionEjecuX.Trim(),
                     response.Message);
-                Utils.WriteFileTrace(oWriter1, text);
+                Utils.WriteFileTrace(oWriter1, traceLine);
             }
 
             oWriter1.Close();
