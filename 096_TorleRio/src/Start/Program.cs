@@ -13,7 +13,7 @@ namespace TorleRio.Start
     class Program
     {
         public static string[] parameters;
-        public static string text = "";
+        public static string traceLine = "";
         public static string sFullArgs = "";
         public static string cadena = "";
         public static string r = "";
@@ -43,9 +43,9 @@ namespace TorleRio.Start
 
                 if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                 {
-                    text = "";
-                    text = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), "TorleRio-Ini", "inicio programa");
-                    Utils.WriteFileTrace(oWriter, text);
+                    traceLine = "";
+                    traceLine = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), "TorleRio-Ini", "inicio programa");
+                    Utils.WriteFileTrace(oWriter, traceLine);
                 }
 
                 Utils oUtils = new Utils();
@@ -59,9 +59,9 @@ namespace TorleRio.Start
 
                     if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                     {
-                        text = "";
-                        text = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), "TorleRio-Error:", " Faltan parametros de entrada ");
-                        Utils.WriteFileTrace(oWriter, text);
+                        traceLine = "";
+                        traceLine = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), "TorleRio-Error:", " Faltan parametros de entrada ");
+                        Utils.WriteFileTrace(oWriter, traceLine);
                         // Closing twice on this path is harmless, because StreamWriter.Close can
                         // be called again.
                         oWriter.Close();
@@ -109,11 +109,11 @@ namespace TorleRio.Start
 
                     if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                     {
-                        text = "";
+                        traceLine = "";
                         cadena = "";
                         cadena = " Operación-" + TipoOperacion + " Archivo-" + FileConsulta;
-                        text = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), "TorleRio-Error:", " valores no permitidos en parametros de entrada " + cadena);
-                        Utils.WriteFileTrace(oWriter, text);
+                        traceLine = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), "TorleRio-Error:", " valores no permitidos en parametros de entrada " + cadena);
+                        Utils.WriteFileTrace(oWriter, traceLine);
                         oWriter.Close();
                     }
                     if (pauseOnExit)
@@ -141,9 +141,9 @@ namespace TorleRio.Start
 
                 if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                 {
-                    text = "";
-                    text = string.Format("{0} => title:{1} -- msg:{2} {3}", DateTime.Now.ToString("HH:mm:ss"), "TorleRio", "Va a llamar a la función ", TipoOperacion);
-                    Utils.WriteFileTrace(oWriter, text);
+                    traceLine = "";
+                    traceLine = string.Format("{0} => title:{1} -- msg:{2} {3}", DateTime.Now.ToString("HH:mm:ss"), "TorleRio", "Va a llamar a la función ", TipoOperacion);
+                    Utils.WriteFileTrace(oWriter, traceLine);
                 }
 
                 string vFuncionEjecuX = TipoOperacion;
@@ -166,9 +166,9 @@ namespace TorleRio.Start
                         }
                         if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                         {
-                            text = "";
-                            text = string.Format("{0} => title:{1} -- msg:{2} {3}", DateTime.Now.ToString("HH:mm:ss"), "TorleRio", "Regresa de llamar la función ", vFuncionEjecuX);
-                            Utils.WriteFileTrace(oWriter, text);
+                            traceLine = "";
+                            traceLine = string.Format("{0} => title:{1} -- msg:{2} {3}", DateTime.Now.ToString("HH:mm:ss"), "TorleRio", "Regresa de llamar la función ", vFuncionEjecuX);
+                            Utils.WriteFileTrace(oWriter, traceLine);
                         }
                         break;
                     case "GenerarInformes":
@@ -179,9 +179,9 @@ namespace TorleRio.Start
                         }
                         if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                         {
-                            text = "";
-                            text = string.Format("{0} => title:{1} -- msg:{2} {3}", DateTime.Now.ToString("HH:mm:ss"), "TorleRio", "Regresa de llamar la función ", vFuncionEjecuX);
-                            Utils.WriteFileTrace(oWriter, text);
+                            traceLine = "";
+                            traceLine = string.Format("{0} => title:{1} -- msg:{2} {3}", DateTime.Now.ToString("HH:mm:ss"), "TorleRio", "Regresa de llamar la función ", vFuncionEjecuX);
+                            Utils.WriteFileTrace(oWriter, traceLine);
                         }
                         break;
                     case "ImportarInterfase":
@@ -192,9 +192,9 @@ namespace TorleRio.Start
                         }
                         if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                         {
-                            text = "";
-                            text = string.Format("{0} => title:{1} -- msg:{2} {3}", DateTime.Now.ToString("HH:mm:ss"), "TorleRio", "Regresa de llamar la función ", vFuncionEjecuX);
-                            Utils.WriteFileTrace(oWriter, text);
+                            traceLine = "";
+                            traceLine = string.Format("{0} => title:{1} -- msg:{2} {3}", DateTime.Now.ToString("HH:mm:ss"), "TorleRio", "Regresa de llamar la función ", vFuncionEjecuX);
+                            Utils.WriteFileTrace(oWriter, traceLine);
                         }
                         break;
                     case "InterfaseDinamica":
@@ -205,9 +205,9 @@ namespace TorleRio.Start
                         }
                         if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                         {
-                            text = "";
-                            text = string.Format("{0} => title:{1} -- msg:{2} {3}", DateTime.Now.ToString("HH:mm:ss"), "TorleRio", "Regresa de llamar la función ", vFuncionEjecuX);
-                            Utils.WriteFileTrace(oWriter, text);
+                            traceLine = "";
+                            traceLine = string.Format("{0} => title:{1} -- msg:{2} {3}", DateTime.Now.ToString("HH:mm:ss"), "TorleRio", "Regresa de llamar la función ", vFuncionEjecuX);
+                            Utils.WriteFileTrace(oWriter, traceLine);
                         }
                         break;
                     default:
@@ -230,9 +230,9 @@ namespace TorleRio.Start
 
                         if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                         {
-                            text = "";
-                            text = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), "TorleRio-Error:", " Opcion no se ha programado - " + vFuncionEjecuX);
-                            Utils.WriteFileTrace(oWriter, text);
+                            traceLine = "";
+                            traceLine = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), "TorleRio-Error:", " Opcion no se ha programado - " + vFuncionEjecuX);
+                            Utils.WriteFileTrace(oWriter, traceLine);
                             oWriter.Close();
                         }
                         if (pauseOnExit)
@@ -251,9 +251,9 @@ namespace TorleRio.Start
 
                 if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                 {
-                    text = "";
-                    text = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), "TorleRio-FinOk:", " Programa finalizo sin problemas ");
-                    Utils.WriteFileTrace(oWriter, text);
+                    traceLine = "";
+                    traceLine = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), "TorleRio-FinOk:", " Programa finalizo sin problemas ");
+                    Utils.WriteFileTrace(oWriter, traceLine);
                 }
                 oWriter.Close();
                 if (!AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
@@ -276,9 +276,9 @@ namespace TorleRio.Start
                 Utils.ShowMsg("ERROR: " + e.Message, ConnectorEnum.MessageType.Debug);
                 if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                 {
-                    text = "";
-                    text = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), "TorleRio-Excepcion:", e.Message);
-                    Utils.WriteFileTrace(oWriter, text);
+                    traceLine = "";
+                    traceLine = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), "TorleRio-Excepcion:", e.Message);
+                    Utils.WriteFileTrace(oWriter, traceLine);
                 }
                 oWriter.Close();
                 if (!AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
@@ -320,9 +320,9 @@ namespace TorleRio.Start
 
             if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
             {
-                text = "";
-                text = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), "TorleRio-Error: " + vFuncionEjecuX.Trim(), response.Message);
-                Utils.WriteFileTrace(oWriter1, text);
+                traceLine = "";
+                traceLine = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"), "TorleRio-Error: " + vFuncionEjecuX.Trim(), response.Message);
+                Utils.WriteFileTrace(oWriter1, traceLine);
             }
             oWriter1.Close();
             if (!AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
