@@ -23,7 +23,7 @@ namespace EnvioMail.Start
         /// </summary>
         public static string[] parameters;
         public static string sToken = "";
-        public static string text="";
+        public static string traceLine="";
         public static string sFullArgs="";
         public static string cadena="";
         public static string r="";       
@@ -67,11 +67,11 @@ namespace EnvioMail.Start
 
                 if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                 {
-                    text = "";
-                    text = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"),
+                    traceLine = "";
+                    traceLine = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"),
                                                                         "EnvioMail-Ini",
                                                                         "inicio programa");
-                    Utils.WriteFileTrace(oWriter1, text);
+                    Utils.WriteFileTrace(oWriter1, traceLine);
                 }               
 
                 var util = new Utils();
@@ -89,11 +89,11 @@ namespace EnvioMail.Start
 
                     if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                     {
-                        text = "";
-                        text = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"),
+                        traceLine = "";
+                        traceLine = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"),
                                                                             "EnvioMail-Error:",
                                                                             " Faltan parametros de entrada ");
-                        Utils.WriteFileTrace(oWriter1, text);
+                        Utils.WriteFileTrace(oWriter1, traceLine);
                         oWriter1.Close();
                     }
 
@@ -166,13 +166,13 @@ namespace EnvioMail.Start
 
                             if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                             {
-                                text = "";
+                                traceLine = "";
                                 cadena = "";
                                 // This message is built but not written to the trace; the writer
                                 // is closed right away and the process exits below.
                                 cadena = " Parametros: 1-" + vfunXX + "; 2-" + contact + "; 3-" + contactEmail;
 
-                                text = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"),
+                                traceLine = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"),
                                                                                     "EnvioMail-Error:",                                                                                    
                                                                                     " valores no permitidos en parametros de entrada " + cadena);                                
                                 oWriter1.Close();
@@ -213,12 +213,12 @@ namespace EnvioMail.Start
 
                         if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                         {
-                            text = "";
-                            text = string.Format("{0} => title:{1} -- msg:{2} {3}", DateTime.Now.ToString("HH:mm:ss"),
+                            traceLine = "";
+                            traceLine = string.Format("{0} => title:{1} -- msg:{2} {3}", DateTime.Now.ToString("HH:mm:ss"),
                                                                                         "EnvioMail",
                                                                                         "Va a llamar a la función ",
                                                                                         vfunXX);
-                            Utils.WriteFileTrace(oWriter1, text);
+                            Utils.WriteFileTrace(oWriter1, traceLine);
                         }
 
                         AppResponse vresponse = new AppResponse();
@@ -245,12 +245,12 @@ namespace EnvioMail.Start
 
                         if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                         {
-                            text = "";
-                            text = string.Format("{0} => title:{1} -- msg:{2} {3}", DateTime.Now.ToString("HH:mm:ss"),
+                            traceLine = "";
+                            traceLine = string.Format("{0} => title:{1} -- msg:{2} {3}", DateTime.Now.ToString("HH:mm:ss"),
                                                                                         "EnvioMail",
                                                                                         "Regresa de llamar la función MainSendEmail",
                                                                                         vfunXX);
-                            Utils.WriteFileTrace(oWriter1, text);
+                            Utils.WriteFileTrace(oWriter1, traceLine);
                         }
 
                         break;
@@ -273,11 +273,11 @@ namespace EnvioMail.Start
 
                             if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                             {
-                                text = "";
+                                traceLine = "";
                                 cadena = "";
                                 cadena = " Parametros: 1-" + vfunHX + "; 2-" + serialhist + "; 3-" + datoconHist + "; 4-" + iDconsultaHist + "; 5-" + fileResponseHist;
 
-                                text = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"),
+                                traceLine = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"),
                                                                                     "EnvioMail-Error:",
                                                                                     " valores no permitidos en parametros de entrada " + cadena);
                                 oWriter1.Close();
@@ -317,12 +317,12 @@ namespace EnvioMail.Start
 
                         if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                         {
-                            text = "";
-                            text = string.Format("{0} => title:{1} -- msg:{2} {3}", DateTime.Now.ToString("HH:mm:ss"),
+                            traceLine = "";
+                            traceLine = string.Format("{0} => title:{1} -- msg:{2} {3}", DateTime.Now.ToString("HH:mm:ss"),
                                                                                         "EnvioMail",
                                                                                         "Va a llamar a la función ",                                                                                        
                                                                                         vfunXX);
-                            Utils.WriteFileTrace(oWriter1, text);
+                            Utils.WriteFileTrace(oWriter1, traceLine);
                         }
 
                         // An empty string is passed to string.Format below, so the token error
@@ -428,12 +428,12 @@ namespace EnvioMail.Start
                         //Envio Historial                           
                         if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                         {
-                            text = "";
-                            text = string.Format("{0} => title:{1} -- msg:{2} {3}", DateTime.Now.ToString("HH:mm:ss"),
+                            traceLine = "";
+                            traceLine = string.Format("{0} => title:{1} -- msg:{2} {3}", DateTime.Now.ToString("HH:mm:ss"),
                                                                                         "EnvioMail",
                                                                                         "Regresa de llamar la función HistoryMail",
                                                                                         vfunHX);
-                            Utils.WriteFileTrace(oWriter1, text);
+                            Utils.WriteFileTrace(oWriter1, traceLine);
                         }
 
                         break;
@@ -456,8 +456,8 @@ namespace EnvioMail.Start
 
                         if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                         {
-                            text = "";
-                            text = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"),
+                            traceLine = "";
+                            traceLine = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"),
                                                                                 "EnvioMail-Error:",                                                                                
                                                                                 " Opcion no se ha programado - " + vfunXX);                            
                             oWriter1.Close();
@@ -478,11 +478,11 @@ namespace EnvioMail.Start
 
                 if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                 {
-                    text = "";
-                    text = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"),
+                    traceLine = "";
+                    traceLine = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"),
                                                                         "EnvioMail - Ok:",
                                                                         " Programa finalizo sin problemas ");                                                                        
-                    Utils.WriteFileTrace(oWriter1, text);
+                    Utils.WriteFileTrace(oWriter1, traceLine);
                 }
 
                 // The trace writer must be closed before Environment.Exit, because the exit does
@@ -500,11 +500,11 @@ namespace EnvioMail.Start
                 if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                 {
 
-                    text = "";
-                    text = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"),
+                    traceLine = "";
+                    traceLine = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"),
                                                                         "EnvioMail-Excepcion:",
                                                                         ex.Message);
-                    Utils.WriteFileTrace(oWriter1, text);
+                    Utils.WriteFileTrace(oWriter1, traceLine);
                 }
 
                 oWriter1.Close();
@@ -543,8 +543,8 @@ namespace EnvioMail.Start
 
             if(AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
             {
-                text = "";
-                text = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"),
+                traceLine = "";
+                traceLine = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"),
                                                                     "EnvioMail-Error: "+ vFuncionEjecuX.Trim(),
                                                                     response.Message);
             }              
@@ -580,11 +580,11 @@ namespace EnvioMail.Start
 
             if(AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
             {
-                text = "";
-                text = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"),
+                traceLine = "";
+                traceLine = string.Format("{0} => title:{1} -- msg:{2}", DateTime.Now.ToString("HH:mm:ss"),
                                                                     "EnvioMail-Error: " + vFuncionEjecuX.Trim(),
                                                                     response.Message);
-                Utils.WriteFileTrace(oWriter1, text);
+                Utils.WriteFileTrace(oWriter1, traceLine);
             }        
 
             Environment.Exit(response.ExitCode);
