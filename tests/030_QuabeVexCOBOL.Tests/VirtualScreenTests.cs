@@ -5,7 +5,7 @@ using Xunit;
 
 namespace QuabeVex.COBOL.Tests
 {
-    public class VirtualScreenMendTests
+    public class VirtualScreenTests
     {
         private static string Row(VirtualScreen screen, int row)
         {

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace QuabeVex.COBOL.Tests
 {
-    public class BigDecimalMendTests
+    public class BigDecimalTests
     {
         [Fact]
         public void RoundedDivisionRoundsAnExactHalfUpWithALongDivisor()

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace QuabeVex.COBOL.Tests
 {
-    public class ConsoleCaptureMendTests
+    public class ConsoleCaptureTests
     {
         [Fact]
         public void EachRunUnitCapturesOnlyItsOwnLine()

@@ -42,7 +42,7 @@ namespace QuabeVex.COBOL.Tests
         }
     }
 
-    public class ConsoleIOMendTests
+    public class ConsoleIOTests
     {
         [Fact]
         public void PrinterLinesFollowEachOther()

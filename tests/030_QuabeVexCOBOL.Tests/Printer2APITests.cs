@@ -5,7 +5,7 @@ using Xunit;
 
 namespace QuabeVex.COBOL.Tests
 {
-    public class Printer2APIMendTests
+    public class Printer2APITests
     {
         [Fact]
         public void DefaultFontTakesTheNameOfTheGivenLength()

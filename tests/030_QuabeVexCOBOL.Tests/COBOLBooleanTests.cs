@@ -4,7 +4,7 @@ using Xunit;
 
 namespace QuabeVex.COBOL.Tests
 {
-    public class COBOLBooleanMendTests
+    public class COBOLBooleanTests
     {
         [Fact]
         public void SixtyFourConditionBitsRoundTrip()

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace QuabeVex.COBOL.Tests
 {
-    public class SniAPIMendTests
+    public class SniAPITests
     {
         [Fact]
         public void AcceptOfAJobVariableReadsItsValue()

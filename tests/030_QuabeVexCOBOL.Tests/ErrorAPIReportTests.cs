@@ -5,7 +5,7 @@ using Xunit;
 
 namespace QuabeVex.COBOL.Tests
 {
-    public class ErrorAPIReportMendTests
+    public class ErrorAPIReportTests
     {
         private static int RaisedError(int returnCode)
         {

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace QuabeVex.COBOL.Tests
 {
-    public class XB4APIMendTests
+    public class XB4APITests
     {
         [Fact]
         public void WordTableKeepsTheCountsHighByteAndTheNextCallStartsAtTheNextEntry()

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace QuabeVex.COBOL.Tests
 {
-    public class RunUnitMendTests
+    public class RunUnitTests
     {
         [Fact]
         public void NestedProgramStillRunsAfterACallFromTheHost()
