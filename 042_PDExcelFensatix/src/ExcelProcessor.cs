@@ -208,8 +208,8 @@ namespace PDExcelFensatix
 
             // This is the intermediate workbook from CrearDatosExcel, e.g. "ventas1.csv" leads to
             // "ventas1.xls" or "ventas1.xlsx".
-            var archivoXls = Path.ChangeExtension(Path.Combine(Path.GetDirectoryName(archivoTemporalCsv), Path.GetFileNameWithoutExtension(archivoTemporalCsv)), ".xls");
-            var archivoXlsx = Path.ChangeExtension(Path.Combine(Path.GetDirectoryName(archivoTemporalCsv), Path.GetFileNameWithoutExtension(archivoTemporalCsv)), ".xlsx");
+            var archivoXls = Path.ChangeExtension(archivoTemporalCsv, ".xls");
+            var archivoXlsx = Path.ChangeExtension(archivoTemporalCsv, ".xlsx");
 
             if (File.Exists(archivoXls))
             {

@@ -56,6 +56,29 @@ namespace PDExcelFensatix.Tests
             Assert.False(File.Exists(Path.Combine(dir, "ventas1.csv")));
         }
 
+        // With a dot inside the source's name, the intermediate workbook is the one removed, and a
+        // workbook that shares the name up to that dot is kept.
+        [Fact]
+        public void DottedNameRemovesTheIntermediateWorkbookOnly()
+        {
+            string book = Path.Combine(dir, "ventas.2024.xlsx");
+            string other = Path.Combine(dir, "ventas.xlsx");
+            foreach (string file in new[] { book, other })
+            {
+                using (var wb = new XLWorkbook())
+                {
+                    wb.AddWorksheet("Ventas").Cell(7, 1).Value = "A01";
+                    wb.SaveAs(file);
+                }
+            }
+
+            Assert.Equal(0, Run("\"" + book + "\""));
+
+            Assert.Equal(new[] { "A01" }, File.ReadAllLines(Path.Combine(dir, "ventas.2024.csv")));
+            Assert.True(File.Exists(other));
+            Assert.False(File.Exists(Path.Combine(dir, "ventas.20241.xlsx")));
+        }
+
         [Theory]
         [InlineData("")]
         [InlineData("no-existe.xlsx")]
