@@ -391,9 +391,7 @@ namespace QuabeVex.COBOL.CodeDom
         [System.Security.Permissions.PermissionSetAttribute(System.Security.Permissions.SecurityAction.LinkDemand, Name = "FullTrust")]
         public override bool Supports(GeneratorSupport generatorSupport)
         {
-            // Claims every GeneratorSupport flag, so hosts will not avoid features that the
-            // members above reject.
-            return true;
+            return new COBOLGenerator(this).Supports(generatorSupport);
         }
     }
 }

@@ -3370,8 +3370,9 @@ namespace QuabeVex.COBOL.CodeDom
 		[PermissionSet(SecurityAction.LinkDemand, Name = "FullTrust")]
         public bool Supports(GeneratorSupport supports)
 		{
-            // Reports support for every feature.
-            return true; // Callers of this method basically ignore the return value.
+            // Static constructors and the type parameters of a generic type are not written, and
+            // the compiler passes on no embedded or linked resources.
+            return (supports & (GeneratorSupport.StaticConstructors | GeneratorSupport.GenericTypeDeclaration | GeneratorSupport.Resources)) == 0;
 		}
 		#endregion
 		

@@ -93,6 +93,19 @@ public class GeneratorTests
         Assert.Equal("end-perform", lines[2].Trim());
     }
 
+    // Static constructors and generic type declarations are not generated and resources are not
+    // compiled in, so the provider does not claim them, alone or with supported features.
+    [Fact]
+    public void SupportsOnlyWhatIsGeneratedAndCompiled()
+    {
+        var provider = new COBOLCodeProvider();
+        Assert.False(provider.Supports(GeneratorSupport.StaticConstructors));
+        Assert.False(provider.Supports(GeneratorSupport.GenericTypeDeclaration));
+        Assert.False(provider.Supports(GeneratorSupport.Resources));
+        Assert.False(provider.Supports(GeneratorSupport.DeclareEnums | GeneratorSupport.StaticConstructors));
+        Assert.True(provider.Supports(GeneratorSupport.DeclareEnums | GeneratorSupport.GotoStatements | GeneratorSupport.TryCatchStatements));
+    }
+
     // One generator writes several expressions in turn; each is written once.
     [Fact]
     public void GeneratorWritesEachExpressionOnce()
