@@ -116,10 +116,10 @@ namespace QuabeVex.CTF.Viewer
                             reader.ReadToNextSibling("ArgumentCase");
                         }
                     } while (reader.Name == "ArgumentCase" && reader.NodeType != XmlNodeType.EndElement);
-                    // Consumes the closing Argument tag so the caller's loop resumes on the next
-                    // sibling.
-                    reader.ReadEndElement();
                 }
+                // Consumes the closing Argument tag so the caller's loop resumes on the next
+                // sibling.
+                reader.ReadEndElement();
             } else {
                 // An empty Argument element has no end tag, so reading the start tag is enough to
                 // move past it.

@@ -128,6 +128,23 @@ namespace QuabeVex.CTF.Viewer.Tests
         }
 
         [Fact]
+        public void AnnotationFileKeepsTheArgumentsAfterOneWithAnEndTagAndNoCases()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "ctfviewer-annotation-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(file,
+                "<CTFComponentAnnotation><Component Name=\"ARGS.TEST\" Description=\"Arguments\">" +
+                "<Events><Event Id=\"1\" Description=\"First\"><Arguments>" +
+                "<Argument Index=\"0\" Description=\"Handle\"></Argument><Argument Index=\"1\" Description=\"Length\" />" +
+                "</Arguments></Event><Event Id=\"2\" Description=\"Second\" /></Events>" +
+                "</Component></CTFComponentAnnotation>");
+
+            CTFComponentAnnotation annotation = new CTFTrace().FindAnnotation(file);
+
+            Assert.Equal("Length", annotation.GetEventByID("1").GetArgumentByIndex("1").GetDescription(null));
+            Assert.Equal("Second", annotation.GetEventByID("2").Description);
+        }
+
+        [Fact]
         public void MergeFromFileCallsBack()
         {
             CTFTrace trace = Load(TraceFiles.Ctb);
