@@ -280,6 +280,9 @@ namespace QuabeVex.CTF.Viewer
 			if (_ctfMessage == FilterType.FILTER_SPECIFIC && traceToCompare.InternalTraceLevel != _ctfMessageLevel.ToString())
 				return false;
 
+			if (_bookmarks == FilterType.FILTER_SPECIFIC && !traceToCompare.Bookmark)
+				return false;
+
 			if (_component == FilterType.FILTER_SPECIFIC && traceToCompare.InternalComponent != _componentId)
 				return false;
 

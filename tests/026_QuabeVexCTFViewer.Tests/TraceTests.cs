@@ -112,6 +112,19 @@ namespace QuabeVex.CTF.Viewer.Tests
         }
 
         [Fact]
+        public void BookmarkFilterViewKeepsOnlyBookmarkedRecords()
+        {
+            CTFTrace trace = Load(TraceFiles.CtbWithoutRunUnitIds);
+            Assert.True(trace.TraceRecords2.Count > 1);
+            Record(trace, 1).Bookmark = true;
+            // The filter the viewer's "compress bookmarks" command applies.
+            List<CTFRecordFilter> filters = new List<CTFRecordFilter> { new CTFRecordFilter(null, null, true, -1, null, -1, trace) };
+            Wait(cb => trace.ViewByFilter2(null, filters, cb));
+            Assert.Equal(1, trace.TraceRecords2.Count);
+            Assert.True(Record(trace, 0).Bookmark);
+        }
+
+        [Fact]
         public void AnnotationFileNamesTheComponent()
         {
             CTFTrace trace = Load(TraceFiles.CtbWithoutRunUnitIds);
