@@ -166,9 +166,10 @@ namespace QuabeVex.CTF.Viewer
                             reader.ReadToNextSibling("Argument");
                         }
                     }
-                    // Consumes the closing Arguments tag. The enclosing Event end tag is left for
-                    // the component loop.
+                    // Consumes the closing Arguments tag and moves past whitespace onto the
+                    // enclosing Event end tag, which is left for the component loop.
                     reader.ReadEndElement();
+                    reader.MoveToContent();
                 }
             } else {
                 reader.ReadStartElement("Event");

@@ -158,6 +158,30 @@ namespace QuabeVex.CTF.Viewer.Tests
         }
 
         [Fact]
+        public void IndentedAnnotationFileKeepsTheEventsAfterOneWithArguments()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "ctfviewer-annotation-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(file, string.Join(Environment.NewLine,
+                "<CTFComponentAnnotation>",
+                "  <Component Name=\"EVENTS.TEST\" Description=\"Events\">",
+                "    <Events>",
+                "      <Event Id=\"1\" Description=\"First\">",
+                "        <Arguments>",
+                "          <Argument Index=\"0\" Description=\"Handle\" />",
+                "        </Arguments>",
+                "      </Event>",
+                "      <Event Id=\"2\" Description=\"Second\" />",
+                "    </Events>",
+                "  </Component>",
+                "</CTFComponentAnnotation>"));
+
+            CTFComponentAnnotation annotation = new CTFTrace().FindAnnotation(file);
+
+            Assert.Equal("Handle", annotation.GetEventByID("1").GetArgumentByIndex("0").GetDescription(null));
+            Assert.Equal("Second", annotation.GetEventByID("2").Description);
+        }
+
+        [Fact]
         public void MergeFromFileCallsBack()
         {
             CTFTrace trace = Load(TraceFiles.Ctb);
