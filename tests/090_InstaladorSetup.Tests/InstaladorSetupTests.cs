@@ -1,6 +1,9 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace InstaladorSetup.Tests
@@ -8,14 +11,17 @@ namespace InstaladorSetup.Tests
     public class InstaladorSetupTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "instalador-" + Guid.NewGuid().ToString("N"));
+        private readonly TcpListener proxy = new TcpListener(IPAddress.Loopback, 0);
 
         public InstaladorSetupTests()
         {
             Directory.CreateDirectory(dir);
+            proxy.Start();
         }
 
         public void Dispose()
         {
+            proxy.Stop();
             Directory.Delete(dir, true);
         }
 
@@ -23,7 +29,35 @@ namespace InstaladorSetup.Tests
         {
             var start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "InstaladorSetup.exe") + "\" " + args) { UseShellExecute = false };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            // A download goes to the local listener, never out to the network.
+            start.EnvironmentVariables["http_proxy"] = "http://127.0.0.1:" + ((IPEndPoint)proxy.LocalEndpoint).Port;
             return Process.Start(start);
+        }
+
+        /// <summary>Runs with a download in progress and returns the first line it sends, then ends the run.</summary>
+        private string DownloadRequest()
+        {
+            File.WriteAllText(Path.Combine(dir, "download_in_progress.flag"), "true");
+            using (var p = Start("\"" + dir + ",Setup.exe\""))
+            {
+                try
+                {
+                    Task<TcpClient> accept = proxy.AcceptTcpClientAsync();
+                    Assert.True(accept.Wait(30000));
+                    using (TcpClient client = accept.Result)
+                        return new StreamReader(client.GetStream()).ReadLine();
+                }
+                finally
+                {
+                    if (!p.HasExited) p.Kill();
+                }
+            }
+        }
+
+        [Fact]
+        public void TheInstallerIsDownloadedOverHttps()
+        {
+            Assert.Equal("CONNECT descargas-instalador.example:443 HTTP/1.1", DownloadRequest());
         }
 
         [Fact]

@@ -104,7 +104,7 @@ namespace InstaladorSetup.Forms
 
         File.WriteAllText(downloadInProgressPath, "true");
         File.WriteAllText(downloadLockPath, "true");
-        sUrl = "http://descargas-instalador.example/setuppublic/" + programDownload;
+        sUrl = "https://descargas-instalador.example/setuppublic/" + programDownload;
         Utils.ShowMsg("Url de descarga:" + sUrl, InstaladorEnum.MessageType.Debug);
         webClient.DownloadFileAsync(new Uri(sUrl), downloadPath);
       }
