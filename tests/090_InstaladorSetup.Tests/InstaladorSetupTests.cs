@@ -61,6 +61,13 @@ namespace InstaladorSetup.Tests
         }
 
         [Fact]
+        public void ADownloadCutShortResumesOnTheSameMachine()
+        {
+            DownloadRequest();
+            Assert.Equal("CONNECT descargas-instalador.example:443 HTTP/1.1", DownloadRequest());
+        }
+
+        [Fact]
         public void DownloadedSetupOpensTheInstallWindow()
         {
             File.WriteAllText(Path.Combine(dir, "Setup.exe"), "");

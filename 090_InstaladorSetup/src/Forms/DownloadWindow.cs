@@ -103,7 +103,7 @@ namespace InstaladorSetup.Forms
         webClient.DownloadFileCompleted += WebClient_DownloadFileCompleted;
 
         File.WriteAllText(downloadInProgressPath, "true");
-        File.WriteAllText(downloadLockPath, "true");
+        File.WriteAllText(downloadLockPath, Environment.MachineName);
         sUrl = "https://descargas-instalador.example/setuppublic/" + programDownload;
         Utils.ShowMsg("Url de descarga:" + sUrl, InstaladorEnum.MessageType.Debug);
         webClient.DownloadFileAsync(new Uri(sUrl), downloadPath);
