@@ -609,12 +609,9 @@ namespace QuabeVex.COBOL.Tracing
                 // The hierarchical name of the tracer object seems to just converted as is
                 tracerEvent.ComponentName = Name;
 
-                // The emitter list is cached on first output, so destinations added or removed
-                // afterwards, here or on an ancestor, are never seen by this tracer.
-                if (emitters == null)
-                {
-                    emitters = GetEmitters();
-                }
+                // The emitter list is read again on each output, so destinations added or removed
+                // here or on an ancestor are seen by the next event.
+                emitters = GetEmitters();
 
                 foreach (IEmitter emitter in emitters)
                 {
