@@ -2094,20 +2094,20 @@ namespace QuabeVex.CTF.Viewer.Engine
                     p_traceRecordInfo.SetRecBuf(buf);
                 }
 
-                // The find path takes _filePointer, and the view path takes _filePointerFind, as
+                // The find path takes _filePointerFind, and the view path takes _filePointer, as
                 // the starting position. Only the sequential branch uses this value, because the
                 // random branch overwrites it from the saved location.
                 if (p_find)
                 {
                     lastRecNo = this._lastRecnoFind;
                     ltrl = this._lastTraceRecordLocationFind;
-                    initialPos = this._filePointer;
+                    initialPos = this._filePointerFind;
                 }
                 else
                 {
                     lastRecNo = this._lastRecno;
                     ltrl = this._lastTraceRecordLocation;
-                    initialPos = this._filePointerFind;
+                    initialPos = this._filePointer;
                 }
 
                 // If the previous read on this stream was the record just before this one, the
