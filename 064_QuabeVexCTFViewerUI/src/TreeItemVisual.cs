@@ -75,11 +75,11 @@ namespace QuabeVex.CTF.Viewer.UI
 
             if (item.Collapsed)
             {
-                expandButton.RenderExpanded();
+                expandButton.RenderCollapsed();
             }
             else
             {
-                expandButton.RenderCollapsed();
+                expandButton.RenderExpanded();
             }
         }
 
