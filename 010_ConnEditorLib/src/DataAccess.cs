@@ -145,9 +145,9 @@ namespace ConnEditorLib
 
                         AzureConfig.SaveAs(machineConfigPath_A, ConfigurationSaveMode.Full);  // This is a special way to ensure that no auto elements are saved with the result
                         // Now set file perms
-                        NTAccount everyone = new SecurityIdentifier(WellKnownSidType.WorldSid, null).Translate(typeof(NTAccount)) as NTAccount;
+                        NTAccount users = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null).Translate(typeof(NTAccount)) as NTAccount;
                         FileSecurity fSecurity = File.GetAccessControl(machineConfigPath_A);
-                        fSecurity.AddAccessRule(new FileSystemAccessRule(everyone, FileSystemRights.FullControl, AccessControlType.Allow));
+                        fSecurity.AddAccessRule(new FileSystemAccessRule(users, FileSystemRights.Modify, AccessControlType.Allow));
                         File.SetAccessControl(machineConfigPath_A, fSecurity);
                         // Now reload it so it has the file name
                         AzureConfig = ConfigurationManager.OpenMappedMachineConfiguration(configMap_A);
