@@ -129,9 +129,9 @@ namespace GalneLor
                                 AzureConfig = System.Configuration.ConfigurationManager.OpenMappedMachineConfiguration(mapTemplate);
                                 bool exists = AzureConfig.HasFile;
                                 AzureConfig.SaveAs(path, ConfigurationSaveMode.Full);
-                                NTAccount everyone = (NTAccount)new SecurityIdentifier(WellKnownSidType.WorldSid, null).Translate(typeof(NTAccount));
+                                NTAccount users = (NTAccount)new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null).Translate(typeof(NTAccount));
                                 FileSecurity fileSecurity = File.GetAccessControl(path);
-                                fileSecurity.AddAccessRule(new FileSystemAccessRule(everyone, FileSystemRights.FullControl, AccessControlType.Allow));
+                                fileSecurity.AddAccessRule(new FileSystemAccessRule(users, FileSystemRights.Modify, AccessControlType.Allow));
                                 File.SetAccessControl(path, fileSecurity);
 
 
