@@ -438,10 +438,10 @@ namespace SelnoNix.Utilities
             {
                 DirectoryInfo dInfo = new DirectoryInfo(path);
                 DirectorySecurity dSecurity = dInfo.GetAccessControl();
-                IdentityReference everyone = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
+                IdentityReference users = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null);
 
-                dSecurity.AddAccessRule(new FileSystemAccessRule(everyone,
-                                        FileSystemRights.FullControl,
+                dSecurity.AddAccessRule(new FileSystemAccessRule(users,
+                                        FileSystemRights.Modify,
                                         InheritanceFlags.ObjectInherit | InheritanceFlags.ContainerInherit,
                                         PropagationFlags.None,
                                         AccessControlType.Allow));
