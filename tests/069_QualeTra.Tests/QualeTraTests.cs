@@ -52,5 +52,18 @@ namespace QualeTra.Tests
             DisplayManager.SaveFromCommand("9600,N,8,1;12;/dev/no-such-port;1;20");
             Assert.False(DisplayManager.PrintLine("HOLA"));
         }
+
+        [Fact]
+        public void DeleteFileRemovesTheNamedFileFromTheFolder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "qualetra-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "Borrar.txt"), "x");
+            var deleteFile = typeof(DisplayManager).Assembly.GetType("QualeTra.Utilities.Utils").GetMethod("DeleteFile");
+
+            Assert.True((bool)deleteFile.Invoke(null, new object[] { dir, "Borrar.txt" }));
+            Assert.False(File.Exists(Path.Combine(dir, "Borrar.txt")));
+            Directory.Delete(dir, true);
+        }
     }
 }

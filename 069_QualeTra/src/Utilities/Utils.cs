@@ -88,6 +88,9 @@ namespace QualeTra.Utilities
                 if (!filePath.Trim().Equals(Null.NullString))
                     path = filePath;
 
+                if (!string.IsNullOrEmpty(fileName))
+                    path = string.Format("{0}\\{1}", path.TrimEnd('\\'), fileName);
+
                 if (File.Exists(path))
                 {
                     File.Delete(path);
