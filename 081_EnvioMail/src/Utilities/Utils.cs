@@ -603,7 +603,7 @@ namespace EnvioMail.Utilities
         }
 
         /// <summary>
-        /// Adds an inherited full-control rule for the world SID to the folder. Where the
+        /// Adds an inherited modify rule for the local users to the folder. Where the
         /// platform has no access-control lists there is nothing to set and OK is returned;
         /// UnauthorizedAccessException is mapped; other errors reach the caller.
         /// </summary>
@@ -613,8 +613,8 @@ namespace EnvioMail.Utilities
             {
                 DirectoryInfo dirInfo = new DirectoryInfo(path);
                 DirectorySecurity dSecurity = dirInfo.GetAccessControl();
-                IdentityReference everyone = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
-                FileSystemAccessRule rule = new FileSystemAccessRule(everyone, FileSystemRights.FullControl, InheritanceFlags.ObjectInherit | InheritanceFlags.ContainerInherit, PropagationFlags.None, AccessControlType.Allow);
+                IdentityReference users = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null);
+                FileSystemAccessRule rule = new FileSystemAccessRule(users, FileSystemRights.Modify, InheritanceFlags.ObjectInherit | InheritanceFlags.ContainerInherit, PropagationFlags.None, AccessControlType.Allow);
 
                 dSecurity.AddAccessRule(rule);
                 dirInfo.SetAccessControl(dSecurity);
