@@ -2179,7 +2179,7 @@ namespace ValdaLio
         }
 
         /// <summary>
-        /// Creates the folder if needed, then grants Everyone full control. The rule is inherited
+        /// Creates the folder if needed, then grants the local users modify rights. The rule is inherited
         /// by files and direct subfolders only, because of NoPropagateInherit. Any failure only
         /// shows a message.
         /// </summary>
@@ -2194,7 +2194,7 @@ namespace ValdaLio
                 }
                 DirectoryInfo dInfo = new DirectoryInfo(dirPath);
                 DirectorySecurity dSecurity = dInfo.GetAccessControl();
-                dSecurity.AddAccessRule(new FileSystemAccessRule(new SecurityIdentifier(WellKnownSidType.WorldSid, null), FileSystemRights.FullControl, InheritanceFlags.ObjectInherit | InheritanceFlags.ContainerInherit, PropagationFlags.NoPropagateInherit, AccessControlType.Allow));
+                dSecurity.AddAccessRule(new FileSystemAccessRule(new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null), FileSystemRights.Modify, InheritanceFlags.ObjectInherit | InheritanceFlags.ContainerInherit, PropagationFlags.NoPropagateInherit, AccessControlType.Allow));
                 dInfo.SetAccessControl(dSecurity);
             }
             catch
