@@ -1868,12 +1868,12 @@ namespace SyneRix
                     DirectoryInfo Dir = Directory.CreateDirectory(dirPath);
                 }
 
-                //set the access rule for Everyone
+                //set the access rule for the local users
                 var dirInfo = new DirectoryInfo(dirPath);
                 DirectorySecurity dirSec = dirInfo.GetAccessControl();
-                // Grants Everyone full control, inherited by files and subfolders one level down.
+                // Grants the local users modify rights, inherited by files and subfolders one level down.
                 // NoPropagateInherit stops the rule from being passed further.
-                dirSec.AddAccessRule(new FileSystemAccessRule(new SecurityIdentifier(WellKnownSidType.WorldSid, null), FileSystemRights.FullControl,
+                dirSec.AddAccessRule(new FileSystemAccessRule(new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null), FileSystemRights.Modify,
                     InheritanceFlags.ObjectInherit | InheritanceFlags.ContainerInherit, PropagationFlags.NoPropagateInherit, AccessControlType.Allow));
                 dirInfo.SetAccessControl(dirSec);
             }
