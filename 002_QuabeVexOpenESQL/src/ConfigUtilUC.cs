@@ -90,9 +90,9 @@ namespace QuabeVex.OpenESQL
                         {
                             try
                             {
-                                NTAccount acc = new SecurityIdentifier(WellKnownSidType.WorldSid, null).Translate(typeof(NTAccount)) as NTAccount;
+                                NTAccount acc = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null).Translate(typeof(NTAccount)) as NTAccount;
                                 FileSecurity sec = File.GetAccessControl(iniFilePath);
-                                sec.AddAccessRule(new FileSystemAccessRule(acc, FileSystemRights.FullControl, AccessControlType.Allow));
+                                sec.AddAccessRule(new FileSystemAccessRule(acc, FileSystemRights.Modify, AccessControlType.Allow));
                                 File.SetAccessControl(iniFilePath, sec);
                             }
                             catch (PlatformNotSupportedException)
@@ -562,9 +562,9 @@ namespace QuabeVex.OpenESQL
                         // If we just created the file, then we must give it the correct permissions
                         if (oldSettingJCL == JCLConfigSetting.NotSet)
                         {
-                            NTAccount acc = new SecurityIdentifier(WellKnownSidType.WorldSid, null).Translate(typeof(NTAccount)) as NTAccount;
+                            NTAccount acc = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null).Translate(typeof(NTAccount)) as NTAccount;
                             FileSecurity sec = File.GetAccessControl(iniFilePath);
-                            sec.AddAccessRule(new FileSystemAccessRule(acc, FileSystemRights.FullControl, AccessControlType.Allow));
+                            sec.AddAccessRule(new FileSystemAccessRule(acc, FileSystemRights.Modify, AccessControlType.Allow));
                             File.SetAccessControl(iniFilePath, sec);
                         }
                     }
@@ -614,9 +614,9 @@ namespace QuabeVex.OpenESQL
                             int ub = 0;
                             if (!int.TryParse(oldBatchSize, out ub))
                             {
-                                NTAccount acc = new SecurityIdentifier(WellKnownSidType.WorldSid, null).Translate(typeof(NTAccount)) as NTAccount;
+                                NTAccount acc = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null).Translate(typeof(NTAccount)) as NTAccount;
                                 FileSecurity sec = File.GetAccessControl(iniFilePath);
-                                sec.AddAccessRule(new FileSystemAccessRule(acc, FileSystemRights.FullControl, AccessControlType.Allow));
+                                sec.AddAccessRule(new FileSystemAccessRule(acc, FileSystemRights.Modify, AccessControlType.Allow));
                                 File.SetAccessControl(iniFilePath, sec);
                             }
                         }
@@ -666,9 +666,9 @@ namespace QuabeVex.OpenESQL
 
                         if (oldInputDateFmt == InputDateFmtSetting.NotSet)
                         {
-                            NTAccount acc = new SecurityIdentifier(WellKnownSidType.WorldSid, null).Translate(typeof(NTAccount)) as NTAccount;
+                            NTAccount acc = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null).Translate(typeof(NTAccount)) as NTAccount;
                             FileSecurity sec = File.GetAccessControl(iniFilePath);
-                            sec.AddAccessRule(new FileSystemAccessRule(acc, FileSystemRights.FullControl, AccessControlType.Allow));
+                            sec.AddAccessRule(new FileSystemAccessRule(acc, FileSystemRights.Modify, AccessControlType.Allow));
                             File.SetAccessControl(iniFilePath, sec);
                         }
                     }
@@ -717,9 +717,9 @@ namespace QuabeVex.OpenESQL
 
                         if (oldOutputDateFmt == OutputDateFmtSetting.NotSet)
                         {
-                            NTAccount acc = new SecurityIdentifier(WellKnownSidType.WorldSid, null).Translate(typeof(NTAccount)) as NTAccount;
+                            NTAccount acc = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null).Translate(typeof(NTAccount)) as NTAccount;
                             FileSecurity sec = File.GetAccessControl(iniFilePath);
-                            sec.AddAccessRule(new FileSystemAccessRule(acc, FileSystemRights.FullControl, AccessControlType.Allow));
+                            sec.AddAccessRule(new FileSystemAccessRule(acc, FileSystemRights.Modify, AccessControlType.Allow));
                             File.SetAccessControl(iniFilePath, sec);
                         }
                     }
@@ -769,9 +769,9 @@ namespace QuabeVex.OpenESQL
                         // If we just created the file, then we must give it the correct permissions
                         if (oldCheckLRECL == CheckLRECLSetting.NotSet)
                         {
-                            NTAccount acc = new SecurityIdentifier(WellKnownSidType.WorldSid, null).Translate(typeof(NTAccount)) as NTAccount;
+                            NTAccount acc = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null).Translate(typeof(NTAccount)) as NTAccount;
                             FileSecurity sec = File.GetAccessControl(iniFilePath);
-                            sec.AddAccessRule(new FileSystemAccessRule(acc, FileSystemRights.FullControl, AccessControlType.Allow));
+                            sec.AddAccessRule(new FileSystemAccessRule(acc, FileSystemRights.Modify, AccessControlType.Allow));
                             File.SetAccessControl(iniFilePath, sec);
                         }
                     }
@@ -821,9 +821,9 @@ namespace QuabeVex.OpenESQL
                         // If we just created the file, then we must give it the correct permissions
                         if (oldMatchRC == MatchRCSetting.NotSet)
                         {
-                            NTAccount acc = new SecurityIdentifier(WellKnownSidType.WorldSid, null).Translate(typeof(NTAccount)) as NTAccount;
+                            NTAccount acc = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null).Translate(typeof(NTAccount)) as NTAccount;
                             FileSecurity sec = File.GetAccessControl(iniFilePath);
-                            sec.AddAccessRule(new FileSystemAccessRule(acc, FileSystemRights.FullControl, AccessControlType.Allow));
+                            sec.AddAccessRule(new FileSystemAccessRule(acc, FileSystemRights.Modify, AccessControlType.Allow));
                             File.SetAccessControl(iniFilePath, sec);
                         }
                     }
