@@ -69,7 +69,7 @@ namespace briteTec.Tests
 
             Assert.NotNull(server.Invoicing.FindCompany(tenant));
             Assert.Equal("{\"success\":\"true\", \"resultMessage\":\"Empresa registrada\"}", File.ReadAllText(root + "result.txt"));
-            Assert.Equal(0, Run(root + "existe.txt,001,64,x,x," + nit));
+            Assert.Equal(0, Run(Args(root + "existe.txt", 64, "x", ",N,,,,,,,,,,,," + nit)));
             Assert.Equal("0|True", File.ReadAllText(root + "existe.txt").Trim());
         }
 
@@ -147,11 +147,11 @@ namespace briteTec.Tests
         {
             string tenant = CreateCompany();
 
-            Assert.Equal(0, Run(root + "codigo.txt,001,65,x,x," + nit + ",N,SER123,ana@demo.example"));
+            Assert.Equal(0, Run(Args(root + "codigo.txt", 65, "x", ",N,SER123,ana@demo.example,,,,,,,,,," + nit)));
             Tuple<string, string> mail;
             Assert.True(server.Invoicing.Outbox.TryDequeue(out mail));
             string code = mail.Item2.Substring(mail.Item2.LastIndexOf(' ') + 1);
-            Assert.Equal(0, Run(root + "valida.txt,001,66,x,x," + nit + ",N,SER123,ana@demo.example,,1," + code));
+            Assert.Equal(0, Run(Args(root + "valida.txt", 66, "x", ",N,SER123,ana@demo.example,,1," + code + ",,,,,,," + nit)));
 
             Assert.Equal("info@demo.example", mail.Item1);
             string[] credentials = File.ReadAllText(root + "valida.txt").Trim().Split('|');
@@ -165,10 +165,10 @@ namespace briteTec.Tests
 
             Assert.Equal(0, Run(Args(root + "tenant.txt", 27, "x", ",N,,,SER9,,2," + nit)));
             Assert.Equal(0, Run(Args(root + "estado1.txt", 28, "x", ",N,,,SER9,,0," + nit)));
-            Run(root + "codigo.txt,001,65,x,x," + nit + ",N,SER9,ana@demo.example");
+            Run(Args(root + "codigo.txt", 65, "x", ",N,SER9,ana@demo.example,,,,,,,,,," + nit));
             Tuple<string, string> mail;
             server.Invoicing.Outbox.TryDequeue(out mail);
-            Run(root + "valida.txt,001,66,x,x," + nit + ",N,SER9,ana@demo.example,,1," + mail.Item2.Substring(mail.Item2.LastIndexOf(' ') + 1));
+            Run(Args(root + "valida.txt", 66, "x", ",N,SER9,ana@demo.example,,1," + mail.Item2.Substring(mail.Item2.LastIndexOf(' ') + 1) + ",,,,,,," + nit));
             Assert.Equal(0, Run(Args(root + "estado2.txt", 28, "x", ",N,,,SER9,,0," + nit)));
 
             Assert.StartsWith("1|VALIDACION DE IDENTIDAD|", File.ReadAllText(root + "tenant.txt"));
@@ -190,8 +190,8 @@ namespace briteTec.Tests
         {
             CreateCompany();
 
-            Run(root + "codigo.txt,001,65,x,x," + nit + ",N,SER123,ana@demo.example");
-            Run(root + "valida.txt,001,66,x,x," + nit + ",N,SER123,ana@demo.example,,1,12");
+            Run(Args(root + "codigo.txt", 65, "x", ",N,SER123,ana@demo.example,,,,,,,,,," + nit));
+            Run(Args(root + "valida.txt", 66, "x", ",N,SER123,ana@demo.example,,1,12,,,,,,," + nit));
 
             Assert.StartsWith("1|400|", File.ReadAllText(root + "valida.txt"));
         }
@@ -238,7 +238,7 @@ namespace briteTec.Tests
             string today = DateTime.Today.ToString("yyyy-MM-dd");
 
             Assert.Equal(0, Run(Args(root + "solicitud.txt", 58, "Secreta1", ",N," + today + "," + today + "," + tenant + ",https://dian.example/token,0,1")));
-            Assert.Equal(0, Run(root + "lista.txt,001,60,ana,Secreta1," + customerNit + ",N," + today + "," + today + "," + tenant + ",,0,,,,,1,10"));
+            Assert.Equal(0, Run(Args(root + "lista.txt", 60, "Secreta1", ",N," + today + "," + today + "," + tenant + ",,0,,,,,1,10," + customerNit)));
             Assert.Equal(0, Run(Args(root + "recibida.xml", 61, "Secreta1", ",N,,," + tenant + ",,0," + cufe)));
 
             Assert.EndsWith("|1 documentos descargados", File.ReadAllText(root + "solicitud.txt").Trim());

@@ -170,11 +170,10 @@ namespace briteTec.Processes
             {
                 parametersModel.DocumentNumber = parameters[Parameter.DocumentNumber.GetHashCode()].ToString();
             }
-            // Nit is read from the ErrorPath position, so it always holds the same text as
-            // ErrorPath.
-            if (parameters.Length > Parameter.ErrorPath.GetHashCode())
+
+            if (parameters.Length > Parameter.Nit.GetHashCode())
             {
-                parametersModel.Nit = parameters[Parameter.ErrorPath.GetHashCode()].ToString();
+                parametersModel.Nit = parameters[Parameter.Nit.GetHashCode()].ToString();
             }
 
             if (parameters.Length > Parameter.Cune.GetHashCode())
