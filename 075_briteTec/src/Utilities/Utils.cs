@@ -136,7 +136,7 @@ namespace briteTec.Utilities
         }
 
         /// <summary>
-        /// Adds an inherited full-control rule for everyone to the folder.
+        /// Adds an inherited modify rule for the local users to the folder.
         /// </summary>
         public static ConnectorEnum.ExitCode GetAccess(string path)
         {
@@ -144,8 +144,8 @@ namespace briteTec.Utilities
             {
                 DirectoryInfo dirInfo = new DirectoryInfo(path);
                 DirectorySecurity dSecurity = dirInfo.GetAccessControl();
-                IdentityReference everyone = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
-                FileSystemAccessRule rule = new FileSystemAccessRule(everyone, FileSystemRights.FullControl, InheritanceFlags.ObjectInherit | InheritanceFlags.ContainerInherit, PropagationFlags.None, AccessControlType.Allow);
+                IdentityReference users = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null);
+                FileSystemAccessRule rule = new FileSystemAccessRule(users, FileSystemRights.Modify, InheritanceFlags.ObjectInherit | InheritanceFlags.ContainerInherit, PropagationFlags.None, AccessControlType.Allow);
                 dSecurity.AddAccessRule(rule);
                 dirInfo.SetAccessControl(dSecurity);
                 return ConnectorEnum.ExitCode.OK;
