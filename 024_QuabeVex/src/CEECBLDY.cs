@@ -372,12 +372,11 @@ public partial class CEECBLDY: IObjectControl {
 				_MF_LCDATA._MF_LINK_FC[_MF_LCDATA._MF_LNKO_FC + 4] = 89;
 				return;
 			}
-			// This gives the name length for the matched weekday. Indexes 5 and the default keep
-			// whatever value Temp2 already holds.
+			// This gives the name length for the matched weekday.
 			switch (Temp1_00006E8B)
 			{
 			case 1 :
-			case 4 :
+			case 5 :
 			case 7 :
 				this.Temp2_00006EEF = (byte) (6);
 				break;
@@ -387,6 +386,7 @@ public partial class CEECBLDY: IObjectControl {
 			case 3 :
 				this.Temp2_00006EEF = (byte) (9);
 				break;
+			case 4 :
 			case 6 :
 				this.Temp2_00006EEF = (byte) (8);
 				break;

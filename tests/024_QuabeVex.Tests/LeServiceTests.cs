@@ -363,6 +363,22 @@ namespace QuabeVex.SEE.LE370.Tests
         }
 
         [Theory]
+        [InlineData("Monday, November 9, 2020", 9)]
+        [InlineData("Thursday, November 12, 2020", 12)]
+        [InlineData("Friday, November 13, 2020", 13)]
+        [InlineData("Sunday, November 15, 2020", 15)]
+        public void CeecbldyClosesUpEachMixedCaseWeekdayName(string date, int day)
+        {
+            Run(session =>
+            {
+                Reference result = Binary4(-1), fc = new Reference(new byte[12]);
+                session.Execute("CEECBLDY", new object[] { EbcdicVString(date), EbcdicVString("Wwwwwwwwwz, Mmmmmmmmmz ZD, YYYY"), result, fc, new Reference(new byte[4]) });
+                Assert.Equal(new byte[12], fc.Bytes);
+                Assert.Equal((int)(new DateTime(2020, 11, day) - new DateTime(1600, 12, 31)).TotalDays, Load4(result));
+            });
+        }
+
+        [Theory]
         [InlineData("2020-02-30", "YYYY-MM-DD", 2508)]   // CEE2EC
         [InlineData("1600-12-31", "YYYY-MM-DD", 2513)]   // CEE2EH: before 1 January 1601
         [InlineData("2020-13-01", "YYYY-MM-DD", 2517)]   // CEE2EL
