@@ -344,8 +344,21 @@ public partial class CEEMATH : IObjectControl {
             _MF_RD_0++;
             _MF_T_1 += _MF_LCDATA._MF_LINK_parm1i[_MF_RD_0];
         } while (_MF_RD_0 != _MF_LCDATA._MF_LNKO_parm1i + 3);
-        // Math.Abs throws OverflowException for int.MinValue (bytes 80 00 00 00), since
-        // +2147483648 does not fit in an int.
+        // +2147483648, the absolute value of int.MinValue (bytes 80 00 00 00), does not fit in
+        // a fullword: as with CEESIXPI's overflow, the result is 0 and condition 2001 is set.
+        if (_MF_T_1 == int.MinValue)
+        {
+            Alphanumeric.CopyBlock(_MF_LCDATA._MF_LINK_resi, (int) _MF_LCDATA._MF_LNKO_resi, _MF_LITBLOCK, 0, 4);
+            Alphanumeric.CopyBlock(_MF_LCDATA._MF_LINK_FC, (int) _MF_LCDATA._MF_LNKO_FC, _MF_LITBLOCK, 8, 2);
+            Alphanumeric.CopyBlock(_MF_LCDATA._MF_LINK_FC, (int) (_MF_LCDATA._MF_LNKO_FC + 2), _MF_LITBLOCK, 10, 2);
+            Buffer.BlockCopy(_MF_LITBLOCK, 12, _MF_LCDATA._MF_LINK_FC, (int) (_MF_LCDATA._MF_LNKO_FC + 5), 3);
+            _MF_LCDATA._MF_LINK_FC[(int) (_MF_LCDATA._MF_LNKO_FC + 4)] = 81;
+            _MF_PERFORM_169_0(ref _MF_LCDATA);
+            if (Reference.CompareAddressToAddress(_MF_LOCWS, 0, _MF_LCDATA._MF_LINK_FC, (int) _MF_LCDATA._MF_LNKO_FC) ==
+                _MF_RETCODE_bb000009)
+                _MF_LCDATA._MF_LINK_FC = null;
+            return true;
+        }
         int _MF_PRFX_D_4B = Math.Abs(_MF_T_1);
         // The result is written back big-endian, from the last byte toward the first; 2 becomes 00
         // 00 00 02.

@@ -176,6 +176,21 @@ namespace QuabeVex.SEE.LE370.Tests
         }
 
         [Fact]
+        public void TheMostNegativeFullwordGivesAnOverflowConditionInsteadOfAnAbsoluteValue()
+        {
+            Run(session =>
+            {
+                Reference fc = new Reference(new byte[12]), result = Binary(-1, 4);
+                session.Execute("CEESIABS", new object[] { Binary(-5, 4), fc, result });
+                Assert.Equal(Binary(5, 4).Bytes, result.Bytes);
+                Assert.Equal(new byte[12], fc.Bytes);
+                session.Execute("CEESIABS", new object[] { Binary(int.MinValue, 4), fc, result });
+                Assert.Equal(Token(2, 2001, 0x51), fc.Bytes);
+                Assert.Equal(new byte[4], result.Bytes);
+            });
+        }
+
+        [Fact]
         public void TheHeapDumpAndReportAreWrittenToCeedump()
         {
             typeof(CEEGTST).Assembly.GetTypes();
