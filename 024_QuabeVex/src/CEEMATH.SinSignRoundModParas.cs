@@ -358,8 +358,8 @@ return true;
 }
 
 /// <summary>
-/// Integer sign transfer on 4-byte big-endian items. Math.Abs runs on an int, so an input of
-/// int.MinValue throws OverflowException.
+/// Integer sign transfer on 4-byte big-endian items. int.MinValue with a sign that is not negative
+/// has no fullword result: as with CEESIXPI's overflow, the result is 0 and condition 2001 is set.
 /// </summary>
 private bool _MF_PERFORM_169_23(ref _MF_LCTYPE_1 _MF_LCDATA)
 {
@@ -373,13 +373,23 @@ Alphanumeric.InitBlock(_MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC, (byte)0x0
 // IF PARM2I NOT < 0 THEN
 if(!(ReadBinaryLong(_MF_LCDATA._MF_LINK_parm2i, _MF_LCDATA._MF_LNKO_parm2i)<0))
 {
+if(ReadBinaryLong(_MF_LCDATA._MF_LINK_parm1i, _MF_LCDATA._MF_LNKO_parm1i)==int.MinValue)
+{
+Alphanumeric.CopyBlock(_MF_LCDATA._MF_LINK_resi, _MF_LCDATA._MF_LNKO_resi, _MF_LITBLOCK, 0, 4);
+Alphanumeric.CopyBlock(_MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC, _MF_LITBLOCK, 8, 2);
+Alphanumeric.CopyBlock(_MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC + 2, _MF_LITBLOCK, 10, 2);
+Buffer.BlockCopy(_MF_LITBLOCK, 12, _MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC + 5, 3);
+_MF_LCDATA._MF_LINK_FC[_MF_LCDATA._MF_LNKO_FC + 4] = 0x51;
+_MF_PERFORM_169_0(ref _MF_LCDATA);
+}
+else
 // COMPUTE RESI = FUNCTION ABS(PARM1I)
 WriteBinaryLong(_MF_LCDATA._MF_LINK_resi, _MF_LCDATA._MF_LNKO_resi, Math.Abs(ReadBinaryLong(_MF_LCDATA._MF_LINK_parm1i, _MF_LCDATA._MF_LNKO_parm1i)));
 }
 else
 {
 // COMPUTE RESI = -1 * FUNCTION ABS(PARM1I)
-WriteBinaryLong(_MF_LCDATA._MF_LINK_resi, _MF_LCDATA._MF_LNKO_resi, -1*Math.Abs(ReadBinaryLong(_MF_LCDATA._MF_LINK_parm1i, _MF_LCDATA._MF_LNKO_parm1i)));
+WriteBinaryLong(_MF_LCDATA._MF_LINK_resi, _MF_LCDATA._MF_LNKO_resi, -1*Math.Abs((long)ReadBinaryLong(_MF_LCDATA._MF_LINK_parm1i, _MF_LCDATA._MF_LNKO_parm1i)));
 }
 if(Reference.CompareAddressToAddress(wsBlock, 0, _MF_LCDATA._MF_LINK_FC, _MF_LCDATA._MF_LNKO_FC))
 {

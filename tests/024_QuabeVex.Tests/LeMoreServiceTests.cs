@@ -187,6 +187,13 @@ namespace QuabeVex.SEE.LE370.Tests
                 session.Execute("CEESIABS", new object[] { Binary(int.MinValue, 4), fc, result });
                 Assert.Equal(Token(2, 2001, 0x51), fc.Bytes);
                 Assert.Equal(new byte[4], result.Bytes);
+                // the sign transfer: a negative sign keeps it, any other passes the range
+                session.Execute("CEESISGN", new object[] { Binary(int.MinValue, 4), Binary(-1, 4), fc, result });
+                Assert.Equal(Binary(int.MinValue, 4).Bytes, result.Bytes);
+                Assert.Equal(new byte[12], fc.Bytes);
+                session.Execute("CEESISGN", new object[] { Binary(int.MinValue, 4), Binary(1, 4), fc, result });
+                Assert.Equal(Token(2, 2001, 0x51), fc.Bytes);
+                Assert.Equal(new byte[4], result.Bytes);
             });
         }
 
