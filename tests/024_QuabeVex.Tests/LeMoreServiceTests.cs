@@ -176,7 +176,7 @@ namespace QuabeVex.SEE.LE370.Tests
         }
 
         [Fact]
-        public void TheMostNegativeFullwordGivesAnOverflowConditionInsteadOfAnAbsoluteValue()
+        public void TheMostNegativeFullwordGivesItsResultOrTheOverflowCondition()
         {
             Run(session =>
             {
@@ -193,6 +193,10 @@ namespace QuabeVex.SEE.LE370.Tests
                 Assert.Equal(new byte[12], fc.Bytes);
                 session.Execute("CEESISGN", new object[] { Binary(int.MinValue, 4), Binary(1, 4), fc, result });
                 Assert.Equal(Token(2, 2001, 0x51), fc.Bytes);
+                Assert.Equal(new byte[4], result.Bytes);
+                // its remainder by -1 is 0
+                session.Execute("CEESIMOD", new object[] { Binary(int.MinValue, 4), Binary(-1, 4), fc, result });
+                Assert.Equal(new byte[12], fc.Bytes);
                 Assert.Equal(new byte[4], result.Bytes);
             });
         }

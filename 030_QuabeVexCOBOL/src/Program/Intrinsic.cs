@@ -16,7 +16,8 @@ namespace QuabeVex.COBOL.Program
 
         public static int Mod(int a, int b)
         {
-            int r = a % b;
+            // The remainder is taken in long, where int.MinValue by -1 gives 0 instead of an overflow.
+            int r = (int)((long)a % b);
             return (r != 0 && ((r < 0) != (b < 0))) ? r + b : r;
         }
 
