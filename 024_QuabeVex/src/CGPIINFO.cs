@@ -147,6 +147,12 @@ public partial class CGPIINFO : IObjectControl
 	      Buffer.BlockCopy(_MF_WSBLOCK, 704, _MF_LCBLOCK_1, _MF_LCN0_1 + 8, 2);
 	      _MF_PERFORM_169_1(ref _MF_LCDATA);
 	    }
+	    // An omitted amode reads as 0, as the entry trace shows it; a local item stands in for it.
+	    if ( _MF_LCDATA._MF_LINK_amode == null )
+	    {
+	      _MF_LCDATA._MF_LINK_amode = new byte[2];
+	      _MF_LCDATA._MF_LNKO_amode = 0;
+	    }
 	    // The incoming amode picks the mode: 0 means take the low bits at each level, 2 means stop
 	    // at depth 2, and 3 means stop at depth 3. Any other value leaves the mode at 0, so the
 	    // loop can only end through a status or a depth exit.

@@ -202,6 +202,16 @@ namespace QuabeVex.SEE.LE370.Tests
         }
 
         [Fact]
+        public void CgpiinfoTakesAnOmittedAmodeAsZero()
+        {
+            Run(session =>
+            {
+                int rc = new CGPIINFO().go(Binary(0, 2));
+                Assert.Equal(rc, new CGPIINFO().go(new Reference()));
+            });
+        }
+
+        [Fact]
         public void TheHeapDumpAndReportAreWrittenToCeedump()
         {
             typeof(CEEGTST).Assembly.GetTypes();
