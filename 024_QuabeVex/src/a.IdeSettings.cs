@@ -274,7 +274,7 @@
                 #line 317 "OO-Helper.cbl"
                 // Anything comparing below the repeated literal at 49 is cleared to the fill byte
                 // 64 before parsing.
-                if (QuabeVex.COBOL.Program.Alphanumeric.CompareAlphaToAllAlpha(_MF_WSBLOCK, 2056, _MF_LITBLOCK, 49, 80, 1) > 0)
+                if (QuabeVex.COBOL.Program.Alphanumeric.CompareAlphaToAllAlpha(_MF_WSBLOCK, 2056, _MF_LITBLOCK, 49, 80, 1) < 0)
                 {
                     #line 319 "OO-Helper.cbl"
                     QuabeVex.COBOL.Program.Alphanumeric.InitBlock(_MF_WSBLOCK, 2056, (byte)64, 80);
