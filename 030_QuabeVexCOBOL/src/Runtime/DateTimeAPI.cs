@@ -455,6 +455,8 @@ namespace QuabeVex.COBOL.Runtime
             // All updates happen under the lock, so readers of Now never see a half-written warp.
             using (new SafeThreadLock(dti))
             {
+                // A rejected call puts these back, so the earlier warp stays in force.
+                var old = (dti.dt_flags, dti.dt_year, dti.dt_month, dti.dt_day, dti.dt_hour, dti.dt_minute, dti.dt_second, dti.dt_hundred);
                 // Presnet time as set by the user
                 dti.dt_flags = flags;
                 dti.dt_year = (int)dt.Get4Comp5(tm_year);
@@ -465,17 +467,17 @@ namespace QuabeVex.COBOL.Runtime
                 dti.dt_second = (int)dt.Get4Comp5(tm_second);
                 dti.dt_hundred = (int)dt.Get4Comp5(tm_hundred);
 
-                // The fields are stored before the flag check, so rejected flags still leave them
-                // in dti.
                 if ((flags & ~(uint)FG_ALL) != 0)
                 {
                     // Not handling any other flags yet
+                    (dti.dt_flags, dti.dt_year, dti.dt_month, dti.dt_day, dti.dt_hour, dti.dt_minute, dti.dt_second, dti.dt_hundred) = old;
                     return 181;
                 }
                 // Configure internal base and warped now values
                 if (!dti.setDateTime(DateTime.Now))
                 {
                     // Out of range probably
+                    (dti.dt_flags, dti.dt_year, dti.dt_month, dti.dt_day, dti.dt_hour, dti.dt_minute, dti.dt_second, dti.dt_hundred) = old;
                     return 181;
                 }
             }
