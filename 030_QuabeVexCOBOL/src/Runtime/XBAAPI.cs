@@ -72,9 +72,7 @@ namespace QuabeVex.COBOL.Runtime {
 			// The first descriptor byte carries the blank-when-zero flag in bit 0x40 and, in its
 			// low five bits, the number of symbol entries minus one.
 			edesc = edstr[edstr_off++];
-			// The flag is stored inverted: 0x40 set in the descriptor gives 0 in the result, clear
-			// gives 0x40.
-			resptr[P_BLNKWZ] = (byte)((edesc & 0x40) != 0 ? 0 : 0x40);
+			resptr[P_BLNKWZ] = (byte)(edesc & 0x40);
 			tgtptr[offset++] = (byte)(edesc | 0x40);
 
 			// Each entry has the symbol in the high nibble and the repeat count minus one in the
