@@ -80,6 +80,7 @@ namespace QuabeVex.COBOL.FileHandler
                 // _MF_PERFORM_278_210 and this method's finally block.
                 if( !_MF_PERFORM_278_210(ref _MF_LCDATA) ) {
                 }
+                return ic;
             } finally {
                 if( _MF_LOCKED ) {
                     System.Threading.Monitor.Exit(this);
@@ -88,9 +89,6 @@ namespace QuabeVex.COBOL.FileHandler
                 // paired with an exit, and the run-unit thread state is not left entered.
                 Control.ProgramExit(_MF_THREAD);
             }
-            // ic is read after the lock is released. A concurrent call on the same instance could
-            // change it between the unlock and the return.
-            return ic;
         }
         /// <summary>
         /// Nine-parameter entry points bind each Reference to a byte[]/offset slot pair in a fixed
@@ -157,13 +155,13 @@ namespace QuabeVex.COBOL.FileHandler
                 _MF_LCDATA.lo = null;
                 _MF_LCDATA.lp = 0;
                 _MF_PERFORM_278_209(ref _MF_LCDATA);
+                return ic;
             } finally {
                 if( _MF_LOCKED ) {
                     System.Threading.Monitor.Exit(this);
                 }
                 Control.ProgramExit(_MF_THREAD);
             }
-            return ic;
         }
         /// <summary>
         /// Same slot mapping as ICECOUNT. Only the paragraph called at the end differs.
@@ -225,13 +223,13 @@ namespace QuabeVex.COBOL.FileHandler
                 _MF_LCDATA.lo = null;
                 _MF_LCDATA.lp = 0;
                 _MF_PERFORM_278_208(ref _MF_LCDATA);
+                return ic;
             } finally {
                 if( _MF_LOCKED ) {
                     System.Threading.Monitor.Exit(this);
                 }
                 Control.ProgramExit(_MF_THREAD);
             }
-            return ic;
         }
         /// <summary>
         /// Same slot mapping as ICECOUNT. Only the paragraph called at the end differs.
@@ -293,13 +291,13 @@ namespace QuabeVex.COBOL.FileHandler
                 _MF_LCDATA.lo = null;
                 _MF_LCDATA.lp = 0;
                 _MF_PERFORM_278_207(ref _MF_LCDATA);
+                return ic;
             } finally {
                 if( _MF_LOCKED ) {
                     System.Threading.Monitor.Exit(this);
                 }
                 Control.ProgramExit(_MF_THREAD);
             }
-            return ic;
         }
         /// <summary>
         /// Same slot mapping as ICECOUNT. Only the paragraph called at the end differs.
@@ -361,13 +359,13 @@ namespace QuabeVex.COBOL.FileHandler
                 _MF_LCDATA.lo = null;
                 _MF_LCDATA.lp = 0;
                 _MF_PERFORM_278_206(ref _MF_LCDATA);
+                return ic;
             } finally {
                 if( _MF_LOCKED ) {
                     System.Threading.Monitor.Exit(this);
                 }
                 Control.ProgramExit(_MF_THREAD);
             }
-            return ic;
         }
         /// <summary>
         /// Ten parameters. Unlike the nine-parameter entries, the eighth argument fills kw/kx, so
@@ -431,13 +429,13 @@ namespace QuabeVex.COBOL.FileHandler
                 _MF_LCDATA.lo = null;
                 _MF_LCDATA.lp = 0;
                 _MF_PERFORM_278_205(ref _MF_LCDATA);
+                return ic;
             } finally {
                 if( _MF_LOCKED ) {
                     System.Threading.Monitor.Exit(this);
                 }
                 Control.ProgramExit(_MF_THREAD);
             }
-            return ic;
         }
         /// <summary>
         /// Its slot mapping differs from the other entries. ks/kt stays null and kw/kx is bound to
@@ -501,13 +499,13 @@ namespace QuabeVex.COBOL.FileHandler
                 _MF_LCDATA.lo = null;
                 _MF_LCDATA.lp = 0;
                 _MF_PERFORM_278_204(ref _MF_LCDATA);
+                return ic;
             } finally {
                 if( _MF_LOCKED ) {
                     System.Threading.Monitor.Exit(this);
                 }
                 Control.ProgramExit(_MF_THREAD);
             }
-            return ic;
         }
         /// <summary>
         /// Same slot mapping as ICECOUNT. Only the paragraph called at the end differs.
@@ -569,13 +567,13 @@ namespace QuabeVex.COBOL.FileHandler
                 _MF_LCDATA.lo = null;
                 _MF_LCDATA.lp = 0;
                 _MF_PERFORM_278_203(ref _MF_LCDATA);
+                return ic;
             } finally {
                 if( _MF_LOCKED ) {
                     System.Threading.Monitor.Exit(this);
                 }
                 Control.ProgramExit(_MF_THREAD);
             }
-            return ic;
         }
         /// <summary>
         /// Same slot mapping as ICECOUNT. Only the paragraph called at the end differs.
@@ -637,13 +635,13 @@ namespace QuabeVex.COBOL.FileHandler
                 _MF_LCDATA.lo = null;
                 _MF_LCDATA.lp = 0;
                 _MF_PERFORM_278_202(ref _MF_LCDATA);
+                return ic;
             } finally {
                 if( _MF_LOCKED ) {
                     System.Threading.Monitor.Exit(this);
                 }
                 Control.ProgramExit(_MF_THREAD);
             }
-            return ic;
         }
         /// <summary>
         /// Same slot mapping as ICECOUNT. Only the paragraph called at the end differs.
@@ -705,13 +703,13 @@ namespace QuabeVex.COBOL.FileHandler
                 _MF_LCDATA.lo = null;
                 _MF_LCDATA.lp = 0;
                 _MF_PERFORM_278_201(ref _MF_LCDATA);
+                return ic;
             } finally {
                 if( _MF_LOCKED ) {
                     System.Threading.Monitor.Exit(this);
                 }
                 Control.ProgramExit(_MF_THREAD);
             }
-            return ic;
         }
         /// <summary>
         /// Same slot mapping as ICECOUNT. Only the paragraph called at the end differs.
@@ -773,13 +771,13 @@ namespace QuabeVex.COBOL.FileHandler
                 _MF_LCDATA.lo = null;
                 _MF_LCDATA.lp = 0;
                 _MF_PERFORM_278_200(ref _MF_LCDATA);
+                return ic;
             } finally {
                 if( _MF_LOCKED ) {
                     System.Threading.Monitor.Exit(this);
                 }
                 Control.ProgramExit(_MF_THREAD);
             }
-            return ic;
         }
         /// <summary>
         /// Ten parameters, bound like ICESELE, with kw/kx taken from the eighth argument.
@@ -842,13 +840,13 @@ namespace QuabeVex.COBOL.FileHandler
                 _MF_LCDATA.lo = null;
                 _MF_LCDATA.lp = 0;
                 _MF_PERFORM_278_199(ref _MF_LCDATA);
+                return ic;
             } finally {
                 if( _MF_LOCKED ) {
                     System.Threading.Monitor.Exit(this);
                 }
                 Control.ProgramExit(_MF_THREAD);
             }
-            return ic;
         }
         /// <summary>
         /// Issues a file-handler operation for the control area at 53064. The 2-byte opcode field

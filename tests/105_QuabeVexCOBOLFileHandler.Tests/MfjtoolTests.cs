@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
+using System.Threading;
 using QuabeVex.COBOL.Program;
 using QuabeVex.COBOL.Runtime;
 using Xunit;
@@ -95,6 +96,31 @@ namespace QuabeVex.COBOL.FileHandler.Tests
                 Assert.Equal(0, session.Execute(entry, args));
             }
             Assert.Equal(line, Lines(dir, "toolmsg.txt")[0]);
+        }
+
+        // VERIFY without an ON field ends with 12; calls from two threads on one instance each get it.
+        [Fact]
+        public void ConcurrentCallsEachGetTheirOwnReturnCode()
+        {
+            Dir("indd.txt", "A\n");
+            mfjtool tool = new mfjtool();
+            int wrong = 0;
+            ThreadStart verify = () =>
+            {
+                for (int i = 0; i < 200; i++)
+                    if (tool.ICEVERI(Text("INDD    "), Text("        "), Bytes(0, 0, 0, 0), Bytes(new byte[8]), Bytes(new byte[8]),
+                                     Bytes(0, 0), Bytes(new byte[8]), Bytes(new byte[8]), Bytes(0, 0, 0, 0, 0)) != 12)
+                        Interlocked.Increment(ref wrong);
+            };
+            RuntimeSessionManager session = new RuntimeSessionManager(false);
+            using (session.Enter())
+            {
+                Thread other = new Thread(verify);
+                other.Start();
+                verify();
+                other.Join();
+            }
+            Assert.Equal(0, wrong);
         }
     }
 }
