@@ -176,6 +176,42 @@ namespace QuabeVex.SEE.LE370.Tests
         }
 
         [Fact]
+        public void TheMostNegativeFullwordGivesItsResultOrTheOverflowCondition()
+        {
+            Run(session =>
+            {
+                Reference fc = new Reference(new byte[12]), result = Binary(-1, 4);
+                session.Execute("CEESIABS", new object[] { Binary(-5, 4), fc, result });
+                Assert.Equal(Binary(5, 4).Bytes, result.Bytes);
+                Assert.Equal(new byte[12], fc.Bytes);
+                session.Execute("CEESIABS", new object[] { Binary(int.MinValue, 4), fc, result });
+                Assert.Equal(Token(2, 2001, 0x51), fc.Bytes);
+                Assert.Equal(new byte[4], result.Bytes);
+                // the sign transfer: a negative sign keeps it, any other passes the range
+                session.Execute("CEESISGN", new object[] { Binary(int.MinValue, 4), Binary(-1, 4), fc, result });
+                Assert.Equal(Binary(int.MinValue, 4).Bytes, result.Bytes);
+                Assert.Equal(new byte[12], fc.Bytes);
+                session.Execute("CEESISGN", new object[] { Binary(int.MinValue, 4), Binary(1, 4), fc, result });
+                Assert.Equal(Token(2, 2001, 0x51), fc.Bytes);
+                Assert.Equal(new byte[4], result.Bytes);
+                // its remainder by -1 is 0
+                session.Execute("CEESIMOD", new object[] { Binary(int.MinValue, 4), Binary(-1, 4), fc, result });
+                Assert.Equal(new byte[12], fc.Bytes);
+                Assert.Equal(new byte[4], result.Bytes);
+            });
+        }
+
+        [Fact]
+        public void CgpiinfoTakesAnOmittedAmodeAsZero()
+        {
+            Run(session =>
+            {
+                int rc = new CGPIINFO().go(Binary(0, 2));
+                Assert.Equal(rc, new CGPIINFO().go(new Reference()));
+            });
+        }
+
+        [Fact]
         public void TheHeapDumpAndReportAreWrittenToCeedump()
         {
             typeof(CEEGTST).Assembly.GetTypes();

@@ -112,6 +112,19 @@ namespace QuabeVex.CTF.Viewer.Tests
         }
 
         [Fact]
+        public void BookmarkFilterViewKeepsOnlyBookmarkedRecords()
+        {
+            CTFTrace trace = Load(TraceFiles.CtbWithoutRunUnitIds);
+            Assert.True(trace.TraceRecords2.Count > 1);
+            Record(trace, 1).Bookmark = true;
+            // The filter the viewer's "compress bookmarks" command applies.
+            List<CTFRecordFilter> filters = new List<CTFRecordFilter> { new CTFRecordFilter(null, null, true, -1, null, -1, trace) };
+            Wait(cb => trace.ViewByFilter2(null, filters, cb));
+            Assert.Equal(1, trace.TraceRecords2.Count);
+            Assert.True(Record(trace, 0).Bookmark);
+        }
+
+        [Fact]
         public void AnnotationFileNamesTheComponent()
         {
             CTFTrace trace = Load(TraceFiles.CtbWithoutRunUnitIds);
@@ -125,6 +138,47 @@ namespace QuabeVex.CTF.Viewer.Tests
             Assert.NotNull(trace.FindAnnotation(file));
 
             Assert.Equal("Run-time system (MF.RTS)", record.Component);
+        }
+
+        [Fact]
+        public void AnnotationFileKeepsTheArgumentsAfterOneWithAnEndTagAndNoCases()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "ctfviewer-annotation-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(file,
+                "<CTFComponentAnnotation><Component Name=\"ARGS.TEST\" Description=\"Arguments\">" +
+                "<Events><Event Id=\"1\" Description=\"First\"><Arguments>" +
+                "<Argument Index=\"0\" Description=\"Handle\"></Argument><Argument Index=\"1\" Description=\"Length\" />" +
+                "</Arguments></Event><Event Id=\"2\" Description=\"Second\" /></Events>" +
+                "</Component></CTFComponentAnnotation>");
+
+            CTFComponentAnnotation annotation = new CTFTrace().FindAnnotation(file);
+
+            Assert.Equal("Length", annotation.GetEventByID("1").GetArgumentByIndex("1").GetDescription(null));
+            Assert.Equal("Second", annotation.GetEventByID("2").Description);
+        }
+
+        [Fact]
+        public void IndentedAnnotationFileKeepsTheEventsAfterOneWithArguments()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "ctfviewer-annotation-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(file, string.Join(Environment.NewLine,
+                "<CTFComponentAnnotation>",
+                "  <Component Name=\"EVENTS.TEST\" Description=\"Events\">",
+                "    <Events>",
+                "      <Event Id=\"1\" Description=\"First\">",
+                "        <Arguments>",
+                "          <Argument Index=\"0\" Description=\"Handle\" />",
+                "        </Arguments>",
+                "      </Event>",
+                "      <Event Id=\"2\" Description=\"Second\" />",
+                "    </Events>",
+                "  </Component>",
+                "</CTFComponentAnnotation>"));
+
+            CTFComponentAnnotation annotation = new CTFTrace().FindAnnotation(file);
+
+            Assert.Equal("Handle", annotation.GetEventByID("1").GetArgumentByIndex("0").GetDescription(null));
+            Assert.Equal("Second", annotation.GetEventByID("2").Description);
         }
 
         [Fact]
