@@ -309,10 +309,11 @@ namespace QuabeVex.COBOL.FileHandler
                                             2,
                                             2)) == (0)))
                                             {
-                                                // A parent step with no earlier separator on record
-                                                // has nothing to remove. The scan stops here and
-                                                // leaves the rest of the path unchanged.
-                                                if (((0) == (nr)))
+                                                // A parent step with fewer than two separators on
+                                                // record (none, or only the one after the root or
+                                                // drive) has nothing to remove. The scan stops here
+                                                // and leaves the rest of the path unchanged.
+                                                if (((2) > (nr)))
                                                 {
                                                     break;
                                                 }
@@ -334,9 +335,8 @@ namespace QuabeVex.COBOL.FileHandler
                                                 shiftTargetStart = 1488;
                                                 // nt[nr - 2] is the separator before the last
                                                 // recorded one. Everything after it, up to the byte
-                                                // after the parent step, is dropped. This needs at
-                                                // least two recorded separators. With exactly one,
-                                                // the index is -1.
+                                                // after the parent step, is dropped. The guard above
+                                                // leaves at least two recorded separators.
                                                 moveOffset = ((nt[(nr - 1 - 1)] + 1) - 1);
                                                 if (((260 - moveOffset) < (0)))
                                                 {
