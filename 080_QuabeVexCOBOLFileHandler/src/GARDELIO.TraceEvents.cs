@@ -335,7 +335,7 @@ namespace QuabeVex.COBOL.FileHandler
 					14860
 				);
 				global::QuabeVex.COBOL.Program.Comp5.Store32bit(
-					(int) 3, 
+					(int) 4, 
 					_MF_LCDATA._MF_LCBLOCK, 
 					14860 + 4
 				);
