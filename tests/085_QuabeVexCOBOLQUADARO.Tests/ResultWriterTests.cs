@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 using QuabeVex.COBOL.RuntimeServices;
 using Xunit;
@@ -96,6 +97,35 @@ public class ResultWriterTests
 
         string errored = File.ReadAllText(Path.Combine(OutDir, "TEST-MFUT-SUB.xml"));
         Assert.Contains("<error type=\"error\" message=\"expected &quot;4&quot; got &lt;5&gt;\">", errored);
+        Directory.Delete(OutDir, true);
+    }
+    [Fact]
+    public void TrxWriter_CountsAsExecutedTheTestsLessThoseNotRun()
+    {
+        Directory.CreateDirectory(OutDir);
+        Environment.SetEnvironmentVariable("MFURUN_OUTDIR", OutDir);
+        using (RunUnit runUnit = new RunUnit())
+        using (runUnit.Enter())
+        {
+            var trx = (QuabeVex.COBOL.QUADARO.@internal.quadaro_trx_results)runUnit.GetInstance(typeof(QuabeVex.COBOL.QUADARO.@internal.quadaro_trx_results), true);
+            var area = QuabeVex.COBOL.Program.ExternalData.GetExternalData("MFU-TEST-RESULTS", 79365058, trx);
+            FillResults(area.Bytes, area.Index);
+            Encoding.ASCII.GetBytes("FIX.dll").CopyTo(area.Bytes, area.Index + 5609);
+            BitConverter.GetBytes(7).CopyTo(area.Bytes, area.Index + 5864);
+            // Two tests in the run, one of them not run.
+            BitConverter.GetBytes(2L).CopyTo(area.Bytes, area.Index + 8494);
+            BitConverter.GetBytes(1L).CopyTo(area.Bytes, area.Index + 8510);
+            // The lengths the runner clears when it loads a test (the trx writer reads them all).
+            foreach (int field in new[] { 8753, 9822, 9954, 10982, 10986, 12018, 12022, 12158, 12162, 12296, 75789, 85210, 85346, 85729, 85813, 85897 })
+                for (int n = 0; n < 2; n++) BitConverter.GetBytes(0).CopyTo(area.Bytes, area.Index + n * 77336 + field);
+            var all = new QuabeVex.COBOL.Program.Reference(area.Bytes, area.Index, 79365058);
+            trx.quadaro_trx_prepare(all);
+            Assert.Equal(0, trx.aob(all));
+        }
+
+        var counters = System.Xml.Linq.XDocument.Load(Path.Combine(OutDir, "FIX.trx")).Descendants().First(e => e.Name.LocalName == "Counters");
+        Assert.Equal("2", (string)counters.Attribute("total"));
+        Assert.Equal("1", (string)counters.Attribute("executed"));
         Directory.Delete(OutDir, true);
     }
 }

@@ -204,9 +204,9 @@ namespace QuabeVex.COBOL.QUADARO.@internal
             Comp5.Store64bitS((long)Comp5.Load64bitU(record, recordStart + 8494, 8), workingStorage, 259776, 4);
             Comp5.Store64bitS((long)Comp5.Load64bitU(record, recordStart + 8494, 8), workingStorage, 259828, 4);
             Comp5.Store64bitS((long)Comp5.Load64bitU(record, recordStart + 8510, 8), workingStorage, 259808, 4);
-            // This value is overwritten by the store on the next line.
-            Comp5.Store32bit((int)Comp5.Load64bitU(record, recordStart + 8494, 8) - (int)Comp5.Load64bitU(record, recordStart + 8510, 8), workingStorage, 259812);
+            // Executed (259812) is the total less the tests not run (8510).
             Comp5.Store64bitS((long)Comp5.Load64bitU(record, recordStart + 8494, 8), workingStorage, 259812, 4);
+            Comp5.Store32bit((int)Comp5.Load64bitU(record, recordStart + 8494, 8) - (int)Comp5.Load64bitU(record, recordStart + 8510, 8), workingStorage, 259812);
             Comp5.Store64bitS((long)Comp5.Load64bitU(record, recordStart + 8502, 8), workingStorage, 259824, 4);
             Comp5.Store64bitS((long)Comp5.Load64bitU(record, recordStart + 8542, 8), workingStorage, 259788, 4);
             Comp5.Store64bitS((long)Comp5.Load64bitU(record, recordStart + 8550, 8), workingStorage, 259796, 4);
