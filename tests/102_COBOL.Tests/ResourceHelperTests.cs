@@ -59,4 +59,24 @@ public class ResourceHelperTests
         }
         finally { File.Delete(res); File.Delete(ico); }
     }
+
+    [Fact]
+    public void VersionResourceAfterAnOddSizedManifestStartsOnADwordBoundary()
+    {
+        string res = Path.GetTempFileName(), manifest = Path.GetTempFileName();
+        try
+        {
+            File.WriteAllBytes(manifest, Encoding.ASCII.GetBytes("<m/>\n"));
+            var helper = new ResourceHelper();
+            helper.Initialize(res);
+            Assert.Equal(0, helper.UseApplicationManifestFile(manifest));
+            Assert.Equal(0, helper.GenerateVersionInfo(1));
+            helper.Close();
+
+            // 32 + 32 + 5 bytes end at 69, so three pad bytes put the version resource at 72.
+            byte[] data = File.ReadAllBytes(res);
+            Assert.Equal(16, BitConverter.ToUInt16(data, 72 + 10)); // RT_VERSION
+        }
+        finally { File.Delete(res); File.Delete(manifest); }
+    }
 }

@@ -583,7 +583,7 @@ namespace QuabeVex.COBOL
         private int WriteVersionInfo(int appType, Stream outputResBuffer)
         {
             // Start buffer at a DWORD boundry
-            long bytes = (outputResBuffer.Position) % 4;
+            long bytes = (4 - outputResBuffer.Position % 4) % 4;
             PadBytes(outputResBuffer, bytes);
 
             // Structures for DLL/EXE/DRV Our buffer is the DRV, 
