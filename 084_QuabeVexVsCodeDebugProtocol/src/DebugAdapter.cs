@@ -580,11 +580,11 @@ namespace QuabeVex.VsCodeDebugProtocol
                 {
                     this._threadManager.StopDebugging();
                 }
-                // The VS Code client waits here until the process-destroyed event signals completion.
-                // Without it a stop or detach that never finishes would hang this request.
+                // The VS Code client waits here until the process-destroyed event signals completion,
+                // for at most ten seconds, so a stop or detach that never finishes cannot hang this request.
                 if (IsVSCode())
                 {
-                    this._waitForDebugCompleted.WaitOne();
+                    this._waitForDebugCompleted.WaitOne(TimeSpan.FromSeconds(10));
                 }
             }
             LogDebug(nameof(HandleDisconnectRequest) + "[after detach/stop]");

@@ -188,6 +188,16 @@ namespace QuabeVex.VsCodeDebugProtocol.Tests
         }
 
         [Fact]
+        public void DisconnectBeforeAnyLaunchIsAnswered()
+        {
+            using (var session = new DapSession())
+            {
+                session.Request("initialize", new { clientID = "vscode", adapterID = "cobol" });
+                Assert.True((bool)session.Request("disconnect", new { })["success"]);
+            }
+        }
+
+        [Fact]
         public void JitArgumentIsHandedToTheJitHelperInsteadOfServingTheProtocol()
         {
             string exe = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "QuabeVexVsCodeDebugProtocol.exe");
