@@ -79,4 +79,30 @@ public class ResourceHelperTests
         }
         finally { File.Delete(res); File.Delete(manifest); }
     }
+
+    [Fact]
+    public void IconImageOfOddSizeLeavesTheNextHeaderOnADwordBoundary()
+    {
+        string res = Path.GetTempFileName(), ico = Path.GetTempFileName();
+        try
+        {
+            // Two images of 17 and 16 bytes, at 38 and 55.
+            var icon = new MemoryStream();
+            icon.Write(new byte[] { 0, 0, 1, 0, 2, 0 }, 0, 6);
+            icon.Write(new byte[] { 16, 16, 0, 0, 1, 0, 32, 0, 17, 0, 0, 0, 38, 0, 0, 0 }, 0, 16);
+            icon.Write(new byte[] { 16, 16, 0, 0, 1, 0, 32, 0, 16, 0, 0, 0, 55, 0, 0, 0 }, 0, 16);
+            icon.Write(new byte[33], 0, 33);
+            File.WriteAllBytes(ico, icon.ToArray());
+            var helper = new ResourceHelper();
+            helper.Initialize(res);
+            Assert.Equal(0, helper.GenerateIconResource(ico));
+            helper.Close();
+
+            // The first image ends at 32 + 32 + 17 = 81: the second starts at 84, the group at 132.
+            byte[] data = File.ReadAllBytes(res);
+            Assert.Equal(3, BitConverter.ToUInt16(data, 84 + 10));    // RT_ICON
+            Assert.Equal(14, BitConverter.ToUInt16(data, 132 + 10));  // RT_GROUP_ICON
+        }
+        finally { File.Delete(res); File.Delete(ico); }
+    }
 }

@@ -390,6 +390,7 @@ namespace QuabeVex.COBOL
                     icoHeader.DataSize = icos[usTemp].BytesInRes;
                     byte[] icoData = new byte[icoHeader.DataSize];
 
+                    PadBytes(outputResBuffer, (4 - outputResBuffer.Position % 4) % 4);
                     iTemp += WriteRESOURCEHEADER(icoHeader, outputResBuffer);
 
                     long posCurrent = icoFile.Position;
@@ -422,6 +423,7 @@ namespace QuabeVex.COBOL
             }
 
             // Write the GROUP_HEADER
+            PadBytes(outputResBuffer, (4 - outputResBuffer.Position % 4) % 4);
             iTemp += WriteRESOURCEHEADER(_groupHeader, outputResBuffer);
 
             // BTW LSB is for legacy/compatibility reasons and is
