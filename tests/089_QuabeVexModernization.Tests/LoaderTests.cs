@@ -104,6 +104,17 @@ namespace QuabeVex.Modernization.Tests
             Assert.StartsWith("The parse output is missing: ", loader.Exception.Message);
         }
 
+        [Fact]
+        public void TheStatementsOfACatchBlockAreGathered()
+        {
+            var loader = LoadChanged("<Statements xsi:type=\"ix:DisplayStatementType\" Line=\"13\" Column=\"12\" />",
+                "<Statements xsi:type=\"ix:TryStatementType\" Line=\"13\" Column=\"12\"><Catches Line=\"14\" Column=\"12\"><Statements xsi:type=\"ix:DisplayStatementType\" Line=\"15\" Column=\"16\" /></Catches></Statements>");
+            Assert.Equal(Loader.ReturnCode.KenlyGenReady, loader.LoadCobolComponentOfProgram(true, true));
+
+            var program = (CobolProcedureType)loader.KenlyGen.Programs.Single();
+            Assert.Single(program.ProcedureDiv.EveryStatements.OfType<DisplayStatementType>());
+        }
+
         // Loads a copy of CUSTPROG whose model text has one change.
         private static Loader LoadChanged(string oldText, string newText)
         {

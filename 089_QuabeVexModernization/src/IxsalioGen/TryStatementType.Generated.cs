@@ -23,6 +23,11 @@ namespace QuabeVex.Modernization.IxsalioGen
             if (this.TryBlockSpecified) {
                 this.TryBlock.GatherStatements(stmts);
             }
+            if (this.CatchesSpecified) {
+                foreach (CatchBlockType catchBlock in this.Catches) {
+                    catchBlock.GatherStatements(stmts);
+                }
+            }
             if (this.FinallyBlockSpecified) {
                 this.FinallyBlock.GatherStatements(stmts);
             }
