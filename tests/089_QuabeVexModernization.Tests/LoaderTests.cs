@@ -115,6 +115,21 @@ namespace QuabeVex.Modernization.Tests
             Assert.Single(program.ProcedureDiv.EveryStatements.OfType<DisplayStatementType>());
         }
 
+        [Fact]
+        public void ARepeatedNameIsQualifiedByItsNearestUniqueGroup()
+        {
+            const string record = "        <DataItems xsi:type=\"ix:GroupDataItemType\" Name=\"REC-{0}\" Level=\"1\" Line=\"8\" Column=\"8\">" +
+                "<SubItems xsi:type=\"ix:GroupDataItemType\" Name=\"GRP-{0}\" Level=\"5\" Line=\"8\" Column=\"8\"><SubItems xsi:type=\"cbl:AlphanumericDataItemType\" Name=\"FLD\" Level=\"10\" Length=\"2\" Line=\"8\" Column=\"8\" /></SubItems>" +
+                "<SubItems xsi:type=\"cbl:AlphanumericDataItemType\" Name=\"CODE\" Level=\"5\" Length=\"2\" Line=\"8\" Column=\"8\" /></DataItems>\n";
+            var loader = LoadChanged("      <ScreenSection", "      <WorkingStorage Line=\"8\" Column=\"8\">\n" +
+                string.Format(record, "A") + string.Format(record, "B") + "      </WorkingStorage>\n      <ScreenSection");
+            Assert.Equal(Loader.ReturnCode.KenlyGenReady, loader.LoadCobolComponentOfProgram(true, true));
+
+            var recA = (GroupDataItemType)loader.KenlyGen.Programs.Single().DataDiv.WorkingStorage.DataItems[0];
+            Assert.Equal("FLD OF GRP-A", ((GroupDataItemType)recA.SubItems[0]).SubItems[0].FullerName());
+            Assert.Equal("CODE OF REC-A", recA.SubItems[1].FullerName());
+        }
+
         // Loads a copy of CUSTPROG whose model text has one change.
         private static Loader LoadChanged(string oldText, string newText)
         {

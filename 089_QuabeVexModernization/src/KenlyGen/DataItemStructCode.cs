@@ -252,14 +252,14 @@ namespace QuabeVex.Modernization.KenlyGen
                 string qualifier = null;
                 if (Level != "77" && Parent is DataItemType)
                 {
-                    for (var item = (DataItemType)Parent; item.Level != "1" && item.Parent is DataItemType; item = (DataItemType)item.Parent)
+                    for (var item = (DataItemType)Parent; item != null; item = item.Parent as DataItemType)
                     {
                         if (item.ReferenciblyNamed())
                         {
+                            qualifier = item.Name;
+
                             if (item.UniquelyNamed())
                                 break;
-
-                            qualifier = item.Name;
                         }
                     }
                 }
