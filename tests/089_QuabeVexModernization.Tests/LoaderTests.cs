@@ -105,6 +105,20 @@ namespace QuabeVex.Modernization.Tests
         }
 
         [Fact]
+        public void ALevel78ConstantTakesTheClassOfItsLiteral()
+        {
+            var loader = LoadChanged("      <ScreenSection", "      <WorkingStorage Line=\"8\" Column=\"8\">\n" +
+                "        <DataItems xsi:type=\"ix:Level78DataItemType\" Name=\"GREETING\" Level=\"78\" Line=\"8\" Column=\"8\"><Value xsi:type=\"cbl:LiteralOperandType\" Value=\"HI\" Type=\"NATIONAL\" /></DataItems>\n" +
+                "        <DataItems xsi:type=\"ix:Level78DataItemType\" Name=\"MAX-ROWS\" Level=\"78\" Line=\"8\" Column=\"8\"><Value xsi:type=\"cbl:LiteralOperandType\" Value=\"10\" Type=\"NUMERIC\" /></DataItems>\n" +
+                "      </WorkingStorage>\n      <ScreenSection");
+            Assert.Equal(Loader.ReturnCode.KenlyGenReady, loader.LoadCobolComponentOfProgram(true, true));
+
+            var items = loader.KenlyGen.Programs.Single().DataDiv.WorkingStorage.DataItems;
+            Assert.Equal(CobolDataClassEnum.Alphanumeric, items[0].CobolDataClass());
+            Assert.Equal(CobolDataClassEnum.Numeric, items[1].CobolDataClass());
+        }
+
+        [Fact]
         public void TheStatementsOfACatchBlockAreGathered()
         {
             var loader = LoadChanged("<Statements xsi:type=\"ix:DisplayStatementType\" Line=\"13\" Column=\"12\" />",

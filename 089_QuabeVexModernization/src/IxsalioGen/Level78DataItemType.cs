@@ -28,8 +28,9 @@ namespace QuabeVex.Modernization.IxsalioGen
                                    ? CobolDataClassEnum.Numeric
                                    : CobolDataClassEnum.Alphanumeric;
 
-                    case LiteralTypeEnumType.NATIONAL:
-                    case LiteralTypeEnumType.HEX:
+                    case LiteralTypeEnumType.INTEGER:
+                    case LiteralTypeEnumType.NUMERIC:
+                    case LiteralTypeEnumType.FLOATING:
                     case LiteralTypeEnumType.BINARY:
                         return CobolDataClassEnum.Numeric;
 
