@@ -144,6 +144,17 @@ namespace QuabeVex.Modernization.Tests
             Assert.Equal("CODE OF REC-A", recA.SubItems[1].FullerName());
         }
 
+        [Fact]
+        public void ACallWithoutParametersCallsItsProgram()
+        {
+            var loader = LoadChanged("<Statements xsi:type=\"ix:DisplayStatementType\" Line=\"13\" Column=\"12\" />",
+                "<Statements xsi:type=\"ix:CallStatementType\" Line=\"13\" Column=\"12\"><Name xsi:type=\"cbl:LiteralOperandType\" Value=\"SUBPROG\" Type=\"ALPHA\" /></Statements>");
+            Assert.Equal(Loader.ReturnCode.KenlyGenReady, loader.LoadCobolComponentOfProgram(true, true));
+
+            var call = ((CobolProcedureType)loader.KenlyGen.Programs.Single()).ProcedureDiv.EveryStatements.OfType<CallStatementType>().Single();
+            Assert.True(call.Calls("\"subprog\""));
+        }
+
         // Loads a copy of CUSTPROG whose model text has one change.
         private static Loader LoadChanged(string oldText, string newText)
         {

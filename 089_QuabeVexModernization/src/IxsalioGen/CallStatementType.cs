@@ -219,7 +219,7 @@ namespace QuabeVex.Modernization.IxsalioGen {
         public bool Calls(string pgmName) {
             bool rslt = false;
             if (this.NameSpecified && string.Compare(Name.ToCobolText(), pgmName, System.StringComparison.OrdinalIgnoreCase) == 0) {
-                rslt = this.Parameters.Length > 0;
+                rslt = true;
             }
             return rslt;
         }
