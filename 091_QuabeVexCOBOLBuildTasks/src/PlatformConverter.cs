@@ -15,7 +15,7 @@ namespace QuabeVex.COBOL.BuildTasks
       /// <summary>
       /// Fixes the converted type to COBOLPlatform so its values display through localised names.
       /// </summary>
-      private PlatformConverter() : base( typeof (COBOLPlatform) )
+      public PlatformConverter() : base( typeof (COBOLPlatform) )
       {
       }
    }

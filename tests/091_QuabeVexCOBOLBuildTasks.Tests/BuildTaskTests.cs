@@ -234,5 +234,14 @@ namespace QuabeVex.COBOL.BuildTasks.Tests
             Assert.False(built);
             Assert.Equal(new[] { error }, _msbuild.Errors);
         }
+
+        [Fact]
+        public void PlatformConverter_ShowsThePlatformNames()
+        {
+            // The property system creates a converter through its parameterless constructor.
+            var converter = (System.ComponentModel.TypeConverter)Activator.CreateInstance(typeof(PlatformConverter));
+
+            Assert.Equal("Native", converter.ConvertToString(COBOLPlatform.Native));
+        }
     }
 }
