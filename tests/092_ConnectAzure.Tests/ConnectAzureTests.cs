@@ -43,6 +43,13 @@ namespace ConnectAzure.Tests
         }
 
         [Fact]
+        public void AFailedProcessStepEndsWithAnErrorCode()
+        {
+            // A blank unzip folder fails inside the process step; the run must not exit 0.
+            Assert.Equal(13, Run("\"release.10, ," + Path.Combine(dir, "dl") + "\""));
+        }
+
+        [Fact]
         public void MissingParametersEndWithNoEnoughParameters()
         {
             Assert.Equal(1, Run(""));

@@ -84,6 +84,7 @@ namespace ConnectAzure.Modules
             {
                 Utils.ShowMsg($"Exception: {catchErr.Message}\n{catchErr.InnerException}", ConnectorEnum.MessageType.Debug, "");
                 response.Message = ": Error al ejecutar Modulo de procesos: " + catchErr.Message;
+                response.ExitCode = ExitCodeEnum.UnknownError.GetHashCode();
                 response.Success = false;
                 if (AppConfigUtils.GetGlobalSettingBoolean("saveTraceInFile"))
                 {
