@@ -138,6 +138,18 @@ namespace TorleRio.Tests
         }
 
         [Fact]
+        public void QuotedValuesInTheSourceCsvKeepTheirLeadingZeros()
+        {
+            File.WriteAllLines(PathOf("informe0042"), new[] { "AG!S,S", "Zona;Valor", "Norte;100.5" }, Latin1);
+            File.WriteAllLines(PathOf("informe0042.fue"), new[] { "Codigo,Valor", "\"00123\",1500.50" }, Latin1);
+
+            Assert.Equal(0, Run("GenerarInformes;" + PathOf("informe0042") + ";" + PathOf("informe") + ";S;S,N,N,2,1!2"));
+
+            using (var wb = new XLWorkbook(PathOf("informe.xlsx")))
+                Assert.Equal("00123", wb.Worksheet("Fuente").Cell("A2").Value.ToString());
+        }
+
+        [Fact]
         public void DynamicInterfaceLoadsTheFileIntoAWorkbook()
         {
             File.WriteAllLines(PathOf("dinamica0042"), new[] { "Codigo;Valor", "A01;12.5" }, Latin1);

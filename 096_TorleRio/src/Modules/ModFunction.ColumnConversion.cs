@@ -93,18 +93,18 @@ namespace TorleRio.Modules
                     }
                 }
 
-                // The whole block is written back in one call, which is far faster than writing
-                // cell by cell.
-                range.Value2 = arr;
-
                 for (int i = 0; i < changed.Length; i++)
                 {
                     if (!changed[i]) continue;
                     int colIndex = i + 1;
-                    // Text format is set after the write, and only on columns that had a quoted
-                    // value, so the unquoted strings stay shown as text.
+                    // Text format is set before the write, and only on columns that had a quoted
+                    // value, so the unquoted strings are kept as text.
                     ws.Range[ws.Cells[startRow, colIndex], ws.Cells[rows, colIndex]].NumberFormat = "@";
                 }
+
+                // The whole block is written back in one call, which is far faster than writing
+                // cell by cell.
+                range.Value2 = arr;
             }
             finally
             {
