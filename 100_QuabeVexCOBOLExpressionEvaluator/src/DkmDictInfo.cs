@@ -146,9 +146,9 @@ namespace QuabeVex.COBOL.ExpressionEvaluator
                 }
                 return false;
             }
-            // Setting this property sets IsExpansionBlocked to the given value, so setting true
-            // blocks expansion and false unblocks it.
-            set { IsExpansionBlocked = value; }
+            // Setting this property sets IsExpansionBlocked to the opposite value, so setting true
+            // unblocks expansion and false blocks it.
+            set { IsExpansionBlocked = !value; }
         }
 
         public string SubscriptExpression
