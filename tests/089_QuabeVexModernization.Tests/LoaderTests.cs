@@ -104,6 +104,57 @@ namespace QuabeVex.Modernization.Tests
             Assert.StartsWith("The parse output is missing: ", loader.Exception.Message);
         }
 
+        [Fact]
+        public void ALevel78ConstantTakesTheClassOfItsLiteral()
+        {
+            var loader = LoadChanged("      <ScreenSection", "      <WorkingStorage Line=\"8\" Column=\"8\">\n" +
+                "        <DataItems xsi:type=\"ix:Level78DataItemType\" Name=\"GREETING\" Level=\"78\" Line=\"8\" Column=\"8\"><Value xsi:type=\"cbl:LiteralOperandType\" Value=\"HI\" Type=\"NATIONAL\" /></DataItems>\n" +
+                "        <DataItems xsi:type=\"ix:Level78DataItemType\" Name=\"MAX-ROWS\" Level=\"78\" Line=\"8\" Column=\"8\"><Value xsi:type=\"cbl:LiteralOperandType\" Value=\"10\" Type=\"NUMERIC\" /></DataItems>\n" +
+                "      </WorkingStorage>\n      <ScreenSection");
+            Assert.Equal(Loader.ReturnCode.KenlyGenReady, loader.LoadCobolComponentOfProgram(true, true));
+
+            var items = loader.KenlyGen.Programs.Single().DataDiv.WorkingStorage.DataItems;
+            Assert.Equal(CobolDataClassEnum.Alphanumeric, items[0].CobolDataClass());
+            Assert.Equal(CobolDataClassEnum.Numeric, items[1].CobolDataClass());
+        }
+
+        [Fact]
+        public void TheStatementsOfACatchBlockAreGathered()
+        {
+            var loader = LoadChanged("<Statements xsi:type=\"ix:DisplayStatementType\" Line=\"13\" Column=\"12\" />",
+                "<Statements xsi:type=\"ix:TryStatementType\" Line=\"13\" Column=\"12\"><Catches Line=\"14\" Column=\"12\"><Statements xsi:type=\"ix:DisplayStatementType\" Line=\"15\" Column=\"16\" /></Catches></Statements>");
+            Assert.Equal(Loader.ReturnCode.KenlyGenReady, loader.LoadCobolComponentOfProgram(true, true));
+
+            var program = (CobolProcedureType)loader.KenlyGen.Programs.Single();
+            Assert.Single(program.ProcedureDiv.EveryStatements.OfType<DisplayStatementType>());
+        }
+
+        [Fact]
+        public void ARepeatedNameIsQualifiedByItsNearestUniqueGroup()
+        {
+            const string record = "        <DataItems xsi:type=\"ix:GroupDataItemType\" Name=\"REC-{0}\" Level=\"1\" Line=\"8\" Column=\"8\">" +
+                "<SubItems xsi:type=\"ix:GroupDataItemType\" Name=\"GRP-{0}\" Level=\"5\" Line=\"8\" Column=\"8\"><SubItems xsi:type=\"cbl:AlphanumericDataItemType\" Name=\"FLD\" Level=\"10\" Length=\"2\" Line=\"8\" Column=\"8\" /></SubItems>" +
+                "<SubItems xsi:type=\"cbl:AlphanumericDataItemType\" Name=\"CODE\" Level=\"5\" Length=\"2\" Line=\"8\" Column=\"8\" /></DataItems>\n";
+            var loader = LoadChanged("      <ScreenSection", "      <WorkingStorage Line=\"8\" Column=\"8\">\n" +
+                string.Format(record, "A") + string.Format(record, "B") + "      </WorkingStorage>\n      <ScreenSection");
+            Assert.Equal(Loader.ReturnCode.KenlyGenReady, loader.LoadCobolComponentOfProgram(true, true));
+
+            var recA = (GroupDataItemType)loader.KenlyGen.Programs.Single().DataDiv.WorkingStorage.DataItems[0];
+            Assert.Equal("FLD OF GRP-A", ((GroupDataItemType)recA.SubItems[0]).SubItems[0].FullerName());
+            Assert.Equal("CODE OF REC-A", recA.SubItems[1].FullerName());
+        }
+
+        [Fact]
+        public void ACallWithoutParametersCallsItsProgram()
+        {
+            var loader = LoadChanged("<Statements xsi:type=\"ix:DisplayStatementType\" Line=\"13\" Column=\"12\" />",
+                "<Statements xsi:type=\"ix:CallStatementType\" Line=\"13\" Column=\"12\"><Name xsi:type=\"cbl:LiteralOperandType\" Value=\"SUBPROG\" Type=\"ALPHA\" /></Statements>");
+            Assert.Equal(Loader.ReturnCode.KenlyGenReady, loader.LoadCobolComponentOfProgram(true, true));
+
+            var call = ((CobolProcedureType)loader.KenlyGen.Programs.Single()).ProcedureDiv.EveryStatements.OfType<CallStatementType>().Single();
+            Assert.True(call.Calls("\"subprog\""));
+        }
+
         // Loads a copy of CUSTPROG whose model text has one change.
         private static Loader LoadChanged(string oldText, string newText)
         {
