@@ -638,8 +638,8 @@ namespace QuabeVex.COBOL
                 byte[] store = ToByteData(pArray, iBytes);
                 byte[] from = ToByteData(pAlpha, iLen);
 
-                // For packed fields UACC is 0x40, which is the same bit that StoreDisplay reads as
-                // sign overpunch. The settings value is read according to the kind of field.
+                // For packed fields UACC is 0x40; display fields use 0x80. The settings value is
+                // read according to the kind of field.
                 int WCP_UACC = 0x40;
                 bool IS_UACC = (settings & WCP_UACC) != 0;
 
@@ -841,9 +841,8 @@ namespace QuabeVex.COBOL
                 int WCP_UACC = 0x80;
                 bool IS_UACC = (settings & WCP_UACC) != 0;
 
-                // When storing, sign overpunch is 0x40, while LoadDisplay tests 0x20 for the same
-                // name. The two methods read different bits of settings for this flag.
-                int WCP_SIGNOVERPUNCH = 0x40;
+                // Sign overpunch is 0x20, the bit that LoadDisplay tests.
+                int WCP_SIGNOVERPUNCH = 0x20;
                 bool IS_SIGNOVERPUNCH = (settings & WCP_SIGNOVERPUNCH) != 0;
 
                 int WCP_ALTSIGN = 0xE000 << 1;

@@ -29,6 +29,15 @@ namespace DebuggerEETests
             Assert.Equal("-00123.45", DebuggerEE.EEBigDecimal.LoadDisplay(new byte[] { 0x70, 0x30, 0x31, 0x32, 0x33, 0x34, 0x35 }, 7, 7, 2, LeadingIncluded, 0));
         }
 
+        [Fact]
+        public void DisplayStoredWithSignOverpunchLoadsBackTheSameValue()
+        {
+            // 0x20 is the sign-overpunch flag of a display field, as LoadDisplay reads it.
+            byte[] typed = Encoding.ASCII.GetBytes("-12345");
+            byte[] stored = DebuggerEE.EEBigDecimal.StoreDisplay(new byte[5], typed, 5, typed.Length, 5, 2, LeadingIncluded, 0x20);
+            Assert.Equal("-123.45", DebuggerEE.EEBigDecimal.LoadDisplay(stored, 5, 5, 2, LeadingIncluded, 0x20));
+        }
+
         [Theory]
         [InlineData(new byte[] { 0x12, 0x3A, 0x5D })]   // a nibble that is no digit
         [InlineData(new byte[] { 0x12, 0x34, 0x56 })]   // no sign nibble
