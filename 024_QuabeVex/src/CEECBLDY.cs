@@ -965,7 +965,7 @@ public partial class CEECBLDY: IObjectControl {
 				this.picturePos += 3;
 			} else if (this.PictureMatches(929, 4)) {
 				this.SetPictureTerm(10, 244, 48);
-				this.picturePos += 4;
+				this.picturePos += 3;
 			} else {
 				this.SetPositionFlag(232);
 			}

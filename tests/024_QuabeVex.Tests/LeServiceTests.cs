@@ -349,6 +349,7 @@ namespace QuabeVex.SEE.LE370.Tests
         [InlineData("  10 Nov 2020", "DD Mmm YYYY")]
         [InlineData("Tuesday, November 10, 2020", "Wwwwwwwwwz, Mmmmmmmmmz DD, YYYY")]   // names without their blanks
         [InlineData("XI.10.20", "RRRZ.DD.YY")]
+        [InlineData("XI10.2020", "RRRZDD.YYYY")]                                        // a term right after RRRZ
         [InlineData("2020.315", "YYYY.DDD")]
         public void CeecbldyGivesTheCobolIntegerDate(string date, string picture)
         {
