@@ -67,6 +67,14 @@ namespace QuabeVex.COBOL.Tests
             }
         }
 
+        /// <summary>A routine that hands back a native pointer through a by-reference parameter.</summary>
+        [Callable]
+        public int SETPTR(ref IntPtr pointer)
+        {
+            pointer = new IntPtr(0x123456789L);
+            return 0;
+        }
+
         public void _MF_CANCEL()
         {
             _MF_FIRST_TIME_1 = 0;
@@ -194,6 +202,26 @@ namespace QuabeVex.COBOL.Tests
             finally
             {
                 File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void CblCallWritesBackAPointerAboveFourGigabytes()
+        {
+            if (IntPtr.Size != 8)
+            {
+                return;
+            }
+            RuntimeSessionManager session = new RuntimeSessionManager(false);
+            using (session.Enter())
+            {
+                // TESTPROG is a 64-bit program, so argument vector entries and pointers are 8 bytes.
+                session.Execute("TESTPROG", new object[] { Text("x") });
+                Reference pointer = new Reference(8);
+                Reference argvec = new Reference(8);
+                argvec.PutPointer(pointer, QuabeVex.COBOL.Runtime.Common.RunUnit.GetCurrentRunUnit());
+                Assert.Equal(0, CallAPI.CBL_CALL(Text("SETPTR "), 0u, 1u, Reference.getNull(), argvec));
+                Assert.Equal(0x123456789UL, pointer.Get8Comp5());
             }
         }
 

@@ -382,11 +382,17 @@ namespace QuabeVex.COBOL.Runtime
           }
           else if (paramType.Equals("System.IntPtr&"))
           {
-            targetParameter.PutHandleAsPointer(((IntPtr)updatedObject).ToInt32(), runUnit);
+            if (runUnit.GetCurrentProgramPointerSize == 8)
+              targetParameter.Put8Comp5((UInt64)((IntPtr)updatedObject).ToInt64());
+            else
+              targetParameter.PutHandleAsPointer(((IntPtr)updatedObject).ToInt32(), runUnit);
           }
           else if (paramType.Equals("System.Byte*&"))
           {
-            targetParameter.PutHandleAsPointer(((IntPtr)updatedObject).ToInt32(), runUnit);
+            if (runUnit.GetCurrentProgramPointerSize == 8)
+              targetParameter.Put8Comp5((UInt64)((IntPtr)updatedObject).ToInt64());
+            else
+              targetParameter.PutHandleAsPointer(((IntPtr)updatedObject).ToInt32(), runUnit);
           }
           else
           {
