@@ -1753,7 +1753,7 @@ namespace QuabeVex.CTF.Viewer.Engine
                         TraceEntryInfo node = null;
                         if (l_findCriteria.TreeSearch)
                         {
-                            node = (TraceEntryInfo)l_treeNodeIndex;
+                            node = l_treeNodeIndex as TraceEntryInfo;
                             if (node == null)
                             {
                                 continue;

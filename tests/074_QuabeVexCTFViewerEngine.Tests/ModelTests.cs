@@ -113,6 +113,36 @@ namespace QuabeVex.CTF.Viewer.Engine.Tests
         }
 
         [Fact]
+        public void TreeSearchStepsPastMachineProcessAndThreadRows()
+        {
+            Observer observer = new Observer();
+            Model model = Load(TraceFiles.Ctb, null, observer);
+            try
+            {
+                MachineInfo machine = model.Machines[0];
+                machine.Expand();
+                foreach (ProcessInfo process in machine.Processes)
+                {
+                    process.Expand();
+                    foreach (ThreadInfo thread in process.Threads)
+                        thread.Expand();
+                }
+                FindCriteria criteria = new FindCriteria();
+                criteria.SearchTerm = "viewprog";
+                criteria.Forward = true;
+                criteria.TreeSearch = true;
+                criteria.Row = 0;
+                model.Find(criteria);
+                Assert.True(observer.Found.WaitOne(20000));
+                Assert.Equal(FindResult.Found, criteria.Result);
+            }
+            finally
+            {
+                model.Finish();
+            }
+        }
+
+        [Fact]
         public void AnnotationFileNamesComponentAndEvents()
         {
             Observer observer = new Observer();
