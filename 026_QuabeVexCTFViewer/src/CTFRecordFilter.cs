@@ -280,6 +280,9 @@ namespace QuabeVex.CTF.Viewer
 			if (_ctfMessage == FilterType.FILTER_SPECIFIC && traceToCompare.InternalTraceLevel != _ctfMessageLevel.ToString())
 				return false;
 
+			if (_lineNumber == FilterType.FILTER_SPECIFIC && traceToCompare.LineNumber != _lineNumberId)
+				return false;
+
 			if (_bookmarks == FilterType.FILTER_SPECIFIC && !traceToCompare.Bookmark)
 				return false;
 

@@ -86,6 +86,16 @@ namespace QuabeVex.CTF.Viewer.Tests
             Assert.Equal(-1, Wait(cb => trace.FindByFilter2(0, none, cb)));
         }
 
+        [Fact]
+        public void LineFilterPassesOnlyThatLine()
+        {
+            CTFTrace trace = Load(TraceFiles.CtbWithoutRunUnitIds);
+            int line = Record(trace, 1).LineNumber;
+            CTFRecordFilter filter = new CTFRecordFilter(null, null, false, -1, "Line", line, trace);
+            Assert.True(filter.Compare(Record(trace, 1)));
+            Assert.False(filter.Compare(Record(trace, 2)));
+        }
+
         [Theory]
         [InlineData(CTFRecord.TraceEventType.Info, true)]
         [InlineData(CTFRecord.TraceEventType.Error, false)]
