@@ -23,6 +23,18 @@ namespace ValInternet.Tests
             }
         }
 
+        [Fact]
+        public void DeleteFileDeletesTheFileInTheFolder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "valinternet-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "old.txt"), "x");
+            Type utils = Program.Assembly.GetType("ValInternet.Utilities.Utils");
+            Assert.True((bool)utils.GetMethod("DeleteFile").Invoke(null, new object[] { dir, "old.txt" }));
+            Assert.False(File.Exists(Path.Combine(dir, "old.txt")));
+            Directory.Delete(dir);
+        }
+
         [Theory]
         [InlineData(200, true)]
         [InlineData(404, false)]

@@ -44,6 +44,7 @@ namespace ValInternet.Utilities
 
                 string basePath = AppDomain.CurrentDomain.BaseDirectory;
                 if (!filePath.Trim().Equals(Null.NullString)) basePath = filePath;
+                if (!string.IsNullOrEmpty(fileName)) basePath = string.Format("{0}\\{1}", basePath.TrimEnd('\\'), fileName);
 
                 if (File.Exists(basePath))
                 {
