@@ -49,13 +49,16 @@ namespace QuabeVex.CTF.Viewer
 		}
 
 		/// <summary>
-		/// This overload does not call InitializeComponent or hook the event handlers, so those
-		/// stay unset when it is used.
+		/// This overload does not call InitializeComponent or hide the list; it hooks the same
+		/// event handlers.
 		/// </summary>
 		public CTFInfoList(CTFViewerControl viewerControl, Hashtable viewItems)
 		{
 			_viewerControl = viewerControl;
 			_viewItems = viewItems;
+
+			RetrieveVirtualItem += new RetrieveVirtualItemEventHandler(CTFInfoList_RetrieveVirtualItem);
+			DoubleClick += new EventHandler(CTFInfoList_DoubleClick);
 		}
 
 		public void UpdateItem(int recordKey, bool remove)

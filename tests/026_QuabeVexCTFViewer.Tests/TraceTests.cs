@@ -201,6 +201,31 @@ namespace QuabeVex.CTF.Viewer.Tests
             Assert.Single(trace.MergedTraceCollection);
         }
 
+        private class InfoList : CTFInfoList
+        {
+            public InfoList(CTFViewerControl viewer) : base(viewer, new System.Collections.Hashtable()) { }
+            public void DoubleClickItem() { OnDoubleClick(EventArgs.Empty); }
+        }
+
+        [Fact]
+        public void InfoListDoubleClickShowsTheItemsLine()
+        {
+            using (CTFViewerControl viewer = new CTFViewerControl(TraceFiles.CtbWithoutRunUnitIds))
+            {
+                viewer.CreateControl();
+                viewer.LoadFromFile(TraceFiles.CtbWithoutRunUnitIds, false);
+                DateTime end = DateTime.Now.AddSeconds(20);
+                while (System.Windows.Forms.Application.UseWaitCursor && DateTime.Now < end)
+                    System.Windows.Forms.Application.DoEvents();
+                InfoList list = new InfoList(viewer);
+                list.Items.Add("line 2").Tag = 2;
+                list.Items[0].Focused = true;
+                list.DoubleClickItem();
+                viewer.BookmarkSelectedRecord();
+                Assert.True(((CTFTraceRecord)viewer.Trace.TraceRecords2[2]).Bookmark);
+            }
+        }
+
         [Fact]
         public void ViewerRefusesAFileThatIsNotATrace()
         {
