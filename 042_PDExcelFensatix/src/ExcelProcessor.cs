@@ -34,8 +34,9 @@ namespace PDExcelFensatix
                 wrkResultado = excelApp.Workbooks.Open(archivo);
 
                 int worksheets = wrkResultado.Worksheets.Count;
-                // COM collections are 1-based. Every sheet pastes into the same target cell A1, so
-                // with several sheets the last one pasted wins.
+                // COM collections are 1-based. Each sheet pastes below the rows of the sheets
+                // before it, from A1 on.
+                int filaDestino = 1;
                 for(int i = 1; i <= worksheets; i++)
                 {
                     Excel.Worksheet wks = (Excel.Worksheet)wrkResultado.Worksheets[i];
@@ -58,7 +59,7 @@ namespace PDExcelFensatix
                     {
                         copiedRange.Copy();
 
-                        Excel.Range pastingRange = wksDatos.get_Range("A1", Type.Missing);
+                        Excel.Range pastingRange = wksDatos.get_Range("A" + filaDestino, Type.Missing);
                         // Pastes values only, so formulas and references back to the source
                         // workbook are not carried over.
                         pastingRange.PasteSpecial(Excel.XlPasteType.xlPasteValues,
@@ -70,6 +71,10 @@ namespace PDExcelFensatix
 
                         ReleaseComObject(pastingRange);
                     }
+
+                    // The sheet's data rows run from 7 to rw, so the next sheet starts just below
+                    // them; a sheet with no row past 6 takes no room.
+                    filaDestino += Math.Max(0, rw - 6);
 
                     // Every COM object taken inside the loop is released on each pass; otherwise
                     // Excel stays alive after Quit.

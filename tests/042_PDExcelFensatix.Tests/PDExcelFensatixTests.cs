@@ -56,6 +56,28 @@ namespace PDExcelFensatix.Tests
             Assert.False(File.Exists(Path.Combine(dir, "ventas1.csv")));
         }
 
+        [Fact]
+        public void EverySheetsRowsFollowOneAnother()
+        {
+            string book = Path.Combine(dir, "meses.xlsx");
+            using (var wb = new XLWorkbook())
+            {
+                IXLWorksheet ene = wb.AddWorksheet("Ene");
+                ene.Cell(1, 1).Value = "EMPRESA DEMO";
+                ene.Cell(7, 1).Value = "A01";
+                ene.Cell(8, 1).Value = "A02";
+                IXLWorksheet feb = wb.AddWorksheet("Feb");
+                feb.Cell(1, 1).Value = "EMPRESA DEMO";
+                feb.Cell(7, 1).Value = "B01";
+                wb.AddWorksheet("Vacia");
+                wb.SaveAs(book);
+            }
+
+            Assert.Equal(0, Run("\"" + book + "\""));
+
+            Assert.Equal(new[] { "A01", "A02", "B01" }, File.ReadAllLines(Path.Combine(dir, "meses.csv")));
+        }
+
         // With a dot inside the source's name, the intermediate workbook is the one removed, and a
         // workbook that shares the name up to that dot is kept.
         [Fact]
