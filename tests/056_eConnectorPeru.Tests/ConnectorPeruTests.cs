@@ -34,14 +34,14 @@ namespace eConnectorPeru.Tests
                    "<Customer><Code>20999999999</Code><Name>A &amp; B & C</Name></Customer></XMLData>";
         }
 
-        private static int Run(string args)
+        private static int Run(string args, string java = null)
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             string javaHome = dir;
             while (!Directory.Exists(Path.Combine(javaHome, "stubs/SeresWSCli"))) javaHome = Path.GetDirectoryName(javaHome.TrimEnd('/'));
             var start = new ProcessStartInfo("mono", "\"" + Path.Combine(dir, "eConnectorPeru.exe") + "\" \"" + args + "\"") { UseShellExecute = false };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
-            start.EnvironmentVariables["JAVA_HOME"] = Path.Combine(javaHome, "stubs/SeresWSCli");
+            start.EnvironmentVariables["JAVA_HOME"] = java ?? Path.Combine(javaHome, "stubs/SeresWSCli");
             using (Process p = Process.Start(start))
             {
                 p.WaitForExit();
@@ -70,6 +70,19 @@ namespace eConnectorPeru.Tests
             string error = File.ReadAllText(root + "/Temp/eConnectorPeruError.txt");
             Assert.Contains("Falta la identificacion del emisor", error);
             Assert.Contains("Código: E02", error);
+        }
+
+        [Fact]
+        public void AClientThatWritesOnlyItsErrorStreamEndsInASeresError()
+        {
+            File.WriteAllText(root + "/in/f.xml", Invoice("20123456789"));
+            Directory.CreateDirectory(root + "/java/bin");
+            File.WriteAllText(root + "/java/bin/java.exe", "#!/bin/sh\necho 'Error: no se pudo abrir el almacen' >&2\nexit 1\n");
+            Process.Start("chmod", "+x " + root + "/java/bin/java.exe").WaitForExit();
+
+            Assert.Equal(30, Run("EnvioSeres|1|user|pw|" + root + "/in/f.xml|" + root + "/seres/", root + "/java"));
+
+            Assert.Contains("no se pudo abrir el almacen", File.ReadAllText(root + "/Temp/eConnectorPeruError.txt"));
         }
 
         [Theory]

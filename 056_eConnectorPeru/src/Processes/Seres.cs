@@ -19,7 +19,7 @@ namespace eConnectorPeru.Processes
     {
         /// <summary>
         /// Every failure path returns with Success false and a specific ExitCode; only reply code
-        /// 500 or an empty reply leaves the initial Success state in place.
+        /// 500 leaves the initial Success state in place.
         /// </summary>
         public static AppResponse LoadDocument(AppResponse response, StreamWriter oWriter1)
         {
@@ -41,8 +41,7 @@ namespace eConnectorPeru.Processes
             response.Message = "";
             response.Success = true;
 
-            // Starts as success so that an empty or unrecognised client reply, which sets nothing
-            // later, still reports success.
+            // Starts as success; reply code 500 keeps it and every other outcome replaces it.
             response.ExitCode = ConnectorEnum.SyncReturnEnum.Success.GetHashCode();
             response.MessageAnswer = "";
 
@@ -292,10 +291,14 @@ namespace eConnectorPeru.Processes
                 }
                 else
                 {
-                    // With no pipe the whole output is a message and no result code is parsed, so
-                    // the response keeps its initial success values.
+                    // With no pipe the whole output is a message and no result code came back, so
+                    // nothing was loaded: the output, or the error stream when the output is
+                    // empty, is reported as a SERES error.
                     sLogin = fileName;
                     fileName = "";
+                    response.Message = " Función LoadDocument: Error de comunicación con SERES: " + (sLogin.Trim().Equals("") ? error : sLogin).Trim();
+                    response.Success = false;
+                    response.ExitCode = ConnectorEnum.SyncReturnEnum.SeresError.GetHashCode();
                 }
 
                 if (!sLogin.Equals(""))
