@@ -1018,13 +1018,11 @@ namespace QuabeVex.Relativity.Import
                 command.Parameters.Add("", OdbcType.Int).Value =  GetCatId(keyDataOp.CIDRef, "_" + parentFileDefCatId, CatalogTables.DataItem);
                 if (order == OccursKeyOrderedEnumType.ASCENDING)
                 {
-                    // IS_ASCENDING holds 0 for ASCENDING and 1 otherwise, the reverse of what the
-                    // column name suggests.
-                    command.Parameters.Add("", OdbcType.Bit).Value = (int) 0;
+                    command.Parameters.Add("", OdbcType.Bit).Value = (int) 1;
                 }
                 else
                 {
-                    command.Parameters.Add("", OdbcType.Bit).Value = (int) 1;
+                    command.Parameters.Add("", OdbcType.Bit).Value = (int) 0;
                 }
             }
             int retval = command.Parameters.Count > 0 ? command.ExecuteNonQuery() : 0;

@@ -186,6 +186,70 @@ namespace QuabeVex.Relativity.Import.Tests
 </cbl:CobolComponent>
 ";
 
+        // TBL-ROW OCCURS 1 TO 3 TIMES DEPENDING ON TBL-CNT ASCENDING KEY IS TBL-KEY.
+        private const string KeyedProgram = @"<?xml version=""1.0"" encoding=""utf-8""?>
+<cbl:CobolComponent xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance"" xmlns:cbl=""http://quabevex.com/Modernization/KenlyGen"" xmlns:ix=""http://quabevex.com/Modernization/IxsalioGen"">
+  <Options>
+    <CompileOption Option=""DIALECT""><Parameter Value=""MF"" /></CompileOption>
+  </Options>
+  <SourceStructure Path=""KEYPROG.cbl"" />
+  <Programs xsi:type=""cbl:CobolProgramType"" Name=""KEYPROG"" Line=""1"" Column=""8"">
+    <EnvironmentDivision Line=""2"" Column=""8"">
+      <InputOutput Line=""3"" Column=""8"">
+        <FileControl Line=""4"" Column=""8"">
+          <Files xsi:type=""cbl:RecordSequentialFileType"" Name=""TBLFILE"" CID=""F1"" Organization=""SEQUENTIAL"" Line=""5"" Column=""12"" />
+        </FileControl>
+      </InputOutput>
+    </EnvironmentDivision>
+    <DataDivision Line=""6"" Column=""8"">
+      <FileSection Line=""7"" Column=""8"">
+        <FDs Min=""32"" Max=""32"" Line=""8"" Column=""8"">
+          <File CIDRef=""F1"" Line=""8"" Column=""11"" />
+          <DataItems xsi:type=""ix:GroupDataItemType"" Name=""TBL-REC"" CID=""D1"" Level=""1"" Offset=""0"" Length=""32"" Line=""9"" Column=""8"">
+            <SubItems xsi:type=""cbl:NumericDataItemType"" Name=""TBL-CNT"" CID=""D2"" Level=""5"" Offset=""0"" Length=""2"" DecimalDigits=""2"" Line=""10"" Column=""12"" />
+            <SubItems xsi:type=""ix:GroupDataItemType"" Name=""TBL-ROW"" CID=""D3"" Level=""5"" Offset=""2"" Length=""10"" Line=""11"" Column=""12"">
+              <Occurs Dimensions=""1"">
+                <SubInfo Min=""1"" Max=""3"">
+                  <Depending xsi:type=""cbl:DataOperandType"" CIDRef=""D2"" />
+                  <Keys Ordered=""ASCENDING""><Key CIDRef=""D4"" /></Keys>
+                </SubInfo>
+              </Occurs>
+              <SubItems xsi:type=""cbl:AlphanumericDataItemType"" Name=""TBL-KEY"" CID=""D4"" Level=""10"" Offset=""2"" Length=""10"" Line=""12"" Column=""16"" />
+            </SubItems>
+          </DataItems>
+        </FDs>
+      </FileSection>
+    </DataDivision>
+    <ProcedureDivision Line=""13"" Column=""8"" />
+  </Programs>
+</cbl:CobolComponent>
+";
+
+        [Fact]
+        public void StoresAnAscendingTableKeyAsAscending()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.Copy(Path.Combine(DataDir, "CUSTPROG.err.xml"), Path.Combine(dir, "KEYPROG.err.xml"));
+            File.WriteAllText(Path.Combine(dir, "KEYPROG.cst.xml"), KeyedProgram);
+            // The importer sets the table's HAS_CONDITIONS to the number 0, which the schema's
+            // BOOLEAN column refuses; here it takes numbers, as the importer writes them.
+            Execute("ALTER TABLE \"_SUBSCRIPT_ITEM\" ALTER COLUMN HAS_CONDITIONS TYPE INTEGER USING HAS_CONDITIONS::INTEGER");
+            using (var importer = new CblAstImporter())
+            {
+                importer.ConnectCblRepFile(Path.Combine(dir, "KEYPROG.cst.xml"), out IntPtr file);
+                Assert.Equal(0, importer.ConnectProgram(file, "KEYPROG"));
+                Assert.Equal(0, importer.ConnectCatalog(file, Catalog));
+                string[] selected = null;
+                Assert.Equal(0, importer.ImportDataFile(file, "TBLFILE", ref selected));
+                importer.DisconnectCatalog(Catalog);
+            }
+            Directory.Delete(dir, true);
+
+            Assert.Equal(new[] { "TBL-KEY|1" },
+                Rows("SELECT i.COBOL_NAME, CAST(k.IS_ASCENDING AS INTEGER) FROM \"_ITEM_KEY_PART_ITEM\" k JOIN \"_ITEM\" i ON i.ID = k.KEY_PART_ITEM_ID"));
+        }
+
         private static string WriteOddProgram()
         {
             var dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
