@@ -232,9 +232,6 @@ namespace QuabeVex.Relativity.Import.Tests
             Directory.CreateDirectory(dir);
             File.Copy(Path.Combine(DataDir, "CUSTPROG.err.xml"), Path.Combine(dir, "KEYPROG.err.xml"));
             File.WriteAllText(Path.Combine(dir, "KEYPROG.cst.xml"), KeyedProgram);
-            // The importer sets the table's HAS_CONDITIONS to the number 0, which the schema's
-            // BOOLEAN column refuses; here it takes numbers, as the importer writes them.
-            Execute("ALTER TABLE \"_SUBSCRIPT_ITEM\" ALTER COLUMN HAS_CONDITIONS TYPE INTEGER USING HAS_CONDITIONS::INTEGER");
             using (var importer = new CblAstImporter())
             {
                 importer.ConnectCblRepFile(Path.Combine(dir, "KEYPROG.cst.xml"), out IntPtr file);
