@@ -23,4 +23,17 @@ public class NlsTests
             Assert.Equal(expected.PadRight(room), Encoding.ASCII.GetString(buffer));
         }
     }
+
+    [Theory]
+    [InlineData("ab c  ", 2)]
+    [InlineData("\"a b\" c", 4)]
+    public void GetLenSp_StopsBeforeTheTerminatorPastAnOpeningQuote(string text, long expected)
+    {
+        using (RunUnit runUnit = new RunUnit())
+        using (runUnit.Enter())
+        {
+            Alphanumeric field = new Alphanumeric(text.Length, text);
+            Assert.Equal(expected, runUnit.Call("quadaro_getlen_sp", field.Reference, text.Length));
+        }
+    }
 }

@@ -259,12 +259,12 @@ namespace QuabeVex.COBOL.QUADARO.@internal
             if (QuabeVex.COBOL.Program.Alphanumeric.CompareAlphaToAllAlpha(_MF_LCDATA.textData, 
                     _MF_LCDATA.textOffset, _MF_LITBLOCK, 0, _MF_LCDATA.textLength, 1) != 0) 
             {
-                position = 1;
+                position = (_MF_LCDATA._MF_LCBLOCK[16] == 34) ? 2 : 1;
 
                 for (;position <= _MF_LCDATA.textLength;position++) 
                 {
-                    // The scan starts at column 1. In the quoted case column 1 is already the
-                    // terminator, so the result there is 0. In the unquoted case "ab c" gives 2.
+                    // The quoted case starts at column 2, so the opening quote is not taken as the
+                    // terminator: "ab" c gives 3. In the unquoted case "ab c" gives 2.
                     if (_MF_LCDATA.textData[_MF_LCDATA.textOffset + position - 1] == _MF_LCDATA._MF_LCBLOCK[16]) 
                     {
                         position--;
