@@ -36,4 +36,18 @@ public class NlsTests
             Assert.Equal(expected, runUnit.Call("quadaro_getlen_sp", field.Reference, text.Length));
         }
     }
+
+    [Theory]
+    [InlineData("quadaro_getlen_sp")]
+    [InlineData("quadaro_getlen_fn")]
+    [InlineData("quadaro_getlen_z")]
+    public void GetLen_FieldWithNoTerminatorGivesItsOwnLength(string entry)
+    {
+        using (RunUnit runUnit = new RunUnit())
+        using (runUnit.Enter())
+        {
+            Alphanumeric field = new Alphanumeric(4, "abcd");
+            Assert.Equal(4L, runUnit.Call(entry, field.Reference, 4));
+        }
+    }
 }

@@ -236,6 +236,8 @@ namespace QuabeVex.COBOL.QUADARO.@internal
                         }
                     }
                 }
+                // No terminator: the scan ended one past the field, which is all text.
+                position--;
             }
 
             _MF_LCDATA._MF_RETTEMP = position;
@@ -272,6 +274,8 @@ namespace QuabeVex.COBOL.QUADARO.@internal
                         return true;
                     }
                 }
+                // No terminator: the scan ended one past the field, which is all text.
+                position--;
             }
 
             _MF_LCDATA._MF_RETTEMP = position;
@@ -297,6 +301,8 @@ namespace QuabeVex.COBOL.QUADARO.@internal
                         return true;
                     }
                 }
+                // No terminator: the scan ended one past the field, which is all text.
+                position--;
             }
 
             _MF_LCDATA._MF_RETTEMP = position;
