@@ -649,7 +649,7 @@ namespace QuabeVex.COBOL.FileHandler
             _MF_LCDATA.ali = 10u;
             while (true)
             {
-                if ((((_MF_LCDATA.ali == _MF_LCDATA.alb))))
+                if ((((_MF_LCDATA.ali >= _MF_LCDATA.alb))))
                 {
                     break;
                 }
