@@ -357,7 +357,7 @@ namespace QuabeVex.COBOL.FileHandler
                         }
                         else
                         {
-                            this.outputFileType = 9;
+                            this.inputFileType = 9;
                         }
                     }
                 }
