@@ -772,7 +772,7 @@ namespace NGenDocCSProject
                 // Obtiene el nombre del archivo a renombrar
                 string sNombrePdf = sFile.Substring(sFile.LastIndexOf(@"\") + 1);
                 // Cambiar la extension a la del PDF
-                sNombrePdf = sNombrePdf.Replace("XML", "PDF");
+                sNombrePdf = System.Text.RegularExpressions.Regex.Replace(sNombrePdf, "XML", "PDF", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                 return sNombrePdf;
             }
             catch (Exception)

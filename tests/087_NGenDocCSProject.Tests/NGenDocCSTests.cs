@@ -31,5 +31,15 @@ namespace NGenDocCSProject.Tests
                 Assert.Contains("at NGenDocCSProject.NGenDocCS.InitializeCustomComponents", error);
             }
         }
+
+        [Fact]
+        public void TheExportedPdfOfALowercaseXmlFileDoesNotTakeTheXmlName()
+        {
+            // The form is not built: building it stops at the licence decryption.
+            var form = (NGenDocCSProject.NGenDocCS)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(NGenDocCSProject.NGenDocCS));
+            GC.SuppressFinalize(form);
+
+            Assert.Equal("F001.PDF", form.ObtieneNombreArchivo(@"S:\TEMP\F001.xml"));
+        }
     }
 }
