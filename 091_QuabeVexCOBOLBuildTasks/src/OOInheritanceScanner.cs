@@ -445,6 +445,10 @@ namespace QuabeVex.COBOL.BuildTasks
     /// </summary>
     List<string> SplitLine(string sourceLine, SourceFormat sourceFormat)
     {
+      // Fixed format: columns 1-6 hold the sequence number and 73-80 the identification area.
+      if (sourceFormat == SourceFormat.Fixed)
+        sourceLine = sourceLine.Length > 72 ? sourceLine.Substring(6, 66) : sourceLine.Length > 6 ? sourceLine.Substring(6) : string.Empty;
+
       List<string> list = new List<string>();
       int wordStart = -1;
 

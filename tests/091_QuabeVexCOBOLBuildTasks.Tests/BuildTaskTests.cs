@@ -236,6 +236,17 @@ namespace QuabeVex.COBOL.BuildTasks.Tests
         }
 
         [Fact]
+        public void OOInheritanceScanner_SkipsTheSequenceNumbersOfAFixedFormatSource()
+        {
+            string source = Path.Combine(_dir, "circle.cbl");
+            File.WriteAllText(source, "000100 CLASS-ID.\n000200     CIRCLE INHERITS SHAPE.\n000300 WORKING-STORAGE SECTION.\n");
+            var scanner = new OOInheritanceScanner();
+
+            Assert.True(scanner.ScanSource(source, SourceFormat.Fixed));
+            Assert.Equal(new[] { "SHAPE" }, scanner.InheritanceList("circle"));
+        }
+
+        [Fact]
         public void PlatformConverter_ShowsThePlatformNames()
         {
             // The property system creates a converter through its parameterless constructor.
