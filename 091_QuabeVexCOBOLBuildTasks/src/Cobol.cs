@@ -3412,7 +3412,7 @@ namespace QuabeVex.COBOL.BuildTasks
             for (var cnt = 0; cnt < sources.Length; cnt++)
             {
                 var source = sources[cnt];
-                scanner.ScanSource(source.ItemSpec, QuabeVex.COBOL.BuildTasks.SourceFormat.Variable);
+                scanner.ScanSource(source.ItemSpec, SourceFormatAsEnum);
             }
 
             // Compute each path
