@@ -236,14 +236,20 @@ namespace QuabeVex.COBOL.BuildTasks.Tests
         }
 
         [Fact]
-        public void OOInheritanceScanner_SkipsTheSequenceNumbersOfAFixedFormatSource()
+        public void Cobol_CompilesEachSuperclassOfAFixedFormatSourceBeforeItsSubclass()
         {
-            string source = Path.Combine(_dir, "circle.cbl");
-            File.WriteAllText(source, "000100 CLASS-ID.\n000200     CIRCLE INHERITS SHAPE.\n000300 WORKING-STORAGE SECTION.\n");
-            var scanner = new OOInheritanceScanner();
+            File.WriteAllText(Path.Combine(_dir, "disc.cbl"), "000100 CLASS-ID.\n000200     DISC INHERITS CIRCLE.\n");
+            File.WriteAllText(Path.Combine(_dir, "circle.cbl"), "000100 CLASS-ID.\n000200     CIRCLE INHERITS SHAPE.\n");
+            File.WriteAllText(Path.Combine(_dir, "shape.cbl"), "000100 CLASS-ID. SHAPE.\n");
 
-            Assert.True(scanner.ScanSource(source, SourceFormat.Fixed));
-            Assert.Equal(new[] { "SHAPE" }, scanner.InheritanceList("circle"));
+            bool built = _msbuild.Build(_dir, "Cobol",
+                "    <Cobol Sources=\"disc.cbl;circle.cbl;shape.cbl\" SourceTargetPaths=\"obj/disc.gnt;obj/circle.gnt;obj/shape.gnt\" ManagedCode=\"false\" OOInherit=\"true\"\n" +
+                "           AssemblyName=\"prog\" OutputPath=\"bin/\" IntermediateOutputPath=\"obj/\" TrackerLogDirectory=\"obj/\" MSBuildProjectFullPath=\"$(MSBuildProjectFullPath)\" />");
+
+            Assert.True(built, string.Join("\n", _msbuild.Errors));
+            string compiler = Path.Combine(MSBuildRunner.CobDir, "bin.devel", "cob");
+            Assert.Equal(new[] { "shape", "circle", "disc" }, _msbuild.Messages.Where(m => m.StartsWith($"Launching {compiler} "))
+                .Select(m => Path.GetFileNameWithoutExtension(m.Split('"')[1])));
         }
 
         [Fact]

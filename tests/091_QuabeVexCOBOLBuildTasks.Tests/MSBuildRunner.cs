@@ -27,7 +27,7 @@ namespace QuabeVex.COBOL.BuildTasks.Tests
             Environment.SetEnvironmentVariable("MSBUILD_EXE_PATH", TaskAssembly);
             string bin = Path.Combine(CobDir, "bin.devel");
             Directory.CreateDirectory(bin);
-            foreach (string tool in new[] { "dncobol", "run.exe", "imtkmake", "imtkmake.exe" })
+            foreach (string tool in new[] { "dncobol", "cob", "run.exe", "imtkmake", "imtkmake.exe" })
             {
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CobolTools.exe"), Path.Combine(bin, tool), true);
             }
