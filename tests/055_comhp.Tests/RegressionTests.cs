@@ -189,6 +189,16 @@ namespace AutopassNCommon.Tests
             Assert.Equal("urn:apn:other", reread.DocumentElement.GetNamespaceOfPrefix(reread.DocumentElement.FirstChild.Prefix));
         }
 
+        [Fact]
+        public void An_operation_property_that_was_never_stored_reads_as_null()
+        {
+            var operation = new com.hp.autopassj.common.cf.Operation();
+            operation.putProperty("stored", "value");
+
+            Assert.Null(operation.getProperty("absent"));
+            Assert.Equal("value", operation.getProperty("stored"));
+        }
+
         public void Dispose()
         {
             Directory.Delete(m_dir, true);

@@ -95,7 +95,7 @@ namespace com.hp.autopassj.common.cf
         }
 
         /// <summary>
-        /// Returns the value of the property stored under the given key.
+        /// Returns the value of the property stored under the given key, or null when none is.
         /// </summary>
         /// <param name="key">A valid key to fetch value from the property map.
         /// </param>
@@ -103,7 +103,9 @@ namespace com.hp.autopassj.common.cf
         /// </returns>
         public virtual object getProperty(string key)
         {
-            return m_propertyMap[key];
+            object value;
+            m_propertyMap.TryGetValue(key, out value);
+            return value;
         }
 
         /// <summary>
