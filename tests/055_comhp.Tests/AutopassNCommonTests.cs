@@ -35,6 +35,15 @@ namespace AutopassNCommon.Tests
         }
 
         [Fact]
+        public void A_message_key_the_bundle_lacks_gives_the_unknown_message_text()
+        {
+            MessageImpl messages = MessageFactory.getMessageSource(new CultureInfo("en-US"));
+
+            Assert.Equal("Unknown message id", messages.getMessage("no.such.key"));
+            Assert.Equal("Unknown message id", messages.getFormattedMessage("no.such.key", "x"));
+        }
+
+        [Fact]
         public void A_licence_server_is_read_from_host_and_port()
         {
             LicenseServer server = LicenseServer.getInstanceFromString("lshost~5815");

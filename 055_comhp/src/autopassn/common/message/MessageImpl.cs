@@ -96,8 +96,7 @@ public class MessageImpl : Message {
     /// <param name="args"></param>
     /// <returns></returns>
     public virtual string getFormattedMessage(string key, object[] args) {
-        // A missing key yields DEFAULT_MESSAGE or null, not an exception; a null pattern makes
-        // string.Format throw and falls back to returning null.
+        // A missing key yields DEFAULT_MESSAGE, not an exception.
         string message = getMessage(key);
         string result;
         try {
@@ -119,9 +118,9 @@ public class MessageImpl : Message {
     public virtual string getMessage(string key) {
         string msg = null;
         try {
-            // GetString returns null for a key that is absent but whose resources exist. Only a
-            // missing resource set for the base name falls back to DEFAULT_MESSAGE.
-            msg = m_resourceBundle.GetString(key, m_locale ?? Thread.CurrentThread.CurrentCulture);
+            // A key absent from the resources, like a missing resource set for the base name,
+            // falls back to DEFAULT_MESSAGE.
+            msg = m_resourceBundle.GetString(key, m_locale ?? Thread.CurrentThread.CurrentCulture) ?? DEFAULT_MESSAGE;
         } catch (MissingManifestResourceException ) {
             msg = DEFAULT_MESSAGE;
         }
