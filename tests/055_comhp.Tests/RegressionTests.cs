@@ -199,6 +199,16 @@ namespace AutopassNCommon.Tests
             Assert.Equal("value", operation.getProperty("stored"));
         }
 
+        [Fact]
+        public void A_property_is_read_from_the_given_properties_file()
+        {
+            string path = Path.Combine(m_dir, "client.properties");
+            File.WriteAllLines(path, new[] { "# settings", "host=lshost" });
+
+            Assert.Equal("lshost", Utilities.getProperty(path, "host"));
+            Assert.Equal("lshost", Utilities.getProperties(path)["host"]);
+        }
+
         public void Dispose()
         {
             Directory.Delete(m_dir, true);

@@ -23,8 +23,8 @@ namespace com.hp.autopassn.common.util
         public const String encryptionMode = "SECRETKEY";
 
         /// <summary>
-        /// Opens the file only to test access, then returns a copy of the application's AppSettings
-        /// rather than the file's contents. The opened stream is closed before returning.
+        /// Returns the file's key=value lines, read by the rules of Properties, or null when the file
+        /// cannot be opened. The opened stream is closed before returning.
         /// </summary>
         public static NameValueCollection getProperties(FileInfo argFile)
         {
@@ -33,7 +33,7 @@ namespace com.hp.autopassn.common.util
             {
                 using (FileStream s = new FileStream(argFile.FullName, FileMode.Open, FileAccess.Read))
                 {
-                    properties = new NameValueCollection(ConfigurationManager.AppSettings);
+                    foreach (KeyValuePair<string, string> entry in new Properties(argFile.FullName).properties) properties[entry.Key] = entry.Value;
                 }
             }
             catch (FileNotFoundException)
