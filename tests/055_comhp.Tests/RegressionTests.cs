@@ -209,6 +209,12 @@ namespace AutopassNCommon.Tests
             Assert.Equal("lshost", Utilities.getProperties(path)["host"]);
         }
 
+        [Fact]
+        public void A_map_property_that_was_never_stored_reads_as_null()
+        {
+            Assert.Null(Utilities.getProperty(new Dictionary<string, object>(), "absent"));
+        }
+
         public void Dispose()
         {
             Directory.Delete(m_dir, true);

@@ -84,9 +84,7 @@ namespace com.hp.autopassn.common.util
             Object value = null;
             if (!NullUtils.isNull(argMap))
             {
-                // The indexer throws KeyNotFoundException for an absent key instead of returning
-                // null.
-                value = argMap[argKey];
+                argMap.TryGetValue(argKey, out value);
             }
             return value;
         }
