@@ -185,6 +185,29 @@ namespace AutopassNCore.Tests
         }
 
         [Fact]
+        public void ReportersForNewKeysAskedFromSeveralThreadsAreEachFound()
+        {
+            var failures = new List<Exception>();
+            var threads = new List<Thread>();
+            for (int t = 0; t < 8; t++)
+            {
+                int id = t;
+                threads.Add(new Thread(() =>
+                {
+                    try
+                    {
+                        for (int i = 0; i < 100000; i++)
+                            Assert.NotNull(com.hp.autopassn.core.usage.providers.FeatureUsageReporter.getFeatureUsageReporter(id + "-" + i));
+                    }
+                    catch (Exception e) { lock (failures) failures.Add(e); }
+                }) { IsBackground = true });
+            }
+            threads.ForEach(thread => thread.Start());
+            threads.ForEach(thread => Assert.True(thread.Join(60000)));
+            Assert.Empty(failures);
+        }
+
+        [Fact]
         public void LicenceFileParserRefusesDocumentTypes()
         {
             XMLParser parser = new XMLParser();

@@ -313,8 +313,9 @@ namespace com.hp.autopassn.core.usage.providers
         {
             try
             {
-                // The second check under the write lock stops two threads from both adding the
-                // same key, which would make Dictionary.Add throw.
+                // Every read of the map is made under the upgradeable read lock, and the Add under
+                // the write lock, so no read runs while another thread adds a key.
+                readWriteLock.EnterUpgradeableReadLock();
                 if (!FEATURE_MAP.ContainsKey(argString))
                 {
                     readWriteLock.EnterWriteLock();
@@ -324,17 +325,20 @@ namespace com.hp.autopassn.core.usage.providers
                         FEATURE_MAP.Add(argString, featureUsageReporter);
                     }
                 }
+                return FEATURE_MAP[argString];
             }
             finally
             {
-                // The lock is released only if this thread took it, because the fast path never
-                // enters it.
+                // The write lock is held only if this thread added the key.
                 if (readWriteLock.IsWriteLockHeld)
                 {
                     readWriteLock.ExitWriteLock();
                 }
+                if (readWriteLock.IsUpgradeableReadLockHeld)
+                {
+                    readWriteLock.ExitUpgradeableReadLock();
+                }
             }
-            return FEATURE_MAP[argString];
         }
 
         /// <summary>
