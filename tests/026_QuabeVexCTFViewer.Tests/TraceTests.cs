@@ -86,6 +86,16 @@ namespace QuabeVex.CTF.Viewer.Tests
             Assert.Equal(-1, Wait(cb => trace.FindByFilter2(0, none, cb)));
         }
 
+        [Fact]
+        public void LineFilterPassesOnlyThatLine()
+        {
+            CTFTrace trace = Load(TraceFiles.CtbWithoutRunUnitIds);
+            int line = Record(trace, 1).LineNumber;
+            CTFRecordFilter filter = new CTFRecordFilter(null, null, false, -1, "Line", line, trace);
+            Assert.True(filter.Compare(Record(trace, 1)));
+            Assert.False(filter.Compare(Record(trace, 2)));
+        }
+
         [Theory]
         [InlineData(CTFRecord.TraceEventType.Info, true)]
         [InlineData(CTFRecord.TraceEventType.Error, false)]
@@ -189,6 +199,31 @@ namespace QuabeVex.CTF.Viewer.Tests
             trace.MergeTraceFromFile(TraceFiles.CtbWithoutRunUnitIds, t => done.Set());
             Assert.True(done.WaitOne(20000));
             Assert.Single(trace.MergedTraceCollection);
+        }
+
+        private class InfoList : CTFInfoList
+        {
+            public InfoList(CTFViewerControl viewer) : base(viewer, new System.Collections.Hashtable()) { }
+            public void DoubleClickItem() { OnDoubleClick(EventArgs.Empty); }
+        }
+
+        [Fact]
+        public void InfoListDoubleClickShowsTheItemsLine()
+        {
+            using (CTFViewerControl viewer = new CTFViewerControl(TraceFiles.CtbWithoutRunUnitIds))
+            {
+                viewer.CreateControl();
+                viewer.LoadFromFile(TraceFiles.CtbWithoutRunUnitIds, false);
+                DateTime end = DateTime.Now.AddSeconds(20);
+                while (System.Windows.Forms.Application.UseWaitCursor && DateTime.Now < end)
+                    System.Windows.Forms.Application.DoEvents();
+                InfoList list = new InfoList(viewer);
+                list.Items.Add("line 2").Tag = 2;
+                list.Items[0].Focused = true;
+                list.DoubleClickItem();
+                viewer.BookmarkSelectedRecord();
+                Assert.True(((CTFTraceRecord)viewer.Trace.TraceRecords2[2]).Bookmark);
+            }
         }
 
         [Fact]

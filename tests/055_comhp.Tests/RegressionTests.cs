@@ -189,6 +189,32 @@ namespace AutopassNCommon.Tests
             Assert.Equal("urn:apn:other", reread.DocumentElement.GetNamespaceOfPrefix(reread.DocumentElement.FirstChild.Prefix));
         }
 
+        [Fact]
+        public void An_operation_property_that_was_never_stored_reads_as_null()
+        {
+            var operation = new com.hp.autopassj.common.cf.Operation();
+            operation.putProperty("stored", "value");
+
+            Assert.Null(operation.getProperty("absent"));
+            Assert.Equal("value", operation.getProperty("stored"));
+        }
+
+        [Fact]
+        public void A_property_is_read_from_the_given_properties_file()
+        {
+            string path = Path.Combine(m_dir, "client.properties");
+            File.WriteAllLines(path, new[] { "# settings", "host=lshost" });
+
+            Assert.Equal("lshost", Utilities.getProperty(path, "host"));
+            Assert.Equal("lshost", Utilities.getProperties(path)["host"]);
+        }
+
+        [Fact]
+        public void A_map_property_that_was_never_stored_reads_as_null()
+        {
+            Assert.Null(Utilities.getProperty(new Dictionary<string, object>(), "absent"));
+        }
+
         public void Dispose()
         {
             Directory.Delete(m_dir, true);

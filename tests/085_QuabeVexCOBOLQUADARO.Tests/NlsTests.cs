@@ -23,4 +23,31 @@ public class NlsTests
             Assert.Equal(expected.PadRight(room), Encoding.ASCII.GetString(buffer));
         }
     }
+
+    [Theory]
+    [InlineData("ab c  ", 2)]
+    [InlineData("\"a b\" c", 4)]
+    public void GetLenSp_StopsBeforeTheTerminatorPastAnOpeningQuote(string text, long expected)
+    {
+        using (RunUnit runUnit = new RunUnit())
+        using (runUnit.Enter())
+        {
+            Alphanumeric field = new Alphanumeric(text.Length, text);
+            Assert.Equal(expected, runUnit.Call("quadaro_getlen_sp", field.Reference, text.Length));
+        }
+    }
+
+    [Theory]
+    [InlineData("quadaro_getlen_sp")]
+    [InlineData("quadaro_getlen_fn")]
+    [InlineData("quadaro_getlen_z")]
+    public void GetLen_FieldWithNoTerminatorGivesItsOwnLength(string entry)
+    {
+        using (RunUnit runUnit = new RunUnit())
+        using (runUnit.Enter())
+        {
+            Alphanumeric field = new Alphanumeric(4, "abcd");
+            Assert.Equal(4L, runUnit.Call(entry, field.Reference, 4));
+        }
+    }
 }

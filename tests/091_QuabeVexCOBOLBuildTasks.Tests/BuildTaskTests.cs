@@ -236,6 +236,23 @@ namespace QuabeVex.COBOL.BuildTasks.Tests
         }
 
         [Fact]
+        public void Cobol_CompilesEachSuperclassOfAFixedFormatSourceBeforeItsSubclass()
+        {
+            File.WriteAllText(Path.Combine(_dir, "disc.cbl"), "000100 CLASS-ID.\n000200     DISC INHERITS CIRCLE.\n");
+            File.WriteAllText(Path.Combine(_dir, "circle.cbl"), "000100 CLASS-ID.\n000200     CIRCLE INHERITS SHAPE.\n");
+            File.WriteAllText(Path.Combine(_dir, "shape.cbl"), "000100 CLASS-ID. SHAPE.\n");
+
+            bool built = _msbuild.Build(_dir, "Cobol",
+                "    <Cobol Sources=\"disc.cbl;circle.cbl;shape.cbl\" SourceTargetPaths=\"obj/disc.gnt;obj/circle.gnt;obj/shape.gnt\" ManagedCode=\"false\" OOInherit=\"true\"\n" +
+                "           AssemblyName=\"prog\" OutputPath=\"bin/\" IntermediateOutputPath=\"obj/\" TrackerLogDirectory=\"obj/\" MSBuildProjectFullPath=\"$(MSBuildProjectFullPath)\" />");
+
+            Assert.True(built, string.Join("\n", _msbuild.Errors));
+            string compiler = Path.Combine(MSBuildRunner.CobDir, "bin.devel", "cob");
+            Assert.Equal(new[] { "shape", "circle", "disc" }, _msbuild.Messages.Where(m => m.StartsWith($"Launching {compiler} "))
+                .Select(m => Path.GetFileNameWithoutExtension(m.Split('"')[1])));
+        }
+
+        [Fact]
         public void PlatformConverter_ShowsThePlatformNames()
         {
             // The property system creates a converter through its parameterless constructor.
