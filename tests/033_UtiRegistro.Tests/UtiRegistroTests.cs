@@ -10,10 +10,11 @@ namespace UtiRegistro.Tests
     {
         private static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory;
 
-        private static int Run(string args)
+        private static int Run(string args, string path = null)
         {
             var start = new ProcessStartInfo("mono", "\"" + Path.Combine(Bin, "UtiRegistro.exe") + "\" " + args) { UseShellExecute = false };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            if (path != null) start.EnvironmentVariables["PATH"] = path + ":" + Environment.GetEnvironmentVariable("PATH");
             using (var p = Process.Start(start))
             {
                 p.WaitForExit();
@@ -33,6 +34,27 @@ namespace UtiRegistro.Tests
             finally
             {
                 File.Delete(Path.Combine(Bin, "MSCOMCTL.OCX"));
+            }
+        }
+
+        [Fact]
+        public void AFailingRegsvr32EndsWithErrorRegistering()
+        {
+            // A regsvr32 stand-in on the PATH that fails for every file.
+            string tools = Path.Combine(Path.GetTempPath(), "regsvr32-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(tools);
+            File.WriteAllText(Path.Combine(tools, "regsvr32.exe"), "#!/bin/sh\nexit 5\n");
+            Process.Start("chmod", "+x \"" + Path.Combine(tools, "regsvr32.exe") + "\"").WaitForExit();
+            File.WriteAllText(Path.Combine(Bin, "MSCOMCTL.OCX"), "");
+            try
+            {
+                Assert.Equal(6, Run("Registrar", tools));
+            }
+            finally
+            {
+                File.Delete(Path.Combine(Bin, "MSCOMCTL.OCX"));
+                foreach (var f in Directory.GetFiles(Bin, "UtiRegistroError*.txt")) File.Delete(f);
+                Directory.Delete(tools, true);
             }
         }
 

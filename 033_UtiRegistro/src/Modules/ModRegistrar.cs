@@ -22,11 +22,12 @@ namespace UtiRegistro.Modules
         public static bool is64BitOS;
         public static bool registrar;
         public static string TipoProceso = "";
+        public static string componentesConError = "";
 
         /// <summary>
-        /// Defaults the response to success and only sets ErrorRegistering on an unexpected
-        /// exception. A failed regsvr32 run or a missing file is traced but never changes Success
-        /// or ExitCode.
+        /// Defaults the response to success and sets ErrorRegistering on an unexpected exception or
+        /// when regsvr32 ends with a nonzero code for the requested action. A missing file or a
+        /// regsvr32 that cannot be started is only traced.
         /// </summary>
         public static AppResponse1 Registrar(AppResponse1 response, StreamWriter oWriter1)
         {
@@ -48,6 +49,7 @@ namespace UtiRegistro.Modules
                 // Resets the component list. Each file appends its name plus ", ", so seven files
                 // leave a trailing separator.
                 VarGlobal.Componentes = "";
+                componentesConError = "";
 
                 // Processing order follows this array, and every entry is resolved against
                 // basePath, never against a system folder.
@@ -95,6 +97,13 @@ namespace UtiRegistro.Modules
                         Utils.ShowMsg("Desregistrando: " + file, MessageType.Debug);
                         ProcessFile(localPath, is64BitOS, registrar);
                     }
+                }
+
+                if (componentesConError != "")
+                {
+                    response.Message = "Regsvr32 finalizó con error en:" + componentesConError;
+                    response.ExitCode = ConnectorEnum.ExitCodeEnum.ErrorRegistering.GetHashCode();
+                    response.Success = false;
                 }
             }
             catch (Exception ex)
@@ -254,6 +263,10 @@ namespace UtiRegistro.Modules
                     {
                         Utils.ShowMsg("Regsvr32 finalizó registro: " + filePath + " con código: " + p.ExitCode, MessageType.Debug);
                     }
+                    // Only the requested action counts: the unregister run ahead of a register may
+                    // fail for a file that was never registered.
+                    if (p.ExitCode != 0 && unregister != registrar)
+                        componentesConError += " " + filePath;
                 }
             }
             catch (Exception ex)
