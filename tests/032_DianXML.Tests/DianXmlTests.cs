@@ -33,9 +33,9 @@ namespace DianXML.Tests
                    raz.PadRight(60) + dir.PadRight(50) + dpto + mun + pais + pago + new string('0', 15 * 7);
         }
 
-        private static int Run(string args)
+        private static int Run(string args, string exe = null)
         {
-            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DianXML.exe");
+            exe = exe ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DianXML.exe");
             var start = new ProcessStartInfo("mono", "\"" + exe + "\" \"" + args + "\"") { UseShellExecute = false };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             using (Process p = Process.Start(start))
@@ -67,6 +67,24 @@ namespace DianXML.Tests
             Assert.Equal("PEREZ", persona.GetAttribute("apl1"));
             Assert.False(persona.HasAttribute("apl2"));
             Assert.Equal("ACME SAS", ((XmlElement)pagos[1]).GetAttribute("raz"));
+        }
+
+        [Fact]
+        public void AnUnlistedFormatIsNotReadWithThePreviousFormatsLayout()
+        {
+            File.WriteAllText(root + "01ENCABEZ-1647.PRN", "2024" + "01" + "01647" + "10" + "00000008" + "20240101" + "20241231" + "000000001500000" + "0002");
+            File.Copy(root + "01FORMATO-1001.PRN", root + "01FORMATO-1647.PRN");
+            // A copy of the program whose Formatos setting lists 1647 after 1001.
+            Directory.CreateDirectory(root + "bin");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DianXML.exe"), root + "bin/DianXML.exe");
+            File.WriteAllText(root + "bin/DianXML.exe.config",
+                "<configuration><appSettings><add key=\"Formatos\" value=\"1001,1647\" /></appSettings></configuration>");
+
+            Run("X;1;12;31;2024;" + root + ";01", root + "bin/DianXML.exe");
+
+            var xml = new XmlDocument();
+            xml.Load(root + "01/DMUISCA/Dmuisca_010164710202400000008.xml");
+            Assert.Empty(xml.SelectNodes("/mas/pagos"));
         }
 
         [Fact]

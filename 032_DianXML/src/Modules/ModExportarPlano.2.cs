@@ -329,8 +329,8 @@ namespace DianXML.Modules
                 rutaArchivoXML = Models.VarGlobal.FileXml;
                 XmlDocument xmlDoc = new XmlDocument();
                 xmlDoc.Load(rutaArchivoXML);
-                // There is no default case. For an unlisted code, arrItems and nomEtiqueta keep
-                // the values set by an earlier format.
+                // An unlisted code fails here, so it never takes the layout and tag name left by
+                // an earlier format.
                 switch (vFormato)
                 {
                     case "1001":
@@ -434,7 +434,8 @@ namespace DianXML.Modules
                         arrItems = sEstFormato.Split(';');
                         nomEtiqueta = "comprabonos";
                         break;
-
+                    default:
+                        throw new ArgumentException("Formato no definido: " + vFormato);
                 }
 
                 
