@@ -110,7 +110,7 @@ namespace FenvoTia
                 FensatixXMLErrorPath = "";
                 if (!string.IsNullOrEmpty(VarGlobal.ErrorPath))
                     FensatixXMLErrorPath = Path.GetDirectoryName(VarGlobal.ErrorPath);
-                Utils.WriteFile(ex.Message, FensatixXMLErrorPath, VarGlobal.resultFileName);
+                Utils.WriteFile(ex.Message, FensatixXMLErrorPath, string.Format(VarGlobal.resultFileName, ""));
                 Utils.ShowMsg("ERROR: PROGRAM-3 -> " + ex.Message, ConnectorEnum.MessageType.Debug, "");
                 Environment.Exit(ConnectorEnum.ExitCodeEnum.LoadDocumentException.GetHashCode());
             }

@@ -92,6 +92,17 @@ namespace FenvoTia.Tests
         }
 
         [Fact]
+        public void ANonNumericCountryWritesItsErrorToResultTxt()
+        {
+            string result = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Result.txt");
+            File.Delete(result);
+
+            Assert.Equal(26, RunArgs("abc;" + Path.Combine(dir, "plantilla.txt") + ";" + Path.Combine(dir, "factura.xml") + ";" + Path.Combine(dir, "salida.txt") + ";"));
+
+            Assert.NotEmpty(File.ReadAllText(result));
+        }
+
+        [Fact]
         public void AnEmptyXmlParameterStopsWithNoEnoughParameters()
         {
             string result = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Result.txt");
