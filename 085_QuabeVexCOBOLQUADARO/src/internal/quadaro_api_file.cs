@@ -304,10 +304,10 @@ namespace QuabeVex.COBOL.QUADARO.@internal
                         fileHandle = global::QuabeVex.COBOL.Program.Comp5.Load32bitU(handleBytes, 0, 4);
                         if ((returnCode  !=  0))
                         {
-                            // If this step or any later one fails, the allocated memory is not
-                            // handed to the caller, because the address is only copied out on
-                            // success.
+                            // If this step or any later one fails, the allocated memory is
+                            // freed, because the address is only copied out on success.
                             _MF_LCDATA._MF_RETTEMP  =  3;
+                            QuabeVex.COBOL.Runtime.MemoryAPI.CBL_FREE_MEM(new global::QuabeVex.COBOL.Program.Reference(ws, 288, 8, -1627389952));
                             break;
                         }
                         else
@@ -327,6 +327,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal
                                 handleBytes = new byte[4];
                                 global::QuabeVex.COBOL.Program.Comp5.Store32bit((int)fileHandle, handleBytes, 0);
                                 QuabeVex.COBOL.Runtime.ByteStreamAPI.CBL_CLOSE_FILE(new global::QuabeVex.COBOL.Program.Reference(handleBytes, 0, 4, 185122819));
+                                QuabeVex.COBOL.Runtime.MemoryAPI.CBL_FREE_MEM(new global::QuabeVex.COBOL.Program.Reference(ws, 288, 8, -1627389952));
                                 break;
                             }
                             else
@@ -341,6 +342,7 @@ namespace QuabeVex.COBOL.QUADARO.@internal
                                 if ((returnCode  !=  0))
                                 {
                                     _MF_LCDATA._MF_RETTEMP  =  5;
+                                    QuabeVex.COBOL.Runtime.MemoryAPI.CBL_FREE_MEM(new global::QuabeVex.COBOL.Program.Reference(ws, 288, 8, -1627389952));
                                     break;
                                 }
                                 else
