@@ -331,9 +331,8 @@ namespace QuabeVex.COBOL.QUADARO.@internal {
                 }
                 else
                 {
-                    // Trimming and quote stripping are skipped when there is only one field, and
-                    // that single field is returned as the raw parsed span.
-                    if ((global::QuabeVex.COBOL.Program.Comp5.Load32bitS(_MF_LCDATA.zx, (_MF_LCDATA.zy + 1), 4) > 1))
+                    // Trimming and quote stripping are skipped only when the line holds no field.
+                    if ((global::QuabeVex.COBOL.Program.Comp5.Load32bitS(_MF_LCDATA.zx, (_MF_LCDATA.zy + 1), 4) > 0))
                     {
                         _MF_PERFORM_1267_2(ref _MF_LCDATA);
                         _MF_PERFORM_1267_3(ref _MF_LCDATA);
