@@ -820,6 +820,7 @@ namespace NGenDocCSProject
         {
             try
             {
+                if (La_Cadena.Length == 0) return;
                 string texto = System.IO.File.ReadAllText(El_Archivo);
                 texto = texto.Replace(La_Cadena, Nueva_Cadena);
                 System.IO.File.WriteAllText(El_Archivo, texto);
@@ -840,9 +841,9 @@ namespace NGenDocCSProject
                 var buscaPaperFormatCx = System.Text.RegularExpressions.Regex.Match(texto, @"PaperFormat\.cx=(\d+)");
                 var buscaPaperFormatCy = System.Text.RegularExpressions.Regex.Match(texto, @"PaperFormat\.cy=(\d+)");
 
-                string PaperFormat = buscaPaperFormat.Success ? buscaPaperFormat.Groups[1].Value : string.Empty;
-                string PaperFormatCx = buscaPaperFormatCx.Success ? buscaPaperFormatCx.Groups[1].Value : string.Empty;
-                string PaperFormatCy = buscaPaperFormatCy.Success ? buscaPaperFormatCy.Groups[1].Value : string.Empty;
+                string PaperFormat = buscaPaperFormat.Success ? buscaPaperFormat.Value : string.Empty;
+                string PaperFormatCx = buscaPaperFormatCx.Success ? buscaPaperFormatCx.Value : string.Empty;
+                string PaperFormatCy = buscaPaperFormatCy.Success ? buscaPaperFormatCy.Value : string.Empty;
 
                 string PaperFormatFinal = PaperFormat + "|" + PaperFormatCx + "|" + PaperFormatCy;
 

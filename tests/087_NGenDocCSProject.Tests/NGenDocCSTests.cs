@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using Xunit;
 
 namespace NGenDocCSProject.Tests
@@ -40,6 +41,31 @@ namespace NGenDocCSProject.Tests
             GC.SuppressFinalize(form);
 
             Assert.Equal("F001.PDF", form.ObtieneNombreArchivo(@"S:\TEMP\F001.xml"));
+        }
+
+        [Fact]
+        public void HalfLetterPrintingChangesOnlyThePaperFormatLinesOfTheTemplate()
+        {
+            var form = (NGenDocCSProject.NGenDocCS)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(NGenDocCSProject.NGenDocCS));
+            GC.SuppressFinalize(form);
+            MethodInfo reemplazar = typeof(NGenDocCSProject.NGenDocCS).GetMethod("ReemplazarTexto", BindingFlags.NonPublic | BindingFlags.Instance);
+            string tx = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllText(tx, "ForcePaperFormat=True\nPaperFormat=9\nPaperFormat.cx=12240\nPaperFormat.cy=15840\nWidth=9\n");
+
+                // The steps ImprimeDocumento takes on the template copy, for a half-letter paper 256 of 12240 x 7920.
+                string[] arrPaper = form.BuscarPaperFormat(tx).Split('|');
+                reemplazar.Invoke(form, new object[] { tx, "ForcePaperFormat=True", "ForcePaperFormat=False" });
+                reemplazar.Invoke(form, new object[] { tx, arrPaper[0], "PaperFormat=256" });
+                reemplazar.Invoke(form, new object[] { tx, arrPaper[2], "PaperFormat.cy=7920" });
+
+                Assert.Equal("ForcePaperFormat=False\nPaperFormat=256\nPaperFormat.cx=12240\nPaperFormat.cy=7920\nWidth=9\n", File.ReadAllText(tx));
+            }
+            finally
+            {
+                File.Delete(tx);
+            }
         }
     }
 }
