@@ -350,7 +350,7 @@ namespace NGenDocCSProject
             {
                 while (dFin <= dnumh)
                 {
-                    sConsecutivo = sConsecutivo.Replace(dIni.ToString(), dFin.ToString());
+                    sConsecutivo = sConsecutivo.Replace(dIni.ToString().PadLeft(sConsecutivo.Length, '0'), dFin.ToString().PadLeft(sConsecutivo.Length, '0'));
                     sarchtemp = sCarpetaAXML + sPrefijo + sConsecutivo + sExtension;
 
                     if (System.IO.File.Exists(sarchtemp))
