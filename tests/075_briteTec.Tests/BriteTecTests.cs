@@ -216,6 +216,16 @@ namespace briteTec.Tests
         }
 
         [Fact]
+        public void TheResolutionListOfTheOlderServiceReportsItsSuccess()
+        {
+            string tenant = CreateCompany();
+
+            Assert.Equal(0, Run(Args(root + "resoluciones.txt", 18, "Secreta1", ",N,,," + tenant)));
+
+            Assert.Contains("\"success\":\"true\"", File.ReadAllText(root + "result.txt"));
+        }
+
+        [Fact]
         public void APrivateUserIsCreatedAndListedAmongTheActiveUsers()
         {
             string tenant = CreateCompany();

@@ -560,6 +560,7 @@ namespace briteTec.Processes
                 swFile.WriteLine(liner);
             }
             swFile.Close();
+            response.Success = lstDianResolution.Success;
             return response;
         }
 

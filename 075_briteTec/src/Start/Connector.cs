@@ -197,15 +197,13 @@ namespace briteTec.Start
                         resultModel = EDocument.MainGetIncorrectDocuments(parameters, securityModel);
                         break;
                     case ConnectorEnum.Operation.GetDianResolutionList:
-                        // The older branch discards the returned result, so it reports the
-                        // default resultModel whatever the file creation returns.
                         if (AppConfigUtils.GetGlobalSettingBoolean("UseDianResolutionMS"))
                         {
                             resultModel = _dianResolutionService.CreateDianResolutionsFile(parameters, securityModel.accessToken);
                         }
                         else
                         {
-                            GeneralService.CreateDianResolutionsFile(securityModel.accessToken, parameters.operationData);
+                            resultModel = GeneralService.CreateDianResolutionsFile(securityModel.accessToken, parameters.operationData);
                         }
                         break;
                     case ConnectorEnum.Operation.GetDianResolutionListMS:
