@@ -240,6 +240,16 @@ namespace briteTec.Tests
         }
 
         [Fact]
+        public void TheActiveUsersListReportsItsSuccess()
+        {
+            string tenant = CreateCompany();
+
+            Assert.Equal(0, Run(Args(root + "usuarios.txt", 26, "x", ",N,,," + tenant)));
+
+            Assert.Contains("\"success\":\"true\"", File.ReadAllText(root + "result.txt"));
+        }
+
+        [Fact]
         public void TheShoppingTrayListsAndDownloadsTheInvoicesReceived()
         {
             string tenant = CreateCompany("Cliente SAS");

@@ -773,6 +773,7 @@ namespace briteTec.Processes
                 swFile.WriteLine(userName);
             }
             swFile.Close();
+            response.Success = lstDianResolution.Success;
             return response;
         }
 

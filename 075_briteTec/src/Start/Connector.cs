@@ -268,9 +268,7 @@ namespace briteTec.Start
                         resultModel = GeneralService.EnableElectronicService(parameters);
                         break;
                     case ConnectorEnum.Operation.GetActiveUsers:
-                        // The return value is not captured, so the default resultModel is
-                        // reported.
-                        GeneralService.CreateActiveUsersFile(parameters.tenantCode, parameters.operationData);
+                        resultModel = GeneralService.CreateActiveUsersFile(parameters.tenantCode, parameters.operationData);
                         break;
                     case ConnectorEnum.Operation.ValidateTenantByNit:
                         if (AppConfigUtils.GetGlobalSettingBoolean("UseTenantsInfoByNitByMs"))
