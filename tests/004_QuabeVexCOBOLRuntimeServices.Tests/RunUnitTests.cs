@@ -50,6 +50,19 @@ namespace QuabeVex.COBOL.RuntimeServices.Tests
             Assert.Throws<ArgumentException>(() => runUnit.Call("CBL_TOUPPER"));
         }
 
+        public class FailingProgram : QuabeVex.COBOL.Program.IObjectControl
+        {
+            public FailingProgram() { throw new InvalidOperationException("no start"); }
+            public QuabeVex.COBOL.Program.ObjectControl _MF_CONTROL { get; set; }
+        }
+
+        [Fact]
+        public void RunUnitOfAProgramThatFailsToStartThrowsTheCause()
+        {
+            Exception e = Assert.ThrowsAny<Exception>(() => new Generic.RunUnit<FailingProgram>());
+            Assert.IsType<InvalidOperationException>(e.InnerException);
+        }
+
         [Theory]
         [InlineData(5, "abc", "61-62-63-20-20")]
         [InlineData(2, "abc", "61-62")]

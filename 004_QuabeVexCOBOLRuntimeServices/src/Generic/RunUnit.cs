@@ -8,14 +8,11 @@ namespace QuabeVex.COBOL.RuntimeServices.Generic
     [CLSCompliant(false)]
     public class RunUnit<ProgramOrClass> : RunUnit, IRunUnit<ProgramOrClass> where ProgramOrClass:QuabeVex.COBOL.Program.IObjectControl
     {
-        /// <summary>
-        /// Stays the default value when construction of the program failed.
-        /// </summary>
         private ProgramOrClass program;
 
         /// <summary>
-        /// Creates the program with its public parameterless constructor; on failure Get returns
-        /// default.
+        /// Creates the program with its public parameterless constructor; a failure is thrown to
+        /// the caller.
         /// </summary>
         public RunUnit()
             : base()
@@ -45,14 +42,11 @@ namespace QuabeVex.COBOL.RuntimeServices.Generic
             :base(sessionName, options)
         {
             // Here program is registered a second time after CreateInstanceAndAdd has already
-            // added it; if creation failed, program is default and Add throws.
+            // added it.
             this.CreateInstanceAndAdd(programType);
             Add(this.program);
         }
 
-        /// <summary>
-        /// Returns default when automatic creation failed.
-        /// </summary>
         public ProgramOrClass Get()
         {
             return program;
@@ -84,17 +78,15 @@ namespace QuabeVex.COBOL.RuntimeServices.Generic
             {
                 try
                 {
-                    // Only a public parameterless constructor is found; a type without one throws
-                    // and is caught below.
+                    // Only a public parameterless constructor is found; a type without one throws.
                     program =
                         (ProgramOrClass) t.GetConstructor(new Type[] {}).Invoke(new Object[] {});
                     Add(program);
                 }
                 catch
                 {
-                    // Every failure is swallowed and leaves program as default, so the caller sees
-                    // null instead of an exception.
                     program = default(ProgramOrClass);
+                    throw;
                 }
             }
         }
