@@ -1095,11 +1095,10 @@ public partial class CEECBLDY: IObjectControl {
 				this.SetPositionFlag(232);
 			}
 		} else if (tnm20 == 14) {
-			// This compares from the byte after the current one. On an 8-byte match, the position
-			// is advanced before SetYearTerm, so the year term records the advanced position.
+			// This compares from the byte after the current one.
 			if (Alphanumeric.CompareAlphaToAlphaE(_MF_WSPTR, (986 + this.picturePos), _MF_LITBLOCK, 1760, 8, 8) == 0) {
-				this.picturePos += 9;
 				this.SetYearTerm(248, 727);
+				this.picturePos += 9;
 			} else if (Alphanumeric.CompareAlphaToAlphaE(_MF_WSPTR, (986 + this.picturePos), _MF_LITBLOCK, 1768, 4, 4) == 0) {
 				this.SetYearTerm(247, 863);
 				this.picturePos += 5;
