@@ -2002,7 +2002,7 @@ namespace QuabeVex.CTF.Viewer.Engine
 
             if (p_fstream.Read(buf, tot, reclen) != reclen)
             {
-                p_fstream.Seek(seekpos, SeekOrigin.Begin); // file mightve been updated - keep trying to read from here
+                p_fstream.Seek(p_traceRecordInfo.GetRecPointer(), SeekOrigin.Begin); // file mightve been updated - keep trying to read from here
                 re = null;
             }
             else
@@ -2033,10 +2033,9 @@ namespace QuabeVex.CTF.Viewer.Engine
                 {
                     if (p_fstream.Read(buf, tot, reclen) != reclen)
                     {
-                        // seekpos already counts the two length bytes, so subtracting 2 goes back
-                        // to the length field of this partial record. The machine-index prefix is
-                        // not included in this rewind.
-                        p_fstream.Seek(seekpos - 2, SeekOrigin.Begin);
+                        // Back to the start of this partial record, its machine-index prefix
+                        // included, so it is read again whole once more bytes arrive.
+                        p_fstream.Seek(p_traceRecordInfo.GetRecPointer(), SeekOrigin.Begin);
                         re = null;
                         return re;
                     }

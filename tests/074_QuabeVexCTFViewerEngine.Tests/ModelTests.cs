@@ -173,6 +173,57 @@ namespace QuabeVex.CTF.Viewer.Engine.Tests
             }
         }
 
+        // The trace with the machine-index flag (16) on and each record led by the given index bytes.
+        private static byte[] WithMachineIndex(params byte[] index)
+        {
+            byte[] ctb = File.ReadAllBytes(TraceFiles.Ctb);
+            MemoryStream file = new MemoryStream();
+            int pos = (ctb[0] << 8) | ctb[1];
+            file.Write(ctb, 0, pos);
+            file.GetBuffer()[25] |= 16;
+            for (int len; pos < ctb.Length; pos += len)
+            {
+                len = (ctb[pos] << 8) | ctb[pos + 1];
+                file.Write(index, 0, index.Length);
+                file.Write(ctb, pos, len);
+            }
+            return file.ToArray();
+        }
+
+        [Theory]
+        [InlineData(2, new byte[] { 0x00 })]       // in the record length
+        [InlineData(5, new byte[] { 0x00 })]       // in the record body
+        public void ActiveFileReadsARecordWrittenInTwoParts(int cut, byte[] index)
+        {
+            byte[] all = WithMachineIndex(index);
+            string file = Path.Combine(Path.GetTempPath(), "ctfengine-active-" + Guid.NewGuid().ToString("N") + ".ctb");
+            File.WriteAllBytes(file, all);
+            Observer whole = new Observer();
+            Load(file, null, whole).Finish();
+            int part = (all[0] << 8) | all[1];
+            for (int i = 0; i < 2; i++) // the third record is an event
+                part += index.Length + ((all[part + index.Length] << 8) | all[part + index.Length + 1]);
+            File.WriteAllBytes(file, all.Take(part + cut).ToArray());
+
+            Observer observer = new Observer();
+            Model model = new Model(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite),
+                new AnnotationMgr(new string[0]), true);
+            model.AddObserver(observer);
+            model.Start(CultureInfo.InvariantCulture);
+            try
+            {
+                Thread.Sleep(1500);
+                using (FileStream append = new FileStream(file, FileMode.Append, FileAccess.Write, FileShare.ReadWrite))
+                    append.Write(all, part + cut, all.Length - part - cut);
+                Thread.Sleep(3000);
+                Assert.Equal(whole.Entries.Count, observer.Entries.Count);
+            }
+            finally
+            {
+                model.Finish();
+            }
+        }
+
         [Fact]
         public void BookmarksToggleAndSurviveSaveAndLoad()
         {
