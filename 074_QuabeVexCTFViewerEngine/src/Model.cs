@@ -1984,11 +1984,13 @@ namespace QuabeVex.CTF.Viewer.Engine
                 {
                     if (p_fstream.Read(buf, 1, 1) != 1)
                     {
-                        p_fstream.Seek(seekpos, SeekOrigin.Begin);
+                        p_fstream.Seek(p_traceRecordInfo.GetRecPointer(), SeekOrigin.Begin);
                         re = null; // eof
                         return re;
                     }
                     trId = (trId << 8) | buf[1];
+                    bnTemp = BigDecimal.Add(BigDecimal.LoadLong(seekpos), BigDecimal.LoadUInt(1));
+                    seekpos = BigDecimal.GetLong(bnTemp, 18, 0);
                 }
                 p_traceRecordInfo.SetMachineIndex(trId);
             }

@@ -193,6 +193,7 @@ namespace QuabeVex.CTF.Viewer.Engine.Tests
         [Theory]
         [InlineData(2, new byte[] { 0x00 })]       // in the record length
         [InlineData(5, new byte[] { 0x00 })]       // in the record body
+        [InlineData(1, new byte[] { 0x80, 0x00 })] // in a two-byte machine index
         public void ActiveFileReadsARecordWrittenInTwoParts(int cut, byte[] index)
         {
             byte[] all = WithMachineIndex(index);
