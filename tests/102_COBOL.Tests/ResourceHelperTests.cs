@@ -105,4 +105,32 @@ public class ResourceHelperTests
         }
         finally { File.Delete(res); File.Delete(ico); }
     }
+
+    [Fact]
+    public void PngIconImageKeepsThePlanesAndBitCountOfItsDirectoryEntry()
+    {
+        string res = Path.GetTempFileName(), ico = Path.GetTempFileName();
+        try
+        {
+            // One 24-byte PNG image at 22: its signature, then the IHDR chunk's length and name.
+            var icon = new MemoryStream();
+            icon.Write(new byte[] { 0, 0, 1, 0, 1, 0 }, 0, 6);
+            icon.Write(new byte[] { 0, 0, 0, 0, 1, 0, 32, 0, 24, 0, 0, 0, 22, 0, 0, 0 }, 0, 16);
+            icon.Write(new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 0, 0, 0, 13 }, 0, 12);
+            icon.Write(Encoding.ASCII.GetBytes("IHDR"), 0, 4);
+            icon.Write(new byte[8], 0, 8);
+            File.WriteAllBytes(ico, icon.ToArray());
+            var helper = new ResourceHelper();
+            helper.Initialize(res);
+            Assert.Equal(0, helper.GenerateIconResource(ico));
+            helper.Close();
+
+            // The group resource starts at 32 + 32 + 24 = 88; its one entry at 88 + 32 + 6 = 126.
+            byte[] data = File.ReadAllBytes(res);
+            Assert.Equal(14, BitConverter.ToUInt16(data, 88 + 10));   // RT_GROUP_ICON
+            Assert.Equal(1, BitConverter.ToUInt16(data, 126 + 4));    // planes
+            Assert.Equal(32, BitConverter.ToUInt16(data, 126 + 6));   // bit count
+        }
+        finally { File.Delete(res); File.Delete(ico); }
+    }
 }

@@ -406,9 +406,13 @@ namespace QuabeVex.COBOL
 
                     // Planes and bit count are taken again from the image's own bitmap header
                     // (bytes 12-15). They replace the values from the .ico directory, which may be
-                    // 0. This assumes each image is at least 16 bytes long.
-                    icos[usTemp].Planes = (ushort)(icoData[12] + (icoData[13] << 8));
-                    icos[usTemp].BitCount = (ushort)(icoData[14] + (icoData[15] << 8));
+                    // 0. This assumes each image is at least 16 bytes long. A PNG image (0x89 'P'
+                    // 'N' 'G') has no bitmap header and keeps the directory's values.
+                    if (icoData[0] != 0x89 || icoData[1] != 'P' || icoData[2] != 'N' || icoData[3] != 'G')
+                    {
+                        icos[usTemp].Planes = (ushort)(icoData[12] + (icoData[13] << 8));
+                        icos[usTemp].BitCount = (ushort)(icoData[14] + (icoData[15] << 8));
+                    }
 
                     outputResBuffer.Write(icoData, 0, (int)icoHeader.DataSize);
                     iTemp += (int)icoHeader.DataSize;
