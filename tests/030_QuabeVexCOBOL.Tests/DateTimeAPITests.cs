@@ -33,5 +33,20 @@ namespace QuabeVex.COBOL.Tests
                 DateTimeAPI.CBL_SET_DATETIME(0, Tm());
             }
         }
+
+        // A running date with the time left real (date, both DYN bits, no time bit).
+        [Fact]
+        public void RunningDateWithRealTimeGivesTheSetDate()
+        {
+            try
+            {
+                Assert.Equal(0, DateTimeAPI.CBL_SET_DATETIME(0x0Du, Tm(2001, 2, 3)));
+                Assert.Equal(new DateTime(2001, 2, 3), DateTimeAPI.Now.Date);
+            }
+            finally
+            {
+                DateTimeAPI.CBL_SET_DATETIME(0, Tm());
+            }
+        }
     }
 }

@@ -363,9 +363,9 @@ namespace QuabeVex.COBOL.Runtime
                 {
                     if ((dtinfo.dt_flags & FG_DYN_DATE) != 0)
                     {
-                        // When both DYN bits are set, the date comes from the combined
-                        // date-and-time arithmetic below, so it is skipped here.
-                        if ((dtinfo.dt_flags & FG_DYN_TIME) == 0)
+                        // When both DYN bits and the time bit are set, the date comes from the
+                        // combined date-and-time arithmetic below, so it is skipped here.
+                        if ((dtinfo.dt_flags & FG_DYN_TIME) == 0 || (dtinfo.dt_flags & FG_TIME) == 0)
                         {
                             TimeSpan span = now.DateTime - dtinfo.base_real_time;
                             // Example: a warp set to 1 March, read 30 hours after setting, gives 2
