@@ -1226,13 +1226,14 @@ namespace WeldeTix {
 
             c.connectionClassPartialName = conn.GetType().FullName;
 
-            // The provider invariant name is taken from the first three parts of the connection class name
+            // The provider invariant name is taken from the first three parts of the connection class
+            // name, or from its one-part namespace when the name has only two parts
             string[] parts = c.connectionClassPartialName.Split(new char[] { '.' });
             try {
-                // This assumes the connection class has at least three dotted parts, as in
-                // System.Data.SqlClient.SqlConnection giving System.Data.SqlClient. Fewer parts
-                // throw and return null.
-                string invariant = parts[0] + "." + parts[1] + "." + parts[2];
+                // System.Data.SqlClient.SqlConnection gives System.Data.SqlClient, and
+                // Npgsql.NpgsqlConnection gives Npgsql. A class with no namespace throws and
+                // returns null.
+                string invariant = parts.Length == 2 ? parts[0] : parts[0] + "." + parts[1] + "." + parts[2];
                 c.conFactory = DbProviderFactories.GetFactory(invariant);
             } catch (Exception e) {
                 IXLETEC.errorHandler.ProcessException(e);

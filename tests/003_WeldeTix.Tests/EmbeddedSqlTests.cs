@@ -446,6 +446,18 @@ namespace WeldeTix.Tests
             });
         }
 
+        /// <summary>Binding an open connection whose class has a one-part namespace (Npgsql.NpgsqlConnection).</summary>
+        [Fact]
+        public void BindConnectionTakesAProviderWithAOnePartNamespace()
+        {
+            Run(p =>
+            {
+                Assert.Equal(0, p.CONNECTDB(ConnectText));
+                Npgsql.NpgsqlConnection conn = new Npgsql.NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=weldetix;Username=postgres");
+                Assert.NotNull(Connection.BindConnection("BOUND", conn, null, false, System.Data.IsolationLevel.Unspecified, false, p.Rts));
+            });
+        }
+
         private static void NewTable(SQLPROG p)
         {
             Assert.True(p.CONNECTDB(ConnectText) == 0, p.SqlMessage);
