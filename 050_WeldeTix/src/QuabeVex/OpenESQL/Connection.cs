@@ -210,16 +210,16 @@ namespace QuabeVex.OpenESQL
 			c.connectionClassPartialName = conn.GetType().FullName;
 			char [] splitchar = { '.' };
 			string [] str = c.connectionClassPartialName.Split(splitchar);
-			//assumes connection class name will always the following three parts, so it can do a getFactory with the two strings below
+			//takes the first three parts of the connection class name, or its one-part namespace, for getFactory
 			//System.Data.SqlClient.SqlConnection         ("System.Data.SqlClient")
 			//IBM.Data.DB2.DB2Connection                  ("IBM.Data.DB2")        
 			try
 			{
 				// The factory name is taken from the first three namespace parts of the connection
 				// type. For example, System.Data.SqlClient.SqlConnection gives
-				// "System.Data.SqlClient". A type name with fewer than three parts throws, which
-				// reports the error and returns null.
-				string provider = str[0] + "." + str[1] + "." + str[2];
+				// "System.Data.SqlClient", and Npgsql.NpgsqlConnection gives "Npgsql". A type name
+				// with no namespace throws, which reports the error and returns null.
+				string provider = str.Length == 2 ? str[0] : str[0] + "." + str[1] + "." + str[2];
 				c.conFactory = DbProviderFactories.GetFactory(provider);
 			}
 			catch(Exception e)
