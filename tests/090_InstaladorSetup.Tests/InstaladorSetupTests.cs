@@ -4,6 +4,8 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
+using System.Windows.Forms;
+using InstaladorSetup.Forms;
 using Xunit;
 
 namespace InstaladorSetup.Tests
@@ -77,6 +79,25 @@ namespace InstaladorSetup.Tests
                 Assert.False(p.WaitForExit(4000));
                 p.Kill();
             }
+        }
+
+        [Fact]
+        public void AFailedDownloadTellsTheUser()
+        {
+            // The host never resolves, so the download fails as on a network error.
+            string shown = null;
+            var window = new DownloadWindow(Path.Combine(dir, "Setup.exe"));
+            var timer = new Timer { Interval = 200 };
+            var waited = Stopwatch.StartNew();
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.GetType().Name == "MessageBoxForm") { shown = f.Text; f.Close(); return; }
+                if (shown != null || waited.ElapsedMilliseconds > 20000) { timer.Stop(); window.Close(); }
+            };
+            timer.Start();
+            Application.Run(window);
+            Assert.Equal("InstaladorSetup - Error", shown);
         }
 
         [Theory]

@@ -163,7 +163,7 @@ namespace InstaladorSetup.Forms
       {
         if (e.Error != null)
         {
-          Utils.ShowMsg("Error en WebClient_DownloadFileCompleted: " + e.Error.Message, InstaladorEnum.MessageType.Debug);
+          Utils.ShowMsg("Error en WebClient_DownloadFileCompleted: " + e.Error.Message, InstaladorEnum.MessageType.Error);
         }
         else
         {
