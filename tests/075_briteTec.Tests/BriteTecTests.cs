@@ -216,6 +216,16 @@ namespace briteTec.Tests
         }
 
         [Fact]
+        public void TheResolutionListOfTheOlderServiceReportsItsSuccess()
+        {
+            string tenant = CreateCompany();
+
+            Assert.Equal(0, Run(Args(root + "resoluciones.txt", 18, "Secreta1", ",N,,," + tenant)));
+
+            Assert.Contains("\"success\":\"true\"", File.ReadAllText(root + "result.txt"));
+        }
+
+        [Fact]
         public void APrivateUserIsCreatedAndListedAmongTheActiveUsers()
         {
             string tenant = CreateCompany();
@@ -227,6 +237,16 @@ namespace briteTec.Tests
             Assert.Equal(tenant, privateUser[0]);
             Assert.Equal(new[] { "ana", privateUser[1] }, File.ReadAllLines(root + "usuarios.txt"));
             Assert.Equal(0, Run(root + "saldo.txt,001,7," + privateUser[1] + "," + privateUser[2] + "," + root + "result.txt,N,,," + tenant));
+        }
+
+        [Fact]
+        public void TheActiveUsersListReportsItsSuccess()
+        {
+            string tenant = CreateCompany();
+
+            Assert.Equal(0, Run(Args(root + "usuarios.txt", 26, "x", ",N,,," + tenant)));
+
+            Assert.Contains("\"success\":\"true\"", File.ReadAllText(root + "result.txt"));
         }
 
         [Fact]

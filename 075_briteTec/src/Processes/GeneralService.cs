@@ -560,6 +560,7 @@ namespace briteTec.Processes
                 swFile.WriteLine(liner);
             }
             swFile.Close();
+            response.Success = lstDianResolution.Success;
             return response;
         }
 
@@ -772,6 +773,7 @@ namespace briteTec.Processes
                 swFile.WriteLine(userName);
             }
             swFile.Close();
+            response.Success = lstDianResolution.Success;
             return response;
         }
 

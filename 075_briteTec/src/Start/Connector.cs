@@ -197,15 +197,13 @@ namespace briteTec.Start
                         resultModel = EDocument.MainGetIncorrectDocuments(parameters, securityModel);
                         break;
                     case ConnectorEnum.Operation.GetDianResolutionList:
-                        // The older branch discards the returned result, so it reports the
-                        // default resultModel whatever the file creation returns.
                         if (AppConfigUtils.GetGlobalSettingBoolean("UseDianResolutionMS"))
                         {
                             resultModel = _dianResolutionService.CreateDianResolutionsFile(parameters, securityModel.accessToken);
                         }
                         else
                         {
-                            GeneralService.CreateDianResolutionsFile(securityModel.accessToken, parameters.operationData);
+                            resultModel = GeneralService.CreateDianResolutionsFile(securityModel.accessToken, parameters.operationData);
                         }
                         break;
                     case ConnectorEnum.Operation.GetDianResolutionListMS:
@@ -270,9 +268,7 @@ namespace briteTec.Start
                         resultModel = GeneralService.EnableElectronicService(parameters);
                         break;
                     case ConnectorEnum.Operation.GetActiveUsers:
-                        // The return value is not captured, so the default resultModel is
-                        // reported.
-                        GeneralService.CreateActiveUsersFile(parameters.tenantCode, parameters.operationData);
+                        resultModel = GeneralService.CreateActiveUsersFile(parameters.tenantCode, parameters.operationData);
                         break;
                     case ConnectorEnum.Operation.ValidateTenantByNit:
                         if (AppConfigUtils.GetGlobalSettingBoolean("UseTenantsInfoByNitByMs"))
